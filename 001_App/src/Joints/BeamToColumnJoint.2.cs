@@ -1,0 +1,27 @@
+using RALDATIA.Eurocode.Components;
+using RALDATIA.Library.DataObj;
+using RALDATIA.Library.Messages;
+
+namespace App.Joints
+{
+	internal partial class BeamToColumnJoint : EurocodeJointBase
+	{
+		override protected void DoDataCheck()
+		{
+			// Base joint checks run first, so their messages come before the symmetric-beam error.
+			base.DoDataCheck();
+
+			// The extra check applies only when the configuration is the enum's default member.
+			if (JointConfig == default(EJointConfig2))
+			{
+				// Negating the web value flips its sign before it is compared against the moment
+				// resistance.
+				if (IsSymmetric && -BeamWebThickness2 > MomentResistance)
+				{
+					CMsg dVar = fMessages.AddMsg(new CDataMsg(EMsgType.Error, EDataMsgOrigin.DataCheck, null, null, ResourceLoader.arr(13534), new object[0]));
+				}
+			}
+		}
+	}
+
+}

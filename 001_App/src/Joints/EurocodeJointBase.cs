@@ -1,0 +1,609 @@
+#region Imported types
+
+using System; using System.ComponentModel; using System.Diagnostics; using System.Collections.Generic; using System.Text;
+using RALDATIA.Library.Language; using RALDATIA.Library.Messages; using RALDATIA.Library.DataObj; using RALDATIA.Library.Units;
+using RALDATIA.Library.Calculation; using RALDATIA.Eurocode; using FW.DocumentOutputLib;
+using RALDATIA.Eurocode.Components; using System.Reflection;
+using System.Threading; using System.Collections; using System.Windows.Forms; using System.Text.RegularExpressions; using RALDATIA.Library;
+using System.Drawing;
+
+#endregion
+
+namespace App.Joints
+{
+    [RALDATIA.Library.Language.LanguageClassAttribute]
+    abstract partial class EurocodeJointBase : RALDATIA.Eurocode.JointCalc.CCalc_Joint
+    {
+        internal EurocodeJointBase(string aName, string aTitle, RALDATIA.Library.Messages.CMessages aMessages)
+            : base(aName, aTitle, aMessages)
+        {
+            // Both dictionaries are created here so that DoOutput can call ContainsKey on them
+            // before any classification has been stored.
+            this.stiffnessClassesByLoad = new System.Collections.Generic.Dictionary<int, RALDATIA.Eurocode.EN1993_1_8.EStiffnessClassification>(
+            );
+            this.stiffnessClassesAltByLoad = new System.Collections.Generic.Dictionary<int, RALDATIA.Eurocode.EN1993_1_8.EStiffnessClassification
+            >();
+            // The registration order fixes the order of the data sections. Every section uses the
+            // File action.
+            this.Add_DataSection(ResourceLoader.arr(38146), RALDATIA.Library.Calculation.CCalculation.EAction.File
+            );
+            this.Add_DataSection(ResourceLoader.arr(38161), RALDATIA.Library.Calculation.CCalculation.EAction.File
+            );
+            this.Add_DataSection(ResourceLoader.arr(4071), RALDATIA.Library.Calculation.CCalculation.EAction.File);
+            this.Add_DataSection(ResourceLoader.arr(38170), RALDATIA.Library.Calculation.CCalculation.EAction.File
+            );
+            this.Add_DataSection(ResourceLoader.arr(38191), RALDATIA.Library.Calculation.CCalculation.EAction
+                .File
+                );
+        }
+
+        /// <summary>
+        /// Column depth minus one column flange thickness. For example, 300 - 15 gives 285.
+        /// </summary>
+        protected double ClearanceDifference
+        {
+            get
+            {
+                return this.ColumnDepth - this.ColumnFlangeThickness;
+            }
+        }
+
+        /// <summary>
+        /// Always the exact opposite of IsStiffened.
+        /// </summary>
+        protected bool IsUnstiffened
+        {
+            get
+            {
+                return !this.IsStiffened;
+            }
+        }
+
+        /// <summary>
+        /// Fixed at 5 for this joint family. Derived classes cannot override this value further
+        /// unless they override Loading_Dim again.
+        /// </summary>
+        protected override int Loading_Dim
+        {
+            get
+            {
+                return 5;
+            }
+        }
+
+        /// <summary>
+        /// Returns true on the first load case marked IsConstructionState whose xg is zero or more.
+        /// Zero counts as positive, never as negative.
+        /// </summary>
+        protected virtual bool AnyConstructionLoadPositive
+        {
+            get
+            {
+                foreach (int loadCase in this.Lcs.Keys)
+                {
+                    if (this.Lcs[loadCase].IsConstructionState)
+                    {
+                        if (this.xg(loadCase) >= 0)
+                        {
+                            return true;
+                        }
+                    }
+                }
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Same test as above for load cases flagged __n4bf5122f344554c53bde2ebb, with xg &gt;= 0.
+        /// </summary>
+        protected virtual bool AnySeismicLoadPositive
+        {
+            get
+            {
+                foreach (int loadCase in this.Lcs.Keys)
+                {
+                    if (this.Lcs[loadCase].__n4bf5122f344554c53bde2ebb)
+                    {
+                        if (this.xg(loadCase) >= 0)
+                        {
+                            return true;
+                        }
+                    }
+                }
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// True if any construction-state load case has xg strictly below zero.
+        /// </summary>
+        protected virtual bool AnyConstructionLoadNegative
+        {
+            get
+            {
+                foreach (int loadCase in this.Lcs.Keys)
+                {
+                    if (this.Lcs[loadCase].IsConstructionState)
+                    {
+                        if (this.xg(loadCase) < 0)
+                        {
+                            return true;
+                        }
+                    }
+                }
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// True if any load case flagged __n4bf5122f344554c53bde2ebb has xg strictly below zero.
+        /// </summary>
+        protected virtual bool AnySeismicLoadNegative
+        {
+            get
+            {
+                foreach (int loadCase in this.Lcs.Keys)
+                {
+                    if (this.Lcs[loadCase].__n4bf5122f344554c53bde2ebb)
+                    {
+                        if (this.xg(loadCase) < 0)
+                        {
+                            return true;
+                        }
+                    }
+                }
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Load cases that are neither construction state nor flagged __n4bf5122f344554c53bde2ebb
+        /// never count here.
+        /// </summary>
+        protected bool HasPositiveLoad
+        {
+            get
+            {
+                if (this.AnyConstructionLoadPositive)
+                {
+                    return true;
+                }
+                return this.AnySeismicLoadPositive;
+            }
+        }
+
+        protected bool HasNegativeLoad
+        {
+            get
+            {
+                if (this.AnyConstructionLoadNegative)
+                {
+                    return true;
+                }
+                return this.AnySeismicLoadNegative;
+            }
+        }
+
+        /// <summary>
+        /// False when Lcs is empty or when no load case has either flag. A case with xg = 0 makes
+        /// this true through the positive branch.
+        /// </summary>
+        protected bool HasAnyLoadCase
+        {
+            get
+            {
+                return this.HasPositiveLoad || this.HasNegativeLoad;
+            }
+        }
+
+        protected override void DoDataCheck()
+        {
+            base.DoDataCheck();
+            // Keys are read by position here, so Lcs must expose an indexable key list whose order
+            // matches Count.
+            for (int i = 0; i < this.Lcs.Count; i++)
+            {
+                // The check applies only to stiffened joints in the Moment configuration. All
+                // other joints skip it.
+                if (this.IsStiffened)
+                {
+                    if (this.JointConfig == RALDATIA.Eurocode.Components.EJointConfig2.Moment)
+                    {
+                        // Uses exact floating-point inequality, so any difference between xg and
+                        // xh, however small, raises the error.
+                        if (this.xg(this.Lcs.Keys[i]) != this.xh(this.Lcs.Keys[i]))
+                        {
+                            // One error is added for each offending load case, so several such
+                            // cases give several identical messages.
+                            this.fMessages.AddMsg(new RALDATIA.Library.Messages.CDataMsg(
+                            RALDATIA.Library.Messages.EMsgType.Error, RALDATIA.Library.Messages.EDataMsgOrigin.Calculation, null
+                            , null, RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.CLng.EDest.Default,
+                            ResourceLoader.arr(37887)), new object[0]));
+                        }
+                    }
+                }
+            }
+        }
+
+        protected override void DoAfterCalculation()
+        {
+            base.DoAfterCalculation();
+            // These dictionaries are filled only after the base calculation has run. They stay
+            // null until DoAfterCalculation is called.
+            this.loadCaseValues1 = base.__n67586e98fad27da0b9968bc0(ResourceLoader.arr(14911));
+            this.loadCaseValues2 = base.__n67586e98fad27da0b9968bc0(ResourceLoader.arr(14969));
+            this.loadCaseValues3 = base.__n67586e98fad27da0b9968bc0(ResourceLoader.arr(2383));
+            this.loadCaseValues4 = base.__n67586e98fad27da0b9968bc0(ResourceLoader.arr(2124));
+            this.loadCaseValues5 = base.__n67586e98fad27da0b9968bc0(ResourceLoader.arr(2699));
+            this.loadCaseValues6 = base.__n67586e98fad27da0b9968bc0(ResourceLoader.arr(2469));
+            this.loadCaseValues7 = base.__n67586e98fad27da0b9968bc0(ResourceLoader.arr(2206));
+            this.loadCaseValues8 = base.__n67586e98fad27da0b9968bc0(ResourceLoader.arr(2551));
+            this.loadCaseValues9 = base.__n67586e98fad27da0b9968bc0(ResourceLoader.arr(2272));
+            this.loadCaseValues10 = base.__n67586e98fad27da0b9968bc0(ResourceLoader.arr(2617));
+            foreach (int loadCase in this.Lcs.Keys)
+            {
+                bool isOk = true;
+                // Both pairs are compared by magnitude, so negative values are judged by size
+                // alone. Either pair exceeding marks the case as not OK.
+                if (System.Math.Abs(this.xe(loadCase)) > System.Math.Abs(this.xv(loadCase)))
+                {
+                    isOk = false;
+                }
+                if (System.Math.Abs(this.xg(loadCase)) > System.Math.Abs(this.xu(loadCase)))
+                {
+                    isOk = false;
+                }
+                // Only one warning is raised per load case, even when both pairs exceed. The case
+                // name is wrapped on both sides by the same resource string.
+                if (!isOk)
+                {
+                    this.fMessages.AddMsg(new RALDATIA.Library.Messages.CDataMsg(RALDATIA.Library.Messages.EMsgType.Warning,
+                    RALDATIA.Library.Messages.EDataMsgOrigin.Check, null, null, ResourceLoader.arr(37727), new object[]
+                    {ResourceLoader.arr(38233) + this.Lcs[loadCase].Name + ResourceLoader.arr(38233)}));
+                }
+            }
+        }
+
+        protected override void DoOutput(FW.DocumentOutputLib.IDocumentOutput aOutput, RALDATIA.Eurocode.Components.EOutputSection
+        aOutputAction)
+        {
+            if (aOutputAction == RALDATIA.Eurocode.Components.EOutputSection.Input)
+            {
+                aOutput.AddHeading(RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.CLng
+                .EDest.Default, ResourceLoader.arr(38236)));
+                this.ColumnSection.Output(aOutput);
+                aOutput.AddGraphic(this.ColumnGraphic, "");
+                // Failure notes are written only in the End configuration, and only for checks
+                // flagged as failed.
+                if (this.JointConfig == RALDATIA.Eurocode.Components.EJointConfig2.End)
+                {
+                    if (this.IsBoltCheckFailed || this.IsWeldCheckFailed)
+                    {
+                        aOutput.AddHeading(RALDATIA.Library.Language.CLng.TranslateString(
+                        RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(38309)));
+                        aOutput.AddText(RALDATIA.Library.Calculation.CDoubleRes.ToOutputStr(ResourceLoader.arr(38354), this.ColumnLoadFactor, RALDATIA.Library.Units.CUnts.GetUnit(
+                        RALDATIA.Library.Units.EUnit.Angle), ResourceLoader.arr(38383), ""));
+                        // Uses one combined text when both the bolt and weld checks failed. If
+                        // only one failed, the other text is used.
+                        if (this.IsBoltCheckFailed && this.IsWeldCheckFailed)
+                        {
+                            aOutput.AddText(RALDATIA.Library.Language.CLng.TranslateString(
+                            RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(38444)));
+                        }
+                        else
+                        {
+                            aOutput.AddText(RALDATIA.Library.Language.CLng.TranslateString(
+                            RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(38503)));
+                        }
+                    }
+                    // Each of the three flags prints one status line, followed by the force,
+                    // capacity and stress values.
+                    if (this.IsWebCheckFailed || this.IsFlangeCheckFailed || this.IsPlateCheckFailed)
+                    {
+                        aOutput.AddHeading(RALDATIA.Library.Language.CLng.TranslateString(
+                        RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(38562)));
+                        aOutput.AddText(RALDATIA.Library.Calculation.CTextRes.ToOutputStr("", this.IsFlangeCheckFailed ? RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language
+                        .CLng.EDest.Default, ResourceLoader.arr(36879)) : RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.
+                        CLng.EDest.Default, ResourceLoader.arr(36909)), ResourceLoader.arr(38609), ""));
+                        aOutput.AddText(RALDATIA.Library.Calculation.CTextRes.ToOutputStr("", this.IsWebCheckFailed ? RALDATIA.Library.Language.CLng.TranslateString
+                        (RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(36879)) : RALDATIA.Library.Language.CLng.TranslateString(
+                        RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(36909)), ResourceLoader.arr(38660), ""));
+                        aOutput.AddText(RALDATIA.Library.Calculation.CTextRes.ToOutputStr("", this.IsPlateCheckFailed ? RALDATIA.Library.Language.CLng.TranslateString
+                        (RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(36879)) : RALDATIA.Library.Language.CLng.TranslateString(
+                        RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(36909)), ResourceLoader.arr(38717), ""));
+                        aOutput.AddText(RALDATIA.Library.Calculation.CDoubleRes.ToOutputStr(ResourceLoader.arr(38778), this.ForceTension
+                        , RALDATIA.Library.Units.CUnts.GetUnit(RALDATIA.Library.Units.EUnit.Angle), ResourceLoader.arr(38805), ""));
+                        aOutput.AddText(RALDATIA.Library.Calculation.CDoubleRes.ToOutputStr(ResourceLoader.arr(38894), this.ForceCompression
+                        , RALDATIA.Library.Units.CUnts.GetUnit(RALDATIA.Library.Units.EUnit.Angle), ResourceLoader.arr(38921), ""));
+                        aOutput.AddText(RALDATIA.Library.Calculation.CDoubleRes.ToOutputStr(ResourceLoader.arr(2907), this.ShearCapacity
+                        , RALDATIA.Library.Units.CUnts.GetUnit(RALDATIA.Library.Units.EUnit.Angle), ResourceLoader.arr(39002), ""));
+                        aOutput.AddText(RALDATIA.Library.Calculation.CDoubleRes.ToOutputStr(ResourceLoader.arr(2979), this.MomentCapacity
+                        , RALDATIA.Library.Units.CUnts.GetUnit(RALDATIA.Library.Units.EUnit.Angle), ResourceLoader.arr(39067), ""));
+                        aOutput.AddText(RALDATIA.Library.Calculation.CDoubleRes.ToOutputStr(ResourceLoader.arr(39126), this.ShearStress
+                        , RALDATIA.Library.Units.CUnts.GetUnit(RALDATIA.Library.Units.EUnit.Length), ResourceLoader.arr(39159), ""));
+                        aOutput.AddText(RALDATIA.Library.Calculation.CDoubleRes.ToOutputStr(ResourceLoader.arr(39252), this.VonMisesStress
+                        , RALDATIA.Library.Units.CUnts.GetUnit(RALDATIA.Library.Units.EUnit.Length), ResourceLoader.arr(39285), ""));
+                    }
+                }
+                aOutput.AddHeading(RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language
+                .CLng.EDest.Default, ResourceLoader.arr(39362)));
+                this.BeamSection.Output(aOutput);
+                aOutput.AddGraphic(this.BeamGraphic, "");
+                // The notch heading and its output appear only when Notches is set.
+                if (this.Notches != null)
+                {
+                    aOutput.AddHeading(RALDATIA.Library.Language.CLng.TranslateString(
+                    RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(39411)));
+                    this.Notches.Output(aOutput);
+                }
+                aOutput.AddHeading(RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.CLng.EDest.Default,
+                ResourceLoader.arr(15672)));
+                this.SlabSection.Output(aOutput);
+                aOutput.AddGraphic(this.SlabGraphic, "");
+            }
+            else
+            {
+                if (aOutputAction == RALDATIA.Eurocode.Components.EOutputSection.Loading)
+                {
+                    // Loading output covers columns 0 and 1 only, shown as ForceY and ForceZ,
+                    // although Loading_Dim is 5.
+                    this.OutputLoading(aOutput, new int[]{0, 1}, new string[]{ResourceLoader.arr(39452), ResourceLoader.arr(39455)
+                    }, new RALDATIA.Library.Units.CUnit[]{RALDATIA.Library.Units.CUnts.GetUnit(RALDATIA.Library.Units.EUnit.ForceY), RALDATIA.Library.Units.CUnts.GetUnit
+                    (RALDATIA.Library.Units.EUnit.ForceZ)}, RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.CLng.EDest.Default
+                    , ResourceLoader.arr(39458)));
+                }
+                else
+                {
+                    if (aOutputAction == RALDATIA.Eurocode.Components.EOutputSection.Check)
+                    {
+                        // The tab stops apply to all check output that follows, including the
+                        // stiffness text.
+                        aOutput.SetTabs(RALDATIA.Library.Calculation.OutputHelper.Tabs_100_115_120);
+                        aOutput.SetGroupId(ResourceLoader.arr(39499));
+                        aOutput.AddHeading(RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.CLng
+                        .EDest.Default, ResourceLoader.arr(36547)));
+                        FW.DocumentOutputLib.ITable table = aOutput.AddTable(6, RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language
+                        .CLng.EDest.Default, ResourceLoader.arr(36611)));
+                        table.SetWrapTypes(new FW.DocumentOutputLib.WrapType[]{FW.DocumentOutputLib.WrapType.ThisColumn, FW.DocumentOutputLib
+                        .WrapType.ThisColumn, FW.DocumentOutputLib.WrapType.ThisColumn, default(FW.DocumentOutputLib.WrapType)
+                        , FW.DocumentOutputLib.WrapType.ThisColumn});
+                        // The first row added to each table becomes its header, so it must be
+                        // added before any data rows.
+                        table.HeaderRowCount = 1;
+                        table.AddRow(new object[]{ResourceLoader.arr(5187), RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.
+                        CLng.EDest.Default, ResourceLoader.arr(34231)) + ResourceLoader.arr(39502), ResourceLoader.arr(39505)
+                        , ResourceLoader.arr(3665), RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.CLng.EDest.Default
+                        , ResourceLoader.arr(37003)), RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.CLng.EDest.Default
+                        , ResourceLoader.arr(36815))});
+                        foreach (int loadCase in this.Lcs.Keys)
+                        {
+                            double force = this.xg(loadCase);
+                            // Load case keys are shown one-based in the report, so key 0 prints as
+                            // 1.
+                            table.AddRow(new object[]{loadCase + 1, RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.CLng.EDest.Default
+                            , this.Lcs[loadCase].IsConstructionState ? ResourceLoader.arr(36879) : ResourceLoader.arr(36909)), RALDATIA.Library.Units
+                            .CUnts.GetFormattedValuePlusUnit(RALDATIA.Library.Units.EUnit.ForceZ, force), RALDATIA.Library.Units.CUnts.GetFormattedValuePlusUnit(
+                            RALDATIA.Library.Units.EUnit.ForceZ, this.xu(loadCase)), RALDATIA.Library.Units.CUnts.GetFormattedValuePlusUnit(RALDATIA.Library.Units
+                            .EUnit.NoUnit, force == 0.0 && this.xu(loadCase) == 0.0 ? 0.0 : System.Math.Abs(force) / this.xu(loadCase)), System.Math.Abs(force) <= System.Math.Abs(this.xu(loadCase)) ? ResourceLoader.arr(39558) + RALDATIA.Eurocode.JointCalc.CCalc_Joint.CheckMark + ResourceLoader.arr(39573) :
+                            ResourceLoader.arr(39534) + RALDATIA.Eurocode.JointCalc.CCalc_Joint.BallotX + ResourceLoader.arr(39545)});
+                        }
+                        table = aOutput.AddTable(6, RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader
+                        .arr(36717)));
+                        table.SetWrapTypes(new FW.DocumentOutputLib.WrapType[]{FW.DocumentOutputLib.WrapType.ThisColumn, FW.DocumentOutputLib
+                        .WrapType.ThisColumn, FW.DocumentOutputLib.WrapType.ThisColumn, default(FW.DocumentOutputLib.WrapType)
+                        , FW.DocumentOutputLib.WrapType.ThisColumn});
+                        table.HeaderRowCount = 1;
+                        table.AddRow(new object[]{ResourceLoader.arr(5187), RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.CLng.EDest
+                        .Default, ResourceLoader.arr(34231)), ResourceLoader.arr(39590), ResourceLoader.arr(
+                        2794), RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(37003)
+                        ), RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(36815)
+                        )});
+                        foreach (int loadCase in this.Lcs.Keys)
+                        {
+                            double force = this.xe(loadCase);
+                            table.AddRow(new object[]{loadCase + 1, RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.CLng.EDest.Default
+                            , this.Lcs[loadCase].IsConstructionState ? ResourceLoader.arr(36879) : ResourceLoader.arr(36909)), RALDATIA.Library.Units
+                            .CUnts.GetFormattedValuePlusUnit(RALDATIA.Library.Units.EUnit.ForceY, force), RALDATIA.Library.Units.CUnts.GetFormattedValuePlusUnit(
+                            RALDATIA.Library.Units.EUnit.ForceY, this.xv(loadCase)), RALDATIA.Library.Units.CUnts.GetFormattedValuePlusUnit(RALDATIA.Library.Units
+                            .EUnit.NoUnit, force == 0.0 && this.xv(loadCase) == 0.0 ? 0.0 : System.Math.Abs(force) / this.xv(loadCase)), System.Math.Abs(force) <= System.Math.Abs(this.xv(loadCase)) ? ResourceLoader.arr(39558) + RALDATIA.Eurocode.JointCalc.CCalc_Joint.CheckMark + ResourceLoader.arr(39573) :
+                            ResourceLoader.arr(39534) + RALDATIA.Eurocode.JointCalc.CCalc_Joint.BallotX + ResourceLoader.arr(39545)});
+                        }
+                        // The stiffness section is written only when the base results exist and at
+                        // least one classification result set is present. Otherwise nothing is
+                        // written, not even the heading.
+                        if (this.stiffnessResults != null)
+                        {
+                            if (this.stiffnessClassResults != null || this.stiffnessClassAltResults != null)
+                            {
+                                aOutput.AddHeading(RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language
+                                .CLng.EDest.Default, ResourceLoader.arr(37079)));
+                                aOutput.AddText(this.stiffnessResults.GetResult("", ResourceLoader.arr(15145)).ToLongString(
+                                RALDATIA.Library.Language.CLng.EDest.Default));
+                                aOutput.AddText(this.stiffnessResults.GetResult("", ResourceLoader.arr(39619)).ToLongString
+                                (RALDATIA.Library.Language.CLng.EDest.Default));
+                                aOutput.AddText(this.stiffnessResults.GetResult("", ResourceLoader.arr(39634)).ToLongString
+                                (RALDATIA.Library.Language.CLng.EDest.Default));
+                                aOutput.AddText(this.stiffnessResults.GetResult("", ResourceLoader.arr(39641)).ToLongString
+                                (RALDATIA.Library.Language.CLng.EDest.Default));
+                                aOutput.AddText(RALDATIA.Library.Calculation.CDoubleRes.ToOutputStr(ResourceLoader.
+                                arr(39654), this.ConcreteDepth, RALDATIA.Library.Units.CUnts.GetUnit(RALDATIA.Library.Units.EUnit.Moment), ResourceLoader.arr(
+                                37583), "")).SetDistanceAfter(4.0);
+                                // Raises the heading level for the classification sub-headings. It
+                                // is balanced by DecHeadingLevel below, which runs on every path
+                                // through this block.
+                                aOutput.IncHeadingLevel();
+                                if (this.stiffnessClassResults != null)
+                                {
+                                    aOutput.AddHeading(RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language
+                                    .CLng.EDest.Default, ResourceLoader.arr(35326)));
+                                    aOutput.AddText(this.stiffnessClassResults.GetResult("", ResourceLoader.arr(39683)).ToLongString
+                                    (RALDATIA.Library.Language.CLng.EDest.Default));
+                                    aOutput.AddText(this.stiffnessClassResults.GetResult("", ResourceLoader.arr(39690)).ToLongString
+                                    (RALDATIA.Library.Language.CLng.EDest.Default));
+                                    aOutput.AddText(this.stiffnessClassResults.GetResult("", ResourceLoader.arr(39697)).ToLongString
+                                    (RALDATIA.Library.Language.CLng.EDest.Default));
+                                    aOutput.AddText(this.stiffnessClassResults.GetResult("", ResourceLoader.arr(39714)).ToLongString
+                                    (RALDATIA.Library.Language.CLng.EDest.Default));
+                                    table = aOutput.AddTable(3, RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader
+                                    .arr(37079)) + ResourceLoader.arr(4794) + RALDATIA.Library.Language.CLng.TranslateString(
+                                    RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(37405)) + ResourceLoader.arr(
+                                    2030));
+                                    table.HeaderRowCount = 1;
+                                    table.AddRow(new object[]{ResourceLoader.arr(5187), RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language
+                                    .CLng.EDest.Default, ResourceLoader.arr(37299)) + ResourceLoader.arr(39731), RALDATIA.Library.Language
+                                    .CLng.TranslateString(RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(37509))});
+                                    foreach (int loadCase in this.Lcs.Keys)
+                                    {
+                                        // Rows are written only for load cases flagged
+                                        // __n4bf5122f344554c53bde2ebb that also have an entry in
+                                        // stiffnessClassesByLoad. Other cases are skipped, not
+                                        // shown as blank rows.
+                                        if (this.Lcs[loadCase].__n4bf5122f344554c53bde2ebb)
+                                        {
+                                            if (this.stiffnessClassesByLoad.ContainsKey(loadCase))
+                                            {
+                                                table.AddRow(new object[]{loadCase + 1, RALDATIA.Library.Units.CUnts.GetFormattedValuePlusUnit(RALDATIA.Library.Units.EUnit.Rotation, this.xy(loadCase))
+                                                , RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(39768) + this
+                                                    .stiffnessClassesByLoad[loadCase].ToString())});
+                                            }
+                                        }
+                                    }
+                                }
+                                if (this.stiffnessClassAltResults != null)
+                                {
+                                    aOutput.AddHeading(RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language
+                                    .CLng.EDest.Default, ResourceLoader.arr(35454)));
+                                    aOutput.AddText(this.stiffnessClassAltResults.GetResult("", ResourceLoader.arr(39683)).ToLongString(RALDATIA.Library.Language.CLng.
+                                    EDest.Default));
+                                    aOutput.AddText(this.stiffnessClassAltResults.GetResult("", ResourceLoader.arr(39690)).ToLongString
+                                    (RALDATIA.Library.Language.CLng.EDest.Default));
+                                    aOutput.AddText(this.stiffnessClassAltResults.GetResult("", ResourceLoader.arr(39697)).ToLongString
+                                    (RALDATIA.Library.Language.CLng.EDest.Default));
+                                    aOutput.AddText(this.stiffnessClassAltResults.GetResult("", ResourceLoader.arr(39714)).ToLongString
+                                    (RALDATIA.Library.Language.CLng.EDest.Default));
+                                    table = aOutput.AddTable(3, RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader
+                                    .arr(37079)) + ResourceLoader.arr(4794) + RALDATIA.Library.Language.CLng.TranslateString(
+                                    RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(37405)) + ResourceLoader.arr(
+                                    2030));
+                                    table.HeaderRowCount = 1;
+                                    table.AddRow(new object[]{ResourceLoader.arr(5187), RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language
+                                    .CLng.EDest.Default, ResourceLoader.arr(37299)) + ResourceLoader.arr(39731), RALDATIA.Library.Language
+                                    .CLng.TranslateString(RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(37509))});
+                                    foreach (int loadCase in this.Lcs.Keys)
+                                    {
+                                        // Same filter as the first classification table, applied
+                                        // to stiffnessClassesAltByLoad and the xz values.
+                                        if (this.Lcs[loadCase].__n4bf5122f344554c53bde2ebb)
+                                        {
+                                            if (this.stiffnessClassesAltByLoad.ContainsKey(loadCase))
+                                            {
+                                                table.AddRow(new object[]{loadCase + 1, RALDATIA.Library.Units.CUnts.GetFormattedValuePlusUnit(RALDATIA.Library.Units.EUnit.Rotation, this.xz(loadCase))
+                                                , RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(39768) + this
+                                                    .stiffnessClassesAltByLoad[loadCase].ToString())});
+                                            }
+                                        }
+                                    }
+                                }
+                                aOutput.DecHeadingLevel();
+                            }
+                        }
+                        // Switches the group id after the check output so that later content is
+                        // not grouped with these tables.
+                        aOutput.SetGroupId(ResourceLoader.arr(39841));
+                    }
+                }
+            }
+        }
+
+        protected RALDATIA.Eurocode.EN1993_App.CIH_Section BeamSection;
+        protected System.Drawing.Bitmap BeamGraphic;
+        protected RALDATIA.Eurocode.EN1993_App.CNotches Notches;
+        protected double BeamFlangeWidth;
+        protected double BeamFlangeThickness;
+        protected double BeamWebThickness;
+        protected double BeamDepth;
+        protected double PlateWidth;
+        protected double PlateHeight;
+        protected double ColumnDepth;
+        protected double ColumnFlangeThickness;
+        protected double ColumnWebThickness;
+        protected double BoltEdgeDistance;
+        protected double BoltSpacing;
+        protected double WeldThroatSize;
+        protected double WeldLength;
+        protected double PlateThickness;
+        protected double ConcreteDepth;
+        protected double SlabReinforcementArea;
+        protected double SlabEffectiveWidth;
+        protected RALDATIA.Eurocode.EN1994_App.CSlab_Section SlabSection;
+        protected System.Drawing.Bitmap SlabGraphic;
+        protected double SlabDepth;
+        protected double SlabHaunchHeight;
+        protected double ShearStudSpacing;
+        protected double ShearStudHeight;
+        protected RALDATIA.Eurocode.EN1993_App.CIH_Section ColumnSection;
+        protected System.Drawing.Bitmap ColumnGraphic;
+        protected RALDATIA.Eurocode.Components.EConnFace ConnectionFace;
+        protected bool IsSymmetric;
+        protected double MomentResistance;
+        protected double ShearResistance;
+        protected double AxialResistance;
+        protected double RotationalStiffness;
+        protected double InitialStiffness;
+        protected double DesignMoment;
+        protected double DesignShear;
+        protected double DesignAxial;
+        protected double StiffenerThickness;
+        protected double StiffenerWidth;
+        protected double StiffenerLength;
+        protected double WebPanelShear;
+        protected double WebBucklingResistance;
+        protected double FlangeBucklingResistance;
+        protected bool HasStiffeners;
+        protected double ShearAreaFactor;
+        protected double EffectiveSpan;
+        protected bool IsWebCheckFailed;
+        protected bool IsFlangeCheckFailed;
+        protected bool IsPlateCheckFailed;
+        protected double ForceTension;
+        protected double ForceCompression;
+        protected double MomentCapacity;
+        protected double ShearCapacity;
+        protected double NormalStress;
+        protected double ShearStress;
+        protected double VonMisesStress;
+        protected bool IsBoltCheckFailed;
+        protected bool IsWeldCheckFailed;
+        protected double ColumnLoadFactor;
+        protected double BendingFactor;
+        protected double TorsionFactor;
+        protected RALDATIA.Eurocode.EN1993_1_8.EWebPlateStyle WebPlateStyle;
+        protected bool IsStiffened;
+        protected RALDATIA.Eurocode.Components.EJointConfig2 JointConfig;
+        protected double EndPlateThickness;
+        protected bool IsHaunched;
+        protected bool IsSlabComposite;
+        protected double BoltRowSpacing;
+        protected double BoltColumnSpacing;
+        protected double HaunchDepth;
+        protected double SlabConcreteStrength;
+        protected double SteelYieldStrength;
+        System.Collections.Generic.Dictionary<int, double> loadCaseValues1;
+        System.Collections.Generic.Dictionary<int, double> loadCaseValues2;
+        System.Collections.Generic.Dictionary<int, double> loadCaseValues3;
+        System.Collections.Generic.Dictionary<int, double> loadCaseValues4;
+        System.Collections.Generic.Dictionary<int, double> loadCaseValues5;
+        System.Collections.Generic.Dictionary<int, double> loadCaseValues6;
+        System.Collections.Generic.Dictionary<int, double> loadCaseValues7;
+        System.Collections.Generic.Dictionary<int, double> loadCaseValues8;
+        System.Collections.Generic.Dictionary<int, double> loadCaseValues9;
+        System.Collections.Generic.Dictionary<int, double> loadCaseValues10;
+        protected System.Collections.Generic.Dictionary<int, RALDATIA.Eurocode.EN1993_1_8.EStiffnessClassification
+        > stiffnessClassesByLoad;
+        protected System.Collections.Generic.Dictionary<int, RALDATIA.Eurocode.EN1993_1_8.EStiffnessClassification
+        > stiffnessClassesAltByLoad;
+        RALDATIA.Library.Calculation.CCalcRess stiffnessResults;
+        RALDATIA.Library.Calculation.CCalcRess stiffnessClassResults;
+        RALDATIA.Library.Calculation.CCalcRess stiffnessClassAltResults;
+    }
+}

@@ -1,0 +1,57 @@
+using System;
+
+using A = RALDATIA.Laguage.A;
+
+using RALDATIA.Library.Language;
+using RALDATIA.Library.Math;
+using RALDATIA.Library.Other;
+using RALDATIA.Library.Observer;
+using RALDATIA.Library.Messages;
+using RALDATIA.Library.Units;
+
+using RALDATIA.Library.Reports;
+using RALDATIA.Library.DataObj.Reflection;
+
+namespace RALDATIA.Library.DataObj
+{
+    #region public interface IRefProp
+    /// <summary>
+    /// A property that refers to another data object by full name.
+    /// </summary>
+    public interface IRefProp
+    {
+        /// <summary>
+        /// Setting the full name changes which object the property points to.
+        /// </summary>
+        String FullName
+        {
+            get;
+            set;
+        }
+
+        string Name { get; }
+        string Description { get; }
+
+        CDataProp Clone();
+
+        /// <summary>
+        /// The referenced object resolved from the stored name.
+        /// </summary>
+        CDataObj ValueAsDataObj { get; }
+        CDataObj Parent { get;  }
+
+        Type Type { get; }
+        string TypeName { get; }
+        string TransTypeName { get; }
+
+        string ValueTypeName { get; }
+        string ValueTransTypeName { get; }
+
+        /// <summary>
+        /// Object types the reference may point to, together with Filter.
+        /// </summary>
+        Type[] Types { get; }
+        CDataFilter Filter { get; }
+    }
+    #endregion public interface IRefProp
+}

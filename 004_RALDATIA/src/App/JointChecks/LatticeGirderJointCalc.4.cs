@@ -1,0 +1,922 @@
+using System;
+using RALDATIA.Library.Helper;
+using RALDATIA.Library.Calculation;
+using RALDATIA.Library.Language;
+using RALDATIA.Library.Messages;
+using RALDATIA.Library.Units;
+using RALDATIA.Eurocode.EN1993_1_8;
+using RALDATIA.Eurocode.JointCalc;
+using static RALDATIA.Eurocode.EN1993_1_8.Chapter7;
+
+namespace App.JointChecks
+{
+    partial class LatticeGirderJointCalc : CCalc_LatticeGirderJoint
+    {
+        /// <summary>
+        /// Runs once per load case aLc. Each per-case collection gets one entry keyed by aLc, and
+        /// the report section at the end reads those entries back for the same aLc. Any new branch
+        /// must add to AxialForceByCase, ResultsByCase03, MomentByCase, ResultsByCase05 and the
+        /// four in-plane and out-of-plane collections, or the reads at the end find no entry.
+        /// </summary>
+        protected override void DoCalculate(int aLc)
+        {
+            double chordDepth;
+            double braceDepth;
+            // Only the first letter of the member configuration name is tested. Every
+            // configuration starting with 'C' (CN, CR, CI, CU) takes diameters as the depths; all
+            // others take heights, so a new configuration name starting with 'C' would silently
+            // switch to diameters.
+            if (this.fMemberConfig.ToString()[0] == 'C')
+            {
+                chordDepth = this.ChordDiameter;
+                braceDepth = this.BraceDiameter;
+            }
+            else
+            {
+                chordDepth = this.ChordHeight;
+                braceDepth = this.BraceHeight;
+            }
+            if (this.fConnectionType == CCalc_Joint.EConnectionType.FlangePlate)
+            {
+                // This is the signed distance between the two brace toes along the chord face:
+                // positive is a gap, negative an overlap. The flange plate raises the brace
+                // working point by t_p. Example without a plate: h_0 = 200, BraceGap = 0, both
+                // angles 45°, both depths 100 gives 100/1 + 100/1 - 50/0.7071 - 50/0.7071 = 200 -
+                // 141.4 = 58.6, which is a gap.
+                this.ExcessLoad = (this.h_0 / 2 + this.BraceGap + this.t_p) / Math.Tan(this.Theta1) + (this.h_0 / 2 + this.BraceGap + this.t_p) / Math.Tan(this.BraceAngle) - chordDepth / 2 / Math.Sin(this.Theta1) - braceDepth / 2 / Math.Sin(this.BraceAngle);
+            }
+            else
+            {
+                this.ExcessLoad = (this.h_0 / 2 + this.BraceGap) / Math.Tan(this.Theta1) + (this.h_0 / 2 + this.BraceGap) / Math.Tan(this.BraceAngle) - chordDepth / 2 / Math.Sin(this.Theta1) - braceDepth / 2 / Math.Sin(this.BraceAngle);
+            }
+            if (this.HasChordStiffener)
+            {
+                // Positive infinity is a marker, not a gap. The CN, CR, RR and RU branches test
+                // for it with IsPositiveInfinity and replace it with CalcMinimumGap. Other
+                // branches and the eccentricity formula further down use the value as they find
+                // it.
+                this.ExcessLoad = double.PositiveInfinity;
+                this.UseGapCheck = true;
+            }
+            else if (this.HasBraceStiffener)
+            {
+                // With a brace stiffener the overlap ratio is fixed at 0.25, and the signed gap is
+                // set to the matching negative overlap length. Example: BraceHeight 100 at 60°
+                // gives -(0.25 * 100 / 0.866) = -28.9.
+                this.JointResistance = 0.25;
+                this.ExcessLoad = -(this.JointResistance * this.BraceHeight / Math.Sin(this.BraceAngle));
+                this.UseGapCheck = false;
+            }
+            else if (this.ExcessLoad < 0)
+            {
+                // A negative gap is an overlap. Its length, divided by the chord brace's projected
+                // contact length, gives the overlap ratio used by the overlap formulas.
+                double overlapLength = -(this.ExcessLoad);
+                double contactLength = chordDepth / Math.Sin(this.Theta1);
+                // Example: overlap 30 with chord depth 100 at 90° gives 30 / 100 = 0.3. A gap of
+                // exactly zero does not reach this branch; it is treated as a gap joint.
+                this.JointResistance = overlapLength / contactLength;
+                this.UseGapCheck = false;
+            }
+            else
+            {
+                this.UseGapCheck = true;
+            }
+            // This info message is skipped only for a plain RR joint. It covers every other member
+            // and connection combination.
+            if (this.fMemberConfig != CCalc_Joint.EMemberConfig.RR || this.fConnectionType != CCalc_Joint.EConnectionType.Plain)
+            {
+                // A message is raised when the first two brace forces share a sign, since both
+                // then load the chord face in the same direction.
+                if (this.N_1_Ed(aLc) > 0 && this.N_2_Ed(aLc) > 0 || this.N_1_Ed(aLc) < 0 && this.N_2_Ed(aLc) < 0 || this.IsMultiplanar && this.N_3_Ed(aLc) > 0 && this.N_4_Ed(aLc) > 0 || this.N_3_Ed(aLc) < 0 && this.N_4_Ed(aLc) < 0)
+                {
+                    this.fMessages.AddMsg(new CMsg(EMsgType.Info, EDataMsgOrigin.Message, null, "CALC_GIRDER_RRN_2_AT_REVERSED", new object[0]));
+                }
+            }
+            if (this.IsMultiplanar)
+            {
+                // A message is raised when a brace and its partner in the other plane carry
+                // opposite signs.
+                if (this.N_1_Ed(aLc) > 0 && this.N_3_Ed(aLc) < 0 || this.N_1_Ed(aLc) < 0 && this.N_3_Ed(aLc) > 0 || this.N_2_Ed(aLc) > 0 && this.N_4_Ed(aLc) < 0 || this.N_2_Ed(aLc) < 0 && this.N_4_Ed(aLc) > 0)
+                {
+                    this.fMessages.AddMsg(new CMsg(EMsgType.Info, EDataMsgOrigin.Message, null, "MULTIPLANAR_GIRDER_PLAIN_AT_REVERSED", new object[0]));
+                }
+                // This is an exact double comparison, so any difference at all between the paired
+                // forces raises the unbalanced-load warning.
+                if (this.N_1_Ed(aLc) != this.N_3_Ed(aLc) || this.N_2_Ed(aLc) != this.N_4_Ed(aLc))
+                {
+                    this.fMessages.AddMsg(new CMsg(EMsgType.Warning, EDataMsgOrigin.Message, null, "MULTIPLANAR_GIRDER_UNBALANCED_AXIAL_LOAD", new object[0]));
+                }
+            }
+            if (this.fMemberConfig == CCalc_Joint.EMemberConfig.CN)
+            {
+                if (this.IsMultiplanar)
+                {
+                    // JointValue22 is assigned only for multiplanar joints. Otherwise every
+                    // product below uses whatever value it already holds.
+                    this.JointValue22 = Table_7_19.mu_KK();
+                }
+                // beta is the mean brace diameter over the chord diameter. Example: 100 and 80
+                // over 200 gives 0.45.
+                this.beta = (this.ChordDiameter + this.BraceDiameter) / 2 / this.d_0;
+                if (double.IsPositiveInfinity(this.ExcessLoad))
+                {
+                    // The minimum gap must be filled in before k_g, which reads ExcessLoad on the
+                    // next lines.
+                    this.ExcessLoad = this.CalcMinimumGap(this.beta, this.d_0);
+                }
+                // JointValue16 is the chord slenderness d_0 / 2t_0. Example: 200 / (2 * 10) = 10.
+                this.JointValue16 = this.d_0 / 2 / this.t_0;
+                this.JointValue13 = Tables_7_2_to_7_5.k_p(this.GetChordUtilisation(aLc));
+                this.JointValue14 = Table_7_2.k_g(this.JointValue16, this.ExcessLoad, this.t_0);
+                // Each resistance is scaled by JointValue22 and by the reduction factor for steels
+                // above S355. Both factors multiply every product in this block, so changing one
+                // means changing all.
+                this.JointValue24 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_2.N_CFF_KN1(this.JointValue14, this.JointValue13, this.f_y_0, this.t_0, this.d_0, this.Theta1, this.ChordDiameter, this.gamma_M5);
+                this.ChordWeldCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_CFF_op(this.JointValue13, this.f_y_0, this.t_0, this.beta, this.ChordDiameter, this.Theta1, this.gamma_M5);
+                if (this.UseGapCheck)
+                {
+                    this.BraceShearCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_2.N_CFF_KN2(this.JointValue14, this.JointValue13, this.f_y_0, this.t_0, this.d_0, this.Theta1, this.BraceAngle, this.ChordDiameter, this.gamma_M5);
+                    this.ChordWebCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_CFF_op(this.JointValue13, this.f_y_0, this.t_0, this.beta, this.BraceDiameter, this.BraceAngle, this.gamma_M5);
+                    // The punching-shear terms are computed only when the brace fits inside the
+                    // chord bore (d_0 - 2t_0). If it does not, JointValue27, BraceCombinedCheck
+                    // and the four moment terms keep whatever values they held before, and those
+                    // values still enter the minimums below.
+                    if (this.ChordDiameter <= this.d_0 - 2 * this.t_0)
+                    {
+                        this.JointValue27 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_2.N_PS(this.f_y_0, this.t_0, this.Theta1, this.ChordDiameter, this.gamma_M5);
+                        this.BraceCombinedCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_2.N_PS(this.f_y_0, this.t_0, this.BraceAngle, this.BraceDiameter, this.gamma_M5);
+                        this.ChordShearCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_PS_ip(this.f_y_0, this.t_0, this.ChordDiameter, this.Theta1, this.gamma_M5);
+                        this.ChordFlangeCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_PS_op(this.f_y_0, this.t_0, this.beta, this.ChordDiameter, this.Theta1, this.gamma_M5);
+                        this.ChordBendingCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_PS_ip(this.f_y_0, this.t_0, this.BraceDiameter, this.BraceAngle, this.gamma_M5);
+                        this.ChordStabilityCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_PS_op(this.f_y_0, this.t_0, this.beta, this.BraceDiameter, this.BraceAngle, this.gamma_M5);
+                    }
+                    // The governing resistance for each brace is the smallest of its failure
+                    // modes, so each collection stores a minimum, not a single mode.
+                    this.AxialForceByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue27 }));
+                    this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue27 }));
+                    this.MomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceCombinedCheck }));
+                    this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceCombinedCheck }));
+                    this.InPlateForceByCase.Add(aLc, this.ChordShearCheck);
+                    this.InPlaneMomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.ChordWeldCheck, this.ChordFlangeCheck }));
+                    this.OutOfPlaneForceByCase.Add(aLc, this.ChordBendingCheck);
+                    this.OutOfPlaneMomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.ChordWebCheck, this.ChordStabilityCheck }));
+                }
+                else
+                {
+                    // Without a gap check only the chord-face terms exist, so both brace entries
+                    // repeat JointValue24.
+                    this.AxialForceByCase.Add(aLc, this.JointValue24);
+                    this.ResultsByCase03.Add(aLc, this.JointValue24);
+                    this.MomentByCase.Add(aLc, this.JointValue24);
+                    this.ResultsByCase05.Add(aLc, this.JointValue24);
+                    // NaN marks a check that does not apply. AddResult at the end still writes
+                    // these entries into the report.
+                    this.InPlateForceByCase.Add(aLc, double.NaN);
+                    this.InPlaneMomentByCase.Add(aLc, this.ChordWeldCheck);
+                    this.OutOfPlaneForceByCase.Add(aLc, double.NaN);
+                    this.OutOfPlaneMomentByCase.Add(aLc, this.ChordWebCheck);
+                }
+            }
+            else if (this.fMemberConfig == CCalc_Joint.EMemberConfig.CR)
+            {
+                if (this.IsMultiplanar)
+                {
+                    this.JointValue22 = Table_7_19.mu_KK();
+                }
+                // For the CR configuration, beta uses b_0 as the chord reference, not d_0.
+                this.beta = (this.ChordDiameter + this.BraceDiameter) / 2 / this.b_0;
+                if (double.IsPositiveInfinity(this.ExcessLoad))
+                {
+                    this.ExcessLoad = this.CalcMinimumGap(this.beta, this.b_0);
+                }
+                // alpha stays zero here, so JointValue03 reduces to the two webs: 2 * h_0 * t_0.
+                this.JointValue05 = 0;
+                this.JointValue16 = this.b_0 / 2 / this.t_0;
+                if (this.UseGapCheck)
+                {
+                    this.JointValue12 = Tables_7_10_to_7_14.k_n(this.GetChordUtilisation(aLc), this.beta);
+                    // Example with h_0 = 200 and t_0 = 10: (2 * 200 + 0) * 10 = 4000.
+                    this.JointValue03 = (2 * this.h_0 + this.JointValue05 * this.b_0) * this.t_0;
+                    if (this.fConnectionType == CCalc_Joint.EConnectionType.Plain)
+                    {
+                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
+                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.BraceEccentricity, this.BraceThickness, this.BraceDiameter, this.b_0, this.t_0, this.f_y_0);
+                        this.JointValue08 = Tables_7_10_to_7_14.b_ep(this.ChordDiameter, this.b_0, this.t_0);
+                        this.JointValue09 = Tables_7_10_to_7_14.b_ep(this.BraceDiameter, this.b_0, this.t_0);
+                        // The factor 0.25 * pi is applied to the square-section result for a round
+                        // brace of the same size. It is the ratio of a circle's area to its
+                        // enclosing square, pi/4 = 0.785.
+                        this.JointValue24 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.JointValue12, this.f_y_0, this.t_0, this.JointValue16, this.Theta1, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
+                        this.BraceShearCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.JointValue12, this.f_y_0, this.t_0, this.JointValue16, this.BraceAngle, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
+                        // Chord shear takes the shear force for this load case. It is the only
+                        // term here that depends on aLc besides the utilisation passed to k_n.
+                        this.JointValue23 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.ChordShearForce(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
+                        this.JointValue25 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
+                        this.BraceBendingCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
+                        this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.gamma_M5));
+                        this.BraceAxialCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.BraceEccentricity, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.BendingStress, this.gamma_M5));
+                        this.JointValue27 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.ChordDiameter, this.ChordDiameter, this.JointValue08, this.beta, this.JointValue16, this.gamma_M5));
+                        this.BraceCombinedCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.BraceDiameter, this.BraceDiameter, this.JointValue09, this.beta, this.JointValue16, this.gamma_M5));
+                        this.ResultsByCase01.Add(aLc, this.JointValue23);
+                        this.AxialForceByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
+                        this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
+                        this.MomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
+                        this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
+                    }
+                    else if (this.fConnectionType == CCalc_Joint.EConnectionType.FlangePlate)
+                    {
+                        // The plate formulas apply only when the brace is at least 0.85 of the
+                        // plate dimension. Below that ratio all four entries become NaN.
+                        this.JointValue15 = this.ChordDiameter / this.hp_or_bp;
+                        // gamma_p replaces the chord slenderness, with the plate thickness in
+                        // place of t_0. Example: b_0 = 200 and t_p = 12 give 8.33.
+                        this.gamma_p = this.b_0 / 2 / this.t_p;
+                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_p, this.f_yp);
+                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.BraceEccentricity, this.BraceThickness, this.BraceDiameter, this.b_0, this.t_p, this.f_yp);
+                        this.JointValue08 = Tables_7_10_to_7_14.b_ep(this.ChordDiameter, this.b_0, this.t_p);
+                        this.JointValue09 = Tables_7_10_to_7_14.b_ep(this.BraceDiameter, this.b_0, this.t_p);
+                        if (this.JointValue15 >= 0.85)
+                        {
+                            // The plate yield strength and thickness replace f_y_0 and t_0 in the
+                            // chord-face and punching formulas. Chord shear below still uses the
+                            // chord's own values.
+                            this.JointValue24 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.JointValue12, this.f_yp, this.t_p, this.gamma_p, this.Theta1, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
+                            this.BraceShearCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.JointValue12, this.f_yp, this.t_p, this.gamma_p, this.BraceAngle, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
+                            this.JointValue23 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.ChordShearForce(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
+                            this.JointValue25 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
+                            this.BraceBendingCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
+                            this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.gamma_M5));
+                            this.BraceAxialCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.BraceEccentricity, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.BendingStress, this.gamma_M5));
+                            this.JointValue27 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.Theta1, this.ChordDiameter, this.ChordDiameter, this.JointValue08, this.beta, this.gamma_p, this.gamma_M5));
+                            this.BraceCombinedCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.BraceAngle, this.BraceDiameter, this.BraceDiameter, this.JointValue09, this.beta, this.gamma_p, this.gamma_M5));
+                            this.ResultsByCase01.Add(aLc, this.JointValue23);
+                            this.AxialForceByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
+                            this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
+                            this.MomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
+                            this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
+                        }
+                        else
+                        {
+                            this.AxialForceByCase.Add(aLc, double.NaN);
+                            this.ResultsByCase03.Add(aLc, double.NaN);
+                            this.MomentByCase.Add(aLc, double.NaN);
+                            this.ResultsByCase05.Add(aLc, double.NaN);
+                        }
+                    }
+                    else if (this.fConnectionType == CCalc_Joint.EConnectionType.SidePlates)
+                    {
+                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
+                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.BraceEccentricity, this.BraceThickness, this.BraceDiameter, this.b_0, this.t_0, this.f_y_0);
+                        this.JointValue08 = Tables_7_10_to_7_14.b_ep(this.ChordDiameter, this.b_0, this.t_0);
+                        this.JointValue09 = Tables_7_10_to_7_14.b_ep(this.BraceDiameter, this.b_0, this.t_0);
+                        // Side plates add two plates of height h_0 to both the gross area and the
+                        // shear area. Example: h_0 = 200 and t_p = 10 add 2 * 200 * 10 = 4000 to
+                        // each.
+                        double reinforcedArea = this.A_0 + 2 * this.h_0 * this.t_p;
+                        double reinforcedShearArea = this.JointValue03 + 2 * this.h_0 * this.t_p;
+                        // In the side-plate branches the products do not include JointValue22.
+                        this.JointValue24 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.JointValue12, this.f_y_0, this.t_0, this.JointValue16, this.Theta1, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
+                        this.BraceShearCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.JointValue12, this.f_y_0, this.t_0, this.JointValue16, this.BraceAngle, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
+                        // The shear resistance of the reinforced section uses the lower of the
+                        // chord and plate yield strengths.
+                        this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(reinforcedArea, reinforcedShearArea, this.f_y_0, this.ChordShearForce(aLc), this.V_pl_Rd_0(reinforcedShearArea, Math.Min(this.f_y_0, this.f_yp)), this.gamma_M5);
+                        this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.Theta1, this.gamma_M5);
+                        this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.BraceAngle, this.gamma_M5);
+                        this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.gamma_M5));
+                        this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.BraceEccentricity, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.BendingStress, this.gamma_M5));
+                        this.JointValue27 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.ChordDiameter, this.ChordDiameter, this.JointValue08, this.beta, this.JointValue16, this.gamma_M5));
+                        this.BraceCombinedCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.BraceDiameter, this.BraceDiameter, this.JointValue09, this.beta, this.JointValue16, this.gamma_M5));
+                        this.ResultsByCase01.Add(aLc, this.JointValue23);
+                        this.AxialForceByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
+                        this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
+                        this.MomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
+                        this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
+                    }
+                    else
+                    {
+                        this.AxialForceByCase.Add(aLc, double.NaN);
+                        this.ResultsByCase03.Add(aLc, double.NaN);
+                        this.MomentByCase.Add(aLc, double.NaN);
+                        this.ResultsByCase05.Add(aLc, double.NaN);
+                    }
+                }
+                else if (this.fConnectionType == CCalc_Joint.EConnectionType.Plain)
+                {
+                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
+                    this.JointValue10 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.ChordEccentricity, this.BraceDiameter, this.BraceThickness, this.BraceEccentricity);
+                    // For an overlap, only brace failure is checked. JointResistance is the
+                    // overlap ratio set near the top of the method.
+                    this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5));
+                    this.AxialForceByCase.Add(aLc, this.JointValue26);
+                    this.ResultsByCase03.Add(aLc, this.JointValue26);
+                    this.MomentByCase.Add(aLc, this.JointValue26);
+                    this.ResultsByCase05.Add(aLc, this.JointValue26);
+                }
+                else if (this.fConnectionType == CCalc_Joint.EConnectionType.FlangePlate)
+                {
+                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_p, this.f_yp);
+                    this.JointValue10 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.ChordEccentricity, this.BraceDiameter, this.BraceThickness, this.BraceEccentricity);
+                    // This applies the same 0.85 width-ratio limit as the gap case.
+                    this.JointValue15 = this.ChordDiameter / this.hp_or_bp;
+                    if (this.JointValue15 >= 0.85)
+                    {
+                        this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5));
+                        this.AxialForceByCase.Add(aLc, this.JointValue26);
+                        this.ResultsByCase03.Add(aLc, this.JointValue26);
+                        this.MomentByCase.Add(aLc, this.JointValue26);
+                        this.ResultsByCase05.Add(aLc, this.JointValue26);
+                    }
+                    else
+                    {
+                        this.AxialForceByCase.Add(aLc, double.NaN);
+                        this.ResultsByCase03.Add(aLc, double.NaN);
+                        this.MomentByCase.Add(aLc, double.NaN);
+                        this.ResultsByCase05.Add(aLc, double.NaN);
+                    }
+                }
+                else if (this.fConnectionType == CCalc_Joint.EConnectionType.SidePlates)
+                {
+                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
+                    this.JointValue10 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.ChordEccentricity, this.BraceDiameter, this.BraceThickness, this.BraceEccentricity);
+                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5));
+                    this.AxialForceByCase.Add(aLc, this.JointValue26);
+                    this.ResultsByCase03.Add(aLc, this.JointValue26);
+                    this.MomentByCase.Add(aLc, this.JointValue26);
+                    this.ResultsByCase05.Add(aLc, this.JointValue26);
+                }
+                else if (this.fConnectionType == CCalc_Joint.EConnectionType.DivPlate)
+                {
+                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
+                    // For a division plate, the plate's height, thickness and yield strength take
+                    // the place of the overlapped brace.
+                    this.JointValue10 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.ChordEccentricity, this.hp_or_bp, this.t_p, this.f_yp);
+                    // A division plate uses a fixed overlap ratio of 0.79 instead of
+                    // JointResistance.
+                    this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.JointValue10, 0.79, this.gamma_M5));
+                    this.AxialForceByCase.Add(aLc, this.JointValue26);
+                    this.ResultsByCase03.Add(aLc, this.JointValue26);
+                    this.MomentByCase.Add(aLc, this.JointValue26);
+                    this.ResultsByCase05.Add(aLc, this.JointValue26);
+                }
+                else
+                {
+                    this.AxialForceByCase.Add(aLc, double.NaN);
+                    this.ResultsByCase03.Add(aLc, double.NaN);
+                    this.MomentByCase.Add(aLc, double.NaN);
+                    this.ResultsByCase05.Add(aLc, double.NaN);
+                }
+                // Moment resistances are not computed for CR joints, so all four moment entries
+                // are NaN whichever branch ran.
+                this.InPlateForceByCase.Add(aLc, double.NaN);
+                this.InPlaneMomentByCase.Add(aLc, double.NaN);
+                this.OutOfPlaneForceByCase.Add(aLc, double.NaN);
+                this.OutOfPlaneMomentByCase.Add(aLc, double.NaN);
+            }
+            else if (this.fMemberConfig == CCalc_Joint.EMemberConfig.RR)
+            {
+                if (this.IsMultiplanar)
+                {
+                    this.JointValue22 = Table_7_19.mu_KK();
+                }
+                // beta averages the four brace dimensions over b_0. Example: 100 + 80 + 100 + 80 =
+                // 360, / 4 = 90, / 200 = 0.45.
+                this.beta = (this.ChordWidth + this.BraceWidth + this.ChordHeight + this.BraceHeight) / 4 / this.b_0;
+                if (double.IsPositiveInfinity(this.ExcessLoad))
+                {
+                    this.ExcessLoad = this.CalcMinimumGap(this.beta, this.b_0);
+                }
+                // alpha depends on the gap, so the minimum gap must already have replaced the
+                // infinity marker.
+                this.JointValue05 = Table_7_12.alpha(this.ExcessLoad, this.t_0);
+                if (this.UseGapCheck)
+                {
+                    this.JointValue16 = this.b_0 / 2 / this.t_0;
+                    this.JointValue12 = Tables_7_10_to_7_14.k_n(this.GetChordUtilisation(aLc), this.beta);
+                    this.JointValue03 = Table_7_12.A_v0(this.h_0, this.b_0, this.t_0, this.JointValue05);
+                    if (this.fConnectionType == CCalc_Joint.EConnectionType.Plain)
+                    {
+                        this.JointValue08 = Tables_7_10_to_7_14.b_ep(this.ChordWidth, this.b_0, this.t_0);
+                        this.JointValue09 = Tables_7_10_to_7_14.b_ep(this.BraceWidth, this.b_0, this.t_0);
+                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
+                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.BraceEccentricity, this.BraceThickness, this.BraceWidth, this.b_0, this.t_0, this.f_y_0);
+                        this.JointValue24 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.JointValue12, this.f_y_0, this.t_0, this.JointValue16, this.Theta1, this.ChordWidth, this.BraceWidth, this.ChordHeight, this.BraceHeight, this.b_0, this.gamma_M5);
+                        this.BraceShearCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.JointValue12, this.f_y_0, this.t_0, this.JointValue16, this.BraceAngle, this.ChordWidth, this.BraceWidth, this.ChordHeight, this.BraceHeight, this.b_0, this.gamma_M5);
+                        // When both brace forces share a sign, the chord-face resistance is
+                        // divided by 1.5. Math.Sign returns 0 for zero, so two zero forces also
+                        // count as the same sign.
+                        if (Math.Sign(this.N_1_Ed(aLc)) == Math.Sign(this.N_2_Ed(aLc)))
+                        {
+                            this.JointValue24 /= 1.5;
+                            this.BraceShearCheck /= 1.5;
+                        }
+                        // This division applies only to the chord-face terms. Shear, brace failure
+                        // and punching keep their full value.
+                        this.JointValue23 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.ChordShearForce(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
+                        this.JointValue25 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
+                        this.BraceBendingCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
+                        this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.gamma_M5);
+                        this.BraceAxialCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.BraceEccentricity, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.BendingStress, this.gamma_M5);
+                        this.JointValue27 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.ChordHeight, this.ChordWidth, this.JointValue08, this.beta, this.JointValue16, this.gamma_M5);
+                        this.BraceCombinedCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.BraceHeight, this.BraceWidth, this.JointValue09, this.beta, this.JointValue16, this.gamma_M5);
+                        this.ResultsByCase01.Add(aLc, this.JointValue23);
+                        this.AxialForceByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
+                        this.MomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
+                        this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
+                        this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
+                    }
+                    else if (this.fConnectionType == CCalc_Joint.EConnectionType.FlangePlate)
+                    {
+                        this.JointValue15 = this.ChordWidth / this.hp_or_bp;
+                        this.gamma_p = this.b_0 / 2 / this.t_p;
+                        // k_n is recalculated here with the same arguments already used above, so
+                        // the value does not change.
+                        this.JointValue12 = Tables_7_10_to_7_14.k_n(this.GetChordUtilisation(aLc), this.beta);
+                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordWidth, this.b_0, this.t_p, this.f_yp);
+                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.BraceEccentricity, this.BraceThickness, this.BraceWidth, this.b_0, this.t_p, this.f_yp);
+                        this.JointValue08 = Tables_7_10_to_7_14.b_ep(this.ChordWidth, this.b_0, this.t_p);
+                        this.JointValue09 = Tables_7_10_to_7_14.b_ep(this.BraceWidth, this.b_0, this.t_p);
+                        if (this.JointValue15 >= 0.85)
+                        {
+                            this.JointValue24 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.JointValue12, this.f_yp, this.t_p, this.gamma_p, this.Theta1, this.ChordWidth, this.BraceWidth, this.ChordHeight, this.BraceHeight, this.b_0, this.gamma_M5);
+                            // The brace check passes widths and heights in swapped order compared
+                            // with the chord check, so the brace is the first member in the
+                            // formula.
+                            this.BraceShearCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.JointValue12, this.f_yp, this.t_p, this.gamma_p, this.BraceAngle, this.BraceWidth, this.ChordWidth, this.BraceHeight, this.ChordHeight, this.b_0, this.gamma_M5);
+                            this.JointValue23 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.ChordShearForce(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
+                            this.JointValue25 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
+                            this.BraceBendingCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
+                            this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.gamma_M5);
+                            this.BraceAxialCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.BraceEccentricity, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.BendingStress, this.gamma_M5);
+                            this.JointValue27 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.Theta1, this.ChordHeight, this.ChordWidth, this.JointValue08, this.beta, this.JointValue16, this.gamma_M5);
+                            this.BraceCombinedCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.BraceAngle, this.BraceHeight, this.BraceWidth, this.JointValue09, this.beta, this.JointValue16, this.gamma_M5);
+                            this.ResultsByCase01.Add(aLc, this.JointValue23);
+                            this.AxialForceByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
+                            this.MomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
+                            this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
+                            this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
+                        }
+                        else
+                        {
+                            this.AxialForceByCase.Add(aLc, double.NaN);
+                            this.ResultsByCase03.Add(aLc, double.NaN);
+                            this.MomentByCase.Add(aLc, double.NaN);
+                            this.ResultsByCase05.Add(aLc, double.NaN);
+                        }
+                    }
+                    else if (this.fConnectionType == CCalc_Joint.EConnectionType.SidePlates)
+                    {
+                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
+                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.BraceEccentricity, this.BraceThickness, this.BraceWidth, this.b_0, this.t_0, this.f_y_0);
+                        this.JointValue08 = Tables_7_10_to_7_14.b_ep(this.ChordWidth, this.b_0, this.t_0);
+                        this.JointValue09 = Tables_7_10_to_7_14.b_ep(this.BraceWidth, this.b_0, this.t_0);
+                        this.JointValue24 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.JointValue12, this.f_y_0, this.t_0, this.JointValue16, this.Theta1, this.ChordWidth, this.BraceWidth, this.ChordHeight, this.BraceHeight, this.b_0, this.gamma_M5);
+                        // This has the same swapped member order as the flange-plate branch.
+                        this.BraceShearCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.JointValue12, this.f_y_0, this.t_0, this.JointValue16, this.BraceAngle, this.BraceWidth, this.ChordWidth, this.BraceHeight, this.ChordHeight, this.b_0, this.gamma_M5);
+                        double reinforcedArea = this.A_0 + 2 * this.h_0 * this.t_p;
+                        double reinforcedShearArea = this.JointValue03 + 2 * this.h_0 * this.t_p;
+                        this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(reinforcedArea, reinforcedShearArea, this.f_y_0, this.ChordShearForce(aLc), this.V_pl_Rd_0(reinforcedShearArea, Math.Min(this.f_y_0, this.f_yp)), this.gamma_M5);
+                        this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.Theta1, this.gamma_M5);
+                        this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.BraceAngle, this.gamma_M5);
+                        this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.gamma_M5);
+                        this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.BraceEccentricity, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.BendingStress, this.gamma_M5);
+                        this.JointValue27 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.ChordHeight, this.ChordWidth, this.JointValue08, this.beta, this.JointValue16, this.gamma_M5);
+                        this.BraceCombinedCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.BraceHeight, this.BraceWidth, this.JointValue09, this.beta, this.JointValue16, this.gamma_M5);
+                        this.ResultsByCase01.Add(aLc, this.JointValue23);
+                        this.AxialForceByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
+                        this.MomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
+                        this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
+                        this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
+                    }
+                    else
+                    {
+                        this.AxialForceByCase.Add(aLc, double.NaN);
+                        this.ResultsByCase03.Add(aLc, double.NaN);
+                        this.MomentByCase.Add(aLc, double.NaN);
+                        this.ResultsByCase05.Add(aLc, double.NaN);
+                    }
+                }
+                else if (this.fConnectionType == CCalc_Joint.EConnectionType.Plain)
+                {
+                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
+                    // Overlap widths use the b_e_ov formula for rectangular members.
+                    this.JointValue10 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.ChordEccentricity, this.BraceWidth, this.BraceThickness, this.BraceEccentricity);
+                    this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5);
+                    this.AxialForceByCase.Add(aLc, this.JointValue26);
+                    this.ResultsByCase03.Add(aLc, this.JointValue26);
+                    this.MomentByCase.Add(aLc, this.JointValue26);
+                    this.ResultsByCase05.Add(aLc, this.JointValue26);
+                }
+                else if (this.fConnectionType == CCalc_Joint.EConnectionType.FlangePlate)
+                {
+                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordWidth, this.b_0, this.t_p, this.f_yp);
+                    this.JointValue10 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.ChordEccentricity, this.BraceWidth, this.BraceThickness, this.BraceEccentricity);
+                    this.JointValue15 = this.ChordWidth / this.hp_or_bp;
+                    if (this.JointValue15 >= 0.85)
+                    {
+                        this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5);
+                        this.AxialForceByCase.Add(aLc, this.JointValue26);
+                        this.MomentByCase.Add(aLc, this.JointValue26);
+                        this.ResultsByCase03.Add(aLc, this.JointValue26);
+                        this.ResultsByCase05.Add(aLc, this.JointValue26);
+                    }
+                    else
+                    {
+                        this.AxialForceByCase.Add(aLc, double.NaN);
+                        this.ResultsByCase03.Add(aLc, double.NaN);
+                        this.MomentByCase.Add(aLc, double.NaN);
+                        this.ResultsByCase05.Add(aLc, double.NaN);
+                    }
+                }
+                else if (this.fConnectionType == CCalc_Joint.EConnectionType.SidePlates)
+                {
+                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
+                    this.JointValue10 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.ChordEccentricity, this.BraceWidth, this.BraceThickness, this.BraceEccentricity);
+                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5);
+                    this.AxialForceByCase.Add(aLc, this.JointValue26);
+                    this.ResultsByCase03.Add(aLc, this.JointValue26);
+                    this.MomentByCase.Add(aLc, this.JointValue26);
+                    this.ResultsByCase05.Add(aLc, this.JointValue26);
+                }
+                else if (this.fConnectionType == CCalc_Joint.EConnectionType.DivPlate)
+                {
+                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
+                    this.BendingStress = Tables_7_10_to_7_14.b_eff(this.BraceEccentricity, this.BraceThickness, this.BraceWidth, this.b_0, this.t_0, this.f_y_0);
+                    // Each brace is checked against the division plate on its own, with the fixed
+                    // 0.79 ratio. The two results go to separate entries.
+                    this.JointValue10 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.ChordEccentricity, this.hp_or_bp, this.t_p, this.f_yp);
+                    this.JointValue11 = Tables_7_10_to_7_14.b_e_ov(this.BraceWidth, this.BraceThickness, this.BraceEccentricity, this.hp_or_bp, this.t_p, this.f_yp);
+                    this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.JointValue10, 0.79, this.gamma_M5);
+                    this.BraceAxialCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.BraceEccentricity, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.BendingStress, this.JointValue11, 0.79, this.gamma_M5);
+                    this.AxialForceByCase.Add(aLc, this.JointValue26);
+                    this.MomentByCase.Add(aLc, this.BraceAxialCheck);
+                    this.ResultsByCase03.Add(aLc, this.JointValue26);
+                    this.ResultsByCase05.Add(aLc, this.BraceAxialCheck);
+                }
+                else
+                {
+                    this.AxialForceByCase.Add(aLc, double.NaN);
+                    this.ResultsByCase03.Add(aLc, double.NaN);
+                    this.MomentByCase.Add(aLc, double.NaN);
+                    this.ResultsByCase05.Add(aLc, double.NaN);
+                }
+                // RR joints produce no moment resistances.
+                this.InPlateForceByCase.Add(aLc, double.NaN);
+                this.OutOfPlaneForceByCase.Add(aLc, double.NaN);
+                this.InPlaneMomentByCase.Add(aLc, double.NaN);
+                this.OutOfPlaneMomentByCase.Add(aLc, double.NaN);
+            }
+            else if (this.fMemberConfig == CCalc_Joint.EMemberConfig.CI)
+            {
+                if (this.N_1_Ed(aLc) < 0)
+                {
+                    // The wall limit for a compressed round member is d/t <= 50 * 235e6 /
+                    // ChordEccentricity. Example: 355e6 gives 50 * 0.662 = 33.1. A value of zero
+                    // makes the limit infinite, so the check passes.
+                    double slendernessFactor = 235000000 / this.ChordEccentricity;
+                    this.CheckResult55 = new CCheckRes("EN1993/140", "", "", (this.ChordDiameter / this.ChordThickness <= 50 * slendernessFactor), CLng.TranslateString(CLng.EDest.Document, "Calcul_Ok"), "", "");
+                    // A failed slenderness check only adds an info message. The resistances below
+                    // are still computed.
+                    if (!this.CheckResult55.Passed)
+                    {
+                        this.fMessages.AddMsg(new CMsg(EMsgType.Info, EDataMsgOrigin.Check, null, CLng.TranslateString(CLng.EDest.Document, "DisplayMsg"), new object[] { "CALC_COMPRESSION_MEMBER_CHORD_RESIS", 50 * slendernessFactor }));
+                    }
+                }
+                if (this.N_2_Ed(aLc) < 0)
+                {
+                    double slendernessFactor = 235000000 / this.BraceEccentricity;
+                    this.CheckResult56 = new CCheckRes("EN1993/141", "", "", (this.BraceDiameter / this.BraceThickness <= 50 * slendernessFactor), CLng.TranslateString(CLng.EDest.Document, "Calcul_Ok"), "", "");
+                    if (!this.CheckResult56.Passed)
+                    {
+                        this.fMessages.AddMsg(new CMsg(EMsgType.Info, EDataMsgOrigin.Check, null, CLng.TranslateString(CLng.EDest.Document, "DisplayMsg"), new object[] { "CALC_COMPRESSION_MEMBER_CHORD_RESIS", 50 * slendernessFactor }));
+                    }
+                }
+                this.beta = (this.ChordDiameter + this.BraceDiameter) / 2 / this.b_0;
+                // For the CI and RI configurations, the slenderness uses the chord flange
+                // thickness t_f_0.
+                this.JointValue16 = this.b_0 / 2 / this.t_f_0;
+                if (this.UseGapCheck)
+                {
+                    // The last argument chooses between the gap and overlap forms of the effective
+                    // width: false here, true in the overlap branch.
+                    this.BoltShearCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, false);
+                    this.BoltBearingCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.BraceEccentricity, this.BraceThickness, this.BraceDiameter, false);
+                    // alpha is zero for round braces on this chord, so the shear area has no
+                    // flange contribution.
+                    this.JointValue05 = 0;
+                    this.JointValue03 = Table_7_21.A_v0(this.A_0, this.b_0, this.t_f_0, this.t_w_0, this.r_0, this.JointValue05);
+                    this.GussetThickness = Table_7_21.b_w(this.t_f_0, this.r_0, this.ChordThickness, this.ChordDiameter, this.Theta1);
+                    this.GussetWidth = Table_7_21.b_w(this.t_f_0, this.r_0, this.BraceThickness, this.BraceDiameter, this.BraceAngle);
+                    this.JointValue28 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.GussetThickness, this.Theta1, this.gamma_M5));
+                    this.BraceStabilityCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.GussetWidth, this.BraceAngle, this.gamma_M5));
+                    // The width ratio ChordDiameter / BraceDiameter is used as a ratio of the two
+                    // brace sizes. A zero brace diameter gives an infinite ratio.
+                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_BF_KNg(this.ChordEccentricity, this.ChordThickness, this.BoltShearCapacity, this.Theta1, this.ExcessLoad, this.t_f_0, this.beta, this.JointValue16, this.ChordDiameter / this.BraceDiameter, this.gamma_M5));
+                    this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_BF_KNg(this.BraceEccentricity, this.BraceThickness, this.BoltBearingCapacity, this.BraceAngle, this.ExcessLoad, this.t_f_0, this.beta, this.JointValue16, this.ChordDiameter / this.BraceDiameter, this.gamma_M5));
+                    this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.ChordShearForce(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
+                    this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
+                    this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
+                    this.ResultsByCase01.Add(aLc, this.JointValue23);
+                    // For this configuration, chord web yielding (JointValue28) replaces the
+                    // chord-face mode in the minimum.
+                    this.AxialForceByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue28, this.JointValue26, this.JointValue25 }));
+                    this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue28, this.JointValue26, this.JointValue25 }));
+                    this.MomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceStabilityCheck, this.BraceAxialCheck, this.BraceBendingCheck }));
+                    this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceStabilityCheck, this.BraceAxialCheck, this.BraceBendingCheck }));
+                }
+                else
+                {
+                    this.BoltShearCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, true);
+                    this.JointValue10 = Table_7_21.b_e_ov(this.ChordDiameter, this.ChordThickness, this.ChordEccentricity, this.BraceDiameter, this.BraceThickness, this.BraceEccentricity);
+                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.BoltShearCapacity, this.JointValue10, this.JointResistance, this.gamma_M5));
+                    this.AxialForceByCase.Add(aLc, this.JointValue26);
+                    this.ResultsByCase03.Add(aLc, this.JointValue26);
+                    this.MomentByCase.Add(aLc, this.JointValue26);
+                    this.ResultsByCase05.Add(aLc, this.JointValue26);
+                }
+                this.InPlateForceByCase.Add(aLc, double.NaN);
+                this.InPlaneMomentByCase.Add(aLc, double.NaN);
+                this.OutOfPlaneForceByCase.Add(aLc, double.NaN);
+                this.OutOfPlaneMomentByCase.Add(aLc, double.NaN);
+            }
+            else if (this.fMemberConfig == CCalc_Joint.EMemberConfig.RI)
+            {
+                if (this.N_1_Ed(aLc) < 0)
+                {
+                    // The limit for a compressed rectangular wall is c/t <= 38 * epsilon, with
+                    // epsilon = sqrt(235e6 / value). Example: 355e6 gives epsilon 0.814 and a
+                    // limit of 30.9.
+                    double epsilon = Math.Sqrt(235000000 / this.ChordEccentricity);
+                    // The flat width is the outer dimension minus two walls and two inner radii.
+                    // Example: (200 - 20 - 20) / 10 = 16.
+                    this.CheckResult66 = new CCheckRes("EN1993/146", "", "", ((this.ChordHeight - 2 * this.ChordThickness - 2 * this.ChordInnerRadius) / this.ChordThickness <= 38 * epsilon), CLng.TranslateString(CLng.EDest.Document, "Calcul_Ok"), "", "");
+                    if (!this.CheckResult66.Passed)
+                    {
+                        this.fMessages.AddMsg(new CMsg(EMsgType.Info, EDataMsgOrigin.Check, null, CLng.TranslateString(CLng.EDest.Document, "DisplayMsg"), new object[] { "CALC_COMPRESSION_MEMBER_BRACE_1_RESIS", 38 * epsilon }));
+                    }
+                    this.CheckResult67 = new CCheckRes("EN1993/147", "", "", ((this.ChordWidth - 2 * this.ChordThickness - 2 * this.ChordInnerRadius) / this.ChordThickness <= 38 * epsilon), CLng.TranslateString(CLng.EDest.Document, "Calcul_Ok"), "", "");
+                    if (!this.CheckResult67.Passed)
+                    {
+                        this.fMessages.AddMsg(new CMsg(EMsgType.Info, EDataMsgOrigin.Check, null, CLng.TranslateString(CLng.EDest.Document, "DisplayMsg"), new object[] { "CALC_COMPRESSION_MEMBER_BRACE_2_RESIS", 38 * epsilon }));
+                    }
+                }
+                // beta is set between the two slenderness checks. It is used only in the gap
+                // branch below.
+                this.beta = (this.ChordWidth + this.BraceWidth + this.ChordHeight + this.BraceHeight) / 4 / this.b_0;
+                this.JointValue16 = this.b_0 / 2 / this.t_f_0;
+                if (this.N_2_Ed(aLc) < 0)
+                {
+                    double epsilon = Math.Sqrt(235000000 / this.BraceEccentricity);
+                    this.CheckResult68 = new CCheckRes("EN1993/148", "", "", ((this.BraceHeight - 2 * this.BraceThickness - 2 * this.BraceInnerRadius) / this.BraceThickness <= 38 * epsilon), CLng.TranslateString(CLng.EDest.Document, "Calcul_Ok"), "", "");
+                    if (!this.CheckResult68.Passed)
+                    {
+                        this.fMessages.AddMsg(new CMsg(EMsgType.Info, EDataMsgOrigin.Check, null, CLng.TranslateString(CLng.EDest.Document, "DisplayMsg"), new object[] { "CALC_COMPRESSION_MEMBER_BRACE_3_RESIS", 38 * epsilon }));
+                    }
+                    this.CheckResult69 = new CCheckRes("EN1993/149", "", "", ((this.BraceWidth - 2 * this.BraceThickness - 2 * this.BraceInnerRadius) / this.BraceThickness <= 38 * epsilon), CLng.TranslateString(CLng.EDest.Document, "Calcul_Ok"), "", "");
+                    if (!this.CheckResult69.Passed)
+                    {
+                        this.fMessages.AddMsg(new CMsg(EMsgType.Info, EDataMsgOrigin.Check, null, CLng.TranslateString(CLng.EDest.Document, "DisplayMsg"), new object[] { "CALC_COMPRESSION_MEMBER_BRACE_4_RESIS", 38 * epsilon }));
+                    }
+                }
+                if (this.UseGapCheck)
+                {
+                    this.BoltShearCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, false);
+                    this.BoltBearingCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.BraceEccentricity, this.BraceThickness, this.BraceHeight, this.BraceWidth, false);
+                    // For rectangular braces, alpha depends on the gap and the flange thickness.
+                    this.JointValue05 = Table_7_21.alpha(this.ExcessLoad, this.t_f_0);
+                    this.JointValue03 = Table_7_21.A_v0(this.A_0, this.b_0, this.t_f_0, this.t_w_0, this.r_0, this.JointValue05);
+                    this.GussetThickness = Table_7_21.b_w(this.t_f_0, this.r_0, this.ChordThickness, this.ChordHeight, this.Theta1);
+                    this.GussetWidth = Table_7_21.b_w(this.t_f_0, this.r_0, this.BraceThickness, this.BraceHeight, this.BraceAngle);
+                    this.JointValue28 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.GussetThickness, this.Theta1, this.gamma_M5);
+                    this.BraceStabilityCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.GussetWidth, this.BraceAngle, this.gamma_M5);
+                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_BF_KNg(this.ChordEccentricity, this.ChordThickness, this.BoltShearCapacity, this.Theta1, this.ExcessLoad, this.t_f_0, this.beta, this.JointValue16, this.ChordWidth / this.BraceWidth, this.gamma_M5);
+                    this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_BF_KNg(this.BraceEccentricity, this.BraceThickness, this.BoltBearingCapacity, this.BraceAngle, this.ExcessLoad, this.t_f_0, this.beta, this.JointValue16, this.ChordWidth / this.BraceWidth, this.gamma_M5);
+                    this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.ChordShearForce(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
+                    this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
+                    this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
+                    this.ResultsByCase01.Add(aLc, this.JointValue23);
+                    this.AxialForceByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue28, this.JointValue26, this.JointValue25 }));
+                    this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue28, this.JointValue26, this.JointValue25 }));
+                    this.MomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceStabilityCheck, this.BraceAxialCheck, this.BraceBendingCheck }));
+                    this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceStabilityCheck, this.BraceAxialCheck, this.BraceBendingCheck }));
+                }
+                else
+                {
+                    this.BoltShearCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, true);
+                    this.JointValue10 = Table_7_21.b_e_ov(this.ChordWidth, this.ChordThickness, this.ChordEccentricity, this.BraceWidth, this.BraceThickness, this.BraceEccentricity);
+                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.BoltShearCapacity, this.JointValue10, this.JointResistance, this.gamma_M5);
+                    this.AxialForceByCase.Add(aLc, this.JointValue26);
+                    this.ResultsByCase03.Add(aLc, this.JointValue26);
+                    this.MomentByCase.Add(aLc, this.JointValue26);
+                    this.ResultsByCase05.Add(aLc, this.JointValue26);
+                }
+                this.InPlateForceByCase.Add(aLc, double.NaN);
+                this.InPlaneMomentByCase.Add(aLc, double.NaN);
+                this.OutOfPlaneForceByCase.Add(aLc, double.NaN);
+                this.OutOfPlaneMomentByCase.Add(aLc, double.NaN);
+            }
+            else if (this.fMemberConfig == CCalc_Joint.EMemberConfig.CU)
+            {
+                // The effective chord width b_0_star is used in place of b_0 for all width terms
+                // of this configuration.
+                double effectiveChordWidth = Table_7_24.b_0_star(this.b_0, this.t_w_0, this.r_0);
+                this.JointValue06 = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.ChordEccentricity, this.ChordThickness, this.ChordDiameter);
+                this.BendingStress = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.BraceEccentricity, this.BraceThickness, this.BraceDiameter);
+                if (this.UseGapCheck)
+                {
+                    this.JointValue05 = 0;
+                    this.JointValue03 = Table_7_24.A_v0(this.A_0, this.t_0, effectiveChordWidth, this.JointValue05);
+                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.gamma_M5));
+                    this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.BraceEccentricity, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.BendingStress, this.gamma_M5));
+                    this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.ChordShearForce(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
+                    this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
+                    this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
+                    this.ResultsByCase01.Add(aLc, this.JointValue23);
+                    // JointValue28, BraceStabilityCheck and BraceAxialCheck are not assigned in
+                    // this branch, so the minimums read whatever values those members already
+                    // hold.
+                    this.AxialForceByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue28, this.JointValue26, this.JointValue25 }));
+                    this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue28, this.JointValue26, this.JointValue25 }));
+                    this.MomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceStabilityCheck, this.BraceAxialCheck, this.BraceBendingCheck }));
+                    this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceStabilityCheck, this.BraceAxialCheck, this.BraceBendingCheck }));
+                }
+                else
+                {
+                    this.JointValue10 = Table_7_24.b_e_ov(this.ChordDiameter, this.ChordThickness, this.ChordEccentricity, this.BraceDiameter, this.BraceThickness, this.BraceEccentricity);
+                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5));
+                    this.AxialForceByCase.Add(aLc, this.JointValue26);
+                    this.ResultsByCase03.Add(aLc, this.JointValue26);
+                    this.MomentByCase.Add(aLc, this.JointValue26);
+                    this.ResultsByCase05.Add(aLc, this.JointValue26);
+                }
+                this.InPlateForceByCase.Add(aLc, double.NaN);
+                this.InPlaneMomentByCase.Add(aLc, double.NaN);
+                this.OutOfPlaneForceByCase.Add(aLc, double.NaN);
+                this.OutOfPlaneMomentByCase.Add(aLc, double.NaN);
+            }
+            else if (this.fMemberConfig == CCalc_Joint.EMemberConfig.RU)
+            {
+                double effectiveChordWidth = Table_7_24.b_0_star(this.b_0, this.t_w_0, this.r_0);
+                double widthRatio = this.ChordWidth / effectiveChordWidth;
+                this.JointValue06 = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.ChordEccentricity, this.ChordThickness, this.ChordWidth);
+                this.BendingStress = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.BraceEccentricity, this.BraceThickness, this.BraceWidth);
+                if (this.UseGapCheck)
+                {
+                    // Only RU replaces the infinity marker here. It uses the width ratio and the
+                    // effective width in place of beta and b_0.
+                    if (double.IsPositiveInfinity(this.ExcessLoad))
+                    {
+                        this.ExcessLoad = this.CalcMinimumGap(widthRatio, effectiveChordWidth);
+                    }
+                    this.JointValue05 = Table_7_24.alpha(this.ExcessLoad, this.t_0);
+                    this.JointValue03 = Table_7_24.A_v0(this.A_0, this.t_0, effectiveChordWidth, this.JointValue05);
+                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.gamma_M5));
+                    this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.BraceEccentricity, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.BendingStress, this.gamma_M5));
+                    this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.ChordShearForce(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
+                    this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
+                    this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
+                    this.ResultsByCase01.Add(aLc, this.JointValue23);
+                    this.AxialForceByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue28, this.JointValue26, this.JointValue25 }));
+                    this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue28, this.JointValue26, this.JointValue25 }));
+                    this.MomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceStabilityCheck, this.BraceAxialCheck, this.BraceBendingCheck }));
+                    this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceStabilityCheck, this.BraceAxialCheck, this.BraceBendingCheck }));
+                }
+                else
+                {
+                    this.JointValue10 = Table_7_24.b_e_ov(this.ChordWidth, this.ChordThickness, this.ChordEccentricity, this.BraceWidth, this.BraceThickness, this.BraceEccentricity);
+                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5);
+                    this.AxialForceByCase.Add(aLc, this.JointValue26);
+                    this.ResultsByCase03.Add(aLc, this.JointValue26);
+                    this.MomentByCase.Add(aLc, this.JointValue26);
+                    this.ResultsByCase05.Add(aLc, this.JointValue26);
+                }
+                this.InPlateForceByCase.Add(aLc, double.NaN);
+                this.InPlaneMomentByCase.Add(aLc, double.NaN);
+                this.OutOfPlaneForceByCase.Add(aLc, double.NaN);
+                this.OutOfPlaneMomentByCase.Add(aLc, double.NaN);
+            }
+            // Weld checks run for flange plates only. They use the chord ultimate strength and a
+            // weld length of 2 * l_p, e.g. 2 * 150 = 300.
+            if (this.fConnectionType == CCalc_Joint.EConnectionType.FlangePlate)
+            {
+                this.JointValue21 = 2 * this.l_p;
+                this.CalcPlateWelds(this.f_u_0, this.JointValue21, this.Theta1, this.BraceAngle, this.gamma_M2, this.N_1_Ed(aLc), this.N_2_Ed(aLc));
+            }
+            // This inverts the gap formula to get the noding eccentricity as a fraction of h_0.
+            // Outside the range -0.55 to 0.25 the warning fires. Example: gap 58.6 at 45° with
+            // depths 100 and h_0 = 200 gives (58.6 + 141.4) / 2 - 100 = 0, so the ratio is 0.
+            double eccentricityRatio = ((this.ExcessLoad + chordDepth / 2 / Math.Sin(this.Theta1) + braceDepth / 2 / Math.Sin(this.BraceAngle)) / (1 / Math.Tan(this.Theta1) + 1 / Math.Tan(this.BraceAngle)) - this.h_0 / 2) / this.h_0;
+            if (eccentricityRatio < -0.55 || eccentricityRatio > 0.25)
+            {
+                this.fMessages.AddMsg(new CMsg(EMsgType.Warning, EDataMsgOrigin.Message, null, CLng.TranslateString(CLng.EDest.Document, "WelMsg"), new object[0]));
+            }
+            if (this.HasChordStiffener)
+            {
+                this.IsCalculated = true;
+                // With a chord stiffener, the smallest permitted gap is max(t_chord + t_brace, gap
+                // / 3). That gap is converted to an eccentricity ratio in the same way.
+                double limitEccentricity = ((Math.Max(this.ChordThickness + this.BraceThickness, this.ExcessLoad / 3) + chordDepth / 2 / Math.Sin(this.Theta1) + braceDepth / 2 / Math.Sin(this.BraceAngle)) / (1 / Math.Tan(this.Theta1) + 1 / Math.Tan(this.BraceAngle)) - this.h_0 / 2) / this.h_0;
+                double currentEccentricity = eccentricityRatio;
+                double lowerLimit = Math.Max(limitEccentricity, -0.55);
+                // IsCalculated is cleared only when the actual eccentricity, capped at 0.25, is
+                // not below the tighter of the computed limit and -0.55.
+                if (Math.Min(currentEccentricity, 0.25) >= lowerLimit)
+                {
+                    this.IsCalculated = false;
+                }
+            }
+            if (this.HasBraceStiffener)
+            {
+                this.IsCalculated = true;
+                // With a brace stiffener, the limit uses an overlap of 0.6 times the brace height
+                // along the chord.
+                double limitEccentricity = ((-(0.6) * this.BraceHeight / Math.Sin(this.BraceAngle) + chordDepth / 2 / Math.Sin(this.Theta1) + braceDepth / 2 / Math.Sin(this.BraceAngle)) / (1 / Math.Tan(this.Theta1) + 1 / Math.Tan(this.BraceAngle)) - this.h_0 / 2) / this.h_0;
+                double currentEccentricity = eccentricityRatio;
+                double lowerLimit = Math.Max(limitEccentricity, -0.55);
+                if (Math.Min(currentEccentricity, 0.25) >= lowerLimit)
+                {
+                    this.IsCalculated = false;
+                }
+            }
+            if (this.IsMultiplanar)
+            {
+                if (this.fMemberConfig == CCalc_Joint.EMemberConfig.CN)
+                {
+                    // For a round chord, the shear area is 2 * A_0 / pi.
+                    this.JointValue04 = 2 * this.A_0 / 3.1415926535897931;
+                }
+                if (this.fMemberConfig == CCalc_Joint.EMemberConfig.CR || this.fMemberConfig == CCalc_Joint.EMemberConfig.RR)
+                {
+                    // For a rectangular chord, the shear area is A_0 * h_0 / (b_0 + h_0). Example:
+                    // A_0 = 6000, h_0 = 200, b_0 = 100 gives 4000.
+                    this.JointValue04 = this.A_0 * this.h_0 / (this.b_0 + this.h_0);
+                }
+                // This is the plastic shear resistance A_v * f_y / sqrt(3) / gamma_M0.
+                double shearResistance = this.JointValue04 * this.f_y_0 / Math.Sqrt(3) * 1 / this.gamma_M0;
+                double axialResistance = this.A_0 * this.f_y_0 / this.gamma_M0;
+                for (int i = 0; i < this.LoadCaseSet.Count; i++)
+                {
+                    // The interaction is (N / N_pl)^2 + (V / V_pl)^2. Example: 0.6^2 + 0.7^2 =
+                    // 0.85 passes, and 0.8^2 + 0.7^2 = 1.13 warns.
+                    double combinedRatio = Math.Pow(this.N_0_Ed(aLc) / axialResistance, 2) + Math.Pow(this.ChordShearForce(aLc) / shearResistance, 2);
+                    if (combinedRatio > 1)
+                    {
+                        this.fMessages.AddMsg(new CMsg(EMsgType.Warning, EDataMsgOrigin.Check, null, "CALC_MULTIPLANAR_COMBINED_BEARING", new object[] { i, CUnts.GetFormattedValue(EUnit.NoUnit, combinedRatio) }));
+                    }
+                }
+            }
+            // Entries added with AddDoubleResIfNotNaN disappear from the report when NaN. Entries
+            // added with AddResult always appear, including NaN.
+            CCalcRess results = new CCalcRess(this.fLog, this.fMessages);
+            results.SetActGroup("");
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149085", "EN1993/149104", this.JointValue24, CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149145", "EN1993/149164", this.JointValue25, CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149205", "EN1993/149224", this.JointValue27, CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149265", "EN1993/149282", this.JointValue26, CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149321", "EN1993/149340", this.JointValue28, CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149381", "EN1993/149400", this.BraceShearCheck, CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149441", "EN1993/149460", this.BraceBendingCheck, CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149501", "EN1993/149520", this.BraceCombinedCheck, CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149561", "EN1993/149578", this.BraceAxialCheck, CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149617", "EN1993/149636", this.BraceStabilityCheck, CUnts.GetUnit(EUnit.kN), "", "", ""));
+            // The group set here wraps the per-case governing values. The group is reset to empty
+            // between blocks so the detail values stay outside it.
+            results.SetActGroup("EN1993/88555");
+            // Only the gap branches add chord shear, so the collection is checked with ContainsKey
+            // before reading it.
+            if (this.ResultsByCase01.ContainsKey(aLc))
+            {
+                results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/143243", "EN1993/143582", this.ResultsByCase01[aLc], CUnts.GetUnit(EUnit.kN), "", "", ""));
+            }
+            results.AddResult(new CDoubleRes("EN1993/143647", "EN1993/143662", this.AxialForceByCase[aLc], CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddResult(new CDoubleRes("EN1993/143699", "EN1993/143714", this.ResultsByCase03[aLc], CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddResult(new CDoubleRes("EN1993/143762", "EN1993/149677", this.MomentByCase[aLc], CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddResult(new CDoubleRes("EN1993/143777", "EN1993/149714", this.ResultsByCase05[aLc], CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.SetActGroup("");
+            // The moment resistances use kNm units, unlike the force block above.
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149751", "EN1993/149778", this.ChordShearCheck, CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149825", "EN1993/149852", this.ChordWeldCheck, CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149899", "EN1993/149926", this.ChordFlangeCheck, CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149973", "EN1993/150000", this.ChordBendingCheck, CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/150047", "EN1993/150074", this.ChordWebCheck, CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/150121", "EN1993/150148", this.ChordStabilityCheck, CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
+            results.SetActGroup("EN1993/88555");
+            results.AddResult(new CDoubleRes("EN1993/143131", "EN1993/150195", this.InPlateForceByCase[aLc], CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
+            results.AddResult(new CDoubleRes("EN1993/143150", "EN1993/150234", this.InPlaneMomentByCase[aLc], CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
+            results.AddResult(new CDoubleRes("EN1993/143169", "EN1993/150273", this.OutOfPlaneForceByCase[aLc], CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
+            results.AddResult(new CDoubleRes("EN1993/143188", "EN1993/150312", this.OutOfPlaneMomentByCase[aLc], CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
+            results.SetActGroup("");
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/105926", "EN1993/150351", this.a_req, CUnts.GetUnit(EUnit.mm), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/150386", "EN1993/150399", this.a_req_2, CUnts.GetUnit(EUnit.mm), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/150434", "EN1993/150449", this.a_p_req, CUnts.GetUnit(EUnit.mm), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/150484", "EN1993/150493", eccentricityRatio, CUnts.GetUnit(EUnit.NoUnit), "", "", ""));
+            // This notes in the report that the reduction for yield stress above S355 was applied.
+            if (this.ReductionDueToYieldStressAboveS355Required)
+            {
+                results.AddResult(new CTextRes("EN1993/150524", "", CLng.TranslateString(CLng.EDest.Screen, "Yes"), "", "EN1993/150543", ""));
+            }
+            // One result set is stored for each load case, keyed by aLc.
+            this.MainResults.Add(aLc, results);
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System.Security.Permissions;
+
+using RALDATIA.Library.Language;
+using RALDATIA.Code;
+using RALDATIA.Document;
+using RALDATIA.Data;
+
+using RALDATIA.Eurocode;
+using RALDATIA.Math;
+
+
+using JointChecks = App.JointChecks;
+
+
+namespace RALDATIA.Eurocode.JointCalc
+{
+    /// <summary>
+    /// Force direction selector for bolt group and joint checks.
+    /// </summary>
+    public enum EForceType
+    {
+        Hog,
+        Sag,
+        Eff
+    }
+}
