@@ -12,7 +12,7 @@ using RALDATIA.Library.DataObj;
 using RALDATIA.Library.Units;
 
 using RALDATIA.Eurocode;
-using RALDATIA.Eurocode.EN1993_App;
+using static RALDATIA.Eurocode.EN1993_App;
 using RALDATIA.Eurocode.Components;
 
 using RALDATIA.DocumentOutputLib;

@@ -4,7 +4,7 @@ namespace App.Joints
 	using System.Collections.Generic;
 	using FW;
 	using RALDATIA.Eurocode;
-	using RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes;
+	using static RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes;
 	using RALDATIA.Eurocode.Components;
 	using FW.DocumentOutputLib;
 	using RALDATIA.Library.Calculation;

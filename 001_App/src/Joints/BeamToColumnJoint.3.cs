@@ -7,7 +7,7 @@ using RALDATIA.Library.Calculation;
 using RALDATIA.Library.Units;
 using RALDATIA.Eurocode;
 using RALDATIA.Eurocode.Components;
-using RALDATIA.Eurocode.EN1993_App;
+using static RALDATIA.Eurocode.EN1993_App;
 using ENationalAnnex = RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes.ENationalAnnex;
 
 namespace App.Joints

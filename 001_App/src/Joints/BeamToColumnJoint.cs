@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using RALDATIA.Eurocode.EN1993_App;
+using static RALDATIA.Eurocode.EN1993_App;
 using RALDATIA.Eurocode.Components;
 using RALDATIA.Library.Calculation;
 using RALDATIA.Library.Language;

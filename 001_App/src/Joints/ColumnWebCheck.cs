@@ -10,7 +10,7 @@ using RALDATIA.Library.DataObj;
 using RALDATIA.Library.Calculation;
 using FW.DocumentOutputLib;
 using RALDATIA.Eurocode.Components;
-using RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes;
+using static RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes;
 
 namespace App.Joints
 {

@@ -7,7 +7,7 @@ using RALDATIA.Library.Messages;
 using RALDATIA.Library.Units;
 using RALDATIA.Eurocode;
 using RALDATIA.Eurocode.Components;
-using RALDATIA.Eurocode.EN1993_App;
+using static RALDATIA.Eurocode.EN1993_App;
 using RALDATIA.Eurocode.JointCalc;
 using RALDATIA.DocumentOutputLib;
 

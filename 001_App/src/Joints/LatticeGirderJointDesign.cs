@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using RALDATIA.Eurocode.JointCalc;
-using RALDATIA.Eurocode.EN1993_App;
+using static RALDATIA.Eurocode.EN1993_App;
 using RALDATIA.Library.Language;
 using RALDATIA.Library.Messages;
-using RALDATIA.Eurocode.EN1993_1_8.Chapter7;
+using static RALDATIA.Eurocode.EN1993_1_8.Chapter7;
 using RALDATIA.Library.Calculation;
 using RALDATIA.Library.Helper;
 using RALDATIA.Library.Units;

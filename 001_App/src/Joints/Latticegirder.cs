@@ -4,8 +4,8 @@ using System;
 using System.Drawing;
 
 using RALDATIA.Eurocode.Components;
-using RALDATIA.Eurocode.EN1993_App;
-using RALDATIA.Eurocode.EN1993_1_8.Chapter7;
+using static RALDATIA.Eurocode.EN1993_App;
+using static RALDATIA.Eurocode.EN1993_1_8.Chapter7;
 using RALDATIA.Eurocode.JointCalc;
 using RALDATIA.Library.Calculation;
 using RALDATIA.Library.Helper;

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using RALDATIA.Eurocode;
 using RALDATIA.Eurocode.JointCalc;
-using RALDATIA.Eurocode.EN1993_App;
+using static RALDATIA.Eurocode.EN1993_App;
 using RALDATIA.Eurocode.Components;
 using RALDATIA.JointDesign;
 using RALDATIA.Library.Helper;

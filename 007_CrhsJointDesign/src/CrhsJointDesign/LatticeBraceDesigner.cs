@@ -5,9 +5,9 @@ using System.Collections.Generic;
 using System.Linq;
 
 using RALDATIA.Eurocode;
-using RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes;
-using RALDATIA.Eurocode.EN1993_1_8;
-using RALDATIA.Eurocode.EN1993_App;
+using static RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes;
+using static RALDATIA.Eurocode.EN1993_1_8;
+using static RALDATIA.Eurocode.EN1993_App;
 using RALDATIA.Eurocode.JointCalc;
 using RALDATIA.JointDesign;
 

@@ -5,8 +5,8 @@ using RALDATIA;
 using RALDATIA.Eurocode;
 using RALDATIA.Eurocode.JointCalc;
 using RALDATIA.JointDesign;
-using RALDATIA.Eurocode.EN1993_App;
-using RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes;
+using static RALDATIA.Eurocode.EN1993_App;
+using static RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes;
 
 namespace CrhsJointDesign
 {

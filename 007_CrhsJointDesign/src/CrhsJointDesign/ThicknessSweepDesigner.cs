@@ -2,8 +2,8 @@
 
 using System.Collections.Generic;
 
-using RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes;
-using RALDATIA.Eurocode.EN1993_App;
+using static RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes;
+using static RALDATIA.Eurocode.EN1993_App;
 using RALDATIA.JointDesign;
 
 #endregion

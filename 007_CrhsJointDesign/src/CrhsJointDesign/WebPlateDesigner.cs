@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using RALDATIA.JointDesign;
 using RALDATIA.Eurocode;
-using RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes;
+using static RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes;
 using RALDATIA.Library.Calculation;
 using RALDATIA.Library;
-using RALDATIA.Eurocode.EN1993_App;
-using RALDATIA.Eurocode.EN1993_1_8;
+using static RALDATIA.Eurocode.EN1993_App;
+using static RALDATIA.Eurocode.EN1993_1_8;
 using RALDATIA.Eurocode.JointCalc;
 
 namespace CrhsJointDesign

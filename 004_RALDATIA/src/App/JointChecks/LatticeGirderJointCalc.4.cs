@@ -4,7 +4,7 @@ using RALDATIA.Library.Calculation;
 using RALDATIA.Library.Language;
 using RALDATIA.Library.Messages;
 using RALDATIA.Library.Units;
-using RALDATIA.Eurocode.EN1993_1_8;
+using static RALDATIA.Eurocode.EN1993_1_8;
 using RALDATIA.Eurocode.JointCalc;
 using static RALDATIA.Eurocode.EN1993_1_8.Chapter7;
 

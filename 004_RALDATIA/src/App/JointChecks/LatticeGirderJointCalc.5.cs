@@ -12,7 +12,7 @@ using System.Drawing;
 using FW.Data.Numbers;
 using RALDATIA.Eurocode.JointCalc;
 using RALDATIA.Eurocode.Components;
-using RALDATIA.Eurocode.EN1993_App;
+using static RALDATIA.Eurocode.EN1993_App;
 using RALDATIA.Eurocode.Loading;
 using RALDATIA.Library.Settings;
 

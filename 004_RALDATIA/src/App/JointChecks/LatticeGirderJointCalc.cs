@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using RALDATIA.Eurocode.JointCalc;
-using RALDATIA.Eurocode.EN1993_App;
+using static RALDATIA.Eurocode.EN1993_App;
 using RALDATIA.Library.Calculation;
 using RALDATIA.Library.Language;
 using RALDATIA.Library.Messages;

@@ -5,7 +5,7 @@ using System.Drawing;
 using RALDATIA.DocumentOutputLib;
 using RALDATIA.Eurocode;
 using RALDATIA.Eurocode.Components;
-using RALDATIA.Eurocode.EN1993_App;
+using static RALDATIA.Eurocode.EN1993_App;
 using RALDATIA.Eurocode.JointCalc;
 using RALDATIA.Library.Calculation;
 using RALDATIA.Library.Helper;

@@ -23,7 +23,20 @@ namespace RALDATIA.Eurocode
 			BC_5_8 = 3,
 			BC_6_8 = 4,
 			BC_8_8 = 5,
-			BC_10_9 = 6
+			BC_10_9 = 6,
+			// other spellings used by the designers
+			B4_6 = BC_4_6,
+			BC46 = BC_4_6,
+			_4_6 = BC_4_6,
+			B5_6 = BC_5_6,
+			BC56 = BC_5_6,
+			B8_8 = BC_8_8,
+			BC88 = BC_8_8,
+			_8_8 = BC_8_8,
+			_8_8_red = BC_8_8,
+			B10_9 = BC_10_9,
+			BC109 = BC_10_9,
+			_10_9_red = BC_10_9
 		}
 
 		/// <summary>
@@ -118,6 +131,10 @@ namespace RALDATIA.Eurocode
 			}
 			if (aCalcRess != null) aCalcRess.AddResult(new CDoubleRes(LanguageData.Eurocode.F_yb_Name, LanguageData.Eurocode.F_yb_DispName, lResult, CUnts.GetUnit(EUnit.stress), "Table_3.1", "Table_3.2", LanguageData.NatAnnex));
 			return lResult;
+		}
+		public static double f_ub(EBoltClass aBoltClass, CCalcRess aCalcRess = null)
+		{
+			return GetBoltUltimateStrength(aBoltClass, aCalcRess);
 		}
 		/// <summary>
 		/// Ultimate strength in Pa; for example, 10.9 gives 1000e6. Any unlisted value throws.
@@ -739,7 +756,8 @@ namespace RALDATIA.Eurocode
 			Pinned,
 			SemiRigid,
 			Rigid,
-			None
+			None,
+			RigidClassification = Rigid
 		}
 		
 		/// <summary>
@@ -1308,14 +1326,19 @@ namespace RALDATIA.Eurocode
 		{
 			Fillet,
 			Fillet_Ds,
-			Butt
+			Butt,
+			WeldPlusFillet,
+			Throat_thickness = Fillet,
+			fillet_both = Fillet_Ds
 		}
 		
 		[LanguageClass("WebPlates_WebPlateWeldType")]
 		public enum EWebPlateStyle
 		{
 			FilletWelds,
-			FullPenetrationWelds
+			FullPenetrationWelds,
+			ThreeStiffenerPlatesFilletWelds = FilletWelds,
+			HaunchUnilateral = FullPenetrationWelds
 		}
 		
 		public enum EWebPlateType
@@ -1609,13 +1632,18 @@ namespace RALDATIA.Eurocode
 		public enum EGlobalAnalysis
 		{
 			Elastic,
-			Plastic
+			Plastic,
+			rigid = Plastic
 		}
 
 		public enum EJointDesignMethod
 		{
 			Elastic,
-			Plastic
+			Plastic,
+			Manuel,
+			FillerPlate,
+			ModeStiffness = Elastic,
+			eElastic = Elastic
 		}
 
 		/// <summary>
@@ -1678,6 +1706,16 @@ namespace RALDATIA.Eurocode
 		public static double EndPlateBendingStiffness(double L_eff, double t_p, double m)
 		{
 			return 0.9 * L_eff * t_p * t_p * t_p / m / m / m;
+		}
+
+		public static double k_4(double L_eff, double t_fc, double m)
+		{
+			return ColumnFlangeBendingStiffness(L_eff, t_fc, m);
+		}
+
+		public static double k_5(double L_eff, double t_p, double m)
+		{
+			return EndPlateBendingStiffness(L_eff, t_p, m);
 		}
 		
 		public static double AngleBendingStiffness(double L_eff, double t_a, double m)

@@ -3772,7 +3772,7 @@ namespace RALDATIA.Eurocode
             /// {false, true, true}. Because the spans only grow, every entry after the first true
             /// one is also true.
             /// </summary>
-            internal List<bool> GetTwoBoltRowFlags(int lastIndex, int firstIndex)
+            internal List<bool> GetBoltRowGroup(int lastIndex, int firstIndex)
             {
                 List<bool> Row_Col2Bolts_Found = new List<bool>();
                 var part_n2i = n2i.ToList().GetRange(firstIndex, lastIndex - firstIndex + 1);
@@ -4946,7 +4946,8 @@ namespace RALDATIA.Eurocode
                 #endregion // constructor
 
                 #region public Fields
-                public enum StiffenerType { HaunchFlange_upper, HaunchFlange_lower, BeamFlange_upper, BeamFlange_lower, IntermediateStiffener, DiagonalStiffener, None}
+                public enum StiffenerType { HaunchFlange_upper, HaunchFlange_lower, BeamFlange_upper, BeamFlange_lower, IntermediateStiffener, DiagonalStiffener, None,
+                    BottomStiff = HaunchFlange_upper, TopStiff = HaunchFlange_lower, ThresholdMove = BeamFlange_upper, RightWebPlate = BeamFlange_upper, BackToBackMove = BeamFlange_lower, LeftWebPlate = BeamFlange_lower }
                 public StiffenerType Type
                 {
                     get

@@ -4,13 +4,9 @@ using System.Linq;
 using System.Security.Permissions;
 
 using RALDATIA.Library.Language;
-using RALDATIA.Document;
-using RALDATIA.Code;
-using RALDATIA.Data;
 
 using RALDATIA.Eurocode;
-using RALDATIA.Eurocode.EN1993_1_8;
-using RALDATIA.Eurocode.EN1993_1_1;
+using static RALDATIA.Eurocode.EN1993_1_1;
 
 namespace RALDATIA.EurocodeLib
 {

@@ -1,5 +1,3 @@
-using RALDATIA.Data;
-using RALDATIA.Code;
 using RALDATIA.Library.Language;
 
 namespace RALDATIA.EurocodeLib

@@ -5,10 +5,10 @@ using System.Collections.Generic;
 
 using CrhsJointDesign;
 using RALDATIA.CalcLib;
-using RALDATIA.Eurocode.EN1993_1_1;
-using RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes;
-using RALDATIA.Eurocode.EN1993_1_8;
-using RALDATIA.Eurocode.EN1993_App;
+using static RALDATIA.Eurocode.EN1993_1_1;
+using static RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes;
+using static RALDATIA.Eurocode.EN1993_1_8;
+using static RALDATIA.Eurocode.EN1993_App;
 using RALDATIA.Eurocode.JointCalc;
 using RALDATIA.Library.Helper;
 

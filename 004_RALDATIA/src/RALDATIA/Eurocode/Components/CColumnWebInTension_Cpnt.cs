@@ -9,9 +9,9 @@ using RALDATIA.Library.Units;
 
 
 using RALDATIA.DocumentOutputLib;
-using EN1993_App;
-using EN1993_1_1;
-using EN1993_1_8;
+using static RALDATIA.Eurocode.EN1993_App;
+using static RALDATIA.Eurocode.EN1993_1_1;
+using static RALDATIA.Eurocode.EN1993_1_8;
 
 namespace RALDATIA.Eurocode.Components
 {

@@ -1,12 +1,8 @@
 using System.Security.Permissions;
 
 using RALDATIA.Library.Language;
-using RALDATIA.Code;
-using RALDATIA.Document;
-using RALDATIA.Data;
 
 using RALDATIA.Eurocode;
-using RALDATIA.Math;
 
 namespace RALDATIA.Eurocode.Components
 {
@@ -16,6 +12,13 @@ namespace RALDATIA.Eurocode.Components
     public enum EConnFace
     {
         IH_F,
-        IH_W
+        IH_W,
+        // other spellings used by the joint classes
+        Flange = IH_F,
+        ColumnFlange = IH_F,
+        eEF = IH_F,
+        AB = IH_F,
+        Web = IH_W,
+        ColumnWeb = IH_W
     }
 }

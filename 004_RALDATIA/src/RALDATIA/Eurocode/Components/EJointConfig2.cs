@@ -1,12 +1,8 @@
 using System.Security.Permissions;
 
 using RALDATIA.Library.Language;
-using RALDATIA.Code;
-using RALDATIA.Document;
-using RALDATIA.Data;
 
 using RALDATIA.Eurocode;
-using RALDATIA.Math;
 
 namespace RALDATIA.Eurocode.Components
 {
@@ -17,6 +13,29 @@ namespace RALDATIA.Eurocode.Components
     {
         BeCo,
         BeBe,
-        Sp
+        Sp,
+        // other spellings used by the joint classes
+        BeC = BeCo,
+        CoBe = BeCo,
+        Simple = BeCo,
+        Normal = BeCo,
+        Downwards_Up = BeCo,
+        eOneSidedBeam = BeCo,
+        eTwoSidedBeamsOverPonedRoof = BeBe,
+        // composite and column joint layouts
+        Left,
+        SingleSided,
+        OneSided = SingleSided,
+        DoubleSided,
+        Moment,
+        End,
+        AllBolted,
+        BoltedWithLaps,
+        BF,
+        EP,
+        ColumnFlange,
+        Uninterrupted,
+        CJC_Standard,
+        CJC_Pocket_Slab_embedded
     }
 }

@@ -1,12 +1,8 @@
 using System.Security.Permissions;
 
 using RALDATIA.Library.Language;
-using RALDATIA.Code;
-using RALDATIA.Document;
-using RALDATIA.Data;
 
 using RALDATIA.Eurocode;
-using RALDATIA.Math;
 
 namespace RALDATIA.Eurocode.Components
 {
@@ -18,6 +14,33 @@ namespace RALDATIA.Eurocode.Components
         All,
         Data,
         Loading,
-        Results
+        Results,
+        // other spellings used by the joint classes, in their order data, loading, results
+        Input = Data,
+        General = Data,
+        DataCheck = Data,
+        Design = Data,
+        Intro = Data,
+        Context = Data,
+        Summary = Data,
+        Critical = Data,
+        eInitial = Data,
+        EChapterForCost = Data,
+        Loads = Loading,
+        Verification = Loading,
+        ConstructionState = Loading,
+        Internal = Loading,
+        Intermediate = Loading,
+        ExtraSections = Loading,
+        Action = Loading,
+        Detailed = Loading,
+        eData = Loading,
+        EUtilisations = Loading,
+        Check = Results,
+        Checks = Results,
+        Output = Results,
+        Calc = Results,
+        eResults = Results,
+        EInputData = Results
     }
 }

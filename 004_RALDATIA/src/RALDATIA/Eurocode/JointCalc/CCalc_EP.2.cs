@@ -8,7 +8,7 @@ using RALDATIA.Eurocode.CrsSection;
 using RALDATIA.Eurocode.Section;
 using RALDATIA.Eurocode.Mat;
 using RALDATIA.Eurocode.JointCalc;
-using EN1993_App;
+using static RALDATIA.Eurocode.EN1993_App;
 using App.JointChecks;
 
 namespace RALDATIA.Eurocode.JointCalc

@@ -16,6 +16,8 @@ using App.JointChecks;
 
 using EN1993_1_1 = RALDATIA.Eurocode.EN1993_1_1;
 using EN1993_1_8 = RALDATIA.Eurocode.EN1993_1_8;
+using static RALDATIA.Eurocode.EN1993_App;
+using static RALDATIA.Eurocode.EN1993_1_8;
 
 namespace RALDATIA.Eurocode.JointCalc
 {

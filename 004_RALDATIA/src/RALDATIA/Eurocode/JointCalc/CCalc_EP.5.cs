@@ -17,7 +17,7 @@ using RALDATIA.Eurocode.Input;
 using RALDATIA.Eurocode.Loading;
 using RALDATIA.Eurocode.Loading.Forces;
 using RALDATIA.Input;
-using EN1993_App;
+using static RALDATIA.Eurocode.EN1993_App;
 
 namespace RALDATIA.Eurocode.JointCalc
 {

@@ -5,13 +5,13 @@ using System.Linq;
 using RALDATIA.Library.Helper;
 using RALDATIA.Library.Language;
 
-using EN1993_1_1.NationalAnnexes;
+using static RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes;
 using RALDATIA.Eurocode.Components;
 using App.JointChecks;
 
-using CHelperElement = EN1993_App.CBoltRow.CHelperElement;
-using CHelperElement_Stiffener = EN1993_App.CBoltRow.CHelperElement_Stiffener;
-using CHelperElement_Bolts = EN1993_App.CBoltRow.CHelperElement_Bolts;
+using CHelperElement = RALDATIA.Eurocode.EN1993_App.CBoltRow.CHelperElement;
+using CHelperElement_Stiffener = RALDATIA.Eurocode.EN1993_App.CBoltRow.CHelperElement_Stiffener;
+using CHelperElement_Bolts = RALDATIA.Eurocode.EN1993_App.CBoltRow.CHelperElement_Bolts;
 
 namespace RALDATIA.Eurocode.JointCalc
 {

@@ -1,5 +1,5 @@
 using App.JointChecks;
-using EN1993_App;
+using static RALDATIA.Eurocode.EN1993_App;
 using RALDATIA;
 using RALDATIA.DocumentOutputLib;
 using RALDATIA.Eurocode.Components;

@@ -9,9 +9,9 @@ using RALDATIA.Library.Units;
 using System.Drawing;
 using RALDATIA.Library.Language;
 using RALDATIA.Library.Helper;
-using EN1993_1_1;
-using EN1993_1_1.NationalAnnexes;
-using EN1993_App;
+using static RALDATIA.Eurocode.EN1993_1_1;
+using static RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes;
+using static RALDATIA.Eurocode.EN1993_App;
 
 namespace RALDATIA.Eurocode.JointCalc
 {

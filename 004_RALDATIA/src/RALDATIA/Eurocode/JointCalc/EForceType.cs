@@ -1,12 +1,8 @@
 using System.Security.Permissions;
 
 using RALDATIA.Library.Language;
-using RALDATIA.Code;
-using RALDATIA.Document;
-using RALDATIA.Data;
 
 using RALDATIA.Eurocode;
-using RALDATIA.Math;
 
 
 using JointChecks = App.JointChecks;
