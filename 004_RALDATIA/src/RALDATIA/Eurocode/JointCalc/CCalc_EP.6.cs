@@ -34,6 +34,15 @@ namespace RALDATIA.Eurocode.JointCalc
       BoltTensionEndPlateBendingTwo,
       BoltTensionColumnFlangeBending,
       ElasticDistr,
+      // short names of the calculation: compression of haunch flange, beam web, beam flange on
+      // side 1 / 2; T-stub modes 1 (plate yields) and 2 (bolts and plate) of the column flange
+      // and end plates 1 and 2 (bis); bolts in tension (mode 3)
+      HF1 = HorizontalFlangeCompression, BW1 = BeamWebCompression, BF1 = BeamFlangeCompression,
+      HF2 = HorizontalFlangeCompressionTwo, BW2 = BeamWebCompressionTwo, BF2 = BeamFlangeCompressionTwo,
+      CFBM1 = ColumnFlangeBending, CFBM2 = BoltTensionColumnFlangeBending,
+      EPBM1 = EndPlateBendingOne, EPBM2 = BoltTensionEndPlateBendingOne,
+      EPBM1bis = EndPlateBendingTwo, EPBM2bis = BoltTensionEndPlateBendingTwo,
+      BT = BoltTension,
     }
 
     public double Get_z_eq (double M_Ed)
