@@ -3,7 +3,6 @@ using RALDATIA.Library.Curve;
 using RALDATIA.Library.DataObj;
 using RALDATIA.Library.Language;
 using RALDATIA.Library.Messages;
-using RALDATIA.Library.PortableStreams;
 using RALDATIA.Library.Units;
 namespace RALDATIA.Library.Database
 {

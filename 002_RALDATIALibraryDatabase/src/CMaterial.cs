@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using RALDATIA.Library.DataObj;
 using RALDATIA.Library.Language;
-using RALDATIA.Library.PortableStreams;
 using RALDATIA.Library.Units;
 using RALDATIA.Library.Messages;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using RALDATIA.Library.DataObj;
-using RALDATIA.Library.PortableStreams;
 
 namespace RALDATIA.Library.Database
 {

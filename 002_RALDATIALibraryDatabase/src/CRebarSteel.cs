@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using RALDATIA.Library.Curve;
 using RALDATIA.Library.DataObj;
 using RALDATIA.Library.Language;
-using RALDATIA.Library.PortableStreams;
 using RALDATIA.Library.Units;
 
 namespace RALDATIA.Library.Database

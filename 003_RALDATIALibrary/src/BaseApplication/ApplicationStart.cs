@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Reflection;
 
 using RALDATIA.Library.BaseApplication;
-using RALDATIA.Library.ExceptionManagement;
 
 namespace RALDATIA.Library.BaseApplication
 {

@@ -3,9 +3,7 @@ using A = RALDATIA.Laguage.A;
 using RALDATIA.Library.Language;
 using RALDATIA.Library.Messages;
 
-using RALDATIA.Library.Math;
 
-using RALDATIA.Library.DataObj.Reflection;
 
 using RALDATIA.Library.Units;
 
@@ -28,6 +26,10 @@ namespace RALDATIA.Library.Curve
         /// </summary>
         Linear,
         HighStep,
-        LowStep
+        LowStep,
+        /// <summary>
+        /// Holds the value of the point to the left, up to and including the next point.
+        /// </summary>
+        Continuous
     }   
 }

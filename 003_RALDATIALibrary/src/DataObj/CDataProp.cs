@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Xml;
 using RALDATIA.Library.Language;
 using RALDATIA.Library.Units;
-using RALDATIA.Library.Output;
 
 namespace RALDATIA.Library.DataObj
 {

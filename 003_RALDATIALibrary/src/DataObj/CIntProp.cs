@@ -1,6 +1,5 @@
 using System;
 using RALDATIA.Library.Helper;
-using RALDATIA.Library.Output;
 using System.Xml;
 using RALDATIA.Library.Messages;
 using RALDATIA.Library.DataObj;

@@ -4,16 +4,11 @@ using A = RALDATIA.Laguage.A;
 
 using RALDATIA.Library.Language;
 
-using RALDATIA.Library.Math;
-using RALDATIA.Library.Other;
 using RALDATIA.Library.Observer;
 using RALDATIA.Library.Messages;
-using RALDATIA.Library.ExceptionManagement;
 
 using RALDATIA.Library.Units;
-using RALDATIA.Library.Reports;
 
-using RALDATIA.Library.DataObj.Reflection;
 using RALDATIA.Library.DataObj;
 
 namespace RALDATIA.Library.DataObj

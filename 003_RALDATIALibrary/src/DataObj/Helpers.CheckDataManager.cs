@@ -32,7 +32,7 @@ namespace RALDATIA.Library.DataObj {
       OnDataModified(new CDataModifiedEventArgs(aDataObj));
     }
 
-    public void AddCheckRequest_AllReferringAndExt(CDataObj aDataObj, bool aFullCheck) {
+    public void AddCheckRequest_AllReferringAndExt(CDataObj aDataObj, bool aFullCheck = false) {
       if (fSuspendCount > 0) return;
       // Only objects that belong to this manager's root are handled; requests for other roots are
       // silently ignored.

@@ -1,12 +1,8 @@
 using A = RALDATIA.Laguage.A;
 
 using RALDATIA.Library.Language;
-using RALDATIA.Library.Math;
-using RALDATIA.Library.Other;
 using RALDATIA.Library.Observer;
 using RALDATIA.Library.Messages;
-using RALDATIA.Library.ExceptionManagement;
-using RALDATIA.Library.Reports;
 using RALDATIA.Library.Units;
 
 namespace RALDATIA.Library.DataObj

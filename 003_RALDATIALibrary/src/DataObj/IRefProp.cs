@@ -3,14 +3,10 @@ using System;
 using A = RALDATIA.Laguage.A;
 
 using RALDATIA.Library.Language;
-using RALDATIA.Library.Math;
-using RALDATIA.Library.Other;
 using RALDATIA.Library.Observer;
 using RALDATIA.Library.Messages;
 using RALDATIA.Library.Units;
 
-using RALDATIA.Library.Reports;
-using RALDATIA.Library.DataObj.Reflection;
 
 namespace RALDATIA.Library.DataObj
 {
@@ -54,4 +50,15 @@ namespace RALDATIA.Library.DataObj
         CDataFilter Filter { get; }
     }
     #endregion public interface IRefProp
+}
+
+namespace RALDATIA.Library.DataObj
+{
+    /// <summary>
+    /// A reference to an object of the same root tree (external references are IExtRefProp);
+    /// only these are followed for referring objects and rewritten on a rename.
+    /// </summary>
+    public interface IPrjRefProp : IRefProp
+    {
+    }
 }
