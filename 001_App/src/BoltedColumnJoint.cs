@@ -15,7 +15,7 @@ using RALDATIA.Eurocode;
 using RALDATIA.Eurocode.EN1993_App;
 using RALDATIA.Eurocode.Components;
 
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 
 namespace App
 {

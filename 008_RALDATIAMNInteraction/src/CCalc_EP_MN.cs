@@ -8,7 +8,7 @@ using RALDATIA.Eurocode;
 using RALDATIA.Eurocode.Components;
 using RALDATIA.Eurocode.JointCalc;
 using RALDATIA.Library.Messages;
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 using System.IO;
 
 namespace RALDATIA.MNInteraction

@@ -9,7 +9,7 @@ using RALDATIA.Eurocode;
 using RALDATIA.Eurocode.Components;
 using RALDATIA.Eurocode.EN1993_App;
 using RALDATIA.Eurocode.JointCalc;
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 
 namespace App.Joints
 {

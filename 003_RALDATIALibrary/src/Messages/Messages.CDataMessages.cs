@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using RALDATIA.Library.DataObj;
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 using RALDATIA.Library.Helper;
 using RALDATIA.Library.Language;
 using RALDATIA.Library.Messages;

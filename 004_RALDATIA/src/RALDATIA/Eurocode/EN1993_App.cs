@@ -6,7 +6,7 @@ using RALDATIA.Library.Helper;
 using RALDATIA.Library.Calculation;
 using RALDATIA.Library.Units;
 using RALDATIA.Library.Messages;
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 using RALDATIA.Eurocode.Components;
 
 namespace RALDATIA.Eurocode

@@ -1,6 +1,6 @@
 using System;
 using RALDATIA.Library.Calculation;
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 using RALDATIA.Library.Units;
 using RALDATIA.Library.Language;
 

@@ -1,6 +1,6 @@
 using RALDATIA.Library.Messages;
 using RALDATIA.Library.Calculation;
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 using RALDATIA.Library.Language;
 
 namespace RALDATIA.Eurocode.Components

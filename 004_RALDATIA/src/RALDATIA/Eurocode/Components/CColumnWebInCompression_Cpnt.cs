@@ -4,7 +4,7 @@ using RALDATIA.Library.Calculation;
 using RALDATIA.Library.Language;
 using RALDATIA.Library.Units;
 using RALDATIA.Library.Messages;
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 using App.JointChecks;
 
 namespace RALDATIA.Eurocode.Components
@@ -525,7 +525,7 @@ namespace RALDATIA.Eurocode.Components
 			a_st_req = Math.Max(a_st_req, 0.003);
 		}
 		#region methods: output
-		protected override void DoOutput(RALDATIA.DocumentOutputLib.IDocumentOutput aOutput, EOutputSection aOutputSection) {
+		protected override void DoOutput(FW.DocumentOutputLib.IDocumentOutput aOutput, EOutputSection aOutputSection) {
 			// scope
 			string aHeaderStr;
 			if (aOutputSection == EOutputSection.Data) {

@@ -8,7 +8,7 @@ using RALDATIA.Library.Calculation;
 using RALDATIA.Library.Units;
 
 
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 using EN1993_App;
 using EN1993_1_1;
 using EN1993_1_8;

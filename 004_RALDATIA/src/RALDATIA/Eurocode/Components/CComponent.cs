@@ -5,7 +5,7 @@ using RALDATIA.Library.Language;
 using RALDATIA.Library.Messages;
 using RALDATIA.Library.Calculation;
 
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 
 
 namespace RALDATIA.Eurocode.Components

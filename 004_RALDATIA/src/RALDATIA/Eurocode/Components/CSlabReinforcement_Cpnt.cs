@@ -3,7 +3,7 @@ using System.Linq;
 using RALDATIA.Library.Units;
 using RALDATIA.Library.Calculation;
 using RALDATIA.Library.Language;
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 using RALDATIA.Eurocode.Math;
 using RALDATIA.Eurocode;
 using RALDATIA.Eurocode.EC3_1_8;
@@ -14,7 +14,7 @@ namespace RALDATIA.Eurocode.Components
     using RALDATIA.Library.Messages;
     using RALDATIA.Eurocode;
     using RALDATIA.Library.Language;
-    using RALDATIA.DocumentOutputLib;
+    using FW.DocumentOutputLib;
     using System.Drawing;
 
     [LanguageClassAttribute]

@@ -12,7 +12,7 @@ using RALDATIA.Library.Messages;
 
 using RALDATIA.Library.Units;
 
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 
 using App.JointChecks;
 

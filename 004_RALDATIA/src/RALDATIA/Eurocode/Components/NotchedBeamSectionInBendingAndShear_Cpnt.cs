@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using RALDATIA.Library.Messages;
 using RALDATIA.Library.Calculation;
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 using RALDATIA.Library.Units;
 using RALDATIA.Library.Language;
 

@@ -3,7 +3,7 @@ using RALDATIA.Library.Calculation;
 using RALDATIA.Library.Helper;
 using RALDATIA.Library.Language;
 using RALDATIA.Library.Messages;
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 using System.Drawing;
 using System;
 using System.Collections.Generic;

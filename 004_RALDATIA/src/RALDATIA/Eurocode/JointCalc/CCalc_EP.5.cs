@@ -3,7 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 
 using RALDATIA;
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 using RALDATIA.Library.Language;
 using RALDATIA.Library.Units;
 using RALDATIA.Library.Data;

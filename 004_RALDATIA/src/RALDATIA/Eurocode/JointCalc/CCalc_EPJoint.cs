@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RALDATIA.Library.Language;
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 using RALDATIA.Library.Calculation;
 using RALDATIA.Library.Units;
 using RALDATIA.Library.Messages;

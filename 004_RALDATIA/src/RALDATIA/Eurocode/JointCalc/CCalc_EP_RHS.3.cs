@@ -1,6 +1,6 @@
 using System;
 using App.JointChecks;
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 using RALDATIA.Eurocode.Components;
 using RALDATIA.Library.Language;
 using RALDATIA.Library.Calculation;

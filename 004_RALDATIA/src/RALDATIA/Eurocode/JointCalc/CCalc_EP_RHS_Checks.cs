@@ -6,7 +6,7 @@ using RALDATIA.Library.Language;
 using RALDATIA.Library.Helper;
 using RALDATIA.Library.Units;
 
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 
 namespace RALDATIA.Eurocode.JointCalc
 {

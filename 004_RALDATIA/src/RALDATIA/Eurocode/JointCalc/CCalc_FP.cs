@@ -7,7 +7,7 @@ using RALDATIA.Library.Units;
 using RALDATIA.Library.Language;
 using RALDATIA.Library.Helper;
 using RALDATIA.Eurocode.Components;
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 using LC = RALDATIA.Library.Language.CLng;
 using H = RALDATIA.Library.Helper.CMathHelper;
 using SH = RALDATIA.Library.Calculation.OutputHelper;

@@ -1,7 +1,7 @@
 using App.JointChecks;
 using EN1993_App;
 using RALDATIA;
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 using RALDATIA.Eurocode.Components;
 using RALDATIA.Library.Calculation;
 using RALDATIA.Library.Helper;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RALDATIA.Library.Calculation;
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 using RALDATIA.Library.Messages;
 using RALDATIA.Library.Vector;
 using RALDATIA.Library.Units;
@@ -1160,7 +1160,7 @@ namespace RALDATIA.Eurocode.JointCalc
             }
         }
 
-        protected override void DoOutput(RALDATIA.DocumentOutputLib.IDocumentOutput aOutput, RALDATIA.Eurocode.Components.EOutputSection aOutputSection)
+        protected override void DoOutput(FW.DocumentOutputLib.IDocumentOutput aOutput, RALDATIA.Eurocode.Components.EOutputSection aOutputSection)
         {
             #region Input File
 
