@@ -4,7 +4,7 @@ using RALDATIA.Library.Messages;
 using RALDATIA.Library.Calculation;
 using RALDATIA.Library.Language;
 using RALDATIA.Library.Units;
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 
 namespace RALDATIA.Eurocode.Components
 {
