@@ -386,14 +386,14 @@ namespace RALDATIA.Eurocode.Components
             // the concrete part is added only for encased columns.
             KFactor = fHasDiagStiff ? Double.PositiveInfinity : fK_1_steel + (fIsEncased ? fK_1_concrete : 0);
         }
-        protected override void DoOutput(IDocumentOutput aOutput, CComponent.EOutputSection aOutputSection)
+        protected override void DoOutput(IDocumentOutput aOutput, EOutputSection aOutputSection)
         {
-            if (aOutputSection == CComponent.EOutputSection.Data)
+            if (aOutputSection == EOutputSection.Data)
             {
                 aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Preffered, StringResources.cs(40097)));
                 fColumn.Output(aOutput);
             }
-            else if (aOutputSection == CComponent.EOutputSection.Results)
+            else if (aOutputSection == EOutputSection.Results)
             {
                 fMessages.Output(aOutput, StringResources.cs(30796));
                 if (HasWebPlate)

@@ -4,10 +4,7 @@ using RALDATIA.Library.Units;
 using RALDATIA.Library.Calculation;
 using RALDATIA.Library.Language;
 using FW.DocumentOutputLib;
-using RALDATIA.Eurocode.Math;
 using RALDATIA.Eurocode;
-using RALDATIA.Eurocode.EC3_1_8;
-using RALDATIA.Eurocode.EC1994_1_1;
 
 namespace RALDATIA.Eurocode.Components
 {
@@ -425,7 +422,7 @@ namespace RALDATIA.Eurocode.Components
 
                     }
 
-                    aOutput.AddText(CDoubleRes.ToOutputStr(RALDATIA.Eurocode.Math.MathF.sBeta, beta,
+                    aOutput.AddText(CDoubleRes.ToOutputStr("β", beta,
                                                             CUnts.GetUnit(EUnit.NoUnit),
                                                             "Bending Moment Coefficient for EC (for double sided joints: sum of both reinforcement areas times beta is used as As)",
                                                             "this is unsigned"));

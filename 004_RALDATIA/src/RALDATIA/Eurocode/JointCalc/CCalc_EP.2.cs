@@ -4,9 +4,6 @@ using System.Linq;
 using RALDATIA.Library.Language;
 using RALDATIA.Library.Messages;
 using RALDATIA.Eurocode.Components;
-using RALDATIA.Eurocode.CrsSection;
-using RALDATIA.Eurocode.Section;
-using RALDATIA.Eurocode.Mat;
 using RALDATIA.Eurocode.JointCalc;
 using static RALDATIA.Eurocode.EN1993_App;
 using App.JointChecks;
@@ -393,7 +390,7 @@ namespace RALDATIA.Eurocode.JointCalc
             {
                 // Built lazily and cached; the getter never rebuilds it once set.
                 if (beamElements1 == null)
-                    beamElements1 = CBoltRow.CHelperElement.GetHelperElements_BeamSide(w, b_pl, n1, h_z__EP1, h_b_proj, b_b, t_fo_b, t_fo_b_proj,
+                    beamElements1 = CBoltRow.CHelperElement.GetHelperElements_BeamSide(BoltGauge, b_pl, P1SpacingCount, h_z__EP1, h_b_proj, b_b, t_fo_b, t_fo_b_proj,
                       t_fu_b, t_fu_b_proj, t_w_b, r_b, a_f, a_w, Is_LowerHaunch__1, Is_LowerGusset__1, h__LowerHaunch__1,
                       b__LowerHaunch__1, t_f__LowerHaunch__1, t_f__LowerHaunch1_proj, t_w__LowerHaunch__1,
                       a_f_LowerHaunch__1, a_w_LowerHaunch__1, Is_UpperHaunch__1, Is_UpperGusset__1, h__UpperHaunch__1,
@@ -408,7 +405,7 @@ namespace RALDATIA.Eurocode.JointCalc
             get
             {
                 if (beamElements2 == null)
-                    beamElements2 = CBoltRow.CHelperElement.GetHelperElements_BeamSide(w, b_pl__EP2, n1, h_z__EP2, h_b_proj__beam2, b_b__beam2,
+                    beamElements2 = CBoltRow.CHelperElement.GetHelperElements_BeamSide(BoltGauge, b_pl__EP2, P1SpacingCount, h_z__EP2, h_b_proj__beam2, b_b__beam2,
                       t_fo_b__beam2, t_fo_b_proj__beam2, t_fu_b__beam2, t_fu_b_proj__beam2, t_w_b__beam2, r_b__beam2, a_f__beam2,
                       a_w__beam2, Is_LowerHaunch__2, Is_LowerGusset__2, h__LowerHaunch__2, b__LowerHaunch__2, t_f__LowerHaunch__2,
                       t_f__LowerHaunch2_proj, t_w__LowerHaunch__2, a_f_LowerHaunch__2, a_w_LowerHaunch__2, Is_UpperHaunch__2,
@@ -484,11 +481,11 @@ namespace RALDATIA.Eurocode.JointCalc
                     // Bolt reference distance from the column web: half the gauge, minus half the
                     // web, minus 0.8 of the root (sqrt(2)·a_c for welded sections, r_c otherwise).
                     // For example, w = 100, t_w_c = 10 and r_c = 15 give 50 - 5 - 12 = 33.
-                    double crStart = w / 2 - t_w_c / 2 - 0.8 * (SuppMember_Section_IH.IsWelded ? Math.Sqrt(2) * a_c : r_c);
+                    double crStart = BoltGauge / 2 - t_w_c / 2 - 0.8 * (SuppMember_Section_IH.IsWelded ? Math.Sqrt(2) * a_c : r_c);
 
                     // Uses the first n1 entries of h_z__EP1, so that array must hold at least n1
                     // values.
-                    for (int i = 0; i < n1; i++)
+                    for (int i = 0; i < P1SpacingCount; i++)
                         helperElements3.Add(new CBoltRow.CHelperElement_Bolts(h_z__EP1[i], crStart));
 
                     helperElements3.Sort();
@@ -508,7 +505,7 @@ namespace RALDATIA.Eurocode.JointCalc
             // When only one bolt row exists and it lies last on the beam side, an error is added.
             if (BeamSideElements1.Last() is CBoltRow.CHelperElement_Bolts)
             {
-                if (n1 == 1)
+                if (P1SpacingCount == 1)
                 {
                     RALDATIA.Library.Messages.CMsg cg = fMessages.AddMsg(new RALDATIA.Library.Messages.CMsg(EMsgType.Error, EDataMsgOrigin.Project, null, StringResources.cs(83503)));
                 }
@@ -520,7 +517,7 @@ namespace RALDATIA.Eurocode.JointCalc
 
                 if (BeamSideElements1.Last() is CBoltRow.CHelperElement_Bolts)
                 {
-                    if (n1 == 1)
+                    if (P1SpacingCount == 1)
                     {
                         fMessages.AddMsg(new RALDATIA.Library.Messages.CMsg(EMsgType.Error, EDataMsgOrigin.Project, null, StringResources.cs(83503)));
                     }

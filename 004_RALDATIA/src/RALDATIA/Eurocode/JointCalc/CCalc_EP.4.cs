@@ -173,13 +173,13 @@ namespace RALDATIA.Eurocode.JointCalc
             // Flange resistances are copied only when the component exists; otherwise the fields
             // keep whatever value they had, which the compression minimum below may still read.
             if (Is_LowerHaunch__1) F_HFC1_Rd = HaunchFlangeInCompression__1_lower.F_Rd;
-            if (BeamFlangeAndWebInCompression__1_lower != null) F_BFC1_Rd = BeamFlangeAndWebInCompression__1_lower.F_Rd;
+            if (BeamFlangeAndWebInCompression__1_lower != null) F_BFC1_Rd = BeamFlangeAndWebInCompression__1_lower.DesignResistance;
             if (Is_UpperHaunch__1) F_HFC1_Rd_upper = HaunchFlangeInCompression__1_upper.F_Rd;
-            if (BeamFlangeAndWebInCompression__1_upper != null) F_BFC1_Rd_upper = BeamFlangeAndWebInCompression__1_upper.F_Rd;
+            if (BeamFlangeAndWebInCompression__1_upper != null) F_BFC1_Rd_upper = BeamFlangeAndWebInCompression__1_upper.DesignResistance;
             if (JointConfig == EJointConfig2.Sp)
             {
                 if (Is_LowerHaunch__2) F_HFC2_Rd = HaunchFlangeInCompression__2_lower.F_Rd;
-                if (BeamFlangeAndWebInCompression__2_lower != null) F_BFC2_Rd = BeamFlangeAndWebInCompression__2_lower.F_Rd;
+                if (BeamFlangeAndWebInCompression__2_lower != null) F_BFC2_Rd = BeamFlangeAndWebInCompression__2_lower.DesignResistance;
             }
 
             // Beam web in compression
@@ -1684,7 +1684,7 @@ namespace RALDATIA.Eurocode.JointCalc
             }
             else
             {
-                groupSameLCbolts.AddResult(new CDoubleRes(StringResources.GetString(85536), StringResources.GetString(85547), BeamFlangeAndWebInCompression__1_lower.F_Rd, CUnts.GetUnit(EUnit.kN), CLng.TranslateString(CLng.EDest.Tooltips, StringResources.GetString(85582)), "", ""));
+                groupSameLCbolts.AddResult(new CDoubleRes(StringResources.GetString(85536), StringResources.GetString(85547), BeamFlangeAndWebInCompression__1_lower.DesignResistance, CUnts.GetUnit(EUnit.kN), CLng.TranslateString(CLng.EDest.Tooltips, StringResources.GetString(85582)), "", ""));
             }
             if (JointConfig == EJointConfig2.Sp)
             {
@@ -1695,7 +1695,7 @@ namespace RALDATIA.Eurocode.JointCalc
                 }
                 else
                 {
-                    groupSameLCbolts.AddResult(new CDoubleRes(StringResources.GetString(85745), StringResources.GetString(85547), BeamFlangeAndWebInCompression__2_lower.F_Rd, CUnts.GetUnit(EUnit.kN), CLng.TranslateString(CLng.EDest.Tooltips, StringResources.GetString(85582)), "", ""));
+                    groupSameLCbolts.AddResult(new CDoubleRes(StringResources.GetString(85745), StringResources.GetString(85547), BeamFlangeAndWebInCompression__2_lower.DesignResistance, CUnts.GetUnit(EUnit.kN), CLng.TranslateString(CLng.EDest.Tooltips, StringResources.GetString(85582)), "", ""));
                 }
             }
 
@@ -1762,7 +1762,7 @@ namespace RALDATIA.Eurocode.JointCalc
             {
                 MainResults[aLc] = groupSameLCbolts;
             }
-            if (BaseApplication.CAppInfo.ApplicationIsBatch)
+            if (Library.BaseApplication.CAppInfo.ApplicationIsBatch)
             {
                 List<string> resultsCSV = new List<string>();
                 resultsCSV.Add(String.Format(StringResources.GetString(87377), tableJ[aLc] / 1000.0));
@@ -1833,7 +1833,7 @@ namespace RALDATIA.Eurocode.JointCalc
                 resultsCSV.Add("_");
                 // Values are joined with underscores and appended without a newline, so
                 // consecutive load cases run together in the batch file.
-                System.IO.File.AppendAllText(BaseApplication.CAppInfo.BatchPath, string.Join("_", resultsCSV.ToArray()));
+                System.IO.File.AppendAllText(Library.BaseApplication.CAppInfo.BatchPath, string.Join("_", resultsCSV.ToArray()));
             }
         }
 

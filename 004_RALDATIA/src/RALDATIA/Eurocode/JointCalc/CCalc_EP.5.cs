@@ -6,17 +6,9 @@ using RALDATIA;
 using FW.DocumentOutputLib;
 using RALDATIA.Library.Language;
 using RALDATIA.Library.Units;
-using RALDATIA.Library.Data;
 using RALDATIA.Library.Messages;
 using RALDATIA.Library.Calculation;
-using RALDATIA.Eurocode.Input.Sections;
-using RALDATIA.Eurocode.Input.Cross_Sections;
-using RALDATIA.Eurocode.Input.JointDefinition;
 using RALDATIA.Eurocode.Components;
-using RALDATIA.Eurocode.Input;
-using RALDATIA.Eurocode.Loading;
-using RALDATIA.Eurocode.Loading.Forces;
-using RALDATIA.Input;
 using static RALDATIA.Eurocode.EN1993_App;
 
 namespace RALDATIA.Eurocode.JointCalc
@@ -414,7 +406,7 @@ namespace RALDATIA.Eurocode.JointCalc
                         }
                         else
                         {
-                            Ftable.AddRow(CLng.T(lng._89517_Upper_Flange___Lower_Haunch), CLng.T(lng._85582_Lower_Flange), ReportText.RowInfo_Constant + @"{F_c_Rd,fb1}", CUnts.GetFormattedValuePlusUnit(EUnit.F__kN_, BeamFlangeAndWebInCompression__1_lower.DesignResistance), ReportText.RowInfo_Equals, CUnts.GetFormattedValuePlusUnit(EUnit.L__mm, BeamFlangeAndWebInCompression__1_lower.k_7));
+                            Ftable.AddRow(CLng.T(lng._89517_Upper_Flange___Lower_Haunch), CLng.T(lng._85582_Lower_Flange), ReportText.RowInfo_Constant + @"{F_c_Rd,fb1}", CUnts.GetFormattedValuePlusUnit(EUnit.F__kN_, BeamFlangeAndWebInCompression__1_lower.DesignResistance), ReportText.RowInfo_Equals, CUnts.GetFormattedValuePlusUnit(EUnit.L__mm, BeamFlangeAndWebInCompression__1_lower.StiffnessCoefficient));
                         }  
                         // The column-web rows belong only to Simple. The two-beam case lists the
                         // second beam's compression side instead.
@@ -432,7 +424,7 @@ namespace RALDATIA.Eurocode.JointCalc
                             }
                             else
                             {
-                                Ftable.AddRow(@"", CLng.T(lng._85582_Lower_Flange), ReportText.RowInfo_Constant + @"{F_c_Rd,fb1<2>}", CUnts.GetFormattedValuePlusUnit(EUnit.F__kN_, BeamFlangeAndWebInCompression__2_lower.DesignResistance), ReportText.RowInfo_Equals, CUnts.GetFormattedValuePlusUnit(EUnit.L__mm, BeamFlangeAndWebInCompression__2_lower.k_7));
+                                Ftable.AddRow(@"", CLng.T(lng._85582_Lower_Flange), ReportText.RowInfo_Constant + @"{F_c_Rd,fb1<2>}", CUnts.GetFormattedValuePlusUnit(EUnit.F__kN_, BeamFlangeAndWebInCompression__2_lower.DesignResistance), ReportText.RowInfo_Equals, CUnts.GetFormattedValuePlusUnit(EUnit.L__mm, BeamFlangeAndWebInCompression__2_lower.StiffnessCoefficient));
                             }
 
 

@@ -336,6 +336,11 @@ namespace RALDATIA.Eurocode.JointCalc
 
         protected bool OptimWeld;
 
+        /// <summary>
+        /// Nothing sets it, so it stays NaN and CCalc_EP always checks the weld throats.
+        /// </summary>
+        protected double cia = double.NaN;
+
         #endregion
 
         #region Coupling plate

@@ -507,7 +507,7 @@ namespace RALDATIA.Eurocode.JointCalc
                     if (!MainResults.ContainsKey(lc) || MainResults[lc] == null)
                         continue;
                     aOutput.AddHeading((lc + 1) + " " + LoadCaseSet[lc].Name);
-                    foreach (CCalcRes lRes in MainResults[lc].GetResults())
+                    foreach (CCalcRes lRes in MainResults[lc].Results)
                         aOutput.AddText(lRes.ToLongString());
                 }
                 OutputWeldChecks(aOutput);

@@ -55,18 +55,13 @@ namespace RALDATIA.Eurocode.JointCalc
             public CVector X_c_Ed { get; private set; }
         }
 
-        protected CMessages fMessages;
         protected EN1993_1_1.NationalAnnexes.ENationalAnnex fNA;
 
         protected CCalc_Joint(string aName, string aCaption, CMessages aLog)
             : base(aName, aCaption, aLog)
         {
-            fMessages = new CMessages();
             LoadCaseSet = new SortedList<int, CLoadCase>();
-            MainResults = new Dictionary<int, CCalcRess>();
         }
-
-        public CMessages Messages { get { return fMessages; } }
 
         #region partial factors
 
@@ -86,6 +81,8 @@ namespace RALDATIA.Eurocode.JointCalc
         public SortedList<int, CLoadCase> Lcs { get { return LoadCaseSet; } }
 
         public int nLCs { get { return LoadCaseSet.Count; } }
+
+        protected override IEnumerable<int> LoadCaseIds { get { return LoadCaseSet.Keys; } }
 
         /// <summary>Number of force components of one load case.</summary>
         protected abstract int Loading_Dim { get; }
@@ -124,7 +121,7 @@ namespace RALDATIA.Eurocode.JointCalc
                 lRow[1] = LoadCaseSet[lc].Name;
                 for (int i = 0; i < aComponents.Length; i++)
                     lRow[i + 2] = aUnits[i] == null ? Get_X_c_Ed(lc)[aComponents[i]].ToString("0.###")
-                        : CUnts.GetFormattedValue(aUnits[i], Get_X_c_Ed(lc)[aComponents[i]]);
+                        : aUnits[i].GetFormattedValue(Get_X_c_Ed(lc)[aComponents[i]]);
                 lTable.AddRow(lRow);
             }
         }
@@ -132,9 +129,6 @@ namespace RALDATIA.Eurocode.JointCalc
         #endregion
 
         #region results
-
-        /// <summary>The main results of each load case, filled by DoCalculate.</summary>
-        public Dictionary<int, CCalcRess> MainResults { get; private set; }
 
         /// <summary>
         /// The value of the result aResultLabel in the main results of each load case that has it.
@@ -155,21 +149,12 @@ namespace RALDATIA.Eurocode.JointCalc
 
         #region hooks
 
-        protected virtual void DoDataCheck()
-        {
-        }
-
-        /// <summary>Runs once for all load cases, before the first DoCalculate.</summary>
-        protected virtual void DoPrepare()
-        {
-        }
-
-        /// <summary>Runs once per load case.</summary>
-        protected abstract void DoCalculate(int aLc);
+        protected abstract override void DoCalculate(int aLc);
 
         /// <summary>Runs once after all load cases; gathers the messages of the components.</summary>
-        protected virtual void DoAfterCalculation()
+        protected override void DoAfterCalculation()
         {
+            base.DoAfterCalculation();
             foreach (CComponent lCpnt in GetAllComponents())
                 if (lCpnt != null)
                     lCpnt.GetMsgs(fMessages);
@@ -198,45 +183,8 @@ namespace RALDATIA.Eurocode.JointCalc
 
         #region drivers
 
-        /// <summary>
-        /// Checks the data (every section required for the calculation must be set) and prepares
-        /// the calculation once for all load cases.
-        /// </summary>
-        public void CalcDesignParameters()
-        {
-            fMessages.ClearMsgs();
-            string lSec;
-            if (!Check_DataSections(EAction.Calculate, out lSec))
-                fMessages.AddMsg(new CMsg(EMsgType.Error, EDataMsgOrigin.DATA, this, "Failure to load data for {0}", lSec));
-            DoDataCheck();
-            PrepareCalculation();
-        }
-
-        /// <summary>
-        /// Runs every load case; false when the data or the calculation gave an error.
-        /// </summary>
-        public bool CalcDesignResistances()
-        {
-            if (!fMessages.HasMsgs(EMsgType.Error))
-                RunCalculation();
-            return !fMessages.HasMsgs(EMsgType.Error);
-        }
-
         public virtual void CalcStiffnessResistance()
         {
-        }
-
-        internal void PrepareCalculation()
-        {
-            MainResults.Clear();
-            DoPrepare();
-        }
-
-        internal void RunCalculation()
-        {
-            foreach (int lc in LoadCaseSet.Keys)
-                DoCalculate(lc);
-            DoAfterCalculation();
         }
 
         /// <summary>All writes Data, Loading and Results in that order.</summary>
