@@ -181,7 +181,7 @@ namespace RALDATIA.Eurocode
 			if (aCalcRess != null) aCalcRess.AddResult(new CDoubleRes(LanguageData.Eurocode.EN1993_1_8_e_1_min_Name, LanguageData.Eurocode.EN1993_1_8_e_1_min_DispName, lResult, CUnts.GetUnit(EUnit.length), "Table_3.3", "Table_3.3", ""));
 			return lResult;
 		}
-		public static double e_2_min(double d_0, CCalcRess aCalcRess)
+		public static double e_2_min(double d_0, CCalcRess aCalcRess = null)
 		{
 			double lResult = 1.2 * d_0;
 			if (aCalcRess != null) aCalcRess.AddResult(new CDoubleRes(LanguageData.Eurocode.EN1993_1_8_e_2_min_Name, LanguageData.Eurocode.EN1993_1_8_e_2_min_DispName, lResult, CUnts.GetUnit(EUnit.length), "Table_3.3", "Table_3.3", ""));
@@ -199,7 +199,7 @@ namespace RALDATIA.Eurocode
 			if (aCalcRess != null) aCalcRess.AddResult(new CDoubleRes(LanguageData.Eurocode.EN1993_1_8_e_4_min_Name, LanguageData.Eurocode.EN1993_1_8_e_4_min_DispName, lResult, CUnts.GetUnit(EUnit.length), "Table_3.3", "Table_3.3", ""));
 			return lResult;
 		}
-		public static double p_1_min(double d_0, CCalcRess aCalcRess)
+		public static double p_1_min(double d_0, CCalcRess aCalcRess = null)
 		{
 			double lResult = 2.2 * d_0;
 			if (aCalcRess != null) aCalcRess.AddResult(new CDoubleRes(LanguageData.Eurocode.EN1993_1_8_p_1_min_Name, LanguageData.Eurocode.EN1993_1_8_p_1_min_DispName, lResult, CUnts.GetUnit(EUnit.length), "Table_3.3", "Table_3.3", ""));
@@ -220,7 +220,7 @@ namespace RALDATIA.Eurocode
 			if (aCalcRess != null) aCalcRess.AddResult(new CDoubleRes(LanguageData.Eurocode.EN1993_1_8_p_1_i_min_Name, LanguageData.Eurocode.EN1993_1_8_p_1_i_min_DispName, lResult, CUnts.GetUnit(EUnit.length), "Table_3.3", "Table_3.3", ""));
 			return lResult;
 		}
-		public static double p_2_min(double d_0, CCalcRess aCalcRess)
+		public static double p_2_min(double d_0, CCalcRess aCalcRess = null)
 		{
 			double lResult = 2.4 * d_0;
 			if (aCalcRess != null) aCalcRess.AddResult(new CDoubleRes(LanguageData.Eurocode.EN1993_1_8_p_2_min_Name, LanguageData.Eurocode.EN1993_1_8_p_2_min_DispName, lResult, CUnts.GetUnit(EUnit.length), "Table_3.3", "Table_3.3", ""));
@@ -556,7 +556,7 @@ namespace RALDATIA.Eurocode
 		/// Tension resistance, with k_2 fixed at 0.9. For grade 8.8 with A_s = 245e-6 and gamma
 		/// 1.25: 0.9 * 800e6 * 245e-6 / 1.25 = 141120 N.
 		/// </summary>
-		public static double F_t_Rd(EBoltClass BoltClass, double A_s, double gamma_M2, CCalcRess aCalcRess)
+		public static double F_t_Rd(EBoltClass BoltClass, double A_s, double gamma_M2, CCalcRess aCalcRess = null)
 		{
 			double lF_ub = GetBoltUltimateStrength(BoltClass, aCalcRess);
 			

@@ -4895,7 +4895,7 @@ namespace RALDATIA.Eurocode
                 double fm;
                 #endregion // private Fields
                 #region constructor
-                public CHelperElement_Bolts(double z, double m) : base(z)
+                public CHelperElement_Bolts(double z, double m = double.NaN) : base(z)
                 {
                     this.m = m;
                 }
@@ -4930,7 +4930,7 @@ namespace RALDATIA.Eurocode
                 double fL_w;
                 #endregion // private Fields
                 #region constructor
-                public CHelperElement_Stiffener(StiffenerType _Type, double t_proj, double a, double z, double L_w, double? t = null) : base(z)
+                public CHelperElement_Stiffener(StiffenerType _Type, double t_proj, double a, double z, double L_w = double.NaN, double? t = null) : base(z)
                 {
                     fType = _Type;
                     // With type None, t_proj, a, L_w and t stay 0. Otherwise t falls back to
