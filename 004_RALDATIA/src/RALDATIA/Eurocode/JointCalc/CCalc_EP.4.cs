@@ -73,10 +73,10 @@ namespace RALDATIA.Eurocode.JointCalc
                 for (int i = 0; i < CompressionComponents__1.Count; i++)
                 {
                     CColumnWebInCompression_Cpnt ColumnWebInCompression_i;
-                    // The branch is chosen by the component's name string; any name outside these
-                    // four throws, so a new compression component type must add its own branch
-                    // here.
-                    if (CompressionComponents__1[i].Name == "Haunch_flange_in_compression")  // upper haunch
+                    // The branch is chosen by which of the four components this is (their names
+                    // are hidden texts); any other component throws, so a new compression
+                    // component type must add its own branch here.
+                    if (CompressionComponents__1[i] == HaunchFlangeInCompression__1_upper)  // upper haunch
                     {
                         ColumnWebInCompression_i = new CColumnWebInCompression_Cpnt(StringResources.GetString(83540), "", fLog);
                         // Load spread into the end plate beyond the haunch flange is capped by the
@@ -93,7 +93,7 @@ namespace RALDATIA.Eurocode.JointCalc
                         ColumnWebInCompression_i.SetData_Stiffener(IsTopStiff, t_st, b_st, e_st, f_y_st, a_w_st, double.NaN, double.NaN);
                         ColumnWebInCompression_i.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
                     }
-                    else if (CompressionComponents__1[i].Name == "Haunch_flange_in_compression_lower")  // lower haunch
+                    else if (CompressionComponents__1[i] == HaunchFlangeInCompression__1_lower)  // lower haunch
                     {
                         ColumnWebInCompression_i = new CColumnWebInCompression_Cpnt(StringResources.GetString(83540), "", fLog);
                         // Same cap as for the upper haunch, measured downward: the plate length
@@ -109,7 +109,7 @@ namespace RALDATIA.Eurocode.JointCalc
                         ColumnWebInCompression_i.SetData_Stiffener(IsBottomStiff, t_st, b_st, e_st, f_y_st, a_w_st, double.NaN, double.NaN);
                         ColumnWebInCompression_i.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
                     }
-                    else if (CompressionComponents__1[i].Name == "Haunch_flange_in_compression_upper")  // upper beam flange
+                    else if (CompressionComponents__1[i] == BeamFlangeAndWebInCompression__1_upper)  // upper beam flange
                     {
                         ColumnWebInCompression_i = new CColumnWebInCompression_Cpnt(StringResources.GetString(83540), "", fLog);
                         double No_e_bp;
@@ -131,7 +131,7 @@ namespace RALDATIA.Eurocode.JointCalc
                         ColumnWebInCompression_i.SetData_Stiffener(IsTopStiff && !Is_UpperHaunch__1, t_st, b_st, e_st, f_y_st, a_w_st, double.NaN, double.NaN);
                         ColumnWebInCompression_i.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
                     }
-                    else if (CompressionComponents__1[i].Name == "Haunch_flange_in_compression_lower_lower")  // lower beam flange
+                    else if (CompressionComponents__1[i] == BeamFlangeAndWebInCompression__1_lower)  // lower beam flange
                     {
                         ColumnWebInCompression_i = new CColumnWebInCompression_Cpnt(StringResources.GetString(83540), "", fLog);
                         double No_e_bp;
