@@ -21,7 +21,7 @@ namespace App.Start
     /// bolt pattern, the welds and the load cases go through the calculation's setters, the
     /// calculation runs (with its reverse-moment run where it makes one) and writes its report;
     /// then one line per load case: M_j,Rd, V_j,Rd, S_j,ini, the governing component and the
-    /// utilisation. SI units (m, N, Nm, Pa). With batch = path the calculation appends its CSV
+    /// utilisation (of M_j,Rd and V_j,Rd). SI units (m, N, Nm, Pa). With batch = path the calculation appends its CSV
     /// line per load case to that file (CAppInfo.BatchPath).
     /// </summary>
     public class EndPlateJob : CJob
@@ -63,11 +63,8 @@ namespace App.Start
                 calc.AddLoadCase(input.GetString(p + "name"), lc, false, input.GetDouble(p + "N_b", 0), 0, input.GetDouble(p + "V_b"), 0,
                     input.GetDouble(p + "M_b"), 0, input.GetDouble(p + "N_c1", 0), input.GetDouble(p + "M_c1", 0), input.GetDouble(p + "V_c1", 0));
             }
-            if (input.Has("batch"))
-            {
-                CAppInfo.SetBatchPath(input.GetString("batch"));
-                CAppInfo.SetStartMode(CAppInfo.EStartMode.Batch);
-            }
+            CAppInfo.SetBatchPath(input.GetString("batch", null));
+            CAppInfo.SetStartMode(input.Has("batch") ? CAppInfo.EStartMode.Batch : CAppInfo.EStartMode.Normal);
 
             calc.CalcDesignParameters();
             calc.CalcDesignResistances();
@@ -85,7 +82,7 @@ namespace App.Start
                 CCalcRess res = calc.MainResults[lc];
                 // For a negative moment the results are those of the reverse run.
                 CCalc_EP run = calc.isNegMoment(lc) && calc.revCalc != null ? calc.revCalc : calc;
-                double M_Rd = run.tableJ[lc];
+                double M_Rd = run.tableH[lc];
                 double V_Rd = ((CDoubleRes)res.GetResult("", "V_Rd")).Value;
                 double u = Math.Max(Math.Abs(calc.M_b_Ed(lc)) / M_Rd, Math.Abs(calc.V_b_Ed(lc)) / V_Rd);
                 aOut.WriteLine(string.Format(CultureInfo.InvariantCulture,
