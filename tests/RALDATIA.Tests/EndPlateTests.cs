@@ -1,0 +1,87 @@
+using RALDATIA.Eurocode;
+using RALDATIA.Eurocode.Components;
+using RALDATIA.Library.Messages;
+using Xunit;
+
+namespace RALDATIA.Tests
+{
+    public class EndPlateTests
+    {
+        // HEB 240, S235
+        private static EN1993_App.CIH_Section Heb240()
+        {
+            return new EN1993_App.CIH_Section("HEB 240", 0.24, 0.24, 0.010, 0.017, 0.021, 235e6, 360e6, 235e6, 360e6,
+                EN1993_1_1.ESteelgradeFromEC3.S235, false);
+        }
+
+        [Fact]
+        public void EndPlateJobReportsEachLoadCase()
+        {
+            string output;
+            Assert.Equal(0, TestPaths.RunJob(out output, "endplate", TestPaths.Example("endplate.txt")));
+            // F_c,Rd = V_wp,Rd = 405.72 kN caps row 2 at 405.72 - 260.99 kN; M = 260.99 * 0.33465 + 144.73 * 0.24465
+            Assert.Contains("LC 1 ULS gravity: M_j,Rd = 122.75 kNm, V_j,Rd = 174.22 kN", output);
+            Assert.Contains("governing: ColumnWebShear, utilisation = 0.815", output);
+            Assert.Contains("LC 2 ULS uplift: M_j,Rd = 66.63 kNm", output);
+        }
+
+        // T-stub of EN 1993-1-8 Table 6.2, method 1: m = 30 mm, e_min = 40 mm (n = 1.25 m = 37.5 mm),
+        // l_eff = 200 mm, f_y = 235 MPa, 2 bolts of F_t,Rd = 176.4 kN.
+        // t = 10: M_pl = 1175 Nm, mode 1 = 4 M_pl / m = 156.67 kN.
+        // t = 20: M_pl = 4700 Nm, mode 2 = (2 M_pl + n 352.8 kN) / (m + n) = 335.26 kN.
+        // t = 30: mode 3 = 352.8 kN.
+        [Theory]
+        [InlineData(0.010, 1, 156666.7)]
+        [InlineData(0.020, 2, 335259.3)]
+        [InlineData(0.030, 3, 352800.0)]
+        public void PlateInBendingTakesTheGoverningTStubMode(double t, int aMode, double F_Rd)
+        {
+            CPlateInBending_Cpnt plate = new CPlateInBending_Cpnt("plate", "", new CMessages());
+            plate.SetData_Bolts(2, 245e-6, 0.037, 176.4e3, 0.05);
+            plate.SetData_Plate(0.03, 0.04, double.NaN, 0.2, 0.2, 0.2, t, 235e6);
+            plate.SetData_General(1.0, false);
+            plate.Calculate();
+            Assert.Equal(aMode, plate.Mode);
+            Assert.Equal(F_Rd, plate.F_PlB_Rd, 0);
+            // k_5 = 0.9 l_eff t³ / m³ (Table 6.11)
+            Assert.Equal(0.9 * 0.2 * t * t * t / (0.03 * 0.03 * 0.03), plate.k_4_or_5, 9);
+        }
+
+        // 6.2.6.1: A_vc = 3322.6 mm², V_wp,Rd = 0.9 f_y A_vc / √3 = 405.716 kN; with stiffeners at
+        // d_s = 280 mm: M_pl,fc = 4.075 kNm, M_pl,st = 1.523 kNm, V_wp,add = (2 M_pl,fc + 2 M_pl,st) / d_s
+        // = 39.984 kN; β = 2 halves the sum: 222.850 kN. k_1 = 0.38 A_vc / (β z) = 2.525 mm.
+        [Fact]
+        public void ColumnWebInShearAddsTheStiffenerFrameAndDividesByBeta()
+        {
+            CColumnWebInShear_Cpnt web = new CColumnWebInShear_Cpnt("cws", "", new CMessages());
+            web.SetData_General(2, 0.25, 0.25, 0, false, false);
+            web.SetData_Column_IH(Heb240(), false, false, double.NaN, double.NaN, 2.1e11);
+            web.SetData_Stiffener(true, true, false, 0.012, 0.11, 0.02, 235e6, 0.28, 0.005);
+            web.SetData_WebPlates(false, false, double.NaN, double.NaN, EN1993_1_8.EWebPlateStyle.FilletWelds);
+            web.SetData_SafetyFactors(1.0, 1.25, double.NaN);
+            web.Calculate();
+            Assert.Equal(222849.8, web.F_CWS_Rd_constr, 1);
+            Assert.Equal(0.0025251, web.KFactor, 7);
+        }
+
+        // 6.2.6.2: b_eff = 200 + 5 (17 + 21) = 390 mm; λ_p = 0.932 √(b_eff d_wc f_y / (E t²)) = 0.7885,
+        // ρ = (λ_p - 0.2) / λ_p² = 0.9466; β = 2: ω_2 = 1 / √(1 + 5.2 (b_eff t / A_vc)²) = 0.3500;
+        // σ = 200 MPa > 0.7 f_y: k_wc = 1.7 - 200 / 235 = 0.8489;
+        // F = ω k_wc ρ b_eff t f_y / γ_M1 = 257.7 kN; k_2 = 0.7 b_eff t / d_c = 16.65 mm.
+        [Fact]
+        public void ColumnWebInCompressionReducesForBucklingBetaAndStress()
+        {
+            CColumnWebInCompression_Cpnt web = new CColumnWebInCompression_Cpnt("cwc", "", new CMessages());
+            web.SetData_Beam_IH(0.15, 0.0107, 235e6);
+            web.SetData_General(0.2, 2, false, false);
+            web.SetData_Column_IH(Heb240(), false, double.NaN);
+            web.SetData_Stiffener(false, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN);
+            web.SetData_WebPlates(false, false, double.NaN, double.NaN, EN1993_1_8.EWebPlateStyle.FilletWelds);
+            web.SetData_SafetyFactors(1.0, 1.0, double.NaN);
+            web.SetLoading(200e6, double.NaN);
+            web.Calculate();
+            Assert.InRange(web.F_CWC_Rd_constr, 257700, 257790);
+            Assert.Equal(0.016646, web.StiffnessK2, 6);
+        }
+    }
+}
