@@ -80,21 +80,8 @@ namespace RALDATIA.Library.Calculation
         }
     }
 
-    public class CIntRes : CCalcRes
+    public static class CIntRes
     {
-        public CIntRes(string aName, string aDispName, int aValue, string aDescr, string aRef, string aAnnex)
-            : base(aName, aDispName, aDescr, aRef, aAnnex)
-        {
-            Value = aValue;
-        }
-
-        public int Value { get; private set; }
-
-        protected internal override string GetLongString(CLng.EDest aDest)
-        {
-            return ToOutputStr(DispName, Value, Descr, Ref);
-        }
-
         public static string ToOutputStr(string aSym, int aValue, string aDescr, string aRef)
         {
             return OutputHelper.Line(aSym, aValue.ToString(), aDescr, aRef);
@@ -146,21 +133,8 @@ namespace RALDATIA.Library.Calculation
         }
     }
 
-    public class CBoolRes : CCalcRes
+    public static class CBoolRes
     {
-        public CBoolRes(string aName, string aDispName, bool aValue, string aDescr, string aRef, string aAnnex)
-            : base(aName, aDispName, aDescr, aRef, aAnnex)
-        {
-            Value = aValue;
-        }
-
-        public bool Value { get; private set; }
-
-        protected internal override string GetLongString(CLng.EDest aDest)
-        {
-            return ToOutputStr(DispName, Value, Descr, Ref);
-        }
-
         public static string ToOutputStr(string aSym, bool aValue, string aDescr, string aRef = "")
         {
             return OutputHelper.Line(aSym, CLng.TranslateString(CLng.EDest.Output, aValue ? "Yes" : "No"), aDescr, aRef);

@@ -68,22 +68,6 @@ namespace RALDATIA.Library.Calculation
             MainResults = new Dictionary<int, CCalcRess>();
         }
 
-        public string Name
-        {
-            get
-            {
-                return fName;
-            }
-        }
-
-        public string Caption
-        {
-            get
-            {
-                return fCaption;
-            }
-        }
-
         public CMessages Messages
         {
             get
