@@ -1246,7 +1246,7 @@ namespace RALDATIA.Library.DataObj
                     // of this object named by the element.
                     aReader.MoveToElement();
 
-                    string PropName = aReader.Name;
+                    string PropName = System.Xml.XmlConvert.DecodeName(aReader.Name);
                     CDataProp Prop = GetSubProp(PropName);
                     if (Prop == null)
                     {

@@ -143,13 +143,14 @@ namespace RALDATIA.Library.DataObj
 
 		public override void WriteToXml(XmlWriter aWriter)
 		{
-			CXmlHelper.WriteElementAsDouble(aWriter, Name, Value);
+			// Names such as "f_ctk(0,05)" are not XML names; they are written encoded.
+			CXmlHelper.WriteElementAsDouble(aWriter, XmlConvert.EncodeLocalName(Name), Value);
 		}
 
 		public override void ReadFromXml(XmlReader aReader)
 		{
 			Boolean hBool = aReader.Read();
-			if (aReader.Name == Name)
+			if (XmlConvert.DecodeName(aReader.Name) == Name)
 			{
 				Value = aReader.ReadElementContentAsDouble();
 			}
