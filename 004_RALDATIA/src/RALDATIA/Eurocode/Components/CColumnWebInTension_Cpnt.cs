@@ -8,7 +8,7 @@ using RALDATIA.Library.Calculation;
 using RALDATIA.Library.Units;
 
 
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 using static RALDATIA.Eurocode.EN1993_App;
 using static RALDATIA.Eurocode.EN1993_1_1;
 using static RALDATIA.Eurocode.EN1993_1_8;
