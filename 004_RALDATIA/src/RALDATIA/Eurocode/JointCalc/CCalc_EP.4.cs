@@ -73,10 +73,10 @@ namespace RALDATIA.Eurocode.JointCalc
                 for (int i = 0; i < CompressionComponents__1.Count; i++)
                 {
                     CColumnWebInCompression_Cpnt ColumnWebInCompression_i;
-                    // The branch is chosen by the component's name string; any name outside these
-                    // four throws, so a new compression component type must add its own branch
-                    // here.
-                    if (CompressionComponents__1[i].Name == "Haunch_flange_in_compression")  // upper haunch
+                    // The branch is chosen by which of the four components this is (their names
+                    // are hidden texts); any other component throws, so a new compression
+                    // component type must add its own branch here.
+                    if (CompressionComponents__1[i] == HaunchFlangeInCompression__1_upper)  // upper haunch
                     {
                         ColumnWebInCompression_i = new CColumnWebInCompression_Cpnt(StringResources.GetString(83540), "", fLog);
                         // Load spread into the end plate beyond the haunch flange is capped by the
@@ -93,7 +93,7 @@ namespace RALDATIA.Eurocode.JointCalc
                         ColumnWebInCompression_i.SetData_Stiffener(IsTopStiff, t_st, b_st, e_st, f_y_st, a_w_st, double.NaN, double.NaN);
                         ColumnWebInCompression_i.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
                     }
-                    else if (CompressionComponents__1[i].Name == "Haunch_flange_in_compression_lower")  // lower haunch
+                    else if (CompressionComponents__1[i] == HaunchFlangeInCompression__1_lower)  // lower haunch
                     {
                         ColumnWebInCompression_i = new CColumnWebInCompression_Cpnt(StringResources.GetString(83540), "", fLog);
                         // Same cap as for the upper haunch, measured downward: the plate length
@@ -109,7 +109,7 @@ namespace RALDATIA.Eurocode.JointCalc
                         ColumnWebInCompression_i.SetData_Stiffener(IsBottomStiff, t_st, b_st, e_st, f_y_st, a_w_st, double.NaN, double.NaN);
                         ColumnWebInCompression_i.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
                     }
-                    else if (CompressionComponents__1[i].Name == "Haunch_flange_in_compression_upper")  // upper beam flange
+                    else if (CompressionComponents__1[i] == BeamFlangeAndWebInCompression__1_upper)  // upper beam flange
                     {
                         ColumnWebInCompression_i = new CColumnWebInCompression_Cpnt(StringResources.GetString(83540), "", fLog);
                         double No_e_bp;
@@ -131,7 +131,7 @@ namespace RALDATIA.Eurocode.JointCalc
                         ColumnWebInCompression_i.SetData_Stiffener(IsTopStiff && !Is_UpperHaunch__1, t_st, b_st, e_st, f_y_st, a_w_st, double.NaN, double.NaN);
                         ColumnWebInCompression_i.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
                     }
-                    else if (CompressionComponents__1[i].Name == "Haunch_flange_in_compression_lower_lower")  // lower beam flange
+                    else if (CompressionComponents__1[i] == BeamFlangeAndWebInCompression__1_lower)  // lower beam flange
                     {
                         ColumnWebInCompression_i = new CColumnWebInCompression_Cpnt(StringResources.GetString(83540), "", fLog);
                         double No_e_bp;
@@ -173,13 +173,13 @@ namespace RALDATIA.Eurocode.JointCalc
             // Flange resistances are copied only when the component exists; otherwise the fields
             // keep whatever value they had, which the compression minimum below may still read.
             if (Is_LowerHaunch__1) F_HFC1_Rd = HaunchFlangeInCompression__1_lower.F_Rd;
-            if (BeamFlangeAndWebInCompression__1_lower != null) F_BFC1_Rd = BeamFlangeAndWebInCompression__1_lower.F_Rd;
+            if (BeamFlangeAndWebInCompression__1_lower != null) F_BFC1_Rd = BeamFlangeAndWebInCompression__1_lower.DesignResistance;
             if (Is_UpperHaunch__1) F_HFC1_Rd_upper = HaunchFlangeInCompression__1_upper.F_Rd;
-            if (BeamFlangeAndWebInCompression__1_upper != null) F_BFC1_Rd_upper = BeamFlangeAndWebInCompression__1_upper.F_Rd;
+            if (BeamFlangeAndWebInCompression__1_upper != null) F_BFC1_Rd_upper = BeamFlangeAndWebInCompression__1_upper.DesignResistance;
             if (JointConfig == EJointConfig2.Sp)
             {
                 if (Is_LowerHaunch__2) F_HFC2_Rd = HaunchFlangeInCompression__2_lower.F_Rd;
-                if (BeamFlangeAndWebInCompression__2_lower != null) F_BFC2_Rd = BeamFlangeAndWebInCompression__2_lower.F_Rd;
+                if (BeamFlangeAndWebInCompression__2_lower != null) F_BFC2_Rd = BeamFlangeAndWebInCompression__2_lower.DesignResistance;
             }
 
             // Beam web in compression
@@ -1684,7 +1684,7 @@ namespace RALDATIA.Eurocode.JointCalc
             }
             else
             {
-                groupSameLCbolts.AddResult(new CDoubleRes(StringResources.GetString(85536), StringResources.GetString(85547), BeamFlangeAndWebInCompression__1_lower.F_Rd, CUnts.GetUnit(EUnit.kN), CLng.TranslateString(CLng.EDest.Tooltips, StringResources.GetString(85582)), "", ""));
+                groupSameLCbolts.AddResult(new CDoubleRes(StringResources.GetString(85536), StringResources.GetString(85547), BeamFlangeAndWebInCompression__1_lower.DesignResistance, CUnts.GetUnit(EUnit.kN), CLng.TranslateString(CLng.EDest.Tooltips, StringResources.GetString(85582)), "", ""));
             }
             if (JointConfig == EJointConfig2.Sp)
             {
@@ -1695,7 +1695,7 @@ namespace RALDATIA.Eurocode.JointCalc
                 }
                 else
                 {
-                    groupSameLCbolts.AddResult(new CDoubleRes(StringResources.GetString(85745), StringResources.GetString(85547), BeamFlangeAndWebInCompression__2_lower.F_Rd, CUnts.GetUnit(EUnit.kN), CLng.TranslateString(CLng.EDest.Tooltips, StringResources.GetString(85582)), "", ""));
+                    groupSameLCbolts.AddResult(new CDoubleRes(StringResources.GetString(85745), StringResources.GetString(85547), BeamFlangeAndWebInCompression__2_lower.DesignResistance, CUnts.GetUnit(EUnit.kN), CLng.TranslateString(CLng.EDest.Tooltips, StringResources.GetString(85582)), "", ""));
                 }
             }
 
@@ -1762,7 +1762,7 @@ namespace RALDATIA.Eurocode.JointCalc
             {
                 MainResults[aLc] = groupSameLCbolts;
             }
-            if (BaseApplication.CAppInfo.ApplicationIsBatch)
+            if (Library.BaseApplication.CAppInfo.ApplicationIsBatch)
             {
                 List<string> resultsCSV = new List<string>();
                 resultsCSV.Add(String.Format(StringResources.GetString(87377), tableJ[aLc] / 1000.0));
@@ -1833,7 +1833,7 @@ namespace RALDATIA.Eurocode.JointCalc
                 resultsCSV.Add("_");
                 // Values are joined with underscores and appended without a newline, so
                 // consecutive load cases run together in the batch file.
-                System.IO.File.AppendAllText(BaseApplication.CAppInfo.BatchPath, string.Join("_", resultsCSV.ToArray()));
+                System.IO.File.AppendAllText(Library.BaseApplication.CAppInfo.BatchPath, string.Join("_", resultsCSV.ToArray()));
             }
         }
 
