@@ -1643,7 +1643,8 @@ namespace RALDATIA.Eurocode
 			Manuel,
 			FillerPlate,
 			ModeStiffness = Elastic,
-			eElastic = Elastic
+			eElastic = Elastic,
+			Full = Elastic
 		}
 
 		/// <summary>
