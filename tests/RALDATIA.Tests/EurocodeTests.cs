@@ -82,7 +82,7 @@ namespace RALDATIA.Tests
             Assert.Equal(87272.7, EN1993_1_8.F_b_Rd(0.01, 360e6, EBoltClass.BC_8_8, 0.02, 0.022, true, 0.04, true, 0.035, null), 1);
             // inner bolt p_1 = 60: alpha_d = 60/66 - 0.25 = 0.6591
             Assert.Equal(94909.1, EN1993_1_8.F_b_Rd(0.01, 360e6, EBoltClass.BC_8_8, 0.02, 0.022, false, 0.06, true, 0.035, null), 1);
-            Assert.Equal(EN1993_1_8.f_ub(EBoltClass.B10_9), 1000e6);
+            Assert.Equal(1000e6, EN1993_1_8.f_ub(EBoltClass.B10_9));
         }
 
         [Fact]

@@ -26,7 +26,9 @@ namespace App.Start
             PsiNo no = input.GetEnum<PsiNo>("no");
             bool isLE1000m = input.GetBool("isLE1000m", false);
             double psi = EN1990.AnhangA.GetPsi(annex, einwirkung, no, isLE1000m);
-            aOut.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} isLE1000m={3}: psi = {4}", annex, einwirkung, no, isLE1000m, psi));
+            // the names as given: an annex spelt several ways has no single enum name
+            aOut.WriteLine(string.Format(CultureInfo.InvariantCulture, "EN 1990 Annex A, annex {0}, {1}, {2}, isLE1000m = {3}: psi = {4}",
+                input.GetString("annex"), input.GetString("einwirkung"), input.GetString("no"), isLE1000m, psi));
             return 0;
         }
     }
