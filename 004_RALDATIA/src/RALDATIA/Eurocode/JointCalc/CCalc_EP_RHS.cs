@@ -18,7 +18,7 @@ namespace RALDATIA.Eurocode.JointCalc
             f_y_f_b__beam2 = f_y_b__beam2;
 
             bt_w = new CBoltsInTension_Cpnt(StringResources.Get(83872), "", fLog);
-            var L_b = EN1993_1_8.L_b_Bolt(t_pl__beam2 + t_pl, t_washer, k_head, m_nut, n_washers);
+            var L_b = EN1993_1_8.L_b_Bolt(t_pl__beam2 + t_pl, k_head, m_nut, t_washer, n_washers);
             bt_w.SetData_General(Bolts.BoltClass, A_s, L_b, gamma_M2, 0);
             bt_w.Calculate();
 
