@@ -5,13 +5,13 @@ using System.Linq;
 using RALDATIA.Library.Helper;
 using RALDATIA.Library.Language;
 
-using EN1993_1_1.NationalAnnexes;
+using static RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes;
 using RALDATIA.Eurocode.Components;
 using App.JointChecks;
 
-using CHelperElement = EN1993_App.CBoltRow.CHelperElement;
-using CHelperElement_Stiffener = EN1993_App.CBoltRow.CHelperElement_Stiffener;
-using CHelperElement_Bolts = EN1993_App.CBoltRow.CHelperElement_Bolts;
+using CHelperElement = RALDATIA.Eurocode.EN1993_App.CBoltRow.CHelperElement;
+using CHelperElement_Stiffener = RALDATIA.Eurocode.EN1993_App.CBoltRow.CHelperElement_Stiffener;
+using CHelperElement_Bolts = RALDATIA.Eurocode.EN1993_App.CBoltRow.CHelperElement_Bolts;
 
 namespace RALDATIA.Eurocode.JointCalc
 {
@@ -34,6 +34,15 @@ namespace RALDATIA.Eurocode.JointCalc
       BoltTensionEndPlateBendingTwo,
       BoltTensionColumnFlangeBending,
       ElasticDistr,
+      // short names of the calculation: compression of haunch flange, beam web, beam flange on
+      // side 1 / 2; T-stub modes 1 (plate yields) and 2 (bolts and plate) of the column flange
+      // and end plates 1 and 2 (bis); bolts in tension (mode 3)
+      HF1 = HorizontalFlangeCompression, BW1 = BeamWebCompression, BF1 = BeamFlangeCompression,
+      HF2 = HorizontalFlangeCompressionTwo, BW2 = BeamWebCompressionTwo, BF2 = BeamFlangeCompressionTwo,
+      CFBM1 = ColumnFlangeBending, CFBM2 = BoltTensionColumnFlangeBending,
+      EPBM1 = EndPlateBendingOne, EPBM2 = BoltTensionEndPlateBendingOne,
+      EPBM1bis = EndPlateBendingTwo, EPBM2bis = BoltTensionEndPlateBendingTwo,
+      BT = BoltTension,
     }
 
     public double Get_z_eq (double M_Ed)
