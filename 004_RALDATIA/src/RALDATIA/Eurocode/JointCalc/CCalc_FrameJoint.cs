@@ -190,6 +190,8 @@ namespace RALDATIA.Eurocode.JointCalc
 
         protected EN1993_App.CIH_Section SuppMember_Section_IH { get; private set; }
         protected EN1993_App.CSteelSection SuppMember_Section { get { return SuppMember_Section_IH; } }
+        protected EN1993_App.CCHS_Section SuppMember_Section_CHS { get { return SuppMember_Section as EN1993_App.CCHS_Section; } }
+        protected EN1993_App.CRHS_Section SuppMember_Section_RHS { get { return SuppMember_Section as EN1993_App.CRHS_Section; } }
         protected Bitmap SuppMember_Bitmap { get; private set; }
         protected EConnFace ConnFace { get; private set; }
         protected bool IsTopOfColumn { get; private set; }
