@@ -197,17 +197,17 @@ namespace RALDATIA.Eurocode.JointCalc {
 					CLng.LNG( StringResources.cs( 106678 ) ),
 					string.Format( CLng.LNG( StringResources.cs( 88694 ) ) + ": " ),
 					StringResources.cs( 106717 ),
-					CUnts.GetFormattedValuePlusUnit( EUnit.Force, FrontWall.F_Rd ),
+					CUnts.GetFormattedValuePlusUnit( EUnit.Force, FrontWall.DesignResistance ),
 					StringResources.cs( 31006 ),
-					CUnts.GetFormattedValuePlusUnit( EUnit.Length, FrontWall.k_7 ) }
+					CUnts.GetFormattedValuePlusUnit( EUnit.Length, FrontWall.StiffnessCoefficient ) }
 				);
 				iSh_gen.AddRow( new object[] {
 					"",
 					string.Format( CLng.LNG( StringResources.cs( 88694 ) ) + secondSuffix ),
 					StringResources.cs( 106756 ),
-					CUnts.GetFormattedValuePlusUnit( EUnit.Force, SideWall.F_Rd ),
+					CUnts.GetFormattedValuePlusUnit( EUnit.Force, SideWall.DesignResistance ),
 					StringResources.cs( 31006 ),
-					CUnts.GetFormattedValuePlusUnit( EUnit.Length, SideWall.k_7 ) }
+					CUnts.GetFormattedValuePlusUnit( EUnit.Length, SideWall.StiffnessCoefficient ) }
 				);
 				iSh_gen.AddRow( new object[] {
 					"",

@@ -239,8 +239,8 @@ namespace RALDATIA.Eurocode.JointCalc
             // z_Rows itself is still passed for the first plate's web.
             if (z_Rows__beam2[0] < _z[0]) _z = z_Rows__beam2;
 
-            _F_fc_Rd = _BeamFlangeComp.F_Rd;
-            _F_fc_Rd__beam2 = _BeamFlangeComp__beam2.F_Rd;
+            _F_fc_Rd = _BeamFlangeComp.DesignResistance;
+            _F_fc_Rd__beam2 = _BeamFlangeComp__beam2.DesignResistance;
 
             // Every per-row tension array below is sized from the chosen lever arms. Both plates
             // must therefore have at least this many bolt rows.
@@ -411,7 +411,7 @@ namespace RALDATIA.Eurocode.JointCalc
             var _ChordFlangeMode = EFailureMode.None;
             // Index 0 means the first beam flange governs in compression and maps to BFC; index 1
             // means the second and maps to BFC2.
-            _F_c_Rd = CMathHelper.MinValue(out int iii, _BeamFlangeComp.F_Rd, _BeamFlangeComp__beam2.F_Rd);
+            _F_c_Rd = CMathHelper.MinValue(out int iii, _BeamFlangeComp.DesignResistance, _BeamFlangeComp__beam2.DesignResistance);
             switch (iii) { case 0: _ChordFlangeMode = EFailureMode.BFC; break; case 1: _ChordFlangeMode = EFailureMode.BFC2; break; }
 
             double sumF = 0;
@@ -724,8 +724,8 @@ namespace RALDATIA.Eurocode.JointCalc
             var rescomp = new CCalcRess(fLog, fMessages);
             rescomp.SetActGroup("");
 
-            rescomp.AddResult(new CDoubleRes(StringResources.Get(85433), StringResources.Get(104938), _BeamFlangeComp.F_Rd, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Screen, StringResources.Get(88694)) + StringResources.Get(87645), "", ""));
-            rescomp.AddResult(new CDoubleRes(StringResources.Get(85695), StringResources.Get(104975), _BeamFlangeComp__beam2.F_Rd, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Screen, StringResources.Get(88694)) + StringResources.Get(88769), "", ""));
+            rescomp.AddResult(new CDoubleRes(StringResources.Get(85433), StringResources.Get(104938), _BeamFlangeComp.DesignResistance, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Screen, StringResources.Get(88694)) + StringResources.Get(87645), "", ""));
+            rescomp.AddResult(new CDoubleRes(StringResources.Get(85695), StringResources.Get(104975), _BeamFlangeComp__beam2.DesignResistance, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Screen, StringResources.Get(88694)) + StringResources.Get(88769), "", ""));
 
             for (int jj = 0; jj < n1_tens; jj++)
             {

@@ -41,6 +41,15 @@ namespace RALDATIA.Eurocode.JointCalc
             BTCFB = 18,
 
             /// <summary>
+            /// Plate modes 1 and 2 of a bolt-row T-stub: BC and BC2 on the first plate, TFC and TFC2
+            /// on the second.
+            /// </summary>
+            BC = 20,
+            BC2 = 21,
+            TFC = 22,
+            TFC2 = 23,
+
+            /// <summary>
             /// Sits outside the component modes and has its own text in GetFailureModeText.
             /// </summary>
             ElasticDistr = 19

@@ -284,16 +284,16 @@ namespace RALDATIA.Eurocode.JointCalc
       // an earlier load case set it, and the Results output then skips the thickness block.
       if (JointConfig == EJointConfig2.BeC)          //connection to the 'I' or 'H' section column
       {
-        if (ConnFace == EJointConfig1.Face_acolumn)        //beam welded to the web at the column
+        if (ConnFace == EConnFace.IH_F)        //plate welded to the column flange
         {
           // The ductility requirement passes if either the plate or the connected column flange
           // satisfies d / t >= 2.8 * sqrt(f_y / f_ub). For example, with f_y = 235 and f_ub = 800
           // the limit is about 1.52, so a plate of 10 passes with a 16 bolt.
           fCheckThickness = new CCheckRes(StringResources.cs(77896), "", StringResources.cs(129075), (((fBoltPattern.d / fRect_b) >= 2.8 * Math.Sqrt(fRect_f_y / fBolt_f_ub)) || ((fBoltPattern.d / t_f_c) >= 2.8 * Math.Sqrt(f_y_f_c / fBolt_f_ub))), CLng.TranslateString(CLng.EDest.Prog, StringResources.cs(128586)), "", StringResources.cs(39162));
         }
-        else          //beam welded to the flange at the column
+        else          //plate welded to the column web
         {
-          // Same rule as the web case, but the second alternative uses the column web thickness
+          // Same rule as the flange case, but the second alternative uses the column web thickness
           // and yield strength instead of the flange values.
           fCheckThickness = new CCheckRes(StringResources.cs(77896), "", StringResources.cs(129225), (((fBoltPattern.d / fRect_b) >= 2.8 * Math.Sqrt(fRect_f_y / fBolt_f_ub)) || ((fBoltPattern.d / t_w_c) >= 2.8 * Math.Sqrt(f_y_w_c / fBolt_f_ub))), CLng.TranslateString(CLng.EDest.Prog, StringResources.cs(128586)), "", StringResources.cs(39162));
         }
