@@ -114,7 +114,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 			{
 				if (sortCase == Sortcase.haunchcount)
 					keys.Add(haunchSign);
-				if (sortCase == Sortcase.count)
+				if (sortCase == Sortcase.stifforwebplatecount)
 					keys.Add(stiffenerSign);
 				if (sortCase == Sortcase.extended)
 					keys.Add(extendedSign);

@@ -269,7 +269,7 @@ namespace CrhsJointDesign
                 {
                     if (case_ == Sortcase.haunchcount)
                         listsorted.Add(haunch);
-                    if (case_ == Sortcase.stiffcount)
+                    if (case_ == Sortcase.stifforwebplatecount)
                         listsorted.Add(stiffcount);
                     if (case_ == Sortcase.extended)
                         listsorted.Add(ext);
