@@ -136,7 +136,7 @@ namespace CrhsJointDesign
                                 widthPitches[i] = Math.Min (RoundUp (0.6 * section.B / widthPitches.Length, 3), 0.2);
                             }
                             calc = mf (section, otherSection, extended, weldThroat, d, widthPitches, heightPitches, edge, thickness, plateHeight, plateWidth, boltClass, NationalAnnex, loadSets);
-                        if (IsVerified (calc)) {
+                            if (IsVerified (calc)) {
                                 results.Add (calc);
                             }
                         }
@@ -147,7 +147,7 @@ namespace CrhsJointDesign
                                 heightPitches[i] = Math.Min (RoundUp (0.6 * section.H / heightPitches.Length, 3), 0.2);
                             }
                             calc = mf (section, otherSection, extended, weldThroat, d, widthPitches, heightPitches, edge, thickness, plateHeight, plateWidth, boltClass, NationalAnnex, loadSets);
-                        if (IsVerified (calc)) {
+                            if (IsVerified (calc)) {
                                 results.Add (calc);
                             }
                         }
