@@ -97,7 +97,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 			// This counts, per joint, how many of two plate-end conditions hold, each allowing for
 			// an upper or lower haunch height, and compares the counts.
 			var extendedSign = Math.Sign((((CCalc_EPJoint)joint1).e_bp < ((CCalc_EPJoint)joint1).e_pl - (((CCalc_FrameJoint)joint1).Is_UpperHaunch__1 ? ((CCalc_FrameJoint)joint1).h__UpperHaunch__1 : 0)) ? 1 : 0) + Math.Sign((((CCalc_EPJoint)joint1).e_bp + ((CCalc_EPJoint)joint1).BoltPattern.p1.Sum() > ((CCalc_EPJoint)joint1).e_pl + (((CCalc_FrameJoint)joint1).Is_LowerHaunch__1 ? ((CCalc_FrameJoint)joint1).h__LowerHaunch__1 : 0)) ? 1 : 0) - (Math.Sign((((CCalc_EPJoint)joint2).e_bp < ((CCalc_EPJoint)joint2).e_pl - (((CCalc_FrameJoint)joint2).Is_UpperHaunch__1 ? ((CCalc_FrameJoint)joint2).h__UpperHaunch__1 : 0)) ? 1 : 0) + Math.Sign((((CCalc_EPJoint)joint2).e_bp + ((CCalc_EPJoint)joint2).BoltPattern.p1.Sum() > ((CCalc_EPJoint)joint2).e_pl + (((CCalc_FrameJoint)joint2).Is_LowerHaunch__1 ? ((CCalc_FrameJoint)joint2).h__LowerHaunch__1 : 0)) ? 1 : 0));
-			var boltCountSign = Math.Sign(((CCalc_EPJoint)joint1).n - ((CCalc_EPJoint)joint2).n);
+			var boltCountSign = Math.Sign(((CCalc_EPJoint)joint1).TotalBoltCount - ((CCalc_EPJoint)joint2).TotalBoltCount);
 			var boltDiameterSign = Math.Sign(((CCalc_EPJoint)joint1).BoltPattern.d - ((CCalc_EPJoint)joint2).BoltPattern.d);
 			var plateThicknessSign = Math.Sign(((CCalc_EPJoint)joint1).t_pl - ((CCalc_EPJoint)joint2).t_pl);
 			var stiffnessSign = Math.Sign(((CCalc_FrameJoint)joint2).__ne7cf46a078fed4fafd0b5e3a(0) - ((CCalc_FrameJoint)joint1).__ne7cf46a078fed4fafd0b5e3a(0));

@@ -253,7 +253,7 @@ namespace CrhsJointDesign
                     (joint1.e_bp + joint1.BoltPattern.p1.Sum() > joint1.e_pl + (joint1.Is_LowerHaunch__1 ? joint1.h__LowerHaunch__1 : 0) ? 1 : 0) -
                     ((joint2.e_bp < joint2.e_pl - (joint2.Is_UpperHaunch__1 ? joint2.h__UpperHaunch__1 : 0) ? 1 : 0) +
                     (joint2.e_bp + joint2.BoltPattern.p1.Sum() > joint2.e_pl + (joint2.Is_LowerHaunch__1 ? joint2.h__LowerHaunch__1 : 0) ? 1 : 0)));
-                var bolt1 = Math.Sign(joint1.n - joint2.n);
+                var bolt1 = Math.Sign(joint1.TotalBoltCount - joint2.TotalBoltCount);
                 var boltdiam1 = Math.Sign(joint1.BoltPattern.d - joint2.BoltPattern.d);
                 var plthickness1 = Math.Sign(joint1.t_pl - joint2.t_pl);
                 // joint2 comes first in these differences, so larger stiffness and utilization
