@@ -25,13 +25,13 @@ namespace CrhsJointDesign
         #region bolt and plate geometry
 
         /// <summary>Room for the wrench between a bolt axis and a flange or web: 1.5 d.</summary>
-        private static double km(double aD)
+        internal static double km(double aD)
         {
             return 1.5 * aD;
         }
 
         /// <summary>Half the nut's width across corners: the nut must clear the welds.</summary>
-        private static double kn(double aD, bool aAccToDINEN14399_4)
+        internal static double kn(double aD, bool aAccToDINEN14399_4)
         {
             double lE, lM;
             SteelHelper.getNutProperties(Round(aD * 1e3), out lE, out lM, aAccToDINEN14399_4);
@@ -42,7 +42,7 @@ namespace CrhsJointDesign
         /// Distance from the column web to a bolt axis on the column flange: half the larger of hole
         /// and washer plus the root radius (a welded column adds its weld in kv).
         /// </summary>
-        private static double ko(double aD_0, double aR, double aD_w)
+        internal static double ko(double aD_0, double aR, double aD_w)
         {
             return Max(aD_0, double.IsNaN(aD_w) ? aD_0 : aD_w) / 2 + (double.IsNaN(aR) ? 0 : aR);
         }
@@ -52,14 +52,14 @@ namespace CrhsJointDesign
         /// extended one (aOffset given) holds a bolt row aMinRowDistance out and aOffset beyond it;
         /// an inclined beam adds the plate thickness times tan α. On the 5 mm grid.
         /// </summary>
-        private static double ko(double aA_f, double aT_p, double aOffset, double aMinRowDistance, double aAngle, bool aWithoutColumn)
+        internal static double ko(double aA_f, double aT_p, double aOffset, double aMinRowDistance, double aAngle, bool aWithoutColumn)
         {
             double lSlope = aT_p * Abs(Tan(aAngle));
             return RoundUpFive((double.IsNaN(aOffset) ? Sqrt(2) * aA_f : aMinRowDistance + aOffset) + lSlope, 3);
         }
 
         /// <summary>Mill tolerance on the depth of rolled sections (EN 10034): 3, 4 or 5 mm.</summary>
-        private static double kp(double aH)
+        internal static double kp(double aH)
         {
             return aH <= 0.18 ? 0.003 : aH <= 0.4 ? 0.004 : 0.005;
         }
@@ -68,19 +68,19 @@ namespace CrhsJointDesign
         /// A diagonal column stiffener sits in the web panel of the column, off the plate: the
         /// plate's rows and flanges stay as they are.
         /// </summary>
-        private static List<HelperElement> kp(List<HelperElement> aElements, double aM_n, double aColumnHeight, double aT_f_top, double aT_f_bottom, double aMinRowDistance, double aPitch, bool aBothSides)
+        internal static List<HelperElement> kp(List<HelperElement> aElements, double aM_n, double aColumnHeight, double aT_f_top, double aT_f_bottom, double aMinRowDistance, double aPitch, bool aBothSides)
         {
             return new List<HelperElement>(aElements);
         }
 
         /// <summary>The flange elements lie at the flange centrelines: half the flange thickness.</summary>
-        private static double kq(double aT_f)
+        internal static double kq(double aT_f)
         {
             return aT_f / 2;
         }
 
         /// <summary>Outstand of a flange from the face of the web.</summary>
-        private static double kr(double aB, double aT_w)
+        internal static double kr(double aB, double aT_w)
         {
             return (aB - aT_w) / 2;
         }
@@ -90,7 +90,7 @@ namespace CrhsJointDesign
         /// web; on the column the bolt clears the web root (or weld). Never more than the narrower
         /// flange allows for the edge distance. On the 5 mm grid.
         /// </summary>
-        private static double kv(double aB, double aT_w, double aOutstand, double aA_w, double aT_w_c, double aOutstand_c, double aR_c, double aA_c, double aBoltSpacing, double aBoltClearance, double aColumnClearance, bool aIsStartRow, bool aIsNamed)
+        internal static double kv(double aB, double aT_w, double aOutstand, double aA_w, double aT_w_c, double aOutstand_c, double aR_c, double aA_c, double aBoltSpacing, double aBoltClearance, double aColumnClearance, bool aIsStartRow, bool aIsNamed)
         {
             double lGauge = aT_w + 2 * Max(Sqrt(2) * aA_w + aBoltClearance, aBoltSpacing);
             if (!double.IsNaN(aT_w_c))
@@ -102,7 +102,7 @@ namespace CrhsJointDesign
         /// Plate width: the beam's width, or the bolt lines with their edge distances where wider,
         /// but no wider than the column flange where the beam is narrower.
         /// </summary>
-        private static double ks(double aB, double aB_c, double aD_0, double aGauges)
+        internal static double ks(double aB, double aB_c, double aD_0, double aGauges)
         {
             double lWidth = Max(aB, RoundUpFive(aGauges + 2 * ku(aD_0, double.NaN, double.NaN), 3));
             return lWidth > aB_c ? Max(aB, aB_c) : lWidth;
@@ -112,61 +112,61 @@ namespace CrhsJointDesign
         /// Edge distance across the plate: what the plate width leaves beside the gauge, or 1.5 d_0
         /// on the 5 mm grid where the width follows from it.
         /// </summary>
-        private static double ku(double aD_0, double aWidth, double aGauge)
+        internal static double ku(double aD_0, double aWidth, double aGauge)
         {
             return double.IsNaN(aWidth) ? RoundUpFive(1.5 * aD_0, 3) : (aWidth - aGauge) / 2;
         }
 
         /// <summary>Least plate thickness where the bolts stand aOverhang past the beam flange.</summary>
-        private static double kw(double aD_0, double aOverhang)
+        internal static double kw(double aD_0, double aOverhang)
         {
             return (aD_0 + aOverhang) / 2;
         }
 
         /// <summary>First row under the top flange.</summary>
-        private static double kx(double aH, double aT_f, double aMinRowDistance)
+        internal static double kx(double aH, double aT_f, double aMinRowDistance)
         {
             return -aH / 2 + RoundUpFive(aT_f / 2 + aMinRowDistance, 3);
         }
 
         /// <summary>Row above the bottom flange; never above aTopRow.</summary>
-        private static double ky(double aTopRow, double aH, double aT_f, double aMinRowDistance)
+        internal static double ky(double aTopRow, double aH, double aT_f, double aMinRowDistance)
         {
             return Max(aTopRow, aH / 2 - RoundUpFive(aT_f / 2 + aMinRowDistance, 3));
         }
 
         /// <summary>Row above the top flange, on an extended plate.</summary>
-        private static double kz(double aH, double aMinRowDistance)
+        internal static double kz(double aH, double aMinRowDistance)
         {
             return -aH / 2 - RoundUpFive(aMinRowDistance, 3);
         }
 
         /// <summary>Row below the bottom flange, on an extended plate.</summary>
-        private static double la(double aH, double aMinRowDistance)
+        internal static double la(double aH, double aMinRowDistance)
         {
             return aH / 2 + RoundUpFive(aMinRowDistance, 3);
         }
 
         /// <summary>How far the plate may reach above the beam: the column's extension along the plate.</summary>
-        private static double lb(double aColumnExtension, double aAngle, double aT_p)
+        internal static double lb(double aColumnExtension, double aAngle, double aT_p)
         {
             return aColumnExtension / Cos(aAngle) - aT_p * Abs(Tan(aAngle));
         }
 
         /// <summary>End distance past a row outside the flange: the wrench room less the weld leg.</summary>
-        private static double ld(double aA_f, double aMinRowDistance)
+        internal static double ld(double aA_f, double aMinRowDistance)
         {
             return aMinRowDistance - Sqrt(2) * aA_f;
         }
 
         /// <summary>Step between rows: p_1,min on the 5 mm grid.</summary>
-        private static double le(double aD_0)
+        internal static double le(double aD_0)
         {
             return RoundUpFive(EN1993_1_8.p_1_min(aD_0, null), 3);
         }
 
         /// <summary>Distances between the rows, top down.</summary>
-        private static double[] km(List<double> aZ)
+        internal static double[] km(List<double> aZ)
         {
             List<double> lZ = aZ.OrderBy(z => z).ToList();
             return lZ.Skip(1).Select((z, i) => z - lZ[i]).ToArray();
@@ -176,7 +176,7 @@ namespace CrhsJointDesign
         /// Distances between the bolt lines: the gauge alone for two bolts a row, else outer
         /// distance, gauge, outer distance.
         /// </summary>
-        private static double[] km(double aWidth, double aGauge, double aEdge, bool aIsStartRow)
+        internal static double[] km(double aWidth, double aGauge, double aEdge, bool aIsStartRow)
         {
             if (aIsStartRow)
                 return new double[] { aGauge };
@@ -188,13 +188,13 @@ namespace CrhsJointDesign
         /// Largest plate thickness that keeps the joint ductile: EN 1993-1-8 6.4.2(2),
         /// t_p &lt;= 0.36 d (f_ub / f_y)^0.5.
         /// </summary>
-        private static double km(double aM, double aM_x, double aE, double aD, double aF_ub, double aF_y, double aF_t_Rd, double aGamma_M0, EN1993_1_8.EGlobalAnalysis aAnalysis, EN1993_1_8.EJointDesignMethod aMethod)
+        internal static double km(double aM, double aM_x, double aE, double aD, double aF_ub, double aF_y, double aF_t_Rd, double aGamma_M0, EN1993_1_8.EGlobalAnalysis aAnalysis, EN1993_1_8.EJointDesignMethod aMethod)
         {
             return 0.36 * aD * Sqrt(aF_ub / aF_y);
         }
 
         /// <summary>Elements in the order of z.</summary>
-        private static int km(HelperElement aFirst, HelperElement aSecond)
+        internal static int km(HelperElement aFirst, HelperElement aSecond)
         {
             return aFirst.z.CompareTo(aSecond.z);
         }
@@ -205,7 +205,7 @@ namespace CrhsJointDesign
         /// distance from every flange, within the plate's elements; the outermost such place, or
         /// NaN where none is left.
         /// </summary>
-        private static double km(List<HelperElement> aElements, double aMinRowDistance, double aPitch, bool aPositiveSide)
+        internal static double km(List<HelperElement> aElements, double aMinRowDistance, double aPitch, bool aPositiveSide)
         {
             const double lTol = 1e-6;
             List<double> lRows = aElements.OfType<BoltElement>().Select(x => x.z).ToList();
@@ -221,7 +221,7 @@ namespace CrhsJointDesign
         }
 
         /// <summary>Plate length: both extensions and the inclined beam depth.</summary>
-        private static double kt(double aUpper, double aLower, double aH)
+        internal static double kt(double aUpper, double aLower, double aH)
         {
             return aUpper + aH + aLower;
         }
@@ -231,7 +231,7 @@ namespace CrhsJointDesign
         #region checks of a candidate
 
         /// <summary>The column web panel carries its shear.</summary>
-        private static bool kt(double aResistance, double aShear)
+        internal static bool kt(double aResistance, double aShear)
         {
             return Abs(aShear) <= aResistance;
         }
@@ -240,7 +240,7 @@ namespace CrhsJointDesign
         /// The joint has the requested stiffness class: any class for None, a pinned joint for
         /// Pinned, not pinned for SemiRigid, rigid for Rigid.
         /// </summary>
-        private static bool ku(EN1993_1_8.EStiffnessClassification aRequired, EN1993_1_8.EStiffnessClassification aJoint)
+        internal static bool ku(EN1993_1_8.EStiffnessClassification aRequired, EN1993_1_8.EStiffnessClassification aJoint)
         {
             switch (aRequired)
             {
@@ -285,7 +285,7 @@ namespace CrhsJointDesign
         }
 
         /// <summary>Row forces, largest lever arm first, up to aLimit in sum; returns the rows in tension.</summary>
-        private static int RowForces(double[] aH, double[] aF, double aLimit, double aRemovedRow, out double aSum, out double aMoment)
+        internal static int RowForces(double[] aH, double[] aF, double aLimit, double aRemovedRow, out double aSum, out double aMoment)
         {
             aSum = 0;
             aMoment = 0;
@@ -306,7 +306,7 @@ namespace CrhsJointDesign
         /// Shear of the column web panel, EN 1993-1-8 5.3(3): (M_b1 − M_b2) / z − (V_c1 − V_c2) / 2,
         /// where −aV_other is the shear of the other column.
         /// </summary>
-        private static double lk(double aZ, double aM, double aM_other, double aV_c1, double aV_other)
+        internal static double lk(double aZ, double aM, double aM_other, double aV_c1, double aV_other)
         {
             return Abs((aM - aM_other) / aZ - (aV_c1 + aV_other) / 2);
         }
@@ -315,7 +315,7 @@ namespace CrhsJointDesign
         /// How much longer the lever arm must be for the row forces (with the compression limit) to
         /// carry M and N.
         /// </summary>
-        private static double lm(double aM, double aN, double[] aH, double aH_N, double[] aF, double aLowerCompression)
+        internal static double lm(double aM, double aN, double[] aH, double aH_N, double[] aF, double aLowerCompression)
         {
             double lSum, lMoment;
             RowForces(aH, aF, aLowerCompression + aN, double.NaN, out lSum, out lMoment);
@@ -325,13 +325,13 @@ namespace CrhsJointDesign
         }
 
         /// <summary>Lever arm at which the column web panel carries (M − M_other) / z.</summary>
-        private static double lp(double aV_wp_Rd, double aM, double aM_other, double aN, double aN_other, double aV_c1)
+        internal static double lp(double aV_wp_Rd, double aM, double aM_other, double aN, double aN_other, double aV_c1)
         {
             return Abs(aM - aM_other) / aV_wp_Rd;
         }
 
         /// <summary>Compression on the compression flange when the tension rows carry M and N: T − N.</summary>
-        private static double lh(double[] aH, double aH_N, double[] aF, double aM, double aN)
+        internal static double lh(double[] aH, double aH_N, double[] aF, double aM, double aN)
         {
             double lSum, lMoment;
             RowForces(aH, aF, double.PositiveInfinity, double.NaN, out lSum, out lMoment);
@@ -340,7 +340,7 @@ namespace CrhsJointDesign
         }
 
         /// <summary>Compression on the other flange under much axial compression: (−N h_N − M) / z.</summary>
-        private static double lj(double aM, double aN, double aH_N, double aFlangeDistance)
+        internal static double lj(double aM, double aN, double aH_N, double aFlangeDistance)
         {
             return Max(0, (-aN * aH_N - aM) / aFlangeDistance);
         }
@@ -349,7 +349,7 @@ namespace CrhsJointDesign
         /// Compression on the compression flange: with both flanges in compression the rest of N,
         /// otherwise aBase.
         /// </summary>
-        private static double li(double aBase, double aUpper, double aM, double aN, double aH_N)
+        internal static double li(double aBase, double aUpper, double aM, double aN, double aH_N)
         {
             return aUpper > 0 ? -aN - aUpper : aBase;
         }
@@ -359,19 +359,19 @@ namespace CrhsJointDesign
         #region haunch
 
         /// <summary>Angle of the haunch flange to the beam axis.</summary>
-        private static double lf(double aBeamAngle, double aReferenceAngle)
+        internal static double lf(double aBeamAngle, double aReferenceAngle)
         {
             return aReferenceAngle - aBeamAngle;
         }
 
         /// <summary>Haunch flange thickness for the compression aF along a flange at aAngle, in whole mm.</summary>
-        private static double ll(double aF, double aGamma_M0, double aB, double aF_y, double aAngle)
+        internal static double ll(double aF, double aGamma_M0, double aB, double aF_y, double aAngle)
         {
             return RoundUp(aF * aGamma_M0 / (aB * aF_y * Cos(aAngle)), 3);
         }
 
         /// <summary>Smallest haunch depth that holds a bolt row.</summary>
-        private static double ln(double aMinRowDistance, double aT_f)
+        internal static double ln(double aMinRowDistance, double aT_f)
         {
             return 2 * aMinRowDistance + aT_f;
         }
@@ -398,14 +398,14 @@ namespace CrhsJointDesign
         /// The load cases, the one with the largest tension on the top flange first (on the bottom
         /// flange when not aTopFirst): M / z + H / 2 with H the force normal to the plate.
         /// </summary>
-        private static List<CheckDataHolder.CheckData> km(List<CheckDataHolder.CheckData> aLoads, double aZ_top, double aZ_bottom, bool aTopFirst, double aAngle)
+        internal static List<CheckDataHolder.CheckData> km(List<CheckDataHolder.CheckData> aLoads, double aZ_top, double aZ_bottom, bool aTopFirst, double aAngle)
         {
             double lZ = aZ_top + aZ_bottom;
             return aLoads.OrderByDescending(c => (aTopFirst ? c.M_b : -c.M_b) / lZ + (c.N_b * Cos(aAngle) + c.V_b * Sin(aAngle)) / 2).ToList();
         }
 
         /// <summary>The load cases, the one with the largest flange tension on either side first.</summary>
-        private static List<CheckDataHolder.CheckData> lg(List<CheckDataHolder.CheckData> aLoads, double aZ_top, double aZ_bottom, double aAngle)
+        internal static List<CheckDataHolder.CheckData> lg(List<CheckDataHolder.CheckData> aLoads, double aZ_top, double aZ_bottom, double aAngle)
         {
             double lZ = aZ_top + aZ_bottom;
             return aLoads.OrderByDescending(c => Abs(c.M_b) / lZ + (c.N_b * Cos(aAngle) + c.V_b * Sin(aAngle)) / 2).ToList();

@@ -259,7 +259,7 @@ namespace CrhsJointDesign
                 // joint2 comes first in these differences, so larger stiffness and utilization
                 // values sort ahead.
                 int stiffness = Math.Sign(joint2.__ne7cf46a078fed4fafd0b5e3a(0) - joint1.__ne7cf46a078fed4fafd0b5e3a(0));
-                int maxMN = Math.Sign(joint2.__ne77b9a9ae9e30b0dbdb6f510.Min(d => d.Value) - joint1.__ne77b9a9ae9e30b0dbdb6f510.Min(d => d.Value));
+                int maxMN = Math.Sign(joint2.lambda_MN_con.Min(d => d.Value) - joint1.lambda_MN_con.Min(d => d.Value));
                 int maxV = Math.Sign(joint2.lambda_V_Con.Min(d => d.Value) - joint1.lambda_V_Con.Min(d => d.Value));
                 // If one weld is thicker and the other thinner, the signs cancel and the criterion
                 // ties.
