@@ -3,6 +3,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using CrhsJointDesign;
+using RALDATIA.Library.BaseApplication;
 using RALDATIA.Eurocode.JointCalc;
 using static RALDATIA.Eurocode.EN1993_App;
 using static RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes;
@@ -26,6 +27,8 @@ namespace App.Start
         public override int Run(string[] aArgs, TextWriter aOut)
         {
             CInput input = DesignEndPlateJob.Load(aArgs, Name);
+            // The candidates write no batch lines (CCalc_EP appends one per load case in batch mode).
+            CAppInfo.SetStartMode(CAppInfo.EStartMode.Normal);
             CIH_Section beam = DesignEndPlateJob.Section(input, "beam");
             CIH_Section column = input.Has("column") ? DesignEndPlateJob.Section(input, "column") : null;
             EndPlateJointDesigner designer = new EndPlateJointDesigner(input.GetBool("oneBoltRow", true), input.GetBool("twoBoltRows", false), input.GetBool("threeBoltRows", false),

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using CrhsJointDesign;
+using RALDATIA.Library.BaseApplication;
 using RALDATIA.Eurocode.JointCalc;
 using RALDATIA.JointDesign;
 using static RALDATIA.Eurocode.EN1993_App;
@@ -30,6 +31,8 @@ namespace App.Start
         public override int Run(string[] aArgs, TextWriter aOut)
         {
             CInput input = Load(aArgs, Name);
+            // The candidates write no batch lines (CCalc_EP appends one per load case in batch mode).
+            CAppInfo.SetStartMode(CAppInfo.EStartMode.Normal);
             CIH_Section beam = Section(input, "beam");
             CIH_Section column = input.Has("column") ? Section(input, "column") : null;
             EndPlateDesigner designer = new EndPlateDesigner(input.GetBool("startRows", true), input.GetBool("middleRows", false), input.GetBool("endRows", false),
