@@ -51,7 +51,7 @@ namespace App.JointChecks
             if (HasChordStiffener)
             {
                 // PositiveInfinity is a marker and not a gap value. The CC, CR and RR gap branches
-                // test for it and replace it with CalcGapOnBetaChord(beta, width) before any gap
+                // test for it and replace it with CalcMinimumGap(beta, width) before any gap
                 // limit is evaluated. Keep those IsPositiveInfinity tests if this value changes.
                 ExcessLoad = double.PositiveInfinity;
                 UseGapCheck = true;
@@ -92,7 +92,7 @@ namespace App.JointChecks
 
             #endregion
 
-            if (fMemberConfig == CCalc_Joint.EMemberConfig.CC)
+            if (fMemberConfig == CCalc_Joint.EMemberConfig.CN)
             {
                 #region CHS Chord, CHS Brace
 
@@ -150,12 +150,12 @@ namespace App.JointChecks
                 {
                     // β for two circular members is their mean diameter over the chord dimension.
                     // Example: 100 and 80 on d_0=200 gives β=0.45. β must be set before
-                    // CalcGapOnBetaChord uses it on the next line.
+                    // CalcMinimumGap uses it on the next line.
                     beta = (ChordDiameter + BraceDiameter) / 2 / d_0;
                     // The gap is derived only when a chord stiffener left the infinity marker.
                     // Otherwise the geometric gap from above is kept.
                     if (double.IsPositiveInfinity(ExcessLoad))
-                        ExcessLoad = CalcGapOnBetaChord(beta, d_0);
+                        ExcessLoad = CalcMinimumGap(beta, d_0);
 
                     // The gap must be at least the sum of the two wall thicknesses. Example: 8 + 6
                     // needs g ≥ 14.
@@ -253,7 +253,7 @@ namespace App.JointChecks
                     // gap is derived from it below, because the gap range test uses both.
                     beta = (ChordDiameter + BraceDiameter) / 2 / b_0;
                     if (double.IsPositiveInfinity(ExcessLoad))
-                        ExcessLoad = CalcGapOnBetaChord(beta, b_0);
+                        ExcessLoad = CalcMinimumGap(beta, b_0);
 
                     // Both sides go through RoundToPrecision before comparing. This keeps a gap
                     // that sits exactly on a limit from failing because of floating-point noise in
@@ -419,7 +419,7 @@ namespace App.JointChecks
                     // Example: widths 100 and 100 with heights 120 and 80 on b_0=200 gives β=0.5.
                     beta = (ChordWidth + BraceWidth + ChordHeight + BraceHeight) / 4 / b_0;
                     if (double.IsPositiveInfinity(ExcessLoad))
-                        ExcessLoad = CalcGapOnBetaChord(beta, b_0);
+                        ExcessLoad = CalcMinimumGap(beta, b_0);
 
                     // Same rounded range test as in the CR branch: 0.5(1-β) ≤ g/b_0 ≤ 1.5(1-β).
                     // Example: β=0.5 accepts g/b_0 from 0.25 to 0.75, so b_0=200 allows a gap of

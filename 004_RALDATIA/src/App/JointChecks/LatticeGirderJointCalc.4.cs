@@ -211,7 +211,7 @@ namespace App.JointChecks
                         this.BraceShearCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.JointValue12, this.f_y_0, this.t_0, this.JointValue16, this.BraceAngle, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
                         // Chord shear takes the shear force for this load case. It is the only
                         // term here that depends on aLc besides the utilisation passed to k_n.
-                        this.JointValue23 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.ChordShearForce(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
+                        this.JointValue23 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
                         this.JointValue25 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
                         this.BraceBendingCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
                         this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.gamma_M5));
@@ -243,7 +243,7 @@ namespace App.JointChecks
                             // chord's own values.
                             this.JointValue24 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.JointValue12, this.f_yp, this.t_p, this.gamma_p, this.Theta1, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
                             this.BraceShearCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.JointValue12, this.f_yp, this.t_p, this.gamma_p, this.BraceAngle, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
-                            this.JointValue23 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.ChordShearForce(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
+                            this.JointValue23 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
                             this.JointValue25 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
                             this.BraceBendingCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
                             this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.gamma_M5));
@@ -280,7 +280,7 @@ namespace App.JointChecks
                         this.BraceShearCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.JointValue12, this.f_y_0, this.t_0, this.JointValue16, this.BraceAngle, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
                         // The shear resistance of the reinforced section uses the lower of the
                         // chord and plate yield strengths.
-                        this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(reinforcedArea, reinforcedShearArea, this.f_y_0, this.ChordShearForce(aLc), this.V_pl_Rd_0(reinforcedShearArea, Math.Min(this.f_y_0, this.f_yp)), this.gamma_M5);
+                        this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(reinforcedArea, reinforcedShearArea, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(reinforcedShearArea, Math.Min(this.f_y_0, this.f_yp)), this.gamma_M5);
                         this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.Theta1, this.gamma_M5);
                         this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.BraceAngle, this.gamma_M5);
                         this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.gamma_M5));
@@ -412,7 +412,7 @@ namespace App.JointChecks
                         }
                         // This division applies only to the chord-face terms. Shear, brace failure
                         // and punching keep their full value.
-                        this.JointValue23 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.ChordShearForce(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
+                        this.JointValue23 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
                         this.JointValue25 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
                         this.BraceBendingCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
                         this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.gamma_M5);
@@ -443,7 +443,7 @@ namespace App.JointChecks
                             // with the chord check, so the brace is the first member in the
                             // formula.
                             this.BraceShearCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.JointValue12, this.f_yp, this.t_p, this.gamma_p, this.BraceAngle, this.BraceWidth, this.ChordWidth, this.BraceHeight, this.ChordHeight, this.b_0, this.gamma_M5);
-                            this.JointValue23 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.ChordShearForce(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
+                            this.JointValue23 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
                             this.JointValue25 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
                             this.BraceBendingCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
                             this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.gamma_M5);
@@ -475,7 +475,7 @@ namespace App.JointChecks
                         this.BraceShearCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.JointValue12, this.f_y_0, this.t_0, this.JointValue16, this.BraceAngle, this.BraceWidth, this.ChordWidth, this.BraceHeight, this.ChordHeight, this.b_0, this.gamma_M5);
                         double reinforcedArea = this.A_0 + 2 * this.h_0 * this.t_p;
                         double reinforcedShearArea = this.JointValue03 + 2 * this.h_0 * this.t_p;
-                        this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(reinforcedArea, reinforcedShearArea, this.f_y_0, this.ChordShearForce(aLc), this.V_pl_Rd_0(reinforcedShearArea, Math.Min(this.f_y_0, this.f_yp)), this.gamma_M5);
+                        this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(reinforcedArea, reinforcedShearArea, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(reinforcedShearArea, Math.Min(this.f_y_0, this.f_yp)), this.gamma_M5);
                         this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.Theta1, this.gamma_M5);
                         this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.BraceAngle, this.gamma_M5);
                         this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.gamma_M5);
@@ -613,7 +613,7 @@ namespace App.JointChecks
                     // brace sizes. A zero brace diameter gives an infinite ratio.
                     this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_BF_KNg(this.ChordEccentricity, this.ChordThickness, this.BoltShearCapacity, this.Theta1, this.ExcessLoad, this.t_f_0, this.beta, this.JointValue16, this.ChordDiameter / this.BraceDiameter, this.gamma_M5));
                     this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_BF_KNg(this.BraceEccentricity, this.BraceThickness, this.BoltBearingCapacity, this.BraceAngle, this.ExcessLoad, this.t_f_0, this.beta, this.JointValue16, this.ChordDiameter / this.BraceDiameter, this.gamma_M5));
-                    this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.ChordShearForce(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
+                    this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
                     this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
                     this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
                     this.ResultsByCase01.Add(aLc, this.JointValue23);
@@ -691,7 +691,7 @@ namespace App.JointChecks
                     this.BraceStabilityCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.GussetWidth, this.BraceAngle, this.gamma_M5);
                     this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_BF_KNg(this.ChordEccentricity, this.ChordThickness, this.BoltShearCapacity, this.Theta1, this.ExcessLoad, this.t_f_0, this.beta, this.JointValue16, this.ChordWidth / this.BraceWidth, this.gamma_M5);
                     this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_BF_KNg(this.BraceEccentricity, this.BraceThickness, this.BoltBearingCapacity, this.BraceAngle, this.ExcessLoad, this.t_f_0, this.beta, this.JointValue16, this.ChordWidth / this.BraceWidth, this.gamma_M5);
-                    this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.ChordShearForce(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
+                    this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
                     this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
                     this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
                     this.ResultsByCase01.Add(aLc, this.JointValue23);
@@ -728,7 +728,7 @@ namespace App.JointChecks
                     this.JointValue03 = Table_7_24.A_v0(this.A_0, this.t_0, effectiveChordWidth, this.JointValue05);
                     this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.gamma_M5));
                     this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.BraceEccentricity, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.BendingStress, this.gamma_M5));
-                    this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.ChordShearForce(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
+                    this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
                     this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
                     this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
                     this.ResultsByCase01.Add(aLc, this.JointValue23);
@@ -772,7 +772,7 @@ namespace App.JointChecks
                     this.JointValue03 = Table_7_24.A_v0(this.A_0, this.t_0, effectiveChordWidth, this.JointValue05);
                     this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.gamma_M5));
                     this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.BraceEccentricity, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.BendingStress, this.gamma_M5));
-                    this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.ChordShearForce(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
+                    this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
                     this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
                     this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
                     this.ResultsByCase01.Add(aLc, this.JointValue23);
@@ -858,7 +858,7 @@ namespace App.JointChecks
                 {
                     // The interaction is (N / N_pl)^2 + (V / V_pl)^2. Example: 0.6^2 + 0.7^2 =
                     // 0.85 passes, and 0.8^2 + 0.7^2 = 1.13 warns.
-                    double combinedRatio = Math.Pow(this.N_0_Ed(aLc) / axialResistance, 2) + Math.Pow(this.ChordShearForce(aLc) / shearResistance, 2);
+                    double combinedRatio = Math.Pow(this.N_0_Ed(aLc) / axialResistance, 2) + Math.Pow(this.V_0_Ed(aLc) / shearResistance, 2);
                     if (combinedRatio > 1)
                     {
                         this.fMessages.AddMsg(new CMsg(EMsgType.Warning, EDataMsgOrigin.Check, null, "CALC_MULTIPLANAR_COMBINED_BEARING", new object[] { i, CUnts.GetFormattedValue(EUnit.NoUnit, combinedRatio) }));

@@ -23,8 +23,7 @@ namespace App.JointChecks {
 /// from the base calculation and the fields below. The report is split into Data, Loading and
 /// Results sections, and each is written by DoOutput.
 /// </summary>
-[LanguageClass]
-class LatticeGirderJointCalc : CCalc_LatticeGirderJoint {
+partial class LatticeGirderJointCalc : CCalc_LatticeGirderJoint {
 
         #region Outputs
 
@@ -76,23 +75,6 @@ class LatticeGirderJointCalc : CCalc_LatticeGirderJoint {
         double ChordFlangeCheck;
         double ChordWebCheck;
         double ChordStabilityCheck;
-
-        public Dictionary<int, double> ResultsByCase01;
-        public Dictionary<int, double> AxialForceByCase;
-
-        public Dictionary<int, double> ResultsByCase03;
-
-        public Dictionary<int, double> MomentByCase;
-
-        public Dictionary<int, double> ResultsByCase05;
-
-        public Dictionary<int, double> InPlateForceByCase;
-
-        public Dictionary<int, double> OutOfPlaneForceByCase;
-
-        public Dictionary<int, double> InPlaneMomentByCase;
-
-        public Dictionary<int, double> OutOfPlaneMomentByCase;
         #endregion // Outputs
 
         #region Output

@@ -183,6 +183,15 @@ namespace App.JointChecks
 			// them to be filled.
 			Add_DataSection(StringResources.cs(146355), CCalculation.EAction.Optional);
 			Add_DataSection(StringResources.cs(58581), CCalculation.EAction.Optional);
+			// The results of the report part start as NaN (not computed), the multiplanar factor
+			// as 1 (planar joint).
+			JointResistance = ExcessLoad = JointValue03 = JointValue06 = BendingStress = JointValue08 = JointValue09 = double.NaN;
+			JointValue10 = JointValue11 = JointValue12 = JointValue13 = JointValue14 = JointValue15 = JointValue16 = double.NaN;
+			BoltShearCapacity = BoltBearingCapacity = GussetThickness = GussetWidth = double.NaN;
+			JointValue23 = JointValue24 = JointValue25 = JointValue26 = JointValue27 = JointValue28 = double.NaN;
+			BraceShearCheck = BraceBendingCheck = BraceAxialCheck = BraceCombinedCheck = BraceStabilityCheck = double.NaN;
+			ChordShearCheck = ChordBendingCheck = ChordWeldCheck = ChordFlangeCheck = ChordWebCheck = ChordStabilityCheck = double.NaN;
+			JointValue22 = 1.0;
 		}
 
 		#endregion

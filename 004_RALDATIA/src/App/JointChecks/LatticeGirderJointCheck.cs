@@ -19,7 +19,7 @@ using EN1993_1_8 = RALDATIA.Eurocode.EN1993_1_8;
 namespace App.JointChecks
 {
     [LanguageClass]
-    internal class LatticeGirderJointCheck : CCalc_LatticeGirderJoint
+    internal partial class LatticeGirderJointCheck : CCalc_LatticeGirderJoint
     {
         /// <summary>
         /// Typed through the BraceAsRhs, BraceAsChs and BraceAsIh casts below, so exactly one of
@@ -1524,7 +1524,7 @@ namespace App.JointChecks
             {
                 h_1_read = BraceSectionHeight;
                 netSectionLength = 2.0 * l_p;
-                bns(f_u_0, netSectionLength, Theta1, gamma_M2, N_1_Ed(aLc));
+                CalcPlateWelds(f_u_0, netSectionLength, Theta1, Theta1, gamma_M2, N_1_Ed(aLc), 0.0);
             }
 
             // Output

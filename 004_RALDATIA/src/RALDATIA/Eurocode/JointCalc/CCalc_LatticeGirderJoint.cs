@@ -543,6 +543,16 @@ namespace RALDATIA.Eurocode.JointCalc
         }
 
         /// <summary>
+        /// Marks the joint as multiplanar (KK, XX, TT): aPhi is the angle between the two brace
+        /// planes.
+        /// </summary>
+        internal void SetMultiplanar(double aPhi)
+        {
+            IsMultiplanar = true;
+            phi = aPhi;
+        }
+
+        /// <summary>
         /// Nodal Weld on left (on 2D - on single joint 1D).
         /// </summary>
         internal void SetWelds(CWeld aWeld, CWeld aWeld2 = null)
@@ -647,9 +657,11 @@ namespace RALDATIA.Eurocode.JointCalc
 
         /// <summary>
         /// Load vector layout: three values (N, M_ip, M_op) per member. Slots 0–2 are the chord and
-        /// 3–5, 6–8, 9–11 and 12–14 are braces 1 to 4.
+        /// 3–5, 6–8, 9–11 and 12–14 are braces 1 to 4; slot 15 is the chord shear V_0,Ed.
         /// </summary>
-        protected override int Loading_Dim { get { return 15; } }
+        protected override int Loading_Dim { get { return 16; } }
+
+        public double V_0_Ed(int aLc) { return Get_X_c_Ed(aLc)[15]; }
 
         public double N_0_Ed(int aLc) { return Get_X_c_Ed(aLc)[0]; }
         public double M_ip_0_Ed(int aLc) { return Get_X_c_Ed(aLc)[1]; }
@@ -771,7 +783,7 @@ namespace RALDATIA.Eurocode.JointCalc
             fCustomKappa = aKappa;
         }
 
-        internal void SetLoadingValues(string aLoadTxt, int aLC, double aN_0_Ed, double aM_ip_0_Ed, double aM_op_0_Ed, double aN_1_Ed, double aM_ip_1_Ed, double aM_op_1_Ed, double aN_2_Ed, double aM_ip_2_Ed, double aM_op_2_Ed, double aN_3_Ed, double aM_ip_3_Ed, double aM_op_3_Ed, double aN_4_Ed, double aM_ip_4_Ed, double aM_op_4_Ed)
+        internal void SetLoadingValues(string aLoadTxt, int aLC, double aN_0_Ed, double aM_ip_0_Ed, double aM_op_0_Ed, double aN_1_Ed, double aM_ip_1_Ed, double aM_op_1_Ed, double aN_2_Ed, double aM_ip_2_Ed, double aM_op_2_Ed, double aN_3_Ed, double aM_ip_3_Ed, double aM_op_3_Ed, double aN_4_Ed, double aM_ip_4_Ed, double aM_op_4_Ed, double aV_0_Ed = 0.0)
         {
             // SetLoading must run first so the load vector for aLC exists before Get_X_c_Ed writes
             // into it.
@@ -792,6 +804,7 @@ namespace RALDATIA.Eurocode.JointCalc
             X[12] = aN_4_Ed;
             X[13] = aM_ip_4_Ed;
             X[14] = aM_op_4_Ed;
+            X[15] = aV_0_Ed;
             Set_DataSection("Member (brace) forces");
         }
 
@@ -885,6 +898,20 @@ namespace RALDATIA.Eurocode.JointCalc
             {
                 if (!Req_a.Passed) { CMsg Mhin = fMessages.AddMsg(new CMsg(EMsgType.Hint, EDataMsgOrigin.FwProgVerification, null, LNG.Instance.TranslateText("You should ensure minimum leg length of "), new object[] { CUnts.GetFormattedValuePlusUnit(EUnit.mm, a_req) }));}}
 
+        }
+
+        /// <summary>
+        /// Fillet weld of the flange plate to the chord, of length aL, carrying the resultant of
+        /// the brace forces (EN 1993-1-8 4.5.3.3, simplified method): a_p,req = F·√3·β_w·γM2/(f_u·L),
+        /// at least 3 mm.
+        /// </summary>
+        protected void CalcPlateWelds(double af_u, double aL, double aTheta1, double aTheta2, double aGamma_M2, double aN_1_Ed, double aN_2_Ed)
+        {
+            double F_h = -aN_1_Ed * Math.Cos(aTheta1) + aN_2_Ed * Math.Cos(aTheta2);
+            double F_v = aN_1_Ed * Math.Sin(aTheta1) + aN_2_Ed * Math.Sin(aTheta2);
+            double beta_w = EN1993_1_8.beta_w(Chord_Section.Steelgrade, fNA);
+            a_p_req = Math.Max(Math.Sqrt(F_h * F_h + F_v * F_v) * Math.Sqrt(3.0) * beta_w * aGamma_M2 / (af_u * aL), 3e-3);
+            Req_a_p = new CCheckRes("Weld leg length", "", "a<sub>p</sub> >= a<sub>p,req</sub>", a_p >= a_p_req, "", "", "");
         }
 
         /// <summary>

@@ -1,0 +1,88 @@
+using System;
+using System.Drawing;
+using RALDATIA.Eurocode.JointCalc;
+using RALDATIA.Eurocode.EN1993_App;
+using RALDATIA.Library.Calculation;
+
+namespace App.JointChecks
+{
+    /// <summary>
+    /// The brace inputs of the K/N joint: the two braces with their angles, the noding
+    /// eccentricity and the stiffeners, and the names the calculation reads them under. The first
+    /// brace is the "Member"/"Chord" of the other parts, the second one the "Brace".
+    /// </summary>
+    partial class LatticeGirderJointCalc : CCalc_LatticeGirderJoint
+    {
+        CCheckRes CheckResult01, CheckResult02, CheckResult03, CheckResult04, CheckResult05, CheckResult06, CheckResult07, CheckResult08, CheckResult09, CheckResult10;
+        CCheckRes CheckResult11, CheckResult12, CheckResult13, CheckResult14, CheckResult15, CheckResult16, CheckResult17, CheckResult18, CheckResult19, CheckResult20;
+        CCheckRes CheckResult21, CheckResult22, CheckResult23, CheckResult24, CheckResult25, CheckResult26, CheckResult27, CheckResult28, CheckResult29, CheckResult30;
+        CCheckRes CheckResult31, CheckResult32, CheckResult33, CheckResult34, CheckResult35, CheckResult36, CheckResult37, CheckResult38, CheckResult39, CheckResult40;
+        CCheckRes CheckResult41, CheckResult42, CheckResult43, CheckResult44, CheckResult45, CheckResult46, CheckResult47, CheckResult48, CheckResult49, CheckResult50;
+        CCheckRes CheckResult51, CheckResult52, CheckResult53, CheckResult54, CheckResult55, CheckResult56, CheckResult57, CheckResult58, CheckResult59, CheckResult60;
+        CCheckRes CheckResult61, CheckResult62, CheckResult63, CheckResult64, CheckResult65, CheckResult66, CheckResult67, CheckResult68, CheckResult69;
+
+        double JointValue04 = double.NaN; // A_v,0 of the multiplanar chord check
+        double JointValue05 = double.NaN; // alpha of the chord shear area
+        double JointValue21 = double.NaN; // weld length of the flange plate
+
+        // f_y and f_u of the first and the second brace
+        double ChordEccentricity = double.NaN;
+        double ChordGap = double.NaN;
+        double BraceEccentricity = double.NaN;
+        double BraceOffset = double.NaN;
+
+        bool HasChordStiffener;
+        bool HasBraceStiffener;
+
+        double ChordDiameter { get { return MemberD; } }
+        double ChordThickness { get { return MemberT; } }
+        double ChordWidth { get { return MemberB; } }
+        double ChordHeight { get { return MemberH; } }
+        double ChordInnerRadius { get { return MemberRi; } }
+        CIH_Section ChordIh { get { return MemberIH; } }
+
+        double BraceDiameter { get { return BraceD; } }
+        double BraceThickness { get { return BraceT; } }
+        double BraceWidth { get { return BraceB; } }
+        double BraceHeight { get { return BraceH; } }
+        double BraceInnerRadius { get { return BraceRi; } }
+        CIH_Section BraceIh { get { return BraceIH; } }
+
+        /// <summary>
+        /// The two braces (sections with their strengths and angles in radians) and the noding
+        /// eccentricity e of their axes from the chord axis, positive away from the braces.
+        /// </summary>
+        internal void SetBraces(CSteelSection aBrace1, Bitmap aBitmap1, double af_y_1, double af_u_1, double aTheta1, CSteelSection aBrace2, Bitmap aBitmap2, double af_y_2, double af_u_2, double aTheta2, double aEccentricity)
+        {
+            memberSection = ChordSection = aBrace1;
+            memberSectionDrawing = ChordDiagram = aBitmap1;
+            ChordEccentricity = af_y_1;
+            ChordGap = af_u_1;
+            Theta1 = theta1 = aTheta1;
+
+            braceSection = BraceSection = aBrace2;
+            braceSectionDrawing = BraceDiagram = aBitmap2;
+            BraceEccentricity = af_y_2;
+            BraceOffset = af_u_2;
+            BraceAngle = theta2 = aTheta2;
+
+            BraceGap = aEccentricity;
+            Set_DataSection(StringResources.cs(146355));
+        }
+
+        internal void SetStiffeners(bool aHasChordStiffener, bool aHasBraceStiffener)
+        {
+            HasChordStiffener = aHasChordStiffener;
+            HasBraceStiffener = aHasBraceStiffener;
+        }
+
+        /// <summary>
+        /// Smallest gap of a joint whose gap a chord stiffener fixes: g ≥ t_1 + t_2 (EN 1993-1-8
+        /// 7.4.1(3)) and g ≥ 0.5(1 - β)·b_0 (Table 7.8).
+        /// </summary>
+        double CalcMinimumGap(double aBeta, double aWidth)
+        {
+            return Math.Max(ChordThickness + BraceThickness, 0.5 * (1.0 - aBeta) * aWidth);
+        }
+    }
+}
