@@ -61,6 +61,24 @@ namespace App.Joints
             this.Add_DataSection(ResourceLoader.arr(44056), CCalculation.EAction.Input);
         }
 
+        /// <summary>
+        /// The two braces of the K joint (sections, yield strengths, angles in radians) and the
+        /// noding eccentricity as a ratio e/h_0 of the chord depth.
+        /// </summary>
+        internal void SetBraces(CSteelSection aBrace1, Bitmap aBitmap1, double af_y_1, double aTheta1, CSteelSection aBrace2, Bitmap aBitmap2, double af_y_2, double aTheta2, double aEccentricityRatio)
+        {
+            fsect031 = aBrace1;
+            CreatedXfigure3_Bitmap = aBitmap1;
+            fChord_f_y = af_y_1;
+            Theta1 = aTheta1;
+            fsect032 = aBrace2;
+            fSecondFigure_Bitmap = aBitmap2;
+            fdiag2_f_y = af_y_2;
+            fTheta2 = aTheta2;
+            frFirst = aEccentricityRatio;
+            Set_DataSection(ResourceLoader.arr(44043));
+        }
+
         private CRHS_Section ChordRHS { get { return fsect031 as CRHS_Section; } }
         private CCHS_Section ChordCHS { get { return fsect031 as CCHS_Section; } }
         private CIH_Section ChordIH { get { return fsect031 as CIH_Section; } }
@@ -131,8 +149,8 @@ namespace App.Joints
         protected override void DoCalculate(int aLc)
         {
             double h_1 = this.frFirst * this.h_0;
-            double h_Chord = (this.fMemberConfig.ToString().StartsWith("KKit") ? this.Chord_D : this.Chord_H);
-            double h_Brace = (this.fMemberConfig.ToString().StartsWith("KKit") ? this.BraceCHS.D : this.Brace_H);
+            double h_Chord = (this.fMemberConfig.ToString().StartsWith("KGirder") ? this.Chord_D : this.Chord_H);
+            double h_Brace = (this.fMemberConfig.ToString().StartsWith("KGirder") ? this.BraceCHS.D : this.Brace_H);
             // Gap between the brace toes along the chord face. For each brace it takes the offset
             // of the centre-line intersection, less half the brace depth projected on the chord.
             // Example: h_0 = 200, h_1 = 0, both angles 45° and both depths 100 give 100 + 100 −
@@ -160,7 +178,7 @@ namespace App.Joints
                 this.fbeta_G = (this.Chord_D + this.Brace_D) / 2.0 / this.d_0;
                 // This is the chord slenderness ratio d_0 / (2 t_0), which feeds k_g.
                 this.fgamma_0 = this.d_0 / 2.0 / this.t_0;
-                this.fk_p = Tables_7_2_to_7_5.k_p(this.__ne7cf46a078fed4fafd0b5e3a(aLc));
+                this.fk_p = Tables_7_2_to_7_5.k_p(this.GetChordUtilisation(aLc));
                 // k_g is computed from the signed g, so an overlap passes in its negative value.
                 this.fk_g = Table_7_2.k_g(this.fgamma_0, g, this.t_0);
                 this.N_CCF_Ed_Max = Table_7_2.N_CFF_KN1(this.fk_g, this.fk_p, this.f_y_0, this.t_0, this.d_0, this.Theta1, this.Chord_D, this.gamma_M5);

@@ -92,6 +92,28 @@ namespace App.Joints
             Add_DataSection(ResourceLoader.arr(44056), CCalculation.EAction.ReadWrite);
         }
 
+        /// <summary>
+        /// The three braces of the KT joint (sections, yield strengths, angles in radians) and the
+        /// noding eccentricity as a ratio e/h_0 of the chord depth.
+        /// </summary>
+        internal void SetBraces(CSteelSection aBrace1, Bitmap aBitmap1, double af_y_1, double aTheta1, CSteelSection aBrace2, Bitmap aBitmap2, double af_y_2, double aTheta2, CSteelSection aBrace3, Bitmap aBitmap3, double af_y_3, double aTheta3, double aEccentricityRatio)
+        {
+            fSteelSection_0 = aBrace1;
+            fBmSteelSection_0 = aBitmap1;
+            fF_y_0 = af_y_1;
+            Theta1 = fTheta1 = aTheta1;
+            fSteelSection_1 = aBrace2;
+            fBmSteelSection_1 = aBitmap2;
+            fF_y_1 = af_y_2;
+            fTheta2 = aTheta2;
+            fSteelSection_2 = aBrace3;
+            fBmSteelSection_2 = aBitmap3;
+            fF_y_2 = af_y_3;
+            fTheta3 = aTheta3;
+            fPhi = aEccentricityRatio;
+            Set_DataSection(ResourceLoader.arr(44043));
+        }
+
         // COMMON STEEL SECTIONS DEFINITION
         // --------------------------------
         // Steel section of the 1st brace
@@ -185,7 +207,7 @@ namespace App.Joints
                 // For the circular chord this is the slenderness d_0/(2 t_0). For example, d_0 =
                 // 200 and t_0 = 10 give 10.
                 __d0_Div_2t0 = d_0 / 2 / t_0;
-                __k_kp = Tables_7_2_to_7_5.k_p(__ne7cf46a078fed4fafd0b5e3a(aLc));
+                __k_kp = Tables_7_2_to_7_5.k_p(GetChordUtilisation(aLc));
 
                 __k_g = Table_7_2.k_g(__d0_Div_2t0, e, t_0);
                 __N_CFF_KT = Table_7_6.N_CFF_KT(__k_g, __k_kp, f_y_0, t_0, d_0, fTheta1, d, d_1, d_2, gamma_M5);
@@ -220,7 +242,7 @@ namespace App.Joints
 
                 // k_n depends on the chord stress for this load case, so it is recomputed every
                 // call.
-                __k_n = Tables_7_10_to_7_14.k_n(__n01ba4719c80b6fe911b091a7(aLc), this.__Beta); // For compression member.
+                __k_n = Tables_7_10_to_7_14.k_n(GetChordUtilisationWithBraces(aLc), this.__Beta); // For compression member.
                 __A_v0 = Table_7_12.A_v0(h_0, b_0, t_0, __Alpha);
 
                 // The gap branch takes the minimum of several failure modes. __N_CSF_0 is computed
@@ -391,6 +413,18 @@ namespace App.Joints
             Add_DataSection(ResourceLoader.arr(44056), CCalculation.EAction.ReadWrite);
         }
 
+        /// <summary>
+        /// The brace of the T, Y or X joint: section, yield strength and angle in radians.
+        /// </summary>
+        internal void SetBrace(CSteelSection aBrace, Bitmap aBitmap, double af_y, double aTheta)
+        {
+            fSteelSection_0 = aBrace;
+            fBmSteelSection_0 = aBitmap;
+            fF_y = af_y;
+            Theta1 = fTheta = aTheta;
+            Set_DataSection(ResourceLoader.arr(44848));
+        }
+
         // COMMON STEEL SECTIONS  DEFINITION
         // ---------------------------------
         private CRHS_Section RHS { get { return fSteelSection_0 as CRHS_Section; } }
@@ -440,7 +474,7 @@ namespace App.Joints
                 // diameter. For example, d = 100 and d_0 = 200 give 0.5.
                 __Beta = d / d_0;
                 __d0_Div_2t0 = d_0 / 2 / t_0;
-                __k_kp = Tables_7_2_to_7_5.k_p(__ne7cf46a078fed4fafd0b5e3a(aLc));
+                __k_kp = Tables_7_2_to_7_5.k_p(GetChordUtilisation(aLc));
 
                 __N_CFF = Table_7_2.N_CFF_X(__k_kp, f_y_0, t_0, Theta1, __Beta, gamma_M5);
 
@@ -465,7 +499,7 @@ namespace App.Joints
                 // 200 give 0.75.
                 __Eta = h / b_0;
 
-                __k_n = Tables_7_10_to_7_14.k_n(__n01ba4719c80b6fe911b091a7(aLc), __Beta);
+                __k_n = Tables_7_10_to_7_14.k_n(GetChordUtilisationWithBraces(aLc), __Beta);
 
                 __b_eff = Tables_7_10_to_7_14.b_eff(fF_y, t, b, b_0, t_0, f_y_0);
                 __b_ep = Tables_7_10_to_7_14.b_ep(b, b_0, t_0);
@@ -479,10 +513,10 @@ namespace App.Joints
 
                 // Both CWF calls write the same out parameter, so only the second call's value
                 // remains afterwards.
-                __N_CWF_KT = Table_7_11.N_CWF(__n01ba4719c80b6fe911b091a7(aLc), f_y_0, f_y_0, double.NaN, t_0, h_0, A_v0, Theta1, h, __Beta, __Eta, true, gamma_M5, out __N_CWF_KT_ResRedFactorDiv2);
+                __N_CWF_KT = Table_7_11.N_CWF(GetChordUtilisationWithBraces(aLc), f_y_0, f_y_0, double.NaN, t_0, h_0, A_v0, Theta1, h, __Beta, __Eta, true, gamma_M5, out __N_CWF_KT_ResRedFactorDiv2);
 
                 // alpha replaced by 0.8 alpha Sin(Theta)
-                __N_CWF_KT_ChiRedFactor = Table_7_11.N_CWF(__n01ba4719c80b6fe911b091a7(aLc), 0.8 * Chi * f_y_0 * Math.Sin(Theta1)
+                __N_CWF_KT_ChiRedFactor = Table_7_11.N_CWF(GetChordUtilisationWithBraces(aLc), 0.8 * Chi * f_y_0 * Math.Sin(Theta1)
                     , f_y_0, double.NaN, t_0, h_0, A_v0, Theta1, h, __Beta, __Eta, true, gamma_M5, out __N_CWF_KT_ResRedFactorDiv2);
 
                 // When the out factor is defined, the halved resistance route is used. Both CWF

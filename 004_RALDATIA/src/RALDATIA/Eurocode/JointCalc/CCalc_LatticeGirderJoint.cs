@@ -729,7 +729,7 @@ namespace RALDATIA.Eurocode.JointCalc
         /// The sign is flipped so compression gives a positive utilisation. For example, -50 MPa
         /// with f_y = 355 MPa gives 0.141, and full tension gives -1.
         /// </summary>
-        internal double GetChordUtilisation(int aLC)
+        protected internal double GetChordUtilisation(int aLC)
         {
             if (Double.IsNaN(fCustomKappa))
             {
@@ -741,7 +741,7 @@ namespace RALDATIA.Eurocode.JointCalc
             }
         }
 
-        internal double GetChordUtilisationWithBraces(int aLC)
+        protected internal double GetChordUtilisationWithBraces(int aLC)
         {
             if (Double.IsNaN(fCustomKappa))
             {
