@@ -1,20 +1,13 @@
 using System;
 using System.Collections.Generic;
-using FW;
-using RALDATIA.Library.FileIO;
 using RALDATIA.Library.Calculation;
 using RALDATIA.Library.Language;
-using RALDATIA.Library.Math;
-using RALDATIA.Library.Math.FEM;
 using FW.DocumentOutputLib;
 using RALDATIA.Library.Units;
 using System.Drawing;
-using FW.Data.Numbers;
 using RALDATIA.Eurocode.JointCalc;
 using RALDATIA.Eurocode.Components;
 using static RALDATIA.Eurocode.EN1993_App;
-using RALDATIA.Eurocode.Loading;
-using RALDATIA.Library.Settings;
 
 namespace App.JointChecks {
 

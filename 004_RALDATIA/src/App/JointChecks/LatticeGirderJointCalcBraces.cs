@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using RALDATIA.Eurocode.JointCalc;
-using RALDATIA.Eurocode.EN1993_App;
+using static RALDATIA.Eurocode.EN1993_App;
 using RALDATIA.Library.Calculation;
 
 namespace App.JointChecks

@@ -1,6 +1,6 @@
 using System.Drawing;
 using RALDATIA.Eurocode.JointCalc;
-using RALDATIA.Eurocode.EN1993_App;
+using static RALDATIA.Eurocode.EN1993_App;
 
 namespace App.JointChecks
 {
