@@ -76,7 +76,10 @@ namespace App.Joints
             fdiag2_f_y = af_y_2;
             fTheta2 = aTheta2;
             frFirst = aEccentricityRatio;
+            // The second data section of the constructor has a hidden name, so no setter of the
+            // base marks it; it is marked with the braces, the joint's own input.
             Set_DataSection(ResourceLoader.arr(44043));
+            Set_DataSection(ResourceLoader.arr(44056));
         }
 
         private CRHS_Section ChordRHS { get { return fsect031 as CRHS_Section; } }

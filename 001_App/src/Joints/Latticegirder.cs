@@ -111,7 +111,10 @@ namespace App.Joints
             fF_y_2 = af_y_3;
             fTheta3 = aTheta3;
             fPhi = aEccentricityRatio;
+            // The second data section of the constructor has a hidden name, so no setter of the
+            // base marks it; it is marked with the braces, the joint's own input.
             Set_DataSection(ResourceLoader.arr(44043));
+            Set_DataSection(ResourceLoader.arr(44056));
         }
 
         // COMMON STEEL SECTIONS DEFINITION
@@ -423,6 +426,7 @@ namespace App.Joints
             fF_y = af_y;
             Theta1 = fTheta = aTheta;
             Set_DataSection(ResourceLoader.arr(44848));
+            Set_DataSection(ResourceLoader.arr(44056));
         }
 
         // COMMON STEEL SECTIONS  DEFINITION

@@ -19,7 +19,10 @@ namespace App.JointChecks
             Theta1 = aTheta;
             IsXJoint = aIsXJoint;
             crankAngle = aCrankAngle;
+            // The second data section of the constructor has a hidden name, so no setter of the
+            // base marks it; it is marked with the brace, the joint's own input.
             Set_DataSection(StringResources.cs(132205));
+            Set_DataSection(StringResources.cs(58581));
         }
     }
 }

@@ -958,13 +958,13 @@ namespace RALDATIA.Eurocode.JointCalc
 
         /// <summary>
         /// Compression, and also NaN since !(x &gt;= 0) is true for it, reads the ...2Rd,n entry.
-        /// There is no ContainsKey guard here, so both dictionaries must hold every load case.
+        /// A missing load case gives NaN.
         /// </summary>
         private double get_N_1_Rd(int aLc)
         {
             double res;
-            if (!(N_1_Ed(aLc) >= 0)) { res = Lcs_N_2Rd_n[aLc]; }
-            else { res = Lcs_N_1Rd_p[aLc]; }
+            if (!(N_1_Ed(aLc) >= 0)) { res = Lcs_N_2Rd_n.ContainsKey(aLc) ? Lcs_N_2Rd_n[aLc] : double.NaN; }
+            else { res = Lcs_N_1Rd_p.ContainsKey(aLc) ? Lcs_N_1Rd_p[aLc] : double.NaN; }
             return res;
         }
 
@@ -1269,7 +1269,7 @@ namespace RALDATIA.Eurocode.JointCalc
                 aOutput.IncHeadingLevel();
 
                 // Two weld blocks are printed only when the brace 2 weld check has run. Otherwise
-                // a single block is printed.
+                // a single block is printed, when the joint checks its weld at all.
                 if (!Double.IsNaN(a_req_2))
                 {
                     IHeading ihead32 = aOutput.AddHeading(LNG.Instance.TranslateText("Bracings connection of chord section"));
@@ -1292,7 +1292,7 @@ namespace RALDATIA.Eurocode.JointCalc
                     IText itext9 = aOutput.AddText(CEnumRes.ToOutputStr("", weldType_req_2, "Type of weld: ", ""));
                     IText itext10 = aOutput.AddText(Req_a_2.ToLongString(fMessages.Destination)).SetColor(Req_a_2.Passed ? Color.Green : Color.Red);
                 }
-                else
+                else if (Req_a != null)
                 {
                     IHeading ihead2 = aOutput.AddHeading(LNG.Instance.TranslateText("Weld diagonal to chord"));
                     IText itext1 = aOutput.AddText(CDoubleRes.ToOutputStr("t", t__a_req, CUnts.GetUnit(EUnit.mm), "Thickness of bracing", ""));

@@ -261,7 +261,7 @@ namespace RALDATIA.Eurocode.JointCalc
                 }
             }
 
-            check_a_w = new CCheckRes("CCalc_LatticeGirder_FP_BraceNoPlate.abf", "", ">=", a_w > a_req, CLng.TranslateString(CLng.EDest.ForUser, "183-2"), "", "[EN1993-1-8]");
+            Req_a = check_a_w = new CCheckRes("CCalc_LatticeGirder_FP_BraceNoPlate.abf", "", ">=", a_w > a_req, CLng.TranslateString(CLng.EDest.ForUser, "183-2"), "", "[EN1993-1-8]");
             if (check_a_w.Passed == false)
                 fMessages.AddMsg(new CMsg(EMsgType.Warning, EDataMsgOrigin.LocalFallback, null, null, CLng.TranslateString(CLng.EDest.ForUser, "183-3"), CUnts.GetFormattedValuePlusUnit(EUnit.MeterMilli, a_req)));
             // Bolt distance out of plane criteria: EN1993-1-8- Table 3.3
