@@ -543,6 +543,16 @@ namespace RALDATIA.Eurocode.JointCalc
         }
 
         /// <summary>
+        /// Marks the joint as multiplanar (KK, XX, TT): aPhi is the angle between the two brace
+        /// planes.
+        /// </summary>
+        internal void SetMultiplanar(double aPhi)
+        {
+            IsMultiplanar = true;
+            phi = aPhi;
+        }
+
+        /// <summary>
         /// Nodal Weld on left (on 2D - on single joint 1D).
         /// </summary>
         internal void SetWelds(CWeld aWeld, CWeld aWeld2 = null)
@@ -647,9 +657,11 @@ namespace RALDATIA.Eurocode.JointCalc
 
         /// <summary>
         /// Load vector layout: three values (N, M_ip, M_op) per member. Slots 0–2 are the chord and
-        /// 3–5, 6–8, 9–11 and 12–14 are braces 1 to 4.
+        /// 3–5, 6–8, 9–11 and 12–14 are braces 1 to 4; slot 15 is the chord shear V_0,Ed.
         /// </summary>
-        protected override int Loading_Dim { get { return 15; } }
+        protected override int Loading_Dim { get { return 16; } }
+
+        public double V_0_Ed(int aLc) { return Get_X_c_Ed(aLc)[15]; }
 
         public double N_0_Ed(int aLc) { return Get_X_c_Ed(aLc)[0]; }
         public double M_ip_0_Ed(int aLc) { return Get_X_c_Ed(aLc)[1]; }
@@ -717,7 +729,7 @@ namespace RALDATIA.Eurocode.JointCalc
         /// The sign is flipped so compression gives a positive utilisation. For example, -50 MPa
         /// with f_y = 355 MPa gives 0.141, and full tension gives -1.
         /// </summary>
-        internal double GetChordUtilisation(int aLC)
+        protected internal double GetChordUtilisation(int aLC)
         {
             if (Double.IsNaN(fCustomKappa))
             {
@@ -729,7 +741,7 @@ namespace RALDATIA.Eurocode.JointCalc
             }
         }
 
-        internal double GetChordUtilisationWithBraces(int aLC)
+        protected internal double GetChordUtilisationWithBraces(int aLC)
         {
             if (Double.IsNaN(fCustomKappa))
             {
@@ -771,7 +783,7 @@ namespace RALDATIA.Eurocode.JointCalc
             fCustomKappa = aKappa;
         }
 
-        internal void SetLoadingValues(string aLoadTxt, int aLC, double aN_0_Ed, double aM_ip_0_Ed, double aM_op_0_Ed, double aN_1_Ed, double aM_ip_1_Ed, double aM_op_1_Ed, double aN_2_Ed, double aM_ip_2_Ed, double aM_op_2_Ed, double aN_3_Ed, double aM_ip_3_Ed, double aM_op_3_Ed, double aN_4_Ed, double aM_ip_4_Ed, double aM_op_4_Ed)
+        internal void SetLoadingValues(string aLoadTxt, int aLC, double aN_0_Ed, double aM_ip_0_Ed, double aM_op_0_Ed, double aN_1_Ed, double aM_ip_1_Ed, double aM_op_1_Ed, double aN_2_Ed, double aM_ip_2_Ed, double aM_op_2_Ed, double aN_3_Ed, double aM_ip_3_Ed, double aM_op_3_Ed, double aN_4_Ed, double aM_ip_4_Ed, double aM_op_4_Ed, double aV_0_Ed = 0.0)
         {
             // SetLoading must run first so the load vector for aLC exists before Get_X_c_Ed writes
             // into it.
@@ -792,6 +804,7 @@ namespace RALDATIA.Eurocode.JointCalc
             X[12] = aN_4_Ed;
             X[13] = aM_ip_4_Ed;
             X[14] = aM_op_4_Ed;
+            X[15] = aV_0_Ed;
             Set_DataSection("Member (brace) forces");
         }
 
@@ -888,6 +901,20 @@ namespace RALDATIA.Eurocode.JointCalc
         }
 
         /// <summary>
+        /// Fillet weld of the flange plate to the chord, of length aL, carrying the resultant of
+        /// the brace forces (EN 1993-1-8 4.5.3.3, simplified method): a_p,req = F·√3·β_w·γM2/(f_u·L),
+        /// at least 3 mm.
+        /// </summary>
+        protected void CalcPlateWelds(double af_u, double aL, double aTheta1, double aTheta2, double aGamma_M2, double aN_1_Ed, double aN_2_Ed)
+        {
+            double F_h = -aN_1_Ed * Math.Cos(aTheta1) + aN_2_Ed * Math.Cos(aTheta2);
+            double F_v = aN_1_Ed * Math.Sin(aTheta1) + aN_2_Ed * Math.Sin(aTheta2);
+            double beta_w = EN1993_1_8.beta_w(Chord_Section.Steelgrade, fNA);
+            a_p_req = Math.Max(Math.Sqrt(F_h * F_h + F_v * F_v) * Math.Sqrt(3.0) * beta_w * aGamma_M2 / (af_u * aL), 3e-3);
+            Req_a_p = new CCheckRes("Weld leg length", "", "a<sub>p</sub> >= a<sub>p,req</sub>", a_p >= a_p_req, "", "", "");
+        }
+
+        /// <summary>
         /// Same rules as DoCheckWelds, applied to the second brace's weld and to a_w2.
         /// </summary>
         protected void DoCheckWeldsBrace2(double fy, double[] fus, double t, int NoOfWelds, ESteelgradeFromEC3[] aSteelGrades, bool isPlate, bool isIHconcerned)
@@ -931,13 +958,13 @@ namespace RALDATIA.Eurocode.JointCalc
 
         /// <summary>
         /// Compression, and also NaN since !(x &gt;= 0) is true for it, reads the ...2Rd,n entry.
-        /// There is no ContainsKey guard here, so both dictionaries must hold every load case.
+        /// A missing load case gives NaN.
         /// </summary>
         private double get_N_1_Rd(int aLc)
         {
             double res;
-            if (!(N_1_Ed(aLc) >= 0)) { res = Lcs_N_2Rd_n[aLc]; }
-            else { res = Lcs_N_1Rd_p[aLc]; }
+            if (!(N_1_Ed(aLc) >= 0)) { res = Lcs_N_2Rd_n.ContainsKey(aLc) ? Lcs_N_2Rd_n[aLc] : double.NaN; }
+            else { res = Lcs_N_1Rd_p.ContainsKey(aLc) ? Lcs_N_1Rd_p[aLc] : double.NaN; }
             return res;
         }
 
@@ -1242,7 +1269,7 @@ namespace RALDATIA.Eurocode.JointCalc
                 aOutput.IncHeadingLevel();
 
                 // Two weld blocks are printed only when the brace 2 weld check has run. Otherwise
-                // a single block is printed.
+                // a single block is printed, when the joint checks its weld at all.
                 if (!Double.IsNaN(a_req_2))
                 {
                     IHeading ihead32 = aOutput.AddHeading(LNG.Instance.TranslateText("Bracings connection of chord section"));
@@ -1265,7 +1292,7 @@ namespace RALDATIA.Eurocode.JointCalc
                     IText itext9 = aOutput.AddText(CEnumRes.ToOutputStr("", weldType_req_2, "Type of weld: ", ""));
                     IText itext10 = aOutput.AddText(Req_a_2.ToLongString(fMessages.Destination)).SetColor(Req_a_2.Passed ? Color.Green : Color.Red);
                 }
-                else
+                else if (Req_a != null)
                 {
                     IHeading ihead2 = aOutput.AddHeading(LNG.Instance.TranslateText("Weld diagonal to chord"));
                     IText itext1 = aOutput.AddText(CDoubleRes.ToOutputStr("t", t__a_req, CUnts.GetUnit(EUnit.mm), "Thickness of bracing", ""));
