@@ -481,8 +481,11 @@ namespace RALDATIA.Eurocode.JointCalc
         {
             if (aOutputSection == EOutputSection.Data)
             {
-                aOutput.AddHeading(Beam_Section_IH.Name);
-                Beam_Section_IH.Output(aOutput);
+                if (Beam_Section_IH != null)
+                {
+                    aOutput.AddHeading(Beam_Section_IH.Name);
+                    Beam_Section_IH.Output(aOutput);
+                }
                 if (Beam_Section_IH__beam2 != null)
                 {
                     aOutput.AddHeading(Beam_Section_IH__beam2.Name);
