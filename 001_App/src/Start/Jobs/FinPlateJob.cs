@@ -108,12 +108,7 @@ namespace App.Start
         /// </summary>
         internal static int Run(CCalc_FrameJoint aCalc, int aLcs, TextWriter aOut)
         {
-            aCalc.CalcDesignParameters();
-            aCalc.CalcDesignResistances();
-            if (aCalc.MainResults.Count > 0)
-                aCalc.Output(new CTextDocumentOutput(aOut), EOutputSection.All);
-            foreach (CMsg msg in aCalc.Messages.GetMsgList())
-                aOut.WriteLine(msg.MsgType + ": " + msg);
+            Report(aCalc, aOut);
             for (int lc = 0; lc < aLcs; lc++)
             {
                 if (!aCalc.MainResults.ContainsKey(lc))
@@ -128,6 +123,17 @@ namespace App.Start
                     V_Rd / 1e3, governing == null ? "-" : governing.DispName, Math.Abs(aCalc.V_b_Ed(lc)) / V_Rd));
             }
             return aCalc.Messages.HasMsgs(EMsgType.Error) ? 3 : 0;
+        }
+
+        /// <summary>Runs a joint check and writes its report and its messages.</summary>
+        internal static void Report(CCalc_FrameJoint aCalc, TextWriter aOut)
+        {
+            aCalc.CalcDesignParameters();
+            aCalc.CalcDesignResistances();
+            if (aCalc.MainResults.Count > 0)
+                aCalc.Output(new CTextDocumentOutput(aOut), EOutputSection.All);
+            foreach (CMsg msg in aCalc.Messages.GetMsgList())
+                aOut.WriteLine(msg.MsgType + ": " + msg);
         }
     }
 }
