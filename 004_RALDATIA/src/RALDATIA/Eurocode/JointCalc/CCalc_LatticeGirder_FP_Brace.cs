@@ -319,6 +319,16 @@ namespace RALDATIA.Eurocode.JointCalc
             return 1;
         }
 
+        /// <summary>
+        /// The brace resistance is this joint's own: tension or compression by the sign of the force.
+        /// </summary>
+        protected override double Get_N_i_Rd(int iBrace, int aLc)
+        {
+            if (iBrace != 1 || !N_1_t_Rd.ContainsKey(aLc))
+                return base.Get_N_i_Rd(iBrace, aLc);
+            return N_1_Ed(aLc) >= 0 ? N_1_t_Rd[aLc] : N_1_c_Rd[aLc];
+        }
+
         protected override double[] RelevantYieldStressesForReduction
         {
             get
