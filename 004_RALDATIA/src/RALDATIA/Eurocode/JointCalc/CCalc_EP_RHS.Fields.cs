@@ -54,6 +54,7 @@ namespace RALDATIA.Eurocode.JointCalc
         private bool boltLayout = true;
         private bool e_min = false;
         private double h_horStiff, t_horStiff, b_horStiff, v_horStiff;
+        private double fGauge, fTopRow, fTopDist;
 
         private double BeamWidth;
         private double a__beam2;
@@ -90,8 +91,8 @@ namespace RALDATIA.Eurocode.JointCalc
         private double _z_eq, _k_eq;
         private double[] _Fts;
         private bool _UpperMostBoltConeOverlap;
-        private new double MomentResistance;
-        private new double ShearResistance;
+        private double MomentResistance;
+        private double ShearResistance;
         private double _M_j_Rd_el, referenceCapacity, _S_j_ini, _S_j;
         private double[] _FtRows_v, _FtRows_h, _Ft, _FtWbs, _FtWds;
         private double _SumFtWbs;
@@ -122,7 +123,7 @@ namespace RALDATIA.Eurocode.JointCalc
         private double f_y_b { get { return fMember.f_y; } }
         private double f_u_b { get { return fMember.f_u; } }
         private new double A_v_b { get { return fMember.A_v; } }
-        private new double h_b__beam2 { get { return fMember2.H; } }
+        private double h_b__beam2 { get { return fMember2.H; } }
         private new double b_b__beam2 { get { return fMember2.B; } }
         private double t_b__beam2 { get { return fMember2.T; } }
         private new double r_b__beam2 { get { return fMember2.r_i; } }
@@ -165,7 +166,7 @@ namespace RALDATIA.Eurocode.JointCalc
         private EN1993_App.CBoltPattern SteelGrade { get { return Bolts; } }
         private CBeamFlangeAndWebInCompression_Cpnt FrontWall { get { return _BeamFlangeComp; } }
         private CBeamFlangeAndWebInCompression_Cpnt SideWall { get { return _BeamFlangeComp__beam2; } }
-        private new CBoltsInTension_Cpnt FlangePlate { get { return bt_w; } }
+        private CBoltsInTension_Cpnt FlangePlate { get { return bt_w; } }
         private double FlangePlateResistance { get { return _F_c_Rd; } }
         private double ConnectionResistance { get { return _F_tRd; } }
         private double FlangeArea { get { return A_s; } }
@@ -223,7 +224,7 @@ namespace RALDATIA.Eurocode.JointCalc
         private double FrontCheckResistance { get { return _WelCapacity; } }
         private double SideCheckResistance { get { return _WelCapacity__beam2; } }
         private double MomentResistanceReverse { get { return _M_j_Rd_el; } }
-        private new double RotationalStiffness { get { return _S_j_ini; } }
+        private double RotationalStiffness { get { return _S_j_ini; } }
         private double RotationalStiffnessReverse { get { return _S_j; } }
         #endregion
 
@@ -287,8 +288,6 @@ namespace RALDATIA.Eurocode.JointCalc
             useMainProfileWeld = aUseMainProfileWeld;
             Set_DataSection(StringResources.cs(103534));
         }
-
-        private double fGauge, fTopRow, fTopDist;
 
         protected override void DoPrepare()
         {
