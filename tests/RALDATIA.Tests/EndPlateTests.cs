@@ -83,5 +83,17 @@ namespace RALDATIA.Tests
             Assert.InRange(web.F_CWC_Rd_constr, 257700, 257790);
             Assert.Equal(0.016646, web.StiffnessK2, 6);
         }
+
+        [Fact]
+        public void StiffnessSpringsAndSecantStiffness()
+        {
+            // k_5 = 0.9 l_eff t_p^3 / m^3 (Table 6.11): 0.9 * 0.2 * 0.02^3 / 0.04^3 = 0.0225 m
+            Assert.Equal(0.0225, EN1993_1_8.k_5(0.2, 0.02, 0.04), 10);
+            // k_1 = 0.38 A_vc / (beta z): 0.38 * 3.3e-3 / (1 * 0.25) = 5.016e-3 m
+            Assert.Equal(5.016e-3, EN1993_1_8.ColumnWebShearStiffness(3.3e-3, 1, 0.25), 10);
+            // S_j = S_j,ini up to 2/3 M_j,Rd (6.3.1(6)), else S_j,ini / (1.5 M_j,Ed / M_j,Rd)^2.7
+            Assert.Equal(1000.0, EN1993_1_8.ComputeRotationalStiffness(60, 100, 1000), 10);
+            Assert.Equal(1000.0 / System.Math.Pow(1.5, 2.7), EN1993_1_8.ComputeRotationalStiffness(100, 100, 1000), 10);
+        }
     }
 }
