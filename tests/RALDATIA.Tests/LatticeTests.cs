@@ -1,0 +1,105 @@
+using System.IO;
+using Xunit;
+using static RALDATIA.Eurocode.EN1993_1_8.Chapter7;
+
+namespace RALDATIA.Tests
+{
+    /// <summary>
+    /// The lattice girder jobs through the start, their input and validity errors, and the chord
+    /// stress and gap factors of EN 1993-1-8 chapter 7, against values worked by hand (SI units).
+    /// </summary>
+    public class LatticeTests
+    {
+        private static string Run(string aJob, int aExpectedCode, string aExample = null, string aLine = null, string aReplacement = null)
+        {
+            string path = TestPaths.Example((aExample ?? aJob) + ".txt");
+            if (aLine != null)
+            {
+                string text = File.ReadAllText(path);
+                path = Path.GetTempFileName();
+                File.WriteAllText(path, text.Replace(aLine, aReplacement));
+            }
+            string output;
+            Assert.Equal(aExpectedCode, TestPaths.RunJob(out output, aJob, path));
+            return output;
+        }
+
+        [Fact]
+        public void LatticeKGivesTheChordFaceResistanceOfEachLoadCase()
+        {
+            // CHS 219.1x10 / 2 x CHS 114.3x6.3 at 45°, e = 0: g = 57.5 mm, gamma = 10.96, k_g = 1.734;
+            // LC1: n_p = 800 kN / 6569 mm² / 355 = 0.343, k_p = 0.862:
+            // N_1,Rd = k_g k_p f_y0 t_0² / sin45 (1.8 + 10.2 d_1/d_0) = 534.5 kN (Table 7.2);
+            // LC2: n_p = 0.172, k_p = 0.940: 582.8 kN
+            string output = Run("latticek", 0);
+            Assert.Contains("LC1 brace 1: N_Ed = -300 kN, N_Rd = 534.5 kN, utilisation = 0.561", output);
+            Assert.Contains("LC2 brace 2: N_Ed = 150 kN, N_Rd = 582.8 kN", output);
+        }
+
+        [Fact]
+        public void LatticeTGivesTheChordFaceResistanceOfAnRhsTJoint()
+        {
+            // SHS 200x200x10 / SHS 120x120x8 at 90°: beta = eta = 0.6, k_n = 1 (n = 0.23):
+            // N_1,Rd = f_y0 t_0² / (1 - beta) (2 eta + 4 sqrt(1 - beta)) = 331.0 kN (Table 7.11)
+            Assert.Contains("LC1 brace 1: N_Ed = -250 kN, N_Rd = 331 kN, utilisation = 0.755", Run("latticet", 0));
+        }
+
+        [Fact]
+        public void GussetBraceGivesTheTensionResistance()
+        {
+            // L 90x9, 3 M20 (e1 = 40, p1 = 70, e2 = 35): block tearing of the angle governs,
+            // 0.5 f_u A_nt / gamma_M2 + f_y A_nv / (sqrt3 gamma_M0) = 42.3 + 230.6 = 272.9 kN (3.10.2)
+            Assert.Contains("LC1 brace 1: N_Ed = 200 kN, N_Rd = 272.9 kN", Run("gussetbrace", 0));
+        }
+
+        [Fact]
+        public void LatticeKDesignGivesTheChordFaceResistance()
+        {
+            Assert.Contains("LC1 brace 1: N_Ed = -300 kN, N_Rd = 534.5 kN", Run("latticekdesign", 0));
+        }
+
+        [Fact]
+        public void GapKSharesTheResistanceBetweenBraces1And3()
+        {
+            // Util_KT (Table 7.6): (N_1 sin45 + N_3 sin90) / (N_Rd sin45) = (-106.1 - 50) / 499.6
+            Assert.Contains("LC1: N_Rd = 706.5 kN, utilisation brace 1+3 = -0.312, brace 2 = 0.212", Run("gapk", 0));
+        }
+
+        [Fact]
+        public void YJointTakesTheXJointChordFaceFormula()
+        {
+            // CHS 219.1x10 / CHS 114.3x6.3 at 90°: beta = 0.522, n_p = 0.214, k_p = 0.922:
+            // N_1,Rd = k_p f_y0 t_0² 5.2 / (1 - 0.81 beta) = 294.7 kN (Table 7.2, X joint)
+            Assert.Contains("LC1: N_Rd = 294.7 kN, utilisation = -0.679", Run("yjoint", 0));
+        }
+
+        [Fact]
+        public void AMissingBraceIsNamed()
+        {
+            Assert.Contains("missing value 'brace2'", Run("latticek", 1, null, "brace2 = ", "# brace2 = "));
+        }
+
+        [Fact]
+        public void AChordOutsideTable71IsRejectedWithTheCodesMessage()
+        {
+            // d_0/t_0 = 219.1/4 = 54.8 > 50
+            string output = Run("latticek", 1, null, "0.2191, 0.010,", "0.2191, 0.004,");
+            Assert.Contains("Ratio (0.2191/0.004) needs to lie in the range between 10 and 50.", output);
+            Assert.DoesNotContain("N_Rd", output);
+        }
+
+        [Fact]
+        public void ChordStressAndGapFactors()
+        {
+            // Table 7.2: k_p = 1 - 0.3 n_p (1 + n_p) <= 1 for compression, 1 for tension
+            Assert.Equal(0.775, Tables_7_2_to_7_5.k_p(0.5), 12);
+            Assert.Equal(1.0, Tables_7_2_to_7_5.k_p(-0.4), 12);
+            // Table 7.10: k_n = 1.3 - 0.4 n / beta <= 1 for compression, 1 for tension
+            Assert.Equal(0.9, Tables_7_10_to_7_14.k_n(0.5, 0.5), 12);
+            Assert.Equal(1.0, Tables_7_10_to_7_14.k_n(0.2, 0.8), 12);
+            Assert.Equal(1.0, Tables_7_10_to_7_14.k_n(-0.6, 0.5), 12);
+            // k_g = gamma^0.2 (1 + 0.024 gamma^1.2 / (1 + exp(0.5 g/t_0 - 1.33))) = 1.7345
+            Assert.Equal(1.7345, Table_7_2.k_g(10.955, 0.0575, 0.010), 4);
+        }
+    }
+}
