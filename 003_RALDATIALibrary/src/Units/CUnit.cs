@@ -31,6 +31,11 @@ namespace RALDATIA.Library.Units
             return fUnitText;
         }
 
+        public override string ToString()
+        {
+            return fUnitText;
+        }
+
         public string GetFormatStr()
         {
             return fFormatStr;
