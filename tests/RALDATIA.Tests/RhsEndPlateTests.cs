@@ -1,13 +1,13 @@
 using System.IO;
 using System.Linq;
-using RALDATIA.Eurocode;
 using Xunit;
 
 namespace RALDATIA.Tests
 {
     /// <summary>
-    /// The rhsendplate job through the start, and the T-stub (prying) and bolt-row rules the RHS
-    /// end-plate check rests on, against values worked by hand from EN 1993-1-8 6.2 (SI units).
+    /// The rhsendplate job through the start, its missing-value path, and the bolt-row rules the RHS
+    /// end-plate check rests on (row tensions from the T-stubs, M_j,Rd = sum F_r z_r, triangular
+    /// limit below a row above 1.9 F_t,Rd), against values worked by hand from EN 1993-1-8 6.2.
     /// </summary>
     public class RhsEndPlateTests
     {
@@ -34,16 +34,18 @@ namespace RALDATIA.Tests
         }
 
         [Fact]
-        public void TStubOfABoltRowAfterTable62()
+        public void FourSidedPlateLimitsTheLowerRowsTriangularly()
         {
-            // row of two M20 10.9 (F_t,Rd = 176.4 kN), m = 43.2, e_min = 40, l_eff = 156.4, S355
-            int mode;
-            // t = 10: mode 1, complete yielding of the plate, 4 M_pl / m = 4 * 0.25 * 0.1564 * 0.01^2 * 355e6 / 0.0432
-            Assert.Equal(128523.1, EN1993_1_8.Get_F_TStub_Rd(0.0432, 0.04, double.NaN, 0.1564, 0.1564, 0.01, 355e6, 1.0, 2, 245e-6, double.NaN, 176400, double.NaN, false, false, out mode, null), 1);
-            Assert.Equal(1, mode);
-            // t = 40: mode 3, bolt failure without prying, 2 * 176.4 kN
-            Assert.Equal(352800, EN1993_1_8.Get_F_TStub_Rd(0.0432, 0.04, double.NaN, 0.1564, 0.1564, 0.04, 355e6, 1.0, 2, 245e-6, double.NaN, 176400, double.NaN, false, false, out mode, null), 1);
-            Assert.Equal(3, mode);
+            // rows of 2 M20 10.9 above the member (z = 235 mm) and on the sides (z = 170, 110 mm); the top
+            // row's 339.60 kN exceeds 1.9/2 * 2 * 176.4 kN, so the rows below carry at most
+            // 339.60 * z / 235 (6.2.7.2(9)): M_j,Rd = 339.60 * 0.235 + 245.67 * 0.17 + 158.96 * 0.11
+            string path = Path.GetTempFileName();
+            File.WriteAllLines(path, File.ReadAllLines(TestPaths.Example("rhsendplate.txt"))
+                .Select(l => l == "fourSided = false" ? "fourSided = true\nn_h = 2\np_h = 0.120\ntopDist = 0.040" : l.Replace("plate.h = 0.240", "plate.h = 0.360")));
+            string output;
+            Assert.Equal(0, TestPaths.RunJob(out output, "rhsendplate", path));
+            Assert.Contains("M_j,Rd = 139.06 kNm", output);
+            File.Delete(path);
         }
     }
 }
