@@ -117,6 +117,57 @@ namespace App
       }
 
       /// <summary>
+      /// The seat plate bolted to the column (as CCalc_FP.SetSectionData: b is the thickness, h
+      /// the width), its length, the overhang beside the column and the stiff bearing length s_s.
+      /// </summary>
+      internal void SetPlate(CRect_Section aPlate, double aLength, double aOverhang, double aBearingLength)
+      {
+        plateSection1 = aPlate;
+        plateThickness = aPlate.b;
+        plateWidth = aPlate.h;
+        plateYieldStrength = aPlate.f_y;
+        plateUltimateStrength = aPlate.f_u;
+        plateLength = aLength;
+        plateOverhang = aOverhang;
+        bearingLength = aBearingLength;
+        Set_DataSection(ResourceLoader.GetString(29765));
+      }
+
+      /// <summary>
+      /// The contact plate on the seat plate: b is its thickness, h its width; aHeight its height.
+      /// </summary>
+      internal void SetContactPlate(CRect_Section aContactPlate, double aHeight)
+      {
+        plateSection2 = aContactPlate;
+        contactPlateThickness = aContactPlate.b;
+        contactPlateWidth = aContactPlate.h;
+        contactPlateYieldStrength = aContactPlate.f_y;
+        contactPlateHeight = aHeight;
+        Set_DataSection(ResourceLoader.GetString(29790));
+      }
+
+      /// <summary>
+      /// The bolts of the seat plate (n2 lines at p2 across the plate width, e1 the end distance
+      /// on the column) and those of the beam on the plate.
+      /// </summary>
+      internal void SetBoltData(CBoltPattern aBolts, double aE1, CBoltPattern aBeamBolts)
+      {
+        primaryBolts = aBolts;
+        boltEndDistance = aE1;
+        boltRows = aBolts.n2;
+        boltCount = aBolts.n1 * aBolts.n2;
+        boltSpacing = aBolts.p2.Length != 0 ? aBolts.p2[0] : 0d;
+        boltDiameter = aBolts.d;
+        holeDiameter = aBolts.d_0;
+        boltUltimateStrength = EN1993_1_8.GetBoltUltimateStrength(aBolts.BoltClass, null);
+        boltShearDiameter = aBolts.A;
+        boltTensionDiameter = aBolts.A_s;
+        secondaryBolts = aBeamBolts;
+        Set_DataSection(ResourceLoader.GetString(29815));
+        Set_DataSection(ResourceLoader.GetString(29840));
+      }
+
+      /// <summary>
       /// The order is web shear, web compression, beam flange, contact plate and slab.
       /// beamFlangeComponent and contactPlateComponent are null until DoPrepare has run.
       /// </summary>

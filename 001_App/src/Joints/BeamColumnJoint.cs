@@ -172,6 +172,68 @@ namespace App.Joints
 		} //end constructor
 		
 		/// <summary>
+		/// The fin plate (as CCalc_FP.SetSectionData: b is the thickness, h the height), its
+		/// length from the column face and its offset from the top of the beam.
+		/// </summary>
+		internal void SetSectionData(CRect_Section aPlate, double aPlateLength, double aPlateTopOffset)
+		{
+			finPlateSection = aPlate;
+			plateThickness = aPlate.b;
+			plateHeight = aPlate.h;
+			plateYieldStrength = aPlate.f_y;
+			plateUltimateStrength = aPlate.f_u;
+			plateOffset = aPlateLength;
+			plateTopOffset = aPlateTopOffset;
+			plateSectionModulus = plateThickness * plateHeight * plateHeight / 6d;
+			this.Set_DataSection(ResourceLoader.arr(49502));
+		}
+
+		/// <summary>
+		/// The bolts of the fin plate (as CCalc_FP.SetBoltData): n1 rows at p1, n2 columns at p2,
+		/// edge distances e2 (horizontal) and e1 (vertical).
+		/// </summary>
+		internal void SetBoltData(CBoltPattern aBolts, double aE2, double aE1)
+		{
+			boltPattern = aBolts;
+			horizontalEdgeDistance = aE2;
+			verticalEdgeDistance = aE1;
+			boltRows = aBolts.n1;
+			boltColumns = aBolts.n2;
+			boltCount = aBolts.n1 * aBolts.n2;
+			verticalPitch = aBolts.p1.Length != 0 ? aBolts.p1[0] : double.NaN;
+			horizontalPitch = aBolts.p2.Length != 0 ? aBolts.p2[0] : double.NaN;
+			boltPolarMoment = boltRows / 2d * horizontalPitch * horizontalPitch
+				+ (double.IsNaN(verticalPitch) ? 0d : 1d / 6d * boltRows * (boltRows * boltRows - 1) * verticalPitch * verticalPitch);
+			boltDiameter = aBolts.d;
+			holeDiameter = aBolts.d_0;
+			boltUltimateStrength = EN1993_1_8.GetBoltUltimateStrength(aBolts.BoltClass, null);
+			boltShearArea = aBolts.A;
+			boltTensileArea = aBolts.A_s;
+			this.Set_DataSection(ResourceLoader.arr(13943));
+		}
+
+		internal void SetWeldData(RALDATIA.Eurocode.EN1993_App.CWeld aWeld)
+		{
+			plateWeld = aWeld;
+			weldThroat = aWeld.a_w;
+			this.Set_DataSection(ResourceLoader.arr(29840));
+		}
+
+		/// <summary>
+		/// The contact plate below the beam: b is its thickness (also the gap between beam and
+		/// column), h its width; aHeight its height.
+		/// </summary>
+		internal void SetContactPlate(CRect_Section aContactPlate, double aHeight)
+		{
+			webPlateSection = aContactPlate;
+			contactPlateThickness = aContactPlate.b;
+			contactPlateHeight = aContactPlate.h;
+			contactPlateYieldStrength = aContactPlate.f_y;
+			contactPlateWidth = aHeight;
+			this.Set_DataSection(ResourceLoader.arr(49519));
+		}
+
+		/// <summary>
 		/// Components are collected in a fixed order: per-case column web shear, per-case column
 		/// web compression, the two shared components, then per-case slab. Before DoPrepare the two
 		/// shared entries are null.

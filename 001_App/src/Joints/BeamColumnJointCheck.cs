@@ -106,6 +106,37 @@ namespace App.Joints
         }
 
         /// <summary>
+        /// The seat plate welded to the column: b is its thickness, h its height; aLength its
+        /// projection from the column face; its weld all round the plate.
+        /// </summary>
+        internal void SetSeatPlate(CRect_Section aSeatPlate, double aLength, CWeld aWeld)
+        {
+            this.mContactPlateSection = aSeatPlate;
+            this.mContactWidth = aSeatPlate.b;
+            this.mContactHeight = aSeatPlate.h;
+            this.mContactYieldStrength = aSeatPlate.f_y;
+            this.mWeldUltimateStrength = aSeatPlate.f_u;
+            this.mContactThickness = aLength;
+            this.mWeld = aWeld;
+            this.mWeldThroat = aWeld.a_w;
+            this.Set_DataSection("Beams Attached to Column Flange");
+            this.Set_DataSection("Beams Attached to Column Web");
+        }
+
+        /// <summary>
+        /// The contact plate on the seat: b is its thickness, h its width; aHeight its height.
+        /// </summary>
+        internal void SetContactPlate(CRect_Section aContactPlate, double aHeight)
+        {
+            this.mPlateSection = aContactPlate;
+            this.mPlateWidth = aContactPlate.b;
+            this.mPlateThickness = aContactPlate.h;
+            this.mPlateEdge = aContactPlate.f_y;
+            this.mPlateLength = aHeight;
+            this.Set_DataSection("Contact Plate");
+        }
+
+        /// <summary>
         /// Get a list of all the components
         /// </summary>
         /// <returns>An array containing all the components</returns>

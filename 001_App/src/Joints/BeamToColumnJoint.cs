@@ -518,6 +518,62 @@ namespace App.Joints
             Add_DataSection(Sections.Material_MinSlabWidth, CCalculation.EAction.CompanyData);
         }
 
+        /// <summary>
+        /// The end plate (as CCalc_FP.SetSectionData: b is its thickness t_p, h its height h_p),
+        /// its width b_p and its offset above the top of the beam (negative when it stands out).
+        /// </summary>
+        internal void SetPlateData(CRect_Section aPlate, double b_p, double aTopOffset)
+        {
+            RectSection = aPlate;
+            ColumnWebThickness2 = aPlate.b;
+            ColumnWidth = aPlate.h;
+            ColumnFlangeThickness2 = aPlate.f_y;
+            BeamFlangeThickness2 = aPlate.f_u;
+            ColumnDepth2 = b_p;
+            BeamWebThickness2 = aTopOffset;
+        }
+
+        /// <summary>
+        /// The bolts of the end plate: n1 rows at p1, the first e1 below the top of the plate, two
+        /// lines at the gauge w; their areas, f_ub and the data of the bolt length L_b.
+        /// </summary>
+        internal void SetBoltPattern(CBoltPattern aBolts, double e1, double w)
+        {
+            BoltPattern = aBolts;
+            PlateThickness2 = e1;
+            ShearForce = w;
+            StiffenerCount = aBolts.n1;
+            BendingMoment = aBolts.p1.Length != 0 ? aBolts.p1[0] : double.NaN;
+            WebBucklingLength = aBolts.A;
+            FlangeCapacity = aBolts.A_s;
+            WebShearArea = EN1993_1_8.GetBoltUltimateStrength(aBolts.BoltClass, null);
+            WebCapacity = aBolts.k_b;
+            WeldThroatSize2 = aBolts.m_n;
+            PlateWidth2 = aBolts.h_w;
+            PlateHeight2 = aBolts.n_Washer;
+        }
+
+        /// <summary>The welds of the beam flanges and web to the end plate.</summary>
+        internal void SetWelds(CWeld aFlangeWeld, CWeld aWebWeld)
+        {
+            FlangeWeld = aFlangeWeld;
+            WebWeld = aWebWeld;
+            BeamDepth2 = aFlangeWeld.a_w;
+            BeamFlangeWidth2 = aWebWeld.a_w;
+        }
+
+        /// <summary>
+        /// Which checks were already made elsewhere: for the construction and the final state, on
+        /// the positive (shear) and negative (compression) side.
+        /// </summary>
+        internal void SetStateChecks(bool aHasConstructionStateShear, bool aHasConstructionStateCompression, bool aHasShearCheckState, bool aHasCompressionCheckState)
+        {
+            HasConstructionStateShear = aHasConstructionStateShear;
+            HasConstructionStateCompression = aHasConstructionStateCompression;
+            HasShearCheckState = aHasShearCheckState;
+            HasCompressionCheckState = aHasCompressionCheckState;
+        }
+
         protected override bool AnyConstructionLoadPositive
         {
             get

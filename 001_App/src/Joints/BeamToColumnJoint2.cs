@@ -119,6 +119,47 @@ namespace App.Joints
             this.Add_DataSection(ResourceLoader.arr(13926), CCalculation.EAction.DoPrepare);
         }
 
+        /// <summary>
+        /// The contact plate welded to the column (b is its thickness, h its width; h_cp its
+        /// height), the compression zone on the column (length and width), the plate's length and
+        /// width in it and its radius r_0.
+        /// </summary>
+        internal void SetContactPlate(CRect_Section aContactPlate, double h_cp, double aCompLength, double aCompWidth,
+            double aPlateLength, double aPlateWidth, double r_0)
+        {
+            plateColumnFlangeContFillet = aContactPlate;
+            contPlate_a = aContactPlate.h;
+            contPlate_egBelow = h_cp;
+            contPlate_k8 = aContactPlate.b;
+            contPlate_r3 = aContactPlate.f_y;
+            Lnb_Plate = aContactPlate.f_y;
+            Lmin = aContactPlate.f_u;
+            Lnb_CompBot_atLeft = aCompLength;
+            Lnb_CompBot_atRight = aCompWidth;
+            Lnb_Plate_atLeft = aPlateLength;
+            Lnb_Plate_atRight = aPlateWidth;
+            r_Plate_0 = r_0;
+            this.Set_DataSection(ResourceLoader.arr(730));
+            this.Set_DataSection(ResourceLoader.arr(29840));
+        }
+
+        /// <summary>
+        /// The thicknesses of the welded plates at hand and required (t2 at the column, t3 in
+        /// bearing) and the lever arm of the plate's effective height.
+        /// </summary>
+        internal void SetPlateThicknesses(double t2_Additional, double t2_Avail, double t2_Req, double t3_Bear, double t3_Avail, double t3_Req, double Z_heff_Plate)
+        {
+            this.t2_Additional = t2_Additional;
+            this.t2_Avail = t2_Avail;
+            this.t2_Req = t2_Req;
+            this.t3_Bear = t3_Bear;
+            this.t3_Avail = t3_Avail;
+            this.t3_Req = t3_Req;
+            this.Z_heff_Plate = Z_heff_Plate;
+            this.Set_DataSection(ResourceLoader.arr(42976));
+            this.Set_DataSection(ResourceLoader.arr(13926));
+        }
+
         #region Overrides
 
         /// <summary>

@@ -341,6 +341,87 @@ namespace App.Joints {
         }
         
         /// <summary>
+        /// The outer plates (bolted to the column; b is the thickness, h the height) and the inner
+        /// plates (bolted to the beam web), their lengths from the column face, and the offset of
+        /// the plates below the top of the beam.
+        /// </summary>
+        internal void SetSectionData(RALDATIA.Eurocode.EN1993_App.CRect_Section aOuterPlate, double aOuterLength,
+            RALDATIA.Eurocode.EN1993_App.CRect_Section aInnerPlate, double aInnerLength, double aPlateOffset) {
+            this.outerPlateSection = aOuterPlate;
+            this.outerPlateThickness = aOuterPlate.b;
+            this.outerPlateHeight = aOuterPlate.h;
+            this.outerPlateYieldStrength = aOuterPlate.f_y;
+            this.outerPlateUltimateStrength = aOuterPlate.f_u;
+            this.outerPlateLength = aOuterLength;
+            this.outerPlateSectionModulus = aOuterPlate.b * aOuterPlate.h * aOuterPlate.h / 6d;
+            this.innerPlateSection = aInnerPlate;
+            this.innerPlateThickness = aInnerPlate.b;
+            this.innerPlateHeight = aInnerPlate.h;
+            this.innerPlateYieldStrength = aInnerPlate.f_y;
+            this.innerPlateUltimateStrength = aInnerPlate.f_u;
+            this.innerPlateLength = aInnerLength;
+            this.innerPlateSectionModulus = aInnerPlate.b * aInnerPlate.h * aInnerPlate.h / 6d;
+            this.plateOffset = aPlateOffset;
+            base.Set_DataSection(ResourceLoader.arr(54750));
+        }
+
+        /// <summary>
+        /// The bolts of the outer plates in the column (n1 rows at p1, n2 columns at p2; e1 the end
+        /// distance from the top of the plate, e2 the edge distance from the free end).
+        /// </summary>
+        internal void SetBottomBoltPattern(RALDATIA.Eurocode.EN1993_App.CBoltPattern aBolts, double e1, double e2) {
+            this.outerBolts = aBolts;
+            this.outerEndDistance = e1;
+            this.outerEdgeDistance = e2;
+            this.outerBoltRows = aBolts.n1;
+            this.outerBoltColumns = aBolts.n2;
+            this.outerBoltCount = aBolts.n1 * aBolts.n2;
+            this.outerPitch = aBolts.p1.Length != 0 ? aBolts.p1[0] : double.NaN;
+            this.outerGauge = aBolts.p2.Length != 0 ? aBolts.p2[0] : double.NaN;
+            this.outerBoltDiameter = aBolts.d;
+            this.outerHoleDiameter = aBolts.d_0;
+            this.outerBoltUltimateStrength = EN1993_1_8.GetBoltUltimateStrength(aBolts.BoltClass, null);
+            this.outerWeldSize = aBolts.A;
+            this.outerPlateOverhang = aBolts.A_s;
+            base.Set_DataSection(ResourceLoader.arr(29790));
+        }
+
+        /// <summary>
+        /// The bolts of the inner plates in the beam web (as SetBottomBoltPattern), with the polar
+        /// sum of the group (as CCalc_FP.SetBoltData).
+        /// </summary>
+        internal void SetTopBoltPattern(RALDATIA.Eurocode.EN1993_App.CBoltPattern aBolts, double e1, double e2) {
+            this.innerBolts = aBolts;
+            this.innerEndDistance = e1;
+            this.innerEdgeDistance = e2;
+            this.innerBoltRows = aBolts.n1;
+            this.innerBoltColumns = aBolts.n2;
+            this.innerBoltCount = aBolts.n1 * aBolts.n2;
+            this.innerPitch = aBolts.p1.Length != 0 ? aBolts.p1[0] : double.NaN;
+            this.innerGauge = aBolts.p2.Length != 0 ? aBolts.p2[0] : double.NaN;
+            this.innerBoltPolarSum = (double.IsNaN(this.innerGauge) ? 0d : this.innerBoltRows / 2d * this.innerGauge * this.innerGauge)
+                + (double.IsNaN(this.innerPitch) ? 0d : 1d / 6d * this.innerBoltRows * (this.innerBoltRows * this.innerBoltRows - 1) * this.innerPitch * this.innerPitch);
+            this.innerBoltDiameter = aBolts.d;
+            this.innerHoleDiameter = aBolts.d_0;
+            this.innerBoltUltimateStrength = EN1993_1_8.GetBoltUltimateStrength(aBolts.BoltClass, null);
+            this.innerWeldSize = aBolts.A;
+            this.innerPlateOverhang = aBolts.A_s;
+            base.Set_DataSection(ResourceLoader.arr(29815));
+        }
+
+        /// <summary>
+        /// The contact plate below the beam: b is its thickness, h its width; aHeight its height.
+        /// </summary>
+        internal void SetContactPlate(RALDATIA.Eurocode.EN1993_App.CRect_Section aContactPlate, double aHeight) {
+            this.reinforcementSection = aContactPlate;
+            this.contactPlateThickness = aContactPlate.b;
+            this.contactPlateHeight = aContactPlate.h;
+            this.contactPlateStrength = aContactPlate.f_y;
+            this.contactPlateWidth = aHeight;
+            base.Set_DataSection(ResourceLoader.arr(29840));
+        }
+
+        /// <summary>
         /// The component list is returned in a fixed order: column web shear per load case, then
         /// web compression, then beam flange, contact plate and slab reinforcement.
         /// beamFlangeCompression and contactPlate exist only after DoPrepare, so calling this

@@ -88,6 +88,16 @@ namespace App.Joints
 		#region Private data
 
 		// General data
+		/// <summary>The welds of the beam flanges and web to the column.</summary>
+		internal void SetWelds(RALDATIA.Eurocode.EN1993_App.CWeld aFlangeWeld, RALDATIA.Eurocode.EN1993_App.CWeld aWebWeld)
+		{
+			flangeWeld = aFlangeWeld;
+			webWeld = aWebWeld;
+			flangeWeldThroat = aFlangeWeld.a_w;
+			webWeldThroat = aWebWeld.a_w;
+			Set_DataSection(ResourceLoader.arr(730));
+		}
+
 		private RALDATIA.Eurocode.EN1993_App.CWeld flangeWeld;
 		private RALDATIA.Eurocode.EN1993_App.CWeld webWeld;
 		private double flangeWeldThroat;

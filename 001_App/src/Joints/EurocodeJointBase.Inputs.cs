@@ -1,0 +1,307 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using RALDATIA.Eurocode;
+using RALDATIA.Eurocode.Components;
+using RALDATIA.Library.Calculation;
+using RALDATIA.Library.Units;
+
+namespace App.Joints
+{
+    /// <summary>
+    /// The inputs of the composite joint family: the setters that fill the base fields, the load
+    /// cases and the per-load-case values the joints read (xe ... xz, azc and their readable
+    /// names), and the stiffness classification handed in by SetStiffness.
+    /// The base fields carry the values of the beam and column sections under the names they
+    /// are read with in the joints (for example ColumnDepth is the beam depth h_b in z).
+    /// </summary>
+    abstract partial class EurocodeJointBase
+    {
+        private const double E_a = 2.1e11;
+
+        private double fL_b;
+        private bool fIsBraced;
+        private bool fIs_Kb_div_Kc_greater_01;
+        private readonly Dictionary<int, double> fS_j_ini = new Dictionary<int, double>();
+        private readonly Dictionary<int, double> fS_j_ini_alt = new Dictionary<int, double>();
+
+        #region setters
+
+        /// <summary>
+        /// Joint layout, one- or two-sided, the beam length and frame data for the stiffness
+        /// classification (EN 1993-1-8 5.2.2.5), the national annex (gamma_M0, gamma_M1,
+        /// gamma_M2) and the concrete and reinforcement factors gamma_c and gamma_s.
+        /// </summary>
+        internal void SetGeneralData(EJointConfig2 aJointConfig, bool aIsDoubleSided, double L_b, bool aIsBraced, bool aIs_Kb_div_Kc_greater_01,
+            EN1993_1_1.NationalAnnexes.ENationalAnnex aNationalAnnex, double gamma_c, double gamma_s)
+        {
+            JointConfig = aJointConfig;
+            IsStiffened = aIsDoubleSided;
+            fL_b = L_b;
+            fIsBraced = aIsBraced;
+            fIs_Kb_div_Kc_greater_01 = aIs_Kb_div_Kc_greater_01;
+            fNA = aNationalAnnex;
+            BoltRowSpacing = gamma_M0;
+            BoltColumnSpacing = gamma_M1;
+            HaunchDepth = gamma_M2;
+            SlabConcreteStrength = gamma_c;
+            SteelYieldStrength = gamma_s;
+            Set_DataSection(ResourceLoader.arr(38146));
+        }
+
+        /// <summary>
+        /// The steel beam: depth, flange, web and root radius for the lever arm and the web under
+        /// transverse load, its strengths and its shear area.
+        /// </summary>
+        internal void SetBeam(EN1993_App.CIH_Section aBeam, Bitmap aBitmap, EN1993_App.CNotches aNotches)
+        {
+            BeamSection = aBeam;
+            BeamGraphic = aBitmap;
+            Notches = aNotches;
+            ColumnDepth = aBeam.h;
+            ColumnFlangeThickness = aBeam.t_fo;
+            ColumnWebThickness = aBeam.t_w;
+            BoltEdgeDistance = aBeam.r;
+            BoltSpacing = aBeam.d;
+            PlateHeight = aBeam.b;
+            BeamFlangeThickness = aBeam.f_y_f;
+            BeamWebThickness = aBeam.f_u_f;
+            BeamDepth = aBeam.f_y_w;
+            PlateWidth = aBeam.f_u_w;
+            WeldLength = aBeam.A_v;
+            Set_DataSection(ResourceLoader.arr(38161));
+        }
+
+        /// <summary>
+        /// The column: face connected to, top of column with the extension above the joint, an
+        /// encasement (f_ck, E_cm), flange and web thickness, root radius and strengths.
+        /// </summary>
+        internal void SetColumn(EN1993_App.CIH_Section aColumn, Bitmap aBitmap, EConnFace aConnFace, bool aIsTopOfColumn, double aColExt,
+            bool aIsEncased, double f_ck, double E_cm)
+        {
+            ColumnSection = aColumn;
+            ColumnGraphic = aBitmap;
+            ConnectionFace = aConnFace;
+            IsSymmetric = aIsTopOfColumn;
+            MomentResistance = aColExt;
+            HasStiffeners = aIsEncased;
+            ShearAreaFactor = f_ck;
+            EffectiveSpan = E_cm;
+            DesignShear = aColumn.b;
+            DesignAxial = aColumn.t_fo;
+            StiffenerThickness = aColumn.t_w;
+            StiffenerWidth = aColumn.r;
+            ShearResistance = aColumn.f_y_f;
+            AxialResistance = aColumn.f_u_f;
+            RotationalStiffness = aColumn.f_y_w;
+            InitialStiffness = aColumn.f_u_w;
+            Set_DataSection(ResourceLoader.arr(4071));
+        }
+
+        /// <summary>
+        /// The concrete slab with its reinforcement: h_c = h - h_ps above the sheeting or haunch
+        /// h_ps, and a_cs, the distance of the reinforcement from the top of the slab.
+        /// </summary>
+        internal void SetSlab(EN1994_App.CSlab_Section aSlab, Bitmap aBitmap)
+        {
+            SlabSection = aSlab;
+            SlabGraphic = aBitmap;
+            SlabDepth = aSlab.h - aSlab.h_ps;
+            SlabHaunchHeight = aSlab.h_ps;
+            ShearStudSpacing = aSlab.a_cs;
+            Set_DataSection(ResourceLoader.arr(38170));
+        }
+
+        /// <summary>
+        /// Column stiffeners (as CCalc_FrameJoint.SetStiffeners): top, bottom and diagonal, their
+        /// thickness, width, eccentricity, flange and web welds and strengths.
+        /// </summary>
+        internal void SetStiffeners(bool aIsTopStiff, bool aIsBottomStiff, bool aIsDiagStiff, double t_st, double b_st, double e_st,
+            double a_f_st, double a_w_st, double f_y_st, double f_u_st)
+        {
+            IsFlangeCheckFailed = aIsTopStiff;
+            IsWebCheckFailed = aIsBottomStiff;
+            IsPlateCheckFailed = aIsDiagStiff;
+            ForceTension = t_st;
+            ForceCompression = b_st;
+            NormalStress = e_st;
+            ShearCapacity = a_f_st;
+            MomentCapacity = a_w_st;
+            ShearStress = f_y_st;
+            VonMisesStress = f_u_st;
+            Set_DataSection(ResourceLoader.arr(38191));
+        }
+
+        /// <summary>
+        /// Supplementary web plates of the column (as CCalc_FrameJoint.SetWebPlates).
+        /// </summary>
+        internal void SetWebPlates(bool aIsLeftWebPlate, bool aIsRightWebPlate, double t_wp, double a_w_wp, EN1993_1_8.EWebPlateStyle aWebPlateStyle)
+        {
+            IsBoltCheckFailed = aIsLeftWebPlate;
+            IsWeldCheckFailed = aIsRightWebPlate;
+            ColumnLoadFactor = t_wp;
+            TorsionFactor = a_w_wp;
+            WebPlateStyle = aWebPlateStyle;
+        }
+
+        /// <summary>
+        /// One load case: shear V_Ed, beam moments M_Ed (this side) and M_Ed_other, and the
+        /// compression stresses of the column web sigma_com_a_Ed (steel) and sigma_com_c_Ed
+        /// (encasement). Positive moments are sagging.
+        /// </summary>
+        internal void AddLoadCase(string aName, int aLc, bool aIsConstructionState, double V_Ed, double M_Ed, double M_Ed_other,
+            double sigma_com_a_Ed, double sigma_com_c_Ed)
+        {
+            SetLoading(aName, aLc, aIsConstructionState);
+            RALDATIA.Library.Helper.CVector lX = Get_X_c_Ed(aLc);
+            lX[0] = V_Ed;
+            lX[1] = M_Ed;
+            lX[2] = M_Ed_other;
+            lX[3] = sigma_com_a_Ed;
+            lX[4] = sigma_com_c_Ed;
+        }
+
+        #endregion
+
+        #region per load case
+
+        protected double xe(int aLc) { return Get_X_c_Ed(aLc)[0]; }
+
+        protected double xg(int aLc) { return GetLeftSlabForce(aLc); }
+
+        protected double xh(int aLc) { return GetRightSlabForce(aLc); }
+
+        protected double xi(int aLc) { return GetTransformationParameter(aLc); }
+
+        protected double xk(int aLc) { return GetColumnAxialForce(aLc); }
+
+        protected double xl(int aLc) { return GetColumnBendingMoment(aLc); }
+
+        protected double xm(int aLc) { return GetMomentDirection(aLc); }
+
+        protected bool azc(int aLc) { return ConsidersWebShear(aLc); }
+
+        protected void xe(int aLc, double S_j_ini, double S_j_ini_alt) { SetStiffness(aLc, S_j_ini, S_j_ini_alt); }
+
+        /// <summary>Bending moment M_Ed of this beam.</summary>
+        protected double GetLeftSlabForce(int aLc)
+        {
+            return Get_X_c_Ed(aLc)[1];
+        }
+
+        /// <summary>Bending moment M_Ed of the beam on the other side.</summary>
+        protected double GetRightSlabForce(int aLc)
+        {
+            return Get_X_c_Ed(aLc)[2];
+        }
+
+        /// <summary>sigma_com,a,Ed: compression stress in the steel web of the column.</summary>
+        protected double GetColumnAxialForce(int aLc)
+        {
+            return Get_X_c_Ed(aLc)[3];
+        }
+
+        /// <summary>sigma_com,c,Ed: compression stress in the encasement of the column.</summary>
+        protected double GetColumnBendingMoment(int aLc)
+        {
+            return Get_X_c_Ed(aLc)[4];
+        }
+
+        /// <summary>N_j,c2,Ed: the compression force of the column, sigma_com,a,Ed times A.</summary>
+        protected double GetTransformationParameter(int aLc)
+        {
+            return GetColumnAxialForce(aLc) * ColumnSection.A;
+        }
+
+        /// <summary>
+        /// Transformation parameter beta (EN 1993-1-8 5.3(9)): 1 for a one-sided joint, else
+        /// |1 - M_Ed,other / M_Ed| and at most 2.
+        /// </summary>
+        protected double GetMomentDirection(int aLc)
+        {
+            if (!IsStiffened)
+                return 1d;
+            double lM = GetLeftSlabForce(aLc);
+            return lM == 0d ? 2d : Math.Min(Math.Abs(1d - GetRightSlabForce(aLc) / lM), 2d);
+        }
+
+        /// <summary>The column web panel in shear counts unless beta is 0 (balanced moments).</summary>
+        protected bool ConsidersWebShear(int aLc)
+        {
+            return GetMomentDirection(aLc) != 0d;
+        }
+
+        /// <summary>M_j,Rd of the load case (NaN when the joint gave none).</summary>
+        protected double xu(int aLc)
+        {
+            return ValueOf(loadCaseValues4, aLc);
+        }
+
+        /// <summary>V_Rd of the load case (NaN when the joint gave none).</summary>
+        protected double xv(int aLc)
+        {
+            return ValueOf(loadCaseValues1, aLc);
+        }
+
+        /// <summary>S_j,ini handed to SetStiffness.</summary>
+        protected double xy(int aLc)
+        {
+            return ValueOf(fS_j_ini, aLc);
+        }
+
+        /// <summary>The second S_j,ini handed to SetStiffness.</summary>
+        protected double xz(int aLc)
+        {
+            return ValueOf(fS_j_ini_alt, aLc);
+        }
+
+        private static double ValueOf(Dictionary<int, double> aValues, int aLc)
+        {
+            double lValue;
+            return aValues != null && aValues.TryGetValue(aLc, out lValue) ? lValue : double.NaN;
+        }
+
+        /// <summary>
+        /// Classifies the joint by its stiffness (EN 1993-1-8 5.2.2.5) with EI_b of the steel beam
+        /// and L_b: S_j_ini into stiffnessClassesByLoad and, unless NaN, S_j_ini_alt into
+        /// stiffnessClassesAltByLoad; the values of the classification go to the results the
+        /// report shows.
+        /// </summary>
+        protected void SetStiffness(int aLc, double S_j_ini, double S_j_ini_alt)
+        {
+            double lEI_b = E_a * BeamSection.I_yy;
+            fS_j_ini[aLc] = S_j_ini;
+            stiffnessClassesByLoad[aLc] = EN1993_1_8.JointClassification_Stiffness(S_j_ini, lEI_b, fL_b, fIsBraced, fIs_Kb_div_Kc_greater_01, null);
+            if (stiffnessResults == null)
+            {
+                stiffnessResults = new CCalcRess(fLog, fMessages);
+                stiffnessResults.AddResult(new CDoubleRes(ResourceLoader.arr(15145), "E_a", E_a, CUnts.GetUnit(EUnit.Stress), "", "", ""));
+                stiffnessResults.AddResult(new CDoubleRes(ResourceLoader.arr(39619), "I_b", BeamSection.I_yy, CUnts.GetUnit(EUnit.momentOfInertia), "", "", ""));
+                stiffnessResults.AddResult(new CDoubleRes(ResourceLoader.arr(39634), "EI_b", lEI_b, CUnts.GetUnit(EUnit.NoUnit), "", "", ""));
+                stiffnessResults.AddResult(new CDoubleRes(ResourceLoader.arr(39641), "L_b", fL_b, CUnts.GetUnit(EUnit.Length), "", "", ""));
+                stiffnessClassResults = ClassificationResults(lEI_b);
+            }
+            if (!double.IsNaN(S_j_ini_alt))
+            {
+                fS_j_ini_alt[aLc] = S_j_ini_alt;
+                stiffnessClassesAltByLoad[aLc] = EN1993_1_8.JointClassification_Stiffness(S_j_ini_alt, lEI_b, fL_b, fIsBraced, fIs_Kb_div_Kc_greater_01, null);
+                if (stiffnessClassAltResults == null)
+                    stiffnessClassAltResults = ClassificationResults(lEI_b);
+            }
+        }
+
+        /// <summary>The limits of the classification (k, L_b, S_j,rigid, S_j,pinned) under the ids the report reads.</summary>
+        private CCalcRess ClassificationResults(double aEI_b)
+        {
+            double lK = fIsBraced ? 8d : 25d;
+            CCalcRess lRess = new CCalcRess(fLog, fMessages);
+            lRess.AddResult(new CDoubleRes(ResourceLoader.arr(39683), "k", lK, CUnts.GetUnit(EUnit.NoUnit), "", "5.2.2.5", ""));
+            lRess.AddResult(new CDoubleRes(ResourceLoader.arr(39690), "L_b", fL_b, CUnts.GetUnit(EUnit.Length), "", "5.2.2.5", ""));
+            lRess.AddResult(new CDoubleRes(ResourceLoader.arr(39697), "S_j,rigid", lK * aEI_b / fL_b, CUnts.GetUnit(EUnit.RotationalStiffness), "", "5.2.2.5", ""));
+            lRess.AddResult(new CDoubleRes(ResourceLoader.arr(39714), "S_j,pinned", 0.5 * aEI_b / fL_b, CUnts.GetUnit(EUnit.RotationalStiffness), "", "5.2.2.5", ""));
+            return lRess;
+        }
+
+        #endregion
+    }
+}
