@@ -84,6 +84,54 @@ namespace App.Joints
 
 		#endregion
 
+		/// <summary>
+		/// The bolted plate (as CCalc_FP.SetSectionData: b is its thickness t_p, h its height
+		/// h_p) and its width b_p; the flange thickness t_f; a plate incorporated into a stiffener
+		/// with its edge distances; the side of the member it sits on (Left or Right).
+		/// </summary>
+		internal void SetSectionData(CRect_Section aPlate, double b_p, double t_f, bool aIncorporatedPlate, double e1_st, double e2_st,
+			CCalc_Joint.EMemberConfig aMemberConfig)
+		{
+			t_p = aPlate.b;
+			h_p = aPlate.h;
+			f_y = aPlate.f_y;
+			f_u = aPlate.f_u;
+			this.b_p = b_p;
+			this.t_f = t_f;
+			bIncorporatedPlate = aIncorporatedPlate;
+			this.e1_st = e1_st;
+			this.e2_st = e2_st;
+			MemberConfig = aMemberConfig;
+			Set_DataSection(ResourceLoader.arr(63749));
+		}
+
+		/// <summary>
+		/// The bolts (as CCalc_FP.SetBoltData): n1 bolts in each of n2 (1 or 2) columns, pitches p1
+		/// and p2, edge distances e2 (horizontal) and e1 (vertical).
+		/// </summary>
+		internal void SetBoltData(CBoltPattern aBolts, double aE2, double aE1)
+		{
+			Bolt_Pattern = aBolts;
+			e1 = aE1;
+			e2 = aE2;
+			n_ColBolts = aBolts.n1;
+			n_ColBoltRows = aBolts.n2;
+			p1 = aBolts.p1.Length != 0 ? aBolts.p1[0] : double.NaN;
+			p2 = aBolts.p2.Length != 0 ? aBolts.p2[0] : double.NaN;
+			d_0 = aBolts.d_0;
+			f_ub = EN1993_1_8.GetBoltUltimateStrength(aBolts.BoltClass, null);
+			A_s = aBolts.A_s;
+			A_b = aBolts.A;
+			Set_DataSection(ResourceLoader.arr(13943));
+		}
+
+		internal void SetWeldData(CWeld aWeld)
+		{
+			Weld = aWeld;
+			Set_DataSection(ResourceLoader.arr(49519));
+			Set_DataSection(ResourceLoader.arr(63768));
+		}
+
 		#region Methods
 
 		/// <summary>
@@ -120,7 +168,7 @@ namespace App.Joints
                 // DoOutput for this check.
                 F_v_Rd_Calcress = new CCalcRess(fLog, fMessages);
                 F_v_Rd = EN1993_1_8.F_v_Rd(Bolt_Pattern.BoltClass, 
-                                            A_s, A_b,
+                                            A_b, A_s,
                                             Bolt_Pattern.IsShearPlaneInThread,
                                             F_v_Rd_Calcress);
                 // Group shear resistance is the single-bolt value times every bolt in the pattern,

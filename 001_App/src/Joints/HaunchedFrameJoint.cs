@@ -113,6 +113,18 @@ namespace App.Joints
         }
 
         /// <summary>
+        /// The welds of the beam flanges and web to the column (as CCalc_EPJoint.SetWelds).
+        /// </summary>
+        internal void SetWelds(RALDATIA.Eurocode.EN1993_App.CWeld aFlangeWeld, RALDATIA.Eurocode.EN1993_App.CWeld aWebWeld)
+        {
+            flange_weld = aFlangeWeld;
+            web_weld = aWebWeld;
+            fa_f_b = aFlangeWeld.a_w;
+            fa_w_b = aWebWeld.a_w;
+            Set_DataSection(ResourceLoader.arr(730));
+        }
+
+        /// <summary>
         /// Builds the compression component that depends only on geometry, once for all load cases.
         /// DoCalculate reads fHaunchCompFlange or fBeamCompFlange, whichever matches
         /// Is_LowerHaunch__1, so this must run first.
