@@ -1,5 +1,5 @@
 using System;
-using RALDATIA.DocumentOutputLib;
+using FW.DocumentOutputLib;
 using RALDATIA.Library.Language;
 using RALDATIA.Library.Calculation;
 using RALDATIA.Library.Messages;
