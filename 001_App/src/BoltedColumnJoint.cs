@@ -346,7 +346,7 @@ namespace App
           webShear.SetData_SafetyFactors(BoltRowSpacing, HaunchDepth, SlabConcreteStrength);
           webShear.Calculate();
           webShearResistance.Add(aLc, webShear.F_CWS_Rd_final);
-          webShearStiffness.Add(aLc, webShear.k_1);
+          webShearStiffness.Add(aLc, webShear.KFactor);
 
           CColumnWebInCompression_Cpnt webCompression = new CColumnWebInCompression_Cpnt(ResourceLoader.GetString(29931), "", fLog);
           webCompressionComponents.Add(aLc, webCompression);
@@ -361,9 +361,9 @@ namespace App
           webCompression.SetLoading(GetColumnAxialForce(aLc), GetColumnBendingMoment(aLc));
           webCompression.Calculate();
           webCompressionResistance.Add(aLc, webCompression.F_CWC_Rd_final);
-          webCompressionStiffness.Add(aLc, webCompression.k_2);
+          webCompressionStiffness.Add(aLc, webCompression.InitialStiffness);
         }
-        beamFlangeResistance = beamFlangeComponent.F_Rd;
+        beamFlangeResistance = beamFlangeComponent.DesignResistance;
 
         CSlabReinforcement_Cpnt slab = new CSlabReinforcement_Cpnt(ResourceLoader.GetString(1759), "", fLog);
         slabReinforcementComponents.Add(aLc, slab);
@@ -542,12 +542,12 @@ namespace App
                 if (JointConfig == EJointConfig2.SingleSided)
                 {
                   table.AddRow(new object[] { Translated(15643), Translated(3319), ResourceLoader.GetString(3724), CUnts.GetFormattedValuePlusUnit(EUnit.Force, webShearResistance[lc]),
-                    ResourceLoader.GetString(3761), CUnts.GetFormattedValuePlusUnit(EUnit.Length, webShearComponents[lc].k_1) });
+                    ResourceLoader.GetString(3761), CUnts.GetFormattedValuePlusUnit(EUnit.Length, webShearComponents[lc].KFactor) });
                   table.AddRow(new object[] { "", Translated(23884), ResourceLoader.GetString(3788), CUnts.GetFormattedValuePlusUnit(EUnit.Force, webCompressionResistance[lc]),
-                    ResourceLoader.GetString(3825), CUnts.GetFormattedValuePlusUnit(EUnit.Length, webCompressionComponents[lc].k_2) });
+                    ResourceLoader.GetString(3825), CUnts.GetFormattedValuePlusUnit(EUnit.Length, webCompressionComponents[lc].InitialStiffness) });
                 }
                 table.AddRow(new object[] { "", Translated(24508), ResourceLoader.GetString(3915), CUnts.GetFormattedValuePlusUnit(EUnit.Force, beamFlangeResistance),
-                  ResourceLoader.GetString(3952), CUnts.GetFormattedValuePlusUnit(EUnit.Length, beamFlangeComponent.k_7) });
+                  ResourceLoader.GetString(3952), CUnts.GetFormattedValuePlusUnit(EUnit.Length, beamFlangeComponent.StiffnessCoefficient) });
                 table.AddRow(new object[] { "", Translated(25137), ResourceLoader.GetString(30087), CUnts.GetFormattedValuePlusUnit(EUnit.Force, contactPlateResistance),
                   ResourceLoader.GetString(30124), CUnts.GetFormattedValuePlusUnit(EUnit.Length, NoLimit) });
                 table.AddRow(new object[] { "", Translated(3979), ResourceLoader.GetString(4038), CUnts.GetFormattedValuePlusUnit(EUnit.Force, compressionResistance[lc]) });

@@ -317,7 +317,7 @@ namespace App.Joints
 				columnWebShearCpnt.Calculate();
 			
 				columnWebShearResistance.Add(aLc, columnWebShearCpnt.F_CWS_Rd_final);
-				columnWebShearStiffness.Add(aLc, columnWebShearCpnt.k_1);
+				columnWebShearStiffness.Add(aLc, columnWebShearCpnt.KFactor);
 				
 				CColumnWebInCompression_Cpnt columnWebCompressionCpnt = new CColumnWebInCompression_Cpnt(ResourceLoader.arr(29931), "", fLog);
 				columnWebCompression.Add(aLc, columnWebCompressionCpnt);
@@ -334,14 +334,14 @@ namespace App.Joints
 				columnWebCompressionCpnt.Calculate();
 			
 				columnWebCompressionResistance.Add(aLc, columnWebCompressionCpnt.F_CWC_Rd_final);
-				columnWebCompressionStiffness.Add(aLc, columnWebCompressionCpnt.k_2);
+				columnWebCompressionStiffness.Add(aLc, columnWebCompressionCpnt.InitialStiffness);
 			}
 			
 			// The beam flange and contact plate components are built once in DoPrepare and
 			// recalculated for each load case. Their single fields keep the result of the last
 			// case calculated.
 			beamFlangeCompression.Calculate();
-			beamFlangeResistance = beamFlangeCompression.F_Rd;
+			beamFlangeResistance = beamFlangeCompression.DesignResistance;
 			
 			CSlabReinforcement_Cpnt slabReinforcementCpnt = new CSlabReinforcement_Cpnt(ResourceLoader.arr(1759), "", this.fLog);
 			slabReinforcement.Add(aLc, slabReinforcementCpnt);
@@ -841,7 +841,7 @@ namespace App.Joints
 										ResourceLoader.arr(3915), 
 										CUnts.GetFormattedValuePlusUnit(EUnit.kN, beamFlangeResistance),
 										ResourceLoader.arr(3952), 
-										CUnts.GetFormattedValuePlusUnit(EUnit.mm, beamFlangeCompression.k_7));
+										CUnts.GetFormattedValuePlusUnit(EUnit.mm, beamFlangeCompression.StiffnessCoefficient));
 
 									tableFP.AddRow(
 										"",

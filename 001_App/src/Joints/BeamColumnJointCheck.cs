@@ -371,7 +371,7 @@ namespace App.Joints
                 vCWS.Calculate();
 
                 this.mWebShearResistance.Add(aLc, vCWS.F_CWS_Rd_final);
-                this.mWebShearStiffness.Add(aLc, vCWS.k_1);
+                this.mWebShearStiffness.Add(aLc, vCWS.KFactor);
 
                 var vCWC = new CColumnWebInCompression_Cpnt("Column Web", "", this.fLog);
                 this.mColumnWebCompression.Add(aLc, vCWC);
@@ -392,10 +392,10 @@ namespace App.Joints
                 vCWC.Calculate();
 
                 this.mWebCompressionResistance.Add(aLc, vCWC.F_CWC_Rd_final);
-                this.mWebCompressionStiffness.Add(aLc, vCWC.k_2);
+                this.mWebCompressionStiffness.Add(aLc, vCWC.InitialStiffness);
             }
 
-            this.mBeamFlangeResistance = this.mBeamFlangeCompression.F_Rd;
+            this.mBeamFlangeResistance = this.mBeamFlangeCompression.DesignResistance;
 
             var vSRT = new CSlabReinforcement_Cpnt("Slab", "", this.fLog);
             this.mSlabReinforcement.Add(aLc, vSRT);
@@ -480,7 +480,7 @@ namespace App.Joints
 
             // The moment and stiffness results are added only for cases with this flag. The
             // contact resistance below is added for every case.
-            if (this.Lcs[aLc].__n4bf5122f344554c53bde2ebb)
+            if (this.Lcs[aLc].IsFinalState)
             {
                 if (this.mMomentResistance.ContainsKey(aLc))
                 {
@@ -590,7 +590,7 @@ namespace App.Joints
                     // entries here, so this loop may print nothing.
                     foreach (var vEntry in this.mColumnWebShear)
                     {
-                        if (this.Lcs[vEntry.Key].__n4bf5122f344554c53bde2ebb)
+                        if (this.Lcs[vEntry.Key].IsFinalState)
                         {
                             aOutput.AddHeading(
                                 CLng.TranslateString(CLng.EDest.Language1, ResourceLoader.arr(3319)) + ResourceLoader.arr(3220) +
@@ -601,7 +601,7 @@ namespace App.Joints
 
                     foreach (var vEntry in this.mColumnWebCompression)
                     {
-                        if (this.Lcs[vEntry.Key].__n4bf5122f344554c53bde2ebb)
+                        if (this.Lcs[vEntry.Key].IsFinalState)
                         {
                             aOutput.AddHeading(
                                 CLng.TranslateString(CLng.EDest.Language1, ResourceLoader.arr(3368)) + ResourceLoader.arr(3220) +
@@ -615,7 +615,7 @@ namespace App.Joints
 
                     foreach (var vEntry in this.mSlabReinforcement)
                     {
-                        if (this.Lcs[vEntry.Key].__n4bf5122f344554c53bde2ebb)
+                        if (this.Lcs[vEntry.Key].IsFinalState)
                         {
                             aOutput.AddHeading(
                                 CLng.TranslateString(CLng.EDest.Language1, ResourceLoader.arr(3169)) + ResourceLoader.arr(3220) +
@@ -645,7 +645,7 @@ namespace App.Joints
                     {
                         foreach (var vLc in this.Lcs.Keys)
                         {
-                            if (this.Lcs[vLc].__n4bf5122f344554c53bde2ebb)
+                            if (this.Lcs[vLc].IsFinalState)
                             {
                                 aOutput.AddHeading(ResourceLoader.arr(3694) + (vLc + 1) + ResourceLoader.arr(3233) +
                                                    this.Lcs[vLc].Name);
@@ -680,7 +680,7 @@ namespace App.Joints
                                              ResourceLoader.arr(3915),
                                              CUnts.GetFormattedValuePlusUnit(EUnit.Force_kN, this.mBeamFlangeResistance),
                                              ResourceLoader.arr(3952),
-                                             CUnts.GetFormattedValuePlusUnit(EUnit.Length_mm, this.mBeamFlangeCompression.k_7));
+                                             CUnts.GetFormattedValuePlusUnit(EUnit.Length_mm, this.mBeamFlangeCompression.StiffnessCoefficient));
 
                                 vTa31.AddRow("",
                                              CLng.TranslateString(CLng.EDest.Language1, ResourceLoader.arr(43262)),

@@ -42,7 +42,7 @@ namespace App.Joints
             this.BoltsInTension.SetData_General( this.BoltPattern.BoltClass, this.FlangeCapacity, this.CompressionCapacity, this.HaunchDepth, this.BoltPattern.n2 );
             this.BoltsInTension.Calculate();
             this.ConnectionCost = this.BoltsInTension.F_t_Rd;
-            this.TensionCapacity = this.BoltsInTension.k_10;
+            this.TensionCapacity = this.BoltsInTension.BoltStiffnessFactor;
 
             this.FlangeResults = new CCalcRess( this.fLog, this.fMessages );
             // FlangeResults collects the log entries of this resistance call. ShearCapacity2 feeds
@@ -317,10 +317,10 @@ namespace App.Joints
             webCompression.Calculate();
             this.PanelRatios.Add( aLc, webCompression.F_CWC_Rd_constr );
             this.FlangeRatios.Add( aLc, webCompression.F_CWC_Rd_final );
-            this.SlabRatios.Add( aLc, webCompression.k_2 );
+            this.SlabRatios.Add( aLc, webCompression.InitialStiffness );
             // ConnectionWeight is an extra cap in both force-distribution minima, sagging and
             // hogging.
-            this.ConnectionWeight = this.FlangeAndWebCompression.F_Rd;
+            this.ConnectionWeight = this.FlangeAndWebCompression.DesignResistance;
 
             // The sagging slab reinforcement. F_SRT_Rd limits the tension force, and k_13 enters
             // the stiffness as the slab spring. This instance is also read again in the hogging
@@ -380,10 +380,10 @@ namespace App.Joints
                 // earlier load cases. Readers check HasStiffeners2 before indexing.
                 if ( this.ShearLoadsByRow == null )
                     this.ShearLoadsByRow = new Dictionary<int, double>();
-                this.ShearLoadsByRow.Add( aLc, webTension.F_CWT_Rd );
+                this.ShearLoadsByRow.Add( aLc, webTension.ColumnWebInTensionResistance );
                 if ( this.EndPlateLoadsByRow == null )
                     this.EndPlateLoadsByRow = new Dictionary<int, double>();
-                this.EndPlateLoadsByRow.Add( aLc, webTension.k_3 );
+                this.EndPlateLoadsByRow.Add( aLc, webTension.ReductionCoefficientK3 );
             }
 
             if ( this.HasEndPlate )
@@ -404,10 +404,10 @@ namespace App.Joints
                 webTension.Calculate();
                 if ( this.CompressionLoadsByRow == null )
                     this.CompressionLoadsByRow = new Dictionary<int, double>();
-                this.CompressionLoadsByRow.Add( aLc, webTension.F_CWT_Rd );
+                this.CompressionLoadsByRow.Add( aLc, webTension.ColumnWebInTensionResistance );
                 if ( this.SlabLoadsByRow == null )
                     this.SlabLoadsByRow = new Dictionary<int, double>();
-                this.SlabLoadsByRow.Add( aLc, webTension.k_3 );
+                this.SlabLoadsByRow.Add( aLc, webTension.ReductionCoefficientK3 );
             }
 
             if ( this.HasWeld )
@@ -430,10 +430,10 @@ namespace App.Joints
                 webTension.Calculate();
                 if ( this.TensionLoadsByRow == null )
                     this.TensionLoadsByRow = new Dictionary<int, double>();
-                this.TensionLoadsByRow.Add( aLc, webTension.F_CWT_Rd );
+                this.TensionLoadsByRow.Add( aLc, webTension.ColumnWebInTensionResistance );
                 if ( this.BearingLoadsByRow == null )
                     this.BearingLoadsByRow = new Dictionary<int, double>();
-                this.BearingLoadsByRow.Add( aLc, webTension.k_3 );
+                this.BearingLoadsByRow.Add( aLc, webTension.ReductionCoefficientK3 );
             }
 
             // The group of two rows adds the circular and non-circular lengths of both ends. It is
@@ -461,7 +461,7 @@ namespace App.Joints
                 webTension.Calculate();
                 if ( this.WeldLoadsByRow == null )
                     this.WeldLoadsByRow = new Dictionary<int, double>();
-                this.WeldLoadsByRow.Add( aLc, webTension.F_CWT_Rd );
+                this.WeldLoadsByRow.Add( aLc, webTension.ColumnWebInTensionResistance );
             }
 
             if ( this.HasPanelZone )
@@ -494,7 +494,7 @@ namespace App.Joints
                 webTension.Calculate();
                 if ( this.BoltLoadsByRow == null )
                     this.BoltLoadsByRow = new Dictionary<int, double>();
-                this.BoltLoadsByRow.Add( aLc, webTension.F_CWT_Rd );
+                this.BoltLoadsByRow.Add( aLc, webTension.ColumnWebInTensionResistance );
             }
 
             #endregion
@@ -611,7 +611,7 @@ namespace App.Joints
             webShearFinal.SetData_SafetyFactors( this.BoltRowSpacing, this.HaunchDepth, this.SlabConcreteStrength );
             webShearFinal.Calculate();
             this.WeldRatiosByRow.Add( aLc, webShearFinal.F_CWS_Rd_final );
-            this.BoltShearRatios.Add( aLc, webShearFinal.k_1 );
+            this.BoltShearRatios.Add( aLc, webShearFinal.KFactor );
 
             #endregion
 
@@ -874,10 +874,10 @@ namespace App.Joints
                 webTension.Calculate();
                 if ( this.PlateLoadsByRow == null )
                     this.PlateLoadsByRow = new Dictionary<int, double>();
-                this.PlateLoadsByRow.Add( aLc, webTension.F_CWT_Rd );
+                this.PlateLoadsByRow.Add( aLc, webTension.ColumnWebInTensionResistance );
                 if ( this.ShearStrengthsByRow == null )
                     this.ShearStrengthsByRow = new Dictionary<int, double>();
-                this.ShearStrengthsByRow.Add( aLc, webTension.k_3 );
+                this.ShearStrengthsByRow.Add( aLc, webTension.ReductionCoefficientK3 );
             }
 
             if ( this.HasCompression )
@@ -898,10 +898,10 @@ namespace App.Joints
                 webTension.Calculate();
                 if ( this.StiffenerLoadsByRow == null )
                     this.StiffenerLoadsByRow = new Dictionary<int, double>();
-                this.StiffenerLoadsByRow.Add( aLc, webTension.F_CWT_Rd );
+                this.StiffenerLoadsByRow.Add( aLc, webTension.ColumnWebInTensionResistance );
                 if ( this.CompressionStrengthsByRow == null )
                     this.CompressionStrengthsByRow = new Dictionary<int, double>();
-                this.CompressionStrengthsByRow.Add( aLc, webTension.k_3 );
+                this.CompressionStrengthsByRow.Add( aLc, webTension.ReductionCoefficientK3 );
             }
 
             if ( this.HasTension )
@@ -922,10 +922,10 @@ namespace App.Joints
                 webTension.Calculate();
                 if ( this.PanelLoadsByRow == null )
                     this.PanelLoadsByRow = new Dictionary<int, double>();
-                this.PanelLoadsByRow.Add( aLc, webTension.F_CWT_Rd );
+                this.PanelLoadsByRow.Add( aLc, webTension.ColumnWebInTensionResistance );
                 if ( this.TensionStrengthsByRow == null )
                     this.TensionStrengthsByRow = new Dictionary<int, double>();
-                this.TensionStrengthsByRow.Add( aLc, webTension.k_3 );
+                this.TensionStrengthsByRow.Add( aLc, webTension.ReductionCoefficientK3 );
             }
 
             if ( this.HasShear )
@@ -950,7 +950,7 @@ namespace App.Joints
                 webTension.Calculate();
                 if ( this.FlangeLoadsByRow == null )
                     this.FlangeLoadsByRow = new Dictionary<int, double>();
-                this.FlangeLoadsByRow.Add( aLc, webTension.F_CWT_Rd );
+                this.FlangeLoadsByRow.Add( aLc, webTension.ColumnWebInTensionResistance );
             }
 
             if ( this.HasBearing )
@@ -979,7 +979,7 @@ namespace App.Joints
                 webTension.Calculate();
                 if ( this.WebLoadsByRow == null )
                     this.WebLoadsByRow = new Dictionary<int, double>();
-                this.WebLoadsByRow.Add( aLc, webTension.F_CWT_Rd );
+                this.WebLoadsByRow.Add( aLc, webTension.ColumnWebInTensionResistance );
             }
 
             #endregion
@@ -1047,9 +1047,9 @@ namespace App.Joints
 
             // This reads k_3 straight from the stored component and not from a copied dictionary.
             // WebTensionF exists for aLc only when HasSlab, which the ternary checks first.
-            this.PanelDistancesByRow.Add( aLc, this.HasSlab ? 1d / ( 1d / this.WebTensionF [ aLc ].k_3 + 1d / this.WeldLimitRatio + 1d / this.PlateForceBottom + 1d / this.TensionCapacity ) : 0d );
-            this.FlangeDistancesByRow.Add( aLc, this.HasCompression ? 1d / ( 1d / this.WebTensionG [ aLc ].k_3 + 1d / this.BoltLimitRatio + 1d / this.StiffenerForceTop + 1d / this.TensionCapacity ) : 0d );
-            this.WebDistancesByRow.Add( aLc, this.HasTension ? 1d / ( 1d / this.WebTensionH [ aLc ].k_3 + 1d / this.PlateLimitRatio + 1d / this.StiffenerForceBottom + 1d / this.TensionCapacity ) : 0d );
+            this.PanelDistancesByRow.Add( aLc, this.HasSlab ? 1d / ( 1d / this.WebTensionF [ aLc ].ReductionCoefficientK3 + 1d / this.WeldLimitRatio + 1d / this.PlateForceBottom + 1d / this.TensionCapacity ) : 0d );
+            this.FlangeDistancesByRow.Add( aLc, this.HasCompression ? 1d / ( 1d / this.WebTensionG [ aLc ].ReductionCoefficientK3 + 1d / this.BoltLimitRatio + 1d / this.StiffenerForceTop + 1d / this.TensionCapacity ) : 0d );
+            this.WebDistancesByRow.Add( aLc, this.HasTension ? 1d / ( 1d / this.WebTensionH [ aLc ].ReductionCoefficientK3 + 1d / this.PlateLimitRatio + 1d / this.StiffenerForceBottom + 1d / this.TensionCapacity ) : 0d );
             // The equivalent hogging lever arm to the column flange centre, Σk·h² / Σk·h. It is
             // NaN when no row is present.
             this.EndPlateDistancesByRow.Add( aLc, ( this.PanelDistancesByRow [ aLc ] * this.WeldRatioValue * this.WeldRatioValue + this.FlangeDistancesByRow [ aLc ] * this.FlangeRatioValue * this.FlangeRatioValue + this.WebDistancesByRow [ aLc ] * this.TensionRatioValue * this.TensionRatioValue )
@@ -1081,7 +1081,7 @@ namespace App.Joints
             webShearBottomFinal.SetData_SafetyFactors( this.BoltRowSpacing, this.HaunchDepth, this.SlabConcreteStrength );
             webShearBottomFinal.Calculate();
             this.PlateRatios.Add( aLc, webShearBottomFinal.F_CWS_Rd_final );
-            this.StiffenerRatios.Add( aLc, webShearBottomFinal.k_1 );
+            this.StiffenerRatios.Add( aLc, webShearBottomFinal.KFactor );
 
             CColumnWebInCompression_Cpnt webCompressionBottom = new CColumnWebInCompression_Cpnt( ResourceLoader.arr( 1793 ), "", this.fLog );
             this.WebCompressionB.Add( aLc, webCompressionBottom );
@@ -1212,7 +1212,7 @@ namespace App.Joints
             webCompressionFinal.SetLoading( this.xk( aLc ), this.xl( aLc ) );
             webCompressionFinal.Calculate();
             this.EndPlateRatios.Add( aLc, webCompressionFinal.F_CWC_Rd_final );
-            this.BearingRatios.Add( aLc, webCompressionFinal.k_2 );
+            this.BearingRatios.Add( aLc, webCompressionFinal.InitialStiffness );
 
             CSlabReinforcement_Cpnt slabReinforcementFinal = new CSlabReinforcement_Cpnt( ResourceLoader.arr( 1836 ), "", this.fLog );
             this.SlabReinforcementB.Add( aLc, slabReinforcementFinal );

@@ -304,9 +304,9 @@ namespace App.Joints {
                 // The indexers WebShearPanelsC[id] and WebCompressionA[id] assume every
                 // execution-state case has an entry in both dictionaries. A missing key throws
                 // here.
-                h.AddRow(tr(15643), tr(3319), ResourceLoader.arr(3724), CUnts.GetFormattedValuePlusUnit(EUnit.Force, WeldRatiosByRow[id]), ResourceLoader.arr(3761), CUnts.GetFormattedValuePlusUnit(EUnit.Length, WebShearPanelsC[id].k_1));
-                h.AddRow("", tr(3368), ResourceLoader.arr(3788), CUnts.GetFormattedValuePlusUnit(EUnit.Force, FlangeRatios[id]), ResourceLoader.arr(3825), CUnts.GetFormattedValuePlusUnit(EUnit.Length, WebCompressionA[id].k_2));
-                h.AddRow("", tr(3852), ResourceLoader.arr(3915), CUnts.GetFormattedValuePlusUnit(EUnit.Force, ConnectionWeight), ResourceLoader.arr(3952), CUnts.GetFormattedValuePlusUnit(EUnit.Length, FlangeAndWebCompression.k_7));
+                h.AddRow(tr(15643), tr(3319), ResourceLoader.arr(3724), CUnts.GetFormattedValuePlusUnit(EUnit.Force, WeldRatiosByRow[id]), ResourceLoader.arr(3761), CUnts.GetFormattedValuePlusUnit(EUnit.Length, WebShearPanelsC[id].KFactor));
+                h.AddRow("", tr(3368), ResourceLoader.arr(3788), CUnts.GetFormattedValuePlusUnit(EUnit.Force, FlangeRatios[id]), ResourceLoader.arr(3825), CUnts.GetFormattedValuePlusUnit(EUnit.Length, WebCompressionA[id].InitialStiffness));
+                h.AddRow("", tr(3852), ResourceLoader.arr(3915), CUnts.GetFormattedValuePlusUnit(EUnit.Force, ConnectionWeight), ResourceLoader.arr(3952), CUnts.GetFormattedValuePlusUnit(EUnit.Length, FlangeAndWebCompression.StiffnessCoefficient));
                 h.AddRow("", tr(3979), ResourceLoader.arr(4038), CUnts.GetFormattedValuePlusUnit(EUnit.Force, CompressionCapacityByRow[id]));
                 // An empty row separates each group of components in the table.
                 h.AddRow();

@@ -546,7 +546,7 @@ namespace App.Joints
             BendingMoment = aBolts.p1.Length != 0 ? aBolts.p1[0] : double.NaN;
             WebBucklingLength = aBolts.A;
             FlangeCapacity = aBolts.A_s;
-            WebShearArea = EN1993_1_8.GetBoltUltimateStrength(aBolts.BoltClass, null);
+            WebShearArea = RALDATIA.Eurocode.EN1993_1_8.GetBoltUltimateStrength(aBolts.BoltClass, null);
             WebCapacity = aBolts.k_b;
             WeldThroatSize2 = aBolts.m_n;
             PlateWidth2 = aBolts.h_w;
@@ -606,7 +606,7 @@ namespace App.Joints
                 {
                     if (HasShearCheckState)
                     {
-                        if (this.Lcs[actItem].__n4bf5122f344554c53bde2ebb)
+                        if (this.Lcs[actItem].IsFinalState)
                         {
 #if !VSTO_CAD
                             if (this.xg(actItem) >= 0)
@@ -654,7 +654,7 @@ namespace App.Joints
                 {
                     if (HasCompressionCheckState)
                     {
-                        if (this.Lcs[actItem].__n4bf5122f344554c53bde2ebb)
+                        if (this.Lcs[actItem].IsFinalState)
                         {
 #if !VSTO_CAD
                             if (this.xg(actItem) < 0)

@@ -248,7 +248,7 @@ namespace App.Joints
             // case must add exactly one entry here.
             FComponent_Column_FD_Rd.Add(aLc, CMathHelper.MinValue(F_Area_Rd, F_Bear_Rd, F_Shear_Rd));
 
-            F_BeamFlange_Rd = beamCpnt.F_Rd;
+            F_BeamFlange_Rd = beamCpnt.DesignResistance;
 
             CSlabReinforcement_Cpnt lSlabCpnt = new CSlabReinforcement_Cpnt(ResourceLoader.arr(1759), "", fLog);
             // Each per-load-case dictionary uses Add, so calling DoCalculate twice for the same
@@ -393,7 +393,7 @@ namespace App.Joints
 
             // The moment resistance is listed only for load cases whose flag is set, while the
             // column component force is always listed.
-            if (Lcs[aLc].__n4bf5122f344554c53bde2ebb)
+            if (Lcs[aLc].IsFinalState)
             {
                 if (M_Rd.ContainsKey(aLc))
                 {
@@ -449,7 +449,7 @@ namespace App.Joints
 
                         foreach (var item in compCpnt_Top)
                         {
-                            if (Lcs[item.Key].__n4bf5122f344554c53bde2ebb)
+                            if (Lcs[item.Key].IsFinalState)
                             {
                                 aOutput.AddHeading(CLng.TranslateString(CLng.EDest.ProgramLib, ResourceLoader.arr(3169)) + ResourceLoader.arr(3220) + (item.Key + 1) + ResourceLoader.arr(3233) + Lcs[item.Key].Name);
                                 compCpnt_Top[item.Key].Output(aOutput, EOutputSection.All);
@@ -479,12 +479,12 @@ namespace App.Joints
                         {
                             foreach (int lLc in Lcs.Keys)
                             {
-                                if (Lcs[lLc].__n4bf5122f344554c53bde2ebb)
+                                if (Lcs[lLc].IsFinalState)
                                 {
                                     aOutput.AddHeading(ResourceLoader.arr(3694) + (lLc + 1) + ResourceLoader.arr(3233) + Lcs[lLc].Name);
                                     lTableMRd = aOutput.AddTable(6, CLng.TranslateString(CLng.EDest.ProgramLib, ResourceLoader.arr(3533)));
                                     lTableMRd.SetWrapTypes(WrapType.NoWrap, WrapType.NoWrap, WrapType.NoWrap, WrapType.Wrap, WrapType.NoWrap);
-                                    lTableMRd.AddRow("", CLng.TranslateString(CLng.EDest.ProgramLib, ResourceLoader.arr(3852)), ResourceLoader.arr(3915), CUnts.GetFormattedValuePlusUnit(EUnit.Force_kN, F_BeamFlange_Rd), ResourceLoader.arr(3952), CUnts.GetFormattedValuePlusUnit(EUnit.Length_mm, beamCpnt.k_7));
+                                    lTableMRd.AddRow("", CLng.TranslateString(CLng.EDest.ProgramLib, ResourceLoader.arr(3852)), ResourceLoader.arr(3915), CUnts.GetFormattedValuePlusUnit(EUnit.Force_kN, F_BeamFlange_Rd), ResourceLoader.arr(3952), CUnts.GetFormattedValuePlusUnit(EUnit.Length_mm, beamCpnt.StiffnessCoefficient));
                                     // The contact plate row shows its stiffness coefficient as
                                     // positive infinity, meaning it is treated as rigid.
                                     lTableMRd.AddRow("", CLng.TranslateString(CLng.EDest.ProgramLib, ResourceLoader.arr(41561)), ResourceLoader.arr(30087), CUnts.GetFormattedValuePlusUnit(EUnit.Force_kN, F_ContPlate_Rd), ResourceLoader.arr(43351), CUnts.GetFormattedValuePlusUnit(EUnit.Length_mm, double.PositiveInfinity));

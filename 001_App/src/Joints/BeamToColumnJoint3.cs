@@ -380,7 +380,7 @@ namespace App.Joints {
             this.outerGauge = aBolts.p2.Length != 0 ? aBolts.p2[0] : double.NaN;
             this.outerBoltDiameter = aBolts.d;
             this.outerHoleDiameter = aBolts.d_0;
-            this.outerBoltUltimateStrength = EN1993_1_8.GetBoltUltimateStrength(aBolts.BoltClass, null);
+            this.outerBoltUltimateStrength = RALDATIA.Eurocode.EN1993_1_8.GetBoltUltimateStrength(aBolts.BoltClass, null);
             this.outerWeldSize = aBolts.A;
             this.outerPlateOverhang = aBolts.A_s;
             base.Set_DataSection(ResourceLoader.arr(29790));
@@ -403,7 +403,7 @@ namespace App.Joints {
                 + (double.IsNaN(this.innerPitch) ? 0d : 1d / 6d * this.innerBoltRows * (this.innerBoltRows * this.innerBoltRows - 1) * this.innerPitch * this.innerPitch);
             this.innerBoltDiameter = aBolts.d;
             this.innerHoleDiameter = aBolts.d_0;
-            this.innerBoltUltimateStrength = EN1993_1_8.GetBoltUltimateStrength(aBolts.BoltClass, null);
+            this.innerBoltUltimateStrength = RALDATIA.Eurocode.EN1993_1_8.GetBoltUltimateStrength(aBolts.BoltClass, null);
             this.innerWeldSize = aBolts.A;
             this.innerPlateOverhang = aBolts.A_s;
             base.Set_DataSection(ResourceLoader.arr(29815));
@@ -511,7 +511,7 @@ namespace App.Joints {
                 webShear.SetData_SafetyFactors(this.BoltRowSpacing, this.HaunchDepth, this.SlabConcreteStrength);
                 webShear.Calculate();
                 this.columnWebShearResistance.Add(aLc, webShear.F_CWS_Rd_final);
-                this.columnWebShearStiffness.Add(aLc, webShear.k_1);
+                this.columnWebShearStiffness.Add(aLc, webShear.KFactor);
                 RALDATIA.Eurocode.Components.CColumnWebInCompression_Cpnt webCompression = new RALDATIA.Eurocode.Components.CColumnWebInCompression_Cpnt(ResourceLoader.arr(29931), "", this.fLog);
                 this.columnWebCompression.Add(aLc, webCompression);
                 // The load spread length for the web in compression is flange thickness plus
@@ -526,12 +526,12 @@ namespace App.Joints {
                 webCompression.SetLoading(this.xk(aLc), this.xl(aLc));
                 webCompression.Calculate();
                 this.columnWebCompressionResistance.Add(aLc, webCompression.F_CWC_Rd_final);
-                this.columnWebCompressionStiffness.Add(aLc, webCompression.k_2);
+                this.columnWebCompressionStiffness.Add(aLc, webCompression.InitialStiffness);
             }
             // beamFlangeCompression and contactPlate are built once in DoPrepare and hold no load
             // case data. Their resistances are read straight into scalar fields, and the last load
             // case leaves the final value.
-            this.beamFlangeResistance = this.beamFlangeCompression.F_Rd;
+            this.beamFlangeResistance = this.beamFlangeCompression.DesignResistance;
             slabComponent = new RALDATIA.Eurocode.Components.CSlabReinforcement_Cpnt(ResourceLoader.arr(1759), "", this.fLog);
             this.slabReinforcement.Add(aLc, slabComponent);
             slabComponent.SetData_General(this.xm(aLc), this.IsStiffened, this.JointConfig, this.xg(aLc), this.xh(aLc), false);
@@ -1004,7 +1004,7 @@ namespace App.Joints {
             this.xe(aLc, initialStiffness[aLc], System.Double.NaN);
             mainResults = new RALDATIA.Library.Calculation.CCalcRess(this.fLog, this.fMessages);
             mainResults.SetActGroup(ResourceLoader.arr(2115));
-            if (base.Lcs[aLc].__n4bf5122f344554c53bde2ebb) {
+            if (base.Lcs[aLc].IsFinalState) {
                 // The moment and stiffness results are reported only for load cases with the flag
                 // set. ContainsKey guards keep the lookups valid for every branch above.
                 if (this.momentResistance.ContainsKey(aLc)) {
@@ -1064,7 +1064,7 @@ namespace App.Joints {
                             {
                                 while (webShearEnumerator.MoveNext()) {
                                     System.Collections.Generic.KeyValuePair<int, RALDATIA.Eurocode.Components.CColumnWebInShear_Cpnt> webShearEntry = webShearEnumerator.Current;
-                                    if (base.Lcs[webShearEntry.Key].__n4bf5122f344554c53bde2ebb) {
+                                    if (base.Lcs[webShearEntry.Key].IsFinalState) {
                                         aOutput.AddHeading(CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(3319)) 
                                                         + ResourceLoader.arr(3220) 
                                                         + (webShearEntry.Key + 1) 
@@ -1078,7 +1078,7 @@ namespace App.Joints {
                             {
                                 while (webCompressionEnumerator.MoveNext()) {
                                     System.Collections.Generic.KeyValuePair<int, RALDATIA.Eurocode.Components.CColumnWebInCompression_Cpnt> webCompressionEntry = webCompressionEnumerator.Current;
-                                    if (base.Lcs[webCompressionEntry.Key].__n4bf5122f344554c53bde2ebb) {
+                                    if (base.Lcs[webCompressionEntry.Key].IsFinalState) {
                                         aOutput.AddHeading(CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(3368)) 
                                                         + ResourceLoader.arr(3220) 
                                                         + (webCompressionEntry.Key + 1) 
@@ -1095,7 +1095,7 @@ namespace App.Joints {
                         {
                             while (slabEnumerator.MoveNext()) {
                                 System.Collections.Generic.KeyValuePair<int, RALDATIA.Eurocode.Components.CSlabReinforcement_Cpnt> slabEntry = slabEnumerator.Current;
-                                if (base.Lcs[slabEntry.Key].__n4bf5122f344554c53bde2ebb) {
+                                if (base.Lcs[slabEntry.Key].IsFinalState) {
                                     aOutput.AddHeading(CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(3169)) 
                                                     + ResourceLoader.arr(3220) 
                                                     + (slabEntry.Key + 1) 
@@ -1133,7 +1133,7 @@ namespace App.Joints {
                         if (((this.JointConfig == RALDATIA.Eurocode.Components.EJointConfig2.AllBolted) 
                                     || (this.IsStiffened == true))) {
                             foreach (int loadCase in base.Lcs.Keys) {
-                                if (base.Lcs[loadCase].__n4bf5122f344554c53bde2ebb) {
+                                if (base.Lcs[loadCase].IsFinalState) {
                                     aOutput.AddHeading(ResourceLoader.arr(3694) 
                                                     + (loadCase + 1) 
                                                     + ResourceLoader.arr(3233) 
@@ -1155,14 +1155,14 @@ namespace App.Joints {
                                                     ResourceLoader.arr(3724), 
                                                     CUnts.GetFormattedValuePlusUnit(EUnit.KN, this.columnWebShearResistance[loadCase]), 
                                                     ResourceLoader.arr(3761), 
-                                                    CUnts.GetFormattedValuePlusUnit(EUnit.mmm, this.columnWebShear[loadCase].k_1)});
+                                                    CUnts.GetFormattedValuePlusUnit(EUnit.mmm, this.columnWebShear[loadCase].KFactor)});
                                         table.AddRow(new object[] {
                                                     "", 
                                                     CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(3368)), 
                                                     ResourceLoader.arr(3788), 
                                                     CUnts.GetFormattedValuePlusUnit(EUnit.KN, this.columnWebCompressionResistance[loadCase]), 
                                                     ResourceLoader.arr(3825), 
-                                                    CUnts.GetFormattedValuePlusUnit(EUnit.mmm, this.columnWebCompression[loadCase].k_2)});
+                                                    CUnts.GetFormattedValuePlusUnit(EUnit.mmm, this.columnWebCompression[loadCase].InitialStiffness)});
                                     }
                                     table.AddRow(new object[] {
                                                 "", 
@@ -1170,7 +1170,7 @@ namespace App.Joints {
                                                 ResourceLoader.arr(3915), 
                                                 CUnts.GetFormattedValuePlusUnit(EUnit.KN, this.beamFlangeResistance), 
                                                 ResourceLoader.arr(3952), 
-                                                CUnts.GetFormattedValuePlusUnit(EUnit.mmm, this.beamFlangeCompression.k_7)});
+                                                CUnts.GetFormattedValuePlusUnit(EUnit.mmm, this.beamFlangeCompression.StiffnessCoefficient)});
                                     // The contact plate is treated as rigid, so its stiffness is
                                     // printed as infinite.
                                     table.AddRow(new object[] {

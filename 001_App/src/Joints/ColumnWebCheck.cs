@@ -297,7 +297,7 @@ namespace App.Joints
 			vCWC_con.Calculate();
 			compressionConstrByLc.Add(aLc, vCWC_con.F_CWC_Rd_constr);
 			compressionFinalByLc.Add(aLc, vCWC_con.F_CWC_Rd_final);
-			compressionK2ByLc.Add(aLc, vCWC_con.k_2);
+			compressionK2ByLc.Add(aLc, vCWC_con.InitialStiffness);
 
 			// Tension resistance transverse | construction stage
 
@@ -321,12 +321,12 @@ namespace App.Joints
 			vCWT_con.SetData_Stiffener(IsFlangeCheckFailed, ForceTension, ForceCompression, ShearCapacity, MomentCapacity, NormalStress, ShearStress, VonMisesStress);
 			vCWT_con.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, HaunchDepth, SlabConcreteStrength);
 			vCWT_con.Calculate();
-			tensionByLc.Add(aLc, vCWT_con.F_CWT_Rd);
-			tensionK3ByLc.Add(aLc, vCWT_con.k_3);
+			tensionByLc.Add(aLc, vCWT_con.ColumnWebInTensionResistance);
+			tensionK3ByLc.Add(aLc, vCWT_con.ReductionCoefficientK3);
 
 			// This reads the shared component's result. The component is set up once in DoPrepare,
 			// and the same value is used for every load case.
-			beamFlangeCompressionResistance = beamFlangeCompression.F_Rd;
+			beamFlangeCompressionResistance = beamFlangeCompression.DesignResistance;
 
 			// Slab reinforcement
 
@@ -373,7 +373,7 @@ namespace App.Joints
 			vCWS_con.Calculate();
 			shearConstrByLc.Add(aLc, vCWS_con.F_CWS_Rd_constr);
 			shearFinalByLc.Add(aLc, vCWS_con.F_CWS_Rd_final);
-			shearK1ByLc.Add(aLc, vCWS_con.k_1);
+			shearK1ByLc.Add(aLc, vCWS_con.KFactor);
 
 			// Passing +Infinity in place of the shear resistance lets MinValue ignore the shear
 			// component when azc(aLc) is false, so the row is then governed by web compression and
@@ -426,7 +426,7 @@ namespace App.Joints
 			vCWS_fin.Calculate();
 			shearEndConstrByLc.Add(aLc, vCWS_fin.F_CWS_Rd_constr);
 			shearEndFinalByLc.Add(aLc, vCWS_fin.F_CWS_Rd_final);
-			shearEndK1ByLc.Add(aLc, vCWS_fin.k_1);
+			shearEndK1ByLc.Add(aLc, vCWS_fin.KFactor);
 
 			// Tension resistance transverse | final stage
 
@@ -444,8 +444,8 @@ namespace App.Joints
 			vCWT_fin.SetData_Stiffener(IsWebCheckFailed, ForceTension, ForceCompression, ShearCapacity, MomentCapacity, NormalStress, ShearStress, VonMisesStress);
 			vCWT_fin.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, HaunchDepth, SlabConcreteStrength);
 			vCWT_fin.Calculate();
-			tensionEndByLc.Add(aLc, vCWT_fin.F_CWT_Rd);
-			tensionEndK3ByLc.Add(aLc, vCWT_fin.k_3);
+			tensionEndByLc.Add(aLc, vCWT_fin.ColumnWebInTensionResistance);
+			tensionEndK3ByLc.Add(aLc, vCWT_fin.ReductionCoefficientK3);
 
 			// This reads a second result from the slab component already calculated above; no new
 			// component is built for it.
@@ -510,7 +510,7 @@ namespace App.Joints
 			vCWC_fin_lc.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
 			vCWC_fin_lc.SetLoading(xk(aLc), xl(aLc));
 			vCWC_fin_lc.Calculate();
-			compressionZoneK2ByLc.Add(aLc, vCWC_fin_lc.k_2);
+			compressionZoneK2ByLc.Add(aLc, vCWC_fin_lc.InitialStiffness);
 
 			RALDATIA.Eurocode.Components.CSlabReinforcement_Cpnt vSLC_fin_lc =
 				new RALDATIA.Eurocode.Components.CSlabReinforcement_Cpnt(ResourceLoader.arr(1836), "", fLog);
@@ -815,7 +815,7 @@ namespace App.Joints
 							                    	{
 							                    		"", CLng.TranslateString(CLng.EDest.Document, ResourceLoader.arr(3852)), ResourceLoader.arr(3915),
 							                    		CUnts.GetFormattedValuePlusUnit(EUnit.stress, beamFlangeCompressionResistance),
-							                    		ResourceLoader.arr(3952), CUnts.GetFormattedValuePlusUnit(EUnit.length, beamFlangeCompression.k_7)
+							                    		ResourceLoader.arr(3952), CUnts.GetFormattedValuePlusUnit(EUnit.length, beamFlangeCompression.StiffnessCoefficient)
 							                    	});
 							vTableResult.AddRow(new object[]
 							                    	{

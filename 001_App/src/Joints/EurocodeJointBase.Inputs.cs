@@ -153,7 +153,7 @@ namespace App.Joints
             double sigma_com_a_Ed, double sigma_com_c_Ed)
         {
             SetLoading(aName, aLc, aIsConstructionState);
-            RALDATIA.Library.Helper.CVector lX = Get_X_c_Ed(aLc);
+            RALDATIA.Library.Vector.CVector lX = Get_X_c_Ed(aLc);
             lX[0] = V_Ed;
             lX[1] = M_Ed;
             lX[2] = M_Ed_other;

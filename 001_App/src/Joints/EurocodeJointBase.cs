@@ -94,7 +94,7 @@ namespace App.Joints
         }
 
         /// <summary>
-        /// Same test as above for load cases flagged __n4bf5122f344554c53bde2ebb, with xg &gt;= 0.
+        /// Same test as above for load cases flagged IsFinalState, with xg &gt;= 0.
         /// </summary>
         protected virtual bool AnySeismicLoadPositive
         {
@@ -102,7 +102,7 @@ namespace App.Joints
             {
                 foreach (int loadCase in this.Lcs.Keys)
                 {
-                    if (this.Lcs[loadCase].__n4bf5122f344554c53bde2ebb)
+                    if (this.Lcs[loadCase].IsFinalState)
                     {
                         if (this.xg(loadCase) >= 0)
                         {
@@ -136,7 +136,7 @@ namespace App.Joints
         }
 
         /// <summary>
-        /// True if any load case flagged __n4bf5122f344554c53bde2ebb has xg strictly below zero.
+        /// True if any load case flagged IsFinalState has xg strictly below zero.
         /// </summary>
         protected virtual bool AnySeismicLoadNegative
         {
@@ -144,7 +144,7 @@ namespace App.Joints
             {
                 foreach (int loadCase in this.Lcs.Keys)
                 {
-                    if (this.Lcs[loadCase].__n4bf5122f344554c53bde2ebb)
+                    if (this.Lcs[loadCase].IsFinalState)
                     {
                         if (this.xg(loadCase) < 0)
                         {
@@ -157,7 +157,7 @@ namespace App.Joints
         }
 
         /// <summary>
-        /// Load cases that are neither construction state nor flagged __n4bf5122f344554c53bde2ebb
+        /// Load cases that are neither construction state nor flagged IsFinalState
         /// never count here.
         /// </summary>
         protected bool HasPositiveLoad
@@ -230,16 +230,16 @@ namespace App.Joints
             base.DoAfterCalculation();
             // These dictionaries are filled only after the base calculation has run. They stay
             // null until DoAfterCalculation is called.
-            this.loadCaseValues1 = base.__n67586e98fad27da0b9968bc0(ResourceLoader.arr(14911));
-            this.loadCaseValues2 = base.__n67586e98fad27da0b9968bc0(ResourceLoader.arr(14969));
-            this.loadCaseValues3 = base.__n67586e98fad27da0b9968bc0(ResourceLoader.arr(2383));
-            this.loadCaseValues4 = base.__n67586e98fad27da0b9968bc0(ResourceLoader.arr(2124));
-            this.loadCaseValues5 = base.__n67586e98fad27da0b9968bc0(ResourceLoader.arr(2699));
-            this.loadCaseValues6 = base.__n67586e98fad27da0b9968bc0(ResourceLoader.arr(2469));
-            this.loadCaseValues7 = base.__n67586e98fad27da0b9968bc0(ResourceLoader.arr(2206));
-            this.loadCaseValues8 = base.__n67586e98fad27da0b9968bc0(ResourceLoader.arr(2551));
-            this.loadCaseValues9 = base.__n67586e98fad27da0b9968bc0(ResourceLoader.arr(2272));
-            this.loadCaseValues10 = base.__n67586e98fad27da0b9968bc0(ResourceLoader.arr(2617));
+            this.loadCaseValues1 = base.Get_Lcs_Dictionary(ResourceLoader.arr(14911));
+            this.loadCaseValues2 = base.Get_Lcs_Dictionary(ResourceLoader.arr(14969));
+            this.loadCaseValues3 = base.Get_Lcs_Dictionary(ResourceLoader.arr(2383));
+            this.loadCaseValues4 = base.Get_Lcs_Dictionary(ResourceLoader.arr(2124));
+            this.loadCaseValues5 = base.Get_Lcs_Dictionary(ResourceLoader.arr(2699));
+            this.loadCaseValues6 = base.Get_Lcs_Dictionary(ResourceLoader.arr(2469));
+            this.loadCaseValues7 = base.Get_Lcs_Dictionary(ResourceLoader.arr(2206));
+            this.loadCaseValues8 = base.Get_Lcs_Dictionary(ResourceLoader.arr(2551));
+            this.loadCaseValues9 = base.Get_Lcs_Dictionary(ResourceLoader.arr(2272));
+            this.loadCaseValues10 = base.Get_Lcs_Dictionary(ResourceLoader.arr(2617));
             foreach (int loadCase in this.Lcs.Keys)
             {
                 bool isOk = true;
@@ -455,10 +455,10 @@ namespace App.Joints
                                     foreach (int loadCase in this.Lcs.Keys)
                                     {
                                         // Rows are written only for load cases flagged
-                                        // __n4bf5122f344554c53bde2ebb that also have an entry in
+                                        // IsFinalState that also have an entry in
                                         // stiffnessClassesByLoad. Other cases are skipped, not
                                         // shown as blank rows.
-                                        if (this.Lcs[loadCase].__n4bf5122f344554c53bde2ebb)
+                                        if (this.Lcs[loadCase].IsFinalState)
                                         {
                                             if (this.stiffnessClassesByLoad.ContainsKey(loadCase))
                                             {
@@ -493,7 +493,7 @@ namespace App.Joints
                                     {
                                         // Same filter as the first classification table, applied
                                         // to stiffnessClassesAltByLoad and the xz values.
-                                        if (this.Lcs[loadCase].__n4bf5122f344554c53bde2ebb)
+                                        if (this.Lcs[loadCase].IsFinalState)
                                         {
                                             if (this.stiffnessClassesAltByLoad.ContainsKey(loadCase))
                                             {

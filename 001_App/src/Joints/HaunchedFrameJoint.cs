@@ -236,18 +236,18 @@ namespace App.Joints
 
             //Component Column Web in Shear
             fColWebInShear.Add(aLc, new CColumnWebInShear_Cpnt(ResourceLoader.arr(1766), "", fLog));
-            fColWebInShear[aLc].SetData_General(__nca358758f6d27e6cf4527293(aLc), fz, fz, N_c1_Ed(aLc), false, false,
+            fColWebInShear[aLc].SetData_General(GetBeta(aLc), fz, fz, N_c1_Ed(aLc), false, false,
                                 betaIsAssumedAs1(aLc), IsHorizStiffContinuous);
             fColWebInShear[aLc].SetData_Column_IH(SuppMember_Section_IH, IsTopOfColumn, false, double.NaN, double.NaN, lE);
             fColWebInShear[aLc].SetData_Stiffener(IsBottomStiff, IsTopStiff, IsDiagStiff, t_st, b_st, e_st, f_y_st, d_st, a_w_st);
             fColWebInShear[aLc].SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
-            fColWebInShear[aLc].SetData_SafetyFactors(gamma_M0, gamma_M2);
+            fColWebInShear[aLc].SetData_SafetyFactors(gamma_M0, gamma_M2, double.NaN);
             fColWebInShear[aLc].Calculate();
 
             // The resistance and stiffness coefficient are stored per load case because the
             // component's inputs vary with the load case.
             F_Ed_w_to_act.Add(aLc, fColWebInShear[aLc].F_CWS_Rd_constr);
-            F_wp__k1.Add(aLc, fColWebInShear[aLc].k_1);
+            F_wp__k1.Add(aLc, fColWebInShear[aLc].KFactor);
 
             //Component Column Web in compression
             fColWebInCompression.Add(aLc, new CColumnWebInCompression_Cpnt(ResourceLoader.arr(1741), "", fLog));
@@ -257,25 +257,25 @@ namespace App.Joints
             {
                 // Load width is t_f + 2·√2·a, where √2·a is the fillet leg on each side of the
                 // flange. For example, t_f = 15 mm and a = 5 mm give about 29.1 mm.
-                fColWebInCompression[aLc].SetData_General(t_f__LowerHaunch1_proj + 2 * Math.Sqrt(2) * a_f_LowerHaunch__1, __nca358758f6d27e6cf4527293(aLc), false, false, betaIsAssumedAs1(aLc));
+                fColWebInCompression[aLc].SetData_General(t_f__LowerHaunch1_proj + 2 * Math.Sqrt(2) * a_f_LowerHaunch__1, GetBeta(aLc), false, false, betaIsAssumedAs1(aLc));
                 fColWebInCompression[aLc].SetData_Beam_IH(b__LowerHaunch__1, t_f__LowerHaunch__1, f_y_f_b);
             }
             else
             {
-                fColWebInCompression[aLc].SetData_General(t_fu_b_proj + 2 * Math.Sqrt(2) * fa_f_b, __nca358758f6d27e6cf4527293(aLc), false, false, betaIsAssumedAs1(aLc));
+                fColWebInCompression[aLc].SetData_General(t_fu_b_proj + 2 * Math.Sqrt(2) * fa_f_b, GetBeta(aLc), false, false, betaIsAssumedAs1(aLc));
                 fColWebInCompression[aLc].SetData_Beam_IH(Beam_Section_IH);
             }
             fColWebInCompression[aLc].SetData_Column_IH(SuppMember_Section_IH, false, double.NaN);
             fColWebInCompression[aLc].SetData_Stiffener(IsBottomStiff, t_st, b_st, e_st, f_y_st, a_w_st);
             fColWebInCompression[aLc].SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
-            fColWebInCompression[aLc].SetData_SafetyFactors(gamma_M0, gamma_M1);
+            fColWebInCompression[aLc].SetData_SafetyFactors(gamma_M0, gamma_M1, double.NaN);
             // The column web compression is reduced by the column axial stress computed from the
             // column moment and normal force.
-            fColWebInCompression[aLc].SetLoading(__n67586e98fad27da0b9968bc0(M_c1_Ed(aLc), N_c1_Ed(aLc), SuppMember_Section_IH));
+            fColWebInCompression[aLc].SetLoading(GetA_tw_req(M_c1_Ed(aLc), N_c1_Ed(aLc), SuppMember_Section_IH), double.NaN);
             fColWebInCompression[aLc].Calculate();
 
             F_wc__k1.Add(aLc, fColWebInCompression[aLc].F_CWC_Rd_constr);
-            k_wc__k2.Add(aLc, fColWebInCompression[aLc].k_2);
+            k_wc__k2.Add(aLc, fColWebInCompression[aLc].InitialStiffness);
 
             //Component Column Web in Tension
             fColWebInTension.Add(aLc, new CColumnWebInTension_Cpnt(ResourceLoader.arr(1750), "", fLog));
@@ -288,20 +288,20 @@ namespace App.Joints
             double b_eff = (Is_UpperHaunch__1 ? t_f__UpperHaunch1_proj + 2 * Math.Sqrt(2) * a_f_UpperHaunch__1 : t_fo_b_proj + 2 * Math.Sqrt(2) * fa_f_b)
                 + (2.5 * (as_c + t_f_c))
                 + (IsTopOfColumn ? Math.Min(2.5*(as_c+t_f_c), ColExt - (Is_UpperHaunch__1? h__UpperHaunch__1 + Math.Sqrt(2)*a_f_UpperHaunch__1 : Math.Sqrt(2)*fa_f_b)) : (2.5 * (as_c + t_f_c)));
-            fColWebInTension[aLc].SetData_General(b_eff, b_eff, __nca358758f6d27e6cf4527293(aLc));
+            fColWebInTension[aLc].SetData_General(b_eff, b_eff, GetBeta(aLc));
             fColWebInTension[aLc].SetData_Beam_IH(Beam_Section_IH);
             fColWebInTension[aLc].SetData_Column_IH(SuppMember_Section_IH, false, double.NaN);
             fColWebInTension[aLc].SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
             fColWebInTension[aLc].SetData_Stiffener(IsTopStiff, t_st, b_st, a_f_st, a_w_st, e_st, f_y_st, f_u_st);
-            fColWebInTension[aLc].SetData_SafetyFactors(gamma_M0, gamma_M1, gamma_M2);
+            fColWebInTension[aLc].SetData_SafetyFactors(gamma_M0, gamma_M1, gamma_M2, double.NaN);
             fColWebInTension[aLc].Calculate();
-            F_wt__k1.Add(aLc, fColWebInTension[aLc].F_CWT_Rd);
+            F_wt__k1.Add(aLc, fColWebInTension[aLc].ColumnWebInTensionResistance);
             // k_3 is a single field, so after all load cases it holds the value from the last one
             // calculated. The stiffness below uses the value from the current case.
-            k_eff_k1 = fColWebInTension[aLc].k_3;
+            k_eff_k1 = fColWebInTension[aLc].ReductionCoefficientK3;
             //composition ---------------------------------------------------
             if (Is_LowerHaunch__1) fF_haunch_Rd = fHaunchCompFlange.F_Rd;
-            else fF_add_Rd = fBeamCompFlange.F_Rd;
+            else fF_add_Rd = fBeamCompFlange.DesignResistance;
 
             // A lower haunch also loads the beam web at the haunch toe. This is modelled as a
             // column-web-in-compression component with the beam as the "column".
@@ -335,8 +335,8 @@ namespace App.Joints
                 fHaunchCompFlange_ColWebInCompression.SetData_Stiffener(IsLowerBeamStiffener__1, t_f__LowerHaunch__1, b_st_specific
                     , e_st_specific, f_y_st_specific, a_w_st_specific, f_u_st_specific, beta_w);
 
-                fHaunchCompFlange_ColWebInCompression.SetData_SafetyFactors(gamma_M0, gamma_M1, gamma_M2: gamma_M2);
-                fHaunchCompFlange_ColWebInCompression.SetLoading(__n67586e98fad27da0b9968bc0(M_b_Ed(aLc), N_b_Ed(aLc), Beam_Section_IH));
+                fHaunchCompFlange_ColWebInCompression.SetData_SafetyFactors(gamma_M0, gamma_M1, double.NaN, gamma_M2);
+                fHaunchCompFlange_ColWebInCompression.SetLoading(GetA_tw_req(M_b_Ed(aLc), N_b_Ed(aLc), Beam_Section_IH), double.NaN);
                 fHaunchCompFlange_ColWebInCompression.Calculate();
 
                 // Converts the web resistance at the toe into force along the haunch flange by the
@@ -565,7 +565,7 @@ namespace App.Joints
             lAllResults.AddResult(new CDoubleRes(ResourceLoader.arr(47188), ResourceLoader.arr(5315)
                 , a_w_axis, CUnts.GetUnit(EUnit.eMillimeter), CLng.TranslateString(CLng.EDest.eGui, ResourceLoader.arr(47203)), "", ""));
             lAllResults.AddResult(new CDoubleRes(ResourceLoader.arr(47256), ResourceLoader.arr(47265)
-                , __nca358758f6d27e6cf4527293(aLc), CUnts.GetUnit(EUnit.e_1), CLng.TranslateString(CLng.EDest.eGui, ResourceLoader.arr(47286)), "", ""));
+                , GetBeta(aLc), CUnts.GetUnit(EUnit.e_1), CLng.TranslateString(CLng.EDest.eGui, ResourceLoader.arr(47286)), "", ""));
             lAllResults.AddResult(new CDoubleRes(ResourceLoader.arr(47311), ResourceLoader.arr(4038)
                 , F_c_Rd[aLc], CUnts.GetUnit(EUnit.eKiloNewton), CLng.TranslateString(CLng.EDest.eGui, ResourceLoader.arr(3979)), "", ""));
             if (JointConfig == EJointConfig2.eOneSidedBeam)
@@ -586,7 +586,7 @@ namespace App.Joints
             else
             {
                 lAllResults.AddResult(new CDoubleRes(ResourceLoader.arr(47565), ResourceLoader.arr(47576)
-                    , fBeamCompFlange.F_Rd, CUnts.GetUnit(EUnit.eKiloNewton), CLng.TranslateString(CLng.EDest.eGui, ResourceLoader.arr(3852)), "", ""));
+                    , fBeamCompFlange.DesignResistance, CUnts.GetUnit(EUnit.eKiloNewton), CLng.TranslateString(CLng.EDest.eGui, ResourceLoader.arr(3852)), "", ""));
             }
 
             MainResults.Add(aLc, lAllResults);
@@ -635,7 +635,7 @@ namespace App.Joints
                                 , CUnts.GetUnit(EUnit.eMillimeter), ResourceLoader.arr(47611), ""));
                             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(47672), fHaunchCompFlange_ColWebInCompression.Lambda_p
                                 , CUnts.GetUnit(EUnit.e_1), ResourceLoader.arr(47717), ResourceLoader.arr(47786)));
-                            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(47823), fHaunchCompFlange_ColWebInCompression.Roh
+                            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(47823), fHaunchCompFlange_ColWebInCompression.Rho
                                 , CUnts.GetUnit(EUnit.e_1), ResourceLoader.arr(47844), ResourceLoader.arr(47903)));
                             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(47924), fHaunchCompFlange_ColWebInCompression.Omega
                                 , CUnts.GetUnit(EUnit.e_1), ResourceLoader.arr(47945), ResourceLoader.arr(48008)));
@@ -710,11 +710,11 @@ namespace App.Joints
                             lTable.AddRow(new object[] { CLng.TranslateString(CLng.EDest.e101, ResourceLoader.arr(15643))
                                 , CLng.TranslateString(CLng.EDest.e101, ResourceLoader.arr(3319))
                                 , ResourceLoader.arr(3724), CUnts.GetFormattedValuePlusUnit(EUnit.eKiloNewton, F_Ed_w_to_act[lLc])
-                                , ResourceLoader.arr(3761), CUnts.GetFormattedValuePlusUnit(EUnit.eMillimeter, fColWebInShear[lLc].k_1) });
+                                , ResourceLoader.arr(3761), CUnts.GetFormattedValuePlusUnit(EUnit.eMillimeter, fColWebInShear[lLc].KFactor) });
 
                             lTable.AddRow(new object[] { "", CLng.TranslateString(CLng.EDest.e101, ResourceLoader.arr(3368))
                                 , ResourceLoader.arr(3788), CUnts.GetFormattedValuePlusUnit(EUnit.eKiloNewton, F_wc__k1[lLc])
-                                , ResourceLoader.arr(3825), CUnts.GetFormattedValuePlusUnit(EUnit.eMillimeter, fColWebInCompression[lLc].k_2) });
+                                , ResourceLoader.arr(3825), CUnts.GetFormattedValuePlusUnit(EUnit.eMillimeter, fColWebInCompression[lLc].InitialStiffness) });
 
                             if (Is_LowerHaunch__1)
                             {
@@ -728,7 +728,7 @@ namespace App.Joints
                             {
                                 lTable.AddRow(new object[] { "", CLng.TranslateString(CLng.EDest.e101, ResourceLoader.arr(3852))
                                     , ResourceLoader.arr(3915), CUnts.GetFormattedValuePlusUnit(EUnit.eKiloNewton, fF_add_Rd), ResourceLoader.arr(3952)
-                                    , CUnts.GetFormattedValuePlusUnit(EUnit.eMillimeter, fBeamCompFlange.k_7) });
+                                    , CUnts.GetFormattedValuePlusUnit(EUnit.eMillimeter, fBeamCompFlange.StiffnessCoefficient) });
                             }
                             lTable.AddRow(new object[] { "", CLng.TranslateString(CLng.EDest.e101, ResourceLoader.arr(3979))
                                 , ResourceLoader.arr(4038), CUnts.GetFormattedValuePlusUnit(EUnit.eKiloNewton, F_c_Rd[lLc]) });
