@@ -563,15 +563,19 @@ namespace App.Joints
         }
 
         /// <summary>
-        /// Which checks were already made elsewhere: for the construction and the final state, on
-        /// the positive (shear) and negative (compression) side.
+        /// The calculation options (company data): which checks were already made elsewhere, for
+        /// the construction and the final state, on the positive (shear) and negative
+        /// (compression) side.
         /// </summary>
-        internal void SetStateChecks(bool aHasConstructionStateShear, bool aHasConstructionStateCompression, bool aHasShearCheckState, bool aHasCompressionCheckState)
+        internal void SetCalculationOptions(bool aHasConstructionStateShear, bool aHasConstructionStateCompression, bool aHasShearCheckState, bool aHasCompressionCheckState)
         {
             HasConstructionStateShear = aHasConstructionStateShear;
             HasConstructionStateCompression = aHasConstructionStateCompression;
             HasShearCheckState = aHasShearCheckState;
             HasCompressionCheckState = aHasCompressionCheckState;
+            Set_DataSection(Sections.ST_CalcOpts);
+            Set_DataSection(Sections.ST_SlabSteelBarLength);
+            Set_DataSection(Sections.Material_MinSlabWidth);
         }
 
         protected override bool AnyConstructionLoadPositive

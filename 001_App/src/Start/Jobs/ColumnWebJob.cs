@@ -1,0 +1,27 @@
+using System.IO;
+using App.Joints;
+using RALDATIA.Library.Messages;
+using static RALDATIA.Eurocode.EN1993_App;
+
+namespace App.Start
+{
+    /// <summary>
+    /// Welded composite joint, column web in construction and final stage (ColumnWebCheck). Input: the composite joint's data (see CCompositeJob), flangeWeld, webWeld.
+    /// </summary>
+    public class ColumnWebJob : CJob
+    {
+        public override string Name
+        {
+            get { return "columnweb"; }
+        }
+
+        public override int Run(string[] aArgs, TextWriter aOut)
+        {
+            CInput input = CLatticeJob.Load(aArgs, Name);
+            ColumnWebCheck joint = new ColumnWebCheck("columnweb", "Welded composite joint", new CMessages());
+            CCompositeJob.SetJoint(joint, input);
+            joint.SetWelds(CLatticeJob.Read<CWeld>(input, "flangeWeld"), CLatticeJob.Read<CWeld>(input, "webWeld"));
+            return CLatticeJob.Calculate(joint, aOut);
+        }
+    }
+}
