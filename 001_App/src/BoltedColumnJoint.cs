@@ -195,6 +195,7 @@ namespace App
         beamFlangeComponent = new CBeamFlangeAndWebInCompression_Cpnt(ResourceLoader.GetString(29865), "", fLog);
         beamFlangeComponent.SetData_Beam_IH(BeamSection, 0d);
         beamFlangeComponent.SetData_SafetyFactors(BoltRowSpacing);
+        beamFlangeComponent.Calculate();
 
         contactPlateComponent = new CContactPlateInCompression_Cpnt(ResourceLoader.GetString(29874), "", fLog);
         contactPlateComponent.SetData_SuppMember_IH(ColumnSection, HasStiffeners, IsWebCheckFailed, ForceCompression, JointConfig);

@@ -181,6 +181,7 @@ namespace App.Joints
                 this.mBeamFlangeCompression = new CBeamFlangeAndWebInCompression_Cpnt("Beam", "", this.fLog);
                 this.mBeamFlangeCompression.SetData_Beam_IH(this.BeamSection, 0d);
                 this.mBeamFlangeCompression.SetData_SafetyFactors(this.BoltRowSpacing);
+                this.mBeamFlangeCompression.Calculate();
             }
 
             { // Contact

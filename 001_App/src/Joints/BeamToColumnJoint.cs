@@ -708,6 +708,7 @@ namespace App.Joints
                     FlangeAndWebCompression = new CBeamFlangeAndWebInCompression_Cpnt("BeamFlangeAndWebInCompression", "", fLog);
                     FlangeAndWebCompression.SetData_Beam_IH(BeamSection, 0.00);
                     FlangeAndWebCompression.SetData_SafetyFactors(BoltRowSpacing);
+                    FlangeAndWebCompression.Calculate();
                 }
                 else
                 {

@@ -200,6 +200,7 @@ namespace App.Joints
                 beamCpnt = new CBeamFlangeAndWebInCompression_Cpnt(ResourceLoader.arr(1611), "", fLog);
                 beamCpnt.SetData_Beam_IH(BeamSection, 0);
                 beamCpnt.SetData_SafetyFactors(BoltRowSpacing);
+                beamCpnt.Calculate();
 
                 contPlateCpnt = new CContactPlateInCompression_Cpnt(ResourceLoader.arr(29874), "", fLog);
                 contPlateCpnt.SetData_SuppMember_IH(ColumnSection, HasStiffeners, IsWebCheckFailed, ForceCompression, JointConfig);

@@ -466,6 +466,7 @@ namespace App.Joints {
                 this.beamFlangeCompression = new RALDATIA.Eurocode.Components.CBeamFlangeAndWebInCompression_Cpnt(ResourceLoader.arr(29865), "", this.fLog);
                 this.beamFlangeCompression.SetData_Beam_IH(this.BeamSection, 0);
                 this.beamFlangeCompression.SetData_SafetyFactors(this.BoltRowSpacing);
+                this.beamFlangeCompression.Calculate();
                 this.contactPlate = new RALDATIA.Eurocode.Components.CContactPlateInCompression_Cpnt(ResourceLoader.arr(29874), "", this.fLog);
                 this.contactPlate.SetData_SuppMember_IH(this.ColumnSection, this.HasStiffeners, this.IsWebCheckFailed, this.ForceCompression, this.JointConfig);
                 this.contactPlate.SetData_Beam_IH(this.BeamSection);

@@ -245,6 +245,7 @@ namespace App.Joints
 			beamFlangeCompression = new RALDATIA.Eurocode.Components.CBeamFlangeAndWebInCompression_Cpnt(ResourceLoader.arr(1611), "", fLog);
 			beamFlangeCompression.SetData_Beam_IH(BeamSection, 0d);
 			beamFlangeCompression.SetData_SafetyFactors(BoltRowSpacing);
+			beamFlangeCompression.Calculate();
 		}
 
 

@@ -147,7 +147,7 @@ namespace App.Joints
         /// <summary>
         /// One load case: shear V_Ed, beam moments M_Ed (this side) and M_Ed_other, and the
         /// compression stresses of the column web sigma_com_a_Ed (steel) and sigma_com_c_Ed
-        /// (encasement). Positive moments are sagging.
+        /// (encasement). A positive moment puts the slab reinforcement in tension.
         /// </summary>
         internal void AddLoadCase(string aName, int aLc, bool aIsConstructionState, double V_Ed, double M_Ed, double M_Ed_other,
             double sigma_com_a_Ed, double sigma_com_c_Ed)
