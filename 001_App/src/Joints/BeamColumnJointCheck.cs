@@ -556,7 +556,7 @@ namespace App.Joints
             {
                 base.DoOutput(aOutput, aOutputSection);
             }
-            else if (aOutputSection == EOutputSection.Detailed)
+            else if (aOutputSection == EOutputSection.Results)
             {
                 // Weld throat thickness
                 if (this.mWeldThroatCheck != null)
@@ -596,7 +596,7 @@ namespace App.Joints
                             aOutput.AddHeading(
                                 CLng.TranslateString(CLng.EDest.Language1, ResourceLoader.arr(3319)) + ResourceLoader.arr(3220) +
                                 (vEntry.Key + 1) + ResourceLoader.arr(3233) + this.Lcs[vEntry.Key].Name);
-                            this.mColumnWebShear[vEntry.Key].Output(aOutput, EOutputSection.Detailed);
+                            this.mColumnWebShear[vEntry.Key].Output(aOutput, EOutputSection.Results);
                         }
                     }
 
@@ -607,12 +607,12 @@ namespace App.Joints
                             aOutput.AddHeading(
                                 CLng.TranslateString(CLng.EDest.Language1, ResourceLoader.arr(3368)) + ResourceLoader.arr(3220) +
                                 (vEntry.Key + 1) + ResourceLoader.arr(3233) + this.Lcs[vEntry.Key].Name);
-                            this.mColumnWebCompression[vEntry.Key].Output(aOutput, EOutputSection.Detailed);
+                            this.mColumnWebCompression[vEntry.Key].Output(aOutput, EOutputSection.Results);
                         }
                     }
 
                     aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Language1, ResourceLoader.arr(3094)));
-                    this.mBeamFlangeCompression.Output(aOutput, EOutputSection.Detailed);
+                    this.mBeamFlangeCompression.Output(aOutput, EOutputSection.Results);
 
                     foreach (var vEntry in this.mSlabReinforcement)
                     {
@@ -621,12 +621,12 @@ namespace App.Joints
                             aOutput.AddHeading(
                                 CLng.TranslateString(CLng.EDest.Language1, ResourceLoader.arr(3169)) + ResourceLoader.arr(3220) +
                                 (vEntry.Key + 1) + ResourceLoader.arr(3233) + this.Lcs[vEntry.Key].Name);
-                            this.mSlabReinforcement[vEntry.Key].Output(aOutput, EOutputSection.Detailed);
+                            this.mSlabReinforcement[vEntry.Key].Output(aOutput, EOutputSection.Results);
                         }
                     }
 
                     aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Language1, ResourceLoader.arr(43262)));
-                    this.mContactPlate.Output(aOutput, EOutputSection.Detailed);
+                    this.mContactPlate.Output(aOutput, EOutputSection.Results);
 
                     aOutput.DecHeadingLevel();
                 }
@@ -857,7 +857,7 @@ namespace App.Joints
 
                 // The base detailed output is appended last, after the contact-plate checks and
                 // summary.
-                base.DoOutput(aOutput, EOutputSection.Detailed);
+                base.DoOutput(aOutput, EOutputSection.Results);
             }
         }
     }

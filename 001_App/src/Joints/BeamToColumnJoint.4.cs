@@ -748,7 +748,7 @@ namespace App.Joints {
 
           // Only the heading depends on whether the joint is one-sided; the content below is the
           // same for both configurations.
-          if (JointConfig == EJointConfig2.OneSided) {
+          if (JointConfig == EJointConfig2.ColumnFlange) {
             aOutput.AddHeading(tr(9594));
           }
           else {

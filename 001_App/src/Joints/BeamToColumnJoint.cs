@@ -563,9 +563,9 @@ namespace App.Joints
         }
 
         /// <summary>
-        /// The calculation options (company data): which checks were already made elsewhere, for
-        /// the construction and the final state, on the positive (shear) and negative
-        /// (compression) side.
+        /// The calculation options (company data) of the construction and the final state, on the
+        /// positive (shear) and the negative (compression) side: with the final-state option on
+        /// the positive side the moment resistance and stiffness are computed.
         /// </summary>
         internal void SetCalculationOptions(bool aHasConstructionStateShear, bool aHasConstructionStateCompression, bool aHasShearCheckState, bool aHasCompressionCheckState)
         {

@@ -436,7 +436,7 @@ namespace App.Joints
             {
                 base.DoOutput(aOutput, aOutputSection);
             }
-            else if (aOutputSection == EOutputSection.All)
+            else if (aOutputSection == EOutputSection.Results)
             {
                 if (AnySeismicLoadPositive)
                 {

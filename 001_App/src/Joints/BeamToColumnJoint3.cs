@@ -1049,7 +1049,7 @@ namespace App.Joints {
                 base.DoOutput(aOutput, aOutputSection);
                 return;
             }
-            else if ((aOutputSection == RALDATIA.Eurocode.Components.EOutputSection.Detailed)) {
+            else if ((aOutputSection == RALDATIA.Eurocode.Components.EOutputSection.Results)) {
                 FW.DocumentOutputLib.ITable table;
                 string governingMode;
                 if (this.AnySeismicLoadPositive) {
@@ -1071,7 +1071,7 @@ namespace App.Joints {
                                                         + (webShearEntry.Key + 1) 
                                                         + ResourceLoader.arr(3233) 
                                                         + base.Lcs[webShearEntry.Key].Name);
-                                        this.columnWebShear[webShearEntry.Key].Output(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Detailed);
+                                        this.columnWebShear[webShearEntry.Key].Output(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Results);
                                     }
                                 }
                             }
@@ -1085,13 +1085,13 @@ namespace App.Joints {
                                                         + (webCompressionEntry.Key + 1) 
                                                         + ResourceLoader.arr(3233) 
                                                         + base.Lcs[webCompressionEntry.Key].Name);
-                                        this.columnWebCompression[webCompressionEntry.Key].Output(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Detailed);
+                                        this.columnWebCompression[webCompressionEntry.Key].Output(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Results);
                                     }
                                 }
                             }
                         }
                         aOutput.AddHeading(CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(3094)));
-                        this.beamFlangeCompression.Output(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Detailed);
+                        this.beamFlangeCompression.Output(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Results);
                         System.Collections.Generic.Dictionary<int, RALDATIA.Eurocode.Components.CSlabReinforcement_Cpnt>.Enumerator slabEnumerator = this.slabReinforcement.GetEnumerator();
                         {
                             while (slabEnumerator.MoveNext()) {
@@ -1102,12 +1102,12 @@ namespace App.Joints {
                                                     + (slabEntry.Key + 1) 
                                                     + ResourceLoader.arr(3233) 
                                                     + base.Lcs[slabEntry.Key].Name);
-                                    this.slabReinforcement[slabEntry.Key].Output(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Detailed);
+                                    this.slabReinforcement[slabEntry.Key].Output(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Results);
                                 }
                             }
                         }
                         aOutput.AddHeading(CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(54600)));
-                        this.contactPlate.Output(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Detailed);
+                        this.contactPlate.Output(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Results);
                         aOutput.DecHeadingLevel();
                     }
                 }
@@ -1591,7 +1591,7 @@ namespace App.Joints {
                                 CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(5779)), 
                                 ResourceLoader.arr(2794), 
                                 CUnts.GetFormattedValuePlusUnit(EUnit.KN, this.shearResistance[base.Lcs.Keys[0]])});
-                base.DoOutput(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Detailed);
+                base.DoOutput(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Results);
             }
         }
         /// <summary>
