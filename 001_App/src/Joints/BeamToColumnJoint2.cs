@@ -324,9 +324,8 @@ namespace App.Joints
             if (fNA == RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes.ENationalAnnex.C)
             {
                 // The lower limit is the square root of the thickness in mm, less 0.5 mm,
-                // converted back to metres. Example: for a 16 mm flange, sqrt(0.016) * 1000 is
-                // about 126.5, so read these units with care before changing the formula.
-                double lt_limit1 = (Math.Sqrt(ColumnFlangeThickness) * 1000 - 0.5) / 1000;
+                // converted back to metres. Example: for a 16 mm flange, sqrt(16) - 0.5 = 3.5 mm.
+                double lt_limit1 = (Math.Sqrt(ColumnFlangeThickness * 1000) - 0.5) / 1000;
                 if (heff_plate[aLc] < lt_limit1)
                 {
                     fMessages.AddMsg(new CDataMsg(EMsgType.Info, EDataMsgOrigin.Components, null, null,
@@ -336,7 +335,7 @@ namespace App.Joints
                     // report below use the minimum and not the calculated size.
                     heff_plate[aLc] = lt_limit1;
                 }
-                double lt_limit2 = (Math.Sqrt(ColumnWebThickness) * 1000 - 0.5) / 1000;
+                double lt_limit2 = (Math.Sqrt(ColumnWebThickness * 1000) - 0.5) / 1000;
                 if (a_w_attFD_web < lt_limit2)
                 {
                     fMessages.AddMsg(new CDataMsg(EMsgType.Info, EDataMsgOrigin.Components, null, null,
