@@ -669,7 +669,7 @@ namespace App.Joints
 			// This is present for every calculated load case, because it was stored at the start
 			// of the method.
 			if (shearResistanceByLc.ContainsKey(aLc))
-				vOk.AddResult(new CDoubleRes(ResourceLoader.arr(2785), ResourceLoader.arr(2794), shearResistanceByLc[aLc], CUnts.GetUnit(EUnit.stress), CLng.TranslateString(CLng.EDest.Screen, ResourceLoader.arr(2823)), "", ""));
+				vOk.AddResult(new CDoubleRes(ResourceLoader.arr(14911), ResourceLoader.arr(2794), shearResistanceByLc[aLc], CUnts.GetUnit(EUnit.stress), CLng.TranslateString(CLng.EDest.Screen, ResourceLoader.arr(2823)), "", ""));
 
 			// Add throws if this load case already has a main result, which is consistent with
 			// DoCalculate running once per load case.

@@ -231,16 +231,22 @@ namespace App.Joints
             return GetMomentDirection(aLc) != 0d;
         }
 
-        /// <summary>M_j,Rd of the load case (NaN when the joint gave none).</summary>
+        /// <summary>
+        /// M_j,Rd of the load case for its sign and state: positive final (2124) or construction
+        /// (2383), negative final (2469) or construction (2699); NaN when the joint gave none.
+        /// </summary>
         protected double xu(int aLc)
         {
-            return ValueOf(loadCaseValues4, aLc);
+            bool lConstruction = Lcs[aLc].IsConstructionState;
+            if (xg(aLc) >= 0d)
+                return ValueOf(lConstruction ? loadCaseValues3 : loadCaseValues4, aLc);
+            return ValueOf(lConstruction ? loadCaseValues5 : loadCaseValues6, aLc);
         }
 
-        /// <summary>V_Rd of the load case (NaN when the joint gave none).</summary>
+        /// <summary>V_Rd of the load case for the sign of its moment (14911, 14969).</summary>
         protected double xv(int aLc)
         {
-            return ValueOf(loadCaseValues1, aLc);
+            return ValueOf(xg(aLc) >= 0d ? loadCaseValues1 : loadCaseValues2, aLc);
         }
 
         /// <summary>S_j,ini handed to SetStiffness.</summary>
