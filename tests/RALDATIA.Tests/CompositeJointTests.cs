@@ -1,0 +1,123 @@
+using System.IO;
+using System.Linq;
+using RALDATIA.Eurocode;
+using RALDATIA.Eurocode.Components;
+using RALDATIA.Library.Messages;
+using Xunit;
+
+namespace RALDATIA.Tests
+{
+    public class CompositeJointTests
+    {
+        // IPE 300 under a 160 mm slab (A_s = 1000 mm², a_cs = 30 mm) on an HEB 240: z = 300 - 10.7/2
+        // + 160 - 30 = 424.65 mm; F = min(V_wp,Rd = 405.72 kN, F_c,wc = 407.42, slab 434.78) = 405.72 kN;
+        // M_j,Rd = 172.29 kNm.
+        [Theory]
+        [InlineData("boltedcolumn", "120.00 kN  172.29 kN  0.697", "150.00 kN  257.25 kN  0.583")]
+        [InlineData("beamcolumn", "120.00 kN  171.45 kN  0.7", "150.00 kN  156.56 kN  0.958")]
+        [InlineData("beamcolumncheck", "120.00 kN  172.29 kN  0.697", "100.00 kN  134.33 kN  0.744")]
+        [InlineData("beamtocolumn", "120.00 kN  148.20 kN  0.81", "100.00 kN  192.66 kN  0.519")]
+        [InlineData("beamtocolumn2", "184.63 kNm", "TXT-5705\tTXT-14930\t=\t66.76 kN")]
+        [InlineData("beamtocolumn3", "120.00 kN  172.29 kN  0.697", "100.00 kN  115.29 kN  0.867")]
+        [InlineData("columnweb", "120.00 kN  172.29 kN  0.697", "100.00 kN  348.44 kN  0.287")]
+        public void JobReportsMomentAndShearResistance(string aJob, string aMoment, string aShear)
+        {
+            string output = Run(aJob, aJob + ".txt");
+            Assert.Contains(aMoment, output);
+            Assert.Contains(aShear, output);
+        }
+
+        [Fact]
+        public void MissingSectionNamesIt()
+        {
+            string output;
+            Assert.Equal(1, TestPaths.RunJob(out output, "columnweb", Variant("columnweb.txt", "slab", null)));
+            Assert.Contains("missing value 'slab'", output);
+        }
+
+        // EN 1993-1-8 5.2.2.5 with EI_b = 2.1e11 * 8356.1 cm4 and L_b = 8 m: rigid from 8 EI/L =
+        // 17547.8 kNm/rad (braced) or 25 EI/L = 54836.9 kNm/rad (unbraced); S_j,ini = 20687.6 kNm/rad.
+        [Theory]
+        [InlineData("true", "S_j,rigid\t=\t17547.8 kNm/rad", "TXT-39768Rigid")]
+        [InlineData("false", "S_j,rigid\t=\t54836.9 kNm/rad", "TXT-39768SemiRigid")]
+        public void StiffnessClassFollowsTheBracing(string aBraced, string aLimit, string aClass)
+        {
+            string output = Run("boltedcolumn", Variant("boltedcolumn.txt", "isBraced", aBraced));
+            Assert.Contains(aLimit, output);
+            Assert.Contains(aClass, output);
+        }
+
+        // Two-sided with M_Ed,other = M_Ed / 2: beta = |1 - 0.5| = 0.5 (5.3(9)), so the column web
+        // panel takes V_wp,Rd / beta = 811.43 kN and k_1 / beta.
+        [Fact]
+        public void TwoSidedJointTakesBetaFromBothMoments()
+        {
+            string input = Variant(Variant("boltedcolumn.txt", "isDoubleSided", "true"), "lc1", "150e3, 120e3, 60e3, 50e6, 0");
+            string output = Run("boltedcolumn", input);
+            Assert.Contains("BETA_LOWER\tST23\t=\t0.5", output);
+            Assert.Contains("811.43 kN", output);
+        }
+
+        // F_SRT,Rd = A_s f_y,s / gamma_s = 1000 mm² * 500 / 1.15 = 434.78 kN; b_eff,conn = min(1.2,
+        // 0.24 + 0.7 * 0.24) = 0.408 m; F_SLC,Rd = 0.85 * 30 / 1.5 * 408 * 160 = 1109.76 kN.
+        [Fact]
+        public void SlabReinforcementTakesTensionUpToTheConnectedWidth()
+        {
+            CSlabReinforcement_Cpnt slab = new CSlabReinforcement_Cpnt("slab", "", new CMessages());
+            slab.SetData_General(1.0, false, EJointConfig2.SingleSided, 120e3, 0.0, false);
+            slab.SetData_SupportingMember(Heb240());
+            slab.SetData_Beam(Ipe300());
+            slab.SetData_Slab(new EN1994_App.CSlab_Section(1.2, 0.16, 0.03, 0.0, 0.08, 1.0e-3, 0.05, 0.0, 500e6, 30e6, 10, 100e6, 1.0, 33e9, false),
+                double.NaN, 0.28, 0.4247);
+            slab.SetData_SafetyFactors(1.5, 1.15);
+            slab.Calculate();
+            Assert.Equal(434782.6, slab.F_SRT_Rd, 1);
+            Assert.Equal(1109760.0, slab.F_SLC_Rd, 1);
+        }
+
+        // F_CPC,Rd = min(b_cp, b_b) h_cp f_y / gamma_M0: 150 mm of a 200 mm plate bear on the IPE 300
+        // flange, 150 * 60 * 235 / 1.1 = 1922.7 kN; available before Calculate (BoltedColumnJoint
+        // reads it so).
+        [Fact]
+        public void ContactPlateBearsOnTheBeamFlangeWidth()
+        {
+            CContactPlateInCompression_Cpnt plate = new CContactPlateInCompression_Cpnt("cp", "", new CMessages());
+            plate.SetData_SuppMember_IH(Heb240(), false, false, double.NaN, EJointConfig2.SingleSided);
+            plate.SetData_Beam_IH(Ipe300());
+            plate.SetData_ContactPlate(0.200, 0.060, 0.015, 235e6);
+            plate.SetData_SafetyFactors(1.1);
+            Assert.Equal(1922727.3, plate.F_CPC_Rd, 1);
+            Assert.True(double.IsPositiveInfinity(plate.k_CPC));
+        }
+
+        internal static string Run(string aJob, string aInput)
+        {
+            string output;
+            Assert.Equal(0, TestPaths.RunJob(out output, aJob, File.Exists(aInput) ? aInput : TestPaths.Example(aInput)));
+            return output;
+        }
+
+        /// <summary>A copy of an example with one value replaced (or left out when aValue is null).</summary>
+        internal static string Variant(string aInput, string aName, string aValue)
+        {
+            string path = File.Exists(aInput) ? aInput : TestPaths.Example(aInput);
+            string copy = Path.GetTempFileName();
+            File.WriteAllLines(copy, File.ReadAllLines(path)
+                .Where(l => aValue != null || !l.StartsWith(aName + " ="))
+                .Select(l => l.StartsWith(aName + " =") ? aName + " = " + aValue : l));
+            return copy;
+        }
+
+        private static EN1993_App.CIH_Section Heb240()
+        {
+            return new EN1993_App.CIH_Section("HEB 240", 0.24, 0.24, 0.010, 0.017, 0.021, 235e6, 360e6, 235e6, 360e6,
+                EN1993_1_1.ESteelgradeFromEC3.S235, false);
+        }
+
+        private static EN1993_App.CIH_Section Ipe300()
+        {
+            return new EN1993_App.CIH_Section("IPE 300", 0.15, 0.30, 0.0071, 0.0107, 0.015, 235e6, 360e6, 235e6, 360e6,
+                EN1993_1_1.ESteelgradeFromEC3.S235, false);
+        }
+    }
+}

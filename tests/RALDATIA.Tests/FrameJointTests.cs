@@ -1,0 +1,42 @@
+using Xunit;
+
+namespace RALDATIA.Tests
+{
+    public class FrameJointTests
+    {
+        [Theory]
+        // 3 M20 8.8 in one line: min(bolt shear 282.24, bearing 196.36, block 212.19) kN
+        [InlineData("framebolted", "TXT-30372\tTXT-31606\t=\t196.36 kN")]
+        // lower haunch flange: b t f_y / gamma_M0 * L / sqrt(L² + h²) = 357.82 kN; M_j,Rd = 174.98 kNm
+        [InlineData("haunchedframe", "TXT-3665 = 174.98 kNm TXT-46754 TXT-39505 = -150.00 kNm\tPassed")]
+        public void JobReportsItsResistance(string aJob, string aExpected)
+        {
+            Assert.Contains(aExpected, CompositeJointTests.Run(aJob, aJob + ".txt"));
+        }
+
+        // F_v,Rd = 0.6 f_ub A / gamma_M2 with the stress area A_s = 245 mm² when the shear plane
+        // passes through the thread (94.08 kN), else the shank A = 314 mm² (120.58 kN); 3 bolts.
+        [Theory]
+        [InlineData("true", "282.24 kN")]
+        [InlineData("false", "361.73 kN")]
+        public void BoltShearTakesTheAreaOfTheShearPlane(string aThreadInShear, string aGroup)
+        {
+            string bolts = "CBoltPattern(M20, 8.8, [], [0.070 0.070], 0.020, 0.022, 314e-6, 245e-6, 0.0125, 0.016, 0.004, 2, 0.030, 0.037, "
+                + aThreadInShear + ", false, BC_8_8, false)";
+            string output = CompositeJointTests.Run("framebolted", CompositeJointTests.Variant("framebolted.txt", "bolts", bolts));
+            Assert.Contains("TXT-30372\tTXT-2794\t=\t" + aGroup, output);
+        }
+
+        // The flange weld of the beam must reach the full-strength throat (4.9 mm here): 7 mm passes,
+        // 3 mm fails.
+        [Theory]
+        [InlineData("0.007", "7.0 mm    4.9 mm    TXT-39558")]
+        [InlineData("0.003", "3.0 mm    4.9 mm    TXT-39534")]
+        public void FlangeWeldIsCheckedAgainstFullStrength(string aThroat, string aRow)
+        {
+            string output = CompositeJointTests.Run("haunchedframe",
+                CompositeJointTests.Variant("haunchedframe.txt", "flangeWeld", "CWeld(Fillet, " + aThroat + ")"));
+            Assert.Contains(aRow, output);
+        }
+    }
+}
