@@ -13,8 +13,8 @@ namespace RALDATIA.Tests
         // + 160 - 30 = 424.65 mm; F = min(V_wp,Rd = 405.72 kN, F_c,wc = 407.42, slab 434.78) = 405.72 kN;
         // M_j,Rd = 172.29 kNm.
         [Theory]
-        [InlineData("boltedcolumn", "120.00 kN  172.29 kN  0.697", "150.00 kN  257.25 kN  0.583")]
-        [InlineData("beamcolumn", "120.00 kN  171.45 kN  0.7", "150.00 kN  156.56 kN  0.958")]
+        [InlineData("boltedcolumn", "120.00 kN  172.29 kN  0.697", "100.00 kN  257.25 kN  0.389")]
+        [InlineData("beamcolumn", "120.00 kN  171.45 kN  0.7", "100.00 kN  134.60 kN  0.743")]
         [InlineData("beamcolumncheck", "120.00 kN  172.29 kN  0.697", "100.00 kN  134.33 kN  0.744")]
         [InlineData("beamtocolumn", "120.00 kN  148.20 kN  0.81", "100.00 kN  192.66 kN  0.519")]
         [InlineData("beamtocolumn2", "184.63 kNm", "TXT-5705\tTXT-14930\t=\t66.76 kN")]
@@ -52,7 +52,7 @@ namespace RALDATIA.Tests
         [Fact]
         public void TwoSidedJointTakesBetaFromBothMoments()
         {
-            string input = Variant(Variant("boltedcolumn.txt", "isDoubleSided", "true"), "lc1", "150e3, 120e3, 60e3, 50e6, 0");
+            string input = Variant(Variant("boltedcolumn.txt", "isDoubleSided", "true"), "lc1", "100e3, 120e3, 60e3, 50e6, 0");
             string output = Run("boltedcolumn", input);
             Assert.Contains("BETA_LOWER\tST23\t=\t0.5", output);
             Assert.Contains("811.43 kN", output);

@@ -526,9 +526,7 @@ namespace App.Joints
 
 			plateBearingHorizontal = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(plateThickness, plateUltimateStrength, boltPattern.BoltClass, boltPattern.d, boltPattern.d_0, horizontalEdgeDistance, horizontalPitch, bottomEdgeDistance, verticalPitch, HaunchDepth, plateBearingHorizontalResults);
 			
-			// boltCount is an int, so -1 / boltCount is integer division. It gives 0 for more than
-			// one bolt, and -1 only when there is a single bolt.
-			plateBearingFactorVertical = -1 / boltCount;
+			plateBearingFactorVertical = -1d / boltCount;
 			plateBearingFactorHorizontal = 0;
 			if (boltColumns == 1)
 			{
@@ -542,9 +540,8 @@ namespace App.Joints
 			}
 
 			
-			// The vertical and horizontal bearing demands per unit shear combine as a vector. 1 /
-			// boltCount is also integer division here, so it is 0 unless there is one bolt.
-			plateBearingResistance = 1 / Math.Sqrt(Math.Pow((1 / boltCount + plateBearingFactorVertical) / (plateBearingVertical), 2) + Math.Pow(plateBearingFactorHorizontal / plateBearingHorizontal, 2));
+			// The vertical and horizontal bearing demands per unit shear combine as a vector.
+			plateBearingResistance = 1 / Math.Sqrt(Math.Pow((1d / boltCount + plateBearingFactorVertical) / (plateBearingVertical), 2) + Math.Pow(plateBearingFactorHorizontal / plateBearingHorizontal, 2));
 			
 			// The gross plate shear includes a fixed 1.27 reduction on the area before dividing by
 			// the row spacing factor.
@@ -611,9 +608,8 @@ namespace App.Joints
 
 			beamWebBearingHorizontal = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(ColumnWebThickness, PlateWidth, boltPattern.BoltClass, boltDiameter, holeDiameter, beamEndDistance, horizontalPitch, this.Notches != null ? beamTopEdgeDistance : double.NaN, verticalPitch, HaunchDepth, beamWebBearingHorizontalResults);
 			
-			// The beam-web factors mirror the plate factors above, with the same integer division
-			// on 1 / boltCount.
-			beamWebBearingFactorVertical = -1 / boltCount;
+			// The beam-web factors mirror the plate factors above.
+			beamWebBearingFactorVertical = -1d / boltCount;
 			beamWebBearingFactorHorizontal = 0;
 			if (boltColumns == 1)
 			{
@@ -628,7 +624,7 @@ namespace App.Joints
 			
 			// This has the same vector combination as the plate bearing resistance, applied to the
 			// beam web bearing values.
-			beamWebBearingResistance = 1 / Math.Sqrt(Math.Pow((1 / boltCount + beamWebBearingFactorVertical) / beamWebBearingVertical, 2) + Math.Pow(beamWebBearingFactorHorizontal / beamWebBearingHorizontal, 2));
+			beamWebBearingResistance = 1 / Math.Sqrt(Math.Pow((1d / boltCount + beamWebBearingFactorVertical) / beamWebBearingVertical, 2) + Math.Pow(beamWebBearingFactorHorizontal / beamWebBearingHorizontal, 2));
 			
 			beamShearArea = BeamSection.A_v;
 			// A notched beam takes its shear area from the notched section instead of the plain
