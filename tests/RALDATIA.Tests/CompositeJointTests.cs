@@ -35,6 +35,16 @@ namespace RALDATIA.Tests
             Assert.Contains("missing value 'slab'", output);
         }
 
+        // German annex: the seat weld needs sqrt(max(t) in mm) - 0.5 mm = sqrt(100) - 0.5 = 9.5 mm, more
+        // than the 3 mm default; the data check stops the run.
+        [Fact]
+        public void GermanAnnexRaisesTheMinimumSeatWeld()
+        {
+            string output;
+            Assert.Equal(1, TestPaths.RunJob(out output, "beamcolumncheck", Variant("beamcolumncheck.txt", "nationalAnnex", "DE")));
+            Assert.Contains("|3.0 mm| may be too small to meet the requirements of the National Annex (EN 1993-1-8:2005 + NA:2010) |9.5 mm|", output);
+        }
+
         // EN 1993-1-8 5.2.2.5 with EI_b = 2.1e11 * 8356.1 cm4 and L_b = 8 m: rigid from 8 EI/L =
         // 17547.8 kNm/rad (braced) or 25 EI/L = 54836.9 kNm/rad (unbraced); S_j,ini = 20687.6 kNm/rad.
         [Theory]
