@@ -165,23 +165,51 @@ namespace App.Joints
 
         #region per load case
 
-        protected double xe(int aLc) { return Get_X_c_Ed(aLc)[0]; }
+        /// <summary>Shear force V_Ed of the load case.</summary>
+        protected double xe(int aLc)
+        {
+            return Get_X_c_Ed(aLc)[0];
+        }
 
-        protected double xg(int aLc) { return GetLeftSlabForce(aLc); }
+        protected double xg(int aLc)
+        {
+            return GetLeftSlabForce(aLc);
+        }
 
-        protected double xh(int aLc) { return GetRightSlabForce(aLc); }
+        protected double xh(int aLc)
+        {
+            return GetRightSlabForce(aLc);
+        }
 
-        protected double xi(int aLc) { return GetTransformationParameter(aLc); }
+        protected double xi(int aLc)
+        {
+            return GetTransformationParameter(aLc);
+        }
 
-        protected double xk(int aLc) { return GetColumnAxialForce(aLc); }
+        protected double xk(int aLc)
+        {
+            return GetColumnAxialForce(aLc);
+        }
 
-        protected double xl(int aLc) { return GetColumnBendingMoment(aLc); }
+        protected double xl(int aLc)
+        {
+            return GetColumnBendingMoment(aLc);
+        }
 
-        protected double xm(int aLc) { return GetMomentDirection(aLc); }
+        protected double xm(int aLc)
+        {
+            return GetMomentDirection(aLc);
+        }
 
-        protected bool azc(int aLc) { return ConsidersWebShear(aLc); }
+        protected bool azc(int aLc)
+        {
+            return ConsidersWebShear(aLc);
+        }
 
-        protected void xe(int aLc, double S_j_ini, double S_j_ini_alt) { SetStiffness(aLc, S_j_ini, S_j_ini_alt); }
+        protected void xe(int aLc, double S_j_ini, double S_j_ini_alt)
+        {
+            SetStiffness(aLc, S_j_ini, S_j_ini_alt);
+        }
 
         /// <summary>Bending moment M_Ed of this beam.</summary>
         protected double GetLeftSlabForce(int aLc)
