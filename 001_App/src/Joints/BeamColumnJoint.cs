@@ -172,6 +172,68 @@ namespace App.Joints
 		} //end constructor
 		
 		/// <summary>
+		/// The fin plate (as CCalc_FP.SetSectionData: b is the thickness, h the height), its
+		/// length from the column face and its offset from the top of the beam.
+		/// </summary>
+		internal void SetSectionData(CRect_Section aPlate, double aPlateLength, double aPlateTopOffset)
+		{
+			finPlateSection = aPlate;
+			plateThickness = aPlate.b;
+			plateHeight = aPlate.h;
+			plateYieldStrength = aPlate.f_y;
+			plateUltimateStrength = aPlate.f_u;
+			plateOffset = aPlateLength;
+			plateTopOffset = aPlateTopOffset;
+			plateSectionModulus = plateThickness * plateHeight * plateHeight / 6d;
+			this.Set_DataSection(ResourceLoader.arr(49502));
+		}
+
+		/// <summary>
+		/// The bolts of the fin plate (as CCalc_FP.SetBoltData): n1 rows at p1, n2 columns at p2,
+		/// edge distances e2 (horizontal) and e1 (vertical).
+		/// </summary>
+		internal void SetBoltData(CBoltPattern aBolts, double aE2, double aE1)
+		{
+			boltPattern = aBolts;
+			horizontalEdgeDistance = aE2;
+			verticalEdgeDistance = aE1;
+			boltRows = aBolts.n1;
+			boltColumns = aBolts.n2;
+			boltCount = aBolts.n1 * aBolts.n2;
+			verticalPitch = aBolts.p1.Length != 0 ? aBolts.p1[0] : double.NaN;
+			horizontalPitch = aBolts.p2.Length != 0 ? aBolts.p2[0] : double.NaN;
+			boltPolarMoment = boltRows / 2d * horizontalPitch * horizontalPitch
+				+ (double.IsNaN(verticalPitch) ? 0d : 1d / 6d * boltRows * (boltRows * boltRows - 1) * verticalPitch * verticalPitch);
+			boltDiameter = aBolts.d;
+			holeDiameter = aBolts.d_0;
+			boltUltimateStrength = EN1993_1_8.GetBoltUltimateStrength(aBolts.BoltClass, null);
+			boltShearArea = aBolts.A;
+			boltTensileArea = aBolts.A_s;
+			this.Set_DataSection(ResourceLoader.arr(13943));
+		}
+
+		internal void SetWeldData(RALDATIA.Eurocode.EN1993_App.CWeld aWeld)
+		{
+			plateWeld = aWeld;
+			weldThroat = aWeld.a_w;
+			this.Set_DataSection(ResourceLoader.arr(29840));
+		}
+
+		/// <summary>
+		/// The contact plate below the beam: b is its thickness (also the gap between beam and
+		/// column), h its width; aHeight its height.
+		/// </summary>
+		internal void SetContactPlate(CRect_Section aContactPlate, double aHeight)
+		{
+			webPlateSection = aContactPlate;
+			contactPlateThickness = aContactPlate.b;
+			contactPlateHeight = aContactPlate.h;
+			contactPlateYieldStrength = aContactPlate.f_y;
+			contactPlateWidth = aHeight;
+			this.Set_DataSection(ResourceLoader.arr(49519));
+		}
+
+		/// <summary>
 		/// Components are collected in a fixed order: per-case column web shear, per-case column
 		/// web compression, the two shared components, then per-case slab. Before DoPrepare the two
 		/// shared entries are null.
@@ -255,7 +317,7 @@ namespace App.Joints
 				columnWebShearCpnt.Calculate();
 			
 				columnWebShearResistance.Add(aLc, columnWebShearCpnt.F_CWS_Rd_final);
-				columnWebShearStiffness.Add(aLc, columnWebShearCpnt.k_1);
+				columnWebShearStiffness.Add(aLc, columnWebShearCpnt.KFactor);
 				
 				CColumnWebInCompression_Cpnt columnWebCompressionCpnt = new CColumnWebInCompression_Cpnt(ResourceLoader.arr(29931), "", fLog);
 				columnWebCompression.Add(aLc, columnWebCompressionCpnt);
@@ -272,14 +334,14 @@ namespace App.Joints
 				columnWebCompressionCpnt.Calculate();
 			
 				columnWebCompressionResistance.Add(aLc, columnWebCompressionCpnt.F_CWC_Rd_final);
-				columnWebCompressionStiffness.Add(aLc, columnWebCompressionCpnt.k_2);
+				columnWebCompressionStiffness.Add(aLc, columnWebCompressionCpnt.InitialStiffness);
 			}
 			
 			// The beam flange and contact plate components are built once in DoPrepare and
 			// recalculated for each load case. Their single fields keep the result of the last
 			// case calculated.
 			beamFlangeCompression.Calculate();
-			beamFlangeResistance = beamFlangeCompression.F_Rd;
+			beamFlangeResistance = beamFlangeCompression.DesignResistance;
 			
 			CSlabReinforcement_Cpnt slabReinforcementCpnt = new CSlabReinforcement_Cpnt(ResourceLoader.arr(1759), "", this.fLog);
 			slabReinforcement.Add(aLc, slabReinforcementCpnt);
@@ -464,9 +526,7 @@ namespace App.Joints
 
 			plateBearingHorizontal = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(plateThickness, plateUltimateStrength, boltPattern.BoltClass, boltPattern.d, boltPattern.d_0, horizontalEdgeDistance, horizontalPitch, bottomEdgeDistance, verticalPitch, HaunchDepth, plateBearingHorizontalResults);
 			
-			// boltCount is an int, so -1 / boltCount is integer division. It gives 0 for more than
-			// one bolt, and -1 only when there is a single bolt.
-			plateBearingFactorVertical = -1 / boltCount;
+			plateBearingFactorVertical = -1d / boltCount;
 			plateBearingFactorHorizontal = 0;
 			if (boltColumns == 1)
 			{
@@ -480,9 +540,8 @@ namespace App.Joints
 			}
 
 			
-			// The vertical and horizontal bearing demands per unit shear combine as a vector. 1 /
-			// boltCount is also integer division here, so it is 0 unless there is one bolt.
-			plateBearingResistance = 1 / Math.Sqrt(Math.Pow((1 / boltCount + plateBearingFactorVertical) / (plateBearingVertical), 2) + Math.Pow(plateBearingFactorHorizontal / plateBearingHorizontal, 2));
+			// The vertical and horizontal bearing demands per unit shear combine as a vector.
+			plateBearingResistance = 1 / Math.Sqrt(Math.Pow((1d / boltCount + plateBearingFactorVertical) / (plateBearingVertical), 2) + Math.Pow(plateBearingFactorHorizontal / plateBearingHorizontal, 2));
 			
 			// The gross plate shear includes a fixed 1.27 reduction on the area before dividing by
 			// the row spacing factor.
@@ -549,9 +608,8 @@ namespace App.Joints
 
 			beamWebBearingHorizontal = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(ColumnWebThickness, PlateWidth, boltPattern.BoltClass, boltDiameter, holeDiameter, beamEndDistance, horizontalPitch, this.Notches != null ? beamTopEdgeDistance : double.NaN, verticalPitch, HaunchDepth, beamWebBearingHorizontalResults);
 			
-			// The beam-web factors mirror the plate factors above, with the same integer division
-			// on 1 / boltCount.
-			beamWebBearingFactorVertical = -1 / boltCount;
+			// The beam-web factors mirror the plate factors above.
+			beamWebBearingFactorVertical = -1d / boltCount;
 			beamWebBearingFactorHorizontal = 0;
 			if (boltColumns == 1)
 			{
@@ -566,7 +624,7 @@ namespace App.Joints
 			
 			// This has the same vector combination as the plate bearing resistance, applied to the
 			// beam web bearing values.
-			beamWebBearingResistance = 1 / Math.Sqrt(Math.Pow((1 / boltCount + beamWebBearingFactorVertical) / beamWebBearingVertical, 2) + Math.Pow(beamWebBearingFactorHorizontal / beamWebBearingHorizontal, 2));
+			beamWebBearingResistance = 1 / Math.Sqrt(Math.Pow((1d / boltCount + beamWebBearingFactorVertical) / beamWebBearingVertical, 2) + Math.Pow(beamWebBearingFactorHorizontal / beamWebBearingHorizontal, 2));
 			
 			beamShearArea = BeamSection.A_v;
 			// A notched beam takes its shear area from the notched section instead of the plain
@@ -779,7 +837,7 @@ namespace App.Joints
 										ResourceLoader.arr(3915), 
 										CUnts.GetFormattedValuePlusUnit(EUnit.kN, beamFlangeResistance),
 										ResourceLoader.arr(3952), 
-										CUnts.GetFormattedValuePlusUnit(EUnit.mm, beamFlangeCompression.k_7));
+										CUnts.GetFormattedValuePlusUnit(EUnit.mm, beamFlangeCompression.StiffnessCoefficient));
 
 									tableFP.AddRow(
 										"",

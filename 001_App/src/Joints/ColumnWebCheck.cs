@@ -88,6 +88,16 @@ namespace App.Joints
 		#region Private data
 
 		// General data
+		/// <summary>The welds of the beam flanges and web to the column.</summary>
+		internal void SetWelds(RALDATIA.Eurocode.EN1993_App.CWeld aFlangeWeld, RALDATIA.Eurocode.EN1993_App.CWeld aWebWeld)
+		{
+			flangeWeld = aFlangeWeld;
+			webWeld = aWebWeld;
+			flangeWeldThroat = aFlangeWeld.a_w;
+			webWeldThroat = aWebWeld.a_w;
+			Set_DataSection(ResourceLoader.arr(730));
+		}
+
 		private RALDATIA.Eurocode.EN1993_App.CWeld flangeWeld;
 		private RALDATIA.Eurocode.EN1993_App.CWeld webWeld;
 		private double flangeWeldThroat;
@@ -235,6 +245,7 @@ namespace App.Joints
 			beamFlangeCompression = new RALDATIA.Eurocode.Components.CBeamFlangeAndWebInCompression_Cpnt(ResourceLoader.arr(1611), "", fLog);
 			beamFlangeCompression.SetData_Beam_IH(BeamSection, 0d);
 			beamFlangeCompression.SetData_SafetyFactors(BoltRowSpacing);
+			beamFlangeCompression.Calculate();
 		}
 
 
@@ -287,7 +298,7 @@ namespace App.Joints
 			vCWC_con.Calculate();
 			compressionConstrByLc.Add(aLc, vCWC_con.F_CWC_Rd_constr);
 			compressionFinalByLc.Add(aLc, vCWC_con.F_CWC_Rd_final);
-			compressionK2ByLc.Add(aLc, vCWC_con.k_2);
+			compressionK2ByLc.Add(aLc, vCWC_con.InitialStiffness);
 
 			// Tension resistance transverse | construction stage
 
@@ -311,12 +322,12 @@ namespace App.Joints
 			vCWT_con.SetData_Stiffener(IsFlangeCheckFailed, ForceTension, ForceCompression, ShearCapacity, MomentCapacity, NormalStress, ShearStress, VonMisesStress);
 			vCWT_con.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, HaunchDepth, SlabConcreteStrength);
 			vCWT_con.Calculate();
-			tensionByLc.Add(aLc, vCWT_con.F_CWT_Rd);
-			tensionK3ByLc.Add(aLc, vCWT_con.k_3);
+			tensionByLc.Add(aLc, vCWT_con.ColumnWebInTensionResistance);
+			tensionK3ByLc.Add(aLc, vCWT_con.ReductionCoefficientK3);
 
 			// This reads the shared component's result. The component is set up once in DoPrepare,
 			// and the same value is used for every load case.
-			beamFlangeCompressionResistance = beamFlangeCompression.F_Rd;
+			beamFlangeCompressionResistance = beamFlangeCompression.DesignResistance;
 
 			// Slab reinforcement
 
@@ -363,7 +374,7 @@ namespace App.Joints
 			vCWS_con.Calculate();
 			shearConstrByLc.Add(aLc, vCWS_con.F_CWS_Rd_constr);
 			shearFinalByLc.Add(aLc, vCWS_con.F_CWS_Rd_final);
-			shearK1ByLc.Add(aLc, vCWS_con.k_1);
+			shearK1ByLc.Add(aLc, vCWS_con.KFactor);
 
 			// Passing +Infinity in place of the shear resistance lets MinValue ignore the shear
 			// component when azc(aLc) is false, so the row is then governed by web compression and
@@ -416,7 +427,7 @@ namespace App.Joints
 			vCWS_fin.Calculate();
 			shearEndConstrByLc.Add(aLc, vCWS_fin.F_CWS_Rd_constr);
 			shearEndFinalByLc.Add(aLc, vCWS_fin.F_CWS_Rd_final);
-			shearEndK1ByLc.Add(aLc, vCWS_fin.k_1);
+			shearEndK1ByLc.Add(aLc, vCWS_fin.KFactor);
 
 			// Tension resistance transverse | final stage
 
@@ -434,8 +445,8 @@ namespace App.Joints
 			vCWT_fin.SetData_Stiffener(IsWebCheckFailed, ForceTension, ForceCompression, ShearCapacity, MomentCapacity, NormalStress, ShearStress, VonMisesStress);
 			vCWT_fin.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, HaunchDepth, SlabConcreteStrength);
 			vCWT_fin.Calculate();
-			tensionEndByLc.Add(aLc, vCWT_fin.F_CWT_Rd);
-			tensionEndK3ByLc.Add(aLc, vCWT_fin.k_3);
+			tensionEndByLc.Add(aLc, vCWT_fin.ColumnWebInTensionResistance);
+			tensionEndK3ByLc.Add(aLc, vCWT_fin.ReductionCoefficientK3);
 
 			// This reads a second result from the slab component already calculated above; no new
 			// component is built for it.
@@ -500,7 +511,7 @@ namespace App.Joints
 			vCWC_fin_lc.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
 			vCWC_fin_lc.SetLoading(xk(aLc), xl(aLc));
 			vCWC_fin_lc.Calculate();
-			compressionZoneK2ByLc.Add(aLc, vCWC_fin_lc.k_2);
+			compressionZoneK2ByLc.Add(aLc, vCWC_fin_lc.InitialStiffness);
 
 			RALDATIA.Eurocode.Components.CSlabReinforcement_Cpnt vSLC_fin_lc =
 				new RALDATIA.Eurocode.Components.CSlabReinforcement_Cpnt(ResourceLoader.arr(1836), "", fLog);
@@ -658,7 +669,7 @@ namespace App.Joints
 			// This is present for every calculated load case, because it was stored at the start
 			// of the method.
 			if (shearResistanceByLc.ContainsKey(aLc))
-				vOk.AddResult(new CDoubleRes(ResourceLoader.arr(2785), ResourceLoader.arr(2794), shearResistanceByLc[aLc], CUnts.GetUnit(EUnit.stress), CLng.TranslateString(CLng.EDest.Screen, ResourceLoader.arr(2823)), "", ""));
+				vOk.AddResult(new CDoubleRes(ResourceLoader.arr(14911), ResourceLoader.arr(2794), shearResistanceByLc[aLc], CUnts.GetUnit(EUnit.stress), CLng.TranslateString(CLng.EDest.Screen, ResourceLoader.arr(2823)), "", ""));
 
 			// Add throws if this load case already has a main result, which is consistent with
 			// DoCalculate running once per load case.
@@ -805,7 +816,7 @@ namespace App.Joints
 							                    	{
 							                    		"", CLng.TranslateString(CLng.EDest.Document, ResourceLoader.arr(3852)), ResourceLoader.arr(3915),
 							                    		CUnts.GetFormattedValuePlusUnit(EUnit.stress, beamFlangeCompressionResistance),
-							                    		ResourceLoader.arr(3952), CUnts.GetFormattedValuePlusUnit(EUnit.length, beamFlangeCompression.k_7)
+							                    		ResourceLoader.arr(3952), CUnts.GetFormattedValuePlusUnit(EUnit.length, beamFlangeCompression.StiffnessCoefficient)
 							                    	});
 							vTableResult.AddRow(new object[]
 							                    	{
