@@ -119,6 +119,47 @@ namespace App.Joints
             this.Add_DataSection(ResourceLoader.arr(13926), CCalculation.EAction.DoPrepare);
         }
 
+        /// <summary>
+        /// The contact plate welded to the column (b is its thickness, h its width; h_cp its
+        /// height), the compression zone on the column (length and width), the plate's length and
+        /// width in it and its radius r_0.
+        /// </summary>
+        internal void SetContactPlate(CRect_Section aContactPlate, double h_cp, double aCompLength, double aCompWidth,
+            double aPlateLength, double aPlateWidth, double r_0)
+        {
+            plateColumnFlangeContFillet = aContactPlate;
+            contPlate_a = aContactPlate.h;
+            contPlate_egBelow = h_cp;
+            contPlate_k8 = aContactPlate.b;
+            contPlate_r3 = aContactPlate.f_y;
+            Lnb_Plate = aContactPlate.f_y;
+            Lmin = aContactPlate.f_u;
+            Lnb_CompBot_atLeft = aCompLength;
+            Lnb_CompBot_atRight = aCompWidth;
+            Lnb_Plate_atLeft = aPlateLength;
+            Lnb_Plate_atRight = aPlateWidth;
+            r_Plate_0 = r_0;
+            this.Set_DataSection(ResourceLoader.arr(730));
+            this.Set_DataSection(ResourceLoader.arr(29840));
+        }
+
+        /// <summary>
+        /// The thicknesses of the welded plates at hand and required (t2 at the column, t3 in
+        /// bearing) and the lever arm of the plate's effective height.
+        /// </summary>
+        internal void SetPlateThicknesses(double t2_Additional, double t2_Avail, double t2_Req, double t3_Bear, double t3_Avail, double t3_Req, double Z_heff_Plate)
+        {
+            this.t2_Additional = t2_Additional;
+            this.t2_Avail = t2_Avail;
+            this.t2_Req = t2_Req;
+            this.t3_Bear = t3_Bear;
+            this.t3_Avail = t3_Avail;
+            this.t3_Req = t3_Req;
+            this.Z_heff_Plate = Z_heff_Plate;
+            this.Set_DataSection(ResourceLoader.arr(42976));
+            this.Set_DataSection(ResourceLoader.arr(13926));
+        }
+
         #region Overrides
 
         /// <summary>
@@ -159,6 +200,7 @@ namespace App.Joints
                 beamCpnt = new CBeamFlangeAndWebInCompression_Cpnt(ResourceLoader.arr(1611), "", fLog);
                 beamCpnt.SetData_Beam_IH(BeamSection, 0);
                 beamCpnt.SetData_SafetyFactors(BoltRowSpacing);
+                beamCpnt.Calculate();
 
                 contPlateCpnt = new CContactPlateInCompression_Cpnt(ResourceLoader.arr(29874), "", fLog);
                 contPlateCpnt.SetData_SuppMember_IH(ColumnSection, HasStiffeners, IsWebCheckFailed, ForceCompression, JointConfig);
@@ -207,7 +249,7 @@ namespace App.Joints
             // case must add exactly one entry here.
             FComponent_Column_FD_Rd.Add(aLc, CMathHelper.MinValue(F_Area_Rd, F_Bear_Rd, F_Shear_Rd));
 
-            F_BeamFlange_Rd = beamCpnt.F_Rd;
+            F_BeamFlange_Rd = beamCpnt.DesignResistance;
 
             CSlabReinforcement_Cpnt lSlabCpnt = new CSlabReinforcement_Cpnt(ResourceLoader.arr(1759), "", fLog);
             // Each per-load-case dictionary uses Add, so calling DoCalculate twice for the same
@@ -282,9 +324,8 @@ namespace App.Joints
             if (fNA == RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes.ENationalAnnex.C)
             {
                 // The lower limit is the square root of the thickness in mm, less 0.5 mm,
-                // converted back to metres. Example: for a 16 mm flange, sqrt(0.016) * 1000 is
-                // about 126.5, so read these units with care before changing the formula.
-                double lt_limit1 = (Math.Sqrt(ColumnFlangeThickness) * 1000 - 0.5) / 1000;
+                // converted back to metres. Example: for a 16 mm flange, sqrt(16) - 0.5 = 3.5 mm.
+                double lt_limit1 = (Math.Sqrt(ColumnFlangeThickness * 1000) - 0.5) / 1000;
                 if (heff_plate[aLc] < lt_limit1)
                 {
                     fMessages.AddMsg(new CDataMsg(EMsgType.Info, EDataMsgOrigin.Components, null, null,
@@ -294,7 +335,7 @@ namespace App.Joints
                     // report below use the minimum and not the calculated size.
                     heff_plate[aLc] = lt_limit1;
                 }
-                double lt_limit2 = (Math.Sqrt(ColumnWebThickness) * 1000 - 0.5) / 1000;
+                double lt_limit2 = (Math.Sqrt(ColumnWebThickness * 1000) - 0.5) / 1000;
                 if (a_w_attFD_web < lt_limit2)
                 {
                     fMessages.AddMsg(new CDataMsg(EMsgType.Info, EDataMsgOrigin.Components, null, null,
@@ -352,7 +393,7 @@ namespace App.Joints
 
             // The moment resistance is listed only for load cases whose flag is set, while the
             // column component force is always listed.
-            if (Lcs[aLc].__n4bf5122f344554c53bde2ebb)
+            if (Lcs[aLc].IsFinalState)
             {
                 if (M_Rd.ContainsKey(aLc))
                 {
@@ -394,7 +435,7 @@ namespace App.Joints
             {
                 base.DoOutput(aOutput, aOutputSection);
             }
-            else if (aOutputSection == EOutputSection.All)
+            else if (aOutputSection == EOutputSection.Results)
             {
                 if (AnySeismicLoadPositive)
                 {
@@ -408,7 +449,7 @@ namespace App.Joints
 
                         foreach (var item in compCpnt_Top)
                         {
-                            if (Lcs[item.Key].__n4bf5122f344554c53bde2ebb)
+                            if (Lcs[item.Key].IsFinalState)
                             {
                                 aOutput.AddHeading(CLng.TranslateString(CLng.EDest.ProgramLib, ResourceLoader.arr(3169)) + ResourceLoader.arr(3220) + (item.Key + 1) + ResourceLoader.arr(3233) + Lcs[item.Key].Name);
                                 compCpnt_Top[item.Key].Output(aOutput, EOutputSection.All);
@@ -438,12 +479,12 @@ namespace App.Joints
                         {
                             foreach (int lLc in Lcs.Keys)
                             {
-                                if (Lcs[lLc].__n4bf5122f344554c53bde2ebb)
+                                if (Lcs[lLc].IsFinalState)
                                 {
                                     aOutput.AddHeading(ResourceLoader.arr(3694) + (lLc + 1) + ResourceLoader.arr(3233) + Lcs[lLc].Name);
                                     lTableMRd = aOutput.AddTable(6, CLng.TranslateString(CLng.EDest.ProgramLib, ResourceLoader.arr(3533)));
                                     lTableMRd.SetWrapTypes(WrapType.NoWrap, WrapType.NoWrap, WrapType.NoWrap, WrapType.Wrap, WrapType.NoWrap);
-                                    lTableMRd.AddRow("", CLng.TranslateString(CLng.EDest.ProgramLib, ResourceLoader.arr(3852)), ResourceLoader.arr(3915), CUnts.GetFormattedValuePlusUnit(EUnit.Force_kN, F_BeamFlange_Rd), ResourceLoader.arr(3952), CUnts.GetFormattedValuePlusUnit(EUnit.Length_mm, beamCpnt.k_7));
+                                    lTableMRd.AddRow("", CLng.TranslateString(CLng.EDest.ProgramLib, ResourceLoader.arr(3852)), ResourceLoader.arr(3915), CUnts.GetFormattedValuePlusUnit(EUnit.Force_kN, F_BeamFlange_Rd), ResourceLoader.arr(3952), CUnts.GetFormattedValuePlusUnit(EUnit.Length_mm, beamCpnt.StiffnessCoefficient));
                                     // The contact plate row shows its stiffness coefficient as
                                     // positive infinity, meaning it is treated as rigid.
                                     lTableMRd.AddRow("", CLng.TranslateString(CLng.EDest.ProgramLib, ResourceLoader.arr(41561)), ResourceLoader.arr(30087), CUnts.GetFormattedValuePlusUnit(EUnit.Force_kN, F_ContPlate_Rd), ResourceLoader.arr(43351), CUnts.GetFormattedValuePlusUnit(EUnit.Length_mm, double.PositiveInfinity));

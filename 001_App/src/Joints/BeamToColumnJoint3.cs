@@ -341,6 +341,87 @@ namespace App.Joints {
         }
         
         /// <summary>
+        /// The outer plates (bolted to the column; b is the thickness, h the height) and the inner
+        /// plates (bolted to the beam web), their lengths from the column face, and the offset of
+        /// the plates below the top of the beam.
+        /// </summary>
+        internal void SetSectionData(RALDATIA.Eurocode.EN1993_App.CRect_Section aOuterPlate, double aOuterLength,
+            RALDATIA.Eurocode.EN1993_App.CRect_Section aInnerPlate, double aInnerLength, double aPlateOffset) {
+            this.outerPlateSection = aOuterPlate;
+            this.outerPlateThickness = aOuterPlate.b;
+            this.outerPlateHeight = aOuterPlate.h;
+            this.outerPlateYieldStrength = aOuterPlate.f_y;
+            this.outerPlateUltimateStrength = aOuterPlate.f_u;
+            this.outerPlateLength = aOuterLength;
+            this.outerPlateSectionModulus = aOuterPlate.b * aOuterPlate.h * aOuterPlate.h / 6d;
+            this.innerPlateSection = aInnerPlate;
+            this.innerPlateThickness = aInnerPlate.b;
+            this.innerPlateHeight = aInnerPlate.h;
+            this.innerPlateYieldStrength = aInnerPlate.f_y;
+            this.innerPlateUltimateStrength = aInnerPlate.f_u;
+            this.innerPlateLength = aInnerLength;
+            this.innerPlateSectionModulus = aInnerPlate.b * aInnerPlate.h * aInnerPlate.h / 6d;
+            this.plateOffset = aPlateOffset;
+            base.Set_DataSection(ResourceLoader.arr(54750));
+        }
+
+        /// <summary>
+        /// The bolts of the outer plates in the column (n1 rows at p1, n2 columns at p2; e1 the end
+        /// distance from the top of the plate, e2 the edge distance from the free end).
+        /// </summary>
+        internal void SetBottomBoltPattern(RALDATIA.Eurocode.EN1993_App.CBoltPattern aBolts, double e1, double e2) {
+            this.outerBolts = aBolts;
+            this.outerEndDistance = e1;
+            this.outerEdgeDistance = e2;
+            this.outerBoltRows = aBolts.n1;
+            this.outerBoltColumns = aBolts.n2;
+            this.outerBoltCount = aBolts.n1 * aBolts.n2;
+            this.outerPitch = aBolts.p1.Length != 0 ? aBolts.p1[0] : double.NaN;
+            this.outerGauge = aBolts.p2.Length != 0 ? aBolts.p2[0] : double.NaN;
+            this.outerBoltDiameter = aBolts.d;
+            this.outerHoleDiameter = aBolts.d_0;
+            this.outerBoltUltimateStrength = RALDATIA.Eurocode.EN1993_1_8.GetBoltUltimateStrength(aBolts.BoltClass, null);
+            this.outerWeldSize = aBolts.A;
+            this.outerPlateOverhang = aBolts.A_s;
+            base.Set_DataSection(ResourceLoader.arr(29790));
+        }
+
+        /// <summary>
+        /// The bolts of the inner plates in the beam web (as SetBottomBoltPattern), with the polar
+        /// sum of the group (as CCalc_FP.SetBoltData).
+        /// </summary>
+        internal void SetTopBoltPattern(RALDATIA.Eurocode.EN1993_App.CBoltPattern aBolts, double e1, double e2) {
+            this.innerBolts = aBolts;
+            this.innerEndDistance = e1;
+            this.innerEdgeDistance = e2;
+            this.innerBoltRows = aBolts.n1;
+            this.innerBoltColumns = aBolts.n2;
+            this.innerBoltCount = aBolts.n1 * aBolts.n2;
+            this.innerPitch = aBolts.p1.Length != 0 ? aBolts.p1[0] : double.NaN;
+            this.innerGauge = aBolts.p2.Length != 0 ? aBolts.p2[0] : double.NaN;
+            this.innerBoltPolarSum = (double.IsNaN(this.innerGauge) ? 0d : this.innerBoltRows / 2d * this.innerGauge * this.innerGauge)
+                + (double.IsNaN(this.innerPitch) ? 0d : 1d / 6d * this.innerBoltRows * (this.innerBoltRows * this.innerBoltRows - 1) * this.innerPitch * this.innerPitch);
+            this.innerBoltDiameter = aBolts.d;
+            this.innerHoleDiameter = aBolts.d_0;
+            this.innerBoltUltimateStrength = RALDATIA.Eurocode.EN1993_1_8.GetBoltUltimateStrength(aBolts.BoltClass, null);
+            this.innerWeldSize = aBolts.A;
+            this.innerPlateOverhang = aBolts.A_s;
+            base.Set_DataSection(ResourceLoader.arr(29815));
+        }
+
+        /// <summary>
+        /// The contact plate below the beam: b is its thickness, h its width; aHeight its height.
+        /// </summary>
+        internal void SetContactPlate(RALDATIA.Eurocode.EN1993_App.CRect_Section aContactPlate, double aHeight) {
+            this.reinforcementSection = aContactPlate;
+            this.contactPlateThickness = aContactPlate.b;
+            this.contactPlateHeight = aContactPlate.h;
+            this.contactPlateStrength = aContactPlate.f_y;
+            this.contactPlateWidth = aHeight;
+            base.Set_DataSection(ResourceLoader.arr(29840));
+        }
+
+        /// <summary>
         /// The component list is returned in a fixed order: column web shear per load case, then
         /// web compression, then beam flange, contact plate and slab reinforcement.
         /// beamFlangeCompression and contactPlate exist only after DoPrepare, so calling this
@@ -385,6 +466,7 @@ namespace App.Joints {
                 this.beamFlangeCompression = new RALDATIA.Eurocode.Components.CBeamFlangeAndWebInCompression_Cpnt(ResourceLoader.arr(29865), "", this.fLog);
                 this.beamFlangeCompression.SetData_Beam_IH(this.BeamSection, 0);
                 this.beamFlangeCompression.SetData_SafetyFactors(this.BoltRowSpacing);
+                this.beamFlangeCompression.Calculate();
                 this.contactPlate = new RALDATIA.Eurocode.Components.CContactPlateInCompression_Cpnt(ResourceLoader.arr(29874), "", this.fLog);
                 this.contactPlate.SetData_SuppMember_IH(this.ColumnSection, this.HasStiffeners, this.IsWebCheckFailed, this.ForceCompression, this.JointConfig);
                 this.contactPlate.SetData_Beam_IH(this.BeamSection);
@@ -430,7 +512,7 @@ namespace App.Joints {
                 webShear.SetData_SafetyFactors(this.BoltRowSpacing, this.HaunchDepth, this.SlabConcreteStrength);
                 webShear.Calculate();
                 this.columnWebShearResistance.Add(aLc, webShear.F_CWS_Rd_final);
-                this.columnWebShearStiffness.Add(aLc, webShear.k_1);
+                this.columnWebShearStiffness.Add(aLc, webShear.KFactor);
                 RALDATIA.Eurocode.Components.CColumnWebInCompression_Cpnt webCompression = new RALDATIA.Eurocode.Components.CColumnWebInCompression_Cpnt(ResourceLoader.arr(29931), "", this.fLog);
                 this.columnWebCompression.Add(aLc, webCompression);
                 // The load spread length for the web in compression is flange thickness plus
@@ -445,12 +527,12 @@ namespace App.Joints {
                 webCompression.SetLoading(this.xk(aLc), this.xl(aLc));
                 webCompression.Calculate();
                 this.columnWebCompressionResistance.Add(aLc, webCompression.F_CWC_Rd_final);
-                this.columnWebCompressionStiffness.Add(aLc, webCompression.k_2);
+                this.columnWebCompressionStiffness.Add(aLc, webCompression.InitialStiffness);
             }
             // beamFlangeCompression and contactPlate are built once in DoPrepare and hold no load
             // case data. Their resistances are read straight into scalar fields, and the last load
             // case leaves the final value.
-            this.beamFlangeResistance = this.beamFlangeCompression.F_Rd;
+            this.beamFlangeResistance = this.beamFlangeCompression.DesignResistance;
             slabComponent = new RALDATIA.Eurocode.Components.CSlabReinforcement_Cpnt(ResourceLoader.arr(1759), "", this.fLog);
             this.slabReinforcement.Add(aLc, slabComponent);
             slabComponent.SetData_General(this.xm(aLc), this.IsStiffened, this.JointConfig, this.xg(aLc), this.xh(aLc), false);
@@ -923,7 +1005,7 @@ namespace App.Joints {
             this.xe(aLc, initialStiffness[aLc], System.Double.NaN);
             mainResults = new RALDATIA.Library.Calculation.CCalcRess(this.fLog, this.fMessages);
             mainResults.SetActGroup(ResourceLoader.arr(2115));
-            if (base.Lcs[aLc].__n4bf5122f344554c53bde2ebb) {
+            if (base.Lcs[aLc].IsFinalState) {
                 // The moment and stiffness results are reported only for load cases with the flag
                 // set. ContainsKey guards keep the lookups valid for every branch above.
                 if (this.momentResistance.ContainsKey(aLc)) {
@@ -967,7 +1049,7 @@ namespace App.Joints {
                 base.DoOutput(aOutput, aOutputSection);
                 return;
             }
-            else if ((aOutputSection == RALDATIA.Eurocode.Components.EOutputSection.Detailed)) {
+            else if ((aOutputSection == RALDATIA.Eurocode.Components.EOutputSection.Results)) {
                 FW.DocumentOutputLib.ITable table;
                 string governingMode;
                 if (this.AnySeismicLoadPositive) {
@@ -983,13 +1065,13 @@ namespace App.Joints {
                             {
                                 while (webShearEnumerator.MoveNext()) {
                                     System.Collections.Generic.KeyValuePair<int, RALDATIA.Eurocode.Components.CColumnWebInShear_Cpnt> webShearEntry = webShearEnumerator.Current;
-                                    if (base.Lcs[webShearEntry.Key].__n4bf5122f344554c53bde2ebb) {
+                                    if (base.Lcs[webShearEntry.Key].IsFinalState) {
                                         aOutput.AddHeading(CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(3319)) 
                                                         + ResourceLoader.arr(3220) 
                                                         + (webShearEntry.Key + 1) 
                                                         + ResourceLoader.arr(3233) 
                                                         + base.Lcs[webShearEntry.Key].Name);
-                                        this.columnWebShear[webShearEntry.Key].Output(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Detailed);
+                                        this.columnWebShear[webShearEntry.Key].Output(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Results);
                                     }
                                 }
                             }
@@ -997,35 +1079,35 @@ namespace App.Joints {
                             {
                                 while (webCompressionEnumerator.MoveNext()) {
                                     System.Collections.Generic.KeyValuePair<int, RALDATIA.Eurocode.Components.CColumnWebInCompression_Cpnt> webCompressionEntry = webCompressionEnumerator.Current;
-                                    if (base.Lcs[webCompressionEntry.Key].__n4bf5122f344554c53bde2ebb) {
+                                    if (base.Lcs[webCompressionEntry.Key].IsFinalState) {
                                         aOutput.AddHeading(CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(3368)) 
                                                         + ResourceLoader.arr(3220) 
                                                         + (webCompressionEntry.Key + 1) 
                                                         + ResourceLoader.arr(3233) 
                                                         + base.Lcs[webCompressionEntry.Key].Name);
-                                        this.columnWebCompression[webCompressionEntry.Key].Output(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Detailed);
+                                        this.columnWebCompression[webCompressionEntry.Key].Output(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Results);
                                     }
                                 }
                             }
                         }
                         aOutput.AddHeading(CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(3094)));
-                        this.beamFlangeCompression.Output(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Detailed);
+                        this.beamFlangeCompression.Output(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Results);
                         System.Collections.Generic.Dictionary<int, RALDATIA.Eurocode.Components.CSlabReinforcement_Cpnt>.Enumerator slabEnumerator = this.slabReinforcement.GetEnumerator();
                         {
                             while (slabEnumerator.MoveNext()) {
                                 System.Collections.Generic.KeyValuePair<int, RALDATIA.Eurocode.Components.CSlabReinforcement_Cpnt> slabEntry = slabEnumerator.Current;
-                                if (base.Lcs[slabEntry.Key].__n4bf5122f344554c53bde2ebb) {
+                                if (base.Lcs[slabEntry.Key].IsFinalState) {
                                     aOutput.AddHeading(CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(3169)) 
                                                     + ResourceLoader.arr(3220) 
                                                     + (slabEntry.Key + 1) 
                                                     + ResourceLoader.arr(3233) 
                                                     + base.Lcs[slabEntry.Key].Name);
-                                    this.slabReinforcement[slabEntry.Key].Output(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Detailed);
+                                    this.slabReinforcement[slabEntry.Key].Output(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Results);
                                 }
                             }
                         }
                         aOutput.AddHeading(CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(54600)));
-                        this.contactPlate.Output(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Detailed);
+                        this.contactPlate.Output(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Results);
                         aOutput.DecHeadingLevel();
                     }
                 }
@@ -1052,7 +1134,7 @@ namespace App.Joints {
                         if (((this.JointConfig == RALDATIA.Eurocode.Components.EJointConfig2.AllBolted) 
                                     || (this.IsStiffened == true))) {
                             foreach (int loadCase in base.Lcs.Keys) {
-                                if (base.Lcs[loadCase].__n4bf5122f344554c53bde2ebb) {
+                                if (base.Lcs[loadCase].IsFinalState) {
                                     aOutput.AddHeading(ResourceLoader.arr(3694) 
                                                     + (loadCase + 1) 
                                                     + ResourceLoader.arr(3233) 
@@ -1074,14 +1156,14 @@ namespace App.Joints {
                                                     ResourceLoader.arr(3724), 
                                                     CUnts.GetFormattedValuePlusUnit(EUnit.KN, this.columnWebShearResistance[loadCase]), 
                                                     ResourceLoader.arr(3761), 
-                                                    CUnts.GetFormattedValuePlusUnit(EUnit.mmm, this.columnWebShear[loadCase].k_1)});
+                                                    CUnts.GetFormattedValuePlusUnit(EUnit.mmm, this.columnWebShear[loadCase].KFactor)});
                                         table.AddRow(new object[] {
                                                     "", 
                                                     CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(3368)), 
                                                     ResourceLoader.arr(3788), 
                                                     CUnts.GetFormattedValuePlusUnit(EUnit.KN, this.columnWebCompressionResistance[loadCase]), 
                                                     ResourceLoader.arr(3825), 
-                                                    CUnts.GetFormattedValuePlusUnit(EUnit.mmm, this.columnWebCompression[loadCase].k_2)});
+                                                    CUnts.GetFormattedValuePlusUnit(EUnit.mmm, this.columnWebCompression[loadCase].InitialStiffness)});
                                     }
                                     table.AddRow(new object[] {
                                                 "", 
@@ -1089,7 +1171,7 @@ namespace App.Joints {
                                                 ResourceLoader.arr(3915), 
                                                 CUnts.GetFormattedValuePlusUnit(EUnit.KN, this.beamFlangeResistance), 
                                                 ResourceLoader.arr(3952), 
-                                                CUnts.GetFormattedValuePlusUnit(EUnit.mmm, this.beamFlangeCompression.k_7)});
+                                                CUnts.GetFormattedValuePlusUnit(EUnit.mmm, this.beamFlangeCompression.StiffnessCoefficient)});
                                     // The contact plate is treated as rigid, so its stiffness is
                                     // printed as infinite.
                                     table.AddRow(new object[] {
@@ -1509,7 +1591,7 @@ namespace App.Joints {
                                 CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(5779)), 
                                 ResourceLoader.arr(2794), 
                                 CUnts.GetFormattedValuePlusUnit(EUnit.KN, this.shearResistance[base.Lcs.Keys[0]])});
-                base.DoOutput(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Detailed);
+                base.DoOutput(aOutput, RALDATIA.Eurocode.Components.EOutputSection.Results);
             }
         }
         /// <summary>
