@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using RALDATIA.Data.Constants;
 
 namespace RALDATIA.MNInteraction
 {

@@ -11,7 +11,11 @@ namespace RALDATIA.MNInteraction
         {
             hogging,
             sagging,
-            not_given
+            not_given,
+            /// <summary>
+            /// The ductile model's name for hogging: the original, not the reversed joint.
+            /// </summary>
+            left = hogging
         }
 
         public enum Bemessungsverfahren
@@ -221,6 +225,14 @@ namespace RALDATIA.MNInteraction
             :this(Momentdirection, N, M, Bemessung, double.NaN, F_springRd, double.NaN)
         {
          
+        }
+
+        /// <summary>
+        /// point given by its coordinates, XK = M and YK = N (as in ToVec)
+        /// </summary>
+        public MN_Result_Container(momentdirection Momentdirection, double YK, double XK, Bemessungsverfahren bemessung = Bemessungsverfahren.not_given)
+            : this(Momentdirection, YK, XK, bemessung, double.NaN, null, double.NaN)
+        {
         }
 
         /// <summary>

@@ -2,7 +2,6 @@ using RALDATIA.Messages;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RALDATIA.Data.Constants;
 
 namespace RALDATIA.MNInteraction
 {
