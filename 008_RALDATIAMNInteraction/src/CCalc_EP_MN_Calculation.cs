@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using RALDATIA.Library.Units;
+using RALDATIA.Eurocode.Components;
+using RALDATIA.Eurocode.JointCalc;
+
+namespace RALDATIA.MNInteraction
+{
+    /// <summary>
+    /// The driver of the M-N interaction: after the end-plate calculation of a load case it builds
+    /// the spring model of the joint from the component results and fills the diagrams and the
+    /// resistance along the load ray.
+    /// </summary>
+    public partial class CCalc_EP_MN
+    {
+        private CUnit uForce { get { return CUnts.GetUnit(EUnit.Force); } }
+        private CUnit uDim_Length { get { return CUnts.GetUnit(EUnit.Dim_Length); } }
+        private CUnit uStiff_ExtensionalStiffness { get { return CUnts.GetUnit(EUnit.ExtensionalStiffness); } }
+        private string strUnitForce { get { return "[" + uForce.GetUnit() + "]"; } }
+        private string strDim_Length { get { return "[" + uDim_Length.GetUnit() + "]"; } }
+        private string strStiff_ExtensionalStiffness { get { return "[" + uStiff_ExtensionalStiffness.GetUnit() + "]"; } }
+
+        /// <summary>
+        /// The transformation parameter of a load case as one of the values 0, 1, 2 MN_CWS knows.
+        /// </summary>
+        private int BetaIndex(int aLc)
+        {
+            return (int)Math.Max(0, Math.Min(2, Math.Round(GetBeta(aLc))));
+        }
+
+        protected override void DoCalculate(int aLc)
+        {
+            base.DoCalculate(aLc);
+            if (isReverse || !calculateResults)
+            {
+                return;
+            }
+
+            int iBeta = BetaIndex(aLc);
+            MNInfoContainer lJoint = gk(aLc, iBeta);
+            jointsBeta[aLc] = new List<MNInfoContainer> { lJoint };
+            elasticPoints = lJoint.SpringContainers.Select(s => s.Leverarm).Distinct().OrderBy(z => z).ToList();
+
+            if (MN_Limits_Ductile_Beta == null)
+            {
+                MN_Limits_Ductile_Beta = NewBetaArray();
+                MN_Limits_NonDuctile_Beta = NewBetaArray();
+                MN_Limits_CWS_Beta = NewBetaArray();
+                MN_Final_Beta = NewBetaArray();
+                MN_EC3_Beta = NewBetaArray();
+            }
+
+            // Ductile and non-ductile curves: hogging branch reversed, then the sagging branch, so
+            // each curve runs round the diagram once.
+            List<MN_Result_Container> lDuctile = addTogehterCompressionTension(
+                CalculateDuctileBeCoList(aLc, lJoint, CalculateDuctileLimits(lJoint, MN_Result_Container.momentdirection.hogging), double.NaN),
+                CalculateDuctileBeCoList(aLc, lJoint, CalculateDuctileLimits(lJoint, MN_Result_Container.momentdirection.sagging), double.NaN));
+            List<MN_Result_Container> lNonDuctileHog = CalculateNonDuctileBeCoList(aLc, lJoint, CalculateNonDuctileLimits(aLc, lJoint, MN_Result_Container.momentdirection.hogging), double.NaN);
+            List<MN_Result_Container> lNonDuctileSag = CalculateNonDuctileBeCoList(aLc, lJoint, CalculateNonDuctileLimits(aLc, lJoint, MN_Result_Container.momentdirection.sagging), double.NaN);
+            List<MN_Result_Container> lNonDuctile = lNonDuctileHog == null && lNonDuctileSag == null ? null : addTogehterCompressionTension(lNonDuctileHog, lNonDuctileSag);
+
+            List<List<MN_Result_Container>> lCurves = new List<List<MN_Result_Container>> { lDuctile };
+            if (lNonDuctile != null && lNonDuctile.Count > 1)
+            {
+                lCurves.Add(lNonDuctile);
+            }
+            List<MN_Result_Container> lCWS = CalculateCWSLimits(lJoint, lDuctile, aLc);
+            if (lCWS.Count > 1)
+            {
+                lCurves.Add(lCWS);
+            }
+
+            MN_Limits_Ductile_Beta[iBeta][aLc] = lDuctile;
+            MN_Limits_NonDuctile_Beta[iBeta][aLc] = lNonDuctile;
+            MN_Limits_CWS_Beta[iBeta][aLc] = lCWS;
+            MN_Final[aLc] = Helper.Intersector(lCurves);
+            MN_Final_Beta[iBeta][aLc] = MN_Final[aLc];
+            MN_EC3_Beta[iBeta][aLc] = new MN_EC3(MNInteractionConsideration, tableH[aLc], -M_Rd_rev[aLc], lJoint, lDuctile).MN_Limits_Combined;
+
+            // The resistance along the load ray: non-ductile where the joint has brittle springs
+            // (CalculateMNResistance falls back to the ductile curve otherwise), reduced for the
+            // column web in shear when that governs.
+            MN_ConsiderationForLC[aLc] = MNInteractionConsideration;
+            MN_Result_Container.Bemessungsverfahren lMethod = lNonDuctile != null
+                ? MN_Result_Container.Bemessungsverfahren.elastisch
+                : MN_Result_Container.Bemessungsverfahren.plastisch;
+            MN_Result_Container lRd = CalculateJointResistance(lJoint, lMethod, aLc);
+            if (IsBeCo && lRd.F_springRd != null)
+            {
+                MN_Result_Container lShear = CalculateJointResistance(lJoint, MN_Result_Container.Bemessungsverfahren.Shear, aLc, lRd);
+                if (lShear.Utilization > lRd.Utilization)
+                {
+                    lRd = lShear;
+                }
+            }
+            if (MNInteractionConsideration == CCalc_FrameJoint.MNInteractionConsiderationType.interpolate)
+            {
+                lRd = InterpolateResult(new Tuple<double, double>(M_b_Ed(aLc), -N_b_Ed(aLc)), MN_Final[aLc], false, lRd.Utilization);
+            }
+            Joint_Rd[aLc] = lRd;
+        }
+
+        private static Dictionary<int, List<MN_Result_Container>>[] NewBetaArray()
+        {
+            return Enumerable.Range(0, 3).Select(i => new Dictionary<int, List<MN_Result_Container>>()).ToArray();
+        }
+
+        /// <summary>
+        /// The spring model of load case aLc for transformation parameter aBeta: one tension spring
+        /// per bolt row and one compression spring per compression flange, ordered from the top
+        /// down, lever arms measured from the beam axis (positive upwards), and the column web
+        /// panel in shear.
+        /// </summary>
+        private MNInfoContainer gk(int aLc, double aBeta)
+        {
+            var lSprings = new List<Tuple<double, SpringContainer>>();
+            double[] lZ = h_z;
+            for (int i = 0; i < P1SpacingCount; i++)
+            {
+                var lComponents = new List<ComponentContainer>();
+                if (IsBeCo)
+                {
+                    lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.CFB, F_CFB_Rd[i], k_4_CFB[i], i, ColumnFlangeInBending_Group[i].Select(g => g.F_PlB_Rd)));
+                    lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.CWT, F_CWT_Rd[i][aLc], k_3_CWT[i], i, ColumnWebInTension_Group[i][aLc].Select(g => g.ColumnWebInTensionResistance)));
+                }
+                else
+                {
+                    lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.EPB, F_EPB2_Rd[i], k_5_EPB2[i], i, EndPlate2Bending_Group[i].Select(g => g.F_PlB_Rd)));
+                    lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.BWT, F_BWT2_Rd[i], double.PositiveInfinity, i, F_BWT2_Group_Rd[i]));
+                }
+                lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.EPB, F_EPB1_Rd[i], k_5_EPB1[i], i, EndPlate1Bending_Group[i].Select(g => g.F_PlB_Rd)));
+                lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.BWT, F_BWT1_Rd[i], double.PositiveInfinity, i, F_BWT1_Group_Rd[i]));
+                lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.BT, BoltPattern.n2i[i] * F_t_Rd_Bolt, k_10_BT[i], i));
+                double lLeverarm = lZ[i] - h_z_N;
+                lSprings.Add(Tuple.Create(lLeverarm, new SpringContainer(true, lLeverarm, lComponents, IndexStep)));
+            }
+
+            int nTension = P1SpacingCount;
+            for (int i = 0; i < CompressionComponents__1.Count; i++)
+            {
+                bool lUpper = CompressionComponents__1[i] == HaunchFlangeInCompression__1_upper || CompressionComponents__1[i] == BeamFlangeAndWebInCompression__1_upper;
+                double lLeverarm = lUpper
+                    ? h_b_proj / 2d + (Is_UpperHaunch__1 ? h__UpperHaunch__1 - t_f__UpperHaunch1_proj / 2 : -t_fo_b_proj / 2)
+                    : -h_z_N;
+                var lComponents = new List<ComponentContainer>();
+                lComponents.Add(new ComponentContainer(CompressionComponents__1[i] is CHaunchFlangeInCompression_Cpnt ? ComponentContainer.EComponents.HFC : ComponentContainer.EComponents.BFC,
+                    CompressionComponents__1[i].DesignResistance, CompressionComponents__1[i].InitialStiffness, nTension));
+                if (IsBeCo)
+                {
+                    lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.CWC, F_CWC_Rd[aLc][i], k_2[aLc][i], nTension));
+                }
+                lSprings.Add(Tuple.Create(lLeverarm, new SpringContainer(false, lLeverarm, lComponents, IndexStep)));
+            }
+
+            ComponentContainer lCWS = IsBeCo
+                ? new ComponentContainer(ComponentContainer.EComponents.CWS, F_CWS_Rd_ohne_beta[aLc], k_1[aLc], 0)
+                : null;
+            return new MNInfoContainer(lSprings.OrderByDescending(s => s.Item1).Select(s => s.Item2), lCWS, N_pl_b, aBeta, IsBeCo);
+        }
+    }
+}
