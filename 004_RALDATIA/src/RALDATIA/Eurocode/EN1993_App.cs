@@ -3772,7 +3772,7 @@ namespace RALDATIA.Eurocode
             /// {false, true, true}. Because the spans only grow, every entry after the first true
             /// one is also true.
             /// </summary>
-            internal List<bool> GetTwoBoltRowFlags(int lastIndex, int firstIndex)
+            internal List<bool> GetBoltRowGroup(int lastIndex, int firstIndex)
             {
                 List<bool> Row_Col2Bolts_Found = new List<bool>();
                 var part_n2i = n2i.ToList().GetRange(firstIndex, lastIndex - firstIndex + 1);
@@ -4895,7 +4895,7 @@ namespace RALDATIA.Eurocode
                 double fm;
                 #endregion // private Fields
                 #region constructor
-                public CHelperElement_Bolts(double z, double m) : base(z)
+                public CHelperElement_Bolts(double z, double m = double.NaN) : base(z)
                 {
                     this.m = m;
                 }
@@ -4930,7 +4930,7 @@ namespace RALDATIA.Eurocode
                 double fL_w;
                 #endregion // private Fields
                 #region constructor
-                public CHelperElement_Stiffener(StiffenerType _Type, double t_proj, double a, double z, double L_w, double? t = null) : base(z)
+                public CHelperElement_Stiffener(StiffenerType _Type, double t_proj, double a, double z, double L_w = double.NaN, double? t = null) : base(z)
                 {
                     fType = _Type;
                     // With type None, t_proj, a, L_w and t stay 0. Otherwise t falls back to
@@ -4946,7 +4946,8 @@ namespace RALDATIA.Eurocode
                 #endregion // constructor
 
                 #region public Fields
-                public enum StiffenerType { HaunchFlange_upper, HaunchFlange_lower, BeamFlange_upper, BeamFlange_lower, IntermediateStiffener, DiagonalStiffener, None}
+                public enum StiffenerType { HaunchFlange_upper, HaunchFlange_lower, BeamFlange_upper, BeamFlange_lower, IntermediateStiffener, DiagonalStiffener, None,
+                    BottomStiff = HaunchFlange_upper, TopStiff = HaunchFlange_lower, ThresholdMove = BeamFlange_upper, RightWebPlate = BeamFlange_upper, BackToBackMove = BeamFlange_lower, LeftWebPlate = BeamFlange_lower }
                 public StiffenerType Type
                 {
                     get
