@@ -17,7 +17,7 @@ namespace RALDATIA.Eurocode.JointCalc
     /// joints): one or two beams on a column or on each other, with haunches or gussets, column
     /// stiffeners and web plates, and nine forces per load case.
     /// </summary>
-    public abstract class CCalc_FrameJoint : CCalc_Joint
+    public abstract partial class CCalc_FrameJoint : CCalc_Joint
     {
         public enum MNInteractionConsiderationType
         {
