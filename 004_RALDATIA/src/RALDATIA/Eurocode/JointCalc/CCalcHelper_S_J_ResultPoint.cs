@@ -13,6 +13,7 @@ namespace RALDATIA.Eurocode.JointCalc
             List<CComponentRow> PressRows = ComponentRows.Where(a => !a.IsTension).ToList();
             InitialStiffness = double.PositiveInfinity;
             RotationAngle = 0;
+            M_el = M;
 
             List<double> ztest = new List<double>();
             ComponentRows.ForEach(a => ztest.Add(a.ZCoord));
@@ -82,6 +83,15 @@ namespace RALDATIA.Eurocode.JointCalc
 
 
 
+
+        /// <summary>
+        /// The moment the row forces were worked out for.
+        /// </summary>
+        public double M_el
+        {
+            get;
+            private set;
+        }
 
         public double ElementMoment
         {

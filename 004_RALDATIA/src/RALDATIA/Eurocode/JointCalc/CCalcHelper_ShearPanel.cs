@@ -1,5 +1,3 @@
-using RALDATIA.Eurocode.EC3_1_8;
-using RALDATIA.Eurocode.EC3_1_8.JointCalc;
 using System;
 using System.Collections.Generic;
 using System.Linq;
