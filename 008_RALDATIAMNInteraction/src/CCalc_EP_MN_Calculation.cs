@@ -101,6 +101,43 @@ namespace RALDATIA.MNInteraction
             Joint_Rd[aLc] = lRd;
         }
 
+        /// <summary>
+        /// Hands the M-N resistance of load case aLc to the joint configuration: the load factor of
+        /// the connection, its component rows, the row forces at resistance and at the elastic
+        /// moment, and the web panel's shear resistance and load factor.
+        /// </summary>
+        public override void Iterate_MN_Resistance(int aLc)
+        {
+            MN_Result_Container lRd = Joint_Rd[aLc];
+            double lLambda = lRd.Utilization > 0 ? 1 / lRd.Utilization : double.PositiveInfinity;
+            lambda_MN_con[aLc] = lLambda;
+            Set_CustVal("M_con_Rd", aLc, lRd.M);
+            Set_CustVal("N_con_Rd", aLc, -lRd.N);
+            Set_CustVal("V_con_Rd", aLc, V_Rd[aLc]);
+
+            MNInfoContainer lJoint = jointsBeta[aLc][0];
+            List<CComponentRow> lRows = new List<CComponentRow>();
+            for (int i = 0; i < lJoint.SpringContainerCount; i++)
+            {
+                SpringContainer lSpring = lJoint.SpringContainers[i];
+                CComponentRow lRow = new CComponentRow(lSpring.Leverarm, lSpring.IsTensionSpring);
+                lRow.Set_k_ini(lSpring.ki_ini_coefficient);
+                lRow.Set_F_Rd_eff(lJoint.FiRd[i]);
+                lRow.Set_DuctilityHog(!lJoint.NonductileSprings.Contains(i));
+                lRows.Add(lRow);
+            }
+            ComponentRows_Lcs[aLc] = lRows;
+            double lFactor = double.IsInfinity(lLambda) ? 1 : lLambda;
+            M_N_Result_con[aLc] = new CCalcHelper_S_J_ResultPoint(lRows, lFactor * M_b_Ed(aLc), lFactor * N_b_Ed(aLc));
+            Stiffness_Result[aLc] = new CCalcHelper_S_J_ResultPoint(lRows, 2.0 / 3.0 * lRd.M, -2.0 / 3.0 * lRd.N);
+
+            // Column web panel in shear (EN 1993-1-8, 5.3(3)) until the configuration hands over
+            // the panel shear of both connections.
+            V_wp_Rd[aLc] = IsBeCo ? F_CWS_Rd_ohne_beta[aLc] : double.PositiveInfinity;
+            double lV_wp_Ed = Get_V_wp_Ed(aLc, Math.Abs((M_b_Ed(aLc) - M_other_Ed_Ecc(aLc)) / z_eq_k - (V_c1_Ed(aLc) - V_c2_Ed(aLc)) / 2));
+            lambda_wp[aLc] = lV_wp_Ed > 0 ? V_wp_Rd[aLc] / lV_wp_Ed : double.PositiveInfinity;
+        }
+
         private static Dictionary<int, List<MN_Result_Container>>[] NewBetaArray()
         {
             return Enumerable.Range(0, 3).Select(i => new Dictionary<int, List<MN_Result_Container>>()).ToArray();
