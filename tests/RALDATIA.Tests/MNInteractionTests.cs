@@ -1,0 +1,78 @@
+using System.Collections.Generic;
+using System.Linq;
+using RALDATIA.Eurocode.JointCalc;
+using RALDATIA.MNInteraction;
+using Xunit;
+using EComponents = RALDATIA.MNInteraction.ComponentContainer.EComponents;
+
+namespace RALDATIA.Tests
+{
+    /// <summary>
+    /// The M-N jobs and the joint configuration through the start, the clipping the EC3 M-N limits
+    /// rest on and the ductility decision of the spring model.
+    /// </summary>
+    public class MNInteractionTests
+    {
+        [Fact]
+        public void MnJobGivesTheDiagramAndTheUtilisation()
+        {
+            string output;
+            Assert.Equal(0, TestPaths.RunJob(out output, "mn", TestPaths.Example("mn.txt")));
+            Assert.Contains("M-N interaction diagram", output);
+            Assert.Contains("utilisation = ", output);
+        }
+
+        [Fact]
+        public void MnEc3JobGivesTheThreeDiagrams()
+        {
+            string output;
+            Assert.Equal(0, TestPaths.RunJob(out output, "mnec3", TestPaths.Example("mnec3.txt")));
+            Assert.Contains("EC3 linear", output);
+            Assert.Contains("EC3 combined", output);
+            Assert.Contains("EC3 5 %", output);
+        }
+
+        [Fact]
+        public void JointConfigJobReportsBothConnections()
+        {
+            string output;
+            Assert.Equal(0, TestPaths.RunJob(out output, "jointconfig", TestPaths.Example("jointconfig.txt")));
+            Assert.Contains("utilisation of the configuration", output);
+        }
+
+        [Fact]
+        public void Ec3AxialLimitsComeFromTheDiagramClippedAtZeroMoment()
+        {
+            // A diagram whose edges cross M = 0 at N = 50 and N = -50: only the clipping makes
+            // those points vertices.
+            var diagram = new List<MN_Result_Container>
+            {
+                new MN_Result_Container(MN_Result_Container.momentdirection.not_given, YK: 40, XK: 100),
+                new MN_Result_Container(MN_Result_Container.momentdirection.not_given, YK: 60, XK: -100),
+                new MN_Result_Container(MN_Result_Container.momentdirection.not_given, YK: -40, XK: -100),
+                new MN_Result_Container(MN_Result_Container.momentdirection.not_given, YK: -60, XK: 100),
+            };
+            var ec3 = new MN_EC3(CCalc_FrameJoint.MNInteractionConsiderationType.MN_EC3_Simple, 90, -70, new MNInfoContainer(null, null, 1000, 1, false), diagram);
+            Assert.Equal(new double[] { 90, 0, -70, 0 }, ec3.MN_Limits_Linear.Select(p => p.M).ToArray());
+            Assert.Equal(new double[] { 0, -50, 0, 50 }, ec3.MN_Limits_Linear.Select(p => p.N).ToArray());
+        }
+
+        [Fact]
+        public void ARowWhoseBoltsGovernIsNonDuctile()
+        {
+            // Row 1: plate 100 kN against bolts 102 kN (>= 95 %): brittle. Row 2: plate 80 kN
+            // against bolts 200 kN: ductile. The compression flange is never in the list.
+            var rows = new[]
+            {
+                new SpringContainer(true, 0.25, new[] { new ComponentContainer(EComponents.EPB, 100e3, 0.01, 0), new ComponentContainer(EComponents.BT, 102e3, 0.005, 0) }, 2.7),
+                new SpringContainer(true, 0.15, new[] { new ComponentContainer(EComponents.EPB, 80e3, 0.01, 1), new ComponentContainer(EComponents.BT, 200e3, 0.005, 1) }, 2.7),
+                new SpringContainer(false, -0.15, new[] { new ComponentContainer(EComponents.BFC, 300e3, double.PositiveInfinity, 0) }, 2.7),
+            };
+            var joint = new MNInfoContainer(rows, null, 1e6, 1, false);
+            Assert.Equal(new[] { 0 }, joint.NonductileSprings);
+            Assert.Equal(new[] { 100e3, 80e3, -300e3 }, joint.FiRd);
+            // The sagging model reverses the rows: the brittle row is last there.
+            Assert.Equal(new[] { 2 }, joint.ReversedJoint.NonductileSprings);
+        }
+    }
+}
