@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using FW.DocumentOutputLib;
 using RALDATIA.Eurocode;
+using RALDATIA.Eurocode.Components;
 using RALDATIA.Eurocode.JointCalc;
 using RALDATIA.Library.Messages;
 using RALDATIA.MNInteraction;
