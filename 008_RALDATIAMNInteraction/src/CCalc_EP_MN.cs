@@ -637,7 +637,7 @@ namespace RALDATIA.MNInteraction
             units.Add(this.strStiff_ExtensionalStiffness);
 
             int n = values.Count;
-            ITable hTable = aOutput.AddTable(n, string.Format(CLng.TranslateString(CLng.EDest.VisualUserMessage, "Ductile Force and Stiffness for Beta = {1}")));
+            ITable hTable = aOutput.AddTable(n, string.Format(CLng.TranslateString(CLng.EDest.VisualUserMessage, "Ductile Force and Stiffness for Beta = {1}"), string.Empty, lMNInfo.beta));
             hTable.HeaderRowCount = 2;
 
             hTable.AddRow(values.ToArray());
@@ -827,7 +827,7 @@ namespace RALDATIA.MNInteraction
 
                 hTable.AddRow(LC + 1, CUnts.GetFormattedValuePlusUnit(EUnit.Force, _NEd), CUnts.GetFormattedValuePlusUnit(EUnit.Force, _NRd)
                                     , CUnts.GetFormattedValuePlusUnit(EUnit.Moment, _MEd), CUnts.GetFormattedValuePlusUnit(EUnit.Moment, _MRd)
-                                    , _util.ToString("6.3")
+                                    , _util.ToString("F3")
                                     , _util <= 1.0 ? "<span class=\"ok\">" + CLng.TranslateString(CLng.EDest.VisualUserMessage, "fulfilled") + "</span>"
                                                    : "<span class=\"bad\">" + CLng.TranslateString(CLng.EDest.VisualUserMessage, "not fulfilled") + "</span>");
             }

@@ -51,30 +51,24 @@ namespace RALDATIA.MNInteraction
                 MN_EC3_Beta = NewBetaArray();
             }
 
-            // Ductile and non-ductile curves: hogging branch reversed, then the sagging branch, so
-            // each curve runs round the diagram once.
-            List<MN_Result_Container> lDuctile = addTogehterCompressionTension(
-                CalculateDuctileBeCoList(aLc, lJoint, CalculateDuctileLimits(lJoint, MN_Result_Container.momentdirection.hogging), double.NaN),
-                CalculateDuctileBeCoList(aLc, lJoint, CalculateDuctileLimits(lJoint, MN_Result_Container.momentdirection.sagging), double.NaN));
+            // Ductile and non-ductile branches run from compression to tension; the non-ductile
+            // branch replaces the ductile points it spans. Each curve is the hogging branch
+            // reversed, then the sagging branch, so it runs round the diagram once.
+            List<MN_Result_Container> lDuctileHog = CalculateDuctileBeCoList(aLc, lJoint, CalculateDuctileLimits(lJoint, MN_Result_Container.momentdirection.hogging), double.NaN);
+            List<MN_Result_Container> lDuctileSag = CalculateDuctileBeCoList(aLc, lJoint, CalculateDuctileLimits(lJoint, MN_Result_Container.momentdirection.sagging), double.NaN);
             List<MN_Result_Container> lNonDuctileHog = CalculateNonDuctileBeCoList(aLc, lJoint, CalculateNonDuctileLimits(aLc, lJoint, MN_Result_Container.momentdirection.hogging), double.NaN);
             List<MN_Result_Container> lNonDuctileSag = CalculateNonDuctileBeCoList(aLc, lJoint, CalculateNonDuctileLimits(aLc, lJoint, MN_Result_Container.momentdirection.sagging), double.NaN);
+            List<MN_Result_Container> lDuctile = addTogehterCompressionTension(lDuctileHog, lDuctileSag);
             List<MN_Result_Container> lNonDuctile = lNonDuctileHog == null && lNonDuctileSag == null ? null : addTogehterCompressionTension(lNonDuctileHog, lNonDuctileSag);
+            List<MN_Result_Container> lFinal = addTogehterCompressionTension(Helper.GetResFromDuctNonDuct(lDuctileHog, lNonDuctileHog), Helper.GetResFromDuctNonDuct(lDuctileSag, lNonDuctileSag));
 
-            List<List<MN_Result_Container>> lCurves = new List<List<MN_Result_Container>> { lDuctile };
-            if (lNonDuctile != null && lNonDuctile.Count > 1)
-            {
-                lCurves.Add(lNonDuctile);
-            }
+            // The column web in shear cuts the diagram where it governs.
             List<MN_Result_Container> lCWS = CalculateCWSLimits(lJoint, lDuctile, aLc);
-            if (lCWS.Count > 1)
-            {
-                lCurves.Add(lCWS);
-            }
 
             MN_Limits_Ductile_Beta[iBeta][aLc] = lDuctile;
             MN_Limits_NonDuctile_Beta[iBeta][aLc] = lNonDuctile;
             MN_Limits_CWS_Beta[iBeta][aLc] = lCWS;
-            MN_Final[aLc] = Helper.Intersector(lCurves);
+            MN_Final[aLc] = lCWS.Count > 1 ? Helper.Intersector(new List<List<MN_Result_Container>> { lFinal, lCWS }) : lFinal;
             MN_Final_Beta[iBeta][aLc] = MN_Final[aLc];
             MN_EC3_Beta[iBeta][aLc] = new MN_EC3(MNInteractionConsideration, tableH[aLc], -M_Rd_rev[aLc], lJoint, lDuctile).MN_Limits_Combined;
 
@@ -127,8 +121,15 @@ namespace RALDATIA.MNInteraction
                 lRows.Add(lRow);
             }
             ComponentRows_Lcs[aLc] = lRows;
-            double lFactor = double.IsInfinity(lLambda) ? 1 : lLambda;
-            M_N_Result_con[aLc] = new CCalcHelper_S_J_ResultPoint(lRows, lFactor * M_b_Ed(aLc), lFactor * N_b_Ed(aLc));
+            // Row forces at the resistance; the sagging points were worked out on the reversed
+            // joint, whose springs run the other way.
+            MNInfoContainer lSide = lRd.Momentdirection == MN_Result_Container.momentdirection.sagging ? lJoint.ReversedJoint : lJoint;
+            Dictionary<double, double> lForces = new Dictionary<double, double>();
+            for (int i = 0; lRd.F_springRd != null && i < lRd.F_springRd.Length; i++)
+            {
+                lForces[lSide.SpringContainers[i].Leverarm] = lRd.F_springRd[i];
+            }
+            M_N_Result_con[aLc] = new CCalcHelper_S_J_ResultPoint(lRows, lForces, lRd.M);
             Stiffness_Result[aLc] = new CCalcHelper_S_J_ResultPoint(lRows, 2.0 / 3.0 * lRd.M, -2.0 / 3.0 * lRd.N);
 
             // Column web panel in shear (EN 1993-1-8, 5.3(3)) until the configuration hands over

@@ -27,6 +27,9 @@ namespace RALDATIA.Eurocode.JointCalc
                     ActiveRows = ComponentRows.Where(a => a.ZCoord> z).ToList();
                 else
                     ActiveRows = ComponentRows.Where(a => a.ZCoord < z).ToList();
+                // No row on the active side carries nothing: its axis is 0/0 and must not be taken.
+                if (ActiveRows.Count == 0)
+                    continue;
 
                 double k = ActiveRows.Sum(a => a.Stiffness);
                 double sz2 = ActiveRows.Sum(a => a.ZCoord);
@@ -83,6 +86,20 @@ namespace RALDATIA.Eurocode.JointCalc
 
 
 
+
+        /// <summary>
+        /// A result point whose row forces are known already (keyed by ZCoord), e.g. those of the
+        /// joint's M-N resistance; rows without force are not active.
+        /// </summary>
+        public CCalcHelper_S_J_ResultPoint(List<CComponentRow> ComponentRows, Dictionary<double, double> F_Rows, double M)
+        {
+            ActiveRows = ComponentRows.Where(a => F_Rows.ContainsKey(a.ZCoord) && F_Rows[a.ZCoord] != 0).ToList();
+            F_ActiveRows = ActiveRows.ToDictionary(a => a.ZCoord, a => F_Rows[a.ZCoord]);
+            M_el = M;
+            NeutralAxisZ = RotationAngle = InitialStiffness = double.NaN;
+            ElementMoment = Math.Round(-F_ActiveRows.Sum(a => a.Value * a.Key));
+            ElementAxialForce = Math.Round(F_ActiveRows.Values.Sum());
+        }
 
         /// <summary>
         /// The moment the row forces were worked out for.
