@@ -66,58 +66,53 @@ namespace App.Start
         }
 
         /// <summary>
-        /// Feeds an end-plate joint from the input through its own setters; every name may carry a
-        /// prefix (one joint of a configuration). Lengths in m, strengths in Pa, forces in N,
-        /// moments in Nm.
+        /// Feeds an end-plate joint from the input through its own setters, under the names the
+        /// endplate job reads (examples/endplate.txt), each with an optional prefix (one joint of a
+        /// configuration); a two-sided joint adds isDoubleSided, beam2 and the other beam's forces.
+        /// Lengths in m, strengths in Pa, forces in N, moments in Nm.
         /// </summary>
         internal static void ReadEndPlate(CInput aInput, CCalc_EP aJoint, string aPrefix)
         {
             string p = aPrefix;
             aJoint.SetGeneralData(aInput.GetBool(p + "isDoubleSided", false), aInput.GetDouble(p + "pos_Z_beam2", 0), aInput.GetBool(p + "isOtherSideMresist", false),
-                aInput.GetDouble(p + "L_b"), aInput.GetBool(p + "isBraced", true), aInput.GetBool(p + "is_Kb_div_Kc_greater_01", true),
-                aInput.GetEnum<ENationalAnnex>(p + "annex"), aInput.GetEnum<EN1993_1_8.EGlobalAnalysis>(p + "globalAnalysis"),
-                aInput.GetEnum<EN1993_1_8.EJointDesignMethod>(p + "jointDesignMethod"), aInput.GetEnum<CCalc_FrameJoint.MNInteractionConsiderationType>(p + "mnInteraction"),
+                aInput.GetDouble(p + "L_b", 0), aInput.GetBool(p + "isBraced", true), aInput.GetBool(p + "is_Kb_div_Kc_greater_01", true),
+                aInput.GetEnum<ENationalAnnex>(p + "annex"), aInput.GetEnum(p + "globalAnalysis", EN1993_1_8.EGlobalAnalysis.Elastic),
+                aInput.GetEnum(p + "jointDesignMethod", EN1993_1_8.EJointDesignMethod.Elastic), aInput.GetEnum<CCalc_FrameJoint.MNInteractionConsiderationType>(p + "mnInteraction"),
                 aInput.GetBool(p + "betaIsAssumedAs1", false));
-            aJoint.SetBeam1(ReadIH(aInput, p + "beam."), null, null, aInput.GetDouble(p + "beam.inclination", 0));
-            if (aInput.Has(p + "beam2.h"))
+            aJoint.SetBeam1(Section(aInput, p + "beam"), null, null, aInput.GetDouble(p + "beam.inclination", 0));
+            if (aInput.Has(p + "beam2"))
             {
-                aJoint.SetBeam2(ReadIH(aInput, p + "beam2."), null, aInput.GetDouble(p + "beam2.inclination", 0));
+                aJoint.SetBeam2(Section(aInput, p + "beam2"), null, aInput.GetDouble(p + "beam2.inclination", 0));
             }
-            if (aInput.Has(p + "column.h"))
-            {
-                aJoint.SetSupportMember(ReadIH(aInput, p + "column."), aInput.GetEnum<EConnFace>(p + "column.connFace"), aInput.GetBool(p + "column.isTopOfColumn"),
-                    aInput.GetDouble(p + "column.colExt"), false, double.NaN, double.NaN, null);
-            }
-            aJoint.SetPlateData(new CRect_Section(aInput.GetDouble(p + "plate.t"), aInput.GetDouble(p + "plate.h"), aInput.GetDouble(p + "plate.f_y"), aInput.GetDouble(p + "plate.f_u"),
-                aInput.GetEnum<EN1993_1_1.ESteelgradeFromEC3>(p + "plate.steelgrade")),
-                aInput.GetDouble(p + "plate.b"), aInput.GetDouble(p + "plate.e"), null, aInput.GetBool(p + "plate.alternativeMethod", false), aInput.GetBool(p + "plate.use_e_stern", false));
-            aJoint.SetBoltPattern(new CBoltPattern(aInput.GetString(p + "bolts.name"), "", aInput.GetDoubles(p + "bolts.p_x"), aInput.GetDoubles(p + "bolts.p_y"),
+            aJoint.SetSupportMember(Section(aInput, p + "column"), aInput.GetEnum(p + "connFace", EConnFace.IH_F), aInput.GetBool(p + "isTopOfColumn", false),
+                aInput.GetDouble(p + "colExt", 0), false, double.NaN, double.NaN, null);
+            aJoint.SetBoltPattern(new CBoltPattern(aInput.GetString(p + "bolts"), "", aInput.GetDoubles(p + "bolts.p2"), aInput.GetDoubles(p + "bolts.p1"),
                 aInput.GetDouble(p + "bolts.d"), aInput.GetDouble(p + "bolts.d_0"), aInput.GetDouble(p + "bolts.A"), aInput.GetDouble(p + "bolts.A_s"),
                 aInput.GetDouble(p + "bolts.k_b"), aInput.GetDouble(p + "bolts.m_n"), aInput.GetDouble(p + "bolts.h_w"), aInput.GetInt(p + "bolts.n_Washer"),
-                aInput.GetDouble(p + "bolts.s"), aInput.GetDouble(p + "bolts.d_2"), aInput.GetBool(p + "bolts.isShearPlaneInThread"), aInput.GetBool(p + "bolts.isExposed"),
-                aInput.GetEnum<EN1993_1_8.EBoltClass>(p + "bolts.boltClass"), aInput.GetBool(p + "bolts.preStressed"),
-                aInput.GetDoubles(p + "bolts.n2s").Select(n => (int)n).ToArray()),
-                aInput.GetDouble(p + "bolts.e_bp"));
-            aJoint.SetWelds(new CWeld(aInput.GetEnum<EN1993_1_8.EWeldType>(p + "flangeWeld.type"), aInput.GetDouble(p + "flangeWeld.a")),
-                new CWeld(aInput.GetEnum<EN1993_1_8.EWeldType>(p + "webWeld.type"), aInput.GetDouble(p + "webWeld.a")),
-                aInput.GetBool(p + "optimWeld", false), aInput.GetBool(p + "compBearing", false));
-            int count = aInput.GetInt(p + "loadcases");
-            for (int lc = 0; lc < count; lc++)
+                aInput.GetDouble(p + "bolts.s"), aInput.GetDouble(p + "bolts.d_2"), aInput.GetBool(p + "bolts.isShearPlaneInThread"), false,
+                aInput.GetEnum<EN1993_1_8.EBoltClass>(p + "bolts.class"), false, aInput.GetDoubles(p + "bolts.n2").Select(n => (int)n).ToArray()),
+                aInput.GetDouble(p + "e_bp"));
+            aJoint.SetPlateData(new CRect_Section(aInput.GetDouble(p + "plate.t"), aInput.GetDouble(p + "plate.h"), aInput.GetDouble(p + "plate.f_y"),
+                aInput.GetDouble(p + "plate.f_u"), aInput.GetEnum<EN1993_1_1.ESteelgradeFromEC3>(p + "plate.grade")),
+                aInput.GetDouble(p + "plate.b"), aInput.GetDouble(p + "e_pl"), null, aInput.GetBool(p + "alternativeMethod", true), aInput.GetBool(p + "use_e_stern", true));
+            aJoint.SetWelds(new CWeld(EN1993_1_8.EWeldType.Fillet, aInput.GetDouble(p + "a_f")), new CWeld(EN1993_1_8.EWeldType.Fillet, aInput.GetDouble(p + "a_w")), false, false);
+            int lcs = aInput.GetInt(p + "lcs");
+            for (int lc = 0; lc < lcs; lc++)
             {
-                string l = p + "lc" + lc + ".";
-                aJoint.AddLoadCase(aInput.GetString(l + "name", "LC" + lc), lc, aInput.GetBool(l + "isConstructionState", false),
-                    aInput.GetDouble(l + "N_b"), aInput.GetDouble(l + "N_b_other", 0), aInput.GetDouble(l + "V_b"), aInput.GetDouble(l + "V_b_other", 0),
-                    aInput.GetDouble(l + "M_b"), aInput.GetDouble(l + "M_other", 0), aInput.GetDouble(l + "N_c1", 0), aInput.GetDouble(l + "M_c1", 0), aInput.GetDouble(l + "V_c1", 0));
+                string l = p + "lc" + (lc + 1) + ".";
+                aJoint.AddLoadCase(aInput.GetString(l + "name"), lc, false, aInput.GetDouble(l + "N_b", 0), aInput.GetDouble(l + "N_b_other", 0), aInput.GetDouble(l + "V_b"),
+                    aInput.GetDouble(l + "V_b_other", 0), aInput.GetDouble(l + "M_b"), aInput.GetDouble(l + "M_other", 0), aInput.GetDouble(l + "N_c1", 0),
+                    aInput.GetDouble(l + "M_c1", 0), aInput.GetDouble(l + "V_c1", 0));
             }
         }
 
-        /// <summary>An I or H section by the arguments of its constructor.</summary>
-        private static CIH_Section ReadIH(CInput aInput, string aPrefix)
+        /// <summary>A rolled I or H section: NAME, NAME.b, .h, .t_w, .t_f, .r, .f_y, .f_u, .grade.</summary>
+        private static CIH_Section Section(CInput aInput, string aName)
         {
-            return new CIH_Section(aInput.GetString(aPrefix + "name"), aInput.GetDouble(aPrefix + "b"), aInput.GetDouble(aPrefix + "h"), aInput.GetDouble(aPrefix + "t_w"),
-                aInput.GetDouble(aPrefix + "t_f"), aInput.GetDouble(aPrefix + "r"), aInput.GetDouble(aPrefix + "f_y"), aInput.GetDouble(aPrefix + "f_u"),
-                aInput.GetDouble(aPrefix + "f_y"), aInput.GetDouble(aPrefix + "f_u"), aInput.GetEnum<EN1993_1_1.ESteelgradeFromEC3>(aPrefix + "steelgrade"),
-                aInput.GetBool(aPrefix + "isWelded", false));
+            double f_y = aInput.GetDouble(aName + ".f_y"), f_u = aInput.GetDouble(aName + ".f_u");
+            return new CIH_Section(aInput.GetString(aName), aInput.GetDouble(aName + ".b"), aInput.GetDouble(aName + ".h"),
+                aInput.GetDouble(aName + ".t_w"), aInput.GetDouble(aName + ".t_f"), aInput.GetDouble(aName + ".r"), f_y, f_u, f_y, f_u,
+                aInput.GetEnum<EN1993_1_1.ESteelgradeFromEC3>(aName + ".grade"), false);
         }
     }
 }
