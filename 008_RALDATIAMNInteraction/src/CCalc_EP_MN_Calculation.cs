@@ -32,7 +32,7 @@ namespace RALDATIA.MNInteraction
         protected override void DoCalculate(int aLc)
         {
             base.DoCalculate(aLc);
-            if (isReverse || !calculateResults)
+            if (!calculateResults)
             {
                 return;
             }
@@ -72,14 +72,11 @@ namespace RALDATIA.MNInteraction
             MN_Final_Beta[iBeta][aLc] = MN_Final[aLc];
             MN_EC3_Beta[iBeta][aLc] = new MN_EC3(MNInteractionConsideration, tableH[aLc], -M_Rd_rev[aLc], lJoint, lDuctile).MN_Limits_Combined;
 
-            // The resistance along the load ray: non-ductile where the joint has brittle springs
-            // (CalculateMNResistance falls back to the ductile curve otherwise), reduced for the
-            // column web in shear when that governs.
+            // The resistance along the load ray: CalculateMNResistance takes the non-ductile
+            // curve where the joint has brittle springs and the ductile one elsewhere; reduced for
+            // the column web in shear when that governs.
             MN_ConsiderationForLC[aLc] = MNInteractionConsideration;
-            MN_Result_Container.Bemessungsverfahren lMethod = lNonDuctile != null
-                ? MN_Result_Container.Bemessungsverfahren.elastisch
-                : MN_Result_Container.Bemessungsverfahren.plastisch;
-            MN_Result_Container lRd = CalculateJointResistance(lJoint, lMethod, aLc);
+            MN_Result_Container lRd = CalculateJointResistance(lJoint, MN_Result_Container.Bemessungsverfahren.elastisch, aLc);
             if (IsBeCo && lRd.F_springRd != null)
             {
                 MN_Result_Container lShear = CalculateJointResistance(lJoint, MN_Result_Container.Bemessungsverfahren.Shear, aLc, lRd);
@@ -117,7 +114,6 @@ namespace RALDATIA.MNInteraction
                 CComponentRow lRow = new CComponentRow(lSpring.Leverarm, lSpring.IsTensionSpring);
                 lRow.Set_k_ini(lSpring.ki_ini_coefficient);
                 lRow.Set_F_Rd_eff(lJoint.FiRd[i]);
-                lRow.Set_DuctilityHog(!lJoint.NonductileSprings.Contains(i));
                 lRows.Add(lRow);
             }
             ComponentRows_Lcs[aLc] = lRows;
