@@ -5,6 +5,10 @@ using RALDATIA.MNInteraction;
 using Xunit;
 using EComponents = RALDATIA.MNInteraction.ComponentContainer.EComponents;
 
+// The jobs set process-wide state (CAppInfo's start mode and batch path, as the program does once
+// per run), so the test classes must not run jobs at the same time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace RALDATIA.Tests
 {
     /// <summary>

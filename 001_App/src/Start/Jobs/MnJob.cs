@@ -5,6 +5,7 @@ using FW.DocumentOutputLib;
 using RALDATIA.Eurocode;
 using RALDATIA.Eurocode.Components;
 using RALDATIA.Eurocode.JointCalc;
+using RALDATIA.Library.BaseApplication;
 using RALDATIA.Library.Messages;
 using RALDATIA.MNInteraction;
 using static RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes;
@@ -68,7 +69,8 @@ namespace App.Start
         /// <summary>
         /// Feeds an end-plate joint from the input through its own setters, under the names the
         /// endplate job reads (examples/endplate.txt), each with an optional prefix (one joint of a
-        /// configuration); a two-sided joint adds isDoubleSided, beam2 and the other beam's forces.
+        /// configuration); a two-sided joint adds isDoubleSided, beam2 and the other beam's forces;
+        /// batch (no prefix) sets the batch mode as there.
         /// Lengths in m, strengths in Pa, forces in N, moments in Nm.
         /// </summary>
         internal static void ReadEndPlate(CInput aInput, CCalc_EP aJoint, string aPrefix)
@@ -104,6 +106,9 @@ namespace App.Start
                     aInput.GetDouble(l + "V_b_other", 0), aInput.GetDouble(l + "M_b"), aInput.GetDouble(l + "M_other", 0), aInput.GetDouble(l + "N_c1", 0),
                     aInput.GetDouble(l + "M_c1", 0), aInput.GetDouble(l + "V_c1", 0));
             }
+            // As in the endplate job: with batch = path the calculation appends its CSV lines there.
+            CAppInfo.SetBatchPath(aInput.GetString("batch", null));
+            CAppInfo.SetStartMode(aInput.Has("batch") ? CAppInfo.EStartMode.Batch : CAppInfo.EStartMode.Normal);
         }
 
         /// <summary>A rolled I or H section: NAME, NAME.b, .h, .t_w, .t_f, .r, .f_y, .f_u, .grade.</summary>
