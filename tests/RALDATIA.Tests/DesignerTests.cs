@@ -44,6 +44,15 @@ namespace RALDATIA.Tests
         }
 
         [Fact]
+        public void HeaderPlatesWiderThanTheWiderBeamAreLeftOut()
+        {
+            // two bolts across need 2 * 1.2 d_0 + t_w + 2 (d_0 + a sqrt 2), at least 78 mm for M12
+            string output;
+            Run(out output, "design-headerplate", new[] { "beam.b", "support.b" }, "beam.b = 0.075", "support.b = 0.075");
+            Assert.StartsWith("verified candidates: 0", output);
+        }
+
+        [Fact]
         public void CleatAnglesTooNarrowForTheBoltsAreLeftOut()
         {
             // the legs of an L 50 are too short for any bolt; the L 100 gives candidates
