@@ -6,7 +6,6 @@ using System.Linq;
 
 using RALDATIA.Eurocode.Components;
 using RALDATIA.Eurocode.JointCalc;
-using RALDATIA.JointDesign;
 using RALDATIA.Library.Messages;
 using static RALDATIA.Eurocode.EN1993_1_8;
 using static RALDATIA.Eurocode.EN1993_App;
