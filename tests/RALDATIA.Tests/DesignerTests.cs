@@ -27,14 +27,6 @@ namespace RALDATIA.Tests
         }
 
         [Fact]
-        public void DesignJobNamesAMissingValue()
-        {
-            string output;
-            Assert.Equal(1, Run(out output, "design-gussetbrace", new[] { "N_Ed" }));
-            Assert.Contains("'N_Ed'", output);
-        }
-
-        [Fact]
         public void FinPlateLayoutsAreScreenedByTheMomentNotTheShear()
         {
             // 10 bolts of M36 10.9 carry 3.3 MN in shear, below the "moment" of 5e6

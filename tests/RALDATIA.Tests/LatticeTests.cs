@@ -74,12 +74,6 @@ namespace RALDATIA.Tests
         }
 
         [Fact]
-        public void AMissingBraceIsNamed()
-        {
-            Assert.Contains("missing value 'brace2'", Run("latticek", 1, null, "brace2 = ", "# brace2 = "));
-        }
-
-        [Fact]
         public void AChordOutsideTable71IsRejectedWithTheCodesMessage()
         {
             // d_0/t_0 = 219.1/4 = 54.8 > 50

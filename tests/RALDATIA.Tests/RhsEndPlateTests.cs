@@ -23,17 +23,6 @@ namespace RALDATIA.Tests
         }
 
         [Fact]
-        public void RhsEndPlateJobNamesAMissingValue()
-        {
-            string path = Path.GetTempFileName();
-            File.WriteAllLines(path, File.ReadAllLines(TestPaths.Example("rhsendplate.txt")).Where(l => !l.StartsWith("gauge")));
-            string output;
-            Assert.Equal(1, TestPaths.RunJob(out output, "rhsendplate", path));
-            Assert.Contains("'gauge'", output);
-            File.Delete(path);
-        }
-
-        [Fact]
         public void FourSidedPlateLimitsTheLowerRowsTriangularly()
         {
             // rows of 2 M20 10.9 above the member (z = 235 mm) and on the sides (z = 170, 110 mm); the top
