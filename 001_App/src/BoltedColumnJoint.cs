@@ -117,6 +117,57 @@ namespace App
       }
 
       /// <summary>
+      /// The seat plate bolted to the column (as CCalc_FP.SetSectionData: b is the thickness, h
+      /// the width), its length, the overhang beside the column and the stiff bearing length s_s.
+      /// </summary>
+      internal void SetPlate(CRect_Section aPlate, double aLength, double aOverhang, double aBearingLength)
+      {
+        plateSection1 = aPlate;
+        plateThickness = aPlate.b;
+        plateWidth = aPlate.h;
+        plateYieldStrength = aPlate.f_y;
+        plateUltimateStrength = aPlate.f_u;
+        plateLength = aLength;
+        plateOverhang = aOverhang;
+        bearingLength = aBearingLength;
+        Set_DataSection(ResourceLoader.GetString(29765));
+      }
+
+      /// <summary>
+      /// The contact plate on the seat plate: b is its thickness, h its width; aHeight its height.
+      /// </summary>
+      internal void SetContactPlate(CRect_Section aContactPlate, double aHeight)
+      {
+        plateSection2 = aContactPlate;
+        contactPlateThickness = aContactPlate.b;
+        contactPlateWidth = aContactPlate.h;
+        contactPlateYieldStrength = aContactPlate.f_y;
+        contactPlateHeight = aHeight;
+        Set_DataSection(ResourceLoader.GetString(29790));
+      }
+
+      /// <summary>
+      /// The bolts of the seat plate (n2 lines at p2 across the plate width, e1 the end distance
+      /// on the column) and those of the beam on the plate.
+      /// </summary>
+      internal void SetBoltData(CBoltPattern aBolts, double aE1, CBoltPattern aBeamBolts)
+      {
+        primaryBolts = aBolts;
+        boltEndDistance = aE1;
+        boltRows = aBolts.n2;
+        boltCount = aBolts.n1 * aBolts.n2;
+        boltSpacing = aBolts.p2.Length != 0 ? aBolts.p2[0] : 0d;
+        boltDiameter = aBolts.d;
+        holeDiameter = aBolts.d_0;
+        boltUltimateStrength = EN1993_1_8.GetBoltUltimateStrength(aBolts.BoltClass, null);
+        boltShearDiameter = aBolts.A;
+        boltTensionDiameter = aBolts.A_s;
+        secondaryBolts = aBeamBolts;
+        Set_DataSection(ResourceLoader.GetString(29815));
+        Set_DataSection(ResourceLoader.GetString(29840));
+      }
+
+      /// <summary>
       /// The order is web shear, web compression, beam flange, contact plate and slab.
       /// beamFlangeComponent and contactPlateComponent are null until DoPrepare has run.
       /// </summary>
@@ -144,6 +195,7 @@ namespace App
         beamFlangeComponent = new CBeamFlangeAndWebInCompression_Cpnt(ResourceLoader.GetString(29865), "", fLog);
         beamFlangeComponent.SetData_Beam_IH(BeamSection, 0d);
         beamFlangeComponent.SetData_SafetyFactors(BoltRowSpacing);
+        beamFlangeComponent.Calculate();
 
         contactPlateComponent = new CContactPlateInCompression_Cpnt(ResourceLoader.GetString(29874), "", fLog);
         contactPlateComponent.SetData_SuppMember_IH(ColumnSection, HasStiffeners, IsWebCheckFailed, ForceCompression, JointConfig);
@@ -295,7 +347,7 @@ namespace App
           webShear.SetData_SafetyFactors(BoltRowSpacing, HaunchDepth, SlabConcreteStrength);
           webShear.Calculate();
           webShearResistance.Add(aLc, webShear.F_CWS_Rd_final);
-          webShearStiffness.Add(aLc, webShear.k_1);
+          webShearStiffness.Add(aLc, webShear.KFactor);
 
           CColumnWebInCompression_Cpnt webCompression = new CColumnWebInCompression_Cpnt(ResourceLoader.GetString(29931), "", fLog);
           webCompressionComponents.Add(aLc, webCompression);
@@ -310,9 +362,9 @@ namespace App
           webCompression.SetLoading(GetColumnAxialForce(aLc), GetColumnBendingMoment(aLc));
           webCompression.Calculate();
           webCompressionResistance.Add(aLc, webCompression.F_CWC_Rd_final);
-          webCompressionStiffness.Add(aLc, webCompression.k_2);
+          webCompressionStiffness.Add(aLc, webCompression.InitialStiffness);
         }
-        beamFlangeResistance = beamFlangeComponent.F_Rd;
+        beamFlangeResistance = beamFlangeComponent.DesignResistance;
 
         CSlabReinforcement_Cpnt slab = new CSlabReinforcement_Cpnt(ResourceLoader.GetString(1759), "", fLog);
         slabReinforcementComponents.Add(aLc, slab);
@@ -491,12 +543,12 @@ namespace App
                 if (JointConfig == EJointConfig2.SingleSided)
                 {
                   table.AddRow(new object[] { Translated(15643), Translated(3319), ResourceLoader.GetString(3724), CUnts.GetFormattedValuePlusUnit(EUnit.Force, webShearResistance[lc]),
-                    ResourceLoader.GetString(3761), CUnts.GetFormattedValuePlusUnit(EUnit.Length, webShearComponents[lc].k_1) });
+                    ResourceLoader.GetString(3761), CUnts.GetFormattedValuePlusUnit(EUnit.Length, webShearComponents[lc].KFactor) });
                   table.AddRow(new object[] { "", Translated(23884), ResourceLoader.GetString(3788), CUnts.GetFormattedValuePlusUnit(EUnit.Force, webCompressionResistance[lc]),
-                    ResourceLoader.GetString(3825), CUnts.GetFormattedValuePlusUnit(EUnit.Length, webCompressionComponents[lc].k_2) });
+                    ResourceLoader.GetString(3825), CUnts.GetFormattedValuePlusUnit(EUnit.Length, webCompressionComponents[lc].InitialStiffness) });
                 }
                 table.AddRow(new object[] { "", Translated(24508), ResourceLoader.GetString(3915), CUnts.GetFormattedValuePlusUnit(EUnit.Force, beamFlangeResistance),
-                  ResourceLoader.GetString(3952), CUnts.GetFormattedValuePlusUnit(EUnit.Length, beamFlangeComponent.k_7) });
+                  ResourceLoader.GetString(3952), CUnts.GetFormattedValuePlusUnit(EUnit.Length, beamFlangeComponent.StiffnessCoefficient) });
                 table.AddRow(new object[] { "", Translated(25137), ResourceLoader.GetString(30087), CUnts.GetFormattedValuePlusUnit(EUnit.Force, contactPlateResistance),
                   ResourceLoader.GetString(30124), CUnts.GetFormattedValuePlusUnit(EUnit.Length, NoLimit) });
                 table.AddRow(new object[] { "", Translated(3979), ResourceLoader.GetString(4038), CUnts.GetFormattedValuePlusUnit(EUnit.Force, compressionResistance[lc]) });

@@ -5,10 +5,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// The jobs share CAppInfo's start mode (the convert job sets batch mode, in which CCalc_EP appends
-// CSV lines to CAppInfo.BatchPath): the tests run one after another.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace RALDATIA.Tests
 {
     public class EndPlateDesignerTests

@@ -26,7 +26,7 @@ namespace RALDATIA.Tests
             string outPath = Path.Combine(Path.GetTempPath(), "raldatia-materials.dat");
             Assert.Equal(0, TestPaths.RunJob(out output, "convert", TestPaths.Example("materials.xml"), outPath));
             Assert.Contains("4 objects", output);
-            Assert.NotEqual((byte)'<', File.ReadAllBytes(outPath)[0]);
+            Assert.DoesNotContain("CSteel", File.ReadAllText(outPath));
 
             CRootDataObj plain = ReadTree(TestPaths.Example("materials.xml"));
             CRootDataObj read = ReadTree(outPath);

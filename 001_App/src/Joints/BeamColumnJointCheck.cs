@@ -106,6 +106,37 @@ namespace App.Joints
         }
 
         /// <summary>
+        /// The seat plate welded to the column: b is its thickness, h its height; aLength its
+        /// projection from the column face; its weld all round the plate.
+        /// </summary>
+        internal void SetSeatPlate(CRect_Section aSeatPlate, double aLength, CWeld aWeld)
+        {
+            this.mContactPlateSection = aSeatPlate;
+            this.mContactWidth = aSeatPlate.b;
+            this.mContactHeight = aSeatPlate.h;
+            this.mContactYieldStrength = aSeatPlate.f_y;
+            this.mWeldUltimateStrength = aSeatPlate.f_u;
+            this.mContactThickness = aLength;
+            this.mWeld = aWeld;
+            this.mWeldThroat = aWeld.a_w;
+            this.Set_DataSection("Beams Attached to Column Flange");
+            this.Set_DataSection("Beams Attached to Column Web");
+        }
+
+        /// <summary>
+        /// The contact plate on the seat: b is its thickness, h its width; aHeight its height.
+        /// </summary>
+        internal void SetContactPlate(CRect_Section aContactPlate, double aHeight)
+        {
+            this.mPlateSection = aContactPlate;
+            this.mPlateWidth = aContactPlate.b;
+            this.mPlateThickness = aContactPlate.h;
+            this.mPlateEdge = aContactPlate.f_y;
+            this.mPlateLength = aHeight;
+            this.Set_DataSection("Contact Plate");
+        }
+
+        /// <summary>
         /// Get a list of all the components
         /// </summary>
         /// <returns>An array containing all the components</returns>
@@ -150,6 +181,7 @@ namespace App.Joints
                 this.mBeamFlangeCompression = new CBeamFlangeAndWebInCompression_Cpnt("Beam", "", this.fLog);
                 this.mBeamFlangeCompression.SetData_Beam_IH(this.BeamSection, 0d);
                 this.mBeamFlangeCompression.SetData_SafetyFactors(this.BoltRowSpacing);
+                this.mBeamFlangeCompression.Calculate();
             }
 
             { // Contact
@@ -340,7 +372,7 @@ namespace App.Joints
                 vCWS.Calculate();
 
                 this.mWebShearResistance.Add(aLc, vCWS.F_CWS_Rd_final);
-                this.mWebShearStiffness.Add(aLc, vCWS.k_1);
+                this.mWebShearStiffness.Add(aLc, vCWS.KFactor);
 
                 var vCWC = new CColumnWebInCompression_Cpnt("Column Web", "", this.fLog);
                 this.mColumnWebCompression.Add(aLc, vCWC);
@@ -361,10 +393,10 @@ namespace App.Joints
                 vCWC.Calculate();
 
                 this.mWebCompressionResistance.Add(aLc, vCWC.F_CWC_Rd_final);
-                this.mWebCompressionStiffness.Add(aLc, vCWC.k_2);
+                this.mWebCompressionStiffness.Add(aLc, vCWC.InitialStiffness);
             }
 
-            this.mBeamFlangeResistance = this.mBeamFlangeCompression.F_Rd;
+            this.mBeamFlangeResistance = this.mBeamFlangeCompression.DesignResistance;
 
             var vSRT = new CSlabReinforcement_Cpnt("Slab", "", this.fLog);
             this.mSlabReinforcement.Add(aLc, vSRT);
@@ -449,7 +481,7 @@ namespace App.Joints
 
             // The moment and stiffness results are added only for cases with this flag. The
             // contact resistance below is added for every case.
-            if (this.Lcs[aLc].__n4bf5122f344554c53bde2ebb)
+            if (this.Lcs[aLc].IsFinalState)
             {
                 if (this.mMomentResistance.ContainsKey(aLc))
                 {
@@ -524,7 +556,7 @@ namespace App.Joints
             {
                 base.DoOutput(aOutput, aOutputSection);
             }
-            else if (aOutputSection == EOutputSection.Detailed)
+            else if (aOutputSection == EOutputSection.Results)
             {
                 // Weld throat thickness
                 if (this.mWeldThroatCheck != null)
@@ -559,42 +591,42 @@ namespace App.Joints
                     // entries here, so this loop may print nothing.
                     foreach (var vEntry in this.mColumnWebShear)
                     {
-                        if (this.Lcs[vEntry.Key].__n4bf5122f344554c53bde2ebb)
+                        if (this.Lcs[vEntry.Key].IsFinalState)
                         {
                             aOutput.AddHeading(
                                 CLng.TranslateString(CLng.EDest.Language1, ResourceLoader.arr(3319)) + ResourceLoader.arr(3220) +
                                 (vEntry.Key + 1) + ResourceLoader.arr(3233) + this.Lcs[vEntry.Key].Name);
-                            this.mColumnWebShear[vEntry.Key].Output(aOutput, EOutputSection.Detailed);
+                            this.mColumnWebShear[vEntry.Key].Output(aOutput, EOutputSection.Results);
                         }
                     }
 
                     foreach (var vEntry in this.mColumnWebCompression)
                     {
-                        if (this.Lcs[vEntry.Key].__n4bf5122f344554c53bde2ebb)
+                        if (this.Lcs[vEntry.Key].IsFinalState)
                         {
                             aOutput.AddHeading(
                                 CLng.TranslateString(CLng.EDest.Language1, ResourceLoader.arr(3368)) + ResourceLoader.arr(3220) +
                                 (vEntry.Key + 1) + ResourceLoader.arr(3233) + this.Lcs[vEntry.Key].Name);
-                            this.mColumnWebCompression[vEntry.Key].Output(aOutput, EOutputSection.Detailed);
+                            this.mColumnWebCompression[vEntry.Key].Output(aOutput, EOutputSection.Results);
                         }
                     }
 
                     aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Language1, ResourceLoader.arr(3094)));
-                    this.mBeamFlangeCompression.Output(aOutput, EOutputSection.Detailed);
+                    this.mBeamFlangeCompression.Output(aOutput, EOutputSection.Results);
 
                     foreach (var vEntry in this.mSlabReinforcement)
                     {
-                        if (this.Lcs[vEntry.Key].__n4bf5122f344554c53bde2ebb)
+                        if (this.Lcs[vEntry.Key].IsFinalState)
                         {
                             aOutput.AddHeading(
                                 CLng.TranslateString(CLng.EDest.Language1, ResourceLoader.arr(3169)) + ResourceLoader.arr(3220) +
                                 (vEntry.Key + 1) + ResourceLoader.arr(3233) + this.Lcs[vEntry.Key].Name);
-                            this.mSlabReinforcement[vEntry.Key].Output(aOutput, EOutputSection.Detailed);
+                            this.mSlabReinforcement[vEntry.Key].Output(aOutput, EOutputSection.Results);
                         }
                     }
 
                     aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Language1, ResourceLoader.arr(43262)));
-                    this.mContactPlate.Output(aOutput, EOutputSection.Detailed);
+                    this.mContactPlate.Output(aOutput, EOutputSection.Results);
 
                     aOutput.DecHeadingLevel();
                 }
@@ -614,7 +646,7 @@ namespace App.Joints
                     {
                         foreach (var vLc in this.Lcs.Keys)
                         {
-                            if (this.Lcs[vLc].__n4bf5122f344554c53bde2ebb)
+                            if (this.Lcs[vLc].IsFinalState)
                             {
                                 aOutput.AddHeading(ResourceLoader.arr(3694) + (vLc + 1) + ResourceLoader.arr(3233) +
                                                    this.Lcs[vLc].Name);
@@ -649,7 +681,7 @@ namespace App.Joints
                                              ResourceLoader.arr(3915),
                                              CUnts.GetFormattedValuePlusUnit(EUnit.Force_kN, this.mBeamFlangeResistance),
                                              ResourceLoader.arr(3952),
-                                             CUnts.GetFormattedValuePlusUnit(EUnit.Length_mm, this.mBeamFlangeCompression.k_7));
+                                             CUnts.GetFormattedValuePlusUnit(EUnit.Length_mm, this.mBeamFlangeCompression.StiffnessCoefficient));
 
                                 vTa31.AddRow("",
                                              CLng.TranslateString(CLng.EDest.Language1, ResourceLoader.arr(43262)),
@@ -825,7 +857,7 @@ namespace App.Joints
 
                 // The base detailed output is appended last, after the contact-plate checks and
                 // summary.
-                base.DoOutput(aOutput, EOutputSection.Detailed);
+                base.DoOutput(aOutput, EOutputSection.Results);
             }
         }
     }

@@ -17,7 +17,7 @@ namespace RALDATIA.Eurocode.JointCalc
     /// joints): one or two beams on a column or on each other, with haunches or gussets, column
     /// stiffeners and web plates, and nine forces per load case.
     /// </summary>
-    public abstract class CCalc_FrameJoint : CCalc_Joint
+    public abstract partial class CCalc_FrameJoint : CCalc_Joint
     {
         public enum MNInteractionConsiderationType
         {
@@ -494,8 +494,11 @@ namespace RALDATIA.Eurocode.JointCalc
         {
             if (aOutputSection == EOutputSection.Data)
             {
-                aOutput.AddHeading(Beam_Section_IH.Name);
-                Beam_Section_IH.Output(aOutput);
+                if (Beam_Section_IH != null)
+                {
+                    aOutput.AddHeading(Beam_Section_IH.Name);
+                    Beam_Section_IH.Output(aOutput);
+                }
                 if (Beam_Section_IH__beam2 != null)
                 {
                     aOutput.AddHeading(Beam_Section_IH__beam2.Name);

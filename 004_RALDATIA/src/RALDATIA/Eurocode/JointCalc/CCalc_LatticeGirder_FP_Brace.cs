@@ -261,7 +261,7 @@ namespace RALDATIA.Eurocode.JointCalc
                 }
             }
 
-            check_a_w = new CCheckRes("CCalc_LatticeGirder_FP_BraceNoPlate.abf", "", ">=", a_w > a_req, CLng.TranslateString(CLng.EDest.ForUser, "183-2"), "", "[EN1993-1-8]");
+            Req_a = check_a_w = new CCheckRes("CCalc_LatticeGirder_FP_BraceNoPlate.abf", "", ">=", a_w > a_req, CLng.TranslateString(CLng.EDest.ForUser, "183-2"), "", "[EN1993-1-8]");
             if (check_a_w.Passed == false)
                 fMessages.AddMsg(new CMsg(EMsgType.Warning, EDataMsgOrigin.LocalFallback, null, null, CLng.TranslateString(CLng.EDest.ForUser, "183-3"), CUnts.GetFormattedValuePlusUnit(EUnit.MeterMilli, a_req)));
             // Bolt distance out of plane criteria: EN1993-1-8- Table 3.3
@@ -317,6 +317,16 @@ namespace RALDATIA.Eurocode.JointCalc
         protected override int Get_NBraces()
         {
             return 1;
+        }
+
+        /// <summary>
+        /// The brace resistance is this joint's own: tension or compression by the sign of the force.
+        /// </summary>
+        protected override double Get_N_i_Rd(int iBrace, int aLc)
+        {
+            if (iBrace != 1 || !N_1_t_Rd.ContainsKey(aLc))
+                return base.Get_N_i_Rd(iBrace, aLc);
+            return N_1_Ed(aLc) >= 0 ? N_1_t_Rd[aLc] : N_1_c_Rd[aLc];
         }
 
         protected override double[] RelevantYieldStressesForReduction

@@ -46,11 +46,12 @@ namespace RALDATIA.Eurocode.JointCalc
         {
         }
 
-        public Dictionary<int, CMNResult> M_N_Result_con { get; } = new Dictionary<int, CMNResult>();
-        /// <summary>Load factor of M and N: resistance over action, 1 or more where carried.</summary>
-        public Dictionary<int, double> lambda_MN_con { get; } = new Dictionary<int, double>();
-        /// <summary>Load factor of the column web panel in shear (infinite without a column).</summary>
-        public Dictionary<int, double> lambda_wp { get; } = new Dictionary<int, double>();
+        /// <summary>
+        /// The M-N result per load case as the designer reads it (the frame joint's own result
+        /// points need the component rows of a joint configuration). lambda_MN_con (resistance over
+        /// action) and lambda_wp (infinite without a column) are the frame joint's.
+        /// </summary>
+        public new Dictionary<int, CMNResult> M_N_Result_con { get; } = new Dictionary<int, CMNResult>();
         /// <summary>Shear resistance of the bolts beside their tension: (1 − ΣF_t / (1.4 n F_t,Rd)) n F_v,Rd.</summary>
         public Dictionary<int, double> V_j_Rd { get; } = new Dictionary<int, double>();
         public Dictionary<int, double> lambda_V_Con { get; } = new Dictionary<int, double>();
