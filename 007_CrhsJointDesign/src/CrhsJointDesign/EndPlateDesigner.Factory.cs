@@ -87,8 +87,8 @@ namespace CrhsJointDesign
 
         /// <summary>
         /// Gauge of the inner bolt lines: on the beam the nut clears the web weld and the wrench the
-        /// web; on the column the bolt clears the web root (or weld). Never more than the narrower
-        /// flange allows for the edge distance. On the 5 mm grid.
+        /// web; on the column the bolt clears the web root (or weld). On the 5 mm grid; a gauge too
+        /// wide for the flanges is rejected by the edge-distance rules of DoDesign.
         /// </summary>
         internal static double kv(double aB, double aT_w, double aOutstand, double aA_w, double aT_w_c, double aOutstand_c, double aR_c, double aA_c, double aBoltSpacing, double aBoltClearance, double aColumnClearance, bool aIsStartRow, bool aIsNamed)
         {
@@ -415,7 +415,7 @@ namespace CrhsJointDesign
 
         #region the candidate joint
 
-        /// <summary>A new end-plate check for the load cases aLcs.</summary>
+        /// <summary>A new end-plate check; its data and the load cases aLcs come with the next call.</summary>
         private CCalc_EP km(List<int> aLcs)
         {
             return new CCalc_EP("EndPlateDesigner", beam_section.Name, new CMessages());
