@@ -423,7 +423,8 @@ namespace CrhsJointDesign
 
         /// <summary>
         /// Feeds a candidate to its check and runs it: general data, beam, column, the bolt rows of
-        /// aElements (pitches, e_bp from the plate top, bolts per row), plate (its top aUpperExtension above the beam, e_pl = −aUpperExtension), welds (not below
+        /// aElements (pitches, e_bp from the plate top, bolts per row), plate (its top aUpperExtension above the beam, e_pl = −aUpperExtension), welds,
+        /// without a column the second beam of a splice with the same plate and welds (not below
         /// those of the last pass), column stiffeners and web plates, a haunch under the beam
         /// (aExtendedTop) or over it (aExtendedBottom), and the load cases aLcs.
         /// </summary>
@@ -431,7 +432,7 @@ namespace CrhsJointDesign
             bool aStiffenerBottom, bool aStiffenerTop, bool aDiagonal, bool aDiagonalBothSides, EN1993_1_1.ESteelgradeFromEC3 aGrade, bool aExtendedTop, bool aExtendedBottom, double aHaunchLength, double aHaunchHeight, double aHaunchWidth,
             bool aWebPlate, bool aWebPlateOpposite, double aT_wp, double aLastA_f, double aLastA_w)
         {
-            aJoint.SetGeneralData(false, extraValue, optionB, BeamBucklingLength, isBracedFrame, optionC, NationalAnnex, globalAnalysis, designMethod, mnInteraction, false);
+            aJoint.SetGeneralData(column_section == null, extraValue, optionB, BeamBucklingLength, isBracedFrame, optionC, NationalAnnex, globalAnalysis, designMethod, mnInteraction, false);
             aJoint.SetBeam1(beam_section, null, null, beamAngle);
             if (column_section != null)
                 aJoint.SetSupportMember(column_section, connectionFace, columnOption, columnExtentLimit, false, double.NaN, double.NaN, null);
@@ -439,8 +440,17 @@ namespace CrhsJointDesign
             CBoltPattern lBolts = new CBoltPattern(aBolt.Name, aBolt.Description, aGauges, km(lRows.ToList()), aBolt.d, aBolt.d_0, aBolt.A, aBolt.A_s, aBolt.k_b, aBolt.m_n, aBolt.h_w, aBolt.n_Washer,
                 aBolt.s, aBolt.d_2, aBolt.IsShearPlaneInThread, aBolt.IsExposed, aBolt.BoltClass, aBolt.PreStressed, aBoltsPerRow);
             aJoint.SetBoltPattern(lBolts, lRows.Min() + BeamHeightInclined / 2 + aUpperExtension);
-            aJoint.SetPlateData(new CRect_Section(aT_p, aPlateLength, aF_y, aF_u, aGrade), aPlateWidth, -aUpperExtension, null, true, true);
-            aJoint.SetWelds(new CWeld(EN1993_1_8.EWeldType.Fillet, Max(aA_f, aLastA_f)), new CWeld(EN1993_1_8.EWeldType.Fillet, Max(aA_w, aLastA_w)), false, false);
+            CRect_Section lPlate = new CRect_Section(aT_p, aPlateLength, aF_y, aF_u, aGrade);
+            CWeld lFlangeWeld = new CWeld(EN1993_1_8.EWeldType.Fillet, Max(aA_f, aLastA_f)), lWebWeld = new CWeld(EN1993_1_8.EWeldType.Fillet, Max(aA_w, aLastA_w));
+            aJoint.SetPlateData(lPlate, aPlateWidth, -aUpperExtension, null, true, true);
+            aJoint.SetWelds(lFlangeWeld, lWebWeld, false, false);
+            if (column_section == null)
+            {
+                // Without a column the joint is a splice: the second beam and its plate as the first.
+                aJoint.SetBeam2(beam_section_2, null, beamAngle2);
+                aJoint.SetPlateEp2(lPlate, aPlateWidth, -aUpperExtension);
+                aJoint.SetBeam2Welds(lFlangeWeld, lWebWeld);
+            }
             if (column_section != null && (aStiffenerTop || aStiffenerBottom || aDiagonal))
                 aJoint.SetStiffeners(aStiffenerTop, aStiffenerBottom, aDiagonal, !aDiagonalBothSides, Max(TopFlangeThickness, BottomFlangeThickness), (Min(BeamWidth, ColumnWidth) - ColumnWebThickness) / 2,
                     aA_f, aA_w, 0, ColumnWebYield, ColumnWebUltimate, false);

@@ -193,7 +193,7 @@ namespace CrhsJointDesign
             bool aWebPlate, bool aWebPlateOpposite, double aT_wp, double aLastA_f, double aLastA_w)
         {
             fJoint = aJoint;
-            aJoint.SetGeneralData(false, 0, false, BeamBucklingLength, braced, secondaryOption, NationalAnnex, globalAnalysis, designMethod, interactionType, false);
+            aJoint.SetGeneralData(column_section == null, 0, false, BeamBucklingLength, braced, secondaryOption, NationalAnnex, globalAnalysis, designMethod, interactionType, false);
             aJoint.SetBeam1(beam_section, null, null, beamAngle);
             if (column_section != null)
                 aJoint.SetSupportMember(column_section, connectionFace, columnStiffened, columnLimit, false, double.NaN, double.NaN, null);
@@ -201,8 +201,16 @@ namespace CrhsJointDesign
             CBoltPattern bolts = new CBoltPattern(aBolt.Name, aBolt.Description, aGauges, ComputeBoltLayout(rows.ToList()), aBolt.d, aBolt.d_0, aBolt.A, aBolt.A_s, aBolt.k_b, aBolt.m_n, aBolt.h_w, aBolt.n_Washer,
                 aBolt.s, aBolt.d_2, aBolt.IsShearPlaneInThread, aBolt.IsExposed, aBolt.BoltClass, aBolt.PreStressed, aBoltsPerRow);
             aJoint.SetBoltPattern(bolts, rows.Min() + InclinedHeight / 2 + aPlateTop);
-            aJoint.SetPlateData(new CRect_Section(aT_p, aPlateLength, aF_y, aF_u, aGrade), aPlateWidth, -aPlateTop, null, true, true);
-            aJoint.SetWelds(new CWeld(EWeldType.Fillet, Math.Max(aA_f, aLastA_f)), new CWeld(EWeldType.Fillet, Math.Max(aA_w, aLastA_w)), false, false);
+            CRect_Section plate = new CRect_Section(aT_p, aPlateLength, aF_y, aF_u, aGrade);
+            CWeld flangeWeld = new CWeld(EWeldType.Fillet, Math.Max(aA_f, aLastA_f)), webWeld = new CWeld(EWeldType.Fillet, Math.Max(aA_w, aLastA_w));
+            aJoint.SetPlateData(plate, aPlateWidth, -aPlateTop, null, true, true);
+            aJoint.SetWelds(flangeWeld, webWeld, false, false);
+            if (column_section == null)
+            {
+                aJoint.SetBeam2(beam_section_2, null, beamAngle2);
+                aJoint.SetPlateEp2(plate, aPlateWidth, -aPlateTop);
+                aJoint.SetBeam2Welds(flangeWeld, webWeld);
+            }
             if (column_section != null && (aStiffenerTop || aStiffenerBottom || aDiagonal))
                 aJoint.SetStiffeners(aStiffenerTop, aStiffenerBottom, aDiagonal, !aDiagonalBothSides, Math.Max(TopFlange, BottomFlange), (Math.Min(BeamWidth, ColumnWidth) - ColumnWeb) / 2,
                     aA_f, aA_w, 0, ColumnWebFy, ColumnWebFu, false);
