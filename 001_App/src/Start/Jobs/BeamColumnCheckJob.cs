@@ -17,12 +17,12 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = CLatticeJob.Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             BeamColumnJointCheck joint = new BeamColumnJointCheck("beamcolumncheck", "Welded contact plate composite joint", new CMessages());
             CCompositeJob.SetJoint(joint, input);
-            joint.SetSeatPlate(CLatticeJob.Read<CRect_Section>(input, "seatPlate"), input.GetDouble("seatPlateLength"), CLatticeJob.Read<CWeld>(input, "weld"));
-            joint.SetContactPlate(CLatticeJob.Read<CRect_Section>(input, "contactPlate"), input.GetDouble("contactPlateHeight"));
-            return CLatticeJob.Calculate(joint, aOut);
+            joint.SetSeatPlate(CJobHelper.Read<CRect_Section>(input, "seatPlate"), input.GetDouble("seatPlateLength"), CJobHelper.Read<CWeld>(input, "weld"));
+            joint.SetContactPlate(CJobHelper.Read<CRect_Section>(input, "contactPlate"), input.GetDouble("contactPlateHeight"));
+            return CJobHelper.Calculate(joint, aOut);
         }
     }
 }

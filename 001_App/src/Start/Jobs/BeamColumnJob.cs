@@ -17,14 +17,14 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = CLatticeJob.Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             BeamColumnJoint joint = new BeamColumnJoint("beamcolumn", "Fin plate composite joint", new CMessages());
             CCompositeJob.SetJoint(joint, input);
-            joint.SetSectionData(CLatticeJob.Read<CRect_Section>(input, "plate"), input.GetDouble("plateLength"), input.GetDouble("plateTopOffset"));
-            joint.SetBoltData(CLatticeJob.Read<CBoltPattern>(input, "bolts"), input.GetDouble("e2"), input.GetDouble("e1"));
-            joint.SetWeldData(CLatticeJob.Read<CWeld>(input, "weld"));
-            joint.SetContactPlate(CLatticeJob.Read<CRect_Section>(input, "contactPlate"), input.GetDouble("contactPlateHeight"));
-            return CLatticeJob.Calculate(joint, aOut);
+            joint.SetSectionData(CJobHelper.Read<CRect_Section>(input, "plate"), input.GetDouble("plateLength"), input.GetDouble("plateTopOffset"));
+            joint.SetBoltData(CJobHelper.Read<CBoltPattern>(input, "bolts"), input.GetDouble("e2"), input.GetDouble("e1"));
+            joint.SetWeldData(CJobHelper.Read<CWeld>(input, "weld"));
+            joint.SetContactPlate(CJobHelper.Read<CRect_Section>(input, "contactPlate"), input.GetDouble("contactPlateHeight"));
+            return CJobHelper.Calculate(joint, aOut);
         }
     }
 }

@@ -17,14 +17,14 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = CLatticeJob.Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             BeamToColumnJoint2 joint = new BeamToColumnJoint2("beamtocolumn2", "Welded contact plate joint", new CMessages());
             CCompositeJob.SetJoint(joint, input);
-            joint.SetContactPlate(CLatticeJob.Read<CRect_Section>(input, "contactPlate"), input.GetDouble("contactPlateHeight"), input.GetDouble("compLength"),
+            joint.SetContactPlate(CJobHelper.Read<CRect_Section>(input, "contactPlate"), input.GetDouble("contactPlateHeight"), input.GetDouble("compLength"),
                 input.GetDouble("compWidth"), input.GetDouble("plateLength"), input.GetDouble("plateWidth"), input.GetDouble("r_0"));
             joint.SetPlateThicknesses(input.GetDouble("t2_Additional"), input.GetDouble("t2_Avail"), input.GetDouble("t2_Req"), input.GetDouble("t3_Bear"),
                 input.GetDouble("t3_Avail"), input.GetDouble("t3_Req"), input.GetDouble("Z_heff_Plate"));
-            return CLatticeJob.Calculate(joint, aOut);
+            return CJobHelper.Calculate(joint, aOut);
         }
     }
 }

@@ -17,15 +17,15 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = CLatticeJob.Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             BeamToColumnJoint3 joint = new BeamToColumnJoint3("beamtocolumn3", "Double plate composite joint", new CMessages());
             CCompositeJob.SetJoint(joint, input);
-            joint.SetSectionData(CLatticeJob.Read<CRect_Section>(input, "outerPlate"), input.GetDouble("outerPlateLength"),
-                CLatticeJob.Read<CRect_Section>(input, "innerPlate"), input.GetDouble("innerPlateLength"), input.GetDouble("plateOffset"));
-            joint.SetBottomBoltPattern(CLatticeJob.Read<CBoltPattern>(input, "outerBolts"), input.GetDouble("outerE1"), input.GetDouble("outerE2"));
-            joint.SetTopBoltPattern(CLatticeJob.Read<CBoltPattern>(input, "innerBolts"), input.GetDouble("innerE1"), input.GetDouble("innerE2"));
-            joint.SetContactPlate(CLatticeJob.Read<CRect_Section>(input, "contactPlate"), input.GetDouble("contactPlateHeight"));
-            return CLatticeJob.Calculate(joint, aOut);
+            joint.SetSectionData(CJobHelper.Read<CRect_Section>(input, "outerPlate"), input.GetDouble("outerPlateLength"),
+                CJobHelper.Read<CRect_Section>(input, "innerPlate"), input.GetDouble("innerPlateLength"), input.GetDouble("plateOffset"));
+            joint.SetBottomBoltPattern(CJobHelper.Read<CBoltPattern>(input, "outerBolts"), input.GetDouble("outerE1"), input.GetDouble("outerE2"));
+            joint.SetTopBoltPattern(CJobHelper.Read<CBoltPattern>(input, "innerBolts"), input.GetDouble("innerE1"), input.GetDouble("innerE2"));
+            joint.SetContactPlate(CJobHelper.Read<CRect_Section>(input, "contactPlate"), input.GetDouble("contactPlateHeight"));
+            return CJobHelper.Calculate(joint, aOut);
         }
     }
 }

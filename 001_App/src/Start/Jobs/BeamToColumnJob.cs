@@ -17,15 +17,15 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = CLatticeJob.Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             BeamToColumnJoint joint = new BeamToColumnJoint("beamtocolumn", "Composite end-plate joint", new CMessages());
             CCompositeJob.SetJoint(joint, input);
-            joint.SetPlateData(CLatticeJob.Read<CRect_Section>(input, "plate"), input.GetDouble("b_p"), input.GetDouble("plateTopOffset"));
-            joint.SetBoltPattern(CLatticeJob.Read<CBoltPattern>(input, "bolts"), input.GetDouble("e1"), input.GetDouble("w"));
-            joint.SetWelds(CLatticeJob.Read<CWeld>(input, "flangeWeld"), CLatticeJob.Read<CWeld>(input, "webWeld"));
+            joint.SetPlateData(CJobHelper.Read<CRect_Section>(input, "plate"), input.GetDouble("b_p"), input.GetDouble("plateTopOffset"));
+            joint.SetBoltPattern(CJobHelper.Read<CBoltPattern>(input, "bolts"), input.GetDouble("e1"), input.GetDouble("w"));
+            joint.SetWelds(CJobHelper.Read<CWeld>(input, "flangeWeld"), CJobHelper.Read<CWeld>(input, "webWeld"));
             joint.SetCalculationOptions(input.GetBool("hasConstructionStateShear", false), input.GetBool("hasConstructionStateCompression", false),
                 input.GetBool("hasShearCheckState", false), input.GetBool("hasCompressionCheckState", false));
-            return CLatticeJob.Calculate(joint, aOut);
+            return CJobHelper.Calculate(joint, aOut);
         }
     }
 }

@@ -26,14 +26,14 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = CLatticeJob.Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             BoltedColumnJoint joint = new BoltedColumnJoint("boltedcolumn", "Bolted column joint", new CMessages());
             CCompositeJob.SetJoint(joint, input);
-            joint.SetPlate(CLatticeJob.Read<CRect_Section>(input, "plate"), input.GetDouble("plateLength"), input.GetDouble("plateOverhang"),
+            joint.SetPlate(CJobHelper.Read<CRect_Section>(input, "plate"), input.GetDouble("plateLength"), input.GetDouble("plateOverhang"),
                 input.GetDouble("bearingLength"));
-            joint.SetContactPlate(CLatticeJob.Read<CRect_Section>(input, "contactPlate"), input.GetDouble("contactPlateHeight"));
-            joint.SetBoltData(CLatticeJob.Read<CBoltPattern>(input, "bolts"), input.GetDouble("e1"), CLatticeJob.Read<CBoltPattern>(input, "beamBolts"));
-            return CLatticeJob.Calculate(joint, aOut);
+            joint.SetContactPlate(CJobHelper.Read<CRect_Section>(input, "contactPlate"), input.GetDouble("contactPlateHeight"));
+            joint.SetBoltData(CJobHelper.Read<CBoltPattern>(input, "bolts"), input.GetDouble("e1"), CJobHelper.Read<CBoltPattern>(input, "beamBolts"));
+            return CJobHelper.Calculate(joint, aOut);
         }
     }
 
@@ -57,8 +57,8 @@ namespace App.Start
             aJoint.SetGeneralData(aInput.GetEnum<EJointConfig2>("jointConfig"), aInput.GetBool("isDoubleSided"), aInput.GetDouble("L_b"),
                 aInput.GetBool("isBraced"), aInput.GetBool("is_Kb_div_Kc_greater_01", false), aInput.GetEnum<ENationalAnnex>("nationalAnnex"),
                 aInput.GetDouble("gamma_c"), aInput.GetDouble("gamma_s"));
-            aJoint.SetBeam(CLatticeJob.Read<CIH_Section>(aInput, "beam"), null, aInput.Has("notches") ? CLatticeJob.Read<CNotches>(aInput, "notches") : null);
-            aJoint.SetColumn(CLatticeJob.Read<CIH_Section>(aInput, "column"), null, aInput.GetEnum<EConnFace>("connFace"), aInput.GetBool("isTopOfColumn", false),
+            aJoint.SetBeam(CJobHelper.Read<CIH_Section>(aInput, "beam"), null, aInput.Has("notches") ? CJobHelper.Read<CNotches>(aInput, "notches") : null);
+            aJoint.SetColumn(CJobHelper.Read<CIH_Section>(aInput, "column"), null, aInput.GetEnum<EConnFace>("connFace"), aInput.GetBool("isTopOfColumn", false),
                 aInput.GetDouble("colExt", 0.0), aInput.GetBool("isEncased", false), aInput.GetDouble("f_ck", double.NaN), aInput.GetDouble("E_cm", double.NaN));
             aJoint.SetSlab(ReadSlab(aInput, "slab"), null);
             bool stiffened = aInput.Has("t_st");

@@ -19,7 +19,7 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = FinPlateJob.Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             CCalc_DWC calc = new CCalc_DWC(Name, input.GetString("name", Name), new CMessages());
             FinPlateJob.SetMembers(calc, input);
             calc.SetSectionData(FinPlateJob.Plate(input, "supportLeg"), input.GetDouble("supportLeg.width"), FinPlateJob.Plate(input, "webLeg"),

@@ -17,11 +17,11 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = CLatticeJob.Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             ColumnWebCheck joint = new ColumnWebCheck("columnweb", "Welded composite joint", new CMessages());
             CCompositeJob.SetJoint(joint, input);
-            joint.SetWelds(CLatticeJob.Read<CWeld>(input, "flangeWeld"), CLatticeJob.Read<CWeld>(input, "webWeld"));
-            return CLatticeJob.Calculate(joint, aOut);
+            joint.SetWelds(CJobHelper.Read<CWeld>(input, "flangeWeld"), CJobHelper.Read<CWeld>(input, "webWeld"));
+            return CJobHelper.Calculate(joint, aOut);
         }
     }
 }

@@ -49,7 +49,11 @@ namespace App.Start.Jobs
             root.WriteToFile(aArgs[1]);
             aOut.WriteLine("{0} -> {1}: {2} objects", aArgs[0], aArgs[1], root.GetSubTreeFlat(null, null, false).Count - 1);
             if (root.LogMessages.HasMsgs())
-                root.LogMessages.Output(new CTextDocumentOutput(aOut), "Messages");
+            {
+                CTextDocumentOutput report = new CTextDocumentOutput(aOut);
+                root.LogMessages.Output(report, "Messages");
+                report.Flush();
+            }
             return 0;
         }
     }

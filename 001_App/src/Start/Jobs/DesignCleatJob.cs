@@ -23,11 +23,11 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = FinPlateJob.Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             List<CL_Section> angles = new List<CL_Section>();
             for (int i = 1; input.Has("angle" + i); i++)
-                angles.Add(CLatticeJob.Read<CL_Section>(input, "angle" + i));
-            DwcJointDesigner designer = new DwcJointDesigner(FinPlateJob.Section(input, "beam"), FinPlateJob.Section(input, "support"), input.GetDouble("N_Ed", 0),
+                angles.Add(CJobHelper.Read<CL_Section>(input, "angle" + i));
+            DwcJointDesigner designer = new DwcJointDesigner(CJobHelper.Section(input, "beam"), CJobHelper.Section(input, "support"), input.GetDouble("N_Ed", 0),
                 input.GetDouble("V_Ed"), input.GetDouble("gap"), input.GetDouble("tolerance", 0), input.GetBool("useAngles"), angles, input.GetEnum<ENationalAnnex>("annex"));
             return CDesignJob.Write(aOut, designer.GetResults(), designer.GetLayout, CDesignJob.V_Rd);
         }

@@ -21,9 +21,9 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = FinPlateJob.Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             CrhsJointDesigner designer = new CrhsJointDesigner(DesignRhsEndPlateJob.Member(input, "chord"), DesignRhsEndPlateJob.Member(input, "brace1"),
-                DesignRhsEndPlateJob.Member(input, "brace2"), CLatticeJob.Angle(input, "angle1"), CLatticeJob.Angle(input, "angle2"), input.GetDouble("eccentricity"),
+                DesignRhsEndPlateJob.Member(input, "brace2"), CJobHelper.Angle(input, "angle1"), CJobHelper.Angle(input, "angle2"), input.GetDouble("eccentricity"),
                 input.GetEnum<ENationalAnnex>("annex"));
             return CDesignJob.Write(aOut, designer.GetResults(), r => string.Format(CultureInfo.InvariantCulture, "a_1 = {0:0} mm, a_2 = {1:0} mm", r.a_w * 1e3, r.a_w2 * 1e3),
                 r => r.Messages.nMsgs(EMsgType.Hint) + " hints");

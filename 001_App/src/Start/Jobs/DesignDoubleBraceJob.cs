@@ -22,11 +22,11 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = FinPlateJob.Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             bool two = input.Has("brace2");
-            DoubleBraceLatticeJointDesigner designer = new DoubleBraceLatticeJointDesigner(CLatticeJob.Read<CL_Section>(input, "brace1"),
-                two ? CLatticeJob.Read<CL_Section>(input, "brace2") : null, input.Has("vertical") ? DesignRhsEndPlateJob.Member(input, "vertical") : null,
-                DesignRhsEndPlateJob.Member(input, "chord"), input.GetDouble("eccentricity"), CLatticeJob.Angle(input, "angle1"), two ? CLatticeJob.Angle(input, "angle2") : 0,
+            DoubleBraceLatticeJointDesigner designer = new DoubleBraceLatticeJointDesigner(CJobHelper.Read<CL_Section>(input, "brace1"),
+                two ? CJobHelper.Read<CL_Section>(input, "brace2") : null, input.Has("vertical") ? DesignRhsEndPlateJob.Member(input, "vertical") : null,
+                DesignRhsEndPlateJob.Member(input, "chord"), input.GetDouble("eccentricity"), CJobHelper.Angle(input, "angle1"), two ? CJobHelper.Angle(input, "angle2") : 0,
                 input.GetDouble("N1_Ed"), two ? input.GetDouble("N2_Ed") : 0, input.GetEnum<ENationalAnnex>("annex"));
             return CDesignJob.Write(aOut, designer.GetResults(), designer.GetLayout, CDesignJob.N_Rd);
         }

@@ -26,11 +26,11 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = DesignEndPlateJob.Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             // The candidates write no batch lines (CCalc_EP appends one per load case in batch mode).
             CAppInfo.SetStartMode(CAppInfo.EStartMode.Normal);
-            CIH_Section beam = DesignEndPlateJob.Section(input, "beam");
-            CIH_Section column = input.Has("column") ? DesignEndPlateJob.Section(input, "column") : null;
+            CIH_Section beam = CJobHelper.Section(input, "beam");
+            CIH_Section column = input.Has("column") ? CJobHelper.Section(input, "column") : null;
             EndPlateJointDesigner designer = new EndPlateJointDesigner(input.GetBool("oneBoltRow", true), input.GetBool("twoBoltRows", false), input.GetBool("threeBoltRows", false),
                 input.GetBool("innerStiffener", true), input.GetBool("outerStiffener", false), input.GetBool("flangeStiffeners", false), input.GetBool("columnRows", false),
                 input.GetBool("leftMode", false), input.GetBool("rightMode", false), input.GetBool("webStiffeners", false), input.GetBool("limitPlateThickness", false),

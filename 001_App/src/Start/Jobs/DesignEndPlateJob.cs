@@ -30,11 +30,11 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             // The candidates write no batch lines (CCalc_EP appends one per load case in batch mode).
             CAppInfo.SetStartMode(CAppInfo.EStartMode.Normal);
-            CIH_Section beam = Section(input, "beam");
-            CIH_Section column = input.Has("column") ? Section(input, "column") : null;
+            CIH_Section beam = CJobHelper.Section(input, "beam");
+            CIH_Section column = input.Has("column") ? CJobHelper.Section(input, "column") : null;
             EndPlateDesigner designer = new EndPlateDesigner(input.GetBool("startRows", true), input.GetBool("middleRows", false), input.GetBool("endRows", false),
                 input.GetBool("rightSide", true), input.GetBool("leftSide", false), input.GetBool("allowStiffeners", false), input.GetBool("allowShearStiffeners", false),
                 input.GetBool("allowNoHaunch", false), input.GetBool("allowLowerHaunch", false), input.GetBool("allowWebPlates", false), input.GetBool("requireDuctility", false),
@@ -64,21 +64,7 @@ namespace App.Start
                 aJoint.__ne7cf46a078fed4fafd0b5e3a(0) / 1e3, aJoint.__nbeead77994cf573341ec17b5(0) / 1e3, aJoint.__n2b4c342f5433ebe591a1da77(0) / 1e3);
         }
 
-        internal static CInput Load(string[] aArgs, string aJob)
-        {
-            if (aArgs.Length == 0)
-                throw new CInputException(aJob + ": input file missing");
-            return CInput.Load(aArgs[0]);
-        }
 
-        /// <summary>A rolled I or H section: NAME, NAME.b, .h, .t_w, .t_f, .r, .f_y, .f_u, .grade.</summary>
-        internal static CIH_Section Section(CInput aInput, string aName)
-        {
-            double f_y = aInput.GetDouble(aName + ".f_y"), f_u = aInput.GetDouble(aName + ".f_u");
-            return new CIH_Section(aInput.GetString(aName), aInput.GetDouble(aName + ".b"), aInput.GetDouble(aName + ".h"),
-                aInput.GetDouble(aName + ".t_w"), aInput.GetDouble(aName + ".t_f"), aInput.GetDouble(aName + ".r"), f_y, f_u, f_y, f_u,
-                aInput.GetEnum<ESteelgradeFromEC3>(aName + ".grade"), false);
-        }
 
         /// <summary>bolts = count, then boltN = name with .class, .d, .d_0, .A, .A_s, .k_b, .m_n, .h_w, .n_Washer, .s, .d_2, .isShearPlaneInThread.</summary>
         internal static List<CBoltPattern> BoltSets(CInput aInput)

@@ -27,8 +27,8 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = FinPlateJob.Load(aArgs, Name);
-            FlangePlateDesigner designer = new FlangePlateDesigner(FinPlateJob.Section(input, "support"), FinPlateJob.Section(input, "beam"), input.GetDouble("V_Ed"),
+            CInput input = CJobHelper.Load(aArgs, Name);
+            FlangePlateDesigner designer = new FlangePlateDesigner(CJobHelper.Section(input, "support"), CJobHelper.Section(input, "beam"), input.GetDouble("V_Ed"),
                 input.GetDouble("M_Ed"), input.GetDouble("rapidezza"), input.GetEnum<ENationalAnnex>("annex"));
             return CDesignJob.Write(aOut, designer.GetResults(), designer.GetLayout, CDesignJob.V_Rd);
         }

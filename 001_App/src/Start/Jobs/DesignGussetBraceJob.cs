@@ -21,9 +21,9 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = FinPlateJob.Load(aArgs, Name);
-            LatticeBraceDesigner designer = new LatticeBraceDesigner(CLatticeJob.Read<CL_Section>(input, "brace"), DesignRhsEndPlateJob.Member(input, "chord"),
-                CLatticeJob.Angle(input, "angle"), input.GetDouble("N_Ed"), input.GetEnum<ENationalAnnex>("annex"));
+            CInput input = CJobHelper.Load(aArgs, Name);
+            LatticeBraceDesigner designer = new LatticeBraceDesigner(CJobHelper.Read<CL_Section>(input, "brace"), DesignRhsEndPlateJob.Member(input, "chord"),
+                CJobHelper.Angle(input, "angle"), input.GetDouble("N_Ed"), input.GetEnum<ENationalAnnex>("annex"));
             return CDesignJob.Write(aOut, designer.GetResults(), designer.GetLayout, CDesignJob.N_Rd);
         }
     }

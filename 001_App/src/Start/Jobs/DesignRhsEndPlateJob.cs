@@ -26,9 +26,7 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            if (aArgs.Length == 0)
-                throw new CInputException(Name + ": input file missing");
-            CInput input = CInput.Load(aArgs[0]);
+            CInput input = CJobHelper.Load(aArgs, Name);
             CRHS_Section member = Member(input, "member");
             int lcs = input.GetInt("lcs");
             RhsEndPlateDesigner.LoadSet[] loads = new RhsEndPlateDesigner.LoadSet[lcs];

@@ -21,9 +21,9 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = FinPlateJob.Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             ThicknessSweepDesigner designer = new ThicknessSweepDesigner(DesignRhsEndPlateJob.Member(input, "chord"), DesignRhsEndPlateJob.Member(input, "brace"),
-                CLatticeJob.Angle(input, "angle"), input.GetEnum<ENationalAnnex>("annex"));
+                CJobHelper.Angle(input, "angle"), input.GetEnum<ENationalAnnex>("annex"));
             return CDesignJob.Write(aOut, designer.GetResults(), r => string.Format(CultureInfo.InvariantCulture, "a = {0:0} mm", r.a_w * 1e3),
                 r => r.Messages.nMsgs(EMsgType.Hint) + " hints");
         }

@@ -33,38 +33,11 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            if (aArgs.Length == 0)
-                throw new CInputException("endplate: input file missing");
-            CInput input = CInput.Load(aArgs[0]);
+            CInput input = CJobHelper.Load(aArgs, Name);
 
-            CMessages log = new CMessages();
-            CCalc_EP calc = new CCalc_EP("endplate", input.GetString("name", "endplate"), log);
-            calc.SetGeneralData(false, 0, false, input.GetDouble("L_b", 0), input.GetBool("isBraced", true), input.GetBool("is_Kb_div_Kc_greater_01", true),
-                input.GetEnum<ENationalAnnex>("annex"), input.GetEnum("globalAnalysis", EGlobalAnalysis.Elastic),
-                input.GetEnum("jointDesignMethod", EJointDesignMethod.Elastic), CCalc_FrameJoint.MNInteractionConsiderationType.None,
-                input.GetBool("betaIsAssumedAs1", false));
-            calc.SetBeam1(Section(input, "beam"), null, null, input.GetDouble("beam.inclination", 0));
-            calc.SetSupportMember(Section(input, "column"), input.GetEnum("connFace", EConnFace.IH_F), input.GetBool("isTopOfColumn", false),
-                input.GetDouble("colExt", 0), false, double.NaN, double.NaN, null);
-            calc.SetBoltPattern(new CBoltPattern(input.GetString("bolts"), "", input.GetDoubles("bolts.p2"), input.GetDoubles("bolts.p1"),
-                input.GetDouble("bolts.d"), input.GetDouble("bolts.d_0"), input.GetDouble("bolts.A"), input.GetDouble("bolts.A_s"),
-                input.GetDouble("bolts.k_b"), input.GetDouble("bolts.m_n"), input.GetDouble("bolts.h_w"), input.GetInt("bolts.n_Washer"),
-                input.GetDouble("bolts.s"), input.GetDouble("bolts.d_2"), input.GetBool("bolts.isShearPlaneInThread"), false,
-                input.GetEnum<EBoltClass>("bolts.class"), false, input.GetDoubles("bolts.n2").Select(n => (int)n).ToArray()),
-                input.GetDouble("e_bp"));
-            calc.SetPlateData(new CRect_Section(input.GetDouble("plate.t"), input.GetDouble("plate.h"), input.GetDouble("plate.f_y"),
-                input.GetDouble("plate.f_u"), input.GetEnum<ESteelgradeFromEC3>("plate.grade")),
-                input.GetDouble("plate.b"), input.GetDouble("e_pl"), null, input.GetBool("alternativeMethod", true), input.GetBool("use_e_stern", true));
-            calc.SetWelds(new CWeld(EWeldType.Fillet, input.GetDouble("a_f")), new CWeld(EWeldType.Fillet, input.GetDouble("a_w")), false, false);
+            CCalc_EP calc = new CCalc_EP("endplate", input.GetString("name", "endplate"), new CMessages());
+            Read(input, calc, "");
             int lcs = input.GetInt("lcs");
-            for (int lc = 0; lc < lcs; lc++)
-            {
-                string p = "lc" + (lc + 1) + ".";
-                calc.AddLoadCase(input.GetString(p + "name"), lc, false, input.GetDouble(p + "N_b", 0), 0, input.GetDouble(p + "V_b"), 0,
-                    input.GetDouble(p + "M_b"), 0, input.GetDouble(p + "N_c1", 0), input.GetDouble(p + "M_c1", 0), input.GetDouble(p + "V_c1", 0));
-            }
-            CAppInfo.SetBatchPath(input.GetString("batch", null));
-            CAppInfo.SetStartMode(input.Has("batch") ? CAppInfo.EStartMode.Batch : CAppInfo.EStartMode.Normal);
 
             calc.CalcDesignParameters();
             calc.CalcDesignResistances();
@@ -72,6 +45,7 @@ namespace App.Start
             CTextDocumentOutput output = new CTextDocumentOutput(aOut);
             if (calc.MainResults.Count > 0)
                 calc.Output(output, EOutputSection.All);
+            output.Flush();
             foreach (CMsg msg in calc.Messages.GetMsgList())
                 aOut.WriteLine(msg.MsgType + ": " + msg);
 
@@ -92,13 +66,49 @@ namespace App.Start
             return calc.Messages.HasMsgs(EMsgType.Error) ? 3 : 0;
         }
 
-        /// <summary>A rolled I or H section: NAME, NAME.b, .h, .t_w, .t_f, .r, .f_y, .f_u, .grade.</summary>
-        private static CIH_Section Section(CInput aInput, string aName)
+        /// <summary>
+        /// Feeds an end-plate joint from the input through its own setters, under the names of
+        /// examples/endplate.txt, each with an optional prefix (one joint of a
+        /// configuration); a two-sided joint adds isDoubleSided, beam2 and the other beam's forces;
+        /// batch (no prefix) sets the batch mode as there.
+        /// Lengths in m, strengths in Pa, forces in N, moments in Nm.
+        /// </summary>
+        internal static void Read(CInput aInput, CCalc_EP aJoint, string aPrefix)
         {
-            double f_y = aInput.GetDouble(aName + ".f_y"), f_u = aInput.GetDouble(aName + ".f_u");
-            return new CIH_Section(aInput.GetString(aName), aInput.GetDouble(aName + ".b"), aInput.GetDouble(aName + ".h"),
-                aInput.GetDouble(aName + ".t_w"), aInput.GetDouble(aName + ".t_f"), aInput.GetDouble(aName + ".r"), f_y, f_u, f_y, f_u,
-                aInput.GetEnum<ESteelgradeFromEC3>(aName + ".grade"), false);
+            string p = aPrefix;
+            aJoint.SetGeneralData(aInput.GetBool(p + "isDoubleSided", false), aInput.GetDouble(p + "pos_Z_beam2", 0), aInput.GetBool(p + "isOtherSideMresist", false),
+                aInput.GetDouble(p + "L_b", 0), aInput.GetBool(p + "isBraced", true), aInput.GetBool(p + "is_Kb_div_Kc_greater_01", true),
+                aInput.GetEnum<ENationalAnnex>(p + "annex"), aInput.GetEnum(p + "globalAnalysis", EN1993_1_8.EGlobalAnalysis.Elastic),
+                aInput.GetEnum(p + "jointDesignMethod", EN1993_1_8.EJointDesignMethod.Elastic), aInput.GetEnum(p + "mnInteraction", CCalc_FrameJoint.MNInteractionConsiderationType.None),
+                aInput.GetBool(p + "betaIsAssumedAs1", false));
+            aJoint.SetBeam1(CJobHelper.Section(aInput, p + "beam"), null, null, aInput.GetDouble(p + "beam.inclination", 0));
+            if (aInput.Has(p + "beam2"))
+            {
+                aJoint.SetBeam2(CJobHelper.Section(aInput, p + "beam2"), null, aInput.GetDouble(p + "beam2.inclination", 0));
+            }
+            aJoint.SetSupportMember(CJobHelper.Section(aInput, p + "column"), aInput.GetEnum(p + "connFace", EConnFace.IH_F), aInput.GetBool(p + "isTopOfColumn", false),
+                aInput.GetDouble(p + "colExt", 0), false, double.NaN, double.NaN, null);
+            aJoint.SetBoltPattern(new CBoltPattern(aInput.GetString(p + "bolts"), "", aInput.GetDoubles(p + "bolts.p2"), aInput.GetDoubles(p + "bolts.p1"),
+                aInput.GetDouble(p + "bolts.d"), aInput.GetDouble(p + "bolts.d_0"), aInput.GetDouble(p + "bolts.A"), aInput.GetDouble(p + "bolts.A_s"),
+                aInput.GetDouble(p + "bolts.k_b"), aInput.GetDouble(p + "bolts.m_n"), aInput.GetDouble(p + "bolts.h_w"), aInput.GetInt(p + "bolts.n_Washer"),
+                aInput.GetDouble(p + "bolts.s"), aInput.GetDouble(p + "bolts.d_2"), aInput.GetBool(p + "bolts.isShearPlaneInThread"), false,
+                aInput.GetEnum<EN1993_1_8.EBoltClass>(p + "bolts.class"), false, aInput.GetDoubles(p + "bolts.n2").Select(n => (int)n).ToArray()),
+                aInput.GetDouble(p + "e_bp"));
+            aJoint.SetPlateData(new CRect_Section(aInput.GetDouble(p + "plate.t"), aInput.GetDouble(p + "plate.h"), aInput.GetDouble(p + "plate.f_y"),
+                aInput.GetDouble(p + "plate.f_u"), aInput.GetEnum<EN1993_1_1.ESteelgradeFromEC3>(p + "plate.grade")),
+                aInput.GetDouble(p + "plate.b"), aInput.GetDouble(p + "e_pl"), null, aInput.GetBool(p + "alternativeMethod", true), aInput.GetBool(p + "use_e_stern", true));
+            aJoint.SetWelds(new CWeld(EN1993_1_8.EWeldType.Fillet, aInput.GetDouble(p + "a_f")), new CWeld(EN1993_1_8.EWeldType.Fillet, aInput.GetDouble(p + "a_w")), false, false);
+            int lcs = aInput.GetInt(p + "lcs");
+            for (int lc = 0; lc < lcs; lc++)
+            {
+                string l = p + "lc" + (lc + 1) + ".";
+                aJoint.AddLoadCase(aInput.GetString(l + "name"), lc, false, aInput.GetDouble(l + "N_b", 0), aInput.GetDouble(l + "N_b_other", 0), aInput.GetDouble(l + "V_b"),
+                    aInput.GetDouble(l + "V_b_other", 0), aInput.GetDouble(l + "M_b"), aInput.GetDouble(l + "M_other", 0), aInput.GetDouble(l + "N_c1", 0),
+                    aInput.GetDouble(l + "M_c1", 0), aInput.GetDouble(l + "V_c1", 0));
+            }
+            // As in the endplate job: with batch = path the calculation appends its CSV lines there.
+            CAppInfo.SetBatchPath(aInput.GetString("batch", null));
+            CAppInfo.SetStartMode(aInput.Has("batch") ? CAppInfo.EStartMode.Batch : CAppInfo.EStartMode.Normal);
         }
     }
 }

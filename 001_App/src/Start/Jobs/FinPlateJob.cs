@@ -29,7 +29,7 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             CCalc_FP calc = new CCalc_FP(Name, input.GetString("name", Name), new CMessages());
             SetMembers(calc, input);
             calc.SetSectionData(Plate(input), input.GetDouble("plate.length"), input.GetDouble("plate.topOffset"), input.GetDouble("gap"), null);
@@ -38,31 +38,17 @@ namespace App.Start
             return Run(calc, AddLoadCases(calc, input), aOut);
         }
 
-        internal static CInput Load(string[] aArgs, string aJob)
-        {
-            if (aArgs.Length == 0)
-                throw new CInputException(aJob + ": input file missing");
-            return CInput.Load(aArgs[0]);
-        }
 
         /// <summary>General data, the beam (beam.*) and the supporting member (support.*, connFace).</summary>
         internal static void SetMembers(CCalc_FrameJoint aCalc, CInput aInput)
         {
             aCalc.SetGeneralData(aInput.GetBool("isDoubleSided", false), 0, false, 0, true, true, aInput.GetEnum<ENationalAnnex>("annex"),
                 EGlobalAnalysis.Elastic, EJointDesignMethod.Elastic, CCalc_FrameJoint.MNInteractionConsiderationType.None, false);
-            aCalc.SetBeam1(Section(aInput, "beam"), null, null, 0);
-            aCalc.SetSupportMember(Section(aInput, "support"), aInput.GetEnum<EConnFace>("connFace"), aInput.GetBool("isTopOfColumn", false),
+            aCalc.SetBeam1(CJobHelper.Section(aInput, "beam"), null, null, 0);
+            aCalc.SetSupportMember(CJobHelper.Section(aInput, "support"), aInput.GetEnum<EConnFace>("connFace"), aInput.GetBool("isTopOfColumn", false),
                 aInput.GetDouble("colExt", 0), false, double.NaN, double.NaN, null);
         }
 
-        /// <summary>A rolled I or H section: NAME, NAME.b, .h, .t_w, .t_f, .r, .f_y, .f_u, .grade.</summary>
-        internal static CIH_Section Section(CInput aInput, string aName)
-        {
-            double f_y = aInput.GetDouble(aName + ".f_y"), f_u = aInput.GetDouble(aName + ".f_u");
-            return new CIH_Section(aInput.GetString(aName), aInput.GetDouble(aName + ".b"), aInput.GetDouble(aName + ".h"),
-                aInput.GetDouble(aName + ".t_w"), aInput.GetDouble(aName + ".t_f"), aInput.GetDouble(aName + ".r"), f_y, f_u, f_y, f_u,
-                aInput.GetEnum<ESteelgradeFromEC3>(aName + ".grade"), false);
-        }
 
         /// <summary>A plate (or cleat) NAME.t, .h, .f_y, .f_u, .grade as the CRect_Section the checks take (b = thickness).</summary>
         internal static CRect_Section Plate(CInput aInput, string aName = "plate")
@@ -130,8 +116,10 @@ namespace App.Start
         {
             aCalc.CalcDesignParameters();
             aCalc.CalcDesignResistances();
+            CTextDocumentOutput report = new CTextDocumentOutput(aOut);
             if (aCalc.MainResults.Count > 0)
-                aCalc.Output(new CTextDocumentOutput(aOut), EOutputSection.All);
+                aCalc.Output(report, EOutputSection.All);
+            report.Flush();
             foreach (CMsg msg in aCalc.Messages.GetMsgList())
                 aOut.WriteLine(msg.MsgType + ": " + msg);
         }

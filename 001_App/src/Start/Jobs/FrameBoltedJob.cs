@@ -24,14 +24,14 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = CLatticeJob.Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             FrameBoltedJoint joint = new FrameBoltedJoint("framebolted", "Bolted plate", new CMessages());
             CFrameJob.SetJoint(joint, input);
-            joint.SetSectionData(CLatticeJob.Read<CRect_Section>(input, "plate"), input.GetDouble("b_p"), input.GetDouble("t_f"), input.GetBool("incorporatedPlate", false),
+            joint.SetSectionData(CJobHelper.Read<CRect_Section>(input, "plate"), input.GetDouble("b_p"), input.GetDouble("t_f"), input.GetBool("incorporatedPlate", false),
                 input.GetDouble("e1_st", 0.0), input.GetDouble("e2_st", 0.0), input.GetEnum<CCalc_Joint.EMemberConfig>("memberConfig"));
-            joint.SetBoltData(CLatticeJob.Read<CBoltPattern>(input, "bolts"), input.GetDouble("e2"), input.GetDouble("e1"));
-            joint.SetWeldData(CLatticeJob.Read<CWeld>(input, "weld"));
-            return CLatticeJob.Calculate(joint, aOut);
+            joint.SetBoltData(CJobHelper.Read<CBoltPattern>(input, "bolts"), input.GetDouble("e2"), input.GetDouble("e1"));
+            joint.SetWeldData(CJobHelper.Read<CWeld>(input, "weld"));
+            return CJobHelper.Calculate(joint, aOut);
         }
     }
 
@@ -58,11 +58,11 @@ namespace App.Start
                 aInput.GetBool("is_Kb_div_Kc_greater_01", false), aInput.GetEnum<ENationalAnnex>("nationalAnnex"),
                 aInput.GetEnum("globalAnalysis", EN1993_1_8.EGlobalAnalysis.Elastic), aInput.GetEnum("jointDesignMethod", EN1993_1_8.EJointDesignMethod.Elastic),
                 aInput.GetEnum("mnInteraction", aJoint.MNInteractionConsideration), aInput.GetBool("betaIsAssumedAs1", false));
-            aJoint.SetBeam1(CLatticeJob.Read<CIH_Section>(aInput, "beam"), aInput.Has("notches") ? CLatticeJob.Read<CNotches>(aInput, "notches") : null, null,
+            aJoint.SetBeam1(CJobHelper.Read<CIH_Section>(aInput, "beam"), aInput.Has("notches") ? CJobHelper.Read<CNotches>(aInput, "notches") : null, null,
                 aInput.GetDouble("inclination", 0.0) * Math.PI / 180.0);
             if (doubleSided)
-                aJoint.SetBeam2(CLatticeJob.Read<CIH_Section>(aInput, "beam2"), null, aInput.GetDouble("inclination2", 0.0) * Math.PI / 180.0);
-            aJoint.SetSupportMember(CLatticeJob.Read<CIH_Section>(aInput, "column"), aInput.GetEnum<EConnFace>("connFace"), aInput.GetBool("isTopOfColumn", false),
+                aJoint.SetBeam2(CJobHelper.Read<CIH_Section>(aInput, "beam2"), null, aInput.GetDouble("inclination2", 0.0) * Math.PI / 180.0);
+            aJoint.SetSupportMember(CJobHelper.Read<CIH_Section>(aInput, "column"), aInput.GetEnum<EConnFace>("connFace"), aInput.GetBool("isTopOfColumn", false),
                 aInput.GetDouble("colExt", 0.0), false, double.NaN, double.NaN, null);
             if (aInput.Has("lowerHaunch"))
             {

@@ -19,16 +19,16 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = CLatticeJob.Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             GapKJoint joint = new GapKJoint("gapk", "KT joint", new CMessages());
             CLatticeJob.SetGeneral(joint, input);
             CSteelSection[] braces = new CSteelSection[3];
             for (int i = 0; i < 3; i++)
-                braces[i] = CLatticeJob.Read<CSteelSection>(input, "brace" + (i + 1));
-            joint.SetBraces(braces[0], null, CLatticeJob.Fy(braces[0]), CLatticeJob.Angle(input, "theta1"), braces[1], null, CLatticeJob.Fy(braces[1]), CLatticeJob.Angle(input, "theta2"),
-                braces[2], null, CLatticeJob.Fy(braces[2]), CLatticeJob.Angle(input, "theta3"), input.GetDouble("eccentricityRatio"));
+                braces[i] = CJobHelper.Read<CSteelSection>(input, "brace" + (i + 1));
+            joint.SetBraces(braces[0], null, CJobHelper.Fy(braces[0]), CJobHelper.Angle(input, "theta1"), braces[1], null, CJobHelper.Fy(braces[1]), CJobHelper.Angle(input, "theta2"),
+                braces[2], null, CJobHelper.Fy(braces[2]), CJobHelper.Angle(input, "theta3"), input.GetDouble("eccentricityRatio"));
             CLatticeJob.SetLoads(joint, input);
-            int code = CLatticeJob.Calculate(joint, aOut);
+            int code = CJobHelper.Calculate(joint, aOut);
             if (code == 0)
             {
                 foreach (int lc in joint.LoadCaseSet.Keys)

@@ -20,15 +20,15 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = CLatticeJob.Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             CCalc_LatticeGirder_FP_Brace joint = new CCalc_LatticeGirder_FP_Brace("gussetbrace", "Gusset plate brace", new CMessages());
             CLatticeJob.SetGeneral(joint, input);
-            joint.SetTheta(CLatticeJob.Angle(input, "theta"));
-            joint.SetBraceSection(CLatticeJob.Read<CL_Section>(input, "braceSection"), null);
-            joint.SetPlateSection(CLatticeJob.Read<CRect_Section>(input, "plateSection"), input.GetDouble("b_p"), input.GetDouble("z_FP_x"), input.GetDouble("z_FP_y"), null);
-            joint.SetBoltPattern(CLatticeJob.Read<CBoltPattern>(input, "boltPattern"), input.GetDouble("e2"), input.GetDouble("e1"));
+            joint.SetTheta(CJobHelper.Angle(input, "theta"));
+            joint.SetBraceSection(CJobHelper.Read<CL_Section>(input, "braceSection"), null);
+            joint.SetPlateSection(CJobHelper.Read<CRect_Section>(input, "plateSection"), input.GetDouble("b_p"), input.GetDouble("z_FP_x"), input.GetDouble("z_FP_y"), null);
+            joint.SetBoltPattern(CJobHelper.Read<CBoltPattern>(input, "boltPattern"), input.GetDouble("e2"), input.GetDouble("e1"));
             CLatticeJob.SetLoads(joint, input);
-            int code = CLatticeJob.Calculate(joint, aOut);
+            int code = CJobHelper.Calculate(joint, aOut);
             if (code == 0)
             {
                 foreach (int lc in joint.LoadCaseSet.Keys)

@@ -18,11 +18,11 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = CLatticeJob.Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             HaunchedFrameJoint joint = new HaunchedFrameJoint("haunchedframe", "Haunched frame joint", new CMessages());
             CFrameJob.SetJoint(joint, input);
-            joint.SetWelds(CLatticeJob.Read<CWeld>(input, "flangeWeld"), CLatticeJob.Read<CWeld>(input, "webWeld"));
-            return CLatticeJob.Calculate(joint, aOut);
+            joint.SetWelds(CJobHelper.Read<CWeld>(input, "flangeWeld"), CJobHelper.Read<CWeld>(input, "webWeld"));
+            return CJobHelper.Calculate(joint, aOut);
         }
     }
 }

@@ -20,7 +20,7 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = FinPlateJob.Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             CCalc_HP calc = new CCalc_HP(Name, input.GetString("name", Name), new CMessages());
             FinPlateJob.SetMembers(calc, input);
             calc.SetSectionData(FinPlateJob.Plate(input), input.GetDouble("colWebThickness"), input.GetDouble("colWeldThroat"), null);

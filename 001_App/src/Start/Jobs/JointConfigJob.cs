@@ -10,7 +10,7 @@ namespace App.Start
 {
     /// <summary>
     /// A whole joint configuration (JointConfigCalculation): two end-plate connections on one
-    /// column, each read as MnJob.ReadEndPlate reads it under the prefix "right." (connection 1)
+    /// column, each read as EndPlateJob.Read reads it under the prefix "right." (connection 1)
     /// or "left." (connection 2), and the column web panel in shear.
     /// </summary>
     public class JointConfigJob : CJob
@@ -22,15 +22,13 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            if (aArgs.Length == 0)
-                throw new CInputException("input file missing");
-            CInput input = CInput.Load(aArgs[0]);
+            CInput input = CJobHelper.Load(aArgs, Name);
             CMessages log = new CMessages();
             JointConfigCalculation config = new JointConfigCalculation("JointConfig", "", log);
             CCalc_EP_MN right = new CCalc_EP_MN("right", "", log);
-            MnJob.ReadEndPlate(input, right, "right.");
+            EndPlateJob.Read(input, right, "right.");
             CCalc_EP_MN left = new CCalc_EP_MN("left", "", log);
-            MnJob.ReadEndPlate(input, left, "left.");
+            EndPlateJob.Read(input, left, "left.");
             config.AddJoint(right);
             config.AddJoint(left);
 
@@ -54,7 +52,9 @@ namespace App.Start
                 aOut.WriteLine(string.Format(CultureInfo.InvariantCulture, "load case {0}: utilisation of the configuration: connections {1:0.000}, column web panel {2:0.000} (V_wp,Ed = {3:0}, V_wp,Rd = {4:0})",
                     lc, right.lambda_MN_con[lc], right.Get_V_wp_Ed(lc, double.NaN) / right.V_wp_Rd[lc], right.Get_V_wp_Ed(lc, double.NaN), right.V_wp_Rd[lc]));
             }
-            config.Output(CCalculation.EAction.ED, new CTextDocumentOutput(aOut));
+            CTextDocumentOutput report = new CTextDocumentOutput(aOut);
+            config.Output(CCalculation.EAction.ED, report);
+            report.Flush();
             return 0;
         }
     }

@@ -18,14 +18,14 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = CLatticeJob.Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             LatticeGirderJointDesign joint = new LatticeGirderJointDesign("latticekdesign", "K joint", new CMessages());
             CLatticeJob.SetGeneral(joint, input);
-            CSteelSection brace1 = CLatticeJob.Read<CSteelSection>(input, "brace1");
-            CSteelSection brace2 = CLatticeJob.Read<CSteelSection>(input, "brace2");
-            joint.SetBraces(brace1, null, CLatticeJob.Fy(brace1), CLatticeJob.Angle(input, "theta1"), brace2, null, CLatticeJob.Fy(brace2), CLatticeJob.Angle(input, "theta2"), input.GetDouble("eccentricityRatio"));
+            CSteelSection brace1 = CJobHelper.Read<CSteelSection>(input, "brace1");
+            CSteelSection brace2 = CJobHelper.Read<CSteelSection>(input, "brace2");
+            joint.SetBraces(brace1, null, CJobHelper.Fy(brace1), CJobHelper.Angle(input, "theta1"), brace2, null, CJobHelper.Fy(brace2), CJobHelper.Angle(input, "theta2"), input.GetDouble("eccentricityRatio"));
             CLatticeJob.SetLoads(joint, input);
-            int code = CLatticeJob.Calculate(joint, aOut);
+            int code = CJobHelper.Calculate(joint, aOut);
             if (code == 0)
             {
                 foreach (int lc in joint.LoadCaseSet.Keys)

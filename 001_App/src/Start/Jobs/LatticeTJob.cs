@@ -19,14 +19,14 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = CLatticeJob.Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             LatticeGirderJointCheck joint = new LatticeGirderJointCheck("latticet", "T, Y or X joint", new CMessages());
             CLatticeJob.SetGeneral(joint, input);
-            CSteelSection brace = CLatticeJob.Read<CSteelSection>(input, "brace");
-            joint.SetBrace(brace, null, CLatticeJob.Fy(brace), CLatticeJob.Fu(brace), CLatticeJob.Angle(input, "theta"), input.GetBool("isXJoint", false),
-                input.Has("crankAngle") ? CLatticeJob.Angle(input, "crankAngle") : double.NaN);
+            CSteelSection brace = CJobHelper.Read<CSteelSection>(input, "brace");
+            joint.SetBrace(brace, null, CJobHelper.Fy(brace), CJobHelper.Fu(brace), CJobHelper.Angle(input, "theta"), input.GetBool("isXJoint", false),
+                input.Has("crankAngle") ? CJobHelper.Angle(input, "crankAngle") : double.NaN);
             CLatticeJob.SetLoads(joint, input);
-            int code = CLatticeJob.Calculate(joint, aOut);
+            int code = CJobHelper.Calculate(joint, aOut);
             if (code == 0)
             {
                 // tension takes the first resistance, compression the second

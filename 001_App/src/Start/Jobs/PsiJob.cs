@@ -18,9 +18,7 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            if (aArgs.Length == 0)
-                throw new CInputException("psi: input file missing");
-            CInput input = CInput.Load(aArgs[0]);
+            CInput input = CJobHelper.Load(aArgs, Name);
             ENationalAnnex annex = input.GetEnum<ENationalAnnex>("annex");
             Einwirkung einwirkung = input.GetEnum<Einwirkung>("einwirkung");
             PsiNo no = input.GetEnum<PsiNo>("no");

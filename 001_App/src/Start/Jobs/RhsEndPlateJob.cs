@@ -27,7 +27,7 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = FinPlateJob.Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             CCalc_EP_RHS calc = new CCalc_EP_RHS(Name, input.GetString("name", Name), new CMessages());
             calc.SetGeneralData(false, 0, false, 0, true, true, input.GetEnum<ENationalAnnex>("annex"), EGlobalAnalysis.Elastic,
                 EJointDesignMethod.Elastic, CCalc_FrameJoint.MNInteractionConsiderationType.None, false);

@@ -18,13 +18,13 @@ namespace App.Start
 
         public override int Run(string[] aArgs, TextWriter aOut)
         {
-            CInput input = CLatticeJob.Load(aArgs, Name);
+            CInput input = CJobHelper.Load(aArgs, Name);
             YJoint joint = new YJoint("yjoint", "T, Y or X joint", new CMessages());
             CLatticeJob.SetGeneral(joint, input);
-            CSteelSection brace = CLatticeJob.Read<CSteelSection>(input, "brace");
-            joint.SetBrace(brace, null, CLatticeJob.Fy(brace), CLatticeJob.Angle(input, "theta"));
+            CSteelSection brace = CJobHelper.Read<CSteelSection>(input, "brace");
+            joint.SetBrace(brace, null, CJobHelper.Fy(brace), CJobHelper.Angle(input, "theta"));
             CLatticeJob.SetLoads(joint, input);
-            int code = CLatticeJob.Calculate(joint, aOut);
+            int code = CJobHelper.Calculate(joint, aOut);
             if (code == 0)
             {
                 foreach (int lc in joint.LoadCaseSet.Keys)
