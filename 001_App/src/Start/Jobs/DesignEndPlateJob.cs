@@ -64,8 +64,6 @@ namespace App.Start
                 aJoint.__ne7cf46a078fed4fafd0b5e3a(0) / 1e3, aJoint.__nbeead77994cf573341ec17b5(0) / 1e3, aJoint.__n2b4c342f5433ebe591a1da77(0) / 1e3);
         }
 
-
-
         /// <summary>bolts = count, then boltN = name with .class, .d, .d_0, .A, .A_s, .k_b, .m_n, .h_w, .n_Washer, .s, .d_2, .isShearPlaneInThread.</summary>
         internal static List<CBoltPattern> BoltSets(CInput aInput)
         {

@@ -38,7 +38,6 @@ namespace App.Start
             return Run(calc, AddLoadCases(calc, input), aOut);
         }
 
-
         /// <summary>General data, the beam (beam.*) and the supporting member (support.*, connFace).</summary>
         internal static void SetMembers(CCalc_FrameJoint aCalc, CInput aInput)
         {
@@ -48,7 +47,6 @@ namespace App.Start
             aCalc.SetSupportMember(CJobHelper.Section(aInput, "support"), aInput.GetEnum<EConnFace>("connFace"), aInput.GetBool("isTopOfColumn", false),
                 aInput.GetDouble("colExt", 0), false, double.NaN, double.NaN, null);
         }
-
 
         /// <summary>A plate (or cleat) NAME.t, .h, .f_y, .f_u, .grade as the CRect_Section the checks take (b = thickness).</summary>
         internal static CRect_Section Plate(CInput aInput, string aName = "plate")
