@@ -1,12 +1,14 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using RALDATIA.Eurocode;
 using Xunit;
 
 namespace RALDATIA.Tests
 {
     /// <summary>
     /// The rhsendplate job through the start, its missing-value path, and the bolt-row rules the RHS
-    /// end-plate check rests on (row tensions from the T-stubs, M_j,Rd = sum F_r z_r, triangular
+    /// end-plate check rests on (row tensions from the T-stubs, the row-group limit, M_j,Rd = sum F_r z_r, triangular
     /// limit below a row above 1.9 F_t,Rd), against values worked by hand from EN 1993-1-8 6.2.
     /// </summary>
     public class RhsEndPlateTests
@@ -16,10 +18,11 @@ namespace RALDATIA.Tests
         {
             string output;
             Assert.Equal(0, TestPaths.RunJob(out output, "rhsendplate", TestPaths.Example("rhsendplate.txt")));
-            // two rows in tension of 303.06 kN (T-stub mode 2) at z = 170 and 110 mm:
-            // M_j,Rd = sum F_r z_r (6.25) = 303.06 * 0.28 = 84.86 kNm; u = 50/664.34 + 40/84.86
-            Assert.Contains("LC 1 ULS bending: N_Rd = 664.34 kN, M_j,Rd = 84.86 kNm, V_Rd = 168.00 kN, governing: TFC2", output);
-            Assert.Contains("u_M+N = 0.547, utilisation = 0.547", output);
+            // two rows in tension at z = 170 and 110 mm, the first 303.06 kN (T-stub mode 2), both as a group
+            // 467.17 kN (mode 2, l_eff = 2 (e_1 + p/2) = 150 mm), so the second carries 164.11 kN:
+            // M_j,Rd = sum F_r z_r (6.25) = 303.06 * 0.17 + 164.11 * 0.11 = 69.57 kNm; u = 50/664.34 + 40/69.57
+            Assert.Contains("LC 1 ULS bending: N_Rd = 664.34 kN, M_j,Rd = 69.57 kNm, V_Rd = 168.00 kN, governing: TFC2", output);
+            Assert.Contains("u_M+N = 0.650, utilisation = 0.650", output);
         }
 
         [Fact]
@@ -35,6 +38,20 @@ namespace RALDATIA.Tests
             Assert.Equal(0, TestPaths.RunJob(out output, "rhsendplate", path));
             Assert.Contains("M_j,Rd = 139.06 kNm", output);
             File.Delete(path);
+        }
+
+        [Fact]
+        public void TwoRowsAsAGroupGovernOverTheRowsAlone()
+        {
+            // two rows of an RHS plate, m = 30, e = 40, edge e_1 = 100, p = 60 mm (EN 1993-1-8 Table 6.6, other
+            // end bolt-row): alone min(2 pi m, 4m + 1.25e) = 170 each; as a group
+            // 2 min(pi m + p, 2m + 0.625e + 0.5p) = 2 * 115 = 230 < 2 * 170
+            var rows = EN1993_App.CBoltRow.Get_BoltRowsFromHelperElements_EP_RHS(new List<EN1993_App.CBoltRow.CHelperElement>
+                { new EN1993_App.CBoltRow.CHelperElement_Bolts(170), new EN1993_App.CBoltRow.CHelperElement_Bolts(110) },
+                new[] { 60d }, 100, false, true, true, null, double.NaN, 40, 30, 60, 1);
+            EN1993_App.Calculate_Leffs(rows, out var single, out _, out _, out var group, out _, out _, out _);
+            Assert.Equal(170, single[0], 6);
+            Assert.Equal(230, group[1][0], 6);
         }
     }
 }

@@ -4713,7 +4713,8 @@ namespace RALDATIA.Eurocode
                             }
                             else
                             {
-                                var temp = hBoltRows[ibolt].Set_HasBoltAbove();
+                                var temp = hBoltRows[ibolt].Set_AdjacentType_Top_ToBolt(m, p1_RHS, e_2).Set_HasBoltAbove();
+                                var temp1 = hBoltRows[ibolt - 1].Set_AdjacentType_Bottom_ToBolt(m, p1_RHS, e_2);
                             }
                         }
 
