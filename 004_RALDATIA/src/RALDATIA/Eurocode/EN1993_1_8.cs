@@ -880,7 +880,7 @@ namespace RALDATIA.Eurocode
 
 		/// <summary>
 		/// Computes the alpha coefficient for a bolt row next to a stiffener. It uses omega =
-		/// e/(e+m) and delta = m_2/(e+m). The result is always 8 below the lower omega bound, 4.45
+		/// m/(e+m) (lambda_1 of EN 1993-1-8 Figure 6.11) and delta = m_2/(e+m). The result is always 8 below the lower omega bound, 4.45
 		/// above the upper bound, and otherwise comes from a fixed-point iteration. For example, e
 		/// = m gives omega = 0.5. Results are cached per (m, m_2, e).
 		/// </summary>
@@ -892,7 +892,7 @@ namespace RALDATIA.Eurocode
 			if (alphaCache.TryGetValue(lKey, out lResult))
 				return lResult;
 			
-			double lOmega = e / (e + m);
+			double lOmega = m / (e + m);
 			double lDelta = m_2/(e + m);
 			
 			// The upper and lower omega bounds both fall as delta grows. Omega outside the band
