@@ -95,5 +95,18 @@ namespace RALDATIA.Tests
             Assert.Equal(1000.0, EN1993_1_8.ComputeRotationalStiffness(60, 100, 1000), 10);
             Assert.Equal(1000.0 / System.Math.Pow(1.5, 2.7), EN1993_1_8.ComputeRotationalStiffness(100, 100, 1000), 10);
         }
+
+        // A flush plate (top 5 mm below the beam top) with its first row 25 mm down, next to the flange:
+        // alpha (Figure 6.11, lambda_1 = m/(m+e)) is 8 there, and the search for e* ended only with alpha
+        // rising with e.
+        [Fact]
+        public void FlushPlateWithARowNextToTheFlangeFinishes()
+        {
+            string path = System.IO.Path.GetTempFileName(), output;
+            System.IO.File.WriteAllLines(path, System.Linq.Enumerable.Concat(System.IO.File.ReadAllLines(TestPaths.Example("endplate.txt")),
+                new[] { "e_pl = 0.005", "e_bp = 0.020", "plate.h = 0.290", "bolts.p1 = 0.090", "bolts.n2 = 2 2" }));
+            Assert.Equal(0, TestPaths.RunJob(out output, "endplate", path));
+            Assert.Contains("LC 1 ULS gravity: M_j,Rd = 100.17 kNm", output);
+        }
     }
 }
