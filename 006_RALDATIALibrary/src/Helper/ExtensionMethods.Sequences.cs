@@ -54,10 +54,7 @@ namespace RALDATIA.Library.Helper
         /// </summary>
         public static double RoundToSignificantDigits(double aValue, int aDigits)
         {
-            if (aValue == 0 || double.IsNaN(aValue) || double.IsInfinity(aValue))
-                return aValue;
-            double scale = Math.Pow(10, Math.Floor(Math.Log10(Math.Abs(aValue))) + 1);
-            return scale * Math.Round(aValue / scale, aDigits);
+            return CMathHelper.RoundToSignificantDigits(aValue, aDigits);
         }
     }
 
