@@ -46,7 +46,6 @@ namespace RALDATIA.Library.Calculation
             All = ALL
         }
 
-        protected string fName;
         protected string fCaption;
         /// <summary>
         /// The shared log of the run; fMessages is this calculation's own list.
@@ -61,7 +60,6 @@ namespace RALDATIA.Library.Calculation
 
         protected CCalculation(string aName, string aCaption, CMessages aLog)
         {
-            fName = aName;
             fCaption = aCaption;
             fLog = aLog;
             fMessages = new CMessages();
@@ -155,11 +153,6 @@ namespace RALDATIA.Library.Calculation
 
         protected virtual void DoOutput(EAction aAction, IDocumentOutput aOutput)
         { }
-
-        public void Reset(EAction aAction)
-        {
-            DoReset(aAction);
-        }
 
         public bool Execute(EAction aAction, bool aQuiet, CCalcRess aCalcRess)
         {
