@@ -10,15 +10,11 @@ namespace RALDATIA.Library.Calculation
     /// </summary>
     public class CCalcRess
     {
-        protected CMessages fLog;
-        protected CMessages fMessages;
         private string fActGroup = "";
         private List<CCalcRes> fResults = new List<CCalcRes>();
 
         public CCalcRess(CMessages aLog, CMessages aMessages)
         {
-            fLog = aLog;
-            fMessages = aMessages;
         }
 
         public IList<CCalcRes> Results
