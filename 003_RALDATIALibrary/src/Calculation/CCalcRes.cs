@@ -6,17 +6,16 @@ namespace RALDATIA.Library.Calculation
 {
     /// <summary>
     /// One named result of a calculation: its id (Name), the symbol or display name, a
-    /// description, the reference in the standard and the national annex.
+    /// description and the reference in the standard.
     /// </summary>
     public abstract class CCalcRes
     {
-        protected CCalcRes(string aName, string aDispName, string aDescr, string aRef, string aAnnex)
+        protected CCalcRes(string aName, string aDispName, string aDescr, string aRef)
         {
             Name = aName;
             DispName = aDispName;
             Descr = aDescr;
             Ref = aRef;
-            Annex = aAnnex;
             Group = "";
         }
 
@@ -24,7 +23,6 @@ namespace RALDATIA.Library.Calculation
         public string DispName { get; private set; }
         public string Descr { get; private set; }
         public string Ref { get; private set; }
-        public string Annex { get; private set; }
         /// <summary>
         /// The group of the result set it was added to.
         /// </summary>
@@ -56,7 +54,7 @@ namespace RALDATIA.Library.Calculation
     public class CDoubleRes : CCalcRes
     {
         public CDoubleRes(string aName, string aDispName, double aValue, CUnit aUnit, string aDescr, string aRef = "", string aAnnex = "")
-            : base(aName, aDispName, aDescr, aRef, aAnnex)
+            : base(aName, aDispName, aDescr, aRef)
         {
             Value = aValue;
             Unit = aUnit;
@@ -91,7 +89,7 @@ namespace RALDATIA.Library.Calculation
     public class CEnumRes : CCalcRes
     {
         public CEnumRes(string aName, string aDispName, Enum aValue, string aDescr, string aRef, string aAnnex)
-            : base(aName, aDispName, aDescr, aRef, aAnnex)
+            : base(aName, aDispName, aDescr, aRef)
         {
             Value = aValue;
         }
@@ -115,7 +113,7 @@ namespace RALDATIA.Library.Calculation
     public class CTextRes : CCalcRes
     {
         public CTextRes(string aName, string aDispName, string aText, string aDescr, string aRef, string aAnnex)
-            : base(aName, aDispName, aDescr, aRef, aAnnex)
+            : base(aName, aDispName, aDescr, aRef)
         {
             Text = aText;
         }

@@ -11,7 +11,6 @@ namespace RALDATIA.Library.Calculation
     public class CCheckRes : CCalcRes
     {
         private string fCondition;
-        private string fText;
 
         /// <summary>
         /// A check given by its outcome alone.
@@ -24,10 +23,9 @@ namespace RALDATIA.Library.Calculation
         /// A check of a written condition.
         /// </summary>
         public CCheckRes(string aName, string aDispName, string aCondition, bool aPassed, string aText, string aRef, string aAnnex)
-            : base(aName, aDispName, aText, aRef, aAnnex)
+            : base(aName, aDispName, aText, aRef)
         {
             fCondition = aCondition;
-            fText = aText;
             Passed = aPassed;
         }
 
@@ -58,7 +56,7 @@ namespace RALDATIA.Library.Calculation
         {
             string label = string.IsNullOrEmpty(DispName) ? Name : DispName;
             string result = CLng.TranslateString(aDest, Passed ? "Passed" : "Failed");
-            return string.Join("\t", new[] { label, fCondition, result, fText, Ref }.Where(s => !string.IsNullOrEmpty(s)));
+            return string.Join("\t", new[] { label, fCondition, result, Descr, Ref }.Where(s => !string.IsNullOrEmpty(s)));
         }
     }
 }
