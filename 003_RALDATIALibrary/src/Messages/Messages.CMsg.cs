@@ -4,7 +4,7 @@ using RALDATIA.Library.Language;
 namespace RALDATIA.Library.Messages
 {
     /// <summary>
-    /// One message: its severity, origin (may be null) and sender, and a text that is translated
+    /// One message: its severity and sender, and a text that is translated
     /// and then formatted with the arguments ({0}, {1} ...).
     /// </summary>
     public class CMsg
@@ -25,14 +25,12 @@ namespace RALDATIA.Library.Messages
         public CMsg(EMsgType aMsgType, EDataMsgOrigin? aMsgOrigin, object aSender, string aMsg, params object[] aMsgArgs)
         {
             MsgType = aMsgType;
-            MsgOrigin = aMsgOrigin;
             Sender = aSender;
             Msg = aMsg;
             MsgArgs = aMsgArgs ?? new object[0];
         }
 
         public EMsgType MsgType { get; private set; }
-        public EDataMsgOrigin? MsgOrigin { get; private set; }
         public object Sender { get; private set; }
         public string Msg { get; set; }
         public object[] MsgArgs { get; set; }
@@ -66,9 +64,6 @@ namespace RALDATIA.Library.Messages
         public CException(CMsg aMsg)
             : base(aMsg.ToString())
         {
-            Msg = aMsg;
         }
-
-        public CMsg Msg { get; private set; }
     }
 }
