@@ -9,7 +9,6 @@ namespace RALDATIA.Library.DataObj.Commands
     public abstract class CDataObjCommand
     {
         protected CRootDataObj fRootDataObj;
-        private string fCaption;
         private ECommandFlags fFlags;
 
         public CDataObjCommand(string aCaption, CRootDataObj aRootDataObj)
@@ -19,17 +18,8 @@ namespace RALDATIA.Library.DataObj.Commands
 
         public CDataObjCommand(string aCaption, CRootDataObj aRootDataObj, ECommandFlags aFlags)
         {
-            fCaption = aCaption;
             fRootDataObj = aRootDataObj;
             fFlags = aFlags;
-        }
-
-        /// <summary>
-        /// The undo text.
-        /// </summary>
-        public string Caption
-        {
-            get { return fCaption; }
         }
 
         public ECommandFlags Flags
@@ -69,7 +59,6 @@ namespace RALDATIA.Library.DataObj.Commands
     {
         private class CStep
         {
-            public string Caption;
             public List<CDataObjCommand> Commands = new List<CDataObjCommand>();
 
             /// <summary>
@@ -104,26 +93,6 @@ namespace RALDATIA.Library.DataObj.Commands
             set { fModified = value; }
         }
 
-        public bool CanUndo
-        {
-            get { return fUndoSteps.Count > 0; }
-        }
-
-        public bool CanRedo
-        {
-            get { return fRedoSteps.Count > 0; }
-        }
-
-        public string UndoCaption
-        {
-            get { return CanUndo ? fUndoSteps[fUndoSteps.Count - 1].Caption : ""; }
-        }
-
-        public string RedoCaption
-        {
-            get { return CanRedo ? fRedoSteps[fRedoSteps.Count - 1].Caption : ""; }
-        }
-
         internal bool Execute(CDataObjCommand aCommand)
         {
             bool result = aCommand.ReExecute();
@@ -134,7 +103,6 @@ namespace RALDATIA.Library.DataObj.Commands
                 else
                 {
                     CStep step = new CStep();
-                    step.Caption = aCommand.Caption;
                     step.Commands.Add(aCommand);
                     fUndoSteps.Add(step);
                 }
@@ -153,7 +121,6 @@ namespace RALDATIA.Library.DataObj.Commands
             if (fGroupCount++ == 0)
             {
                 fGroup = new CStep();
-                fGroup.Caption = aCaption;
                 fGroupSuspendsUpdate = aSuspendUpdate;
                 if (aSuspendUpdate)
                     fRootDataObj.UpdateManager.SuspendUpdate();
