@@ -87,11 +87,6 @@ namespace RALDATIA.Library.DataObj
 			return ((CStringProp)aDataProp).mValue == mValue;
 		}
 
-		public String GetValueIfSameName(CStringProp aProp)
-		{
-			return (Name == aProp.Name) ? aProp.Value : Value;
-		}
-
 		private String mValue;
 	}
 }
