@@ -41,17 +41,9 @@ namespace RALDATIA.Library.Units
             return fFormatStr;
         }
 
-        /// <summary>
-        /// The internal (SI) value in this unit.
-        /// </summary>
-        public double ToUnit(double aValue)
-        {
-            return aValue * fFactor;
-        }
-
         public string GetFormattedValue(double aValue)
         {
-            return ToUnit(aValue).ToString(fFormatStr, CultureInfo.InvariantCulture);
+            return (aValue * fFactor).ToString(fFormatStr, CultureInfo.InvariantCulture);
         }
 
         public string GetFormattedValuePlusUnit(double aValue)
