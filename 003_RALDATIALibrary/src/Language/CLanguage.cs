@@ -16,10 +16,7 @@ namespace RALDATIA.Library.Language
 
         public LanguageClassAttribute(string aPrefix)
         {
-            Prefix = aPrefix;
         }
-
-        public string Prefix { get; private set; }
     }
 
     /// <summary>
