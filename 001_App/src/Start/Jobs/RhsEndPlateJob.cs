@@ -5,7 +5,6 @@ using RALDATIA.Eurocode.JointCalc;
 using RALDATIA.Library.Calculation;
 using RALDATIA.Library.Messages;
 using static RALDATIA.Eurocode.EN1993_App;
-using static RALDATIA.Eurocode.EN1993_1_1;
 using static RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes;
 using static RALDATIA.Eurocode.EN1993_1_8;
 
@@ -31,8 +30,8 @@ namespace App.Start
             CCalc_EP_RHS calc = new CCalc_EP_RHS(Name, input.GetString("name", Name), new CMessages());
             calc.SetGeneralData(false, 0, false, 0, true, true, input.GetEnum<ENationalAnnex>("annex"), EGlobalAnalysis.Elastic,
                 EJointDesignMethod.Elastic, CCalc_FrameJoint.MNInteractionConsiderationType.None, false);
-            CRHS_Section member = Member(input, "member");
-            calc.SetSectionData(member, input.Has("member2") ? Member(input, "member2") : member, CCalc_EP_RHS.EConfiguration.Splice,
+            CRHS_Section member = DesignRhsEndPlateJob.Member(input, "member");
+            calc.SetSectionData(member, input.Has("member2") ? DesignRhsEndPlateJob.Member(input, "member2") : member, CCalc_EP_RHS.EConfiguration.Splice,
                 input.GetEnum("designMethod", CCalc_EP_RHS.EJDM.Full), null, null);
             CRect_Section plate = FinPlateJob.Plate(input);
             calc.SetPlateData(plate, input.GetDouble("plate.b"), plate, input.GetDouble("plate.b"));
@@ -59,14 +58,6 @@ namespace App.Start
         {
             CDoubleRes res = aRes.GetResult("", StringResources.Get(aName)) as CDoubleRes;
             return res == null ? "-" : (res.Value / aScale).ToString("0.00", CultureInfo.InvariantCulture);
-        }
-
-        /// <summary>A rectangular hollow section NAME: .B, .H, .T, .r_i, .r_o, .f_y, .f_u, .grade.</summary>
-        private static CRHS_Section Member(CInput aInput, string aName)
-        {
-            return new CRHS_Section(aInput.GetString(aName), aInput.GetDouble(aName + ".B"), aInput.GetDouble(aName + ".H"), aInput.GetDouble(aName + ".T"),
-                aInput.GetDouble(aName + ".r_i"), aInput.GetDouble(aName + ".r_o"), aInput.GetDouble(aName + ".f_y"), aInput.GetDouble(aName + ".f_u"),
-                aInput.GetEnum<ESteelgradeFromEC3>(aName + ".grade"));
         }
     }
 }
