@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using FW.DocumentOutputLib;
 using RALDATIA.Eurocode;
 using RALDATIA.Eurocode.Components;
 using RALDATIA.Eurocode.JointCalc;
@@ -39,15 +38,7 @@ namespace App.Start
             Read(input, calc, "");
             int lcs = input.GetInt("lcs");
 
-            calc.CalcDesignParameters();
-            calc.CalcDesignResistances();
-
-            CTextDocumentOutput output = new CTextDocumentOutput(aOut);
-            if (calc.MainResults.Count > 0)
-                calc.Output(output, EOutputSection.All);
-            output.Flush();
-            foreach (CMsg msg in calc.Messages.GetMsgList())
-                aOut.WriteLine(msg.MsgType + ": " + msg);
+            FinPlateJob.Report(calc, aOut);
 
             for (int lc = 0; lc < lcs; lc++)
             {
@@ -94,9 +85,7 @@ namespace App.Start
                 aInput.GetDouble(p + "bolts.s"), aInput.GetDouble(p + "bolts.d_2"), aInput.GetBool(p + "bolts.isShearPlaneInThread"), false,
                 aInput.GetEnum<EN1993_1_8.EBoltClass>(p + "bolts.class"), false, aInput.GetDoubles(p + "bolts.n2").Select(n => (int)n).ToArray()),
                 aInput.GetDouble(p + "e_bp"));
-            aJoint.SetPlateData(new CRect_Section(aInput.GetDouble(p + "plate.t"), aInput.GetDouble(p + "plate.h"), aInput.GetDouble(p + "plate.f_y"),
-                aInput.GetDouble(p + "plate.f_u"), aInput.GetEnum<EN1993_1_1.ESteelgradeFromEC3>(p + "plate.grade")),
-                aInput.GetDouble(p + "plate.b"), aInput.GetDouble(p + "e_pl"), null, aInput.GetBool(p + "alternativeMethod", true), aInput.GetBool(p + "use_e_stern", true));
+            aJoint.SetPlateData(FinPlateJob.Plate(aInput, p + "plate"), aInput.GetDouble(p + "plate.b"), aInput.GetDouble(p + "e_pl"), null, aInput.GetBool(p + "alternativeMethod", true), aInput.GetBool(p + "use_e_stern", true));
             aJoint.SetWelds(new CWeld(EN1993_1_8.EWeldType.Fillet, aInput.GetDouble(p + "a_f")), new CWeld(EN1993_1_8.EWeldType.Fillet, aInput.GetDouble(p + "a_w")), false, false);
             int lcs = aInput.GetInt(p + "lcs");
             for (int lc = 0; lc < lcs; lc++)
