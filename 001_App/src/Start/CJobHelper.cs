@@ -35,7 +35,8 @@ namespace App.Start
         {
             string text = aInput.GetString(aName);
             int open = text.IndexOf('(');
-            Type type = open < 0 ? null : typeof(EN1993_App).GetNestedType(text.Substring(0, open).Trim());
+            string name = open < 0 ? null : text.Substring(0, open).Trim();
+            Type type = open < 0 ? null : typeof(EN1993_App).GetNestedType(name) ?? typeof(EN1994_App).GetNestedType(name);
             if (type == null || !typeof(T).IsAssignableFrom(type) || !text.EndsWith(")"))
                 throw new CInputException(string.Format("unreadable value '{0}' = '{1}': expected {2}(arguments)", aName, text, typeof(T).Name));
             List<string> args = Split(text.Substring(open + 1, text.Length - open - 2));

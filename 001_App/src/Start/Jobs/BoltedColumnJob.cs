@@ -1,7 +1,4 @@
-using System;
-using System.Globalization;
 using System.IO;
-using System.Linq;
 using App.Joints;
 using RALDATIA.Eurocode;
 using RALDATIA.Eurocode.Components;
@@ -60,7 +57,7 @@ namespace App.Start
             aJoint.SetBeam(CJobHelper.Read<CIH_Section>(aInput, "beam"), null, aInput.Has("notches") ? CJobHelper.Read<CNotches>(aInput, "notches") : null);
             aJoint.SetColumn(CJobHelper.Read<CIH_Section>(aInput, "column"), null, aInput.GetEnum<EConnFace>("connFace"), aInput.GetBool("isTopOfColumn", false),
                 aInput.GetDouble("colExt", 0.0), aInput.GetBool("isEncased", false), aInput.GetDouble("f_ck", double.NaN), aInput.GetDouble("E_cm", double.NaN));
-            aJoint.SetSlab(ReadSlab(aInput, "slab"), null);
+            aJoint.SetSlab(CJobHelper.Read<EN1994_App.CSlab_Section>(aInput, "slab"), null);
             bool stiffened = aInput.Has("t_st");
             aJoint.SetStiffeners(stiffened && aInput.GetBool("isTopStiff"), stiffened && aInput.GetBool("isBottomStiff"), stiffened && aInput.GetBool("isDiagStiff"),
                 aInput.GetDouble("t_st", double.NaN), aInput.GetDouble("b_st", double.NaN), aInput.GetDouble("e_st", double.NaN), aInput.GetDouble("a_f_st", double.NaN),
@@ -75,27 +72,6 @@ namespace App.Start
                     throw new CInputException(string.Format("unreadable value 'lc{0}': 5 values expected (V_Ed, M_Ed, M_Ed_other, sigma_com_a_Ed, sigma_com_c_Ed), {1} given", lc, x.Length));
                 aJoint.AddLoadCase("LC" + lc, lc - 1, aInput.GetBool("lc" + lc + "_construction", false), x[0], x[1], x[2], x[3], x[4]);
             }
-        }
-
-        /// <summary>A slab: "CSlab_Section(...)" with the arguments of its constructor.</summary>
-        public static EN1994_App.CSlab_Section ReadSlab(CInput aInput, string aName)
-        {
-            string text = aInput.GetString(aName);
-            string[] args = text.StartsWith("CSlab_Section(") && text.EndsWith(")")
-                ? text.Substring(14, text.Length - 15).Split(',').Select(a => a.Trim()).ToArray() : new string[0];
-            System.Reflection.ParameterInfo[] pars = typeof(EN1994_App.CSlab_Section).GetConstructors()
-                .Select(c => c.GetParameters()).FirstOrDefault(p => p.Length == args.Length);
-            try
-            {
-                if (pars != null)
-                    return (EN1994_App.CSlab_Section)Activator.CreateInstance(typeof(EN1994_App.CSlab_Section),
-                        pars.Select((p, i) => p.ParameterType == typeof(bool) ? (object)bool.Parse(args[i])
-                            : Convert.ChangeType(args[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray());
-            }
-            catch (FormatException)
-            {
-            }
-            throw new CInputException(string.Format("unreadable value '{0}' = '{1}': expected CSlab_Section(b, h, a_cs, h_ps, e_L, A_s, a_0, e_T, f_y_s, f_ck, N_studs, k_sc, L_eff, E_c, encased)", aName, text));
         }
     }
 }
