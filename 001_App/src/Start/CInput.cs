@@ -88,11 +88,6 @@ namespace App.Start
             return value;
         }
 
-        public int GetInt(string aName, int aDefault)
-        {
-            return Has(aName) ? GetInt(aName) : aDefault;
-        }
-
         public bool GetBool(string aName)
         {
             bool value;
