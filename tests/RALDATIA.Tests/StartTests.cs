@@ -1,5 +1,3 @@
-using System.IO;
-using App.Start;
 using Xunit;
 
 namespace RALDATIA.Tests
@@ -9,9 +7,9 @@ namespace RALDATIA.Tests
         [Fact]
         public void UnknownJobPrintsUsageAndExitsWithTwo()
         {
-            StringWriter output = new StringWriter();
-            Assert.Equal(2, Program.Run(new[] { "no-such-job" }, output));
-            Assert.StartsWith("usage: App.exe JOB", output.ToString());
+            string output;
+            Assert.Equal(2, TestPaths.RunJob(out output, "no-such-job"));
+            Assert.StartsWith("usage: App.exe JOB", output);
         }
     }
 }
