@@ -292,7 +292,7 @@ namespace App.Joints
         private static double ValueOf(Dictionary<int, double> aValues, int aLc)
         {
             double lValue;
-            return aValues != null && aValues.TryGetValue(aLc, out lValue) ? lValue : double.NaN;
+            return aValues.TryGetValue(aLc, out lValue) ? lValue : double.NaN;
         }
 
         /// <summary>
