@@ -269,11 +269,11 @@ namespace CrhsJointDesign
         private static bool km(out CheckOutcome aOutcome, out double aLeverArm, out int aTensionRows, double[] aH, double[] aH_rev, double aH_N, double aH_N_rev, double aFlangeDistance, double[] aF, double[] aF_rev, double aLowerCompression, double aUpperCompression, double aM, double aN, double aRemovedRow)
         {
             double lSum, lMoment;
-            aTensionRows = RowForces(aH, aF, aLowerCompression + aN, aRemovedRow, out lSum, out lMoment);
+            aTensionRows = CCalc_EP_Advanced.Rows(aH, aF, aLowerCompression + aN, aRemovedRow, out lSum, out lMoment).Count;
             bool lCut = lSum < aF.Where((f, i) => i != aRemovedRow).Sum(f => Max(f, 0)) - 1e-6;
             aLeverArm = lSum > 0 ? lMoment / lSum : aFlangeDistance;
             double lSumRev, lMomentRev;
-            RowForces(aH_rev, aF_rev, aUpperCompression + aN, double.NaN, out lSumRev, out lMomentRev);
+            CCalc_EP_Advanced.Rows(aH_rev, aF_rev, aUpperCompression + aN, double.NaN, out lSumRev, out lMomentRev);
             aOutcome = CheckOutcome.Undefined;
             if (aM + aN * aH_N > lMoment)
                 aOutcome = lCut ? CheckOutcome.Inadequate : CheckOutcome.Acceptable;
@@ -282,24 +282,6 @@ namespace CrhsJointDesign
             else if ((-aN * aH_N - aM) / aFlangeDistance > aUpperCompression)
                 aOutcome = CheckOutcome.Critical;
             return aOutcome == CheckOutcome.Undefined;
-        }
-
-        /// <summary>Row forces, largest lever arm first, up to aLimit in sum; returns the rows in tension.</summary>
-        internal static int RowForces(double[] aH, double[] aF, double aLimit, double aRemovedRow, out double aSum, out double aMoment)
-        {
-            aSum = 0;
-            aMoment = 0;
-            int lRows = 0;
-            int lCount = Min(aH.Length, aF.Length);
-            foreach (int i in Enumerable.Range(0, lCount).OrderByDescending(i => aH[i]))
-            {
-                double lF = i == aRemovedRow ? 0 : Min(Max(aF[i], 0), Max(aLimit - aSum, 0));
-                aSum += lF;
-                aMoment += lF * aH[i];
-                if (lF > 0)
-                    lRows++;
-            }
-            return lRows;
         }
 
         /// <summary>
@@ -318,7 +300,7 @@ namespace CrhsJointDesign
         internal static double lm(double aM, double aN, double[] aH, double aH_N, double[] aF, double aLowerCompression)
         {
             double lSum, lMoment;
-            RowForces(aH, aF, aLowerCompression + aN, double.NaN, out lSum, out lMoment);
+            CCalc_EP_Advanced.Rows(aH, aF, aLowerCompression + aN, double.NaN, out lSum, out lMoment);
             if (lSum - aN <= 0)
                 return double.PositiveInfinity;
             return Max(0, (aM + aN * aH_N - lMoment) / (lSum - aN));
@@ -334,7 +316,7 @@ namespace CrhsJointDesign
         internal static double lh(double[] aH, double aH_N, double[] aF, double aM, double aN)
         {
             double lSum, lMoment;
-            RowForces(aH, aF, double.PositiveInfinity, double.NaN, out lSum, out lMoment);
+            CCalc_EP_Advanced.Rows(aH, aF, double.PositiveInfinity, double.NaN, out lSum, out lMoment);
             double lZ = lSum > 0 ? lMoment / lSum : aH.DefaultIfEmpty(0).Max();
             return (Abs(aM) + aN * aH_N) / lZ - aN;
         }

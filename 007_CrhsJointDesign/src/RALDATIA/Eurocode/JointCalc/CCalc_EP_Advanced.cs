@@ -76,8 +76,8 @@ namespace RALDATIA.Eurocode.JointCalc
                 double[] F = active.F_t_Rd_i_tens.Select(f => f[lc]).ToArray();
                 double[] F_rev = reverse.F_t_Rd_i_tens.Select(f => f[lc]).ToArray();
                 double sum, moment, sumRev, momentRev;
-                List<CRow> tension = Rows(active.h_z, F, lower + N, out sum, out moment);
-                Rows(reverse.h_z, F_rev, upper + N, out sumRev, out momentRev);
+                List<CRow> tension = Rows(active.h_z, F, lower + N, double.NaN, out sum, out moment);
+                Rows(reverse.h_z, F_rev, upper + N, double.NaN, out sumRev, out momentRev);
                 double z = sum > 0 ? moment / sum : active.h_z.DefaultIfEmpty(0).Max();
                 double demand = Math.Abs(M) + N * active.h_z_N;
                 double demandRev = N * reverse.h_z_N - Math.Abs(M);
@@ -104,15 +104,18 @@ namespace RALDATIA.Eurocode.JointCalc
             }
         }
 
-        /// <summary>Row forces, largest lever arm first, up to aLimit in sum; the rows that carry tension.</summary>
-        private static List<CRow> Rows(double[] aH, double[] aF, double aLimit, out double aSum, out double aMoment)
+        /// <summary>
+        /// Row forces, largest lever arm first, up to aLimit in sum; the row given by aRemovedRow
+        /// (index, NaN for none) carries nothing. The rows that carry tension.
+        /// </summary>
+        internal static List<CRow> Rows(double[] aH, double[] aF, double aLimit, double aRemovedRow, out double aSum, out double aMoment)
         {
             List<CRow> rows = new List<CRow>();
             aSum = 0;
             aMoment = 0;
             foreach (int i in Enumerable.Range(0, Math.Min(aH.Length, aF.Length)).OrderByDescending(i => aH[i]))
             {
-                double F = Math.Min(Math.Max(aF[i], 0), Math.Max(aLimit - aSum, 0));
+                double F = i == aRemovedRow ? 0 : Math.Min(Math.Max(aF[i], 0), Math.Max(aLimit - aSum, 0));
                 aSum += F;
                 aMoment += F * aH[i];
                 if (F > 0)
