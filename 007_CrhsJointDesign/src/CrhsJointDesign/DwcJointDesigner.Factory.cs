@@ -1,7 +1,6 @@
 #region using
 
 using System;
-using System.Collections.Generic;
 using System.Linq;
 
 using RALDATIA.Eurocode.Components;
@@ -16,16 +15,6 @@ namespace CrhsJointDesign
 {
     internal partial class DwcJointDesigner
     {
-        private Dictionary<CCalc_DWC, string> fLayouts = new Dictionary<CCalc_DWC, string> ();
-
-        /// <summary>
-        /// Bolt class, diameter, cleats and bolts of a candidate.
-        /// </summary>
-        internal string GetLayout (CCalc_DWC aCalc)
-        {
-            return fLayouts[aCalc];
-        }
-
         /// <summary>
         /// Cleat length (m): the longer of the support and the web bolt rows with their end
         /// distances, and no less than the two cleats' gross and net shear and their bending need

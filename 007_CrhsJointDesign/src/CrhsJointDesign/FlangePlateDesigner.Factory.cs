@@ -1,7 +1,6 @@
 #region using
 
 using System;
-using System.Collections.Generic;
 using System.Linq;
 
 using RALDATIA.Eurocode.Components;
@@ -16,16 +15,6 @@ namespace CrhsJointDesign
 {
     internal partial class FlangePlateDesigner
     {
-        private Dictionary<CCalc_FP, string> fLayouts = new Dictionary<CCalc_FP, string> ();
-
-        /// <summary>
-        /// Bolt class, diameter, plate and bolts of a candidate.
-        /// </summary>
-        internal string GetLayout (CCalc_FP aCalc)
-        {
-            return fLayouts[aCalc];
-        }
-
         /// <summary>
         /// Plate height (m) for n1 rows: the bolt rows with their end distances, and no less than
         /// the plate's gross and net shear and, below 2.73 times the lever arm aPosition, its bending

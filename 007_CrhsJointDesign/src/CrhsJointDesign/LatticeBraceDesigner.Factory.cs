@@ -1,7 +1,5 @@
 #region using
 
-using System.Collections.Generic;
-
 using RALDATIA.Eurocode.JointCalc;
 using RALDATIA.Library.Messages;
 using static RALDATIA.Eurocode.EN1993_1_8;
@@ -13,16 +11,6 @@ namespace CrhsJointDesign
 {
     internal partial class LatticeBraceDesigner
     {
-        private Dictionary<CCalc_LatticeGirder_FP_Brace, string> fLayouts = new Dictionary<CCalc_LatticeGirder_FP_Brace, string> ();
-
-        /// <summary>
-        /// Bolt class, diameter, plate and bolts of a candidate.
-        /// </summary>
-        internal string GetLayout (CCalc_LatticeGirder_FP_Brace aCalc)
-        {
-            return fLayouts[aCalc];
-        }
-
         /// <summary>
         /// The gusset plate check of one candidate: the plate aLength along the chord (the bolt
         /// group centre aL1 from its end) and aWidth high (the centre aL2 from the chord), the brace

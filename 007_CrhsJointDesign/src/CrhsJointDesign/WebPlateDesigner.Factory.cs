@@ -1,7 +1,6 @@
 #region using
 
 using System;
-using System.Collections.Generic;
 using System.Linq;
 
 using RALDATIA.Eurocode.Components;
@@ -16,16 +15,6 @@ namespace CrhsJointDesign
 {
     internal partial class WebPlateDesigner
     {
-        private Dictionary<CCalc_HP, string> fLayouts = new Dictionary<CCalc_HP, string> ();
-
-        /// <summary>
-        /// Bolt class, diameter, plate and bolts of a candidate.
-        /// </summary>
-        internal string GetLayout (CCalc_HP aCalc)
-        {
-            return fLayouts[aCalc];
-        }
-
         /// <summary>
         /// Plate height (m) for n1 rows at pitch aP2 with the end distances aE2: the rows, and no
         /// less than the two plates' gross and net shear and, below 1.36 times the middle gap aH,

@@ -26,6 +26,11 @@ namespace RALDATIA.JointDesign
         private List<T> arrresults;
         private const double Joint_EPS = 1e-12;
         private ENationalAnnex na;
+        /// <summary>
+        /// Bolt class, diameter, plate and bolts of each candidate, where the designer's factory
+        /// records them.
+        /// </summary>
+        protected readonly Dictionary<T, string> fLayouts = new Dictionary<T, string> ();
 
         protected JointDesigner (ENationalAnnex annex)
            : base ()
@@ -74,6 +79,13 @@ namespace RALDATIA.JointDesign
         }
         #endregion
 
+        /// <summary>
+        /// Bolt class, diameter, plate and bolts of a candidate.
+        /// </summary>
+        internal string GetLayout (T aCalc)
+        {
+            return fLayouts[aCalc];
+        }
 
         protected abstract void DoDesign (List<T> results);
 
