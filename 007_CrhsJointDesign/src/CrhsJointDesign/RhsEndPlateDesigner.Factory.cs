@@ -6,7 +6,6 @@ using System.Linq;
 
 using RALDATIA.Eurocode;
 using RALDATIA.Eurocode.JointCalc;
-using RALDATIA.Library.Helper;
 using RALDATIA.Library.Messages;
 using static RALDATIA.Eurocode.EN1993_1_1.NationalAnnexes;
 using static RALDATIA.Eurocode.EN1993_1_8;
@@ -45,11 +44,7 @@ namespace CrhsJointDesign
             CRect_Section lPlate = new CRect_Section (aT, aPlateHeight, aSection.f_y, aSection.f_u, aSection.Steelgrade);
             lCalc.SetPlateData (lPlate, aPlateWidth, lPlate, aPlateWidth);
 
-            double lNut, lE, lWasherIn, lWasherOut, lWasher;
-            SteelHelper.getNutProperties (aD * 1e3, out lE, out lNut, true);
-            SteelHelper.getWasherProperties (aD * 1e3, out lWasherIn, out lWasherOut, out lWasher, true);
-            CBoltPattern lBolts = new CBoltPattern ("M" + Math.Round (aD * 1e3), "", aWidthPitches, aHeightPitches, aD, get_d_0 (aD), Math.PI * aD * aD / 4d, get_A_s (aD),
-                lNut * 0.8e-3, lNut * 1e-3, lWasher * 1e-3, 2, double.NaN, double.NaN, true, false, aBoltClass, false);
+            CBoltPattern lBolts = CCandidate.Bolts (aD, aBoltClass, aWidthPitches, aHeightPitches, get_d_0 (aD), get_A_s (aD));
             // The side rows are centred on the height of the member; rows below mid-height fall in
             // the compression zone and are left out by the check itself.
             double lTopRow = (aSection.H - aSection.T - aHeightPitches.Sum ()) / 2d;
