@@ -77,7 +77,7 @@ namespace RALDATIA.Tests
         /// Runs the job on its example without the lines starting with one of aDropped and with the
         /// lines aAdded.
         /// </summary>
-        private static int Run(out string aOutput, string aJob, string[] aDropped, params string[] aAdded)
+        internal static int Run(out string aOutput, string aJob, string[] aDropped, params string[] aAdded)
         {
             string path = Path.GetTempFileName();
             File.WriteAllLines(path, File.ReadAllLines(TestPaths.Example(aJob + ".txt")).Where(l => !aDropped.Any(l.StartsWith)).Concat(aAdded));

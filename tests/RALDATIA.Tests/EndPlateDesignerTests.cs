@@ -1,6 +1,4 @@
-using System;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -15,16 +13,10 @@ namespace RALDATIA.Tests
             + "allowNoHaunch = true\nleftMode = true\nallowShearStiffeners = true\ncolumnRows = true\n"
             + "lcs = 2\nlc2.name = uplift\nlc2.M_b = -40e3\nlc2.V_b = 20e3\nlc2.N_b = 30e3\n";
 
-        private static string Run(string aJob, string aExample, string aAppend = null)
+        private static string Run(string aJob, string aAppend = "")
         {
-            string path = TestPaths.Example(aExample);
-            if (aAppend != null)
-            {
-                path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
-                File.WriteAllText(path, File.ReadAllText(TestPaths.Example(aExample)) + aAppend);
-            }
             string output;
-            Assert.Equal(0, TestPaths.RunJob(out output, aJob, path));
+            Assert.Equal(0, DesignerTests.Run(out output, aJob, new string[0], aAppend));
             return output;
         }
 
@@ -36,7 +28,7 @@ namespace RALDATIA.Tests
         [Fact]
         public void DesignEndPlateListsTheVerifiedCandidatesInSortedOrder()
         {
-            string output = Run("design-endplate", "design-endplate.txt");
+            string output = Run("design-endplate");
             Assert.Contains("verified candidates: 4", output);
             // sorted by plate thickness, then bolt diameter
             Assert.Equal(new double[] { 20, 24, 20, 24 }, Values(output, @"x M(\d+)"));
@@ -46,7 +38,7 @@ namespace RALDATIA.Tests
         [Fact]
         public void DesignEndPlateAdvancedSortsByTheMNLoadFactor()
         {
-            string output = Run("design-endplate-advanced", "design-endplate-advanced.txt");
+            string output = Run("design-endplate-advanced");
             Assert.Contains("verified candidates: 4", output);
             double[] lambda = Values(output, @"lambda_MN = ([\d.]+)");
             Assert.Equal(lambda.OrderByDescending(l => l), lambda);
@@ -56,7 +48,7 @@ namespace RALDATIA.Tests
         [Fact]
         public void DesignRhsEndPlateKeepsOnlyCandidatesWithoutErrors()
         {
-            string output = Run("design-rhsendplate", "design-rhsendplate.txt");
+            string output = Run("design-rhsendplate");
             Assert.Contains("1. bolts = 4, d = 20 mm, t_p = 20 mm", output);
             // 4 x M16 is built first, but its check reports the exceeded utilisation: it is dropped
             Assert.DoesNotContain("bolts = 4, d = 16 mm", output);
@@ -66,8 +58,8 @@ namespace RALDATIA.Tests
         [Fact]
         public void SweepWithoutPassingCandidateGivesAnEmptyList()
         {
-            Assert.Contains("verified candidates: 0", Run("design-rhsendplate", "design-rhsendplate.txt", "\nlc1.M_Ed = 300e3\n"));
-            Assert.Contains("verified candidates: 0", Run("design-endplate", "design-endplate.txt", "\nlc1.M_b = 1e6\n"));
+            Assert.Contains("verified candidates: 0", Run("design-rhsendplate", "\nlc1.M_Ed = 300e3\n"));
+            Assert.Contains("verified candidates: 0", Run("design-endplate", "\nlc1.M_b = 1e6\n"));
         }
 
         // Each key orders its value: counts, diameters and thicknesses ascending, stiffness and
@@ -85,7 +77,7 @@ namespace RALDATIA.Tests
         [InlineData("design-endplate-advanced", "util_V", @"lambda_V = ([\d.]+)", -1)]
         public void EachSortcaseOrdersItsKey(string aJob, string aKey, string aValue, int aDirection)
         {
-            string output = Run(aJob, aJob + ".txt", Wider + "sort = " + aKey + "\n");
+            string output = Run(aJob, Wider + "sort = " + aKey + "\n");
             double[] values = Values(output, aValue);
             Assert.True(values.Length > 3 && values.Distinct().Count() > 1, output);
             for (int i = 1; i < values.Length; i++)
