@@ -58,11 +58,10 @@ namespace RALDATIA.Tests
         [Fact]
         public void SingleBraceOfTheDoubleBraceDesignerRunsTheGussetBraceSweep()
         {
-            string single, gusset;
+            // the same first candidate as design-gussetbrace (checked with the jobs above)
+            string single;
             Run(out single, "design-doublebrace", new[] { "brace2", "vertical", "N2_Ed", "angle2" });
-            TestPaths.RunJob(out gusset, "design-gussetbrace", TestPaths.Example("design-gussetbrace.txt"));
             Assert.Contains("1. 4.6 M20, t = 5 mm, 5 bolts, plate 467 mm long, a = 3 mm: N_1,Rd = 235.2 kN", single);
-            Assert.Contains("1. 4.6 M20, t = 5 mm, 5 bolts, plate 467 x 490 mm, a = 3 mm: N_1,Rd = 235.2 kN", gusset);
         }
 
         [Fact]
