@@ -46,7 +46,7 @@ namespace CrhsJointDesign
             weldThroat = RoundUp (weldThroat, 3);
 
             // Only grade 10.9 bolts are tried here.
-            foreach (EBoltClass boltClass in new EBoltClass[] { EBoltClass.BC_10_9 }) {
+            foreach (EBoltClass boltClass in new EBoltClass[] { EBoltClass.B10_9 }) {
                 double f_ub = EN1993_1_8.f_ub (boltClass, null);
 
                 foreach (double d in new double[] { 0.016, 0.02, 0.024, 0.027, 0.03, 0.036 }) {

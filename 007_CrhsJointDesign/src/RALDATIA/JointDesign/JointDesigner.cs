@@ -197,14 +197,14 @@ namespace RALDATIA.JointDesign
         protected EBoltClass get_bolt_class (double f_ub)
         {
             if (f_ub <= 4e8) {
-                return EBoltClass.BC_4_6;
+                return EBoltClass.B4_6;
             } else if (f_ub <= 5e8) {
-                return EBoltClass.BC_5_6;
+                return EBoltClass.B5_6;
             } else if (f_ub <= 8e8) {
-                return EBoltClass.BC_8_8;
+                return EBoltClass.B8_8;
             
             } else {
-                return EBoltClass.BC_10_9;
+                return EBoltClass.B10_9;
             }
         }
 
