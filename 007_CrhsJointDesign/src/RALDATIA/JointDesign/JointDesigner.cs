@@ -26,6 +26,11 @@ namespace RALDATIA.JointDesign
         private List<T> arrresults;
         private const double Joint_EPS = 1e-12;
         private ENationalAnnex na;
+        /// <summary>
+        /// Bolt class, diameter, plate and bolts of each candidate, where the designer's factory
+        /// records them.
+        /// </summary>
+        protected readonly Dictionary<T, string> fLayouts = new Dictionary<T, string> ();
 
         protected JointDesigner (ENationalAnnex annex)
            : base ()
@@ -74,6 +79,13 @@ namespace RALDATIA.JointDesign
         }
         #endregion
 
+        /// <summary>
+        /// Bolt class, diameter, plate and bolts of a candidate.
+        /// </summary>
+        internal string GetLayout (T aCalc)
+        {
+            return fLayouts[aCalc];
+        }
 
         protected abstract void DoDesign (List<T> results);
 
@@ -185,14 +197,14 @@ namespace RALDATIA.JointDesign
         protected EBoltClass get_bolt_class (double f_ub)
         {
             if (f_ub <= 4e8) {
-                return EBoltClass.BC_4_6;
+                return EBoltClass.B4_6;
             } else if (f_ub <= 5e8) {
-                return EBoltClass.BC_5_6;
+                return EBoltClass.B5_6;
             } else if (f_ub <= 8e8) {
-                return EBoltClass.BC_8_8;
+                return EBoltClass.B8_8;
             
             } else {
-                return EBoltClass.BC_10_9;
+                return EBoltClass.B10_9;
             }
         }
 
