@@ -197,9 +197,6 @@ namespace RALDATIA.Eurocode.JointCalc
         protected bool IsTopOfColumn { get; private set; }
         /// <summary>Column extension above the top of beam 1.</summary>
         protected double ColExt { get; private set; }
-        protected bool IsEncased { get; private set; }
-        protected double f_ck { get; private set; }
-        protected double E_cm { get; private set; }
 
         /// <summary>Makes the joint a beam-to-column joint.</summary>
         internal void SetSupportMember(EN1993_App.CIH_Section aColumn, EConnFace aConnFace, bool aIsTopOfColumn, double aColExt,
@@ -209,9 +206,6 @@ namespace RALDATIA.Eurocode.JointCalc
             ConnFace = aConnFace;
             IsTopOfColumn = aIsTopOfColumn;
             ColExt = aColExt;
-            IsEncased = aIsEncased;
-            this.f_ck = f_ck;
-            this.E_cm = E_cm;
             SuppMember_Bitmap = aBitmap;
             JointConfig = EJointConfig2.BeCo;
         }
