@@ -1643,8 +1643,7 @@ namespace RALDATIA.Eurocode
 			Manuel,
 			FillerPlate,
 			ModeStiffness = Elastic,
-			eElastic = Elastic,
-			Full = Elastic
+			eElastic = Elastic
 		}
 
 		/// <summary>
