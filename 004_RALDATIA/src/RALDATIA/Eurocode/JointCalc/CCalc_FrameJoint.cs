@@ -123,7 +123,6 @@ namespace RALDATIA.Eurocode.JointCalc
             Beam_Bitmap = aBitmap;
             Beam_Inclination = aInclination;
             A_v_b = aBeam.A_v;
-            f_y_f_b = aBeam.f_y_f;
         }
 
         protected double h_b { get { return Beam_Section_IH.h; } }
@@ -141,7 +140,7 @@ namespace RALDATIA.Eurocode.JointCalc
         protected double r_b_proj { get { return Beam_Section_IH.r / Math.Cos(Beam_Inclination); } }
         protected double A_v_b { get; set; }
         protected double N_pl_b { get { return Beam_Section_IH.A * Beam_Section_IH.f_y_w / gamma_M0; } }
-        protected double f_y_f_b { get; set; }
+        protected double f_y_f_b { get { return Beam_Section_IH.f_y_f; } }
         protected double f_u_f_b { get { return Beam_Section_IH.f_u_f; } }
         protected double f_y_w_b { get { return Beam_Section_IH.f_y_w; } }
         protected double f_u_w_b { get { return Beam_Section_IH.f_u_w; } }
@@ -160,7 +159,6 @@ namespace RALDATIA.Eurocode.JointCalc
             Beam_Section_IH__beam2 = aBeam;
             Beam_Bitmap__beam2 = aBitmap;
             Beam_Inclination__beam2 = aInclination;
-            f_y_f_b__beam2 = aBeam.f_y_f;
         }
 
         // Without a second beam these read NaN.
@@ -180,7 +178,7 @@ namespace RALDATIA.Eurocode.JointCalc
         protected double r_b__beam2 { get { return Beam2(s => s.r); } }
         protected double r_b_proj__beam2 { get { return Beam2(s => s.r) / Math.Cos(Beam_Inclination__beam2); } }
         protected double A_v_b__beam2 { get { return Beam2(s => s.A_v); } }
-        protected double f_y_f_b__beam2 { get; set; }
+        protected double f_y_f_b__beam2 { get { return Beam2(s => s.f_y_f); } }
         protected double f_u_f_b__beam2 { get { return Beam2(s => s.f_u_f); } }
         protected double f_y_w_b__beam2 { get { return Beam2(s => s.f_y_w); } }
 
