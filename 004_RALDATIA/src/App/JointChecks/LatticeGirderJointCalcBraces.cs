@@ -55,13 +55,13 @@ namespace App.JointChecks
         internal void SetBraces(CSteelSection aBrace1, Bitmap aBitmap1, double af_y_1, double af_u_1, double aTheta1, CSteelSection aBrace2, Bitmap aBitmap2, double af_y_2, double af_u_2, double aTheta2, double aEccentricity)
         {
             memberSection = ChordSection = aBrace1;
-            memberSectionDrawing = ChordDiagram = aBitmap1;
+            ChordDiagram = aBitmap1;
             ChordEccentricity = af_y_1;
             ChordGap = af_u_1;
-            Theta1 = theta1 = aTheta1;
+            Theta1 = aTheta1;
 
             braceSection = BraceSection = aBrace2;
-            braceSectionDrawing = BraceDiagram = aBitmap2;
+            BraceDiagram = aBitmap2;
             BraceEccentricity = af_y_2;
             BraceOffset = af_u_2;
             BraceAngle = theta2 = aTheta2;
