@@ -58,11 +58,10 @@ namespace RALDATIA.Tests
         [Fact]
         public void SingleBraceOfTheDoubleBraceDesignerRunsTheGussetBraceSweep()
         {
-            string single, gusset;
+            // the same first candidate as design-gussetbrace (checked with the jobs above)
+            string single;
             Run(out single, "design-doublebrace", new[] { "brace2", "vertical", "N2_Ed", "angle2" });
-            TestPaths.RunJob(out gusset, "design-gussetbrace", TestPaths.Example("design-gussetbrace.txt"));
             Assert.Contains("1. 4.6 M20, t = 5 mm, 5 bolts, plate 467 mm long, a = 3 mm: N_1,Rd = 235.2 kN", single);
-            Assert.Contains("1. 4.6 M20, t = 5 mm, 5 bolts, plate 467 x 490 mm, a = 3 mm: N_1,Rd = 235.2 kN", gusset);
         }
 
         [Fact]
@@ -77,7 +76,7 @@ namespace RALDATIA.Tests
         /// Runs the job on its example without the lines starting with one of aDropped and with the
         /// lines aAdded.
         /// </summary>
-        private static int Run(out string aOutput, string aJob, string[] aDropped, params string[] aAdded)
+        internal static int Run(out string aOutput, string aJob, string[] aDropped, params string[] aAdded)
         {
             string path = Path.GetTempFileName();
             File.WriteAllLines(path, File.ReadAllLines(TestPaths.Example(aJob + ".txt")).Where(l => !aDropped.Any(l.StartsWith)).Concat(aAdded));
