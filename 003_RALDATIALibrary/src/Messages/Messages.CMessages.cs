@@ -87,12 +87,10 @@ namespace RALDATIA.Library.Messages
         }
 
         /// <summary>
-        /// Adds all messages to aMsgs (a new list when null) and returns it.
+        /// Adds all messages to aMsgs and returns it.
         /// </summary>
         public CMessages GetMsgs(CMessages aMsgs)
         {
-            if (aMsgs == null)
-                aMsgs = new CMessages();
             foreach (CMsg msg in fMsgs.ToArray())
                 aMsgs.AddMsg(msg);
             return aMsgs;
