@@ -30,7 +30,7 @@ namespace RALDATIA.Library.Calculation
         /// </summary>
         public void SetActGroup(string aGroup)
         {
-            fActGroup = aGroup ?? "";
+            fActGroup = aGroup;
         }
 
         public CCalcRes AddResult(CCalcRes aRes)
