@@ -110,12 +110,7 @@ namespace RALDATIA.Tests
         /// <summary>A copy of an example with one value replaced (or left out when aValue is null).</summary>
         internal static string Variant(string aInput, string aName, string aValue)
         {
-            string path = File.Exists(aInput) ? aInput : TestPaths.Example(aInput);
-            string copy = Path.GetTempFileName();
-            File.WriteAllLines(copy, File.ReadAllLines(path)
-                .Where(l => aValue != null || !l.StartsWith(aName + " ="))
-                .Select(l => l.StartsWith(aName + " =") ? aName + " = " + aValue : l));
-            return copy;
+            return TestPaths.Variant(aInput, new[] { aName + " =" }, aValue == null ? new string[0] : new[] { aName + " = " + aValue });
         }
 
         private static EN1993_App.CIH_Section Heb240()

@@ -78,8 +78,7 @@ namespace RALDATIA.Tests
         /// </summary>
         internal static int Run(out string aOutput, string aJob, string[] aDropped, params string[] aAdded)
         {
-            string path = Path.GetTempFileName();
-            File.WriteAllLines(path, File.ReadAllLines(TestPaths.Example(aJob + ".txt")).Where(l => !aDropped.Any(l.StartsWith)).Concat(aAdded));
+            string path = TestPaths.Variant(aJob + ".txt", aDropped, aAdded);
             int code = TestPaths.RunJob(out aOutput, aJob, path);
             File.Delete(path);
             return code;

@@ -102,9 +102,7 @@ namespace RALDATIA.Tests
         [Fact]
         public void FlushPlateWithARowNextToTheFlangeFinishes()
         {
-            string path = System.IO.Path.GetTempFileName(), output;
-            System.IO.File.WriteAllLines(path, System.Linq.Enumerable.Concat(System.IO.File.ReadAllLines(TestPaths.Example("endplate.txt")),
-                new[] { "e_pl = 0.005", "e_bp = 0.020", "plate.h = 0.290", "bolts.p1 = 0.090", "bolts.n2 = 2 2" }));
+            string output, path = TestPaths.Variant("endplate.txt", new string[0], "e_pl = 0.005", "e_bp = 0.020", "plate.h = 0.290", "bolts.p1 = 0.090", "bolts.n2 = 2 2");
             Assert.Equal(0, TestPaths.RunJob(out output, "endplate", path));
             Assert.Contains("LC 1 ULS gravity: M_j,Rd = 100.17 kNm", output);
         }

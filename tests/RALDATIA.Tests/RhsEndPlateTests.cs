@@ -31,9 +31,7 @@ namespace RALDATIA.Tests
             // rows of 2 M20 10.9 above the member (z = 235 mm) and on the sides (z = 170, 110 mm); the top
             // row's 339.60 kN exceeds 1.9/2 * 2 * 176.4 kN, so the rows below carry at most
             // 339.60 * z / 235 (6.2.7.2(9)): M_j,Rd = 339.60 * 0.235 + 245.67 * 0.17 + 158.96 * 0.11
-            string path = Path.GetTempFileName();
-            File.WriteAllLines(path, File.ReadAllLines(TestPaths.Example("rhsendplate.txt"))
-                .Select(l => l == "fourSided = false" ? "fourSided = true\nn_h = 2\np_h = 0.120\ntopDist = 0.040" : l.Replace("plate.h = 0.240", "plate.h = 0.360")));
+            string path = TestPaths.Variant("rhsendplate.txt", new string[0], "fourSided = true", "n_h = 2", "p_h = 0.120", "topDist = 0.040", "plate.h = 0.360");
             string output;
             Assert.Equal(0, TestPaths.RunJob(out output, "rhsendplate", path));
             Assert.Contains("M_j,Rd = 139.06 kNm", output);

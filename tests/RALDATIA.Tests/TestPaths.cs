@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using App.Start;
 
 namespace RALDATIA.Tests
@@ -17,6 +18,18 @@ namespace RALDATIA.Tests
             if (dir == null)
                 throw new DirectoryNotFoundException("examples/");
             return Path.Combine(dir.FullName, "examples", aFileName);
+        }
+
+        /// <summary>
+        /// A copy of an example (or of another input file) without the lines that start with one of
+        /// aDropped and with the lines aAdded; a value given again replaces the earlier one.
+        /// </summary>
+        public static string Variant(string aInput, string[] aDropped, params string[] aAdded)
+        {
+            string copy = Path.GetTempFileName();
+            File.WriteAllLines(copy, File.ReadAllLines(File.Exists(aInput) ? aInput : Example(aInput))
+                .Where(l => !aDropped.Any(l.StartsWith)).Concat(aAdded));
+            return copy;
         }
 
         /// <summary>Runs App.exe JOB ARGS... and returns the exit code and the output.</summary>
