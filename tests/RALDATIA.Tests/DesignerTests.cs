@@ -11,9 +11,9 @@ namespace RALDATIA.Tests
     public class DesignerTests
     {
         [Theory]
-        [InlineData("finplate", 277, "1. 4.6 M16, t = 6 mm, 3 x 2 bolts, plate 235 x 98 mm, a = 3 mm: V_Rd = 94.5 kN")]
-        [InlineData("headerplate", 288, "1. 4.6 M12, t = 5 mm, 1 x 2 bolts, plate 141 x 83 mm, a = 5 mm: V_Rd = 25.9 kN")]
-        [InlineData("cleat", 162, "1. 4.6 M16, t = 5 mm, support 3 x 2 bolts, web 3 x 2 bolts, cleats 156 mm long, legs 98 / 94 mm: V_Rd = 46.9 kN")]
+        [InlineData("finplate", 139, "1. 4.6 M20, t = 12 mm, 3 x 2 bolts, plate 190 x 117 mm, a = 6 mm: V_Rd = 150.5 kN, utilisation = 0.997")]
+        [InlineData("headerplate", 252, "1. 4.6 M12, t = 5 mm, 5 x 4 bolts, plate 156 x 147 mm, a = 5 mm: V_Rd = 150.3 kN, utilisation = 0.998")]
+        [InlineData("cleat", 38, "1. 4.6 M16, t = 6 mm, support 2 x 2 bolts, web 5 x 2 bolts, cleats 204 mm long, legs 98 / 96 mm: V_Rd = 113.9 kN, utilisation = 0.878")]
         [InlineData("gussetbrace", 260, "1. 4.6 M20, t = 5 mm, 5 bolts, plate 467 x 490 mm, a = 3 mm: N_1,Rd = 235.2 kN, utilisation = 0.850")]
         [InlineData("doublebrace", 267, "1. 4.6 M20, t = 5 mm, 5 bolts + 5 bolts, plate 594 mm long, a = 3 mm: N_1,Rd = 235.2 kN")]
         [InlineData("crhs", 17, "17. a_1 = 20 mm, a_2 = 20 mm: 0 hints")]
@@ -47,11 +47,11 @@ namespace RALDATIA.Tests
         [Fact]
         public void CleatAnglesTooNarrowForTheBoltsAreLeftOut()
         {
-            // the legs of an L 50 are too short for any bolt; the L 100 gives candidates
+            // the legs of an L 50 are too short for any bolt; the L 100 gives candidates for 30 kN
             string output;
-            Run(out output, "design-cleat", new[] { "useAngles" }, "useAngles = true", "angle1 = CL_Section(L 50x50x5, 0.05, 0.05, 0.005, 0.007, 0.0035, 235e6, 360e6, S235)",
+            Run(out output, "design-cleat", new[] { "useAngles", "V_Ed" }, "V_Ed = 30e3", "useAngles = true", "angle1 = CL_Section(L 50x50x5, 0.05, 0.05, 0.005, 0.007, 0.0035, 235e6, 360e6, S235)",
                 "angle2 = CL_Section(L 100x100x10, 0.1, 0.1, 0.010, 0.012, 0.006, 235e6, 360e6, S235)");
-            Assert.StartsWith("verified candidates: 4", output);
+            Assert.StartsWith("verified candidates: 19", output);
             Assert.DoesNotContain("t = 5 mm", output);
         }
 

@@ -28,14 +28,15 @@ namespace RALDATIA.Tests
         }
 
         // The flange weld of the beam must reach the full-strength throat (4.9 mm here): 7 mm passes,
-        // 3 mm fails.
+        // 3 mm fails, an error of the calculation (exit 3).
         [Theory]
-        [InlineData("0.007", "7.0 mm    4.9 mm    TXT-39558")]
-        [InlineData("0.003", "3.0 mm    4.9 mm    TXT-39534")]
-        public void FlangeWeldIsCheckedAgainstFullStrength(string aThroat, string aRow)
+        [InlineData("0.007", "7.0 mm    4.9 mm    TXT-39558", 0)]
+        [InlineData("0.003", "3.0 mm    4.9 mm    TXT-39534", 3)]
+        public void FlangeWeldIsCheckedAgainstFullStrength(string aThroat, string aRow, int aCode)
         {
-            string output = CompositeJointTests.Run("haunchedframe",
-                CompositeJointTests.Variant("haunchedframe.txt", "flangeWeld", "CWeld(Fillet, " + aThroat + ")"));
+            string output;
+            Assert.Equal(aCode, TestPaths.RunJob(out output, "haunchedframe",
+                CompositeJointTests.Variant("haunchedframe.txt", "flangeWeld", "CWeld(Fillet, " + aThroat + ")")));
             Assert.Contains(aRow, output);
         }
     }

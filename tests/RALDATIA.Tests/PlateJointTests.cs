@@ -22,6 +22,19 @@ namespace RALDATIA.Tests
             Assert.Contains("V_Rd = 146.19 kN, governing: TXT-79069, utilisation = 0.958", output);
         }
 
+        // V_Ed above V_Rd = 146.19 kN: the failed check becomes an error and the report still prints
+        // (exit 3); a weld below the minimum throat stops the data check (exit 1).
+        [Theory]
+        [InlineData("lc1.V_b", "160e3", 3, "ERROR: TXT-78487\tTXT-3202 = 146.19 kN TXT-64619 TXT-78502 = 160.00 kN\tFailed")]
+        [InlineData("a_w", "0.003", 1, "ERROR: TXT-114448")]
+        public void FinPlateJobFailsOnAFailedCheckOrDataCheck(string aName, string aValue, int aCode, string aMessage)
+        {
+            string output;
+            Assert.Equal(aCode, TestPaths.RunJob(out output, "finplate", CompositeJointTests.Variant("finplate.txt", aName, aValue)));
+            Assert.Contains(aMessage, output);
+            Assert.Equal(aCode == 3, output.Contains("utilisation = 1.094"));
+        }
+
         [Fact]
         public void HeaderPlateJobReportsResistancesGoverningModeAndUtilisation()
         {

@@ -128,22 +128,24 @@ namespace App.Start
 
         /// <summary>
         /// Data check and preparation, then the load cases when the data holds no error; writes
-        /// the messages and, after a calculation, the report. 1 when the data check failed.
+        /// the messages and, after a calculation, the report. 1 when the data check failed, 3 when
+        /// the calculation reported errors.
         /// </summary>
         public static int Calculate(CCalc_Joint aJoint, TextWriter aOut)
         {
             CTextDocumentOutput report = new CTextDocumentOutput(aOut);
             aJoint.CalcDesignParameters();
             bool dataOk = !aJoint.Messages.HasMsgs(EMsgType.Error);
+            bool calcOk = false;
             if (dataOk)
             {
-                aJoint.CalcDesignResistances();
+                calcOk = aJoint.CalcDesignResistances();
                 aJoint.Output(report, EOutputSection.All);
             }
             report.AddHeading("Messages");
             aJoint.Messages.Output(report, "");
             report.Flush();
-            return dataOk ? 0 : 1;
+            return !dataOk ? 1 : calcOk ? 0 : 3;
         }
     }
 }

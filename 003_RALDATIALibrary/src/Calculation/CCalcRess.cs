@@ -6,15 +6,18 @@ namespace RALDATIA.Library.Calculation
 {
     /// <summary>
     /// A set of results (of one load case, for example), kept in the order they were added, each
-    /// in the group that was active when it was added.
+    /// in the group that was active when it was added. A failed check also goes, as an error, to
+    /// the messages the set was given.
     /// </summary>
     public class CCalcRess
     {
         private string fActGroup = "";
         private List<CCalcRes> fResults = new List<CCalcRes>();
+        private CMessages fMessages;
 
         public CCalcRess(CMessages aLog, CMessages aMessages)
         {
+            fMessages = aMessages;
         }
 
         public IList<CCalcRes> Results
@@ -37,6 +40,9 @@ namespace RALDATIA.Library.Calculation
         {
             aRes.Group = fActGroup;
             fResults.Add(aRes);
+            CCheckRes check = aRes as CCheckRes;
+            if (check != null && !check.Passed && fMessages != null)
+                fMessages.AddMsg(new CMsg(EMsgType.Error, EDataMsgOrigin.Calculation, null, check.ToLongString(fMessages.Destination)));
             return aRes;
         }
 

@@ -38,7 +38,7 @@ namespace App.Start
             Read(input, calc, "");
             int lcs = input.GetInt("lcs");
 
-            FinPlateJob.Report(calc, aOut);
+            int code = FinPlateJob.Report(calc, aOut);
 
             for (int lc = 0; lc < lcs; lc++)
             {
@@ -54,7 +54,7 @@ namespace App.Start
                     "LC {0} {1}: M_j,Rd = {2:0.00} kNm, V_j,Rd = {3:0.00} kN, S_j,ini = {4:0.0} kNm/rad, governing: {5}, utilisation = {6:0.000}",
                     lc + 1, calc.LoadCaseSet[lc].Name, M_Rd / 1e3, V_Rd / 1e3, run.tableP[lc] / 1e3, run.MainFailureMode[lc], u));
             }
-            return calc.Messages.HasMsgs(EMsgType.Error) ? 3 : 0;
+            return code;
         }
 
         /// <summary>

@@ -88,11 +88,11 @@ namespace App.Start
         /// <summary>
         /// Runs a shear joint, writes its report and messages, then per load case the resistances of its
         /// results, V_Rd (the first of them), the governing one (the first other equal to V_Rd) and
-        /// V_Ed / V_Rd. Exit code 3 when the calculation reports errors.
+        /// V_Ed / V_Rd. The exit code is Report's.
         /// </summary>
         internal static int Run(CCalc_FrameJoint aCalc, int aLcs, TextWriter aOut)
         {
-            Report(aCalc, aOut);
+            int code = Report(aCalc, aOut);
             for (int lc = 0; lc < aLcs; lc++)
             {
                 if (!aCalc.MainResults.ContainsKey(lc))
@@ -106,20 +106,25 @@ namespace App.Start
                 aOut.WriteLine(string.Format(CultureInfo.InvariantCulture, "  V_Rd = {0:0.00} kN, governing: {1}, utilisation = {2:0.000}",
                     V_Rd / 1e3, governing == null ? "-" : governing.DispName, Math.Abs(aCalc.V_b_Ed(lc)) / V_Rd));
             }
-            return aCalc.Messages.HasMsgs(EMsgType.Error) ? 3 : 0;
+            return code;
         }
 
-        /// <summary>Runs a joint check and writes its report and its messages.</summary>
-        internal static void Report(CCalc_FrameJoint aCalc, TextWriter aOut)
+        /// <summary>
+        /// Runs a joint check and writes its report and its messages. 1 when the data check stopped
+        /// it, 3 when the calculation reported errors.
+        /// </summary>
+        internal static int Report(CCalc_FrameJoint aCalc, TextWriter aOut)
         {
             aCalc.CalcDesignParameters();
-            aCalc.CalcDesignResistances();
+            bool dataOk = !aCalc.Messages.HasMsgs(EMsgType.Error);
+            bool calcOk = aCalc.CalcDesignResistances();
             CTextDocumentOutput report = new CTextDocumentOutput(aOut);
             if (aCalc.MainResults.Count > 0)
                 aCalc.Output(report, EOutputSection.All);
             report.Flush();
             foreach (CMsg msg in aCalc.Messages.GetMsgList())
                 aOut.WriteLine(msg.MsgType + ": " + msg);
+            return !dataOk ? 1 : calcOk ? 0 : 3;
         }
     }
 }

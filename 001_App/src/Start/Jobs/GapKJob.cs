@@ -29,7 +29,7 @@ namespace App.Start
                 braces[2], null, CJobHelper.Fy(braces[2]), CJobHelper.Angle(input, "theta3"), input.GetDouble("eccentricityRatio"));
             CLatticeJob.SetLoads(joint, input);
             int code = CJobHelper.Calculate(joint, aOut);
-            if (code == 0)
+            if (code != 1)
             {
                 foreach (int lc in joint.LoadCaseSet.Keys)
                     aOut.WriteLine(string.Format(CultureInfo.InvariantCulture, "LC{0}: N_Rd = {1:0.#} kN, utilisation brace 1+3 = {2:0.###}, brace 2 = {3:0.###}", lc + 1, joint.minimumResistances[lc] / 1e3, joint.firstBraceUtilisation[lc], joint.secondBraceUtilisation[lc]));

@@ -29,7 +29,7 @@ namespace App.Start
             joint.SetBoltPattern(CJobHelper.Read<CBoltPattern>(input, "boltPattern"), input.GetDouble("e2"), input.GetDouble("e1"));
             CLatticeJob.SetLoads(joint, input);
             int code = CJobHelper.Calculate(joint, aOut);
-            if (code == 0)
+            if (code != 1)
             {
                 foreach (int lc in joint.LoadCaseSet.Keys)
                     CLatticeJob.WriteUtilisation(aOut, lc, 1, joint.N_1_Ed(lc), joint.N_1_Ed(lc) >= 0 ? joint.N_1_t_Rd[lc] : joint.N_1_c_Rd[lc]);

@@ -26,7 +26,7 @@ namespace App.Start
             joint.SetBraces(brace1, null, CJobHelper.Fy(brace1), CJobHelper.Angle(input, "theta1"), brace2, null, CJobHelper.Fy(brace2), CJobHelper.Angle(input, "theta2"), input.GetDouble("eccentricityRatio"));
             CLatticeJob.SetLoads(joint, input);
             int code = CJobHelper.Calculate(joint, aOut);
-            if (code == 0)
+            if (code != 1)
             {
                 foreach (int lc in joint.LoadCaseSet.Keys)
                 {

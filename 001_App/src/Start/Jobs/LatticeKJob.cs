@@ -41,7 +41,7 @@ namespace App.Start
             joint.SetStiffeners(input.GetBool("hasChordStiffener", false), input.GetBool("hasBraceStiffener", false));
             CLatticeJob.SetLoads(joint, input);
             int code = CJobHelper.Calculate(joint, aOut);
-            if (code == 0)
+            if (code != 1)
             {
                 foreach (int lc in joint.LoadCaseSet.Keys)
                 {

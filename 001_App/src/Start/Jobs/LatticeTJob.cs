@@ -27,7 +27,7 @@ namespace App.Start
                 input.Has("crankAngle") ? CJobHelper.Angle(input, "crankAngle") : double.NaN);
             CLatticeJob.SetLoads(joint, input);
             int code = CJobHelper.Calculate(joint, aOut);
-            if (code == 0)
+            if (code != 1)
             {
                 // tension takes the first resistance, compression the second
                 foreach (int lc in joint.LoadCaseSet.Keys)

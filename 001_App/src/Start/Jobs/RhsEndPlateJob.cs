@@ -40,7 +40,7 @@ namespace App.Start
                 input.GetDouble("topRow"), fourSided ? input.GetInt("n_h") : 0, fourSided ? input.GetDouble("p_h") : 0, fourSided ? input.GetDouble("topDist") : 0);
             calc.SetWeldData(input.GetDouble("a1"), input.GetDouble("a2"), input.GetBool("useMainProfileWeld", true));
             int lcs = FinPlateJob.AddLoadCases(calc, input);
-            FinPlateJob.Report(calc, aOut);
+            int code = FinPlateJob.Report(calc, aOut);
             // the results by the names the calculation gives them; UtilsList follows the load cases
             for (int lc = 0; lc < lcs && calc.MainResults.ContainsKey(lc); lc++)
             {
@@ -51,7 +51,7 @@ namespace App.Start
                     lc + 1, calc.LoadCaseSet[lc].Name, Value(res, 105781, 1e3), Value(res, 86492, 1e3), Value(res, 3193, 1e3),
                     ((CEnumRes)res.GetResult("", StringResources.Get(86077))).Value, u.util_N, u.util_V, u.util_M, u.util_MN, u.util_Max));
             }
-            return calc.Messages.HasMsgs(EMsgType.Error) ? 3 : 0;
+            return code;
         }
 
         private static string Value(CCalcRess aRes, int aName, double aScale)

@@ -25,7 +25,7 @@ namespace App.Start
             joint.SetBrace(brace, null, CJobHelper.Fy(brace), CJobHelper.Angle(input, "theta"));
             CLatticeJob.SetLoads(joint, input);
             int code = CJobHelper.Calculate(joint, aOut);
-            if (code == 0)
+            if (code != 1)
             {
                 foreach (int lc in joint.LoadCaseSet.Keys)
                     aOut.WriteLine(string.Format(CultureInfo.InvariantCulture, "LC{0}: N_Rd = {1:0.#} kN, utilisation = {2:0.###}", lc + 1, joint.minimumResistances[lc] / 1e3, joint.utilisations[lc]));
