@@ -17,7 +17,7 @@ namespace RALDATIA.Tests
         [InlineData("beamcolumn", "120.00 kN  171.45 kN  0.7", "100.00 kN  134.60 kN  0.743")]
         [InlineData("beamcolumncheck", "120.00 kN  172.29 kN  0.697", "100.00 kN  134.33 kN  0.744")]
         [InlineData("beamtocolumn", "120.00 kN  148.20 kN  0.81", "100.00 kN  192.66 kN  0.519")]
-        [InlineData("beamtocolumn2", "184.63 kNm", "TXT-5705\tTXT-14930\t=\t66.76 kN")]
+        [InlineData("beamtocolumn2", "120.00 kN  184.63 kN  0.65", "60.00 kN   66.76 kN  0.899")]
         [InlineData("beamtocolumn3", "120.00 kN  172.29 kN  0.697", "100.00 kN  115.29 kN  0.867")]
         [InlineData("columnweb", "120.00 kN  172.29 kN  0.697", "100.00 kN  348.44 kN  0.287")]
         public void JobReportsMomentAndShearResistance(string aJob, string aMoment, string aShear)

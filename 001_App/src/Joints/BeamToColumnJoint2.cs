@@ -588,7 +588,7 @@ namespace App.Joints
                 lTableSummary.AddRow();
                 lTableSummary.AddRow(CLng.TranslateString(CLng.EDest.ProgramLib, ResourceLoader.arr(5779)), ResourceLoader.arr(2794), CUnts.GetFormattedValuePlusUnit(EUnit.Force_kN, FComponent_Column_FD_Rd[Lcs.Keys[0]]));
 
-                base.DoOutput(aOutput, EOutputSection.All);
+                base.DoOutput(aOutput, EOutputSection.Results);
             }
         }
     }
