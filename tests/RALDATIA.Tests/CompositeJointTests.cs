@@ -27,6 +27,14 @@ namespace RALDATIA.Tests
             Assert.Contains(aShear, output);
         }
 
+        // The joints store V_Rd under one id whatever the moment's sign; a negative moment keeps it.
+        [Fact]
+        public void NegativeMomentKeepsTheShearResistance()
+        {
+            string output = Run("columnweb", Variant("columnweb.txt", "lc1", "100e3, -120e3, 0, 50e6, 0"));
+            Assert.Contains("100.00 kN  348.44 kN  0.287", output);
+        }
+
         [Fact]
         public void MissingSectionNamesIt()
         {

@@ -271,10 +271,10 @@ namespace App.Joints
             return ValueOf(lConstruction ? loadCaseValues5 : loadCaseValues6, aLc);
         }
 
-        /// <summary>V_Rd of the load case for the sign of its moment (14911, 14969).</summary>
+        /// <summary>V_Rd of the load case: 14969 for a negative moment where the joint stored one, else 14911.</summary>
         protected double xv(int aLc)
         {
-            return ValueOf(xg(aLc) >= 0d ? loadCaseValues1 : loadCaseValues2, aLc);
+            return ValueOf(xg(aLc) < 0d && loadCaseValues2.ContainsKey(aLc) ? loadCaseValues2 : loadCaseValues1, aLc);
         }
 
         /// <summary>S_j,ini handed to SetStiffness.</summary>
