@@ -35,6 +35,14 @@ namespace RALDATIA.Tests
             Assert.Contains("100.00 kN  348.44 kN  0.287", output);
         }
 
+        // With final load cases only, the final (execution) state prints the M_j,Rd breakdown.
+        [Fact]
+        public void FinalLoadCasesPrintTheMomentBreakdown()
+        {
+            string output = Run("beamtocolumn", Variant("beamtocolumn.txt", "lc2_construction", null));
+            Assert.Contains("TXT-3665   148.20 kNm", output);
+        }
+
         [Fact]
         public void MissingSectionNamesIt()
         {

@@ -48,7 +48,7 @@ namespace RALDATIA.Eurocode.JointCalc
             public string Name { get; private set; }
             public bool IsConstructionState { get; private set; }
             public bool IsFinalState { get { return !IsConstructionState; } }
-            public bool IsExecutionState { get { return IsConstructionState; } }
+            public bool IsExecutionState { get { return !IsConstructionState; } }
             public bool IsActive { get { return true; } }
             public bool IsUltimateLimitState { get { return true; } }
             public bool IsValid_Fin { get { return IsFinalState; } }
