@@ -43,6 +43,16 @@ namespace RALDATIA.Tests
             Assert.Contains("TXT-3665   148.20 kNm", output);
         }
 
+        // Fin plate with 3 x 2 M20 8.8 (p_1 = 70, p_2 = 60 mm, e = 40 mm, I_p = 25000 mm²): each bolt takes
+        // 1/6 directly, F_v,Rd / sqrt((1/6 + 0.048)^2 + 0.112^2) = 94.08 / 0.2421 = 388.56 kN.
+        [Fact]
+        public void TwoBoltColumnsShareTheShearDirectly()
+        {
+            string output = Run("beamcolumn", Variant("beamcolumn.txt", "bolts", "CBoltPattern(M20, 8.8, [0.060], [0.070 0.070], 0.020, 0.022, 314e-6, "
+                + "245e-6, 0.0125, 0.016, 0.004, 2, 0.030, 0.037, true, false, BC_8_8, false)"));
+            Assert.Contains("TXT-2794\t=\t388.56 kN", output);
+        }
+
         [Fact]
         public void MissingSectionNamesIt()
         {

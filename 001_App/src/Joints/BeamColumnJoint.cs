@@ -510,7 +510,7 @@ namespace App.Joints
 				// For two columns each bolt sees a direct share of 1/n plus torsion through the
 				// polar moment. The outermost bolt governs, using half the horizontal pitch and
 				// the farthest row distance.
-				boltGroupResistance = boltShearResistance / Math.Sqrt(Math.Pow((boltEccentricity * horizontalPitch / 2 / boltPolarMoment + 1 / (boltRows * boltColumns)), 2) + Math.Pow((boltEccentricity * verticalPitch / 2 / boltPolarMoment * (boltRows - 1)), 2));
+				boltGroupResistance = boltShearResistance / Math.Sqrt(Math.Pow((boltEccentricity * horizontalPitch / 2 / boltPolarMoment + 1d / (boltRows * boltColumns)), 2) + Math.Pow((boltEccentricity * verticalPitch / 2 / boltPolarMoment * (boltRows - 1)), 2));
 			}
 			else
 			{
