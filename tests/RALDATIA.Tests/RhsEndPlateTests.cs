@@ -23,6 +23,9 @@ namespace RALDATIA.Tests
             // M_j,Rd = sum F_r z_r (6.25) = 303.06 * 0.17 + 164.11 * 0.11 = 69.57 kNm; u = 50/664.34 + 40/69.57
             Assert.Contains("LC 1 ULS bending: N_Rd = 664.34 kN, M_j,Rd = 69.57 kNm, V_Rd = 168.00 kN, governing: TFC2", output);
             Assert.Contains("u_M+N = 0.650, utilisation = 0.650", output);
+            // each row in series, k_eff,r = 1 / (1/6.70 + 1/6.70 + 1/6.29) = 2.19 mm (6.30); z_eq = 146.4 mm,
+            // k_eq = 2.19 * (170 + 110) / 146.4 = 4.18 mm: S_j,ini = E z_eq^2 k_eq (6.27)
+            Assert.Contains("=\t18813.8 kNm/rad", output);
         }
 
         [Fact]

@@ -380,12 +380,12 @@ namespace RALDATIA.Eurocode.JointCalc
             {
                 // The first row of a four-sided layout combines both plates' stiffness with each
                 // spread over n_h/4. All other rows put the two plates and the bolt stiffness in
-                // series, adding their reciprocals. The sum is then used as the row's weight in
-                // the lever arm formula.
+                // series. The row's stiffness k_eff,r = 1 / sum(1/k_i,r) (EN 1993-1-8 (6.30)) is its
+                // weight in the lever arm formula.
                 if (isFourSided && i1 == 0)
-                    _k_eff_rows[i1] = 1d / (PlBending_Rows__beam2[i1].k_4_or_5 * n_h / 4d) + 1d / (PlBending_Rows[i1].k_4_or_5 * n_h / 4d);
+                    _k_eff_rows[i1] = 1d / (1d / (PlBending_Rows__beam2[i1].k_4_or_5 * n_h / 4d) + 1d / (PlBending_Rows[i1].k_4_or_5 * n_h / 4d));
                 else
-                    _k_eff_rows[i1] = 1d / PlBending_Rows__beam2[i1].k_4_or_5 + 1d / PlBending_Rows[i1].k_4_or_5 + 1d / _kjtop;
+                    _k_eff_rows[i1] = 1d / (1d / PlBending_Rows__beam2[i1].k_4_or_5 + 1d / PlBending_Rows[i1].k_4_or_5 + 1d / _kjtop);
             }
 
             /// Equivalent lever arm
