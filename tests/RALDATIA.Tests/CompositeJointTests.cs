@@ -17,7 +17,7 @@ namespace RALDATIA.Tests
         [InlineData("beamcolumn", "120.00 kN  171.45 kN  0.7", "100.00 kN  134.60 kN  0.743")]
         [InlineData("beamcolumncheck", "120.00 kN  172.29 kN  0.697", "100.00 kN  134.33 kN  0.744")]
         [InlineData("beamtocolumn", "120.00 kN  148.20 kN  0.81", "100.00 kN  192.66 kN  0.519")]
-        [InlineData("beamtocolumn2", "184.63 kNm", "TXT-5705\tTXT-14930\t=\t66.76 kN")]
+        [InlineData("beamtocolumn2", "120.00 kN  184.63 kN  0.65", "60.00 kN   66.76 kN  0.899")]
         [InlineData("beamtocolumn3", "120.00 kN  172.29 kN  0.697", "100.00 kN  115.29 kN  0.867")]
         [InlineData("columnweb", "120.00 kN  172.29 kN  0.697", "100.00 kN  348.44 kN  0.287")]
         public void JobReportsMomentAndShearResistance(string aJob, string aMoment, string aShear)
@@ -25,6 +25,32 @@ namespace RALDATIA.Tests
             string output = Run(aJob, aJob + ".txt");
             Assert.Contains(aMoment, output);
             Assert.Contains(aShear, output);
+        }
+
+        // The joints store V_Rd under one id whatever the moment's sign; a negative moment keeps it.
+        [Fact]
+        public void NegativeMomentKeepsTheShearResistance()
+        {
+            string output = Run("columnweb", Variant("columnweb.txt", "lc1", "100e3, -120e3, 0, 50e6, 0"));
+            Assert.Contains("100.00 kN  348.44 kN  0.287", output);
+        }
+
+        // With final load cases only, the final (execution) state prints the M_j,Rd breakdown.
+        [Fact]
+        public void FinalLoadCasesPrintTheMomentBreakdown()
+        {
+            string output = Run("beamtocolumn", Variant("beamtocolumn.txt", "lc2_construction", null));
+            Assert.Contains("TXT-3665   148.20 kNm", output);
+        }
+
+        // Fin plate with 3 x 2 M20 8.8 (p_1 = 70, p_2 = 60 mm, e = 40 mm, I_p = 25000 mm²): each bolt takes
+        // 1/6 directly, F_v,Rd / sqrt((1/6 + 0.048)^2 + 0.112^2) = 94.08 / 0.2421 = 388.56 kN.
+        [Fact]
+        public void TwoBoltColumnsShareTheShearDirectly()
+        {
+            string output = Run("beamcolumn", Variant("beamcolumn.txt", "bolts", "CBoltPattern(M20, 8.8, [0.060], [0.070 0.070], 0.020, 0.022, 314e-6, "
+                + "245e-6, 0.0125, 0.016, 0.004, 2, 0.030, 0.037, true, false, BC_8_8, false)"));
+            Assert.Contains("TXT-2794\t=\t388.56 kN", output);
         }
 
         [Fact]
