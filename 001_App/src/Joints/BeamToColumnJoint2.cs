@@ -412,7 +412,7 @@ namespace App.Joints
         #endregion
 
         /// <summary>
-        /// Summary and Intermediate both call the base output first, while All calls it last, so
+        /// Summary and Intermediate both call the base output first, while Results calls it last, so
         /// the report order depends on the section.
         /// </summary>
         protected override void DoOutput(IDocumentOutput aOutput, EOutputSection aOutputSection)
