@@ -72,11 +72,12 @@ namespace RALDATIA.MNInteraction
             MN_Final_Beta[iBeta][aLc] = MN_Final[aLc];
             MN_EC3_Beta[iBeta][aLc] = new MN_EC3(MNInteractionConsideration, tableH[aLc], -M_Rd_rev[aLc], lJoint, lDuctile).MN_Limits_Combined;
 
-            // The resistance along the load ray: CalculateMNResistance takes the non-ductile
-            // curve where the joint has brittle springs and the ductile one elsewhere; reduced for
-            // the column web in shear when that governs.
+            // The resistance along the load ray, reduced for the column web in shear when that
+            // governs. CalculateMNResistance builds the elastic branches of both bending
+            // directions, so the non-ductile curves are taken only when both have brittle springs.
             MN_ConsiderationForLC[aLc] = MNInteractionConsideration;
-            MN_Result_Container lRd = CalculateJointResistance(lJoint, MN_Result_Container.Bemessungsverfahren.elastisch, aLc);
+            MN_Result_Container lRd = CalculateJointResistance(lJoint, lNonDuctileHog != null && lNonDuctileSag != null
+                ? MN_Result_Container.Bemessungsverfahren.elastisch : MN_Result_Container.Bemessungsverfahren.plastisch, aLc);
             if (IsBeCo && lRd.F_springRd != null)
             {
                 MN_Result_Container lShear = CalculateJointResistance(lJoint, MN_Result_Container.Bemessungsverfahren.Shear, aLc, lRd);

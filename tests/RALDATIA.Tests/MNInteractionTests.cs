@@ -22,6 +22,18 @@ namespace RALDATIA.Tests
             Assert.Contains("utilisation = ", output);
         }
 
+        // Weak bolts make rows brittle: 5.6 with a 15 mm plate in hogging only, so the resistance
+        // takes the ductile curves.
+        [Theory]
+        [InlineData("0.015", "BC_5_6")]
+        public void MnJobEndsWithBrittleBoltRows(string aPlateT, string aBoltClass)
+        {
+            string output;
+            Assert.Equal(0, TestPaths.RunJob(out output, "mn", TestPaths.Variant("mn.txt", new[] { "plate.t", "bolts.class" },
+                "plate.t = " + aPlateT, "bolts.class = " + aBoltClass)));
+            Assert.Contains("utilisation = ", output);
+        }
+
         [Fact]
         public void MnEc3JobGivesTheThreeDiagrams()
         {
