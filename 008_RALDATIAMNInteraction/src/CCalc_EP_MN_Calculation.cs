@@ -51,12 +51,18 @@ namespace RALDATIA.MNInteraction
                 MN_EC3_Beta = NewBetaArray();
             }
 
-            // Ductile and non-ductile branches run from compression to tension; the non-ductile
-            // branch replaces the ductile points it spans. Each curve is the hogging branch
-            // reversed, then the sagging branch, so it runs round the diagram once.
+            // Ductile and non-ductile branches run from compression to tension (the hogging
+            // non-ductile one, whose rotation point rises, is turned round, as
+            // InterpolateElasticPoint reads it); the non-ductile branch replaces the ductile
+            // points it spans. Each curve is the hogging branch reversed, then the sagging branch,
+            // so it runs round the diagram once.
             List<MN_Result_Container> lDuctileHog = CalculateDuctileBeCoList(aLc, lJoint, CalculateDuctileLimits(lJoint, MN_Result_Container.momentdirection.hogging), double.NaN);
             List<MN_Result_Container> lDuctileSag = CalculateDuctileBeCoList(aLc, lJoint, CalculateDuctileLimits(lJoint, MN_Result_Container.momentdirection.sagging), double.NaN);
             List<MN_Result_Container> lNonDuctileHog = CalculateNonDuctileBeCoList(aLc, lJoint, CalculateNonDuctileLimits(aLc, lJoint, MN_Result_Container.momentdirection.hogging), double.NaN);
+            if (lNonDuctileHog != null)
+            {
+                lNonDuctileHog.Reverse();
+            }
             List<MN_Result_Container> lNonDuctileSag = CalculateNonDuctileBeCoList(aLc, lJoint, CalculateNonDuctileLimits(aLc, lJoint, MN_Result_Container.momentdirection.sagging), double.NaN);
             List<MN_Result_Container> lDuctile = addTogehterCompressionTension(lDuctileHog, lDuctileSag);
             List<MN_Result_Container> lNonDuctile = lNonDuctileHog == null && lNonDuctileSag == null ? null : addTogehterCompressionTension(lNonDuctileHog, lNonDuctileSag);

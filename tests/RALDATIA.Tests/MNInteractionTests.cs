@@ -23,9 +23,11 @@ namespace RALDATIA.Tests
         }
 
         // Weak bolts make rows brittle: 5.6 with a 15 mm plate in hogging only, so the resistance
-        // takes the ductile curves.
+        // takes the ductile curves; 6.8 with a 25 mm plate in both directions, where the hogging
+        // non-ductile branch must run the way of the ductile one to be merged.
         [Theory]
         [InlineData("0.015", "BC_5_6")]
+        [InlineData("0.025", "BC_6_8")]
         public void MnJobEndsWithBrittleBoltRows(string aPlateT, string aBoltClass)
         {
             string output;
