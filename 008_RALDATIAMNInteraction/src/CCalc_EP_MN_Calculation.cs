@@ -74,7 +74,7 @@ namespace RALDATIA.MNInteraction
             MN_Limits_Ductile_Beta[iBeta][aLc] = lDuctile;
             MN_Limits_NonDuctile_Beta[iBeta][aLc] = lNonDuctile;
             MN_Limits_CWS_Beta[iBeta][aLc] = lCWS;
-            MN_Final[aLc] = lCWS.Count > 1 ? Helper.Intersector(new List<List<MN_Result_Container>> { lFinal, lCWS }) : lFinal;
+            MN_Final[aLc] = WithAxisPoints(lCWS.Count > 1 ? Helper.Intersector(new List<List<MN_Result_Container>> { lFinal, lCWS }) : lFinal);
             MN_Final_Beta[iBeta][aLc] = MN_Final[aLc];
             MN_EC3_Beta[iBeta][aLc] = new MN_EC3(MNInteractionConsideration, tableH[aLc], -M_Rd_rev[aLc], lJoint, lDuctile).MN_Limits_Combined;
 
@@ -94,7 +94,10 @@ namespace RALDATIA.MNInteraction
             }
             if (MNInteractionConsideration == CCalc_FrameJoint.MNInteractionConsiderationType.interpolate)
             {
+                // The interpolated point carries no utilisation: the larger of the axial and the
+                // bending ratio, as the summary of the report takes it.
                 lRd = InterpolateResult(new Tuple<double, double>(M_b_Ed(aLc), -N_b_Ed(aLc)), MN_Final[aLc], false, lRd.Utilization);
+                lRd.SetUtilization(Math.Max(N_b_Ed(aLc) == 0 ? 0 : Math.Abs(N_b_Ed(aLc) / lRd.N), M_b_Ed(aLc) == 0 ? 0 : Math.Abs(M_b_Ed(aLc) / lRd.M)));
             }
             Joint_Rd[aLc] = lRd;
         }
@@ -140,6 +143,32 @@ namespace RALDATIA.MNInteraction
             V_wp_Rd[aLc] = IsBeCo ? F_CWS_Rd_ohne_beta[aLc] : double.PositiveInfinity;
             double lV_wp_Ed = Get_V_wp_Ed(aLc, Math.Abs((M_b_Ed(aLc) - M_other_Ed_Ecc(aLc)) / z_eq_k - (V_c1_Ed(aLc) - V_c2_Ed(aLc)) / 2));
             lambda_wp[aLc] = lV_wp_Ed > 0 ? V_wp_Rd[aLc] / lV_wp_Ed : double.PositiveInfinity;
+        }
+
+        /// <summary>
+        /// The diagram with the points where it crosses N = 0 and M = 0 (the last point joined to
+        /// the first), which InterpolateResult takes as the pure-moment and pure-normal-force
+        /// resistances.
+        /// </summary>
+        private static List<MN_Result_Container> WithAxisPoints(List<MN_Result_Container> aCurve)
+        {
+            List<MN_Result_Container> lCurve = new List<MN_Result_Container>();
+            for (int i = 0; i < aCurve.Count; i++)
+            {
+                MN_Result_Container p1 = aCurve[i], p2 = aCurve[(i + 1) % aCurve.Count];
+                List<Tuple<double, MN_Result_Container>> lCrossings = new List<Tuple<double, MN_Result_Container>>();
+                if (p1.N * p2.N < 0)
+                {
+                    lCrossings.Add(Tuple.Create(p1.N / (p1.N - p2.N), new MN_Result_Container(p1.Momentdirection, 0, Helper.Interpolate(p1.N, p2.N, 0, p1.M, p2.M), p1.Bemessung)));
+                }
+                if (p1.M * p2.M < 0)
+                {
+                    lCrossings.Add(Tuple.Create(p1.M / (p1.M - p2.M), new MN_Result_Container(p1.Momentdirection, Helper.Interpolate(p1.M, p2.M, 0, p1.N, p2.N), 0, p1.Bemessung)));
+                }
+                lCurve.Add(p1);
+                lCurve.AddRange(lCrossings.OrderBy(c => c.Item1).Select(c => c.Item2));
+            }
+            return lCurve;
         }
 
         private static Dictionary<int, List<MN_Result_Container>>[] NewBetaArray()

@@ -36,6 +36,17 @@ namespace RALDATIA.Tests
             Assert.Contains("utilisation = ", output);
         }
 
+        // Interpolated between the diagram's crossings of the axes: without normal force the
+        // moment at N = 0, 100 / 120.52 kNm.
+        [Fact]
+        public void MnJobInterpolatesBetweenTheAxisPoints()
+        {
+            string output;
+            Assert.Equal(0, TestPaths.RunJob(out output, "mn", TestPaths.Variant("mn.txt", new[] { "mnInteraction" }, "mnInteraction = interpolate")));
+            Assert.Contains("  120520 0 Shear", output);
+            Assert.Contains("M_Rd = 120520, N_Rd = 0, utilisation = 0.830", output);
+        }
+
         [Fact]
         public void MnEc3JobGivesTheThreeDiagrams()
         {
