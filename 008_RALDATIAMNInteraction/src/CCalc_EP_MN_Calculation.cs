@@ -127,13 +127,25 @@ namespace RALDATIA.MNInteraction
                 lRows.Add(lRow);
             }
             ComponentRows_Lcs[aLc] = lRows;
-            // Row forces at the resistance; the sagging points were worked out on the reversed
-            // joint, whose springs run the other way.
+            // Row forces at the resistance, compression positive as CCalcHelper_S_J_ResultPoint
+            // counts them; the sagging points were worked out on the reversed joint, whose springs
+            // run the other way. They are brought onto the load ray at the resistance: a point cut
+            // by the column web in shear keeps the forces of the uncut one, and the iteration meets
+            // the ray only to 0.001°, so the forces miss the normal force by a few N, more than the
+            // web panel's balance allows; the compression row that carries most takes that.
             MNInfoContainer lSide = lRd.Momentdirection == MN_Result_Container.momentdirection.sagging ? lJoint.ReversedJoint : lJoint;
-            Dictionary<double, double> lForces = new Dictionary<double, double>();
-            for (int i = 0; lRd.F_springRd != null && i < lRd.F_springRd.Length; i++)
+            double[] lF = (lRd.F_springRd ?? new double[0]).Select(f => -f).ToArray();
+            if (lF.Length > 0)
             {
-                lForces[lSide.SpringContainers[i].Leverarm] = lRd.F_springRd[i];
+                double lM = -lF.Select((f, i) => f * lSide.SpringContainers[i].Leverarm).Sum();
+                double lScale = Math.Abs(M_b_Ed(aLc)) > 1.0 ? M_b_Ed(aLc) * lLambda / lM : N_b_Ed(aLc) * lLambda / lF.Sum();
+                lF = lF.Select(f => f * lScale).ToArray();
+                lF[Array.IndexOf(lF, lF.Max())] += N_b_Ed(aLc) * lLambda - lF.Sum();
+            }
+            Dictionary<double, double> lForces = new Dictionary<double, double>();
+            for (int i = 0; i < lF.Length; i++)
+            {
+                lForces[lSide.SpringContainers[i].Leverarm] = lF[i];
             }
             M_N_Result_con[aLc] = new CCalcHelper_S_J_ResultPoint(lRows, lForces, lRd.M);
             Stiffness_Result[aLc] = new CCalcHelper_S_J_ResultPoint(lRows, 2.0 / 3.0 * lRd.M, -2.0 / 3.0 * lRd.N);

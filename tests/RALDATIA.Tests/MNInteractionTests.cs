@@ -65,6 +65,18 @@ namespace RALDATIA.Tests
             Assert.Contains("utilisation of the configuration", output);
         }
 
+        // The web panel takes the row forces of both connections only when they balance the
+        // column shears within 1 N: 25 mm plates and one beam alone, where the iterated
+        // resistance point misses N = 0 by a few N.
+        [Theory]
+        [InlineData("V_wp,Ed = 297864", "right.plate.t = 0.025", "left.plate.t = 0.025", "right.lc1.M_other = 0", "left.lc1.M_b = 0")]
+        public void JointConfigJobBalancesTheWebPanel(string aExpected, params string[] aLines)
+        {
+            string output;
+            Assert.Equal(0, TestPaths.RunJob(out output, "jointconfig", TestPaths.Variant("jointconfig.txt", new string[0], aLines)));
+            Assert.Contains(aExpected, output);
+        }
+
         [Fact]
         public void Ec3AxialLimitsComeFromTheDiagramClippedAtZeroMoment()
         {
