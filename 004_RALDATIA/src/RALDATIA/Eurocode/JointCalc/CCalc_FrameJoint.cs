@@ -417,8 +417,12 @@ namespace RALDATIA.Eurocode.JointCalc
         public double N_c1_Ed(int aLc) { return Get_X_c_Ed(aLc)[4]; }
         public double M_c1_Ed(int aLc) { return Get_X_c_Ed(aLc)[5]; }
         public double V_c1_Ed(int aLc) { return Get_X_c_Ed(aLc)[6]; }
-        /// <summary>Shear of the column on the other side of the joint, from the horizontal balance of the node.</summary>
-        public double V_c2_Ed(int aLc) { CVector X = Get_X_c_Ed(aLc); return X[6] - X[0] - X[8]; }
+        /// <summary>
+        /// Shear of the column on the other side of the joint, from the balance of the node in the
+        /// sense of EN 1993-1-8 5.3(3) (a shear passing through gives V_c2 = -V_c1), as the web
+        /// panel of the joint configuration and the end-plate designer take it.
+        /// </summary>
+        public double V_c2_Ed(int aLc) { return N_b_Ed(aLc) - N_b_other_Ed(aLc) - V_c1_Ed(aLc); }
 
         public bool isNegMoment(int aLc) { return M_b_Ed(aLc) < 0; }
         /// <summary>True when some load case has a moment that is not negative.</summary>
