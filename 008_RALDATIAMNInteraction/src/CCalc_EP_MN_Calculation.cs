@@ -104,8 +104,8 @@ namespace RALDATIA.MNInteraction
 
         /// <summary>
         /// Hands the M-N resistance of load case aLc to the joint configuration: the load factor of
-        /// the connection, its component rows, the row forces at resistance and at the elastic
-        /// moment, and the web panel's shear resistance and load factor.
+        /// the connection, its component rows, the row forces at resistance and at the load, and
+        /// the web panel's shear resistance and load factor.
         /// </summary>
         public override void Iterate_MN_Resistance(int aLc)
         {
@@ -148,7 +148,10 @@ namespace RALDATIA.MNInteraction
                 lForces[lSide.SpringContainers[i].Leverarm] = lF[i];
             }
             M_N_Result_con[aLc] = new CCalcHelper_S_J_ResultPoint(lRows, lForces, lRd.M);
-            Stiffness_Result[aLc] = new CCalcHelper_S_J_ResultPoint(lRows, 2.0 / 3.0 * lRd.M, -2.0 / 3.0 * lRd.N);
+            // For the stiffness the same row forces at the load of the load case, which the
+            // configuration sets against the column shears unscaled; the neutral-axis search of
+            // CCalcHelper_S_J_ResultPoint finds no axis for rows in tension and compression.
+            Stiffness_Result[aLc] = new CCalcHelper_S_J_ResultPoint(lRows, lForces.ToDictionary(f => f.Key, f => f.Value / lLambda), M_b_Ed(aLc));
 
             // Column web panel in shear (EN 1993-1-8, 5.3(3)) until the configuration hands over
             // the panel shear of both connections.

@@ -68,10 +68,12 @@ namespace RALDATIA.Tests
         // The web panel takes the row forces of both connections only when they balance the
         // column shears within 1 N: 25 mm plates and one beam alone, where the iterated
         // resistance point misses N = 0 by a few N; a column shear passing through, which takes
-        // V_c2 = -V_c1 and lessens the panel shear by V_c1 (EN 1993-1-8 5.3(3): 103.21 - 50 kN).
+        // V_c2 = -V_c1 and lessens the panel shear by V_c1 (EN 1993-1-8 5.3(3): 103.21 - 50 kN);
+        // opposite beam moments, whose stiffness rows (one side sagging) must balance as well.
         [Theory]
         [InlineData("V_wp,Ed = 297864", "right.plate.t = 0.025", "left.plate.t = 0.025", "right.lc1.M_other = 0", "left.lc1.M_b = 0")]
         [InlineData("V_wp,Ed = 53210", "right.lc1.V_c1 = 50e3", "left.lc1.V_c1 = 50e3")]
+        [InlineData("V_wp,Ed = 577124", "right.lc1.M_other = -60e3", "left.lc1.M_b = -60e3")]
         public void JointConfigJobBalancesTheWebPanel(string aExpected, params string[] aLines)
         {
             string output;

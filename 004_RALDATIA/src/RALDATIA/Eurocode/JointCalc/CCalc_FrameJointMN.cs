@@ -6,9 +6,8 @@ namespace RALDATIA.Eurocode.JointCalc
 {
     /// <summary>
     /// The M-N state of a frame joint in a joint configuration: per load case the load factor of
-    /// the connection and of the column web panel, the row forces at resistance and at the elastic
-    /// moment, and what the configuration hands back (web panel shear, row factors, panel
-    /// stiffness). Calc_JointConfig_MN_Helper reads and sets it; a joint that computes an M-N
+    /// the connection and of the column web panel, the row forces at resistance and at the load,
+    /// and what the configuration hands back (web panel shear, row factors, panel stiffness). Calc_JointConfig_MN_Helper reads and sets it; a joint that computes an M-N
     /// resistance fills it in Iterate_MN_Resistance.
     /// </summary>
     public abstract partial class CCalc_FrameJoint
@@ -31,7 +30,7 @@ namespace RALDATIA.Eurocode.JointCalc
         /// <summary>Row forces of the connection at its resistance.</summary>
         public Dictionary<int, CCalcHelper_S_J_ResultPoint> M_N_Result_con = new Dictionary<int, CCalcHelper_S_J_ResultPoint>();
 
-        /// <summary>Row forces at the elastic moment, for the stiffness.</summary>
+        /// <summary>Row forces at the load of the load case, for the stiffness.</summary>
         public Dictionary<int, CCalcHelper_S_J_ResultPoint> Stiffness_Result = new Dictionary<int, CCalcHelper_S_J_ResultPoint>();
 
         /// <summary>The component rows of the connection.</summary>
