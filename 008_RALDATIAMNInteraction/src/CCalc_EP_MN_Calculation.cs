@@ -36,7 +36,15 @@ namespace RALDATIA.MNInteraction
             {
                 return;
             }
+            CalculateMN(aLc);
+        }
 
+        /// <summary>
+        /// The spring model, the diagrams and the resistance of load case aLc; again in each pass of
+        /// a joint configuration, with the column web rows the web panel's shear leaves (gk).
+        /// </summary>
+        private void CalculateMN(int aLc)
+        {
             int iBeta = BetaIndex(aLc);
             MNInfoContainer lJoint = gk(aLc, iBeta);
             jointsBeta[aLc] = new List<MNInfoContainer> { lJoint };
@@ -109,6 +117,7 @@ namespace RALDATIA.MNInteraction
         /// </summary>
         public override void Iterate_MN_Resistance(int aLc)
         {
+            CalculateMN(aLc);
             MN_Result_Container lRd = Joint_Rd[aLc];
             double lLambda = lRd.Utilization > 0 ? 1 / lRd.Utilization : double.PositiveInfinity;
             lambda_MN_con[aLc] = lLambda;
@@ -116,17 +125,24 @@ namespace RALDATIA.MNInteraction
             Set_CustVal("N_con_Rd", aLc, -lRd.N);
             Set_CustVal("V_con_Rd", aLc, V_Rd[aLc]);
 
+            // The component rows as the first pass gives them, before any reduction: the
+            // configuration rates the web panel's shear against their resistances, so a row's
+            // reduction does not feed back into its own factor.
             MNInfoContainer lJoint = jointsBeta[aLc][0];
-            List<CComponentRow> lRows = new List<CComponentRow>();
-            for (int i = 0; i < lJoint.SpringContainerCount; i++)
+            if (!ComponentRows_Lcs.ContainsKey(aLc))
             {
-                SpringContainer lSpring = lJoint.SpringContainers[i];
-                CComponentRow lRow = new CComponentRow(lSpring.Leverarm, lSpring.IsTensionSpring);
-                lRow.Set_k_ini(lSpring.ki_ini_coefficient);
-                lRow.Set_F_Rd_eff(lJoint.FiRd[i]);
-                lRows.Add(lRow);
+                List<CComponentRow> lNewRows = new List<CComponentRow>();
+                for (int i = 0; i < lJoint.SpringContainerCount; i++)
+                {
+                    SpringContainer lSpring = lJoint.SpringContainers[i];
+                    CComponentRow lRow = new CComponentRow(lSpring.Leverarm, lSpring.IsTensionSpring);
+                    lRow.Set_k_ini(lSpring.ki_ini_coefficient);
+                    lRow.Set_F_Rd_eff(lJoint.FiRd[i]);
+                    lNewRows.Add(lRow);
+                }
+                ComponentRows_Lcs[aLc] = lNewRows;
             }
-            ComponentRows_Lcs[aLc] = lRows;
+            List<CComponentRow> lRows = ComponentRows_Lcs[aLc];
             // Row forces at the resistance, compression positive as CCalcHelper_S_J_ResultPoint
             // counts them; the sagging points were worked out on the reversed joint, whose springs
             // run the other way. They are brought onto the load ray at the resistance: a point cut
@@ -195,7 +211,8 @@ namespace RALDATIA.MNInteraction
         /// The spring model of load case aLc for transformation parameter aBeta: one tension spring
         /// per bolt row and one compression spring per compression flange, ordered from the top
         /// down, lever arms measured from the beam axis (positive upwards), and the column web
-        /// panel in shear.
+        /// panel in shear. The column web in tension and compression of a row is reduced for the
+        /// shear the web panel of a joint configuration carries there (Get_RowReduction).
         /// </summary>
         private MNInfoContainer gk(int aLc, double aBeta)
         {
@@ -204,10 +221,11 @@ namespace RALDATIA.MNInteraction
             for (int i = 0; i < P1SpacingCount; i++)
             {
                 var lComponents = new List<ComponentContainer>();
+                double lLeverarm = lZ[i] - h_z_N;
                 if (IsBeCo)
                 {
                     lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.CFB, F_CFB_Rd[i], k_4_CFB[i], i, ColumnFlangeInBending_Group[i].Select(g => g.F_PlB_Rd)));
-                    lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.CWT, F_CWT_Rd[i][aLc], k_3_CWT[i], i, ColumnWebInTension_Group[i][aLc].Select(g => g.ColumnWebInTensionResistance)));
+                    lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.CWT, F_CWT_Rd[i][aLc] * Get_RowReduction(aLc, lLeverarm), k_3_CWT[i], i, ColumnWebInTension_Group[i][aLc].Select(g => g.ColumnWebInTensionResistance)));
                 }
                 else
                 {
@@ -217,7 +235,6 @@ namespace RALDATIA.MNInteraction
                 lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.EPB, F_EPB1_Rd[i], k_5_EPB1[i], i, EndPlate1Bending_Group[i].Select(g => g.F_PlB_Rd)));
                 lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.BWT, F_BWT1_Rd[i], double.PositiveInfinity, i, F_BWT1_Group_Rd[i]));
                 lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.BT, BoltPattern.n2i[i] * F_t_Rd_Bolt, k_10_BT[i], i));
-                double lLeverarm = lZ[i] - h_z_N;
                 lSprings.Add(Tuple.Create(lLeverarm, new SpringContainer(true, lLeverarm, lComponents, IndexStep)));
             }
 
@@ -233,7 +250,7 @@ namespace RALDATIA.MNInteraction
                     CompressionComponents__1[i].DesignResistance, CompressionComponents__1[i].InitialStiffness, nTension));
                 if (IsBeCo)
                 {
-                    lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.CWC, F_CWC_Rd[aLc][i], k_2[aLc][i], nTension));
+                    lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.CWC, F_CWC_Rd[aLc][i] * Get_RowReduction(aLc, lLeverarm), k_2[aLc][i], nTension));
                 }
                 lSprings.Add(Tuple.Create(lLeverarm, new SpringContainer(false, lLeverarm, lComponents, IndexStep)));
             }

@@ -71,14 +71,25 @@ namespace RALDATIA.Tests
         // V_c2 = -V_c1 and lessens the panel shear by V_c1 (EN 1993-1-8 5.3(3): 103.21 - 50 kN);
         // opposite beam moments, whose stiffness rows (one side sagging) must balance as well.
         [Theory]
-        [InlineData("V_wp,Ed = 297864", "right.plate.t = 0.025", "left.plate.t = 0.025", "right.lc1.M_other = 0", "left.lc1.M_b = 0")]
+        [InlineData("V_wp,Ed = 286667", "right.plate.t = 0.025", "left.plate.t = 0.025", "right.lc1.M_other = 0", "left.lc1.M_b = 0")]
         [InlineData("V_wp,Ed = 53210", "right.lc1.V_c1 = 50e3", "left.lc1.V_c1 = 50e3")]
-        [InlineData("V_wp,Ed = 577124", "right.lc1.M_other = -60e3", "left.lc1.M_b = -60e3")]
+        [InlineData("V_wp,Ed = 767397", "right.lc1.M_other = -60e3", "left.lc1.M_b = -60e3")]
         public void JointConfigJobBalancesTheWebPanel(string aExpected, params string[] aLines)
         {
             string output;
             Assert.Equal(0, TestPaths.RunJob(out output, "jointconfig", TestPaths.Variant("jointconfig.txt", new string[0], aLines)));
             Assert.Contains(aExpected, output);
+        }
+
+        // Each pass of the configuration reduces the column web of the rows for the panel's shear
+        // of the last one: with 90 against 30 kNm the right connection takes 0.672, not the 0.607
+        // of its own check.
+        [Fact]
+        public void JointConfigPassesReduceTheColumnWebForThePanelShear()
+        {
+            string output;
+            Assert.Equal(0, TestPaths.RunJob(out output, "jointconfig", TestPaths.Variant("jointconfig.txt", new string[0], "right.lc1.M_other = 30e3", "left.lc1.M_b = 30e3")));
+            Assert.Contains("connections 0.672", output);
         }
 
         [Fact]

@@ -14,7 +14,7 @@ namespace RALDATIA.Eurocode.JointCalc
     {
         private readonly Dictionary<int, double> fV_wp_Ed = new Dictionary<int, double>();
         private readonly Dictionary<int, double> fS_sp_act = new Dictionary<int, double>();
-        private readonly Dictionary<int, List<Tuple<double, double, double>>> fRowFactors = new Dictionary<int, List<Tuple<double, double, double>>>();
+        private readonly Dictionary<int, Dictionary<double, double>> fRowReductions = new Dictionary<int, Dictionary<double, double>>();
         private readonly Dictionary<string, Dictionary<int, double>> fCustVals = new Dictionary<string, Dictionary<int, double>>();
 
         /// <summary>Load factor of the connection (resistance over load); after the configuration's
@@ -68,10 +68,33 @@ namespace RALDATIA.Eurocode.JointCalc
 
         /// <summary>
         /// Row factors of the web panel for each row: (z, V_wc,wp / V_wp,max, V_wc,b / V_wp,max).
+        /// Each row keeps the reduction of its column web for the panel's shear, as
+        /// CCalcHelper_ShearPanel.loadfactors_converged takes it, 1 / sqrt(1 + 1.3 (V_wc,wp /
+        /// V_wc,b)²); from the second pass on half way from the last one, so that the passes
+        /// settle on the fixed point instead of swinging between two states.
         /// </summary>
         public void Set_lambda_MN_con(int aLc, List<Tuple<double, double, double>> aRowFactors)
         {
-            fRowFactors[aLc] = aRowFactors;
+            Dictionary<double, double> lLast;
+            fRowReductions.TryGetValue(aLc, out lLast);
+            Dictionary<double, double> lReductions = new Dictionary<double, double>();
+            foreach (Tuple<double, double, double> lRow in aRowFactors)
+            {
+                double lReduction = 1 / Math.Sqrt(1 + 1.3 * Math.Pow(lRow.Item2 / lRow.Item3, 2));
+                lReductions[lRow.Item1] = lLast != null && lLast.ContainsKey(lRow.Item1) ? (lLast[lRow.Item1] + lReduction) / 2 : lReduction;
+            }
+            fRowReductions[aLc] = lReductions;
+        }
+
+        /// <summary>
+        /// Reduction of the column web at row aZ for the shear of the web panel (Set_lambda_MN_con);
+        /// 1 before the configuration has handed over row factors.
+        /// </summary>
+        protected double Get_RowReduction(int aLc, double aZ)
+        {
+            Dictionary<double, double> lReductions;
+            double lReduction;
+            return fRowReductions.TryGetValue(aLc, out lReductions) && lReductions.TryGetValue(aZ, out lReduction) ? lReduction : 1;
         }
 
         public void Set_V_wp_Ed(int aLc, double aValue)
