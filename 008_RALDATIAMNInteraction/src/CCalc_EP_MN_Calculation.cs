@@ -36,7 +36,15 @@ namespace RALDATIA.MNInteraction
             {
                 return;
             }
+            CalculateMN(aLc);
+        }
 
+        /// <summary>
+        /// The spring model, the diagrams and the resistance of load case aLc; again in each pass of
+        /// a joint configuration, with the column web rows the web panel's shear leaves (gk).
+        /// </summary>
+        private void CalculateMN(int aLc)
+        {
             int iBeta = BetaIndex(aLc);
             MNInfoContainer lJoint = gk(aLc, iBeta);
             jointsBeta[aLc] = new List<MNInfoContainer> { lJoint };
@@ -51,12 +59,18 @@ namespace RALDATIA.MNInteraction
                 MN_EC3_Beta = NewBetaArray();
             }
 
-            // Ductile and non-ductile branches run from compression to tension; the non-ductile
-            // branch replaces the ductile points it spans. Each curve is the hogging branch
-            // reversed, then the sagging branch, so it runs round the diagram once.
+            // Ductile and non-ductile branches run from compression to tension (the hogging
+            // non-ductile one, whose rotation point rises, is turned round, as
+            // InterpolateElasticPoint reads it); the non-ductile branch replaces the ductile
+            // points it spans. Each curve is the hogging branch reversed, then the sagging branch,
+            // so it runs round the diagram once.
             List<MN_Result_Container> lDuctileHog = CalculateDuctileBeCoList(aLc, lJoint, CalculateDuctileLimits(lJoint, MN_Result_Container.momentdirection.hogging), double.NaN);
             List<MN_Result_Container> lDuctileSag = CalculateDuctileBeCoList(aLc, lJoint, CalculateDuctileLimits(lJoint, MN_Result_Container.momentdirection.sagging), double.NaN);
             List<MN_Result_Container> lNonDuctileHog = CalculateNonDuctileBeCoList(aLc, lJoint, CalculateNonDuctileLimits(aLc, lJoint, MN_Result_Container.momentdirection.hogging), double.NaN);
+            if (lNonDuctileHog != null)
+            {
+                lNonDuctileHog.Reverse();
+            }
             List<MN_Result_Container> lNonDuctileSag = CalculateNonDuctileBeCoList(aLc, lJoint, CalculateNonDuctileLimits(aLc, lJoint, MN_Result_Container.momentdirection.sagging), double.NaN);
             List<MN_Result_Container> lDuctile = addTogehterCompressionTension(lDuctileHog, lDuctileSag);
             List<MN_Result_Container> lNonDuctile = lNonDuctileHog == null && lNonDuctileSag == null ? null : addTogehterCompressionTension(lNonDuctileHog, lNonDuctileSag);
@@ -68,15 +82,16 @@ namespace RALDATIA.MNInteraction
             MN_Limits_Ductile_Beta[iBeta][aLc] = lDuctile;
             MN_Limits_NonDuctile_Beta[iBeta][aLc] = lNonDuctile;
             MN_Limits_CWS_Beta[iBeta][aLc] = lCWS;
-            MN_Final[aLc] = lCWS.Count > 1 ? Helper.Intersector(new List<List<MN_Result_Container>> { lFinal, lCWS }) : lFinal;
+            MN_Final[aLc] = WithAxisPoints(lCWS.Count > 1 ? Helper.Intersector(new List<List<MN_Result_Container>> { lFinal, lCWS }) : lFinal);
             MN_Final_Beta[iBeta][aLc] = MN_Final[aLc];
             MN_EC3_Beta[iBeta][aLc] = new MN_EC3(MNInteractionConsideration, tableH[aLc], -M_Rd_rev[aLc], lJoint, lDuctile).MN_Limits_Combined;
 
-            // The resistance along the load ray: CalculateMNResistance takes the non-ductile
-            // curve where the joint has brittle springs and the ductile one elsewhere; reduced for
-            // the column web in shear when that governs.
+            // The resistance along the load ray, reduced for the column web in shear when that
+            // governs. CalculateMNResistance builds the elastic branches of both bending
+            // directions, so the non-ductile curves are taken only when both have brittle springs.
             MN_ConsiderationForLC[aLc] = MNInteractionConsideration;
-            MN_Result_Container lRd = CalculateJointResistance(lJoint, MN_Result_Container.Bemessungsverfahren.elastisch, aLc);
+            MN_Result_Container lRd = CalculateJointResistance(lJoint, lNonDuctileHog != null && lNonDuctileSag != null
+                ? MN_Result_Container.Bemessungsverfahren.elastisch : MN_Result_Container.Bemessungsverfahren.plastisch, aLc);
             if (IsBeCo && lRd.F_springRd != null)
             {
                 MN_Result_Container lShear = CalculateJointResistance(lJoint, MN_Result_Container.Bemessungsverfahren.Shear, aLc, lRd);
@@ -87,18 +102,22 @@ namespace RALDATIA.MNInteraction
             }
             if (MNInteractionConsideration == CCalc_FrameJoint.MNInteractionConsiderationType.interpolate)
             {
+                // The interpolated point carries no utilisation: the larger of the axial and the
+                // bending ratio, as the summary of the report takes it.
                 lRd = InterpolateResult(new Tuple<double, double>(M_b_Ed(aLc), -N_b_Ed(aLc)), MN_Final[aLc], false, lRd.Utilization);
+                lRd.SetUtilization(Math.Max(N_b_Ed(aLc) == 0 ? 0 : Math.Abs(N_b_Ed(aLc) / lRd.N), M_b_Ed(aLc) == 0 ? 0 : Math.Abs(M_b_Ed(aLc) / lRd.M)));
             }
             Joint_Rd[aLc] = lRd;
         }
 
         /// <summary>
         /// Hands the M-N resistance of load case aLc to the joint configuration: the load factor of
-        /// the connection, its component rows, the row forces at resistance and at the elastic
-        /// moment, and the web panel's shear resistance and load factor.
+        /// the connection, its component rows, the row forces at resistance and at the load, and
+        /// the web panel's shear resistance and load factor.
         /// </summary>
         public override void Iterate_MN_Resistance(int aLc)
         {
+            CalculateMN(aLc);
             MN_Result_Container lRd = Joint_Rd[aLc];
             double lLambda = lRd.Utilization > 0 ? 1 / lRd.Utilization : double.PositiveInfinity;
             lambda_MN_con[aLc] = lLambda;
@@ -106,33 +125,81 @@ namespace RALDATIA.MNInteraction
             Set_CustVal("N_con_Rd", aLc, -lRd.N);
             Set_CustVal("V_con_Rd", aLc, V_Rd[aLc]);
 
+            // The component rows as the first pass gives them, before any reduction: the
+            // configuration rates the web panel's shear against their resistances, so a row's
+            // reduction does not feed back into its own factor.
             MNInfoContainer lJoint = jointsBeta[aLc][0];
-            List<CComponentRow> lRows = new List<CComponentRow>();
-            for (int i = 0; i < lJoint.SpringContainerCount; i++)
+            if (!ComponentRows_Lcs.ContainsKey(aLc))
             {
-                SpringContainer lSpring = lJoint.SpringContainers[i];
-                CComponentRow lRow = new CComponentRow(lSpring.Leverarm, lSpring.IsTensionSpring);
-                lRow.Set_k_ini(lSpring.ki_ini_coefficient);
-                lRow.Set_F_Rd_eff(lJoint.FiRd[i]);
-                lRows.Add(lRow);
+                List<CComponentRow> lNewRows = new List<CComponentRow>();
+                for (int i = 0; i < lJoint.SpringContainerCount; i++)
+                {
+                    SpringContainer lSpring = lJoint.SpringContainers[i];
+                    CComponentRow lRow = new CComponentRow(lSpring.Leverarm, lSpring.IsTensionSpring);
+                    lRow.Set_k_ini(lSpring.ki_ini_coefficient);
+                    lRow.Set_F_Rd_eff(lJoint.FiRd[i]);
+                    lNewRows.Add(lRow);
+                }
+                ComponentRows_Lcs[aLc] = lNewRows;
             }
-            ComponentRows_Lcs[aLc] = lRows;
-            // Row forces at the resistance; the sagging points were worked out on the reversed
-            // joint, whose springs run the other way.
+            List<CComponentRow> lRows = ComponentRows_Lcs[aLc];
+            // Row forces at the resistance, compression positive as CCalcHelper_S_J_ResultPoint
+            // counts them; the sagging points were worked out on the reversed joint, whose springs
+            // run the other way. They are brought onto the load ray at the resistance: a point cut
+            // by the column web in shear keeps the forces of the uncut one, and the iteration meets
+            // the ray only to 0.001°, so the forces miss the normal force by a few N, more than the
+            // web panel's balance allows; the compression row that carries most takes that.
             MNInfoContainer lSide = lRd.Momentdirection == MN_Result_Container.momentdirection.sagging ? lJoint.ReversedJoint : lJoint;
-            Dictionary<double, double> lForces = new Dictionary<double, double>();
-            for (int i = 0; lRd.F_springRd != null && i < lRd.F_springRd.Length; i++)
+            double[] lF = (lRd.F_springRd ?? new double[0]).Select(f => -f).ToArray();
+            if (lF.Length > 0)
             {
-                lForces[lSide.SpringContainers[i].Leverarm] = lRd.F_springRd[i];
+                double lM = -lF.Select((f, i) => f * lSide.SpringContainers[i].Leverarm).Sum();
+                double lScale = Math.Abs(M_b_Ed(aLc)) > 1.0 ? M_b_Ed(aLc) * lLambda / lM : N_b_Ed(aLc) * lLambda / lF.Sum();
+                lF = lF.Select(f => f * lScale).ToArray();
+                lF[Array.IndexOf(lF, lF.Max())] += N_b_Ed(aLc) * lLambda - lF.Sum();
+            }
+            Dictionary<double, double> lForces = new Dictionary<double, double>();
+            for (int i = 0; i < lF.Length; i++)
+            {
+                lForces[lSide.SpringContainers[i].Leverarm] = lF[i];
             }
             M_N_Result_con[aLc] = new CCalcHelper_S_J_ResultPoint(lRows, lForces, lRd.M);
-            Stiffness_Result[aLc] = new CCalcHelper_S_J_ResultPoint(lRows, 2.0 / 3.0 * lRd.M, -2.0 / 3.0 * lRd.N);
+            // For the stiffness the same row forces at the load of the load case, which the
+            // configuration sets against the column shears unscaled; the neutral-axis search of
+            // CCalcHelper_S_J_ResultPoint finds no axis for rows in tension and compression.
+            Stiffness_Result[aLc] = new CCalcHelper_S_J_ResultPoint(lRows, lForces.ToDictionary(f => f.Key, f => f.Value / lLambda), M_b_Ed(aLc));
 
             // Column web panel in shear (EN 1993-1-8, 5.3(3)) until the configuration hands over
             // the panel shear of both connections.
             V_wp_Rd[aLc] = IsBeCo ? F_CWS_Rd_ohne_beta[aLc] : double.PositiveInfinity;
             double lV_wp_Ed = Get_V_wp_Ed(aLc, Math.Abs((M_b_Ed(aLc) - M_other_Ed_Ecc(aLc)) / z_eq_k - (V_c1_Ed(aLc) - V_c2_Ed(aLc)) / 2));
             lambda_wp[aLc] = lV_wp_Ed > 0 ? V_wp_Rd[aLc] / lV_wp_Ed : double.PositiveInfinity;
+        }
+
+        /// <summary>
+        /// The diagram with the points where it crosses N = 0 and M = 0 (the last point joined to
+        /// the first), which InterpolateResult takes as the pure-moment and pure-normal-force
+        /// resistances.
+        /// </summary>
+        private static List<MN_Result_Container> WithAxisPoints(List<MN_Result_Container> aCurve)
+        {
+            List<MN_Result_Container> lCurve = new List<MN_Result_Container>();
+            for (int i = 0; i < aCurve.Count; i++)
+            {
+                MN_Result_Container p1 = aCurve[i], p2 = aCurve[(i + 1) % aCurve.Count];
+                List<Tuple<double, MN_Result_Container>> lCrossings = new List<Tuple<double, MN_Result_Container>>();
+                if (p1.N * p2.N < 0)
+                {
+                    lCrossings.Add(Tuple.Create(p1.N / (p1.N - p2.N), new MN_Result_Container(p1.Momentdirection, 0, Helper.Interpolate(p1.N, p2.N, 0, p1.M, p2.M), p1.Bemessung)));
+                }
+                if (p1.M * p2.M < 0)
+                {
+                    lCrossings.Add(Tuple.Create(p1.M / (p1.M - p2.M), new MN_Result_Container(p1.Momentdirection, Helper.Interpolate(p1.M, p2.M, 0, p1.N, p2.N), 0, p1.Bemessung)));
+                }
+                lCurve.Add(p1);
+                lCurve.AddRange(lCrossings.OrderBy(c => c.Item1).Select(c => c.Item2));
+            }
+            return lCurve;
         }
 
         private static Dictionary<int, List<MN_Result_Container>>[] NewBetaArray()
@@ -144,7 +211,8 @@ namespace RALDATIA.MNInteraction
         /// The spring model of load case aLc for transformation parameter aBeta: one tension spring
         /// per bolt row and one compression spring per compression flange, ordered from the top
         /// down, lever arms measured from the beam axis (positive upwards), and the column web
-        /// panel in shear.
+        /// panel in shear. The column web in tension and compression of a row is reduced for the
+        /// shear the web panel of a joint configuration carries there (Get_RowReduction).
         /// </summary>
         private MNInfoContainer gk(int aLc, double aBeta)
         {
@@ -153,10 +221,11 @@ namespace RALDATIA.MNInteraction
             for (int i = 0; i < P1SpacingCount; i++)
             {
                 var lComponents = new List<ComponentContainer>();
+                double lLeverarm = lZ[i] - h_z_N;
                 if (IsBeCo)
                 {
                     lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.CFB, F_CFB_Rd[i], k_4_CFB[i], i, ColumnFlangeInBending_Group[i].Select(g => g.F_PlB_Rd)));
-                    lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.CWT, F_CWT_Rd[i][aLc], k_3_CWT[i], i, ColumnWebInTension_Group[i][aLc].Select(g => g.ColumnWebInTensionResistance)));
+                    lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.CWT, F_CWT_Rd[i][aLc] * Get_RowReduction(aLc, lLeverarm), k_3_CWT[i], i, ColumnWebInTension_Group[i][aLc].Select(g => g.ColumnWebInTensionResistance)));
                 }
                 else
                 {
@@ -166,7 +235,6 @@ namespace RALDATIA.MNInteraction
                 lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.EPB, F_EPB1_Rd[i], k_5_EPB1[i], i, EndPlate1Bending_Group[i].Select(g => g.F_PlB_Rd)));
                 lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.BWT, F_BWT1_Rd[i], double.PositiveInfinity, i, F_BWT1_Group_Rd[i]));
                 lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.BT, BoltPattern.n2i[i] * F_t_Rd_Bolt, k_10_BT[i], i));
-                double lLeverarm = lZ[i] - h_z_N;
                 lSprings.Add(Tuple.Create(lLeverarm, new SpringContainer(true, lLeverarm, lComponents, IndexStep)));
             }
 
@@ -182,7 +250,7 @@ namespace RALDATIA.MNInteraction
                     CompressionComponents__1[i].DesignResistance, CompressionComponents__1[i].InitialStiffness, nTension));
                 if (IsBeCo)
                 {
-                    lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.CWC, F_CWC_Rd[aLc][i], k_2[aLc][i], nTension));
+                    lComponents.Add(new ComponentContainer(ComponentContainer.EComponents.CWC, F_CWC_Rd[aLc][i] * Get_RowReduction(aLc, lLeverarm), k_2[aLc][i], nTension));
                 }
                 lSprings.Add(Tuple.Create(lLeverarm, new SpringContainer(false, lLeverarm, lComponents, IndexStep)));
             }

@@ -22,6 +22,31 @@ namespace RALDATIA.Tests
             Assert.Contains("utilisation = ", output);
         }
 
+        // Weak bolts make rows brittle: 5.6 with a 15 mm plate in hogging only, so the resistance
+        // takes the ductile curves; 6.8 with a 25 mm plate in both directions, where the hogging
+        // non-ductile branch must run the way of the ductile one to be merged.
+        [Theory]
+        [InlineData("0.015", "BC_5_6")]
+        [InlineData("0.025", "BC_6_8")]
+        public void MnJobEndsWithBrittleBoltRows(string aPlateT, string aBoltClass)
+        {
+            string output;
+            Assert.Equal(0, TestPaths.RunJob(out output, "mn", TestPaths.Variant("mn.txt", new[] { "plate.t", "bolts.class" },
+                "plate.t = " + aPlateT, "bolts.class = " + aBoltClass)));
+            Assert.Contains("utilisation = ", output);
+        }
+
+        // Interpolated between the diagram's crossings of the axes: without normal force the
+        // moment at N = 0, 100 / 120.52 kNm.
+        [Fact]
+        public void MnJobInterpolatesBetweenTheAxisPoints()
+        {
+            string output;
+            Assert.Equal(0, TestPaths.RunJob(out output, "mn", TestPaths.Variant("mn.txt", new[] { "mnInteraction" }, "mnInteraction = interpolate")));
+            Assert.Contains("  120520 0 Shear", output);
+            Assert.Contains("M_Rd = 120520, N_Rd = 0, utilisation = 0.830", output);
+        }
+
         [Fact]
         public void MnEc3JobGivesTheThreeDiagrams()
         {
@@ -38,6 +63,33 @@ namespace RALDATIA.Tests
             string output;
             Assert.Equal(0, TestPaths.RunJob(out output, "jointconfig", TestPaths.Example("jointconfig.txt")));
             Assert.Contains("utilisation of the configuration", output);
+        }
+
+        // The web panel takes the row forces of both connections only when they balance the
+        // column shears within 1 N: 25 mm plates and one beam alone, where the iterated
+        // resistance point misses N = 0 by a few N; a column shear passing through, which takes
+        // V_c2 = -V_c1 and lessens the panel shear by V_c1 (EN 1993-1-8 5.3(3): 103.21 - 50 kN);
+        // opposite beam moments, whose stiffness rows (one side sagging) must balance as well.
+        [Theory]
+        [InlineData("V_wp,Ed = 286667", "right.plate.t = 0.025", "left.plate.t = 0.025", "right.lc1.M_other = 0", "left.lc1.M_b = 0")]
+        [InlineData("V_wp,Ed = 53210", "right.lc1.V_c1 = 50e3", "left.lc1.V_c1 = 50e3")]
+        [InlineData("V_wp,Ed = 767397", "right.lc1.M_other = -60e3", "left.lc1.M_b = -60e3")]
+        public void JointConfigJobBalancesTheWebPanel(string aExpected, params string[] aLines)
+        {
+            string output;
+            Assert.Equal(0, TestPaths.RunJob(out output, "jointconfig", TestPaths.Variant("jointconfig.txt", new string[0], aLines)));
+            Assert.Contains(aExpected, output);
+        }
+
+        // Each pass of the configuration reduces the column web of the rows for the panel's shear
+        // of the last one: with 90 against 30 kNm the right connection takes 0.672, not the 0.607
+        // of its own check.
+        [Fact]
+        public void JointConfigPassesReduceTheColumnWebForThePanelShear()
+        {
+            string output;
+            Assert.Equal(0, TestPaths.RunJob(out output, "jointconfig", TestPaths.Variant("jointconfig.txt", new string[0], "right.lc1.M_other = 30e3", "left.lc1.M_b = 30e3")));
+            Assert.Contains("connections 0.672", output);
         }
 
         [Fact]

@@ -6,16 +6,15 @@ namespace RALDATIA.Eurocode.JointCalc
 {
     /// <summary>
     /// The M-N state of a frame joint in a joint configuration: per load case the load factor of
-    /// the connection and of the column web panel, the row forces at resistance and at the elastic
-    /// moment, and what the configuration hands back (web panel shear, row factors, panel
-    /// stiffness). Calc_JointConfig_MN_Helper reads and sets it; a joint that computes an M-N
+    /// the connection and of the column web panel, the row forces at resistance and at the load,
+    /// and what the configuration hands back (web panel shear, row factors, panel stiffness). Calc_JointConfig_MN_Helper reads and sets it; a joint that computes an M-N
     /// resistance fills it in Iterate_MN_Resistance.
     /// </summary>
     public abstract partial class CCalc_FrameJoint
     {
         private readonly Dictionary<int, double> fV_wp_Ed = new Dictionary<int, double>();
         private readonly Dictionary<int, double> fS_sp_act = new Dictionary<int, double>();
-        private readonly Dictionary<int, List<Tuple<double, double, double>>> fRowFactors = new Dictionary<int, List<Tuple<double, double, double>>>();
+        private readonly Dictionary<int, Dictionary<double, double>> fRowReductions = new Dictionary<int, Dictionary<double, double>>();
         private readonly Dictionary<string, Dictionary<int, double>> fCustVals = new Dictionary<string, Dictionary<int, double>>();
 
         /// <summary>Load factor of the connection (resistance over load); after the configuration's
@@ -31,7 +30,7 @@ namespace RALDATIA.Eurocode.JointCalc
         /// <summary>Row forces of the connection at its resistance.</summary>
         public Dictionary<int, CCalcHelper_S_J_ResultPoint> M_N_Result_con = new Dictionary<int, CCalcHelper_S_J_ResultPoint>();
 
-        /// <summary>Row forces at the elastic moment, for the stiffness.</summary>
+        /// <summary>Row forces at the load of the load case, for the stiffness.</summary>
         public Dictionary<int, CCalcHelper_S_J_ResultPoint> Stiffness_Result = new Dictionary<int, CCalcHelper_S_J_ResultPoint>();
 
         /// <summary>The component rows of the connection.</summary>
@@ -69,10 +68,33 @@ namespace RALDATIA.Eurocode.JointCalc
 
         /// <summary>
         /// Row factors of the web panel for each row: (z, V_wc,wp / V_wp,max, V_wc,b / V_wp,max).
+        /// Each row keeps the reduction of its column web for the panel's shear, as
+        /// CCalcHelper_ShearPanel.loadfactors_converged takes it, 1 / sqrt(1 + 1.3 (V_wc,wp /
+        /// V_wc,b)²); from the second pass on half way from the last one, so that the passes
+        /// settle on the fixed point instead of swinging between two states.
         /// </summary>
         public void Set_lambda_MN_con(int aLc, List<Tuple<double, double, double>> aRowFactors)
         {
-            fRowFactors[aLc] = aRowFactors;
+            Dictionary<double, double> lLast;
+            fRowReductions.TryGetValue(aLc, out lLast);
+            Dictionary<double, double> lReductions = new Dictionary<double, double>();
+            foreach (Tuple<double, double, double> lRow in aRowFactors)
+            {
+                double lReduction = 1 / Math.Sqrt(1 + 1.3 * Math.Pow(lRow.Item2 / lRow.Item3, 2));
+                lReductions[lRow.Item1] = lLast != null && lLast.ContainsKey(lRow.Item1) ? (lLast[lRow.Item1] + lReduction) / 2 : lReduction;
+            }
+            fRowReductions[aLc] = lReductions;
+        }
+
+        /// <summary>
+        /// Reduction of the column web at row aZ for the shear of the web panel (Set_lambda_MN_con);
+        /// 1 before the configuration has handed over row factors.
+        /// </summary>
+        protected double Get_RowReduction(int aLc, double aZ)
+        {
+            Dictionary<double, double> lReductions;
+            double lReduction;
+            return fRowReductions.TryGetValue(aLc, out lReductions) && lReductions.TryGetValue(aZ, out lReduction) ? lReduction : 1;
         }
 
         public void Set_V_wp_Ed(int aLc, double aValue)
