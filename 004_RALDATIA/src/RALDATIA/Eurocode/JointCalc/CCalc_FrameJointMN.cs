@@ -7,8 +7,9 @@ namespace RALDATIA.Eurocode.JointCalc
     /// <summary>
     /// The M-N state of a frame joint in a joint configuration: per load case the load factor of
     /// the connection and of the column web panel, the row forces at resistance and at the load,
-    /// and what the configuration hands back (web panel shear, row factors, panel stiffness). Calc_JointConfig_MN_Helper reads and sets it; a joint that computes an M-N
-    /// resistance fills it in Iterate_MN_Resistance.
+    /// and what the configuration hands back (web panel shear, row factors, panel stiffness).
+    /// Calc_JointConfig_MN_Helper reads and sets it; a joint that computes an M-N resistance fills
+    /// it in Iterate_MN_Resistance.
     /// </summary>
     public abstract partial class CCalc_FrameJoint
     {
