@@ -127,25 +127,31 @@ namespace App.Start
         }
 
         /// <summary>
-        /// Data check and preparation, then the load cases when the data holds no error; writes
-        /// the messages and, after a calculation, the report. 1 when the data check failed, 3 when
-        /// the calculation reported errors.
+        /// Data check and preparation, then the load cases when the data holds no error. 1 when the
+        /// data check failed, 3 when the calculation reported errors, else 0.
+        /// </summary>
+        public static int Run(CCalc_Joint aJoint)
+        {
+            aJoint.CalcDesignParameters();
+            if (aJoint.Messages.HasMsgs(EMsgType.Error))
+                return 1;
+            return aJoint.CalcDesignResistances() ? 0 : 3;
+        }
+
+        /// <summary>
+        /// Runs the check (Run) and writes the messages and, after a calculation, the report; the
+        /// exit code is Run's.
         /// </summary>
         public static int Calculate(CCalc_Joint aJoint, TextWriter aOut)
         {
             CTextDocumentOutput report = new CTextDocumentOutput(aOut);
-            aJoint.CalcDesignParameters();
-            bool dataOk = !aJoint.Messages.HasMsgs(EMsgType.Error);
-            bool calcOk = false;
-            if (dataOk)
-            {
-                calcOk = aJoint.CalcDesignResistances();
+            int code = Run(aJoint);
+            if (code != 1)
                 aJoint.Output(report, EOutputSection.All);
-            }
             report.AddHeading("Messages");
             aJoint.Messages.Output(report, "");
             report.Flush();
-            return !dataOk ? 1 : calcOk ? 0 : 3;
+            return code;
         }
     }
 }

@@ -110,21 +110,19 @@ namespace App.Start
         }
 
         /// <summary>
-        /// Runs a joint check and writes its report and its messages. 1 when the data check stopped
-        /// it, 3 when the calculation reported errors.
+        /// Runs a joint check (CJobHelper.Run) and writes its report and its messages; the exit
+        /// code is Run's.
         /// </summary>
         internal static int Report(CCalc_FrameJoint aCalc, TextWriter aOut)
         {
-            aCalc.CalcDesignParameters();
-            bool dataOk = !aCalc.Messages.HasMsgs(EMsgType.Error);
-            bool calcOk = aCalc.CalcDesignResistances();
+            int code = CJobHelper.Run(aCalc);
             CTextDocumentOutput report = new CTextDocumentOutput(aOut);
             if (aCalc.MainResults.Count > 0)
                 aCalc.Output(report, EOutputSection.All);
             report.Flush();
             foreach (CMsg msg in aCalc.Messages.GetMsgList())
                 aOut.WriteLine(msg.MsgType + ": " + msg);
-            return !dataOk ? 1 : calcOk ? 0 : 3;
+            return code;
         }
     }
 }
