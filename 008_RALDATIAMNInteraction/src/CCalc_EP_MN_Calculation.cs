@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RALDATIA.Library.Units;
+using RALDATIA.Library.Vector;
 using RALDATIA.Eurocode.Components;
 using RALDATIA.Eurocode.JointCalc;
 
@@ -42,13 +43,19 @@ namespace RALDATIA.MNInteraction
         /// <summary>
         /// The spring model, the diagrams and the resistance of load case aLc; again in each pass of
         /// a joint configuration, with the column web rows the web panel's shear leaves (gk).
+        /// Returns the resistance on the load ray with its spring forces, which an interpolated
+        /// resistance (Joint_Rd) does not carry.
         /// </summary>
-        private void CalculateMN(int aLc)
+        private MN_Result_Container CalculateMN(int aLc)
         {
             int iBeta = BetaIndex(aLc);
             MNInfoContainer lJoint = gk(aLc, iBeta);
             jointsBeta[aLc] = new List<MNInfoContainer> { lJoint };
-            elasticPoints = lJoint.SpringContainers.Select(s => s.Leverarm).Distinct().OrderBy(z => z).ToList();
+            // The rotation points of the non-ductile branches: the springs' lever arms and ten
+            // steps between each two, so that the branch's points follow its curve.
+            List<double> lLevers = lJoint.SpringContainers.Select(s => s.Leverarm).Distinct().OrderBy(z => z).ToList();
+            elasticPoints = lLevers.Take(lLevers.Count - 1).SelectMany((z, i) => Enumerable.Range(0, 10).Select(k => z + (lLevers[i + 1] - z) * k / 10))
+                .Concat(new[] { lLevers[lLevers.Count - 1] }).ToList();
 
             if (MN_Limits_Ductile_Beta == null)
             {
@@ -62,8 +69,9 @@ namespace RALDATIA.MNInteraction
             // Ductile and non-ductile branches run from compression to tension (the hogging
             // non-ductile one, whose rotation point rises, is turned round, as
             // InterpolateElasticPoint reads it); the non-ductile branch replaces the ductile
-            // points it spans. Each curve is the hogging branch reversed, then the sagging branch,
-            // so it runs round the diagram once.
+            // points between the rays through its ends, on which the ductile branch gets a point.
+            // Each curve is the hogging branch reversed, then the sagging branch, so it runs round
+            // the diagram once.
             List<MN_Result_Container> lDuctileHog = CalculateDuctileBeCoList(aLc, lJoint, CalculateDuctileLimits(lJoint, MN_Result_Container.momentdirection.hogging), double.NaN);
             List<MN_Result_Container> lDuctileSag = CalculateDuctileBeCoList(aLc, lJoint, CalculateDuctileLimits(lJoint, MN_Result_Container.momentdirection.sagging), double.NaN);
             List<MN_Result_Container> lNonDuctileHog = CalculateNonDuctileBeCoList(aLc, lJoint, CalculateNonDuctileLimits(aLc, lJoint, MN_Result_Container.momentdirection.hogging), double.NaN);
@@ -74,7 +82,8 @@ namespace RALDATIA.MNInteraction
             List<MN_Result_Container> lNonDuctileSag = CalculateNonDuctileBeCoList(aLc, lJoint, CalculateNonDuctileLimits(aLc, lJoint, MN_Result_Container.momentdirection.sagging), double.NaN);
             List<MN_Result_Container> lDuctile = addTogehterCompressionTension(lDuctileHog, lDuctileSag);
             List<MN_Result_Container> lNonDuctile = lNonDuctileHog == null && lNonDuctileSag == null ? null : addTogehterCompressionTension(lNonDuctileHog, lNonDuctileSag);
-            List<MN_Result_Container> lFinal = addTogehterCompressionTension(Helper.GetResFromDuctNonDuct(lDuctileHog, lNonDuctileHog), Helper.GetResFromDuctNonDuct(lDuctileSag, lNonDuctileSag));
+            List<MN_Result_Container> lFinal = addTogehterCompressionTension(Helper.GetResFromDuctNonDuct(WithRayPoints(lDuctileHog, Ends(lNonDuctileHog)), lNonDuctileHog),
+                Helper.GetResFromDuctNonDuct(WithRayPoints(lDuctileSag, Ends(lNonDuctileSag)), lNonDuctileSag));
 
             // The column web in shear cuts the diagram where it governs.
             List<MN_Result_Container> lCWS = CalculateCWSLimits(lJoint, lDuctile, aLc);
@@ -82,16 +91,19 @@ namespace RALDATIA.MNInteraction
             MN_Limits_Ductile_Beta[iBeta][aLc] = lDuctile;
             MN_Limits_NonDuctile_Beta[iBeta][aLc] = lNonDuctile;
             MN_Limits_CWS_Beta[iBeta][aLc] = lCWS;
-            MN_Final[aLc] = WithAxisPoints(lCWS.Count > 1 ? Helper.Intersector(new List<List<MN_Result_Container>> { lFinal, lCWS }) : lFinal);
+            MN_Final[aLc] = WithAxisPoints(lCWS.Count > 1 ? Intersect(lFinal, lCWS) : lFinal);
             MN_Final_Beta[iBeta][aLc] = MN_Final[aLc];
             MN_EC3_Beta[iBeta][aLc] = new MN_EC3(MNInteractionConsideration, tableH[aLc], -M_Rd_rev[aLc], lJoint, lDuctile).MN_Limits_Combined;
 
             // The resistance along the load ray, reduced for the column web in shear when that
             // governs. CalculateMNResistance builds the elastic branches of both bending
-            // directions, so the non-ductile curves are taken only when both have brittle springs.
+            // directions; where only one has brittle springs, the load's direction decides: its
+            // non-ductile branch where the ray meets it, else the ductile curves.
             MN_ConsiderationForLC[aLc] = MNInteractionConsideration;
-            MN_Result_Container lRd = CalculateJointResistance(lJoint, lNonDuctileHog != null && lNonDuctileSag != null
-                ? MN_Result_Container.Bemessungsverfahren.elastisch : MN_Result_Container.Bemessungsverfahren.plastisch, aLc);
+            MN_Result_Container lRd = lNonDuctileHog != null && lNonDuctileSag != null
+                ? CalculateJointResistance(lJoint, MN_Result_Container.Bemessungsverfahren.elastisch, aLc)
+                : (M_b_Ed(aLc) >= 0 ? lNonDuctileHog : lNonDuctileSag) != null ? NonDuctileResistance(lJoint, aLc) : null;
+            lRd = lRd ?? CalculateJointResistance(lJoint, MN_Result_Container.Bemessungsverfahren.plastisch, aLc);
             if (IsBeCo && lRd.F_springRd != null)
             {
                 MN_Result_Container lShear = CalculateJointResistance(lJoint, MN_Result_Container.Bemessungsverfahren.Shear, aLc, lRd);
@@ -100,14 +112,39 @@ namespace RALDATIA.MNInteraction
                     lRd = lShear;
                 }
             }
+            Joint_Rd[aLc] = lRd;
             if (MNInteractionConsideration == CCalc_FrameJoint.MNInteractionConsiderationType.interpolate)
             {
                 // The interpolated point carries no utilisation: the larger of the axial and the
                 // bending ratio, as the summary of the report takes it.
-                lRd = InterpolateResult(new Tuple<double, double>(M_b_Ed(aLc), -N_b_Ed(aLc)), MN_Final[aLc], false, lRd.Utilization);
-                lRd.SetUtilization(Math.Max(N_b_Ed(aLc) == 0 ? 0 : Math.Abs(N_b_Ed(aLc) / lRd.N), M_b_Ed(aLc) == 0 ? 0 : Math.Abs(M_b_Ed(aLc) / lRd.M)));
+                Joint_Rd[aLc] = InterpolateResult(new Tuple<double, double>(M_b_Ed(aLc), -N_b_Ed(aLc)), MN_Final[aLc], false, lRd.Utilization);
+                Joint_Rd[aLc].SetUtilization(Math.Max(N_b_Ed(aLc) == 0 ? 0 : Math.Abs(N_b_Ed(aLc) / Joint_Rd[aLc].N), M_b_Ed(aLc) == 0 ? 0 : Math.Abs(M_b_Ed(aLc) / Joint_Rd[aLc].M)));
             }
-            Joint_Rd[aLc] = lRd;
+            return lRd;
+        }
+
+        /// <summary>
+        /// The point of the non-ductile branch of the load's bending direction on the load ray,
+        /// as CalculateMNResistance iterates it; null where the ray passes beside the branch.
+        /// </summary>
+        private MN_Result_Container NonDuctileResistance(MNInfoContainer aJoint, int aLc)
+        {
+            MN_Result_Container.momentdirection lDirection = M_b_Ed(aLc) >= 0 ? MN_Result_Container.momentdirection.hogging : MN_Result_Container.momentdirection.sagging;
+            double lStart = 0, lEnd = 0, x, lAlpha;
+            MN_Result_Container lRd;
+            if (M_b_Ed(aLc) == 0 && N_b_Ed(aLc) == 0)
+            {
+                return null;
+            }
+            CalculateBoundaryPoints(ref lStart, ref lEnd, double.NaN, aLc, aJoint, lDirection, MN_Result_Container.Bemessungsverfahren.elastisch);
+            if (!IterateResistance(out lRd, NormalizeAngle(Math.Atan2(-N_b_Ed(aLc), M_b_Ed(aLc))), out x, out lAlpha, double.NaN, aLc, aJoint, lDirection,
+                MN_Result_Container.Bemessungsverfahren.elastisch, lStart, lStart, lEnd, lEnd))
+            {
+                return null;
+            }
+            lRd.SetUtilization(Math.Abs(M_b_Ed(aLc)) > 1.0 ? Math.Abs(M_b_Ed(aLc) / lRd.M) : Math.Abs(N_b_Ed(aLc) / lRd.N));
+            lRd.SetZRd(Get_z_eq(M_b_Ed(aLc)));
+            return lRd;
         }
 
         /// <summary>
@@ -117,7 +154,7 @@ namespace RALDATIA.MNInteraction
         /// </summary>
         public override void Iterate_MN_Resistance(int aLc)
         {
-            CalculateMN(aLc);
+            MN_Result_Container lForcesRd = CalculateMN(aLc);
             MN_Result_Container lRd = Joint_Rd[aLc];
             double lLambda = lRd.Utilization > 0 ? 1 / lRd.Utilization : double.PositiveInfinity;
             lambda_MN_con[aLc] = lLambda;
@@ -146,11 +183,12 @@ namespace RALDATIA.MNInteraction
             // Row forces at the resistance, compression positive as CCalcHelper_S_J_ResultPoint
             // counts them; the sagging points were worked out on the reversed joint, whose springs
             // run the other way. They are brought onto the load ray at the resistance: a point cut
-            // by the column web in shear keeps the forces of the uncut one, and the iteration meets
-            // the ray only to 0.001°, so the forces miss the normal force by a few N, more than the
-            // web panel's balance allows; the compression row that carries most takes that.
-            MNInfoContainer lSide = lRd.Momentdirection == MN_Result_Container.momentdirection.sagging ? lJoint.ReversedJoint : lJoint;
-            double[] lF = (lRd.F_springRd ?? new double[0]).Select(f => -f).ToArray();
+            // by the column web in shear keeps the forces of the uncut one, an interpolated one
+            // takes those of the point on the load ray, and the iteration meets the ray only to
+            // 0.001°, so the forces miss the normal force by a few N, more than the web panel's
+            // balance allows; the compression row that carries most takes that.
+            MNInfoContainer lSide = lForcesRd.Momentdirection == MN_Result_Container.momentdirection.sagging ? lJoint.ReversedJoint : lJoint;
+            double[] lF = (lForcesRd.F_springRd ?? new double[0]).Select(f => -f).ToArray();
             if (lF.Length > 0)
             {
                 double lM = -lF.Select((f, i) => f * lSide.SpringContainers[i].Leverarm).Sum();
@@ -200,6 +238,61 @@ namespace RALDATIA.MNInteraction
                 lCurve.AddRange(lCrossings.OrderBy(c => c.Item1).Select(c => c.Item2));
             }
             return lCurve;
+        }
+
+        /// <summary>
+        /// The inner one of two curves, from Helper.Intersector. Its slicing takes one point of
+        /// each curve at least between two crossings, so each curve gets a point on the ray through
+        /// each point of the other first; those that the result keeps lie on its straight segments
+        /// and are left out again.
+        /// </summary>
+        private static List<MN_Result_Container> Intersect(List<MN_Result_Container> aCurve1, List<MN_Result_Container> aCurve2)
+        {
+            HashSet<MN_Result_Container> lAdded = new HashSet<MN_Result_Container>();
+            List<MN_Result_Container> lCurve1 = WithRayPoints(aCurve1, aCurve2, lAdded);
+            List<MN_Result_Container> lCurve2 = WithRayPoints(aCurve2, aCurve1, lAdded);
+            return Helper.Intersector(new List<List<MN_Result_Container>> { lCurve1, lCurve2 }).Where(p => !lAdded.Contains(p)).ToList();
+        }
+
+        /// <summary>
+        /// aCurve with a point on each of its segments that the ray through a point of aOther
+        /// crosses, unless it meets a point of aCurve there already; aAdded collects them.
+        /// </summary>
+        private static List<MN_Result_Container> WithRayPoints(List<MN_Result_Container> aCurve, IEnumerable<MN_Result_Container> aOther, HashSet<MN_Result_Container> aAdded = null)
+        {
+            List<MN_Result_Container> lCurve = new List<MN_Result_Container>();
+            for (int i = 0; i < aCurve.Count; i++)
+            {
+                lCurve.Add(aCurve[i]);
+                if (i == aCurve.Count - 1)
+                {
+                    continue;
+                }
+                CVector3D p1 = aCurve[i].ToVec(), p2 = aCurve[i + 1].ToVec();
+                foreach (CVector3D lHit in aOther.Where(o => !OnRay(o, aCurve[i]) && !OnRay(o, aCurve[i + 1]))
+                    .Select(o => RALDATIA.HelperLib.Helper.LineSegmentIntersection(new CVector3D(0, 0, 0), o.ToVec(), p1, p2))
+                    .Where(h => h != null).OrderBy(h => (h - p1).LengthSquared()))
+                {
+                    MN_Result_Container lPoint = new MN_Result_Container(aCurve[i].Momentdirection, lHit.Y, lHit.X, aCurve[i].Bemessung);
+                    aAdded?.Add(lPoint);
+                    lCurve.Add(lPoint);
+                }
+            }
+            return lCurve;
+        }
+
+        /// <summary>
+        /// Whether two points lie on one ray from the origin, to the 0.01° GetResFromDuctNonDuct
+        /// takes.
+        /// </summary>
+        private static bool OnRay(MN_Result_Container a, MN_Result_Container b)
+        {
+            return Math.Abs((a.al_Grad - b.al_Grad + 540) % 360 - 180) <= .01;
+        }
+
+        private static IEnumerable<MN_Result_Container> Ends(List<MN_Result_Container> aCurve)
+        {
+            return aCurve == null ? Enumerable.Empty<MN_Result_Container>() : new[] { aCurve[0], aCurve[aCurve.Count - 1] };
         }
 
         private static Dictionary<int, List<MN_Result_Container>>[] NewBetaArray()

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using RALDATIA.Eurocode.JointCalc;
 using RALDATIA.MNInteraction;
@@ -22,18 +24,49 @@ namespace RALDATIA.Tests
             Assert.Contains("utilisation = ", output);
         }
 
-        // Weak bolts make rows brittle: 5.6 with a 15 mm plate in hogging only, so the resistance
-        // takes the ductile curves; 6.8 with a 25 mm plate in both directions, where the hogging
-        // non-ductile branch must run the way of the ductile one to be merged.
+        // 6.8 bolts make the rows brittle in both bending directions: each direction's
+        // non-ductile branch replaces the ductile points between the rays through its ends, and
+        // the column web in shear cuts the result, so the diagram runs once round.
         [Theory]
-        [InlineData("0.015", "BC_5_6")]
-        [InlineData("0.025", "BC_6_8")]
-        public void MnJobEndsWithBrittleBoltRows(string aPlateT, string aBoltClass)
+        [InlineData("0.020")]
+        [InlineData("0.030")]
+        [InlineData("0.040")]
+        public void MnJobsEndWithBrittleBoltRows(string aPlateT)
+        {
+            string input = TestPaths.Variant("mn.txt", new[] { "plate.t", "bolts.class" }, "plate.t = " + aPlateT, "bolts.class = BC_6_8");
+            string output;
+            Assert.Equal(0, TestPaths.RunJob(out output, "mnec3", input));
+            Assert.Equal(0, TestPaths.RunJob(out output, "mn", input));
+            foreach (int lc in new[] { 0, 1 })
+            {
+                Assert.Contains("load case " + lc + ": M_Ed = ", output);
+                List<double> steps = AngleSteps(output, lc);
+                Assert.All(steps, step => Assert.True(step <= 0));
+                Assert.Equal(-360, steps.Sum(), 6);
+            }
+        }
+
+        // 5.6 bolts with a 15 mm plate are brittle in hogging only: the hogging load case's
+        // resistance lies on the non-ductile branch (92.01 kNm at N = 0), not on the ductile
+        // curves beyond it (99.17 kNm).
+        [Fact]
+        public void MnJobTakesTheNonDuctileBranchOfTheLoadsDirection()
         {
             string output;
-            Assert.Equal(0, TestPaths.RunJob(out output, "mn", TestPaths.Variant("mn.txt", new[] { "plate.t", "bolts.class" },
-                "plate.t = " + aPlateT, "bolts.class = " + aBoltClass)));
-            Assert.Contains("utilisation = ", output);
+            Assert.Equal(0, TestPaths.RunJob(out output, "mn", TestPaths.Variant("mn.txt", new[] { "plate.t", "bolts.class" }, "plate.t = 0.015", "bolts.class = BC_5_6")));
+            Assert.Contains("  92013 0 elastisch", output);
+            Assert.Contains("load case 0: M_Ed = 100000, N_Ed = 0, M_Rd = 92016, N_Rd = -1, utilisation = 1.087", output);
+        }
+
+        /// <summary>
+        /// The turns from each point of a load case's diagram to the next, the last to the first,
+        /// in degrees.
+        /// </summary>
+        private static List<double> AngleSteps(string aOutput, int aLc)
+        {
+            List<double> angles = aOutput.Split('\n').SkipWhile(l => !l.StartsWith("load case " + aLc + ": M-N interaction diagram")).Skip(1)
+                .TakeWhile(l => l.StartsWith("  ")).Select(l => l.Split(' ')).Select(p => Math.Atan2(double.Parse(p[3], CultureInfo.InvariantCulture), double.Parse(p[2], CultureInfo.InvariantCulture)) * 180 / Math.PI).ToList();
+            return angles.Select((a, i) => ((angles[(i + 1) % angles.Count] - a) % 360 + 540) % 360 - 180).ToList();
         }
 
         // Interpolated between the diagram's crossings of the axes: without normal force the
@@ -63,6 +96,16 @@ namespace RALDATIA.Tests
             string output;
             Assert.Equal(0, TestPaths.RunJob(out output, "jointconfig", TestPaths.Example("jointconfig.txt")));
             Assert.Contains("utilisation of the configuration", output);
+        }
+
+        // An interpolated resistance carries no row forces: the web panel takes those of the
+        // resistance on the load ray.
+        [Fact]
+        public void JointConfigJobRunsWithInterpolatedResistances()
+        {
+            string output;
+            Assert.Equal(0, TestPaths.RunJob(out output, "jointconfig", TestPaths.Variant("jointconfig.txt", new string[0], "right.mnInteraction = interpolate", "left.mnInteraction = interpolate")));
+            Assert.Contains("load case 0: utilisation of the configuration", output);
         }
 
         // The web panel takes the row forces of both connections only when they balance the
