@@ -100,9 +100,15 @@ namespace RALDATIA.MNInteraction
             // directions; where only one has brittle springs, the load's direction decides: its
             // non-ductile branch where the ray meets it, else the ductile curves.
             MN_ConsiderationForLC[aLc] = MNInteractionConsideration;
-            MN_Result_Container lRd = lNonDuctileHog != null && lNonDuctileSag != null
-                ? CalculateJointResistance(lJoint, MN_Result_Container.Bemessungsverfahren.elastisch, aLc)
-                : (M_b_Ed(aLc) >= 0 ? lNonDuctileHog : lNonDuctileSag) != null ? NonDuctileResistance(lJoint, aLc) : null;
+            MN_Result_Container lRd = null;
+            if (lNonDuctileHog != null && lNonDuctileSag != null)
+            {
+                lRd = CalculateJointResistance(lJoint, MN_Result_Container.Bemessungsverfahren.elastisch, aLc);
+            }
+            else if ((M_b_Ed(aLc) >= 0 ? lNonDuctileHog : lNonDuctileSag) != null)
+            {
+                lRd = NonDuctileResistance(lJoint, aLc);
+            }
             lRd = lRd ?? CalculateJointResistance(lJoint, MN_Result_Container.Bemessungsverfahren.plastisch, aLc);
             if (IsBeCo && lRd.F_springRd != null)
             {
@@ -117,8 +123,9 @@ namespace RALDATIA.MNInteraction
             {
                 // The interpolated point carries no utilisation: the larger of the axial and the
                 // bending ratio, as the summary of the report takes it.
-                Joint_Rd[aLc] = InterpolateResult(new Tuple<double, double>(M_b_Ed(aLc), -N_b_Ed(aLc)), MN_Final[aLc], false, lRd.Utilization);
-                Joint_Rd[aLc].SetUtilization(Math.Max(N_b_Ed(aLc) == 0 ? 0 : Math.Abs(N_b_Ed(aLc) / Joint_Rd[aLc].N), M_b_Ed(aLc) == 0 ? 0 : Math.Abs(M_b_Ed(aLc) / Joint_Rd[aLc].M)));
+                MN_Result_Container lInterpolated = InterpolateResult(new Tuple<double, double>(M_b_Ed(aLc), -N_b_Ed(aLc)), MN_Final[aLc], false, lRd.Utilization);
+                lInterpolated.SetUtilization(Math.Max(N_b_Ed(aLc) == 0 ? 0 : Math.Abs(N_b_Ed(aLc) / lInterpolated.N), M_b_Ed(aLc) == 0 ? 0 : Math.Abs(M_b_Ed(aLc) / lInterpolated.M)));
+                Joint_Rd[aLc] = lInterpolated;
             }
             return lRd;
         }
