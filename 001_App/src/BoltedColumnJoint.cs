@@ -704,7 +704,7 @@ namespace App
         summary.AddRow(new object[] { Translated(25429), ResourceLoader.GetString(31898), CUnts.GetFormattedValuePlusUnit(EUnit.Force, patchLoadingResistance) });
         summary.AddRow(new object[0]);
         summary.AddRow(new object[] { Translated(5779), ResourceLoader.GetString(2794),
-          CUnts.GetFormattedValuePlusUnit(EUnit.Moment, shearResistance.ContainsKey(0) ? shearResistance[0] : shearResistance[1]) });
+          CUnts.GetFormattedValuePlusUnit(EUnit.Force, shearResistance[Lcs.Keys[0]]) });
 
         aOutput.AddHeading(Translated(18138));
         aOutput.AddText(Translated(30221));
