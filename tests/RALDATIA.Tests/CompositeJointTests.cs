@@ -53,6 +53,14 @@ namespace RALDATIA.Tests
             Assert.Contains("TXT-2794\t=\t388.56 kN", output);
         }
 
+        // Without an uninterrupted column there are no web rows; the table starts at the beam flange.
+        [Fact]
+        public void SingleSidedColumnPrintsNoWebRows()
+        {
+            string output = Run("beamcolumncheck", Variant("beamcolumncheck.txt", "jointConfig", "SingleSided"));
+            Assert.Contains("TXT-3701  TXT-3852", output);
+        }
+
         [Fact]
         public void MissingSectionNamesIt()
         {

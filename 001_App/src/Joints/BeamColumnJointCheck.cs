@@ -659,9 +659,10 @@ namespace App.Joints
                                                        WrapType.NoWrap, WrapType.AlwaysWrap
                                                    });
 
-                                // These lookups index the web dictionaries directly, so they throw
-                                // KeyNotFoundException for a flagged case calculated without an
-                                // uninterrupted column.
+                                // The web rows are printed only for cases that have web entries,
+                                // which exist only for a case calculated with an uninterrupted
+                                // column.
+                                if (this.mWebShearResistance.ContainsKey(vLc))
                                 vTa31.AddRow(ResourceLoader.arr(3701),
                                              CLng.TranslateString(CLng.EDest.Language1, ResourceLoader.arr(3319)),
                                              ResourceLoader.arr(3724),
@@ -669,6 +670,7 @@ namespace App.Joints
                                              ResourceLoader.arr(3761),
                                              CUnts.GetFormattedValuePlusUnit(EUnit.Length_mm, this.mWebShearStiffness[vLc]));
 
+                                if (this.mWebCompressionResistance.ContainsKey(vLc))
                                 vTa31.AddRow("",
                                              CLng.TranslateString(CLng.EDest.Language1, ResourceLoader.arr(3368)),
                                              ResourceLoader.arr(3788),
@@ -676,7 +678,7 @@ namespace App.Joints
                                              ResourceLoader.arr(3825),
                                              CUnts.GetFormattedValuePlusUnit(EUnit.Length_mm, this.mWebCompressionStiffness[vLc]));
 
-                                vTa31.AddRow("",
+                                vTa31.AddRow(this.mWebShearResistance.ContainsKey(vLc) ? "" : ResourceLoader.arr(3701),
                                              CLng.TranslateString(CLng.EDest.Language1, ResourceLoader.arr(3852)),
                                              ResourceLoader.arr(3915),
                                              CUnts.GetFormattedValuePlusUnit(EUnit.Force_kN, this.mBeamFlangeResistance),
