@@ -633,9 +633,8 @@ namespace App.Joints {
               // A case row is written only when both the shear and the tension check exist for
               // that case. Cases with only one of the two are left out entirely.
               if (ShearChecks.ContainsKey(id) && TensionChecks.ContainsKey(id)) {
-                // The raw zero-based id is passed as the first cell, not the one-based number used
-                // in headings.
-                h.AddRow(id,
+                // The one-based number used in headings is passed as the first cell.
+                h.AddRow(id + 1,
                     CUnts.GetFormattedValuePlusUnit(EUnit.Moment, BoltRatios[id]),
                     CUnts.GetFormattedValuePlusUnit(EUnit.Length, ShearRatios[id]),
                     (ShearChecks[id].Passed ? ResourceLoader.arr(5498) + tr(5533) + ResourceLoader.arr(5473) : ResourceLoader.arr(5389) + tr(5420) + ResourceLoader.arr(5473)),
@@ -823,10 +822,10 @@ namespace App.Joints {
           // This closes the level opened at 575 for the whole resistance summary.
           aOutput.DecHeadingLevel();
 
+          // Lcs.Keys[0] is used as the reference case for both final tables, so they are written
+          // only when at least one load case exists.
+          if (Lcs.Keys.Count > 0) {
           aOutput.AddHeading(tr(17997));
-          // Lcs.Keys[0] is used as the reference case for both final tables, so at least one load
-          // case must exist here. The section is written even when HasAnyLoadCase is false, and an
-          // empty Lcs would fail at this point.
           aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(14930), ShearRatiosByRow[Lcs.Keys[0]], CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(5705), ""));
           t = aOutput.AddTable(3, tr(20264));
           t.AddRow(tr(9046), ResourceLoader.arr(20343), CUnts.GetFormattedValuePlusUnit(EUnit.Force, PanelZoneShear));
@@ -863,6 +862,7 @@ namespace App.Joints {
           }
           t.AddRow();
           t.AddRow(tr(5779), ResourceLoader.arr(2794), CUnts.GetFormattedValuePlusUnit(EUnit.Force, CompressionRatiosByRow[Lcs.Keys[0]]));
+          }
 
           // The base class writes its checks after all of this joint's output, so its content
           // always comes last in the section.
