@@ -694,6 +694,19 @@ namespace App.Joints
             foreach (var item in SlabReinforcementA) { _cpnts.Add(item.Value); }
             foreach (var item in SlabReinforcementB) { _cpnts.Add(item.Value); }
 
+            foreach (var item in WebTensionA) { _cpnts.Add(item.Value); }
+            foreach (var item in WebTensionB) { _cpnts.Add(item.Value); }
+            foreach (var item in WebTensionC) { _cpnts.Add(item.Value); }
+            foreach (var item in WebTensionD) { _cpnts.Add(item.Value); }
+            foreach (var item in WebTensionE) { _cpnts.Add(item.Value); }
+            foreach (var item in WebTensionF) { _cpnts.Add(item.Value); }
+            foreach (var item in WebTensionG) { _cpnts.Add(item.Value); }
+            foreach (var item in WebTensionH) { _cpnts.Add(item.Value); }
+            foreach (var item in WebTensionI) { _cpnts.Add(item.Value); }
+            foreach (var item in WebTensionJ) { _cpnts.Add(item.Value); }
+
+            if ((object)BoltsInTension != null) { _cpnts.Add(BoltsInTension); }
+
             return _cpnts.ToArray();
 
         }
