@@ -14,6 +14,15 @@ namespace RALDATIA.Tests
             Assert.Contains(aExpected, CompositeJointTests.Run(aJob, aJob + ".txt"));
         }
 
+        // A 2.5 mm beam web: its shear resistance of 167.89 kN governs the bearing (196.36 kN)
+        [Fact]
+        public void ThinBeamWebGovernsTheShearResistance()
+        {
+            string output = CompositeJointTests.Run("framebolted", CompositeJointTests.Variant("framebolted.txt", "beam",
+                "CIH_Section(IPE 300, 0.150, 0.300, 0.0025, 0.0107, 0.015, 235e6, 360e6, 235e6, 360e6, S235, false)"));
+            Assert.Contains("TXT-30372\tTXT-31606\t=\t167.89 kN", output);
+        }
+
         // F_v,Rd = 0.6 f_ub A / gamma_M2 with the stress area A_s = 245 mm² when the shear plane
         // passes through the thread (94.08 kN), else the shank A = 314 mm² (120.58 kN); 3 bolts.
         [Theory]

@@ -236,14 +236,13 @@ namespace App.Joints
             // gives about 135.7 kN-scale units before conversion, with γM0 = 1.0.
             F_vwp_Rd = A_v*f_y_w_b/Math.Sqrt(3)/gamma_M0;
            
-            // governing resistance - min(shear resistance, bearing resistance, shear block)
-            double[] maxResistance = new double[]{F__v_Rds_Rd ,  F__v_Rdb_Rd , V_eff_Rd};
+            // governing resistance - min(shear resistance, bearing resistance, shear block, web shear)
+            double[] maxResistance = new double[]{F__v_Rds_Rd ,  F__v_Rdb_Rd , V_eff_Rd, F_vwp_Rd};
             // Dictionary.Add throws if the same load case is calculated twice on this instance.
-            // The minimum covers bolt shear, bearing and shear block only; web shear is reported
-            // but does not govern.
+            // The minimum covers bolt shear, bearing, shear block and web shear.
             F_min_Rd.Add(aLc, CMathHelper.MinValue(maxResistance));
             
-            // positioning of the resistance in array shear resistance, bearing resistance or shear block
+            // positioning of the resistance in array shear resistance, bearing resistance, shear block or web shear
             SelectedResistance_i = Array.IndexOf(maxResistance,  F_min_Rd[aLc]) +1 ;
             #endregion
 
@@ -371,8 +370,9 @@ namespace App.Joints
    			
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(51372), F_v_Rd, CUnts.GetUnit(EUnit.kN), ResourceLoader.arr(64454), ResourceLoader.arr(51470)));
                 // F_v_Rd_Calcress and F_b_Rd_Calcress stay null unless DoCalculate ran with a
-                // Right or Left configuration, so this output assumes that.
-                aOutput.AddText(F_v_Rd_Calcress.GetResult("", ResourceLoader.arr(17643)).ToLongString(CLng.EDest.Doc));
+                // Right or Left configuration, so their steps are printed only when present.
+                if (F_v_Rd_Calcress != null)
+                    aOutput.AddText(F_v_Rd_Calcress.GetResult("", ResourceLoader.arr(17643)).ToLongString(CLng.EDest.Doc));
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(30313), A_s, CUnts.GetUnit(EUnit.mm_2), ResourceLoader.arr(64519), ""));
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(30316), A_b, CUnts.GetUnit(EUnit.mm_2), ResourceLoader.arr(64558), ""));
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(30343), f_ub, CUnts.GetUnit(EUnit.N_mm2), ResourceLoader.arr(64607), ""));
@@ -387,8 +387,11 @@ namespace App.Joints
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17043), t_p, CUnts.GetUnit(EUnit.mm), ResourceLoader.arr(64776), ""));
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(30343), f_ub, CUnts.GetUnit(EUnit.N_mm2), ResourceLoader.arr(64607), ""));
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(50758), f_u, CUnts.GetUnit(EUnit.N_mm2), ResourceLoader.arr(64835), ""));
-                aOutput.AddText(F_b_Rd_Calcress.GetResult("", ResourceLoader.arr(18060)).ToLongString(CLng.EDest.Doc));
-                aOutput.AddText(F_b_Rd_Calcress.GetResult("", ResourceLoader.arr(18075)).ToLongString(CLng.EDest.Doc));
+                if (F_b_Rd_Calcress != null)
+                {
+                    aOutput.AddText(F_b_Rd_Calcress.GetResult("", ResourceLoader.arr(18060)).ToLongString(CLng.EDest.Doc));
+                    aOutput.AddText(F_b_Rd_Calcress.GetResult("", ResourceLoader.arr(18075)).ToLongString(CLng.EDest.Doc));
+                }
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(51866), F_b_Rd, CUnts.GetUnit(EUnit.kN), ResourceLoader.arr(64908), ResourceLoader.arr(51470)));
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(2794), F__v_Rdb_Rd, CUnts.GetUnit(EUnit.kN), ResourceLoader.arr(52165), ResourceLoader.arr(51470)));
                 
