@@ -65,6 +65,8 @@ namespace RALDATIA.Tests
         {
             // Util_KT (Table 7.6): (N_1 sin45 + N_3 sin90) / (N_Rd sin45) = (-106.1 - 50) / 499.6
             Assert.Contains("LC1: N_Rd = 706.5 kN, utilisation brace 1+3 = -0.312, brace 2 = 0.212", Run("gapk", 3));
+            // a chord of f_y = 420 MPa: the resistance of 797.9 kN times 0.9 (7.1.1(4))
+            Assert.Contains("LC1: N_Rd = 718.1 kN", Run("gapk", 3, null, "0.010, 0.015, 355e6", "0.010, 0.015, 420e6"));
         }
 
         [Fact]

@@ -224,8 +224,8 @@ namespace App.Joints
 
                 // Both dictionaries are keyed by load case, so Add throws if DoCalculate runs
                 // twice for the same aLc without clearing them first.
-                resistances.Add(aLc, CMathHelper.MinValue(new double[] { __N_CFF_KT, __N_PS }));
-                minimumResistances.Add(aLc, CMathHelper.MinValue(new double[] { __N_CFF_KT, __N_PS }));
+                resistances.Add(aLc, CMathHelper.MinValue(new double[] { __N_CFF_KT, __N_PS }) * ReductionFactorDueToYieldStressAboveS355);
+                minimumResistances.Add(aLc, CMathHelper.MinValue(new double[] { __N_CFF_KT, __N_PS }) * ReductionFactorDueToYieldStressAboveS355);
 
                 // The first brace is checked together with the third brace's force. The second
                 // brace is checked on its own force against the same resistance.
@@ -275,6 +275,9 @@ namespace App.Joints
                     minimumResistances.Add(aLc, __N_BF);
                 }
 
+                resistances[aLc] *= ReductionFactorDueToYieldStressAboveS355;
+                minimumResistances[aLc] *= ReductionFactorDueToYieldStressAboveS355;
+
                 // This reads minimumResistances[aLc], so it throws if neither the gap branch nor
                 // the overlap branch added an entry for this load case.
                 firstBraceUtilisation.Add(aLc, Table_7_15.Util_KT(this.N_1_Ed(aLc), this.N_3_Ed(aLc), this.minimumResistances[aLc], fTheta1, fTheta3));
@@ -294,7 +297,7 @@ namespace App.Joints
             Log.AddResult(new CDoubleRes(ResourceLoader.arr(44460), ResourceLoader.arr(44465), firstBraceUtilisation[aLc], RALDATIA.Library.Units.CUnts.GetUnit(EUnit.Unknown), "", "", ""));
             Log.AddResult(new CDoubleRes(ResourceLoader.arr(44492), ResourceLoader.arr(44497), secondBraceUtilisation[aLc], RALDATIA.Library.Units.CUnts.GetUnit(EUnit.Unknown), "", "", ""));
             // This note is added only when a yield stress above S355 triggered the reduction.
-            // GapKJoint does not multiply its resistances by the factor itself.
+            // GapKJoint multiplies its resistances by the factor before the utilisations are taken.
             if (ReductionDueToYieldStressAboveS355Required)
                 Log.AddResult(new CTextRes(ResourceLoader.arr(44524), "", CLngGui.TranslateString(ResourceLoader.arr(44543)), "", ResourceLoader.arr(44673), ""));
             MainResults.Add(aLc, Log);
@@ -490,7 +493,7 @@ namespace App.Joints
                 resistances.Add(aLc, CMathHelper.MinValue(new double[] { __N_CFF, __N_PS }));
                 minimumResistances.Add(aLc, CMathHelper.MinValue(new double[] { __N_CFF, __N_PS }));
 
-                utilisations.Add(aLc, this.N_1_Ed(aLc) / this.resistances[aLc]);
+                utilisations.Add(aLc, this.N_1_Ed(aLc) / (this.resistances[aLc] * ReductionFactorDueToYieldStressAboveS355));
             }
             else if (fMemberConfig == CCalc_Joint.EMemberConfig.ROOFToHorisontal)
             { // RHS
@@ -542,13 +545,14 @@ namespace App.Joints
                 resistances.Add(aLc, CMathHelper.MinValue(new double[] { __N_CFF, __N_CWF_KT, __N_BF, __N_PS }));
                 minimumResistances.Add(aLc, CMathHelper.MinValue(new double[] { __N_CFF, __N_CWF_KT_ChiRedFactor, __N_BF, __N_PS }));
 
-                // The utilisation is taken before the S355 reduction below, so it reflects the
-                // unreduced resistance.
-                utilisations.Add(aLc, Table_7_6.Util_DY(this.N_1_Ed(aLc), this.resistances[aLc]));
+                // The utilisation is taken before the S355 reduction below, so the factor is
+                // applied to the resistance here.
+                utilisations.Add(aLc, Table_7_6.Util_DY(this.N_1_Ed(aLc), this.resistances[aLc] * ReductionFactorDueToYieldStressAboveS355));
             }
 
             // The yield reduction is applied after the minimum is taken and after the utilisation
-            // is computed. Moving these lines earlier would change the utilisation.
+            // is computed. The utilisations above apply the factor themselves; moving these lines
+            // earlier would apply it twice.
             resistances[aLc] *= ReductionFactorDueToYieldStressAboveS355;
             minimumResistances[aLc] *= ReductionFactorDueToYieldStressAboveS355;
 
