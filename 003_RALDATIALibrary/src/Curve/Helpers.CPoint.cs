@@ -22,9 +22,9 @@ namespace RALDATIA.Library.Curve {
 
     public CPoint this[int Index] {
       get { return fPoints[Index]; }
-      // In the setter, the curve is assigned to the point being replaced, not to the new value, so
-      // the new point is not linked and editing its X or Y will not re-sort the curve.
-      set { fPoints[Index].Curve = this; fPoints[Index] = value; Sort(); }
+      // In the setter, the curve is assigned to the new value, so editing its X or Y will re-sort
+      // the curve.
+      set { value.Curve = this; fPoints[Index] = value; Sort(); }
     }
 
     public CPoint[] Points {
@@ -85,9 +85,8 @@ namespace RALDATIA.Library.Curve {
 
     public void CopyTo(CCurve aCurve) {
       aCurve.CurveType = this.CurveType;
-      // Only the point references are copied, not the points. They are re-parented to aCurve, so
-      // the points end up shared by both curves.
-      aCurve.Points = new List<CPoint>(this.Points).ToArray();
+      // The points are copied, so each curve keeps its own points.
+      aCurve.Points = Array.ConvertAll(this.Points, p => new CPoint(p.X, p.Y));
     }
 
     public bool isEqual(CCurve aCurve) {
