@@ -87,7 +87,7 @@ namespace RALDATIA.Library.DataObj
 			Boolean lOK = aReader.Read ();
 			if (aReader.Name == Name)
 			{
-				// Cleared in place, so a list shared through CopyDataTo is changed as well.
+				// Cleared in place.
 				Value.Clear ();
 				while (CXmlHelper.ReadToNextElement (aReader))
 				{
@@ -105,7 +105,7 @@ namespace RALDATIA.Library.DataObj
 		//-------------------------  CopyDataTo  --------------------------------
 		public override void CopyDataTo (CDataProp aDataProp)
 		{
-			((CBoolListProp) aDataProp).fValue  = Value;
+			((CBoolListProp) aDataProp).fValue  = new List <Boolean> (Value);
 		}
 		//-------------------------  SwapValue  ---------------------------------
 		public override Boolean SwapValue (CDataProp aDataProp)

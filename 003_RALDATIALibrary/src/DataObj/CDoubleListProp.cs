@@ -201,12 +201,11 @@ namespace RALDATIA.Library.DataObj
 		}
 
 		/// <summary>
-		/// The target gets the same list instance, not a copy, so later in-place changes show up in
-		/// both properties. The value limits are not copied.
+		/// The target gets its own copy of the list. The value limits are not copied.
 		/// </summary>
 		public override void CopyDataTo(CDataProp aDataProp)
 		{
-			((CDoubleListProp)aDataProp).mValue = Value;
+			((CDoubleListProp)aDataProp).mValue = new List<Double>(Value);
 			((CDoubleListProp)aDataProp).MinCount = MinCount;
 			((CDoubleListProp)aDataProp).MaxCount = MaxCount;
 			((CDoubleListProp)aDataProp).Increment = Increment;
