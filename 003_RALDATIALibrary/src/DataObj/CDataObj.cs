@@ -939,7 +939,7 @@ namespace RALDATIA.Library.DataObj
 
             // Reads into this object itself; the element name and Name attribute of the string's
             // root are not checked.
-            ReadFromXml(NodeReader, "", aNoWarn, KeepUnallowedSubs);
+            ReadFromXml(NodeReader.ReadSubtree(), "", aNoWarn, KeepUnallowedSubs);
         }
 
         public void ReadDataFromEncryptedString(string aEncryptedString)
@@ -1689,9 +1689,13 @@ namespace RALDATIA.Library.DataObj
 
                 NewCollect.Clear();
 
-                // A cycle of references would repeat objects and never empty NewCollect, since
-                // found objects are not excluded from later rounds.
+                // Objects found in earlier rounds are excluded, so a cycle of references ends.
                 MyRoot.GetReferringObjs(OldAsRoot, NewCollect, false);
+
+                CDataObjSortedList Fresh = new CDataObjSortedList();
+                foreach (CDataObj Obj in NewCollect.Keys)
+                    if (!returnsd.Contains(Obj)) Fresh.Add(Obj, null);
+                NewCollect = Fresh;
             }
 
             return returnsd;
@@ -1763,9 +1767,10 @@ namespace RALDATIA.Library.DataObj
 
         public string GetRelativePath(CDataObj aDataObj)
         {
-            // Removes this object's own name and the other object's path prefix by text
-            // replacement.
-            return GetFullName().Replace(@"|" + Name, "").Replace(aDataObj.GetFullName() + @"|", "");
+            // Takes the parent's path, which drops this object's own name, and removes the other
+            // object's path prefix by text replacement.
+            string PathName = (Parent != null) ? Parent.GetFullName() : GetFullName();
+            return PathName.Replace(aDataObj.GetFullName() + @"|", "");
         }
 
 
