@@ -68,11 +68,12 @@ namespace RALDATIA.Library.DataObj
 
 		public CDataProp Clone()
 		{
-			// MemberwiseClone shares reference fields with the original; the handler list is
+			// MemberwiseClone shares reference fields with the original; the handler lists are
 			// cleared so listeners of the original never hear the clone, and CopyDataTo then
 			// refreshes the values.
 			CDataProp tClone = (CDataProp) MemberwiseClone();
 			tClone.PropertyChanged = null;
+			tClone.BeforePropertyChange = null;
 			CopyDataTo(tClone);
 			return tClone;
 		}
@@ -130,7 +131,7 @@ namespace RALDATIA.Library.DataObj
 			String[] tature = GetValueAsOutputString();
 			// With no caption, "s" stands in for it and is also repeated after each separator
 			// between values.
-			String tString = (Caption == "") ? "" : "s";
+			String tString = (Caption == "") ? "s" : "";
 			String tTile = CLng.TranslateString(CLng.EDest.EGUI, Description);
 			tTile = (tTile.Contains("ValueName") ? tTile.Substring(0, tTile.IndexOf("ValueName")) : tTile);
 			tTile += ":#12&#02"
