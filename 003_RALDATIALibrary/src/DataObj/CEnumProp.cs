@@ -123,14 +123,18 @@ namespace RALDATIA.Library.DataObj
 
 		/// <summary>
 		/// If both share one list instance, the target first gets its own list so that adding does
-		/// not grow the shared list while reading it. Otherwise the names are appended to whatever
-		/// the target already holds.
+		/// not grow the shared list while reading it. Otherwise the names the target already holds
+		/// are replaced by these.
 		/// </summary>
 		public override void CopyDataTo(CDataProp aDataProp)
 		{
 			if (((CEnumProp)aDataProp).mPossibleValues == mPossibleValues)
 			{
 				((CEnumProp)aDataProp).mPossibleValues = new List<String>();
+			}
+			else
+			{
+				((CEnumProp)aDataProp).mPossibleValues.Clear();
 			}
 			((CEnumProp)aDataProp).mPossibleValues.AddRange(mPossibleValues);
 			((CEnumProp)aDataProp).mValue = Value;
