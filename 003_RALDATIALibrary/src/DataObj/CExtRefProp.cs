@@ -88,8 +88,8 @@ namespace RALDATIA.Library.DataObj
 		}
 
 		/// <summary>
-		/// A string is taken as a full name without clearing the cached object, so a stale object
-		/// may still be returned; no events fire.
+		/// A string is taken as a full name and drops the cached object, so the next read of Value
+		/// looks it up again; no events fire.
 		/// </summary>
 		public override Object fValueAsObject
 		{
@@ -98,6 +98,7 @@ namespace RALDATIA.Library.DataObj
 				if (value is String)
 				{
 					mFullName = (String)value;
+					mValue = null;
 				}
 				else
 				{
