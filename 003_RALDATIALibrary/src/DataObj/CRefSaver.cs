@@ -31,9 +31,9 @@ namespace RALDATIA.Library.DataObj
         IPrjRefProp lProp = aDataObj.GetSubProp (lPropIdx) as IPrjRefProp;
         if (lProp != null)
         {
-          // A plain prefix test: renaming "A.B" also matches "A.BC", whose name becomes the new
-          // name plus "C".
-          if (lProp.FullName.StartsWith (aOldFullName))
+          // Matches the name itself or a name below it: renaming "A|B" matches "A|B|C" but
+          // leaves "A|BC" alone.
+          if (lProp.FullName == aOldFullName || lProp.FullName.StartsWith (aOldFullName + CDataObj.NameSplitKey))
           {
             // Saved before the change, so the entry holds the old target name.
             fSaveRefs.Add (new CSaveRef (lProp));

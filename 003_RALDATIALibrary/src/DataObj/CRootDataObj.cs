@@ -141,9 +141,9 @@ namespace RALDATIA.Library.DataObj
       for (int lNameIdx = 0; lNameIdx < lExtRefProps.Count; lNameIdx++)
       {
         String lFullName = lExtRefProps [lNameIdx].FullName;
-        // Same prefix match as in CRefSaver; a name that merely begins with the old name is
-        // rewritten as well.
-        if (lExtRefProps [lNameIdx].FullName.StartsWith (e.fOldFullName))
+        // Same match as in CRefSaver: the old name itself or a name below it, not a sibling
+        // that merely begins with it.
+        if (lFullName == e.fOldFullName || lFullName.StartsWith (e.fOldFullName + CDataObj.NameSplitKey))
         {
           lExtRefProps [lNameIdx].FullName = e.fNewFullName + lExtRefProps [lNameIdx].FullName.Substring (e.fOldFullName.Length);
         }
