@@ -231,9 +231,9 @@ namespace RALDATIA.Library.Messages {
           string tempTypeName = aRefProp.ValueAsDataObj.RootDataObj.DataObjManager.GetTransTypeNameFromType(aRefProp.ValueAsDataObj.GetType());
           string tempMsgName;
           if (aRefProp.ValueAsDataObj.DataMsgs.RelevantMsgType == EMsgType.info) tempMsgName = "MSG_CDATAMESSAGES_CONTAINED_CHECK";
-          else if (aRefProp.ValueAsDataObj.DataMsgs.RelevantMsgType == EMsgType.warning) tempMsgName = "MSG_CDATAMESSAGES_CHECK_PROP_IS_MAND_ITEM_MSG";
+          else if (aRefProp.ValueAsDataObj.DataMsgs.RelevantMsgType == EMsgType.warning) tempMsgName = "MSG_CDATAMESSAGES_CONTAINED_CHECK";
           else tempMsgName = "MSG_CDATAMESSAGES_CHECK_PROP_IS_MAND_MSG";
-          SetMsg(aMsgId + "_check", new CDataMsg(EMsgType.error, aMsgOrigin, aSender.Caption, new CDataProp[] { aRefProp as CDataProp }, tempMsgName, tempTypeName) { IsRelevantForDesign = isRelevantForDesign });
+          SetMsg(aMsgId + "_check", new CDataMsg(aRefProp.ValueAsDataObj.DataMsgs.RelevantMsgType, aMsgOrigin, aSender.Caption, new CDataProp[] { aRefProp as CDataProp }, tempMsgName, tempTypeName) { IsRelevantForDesign = isRelevantForDesign });
           tempResult = false;
         }
       }
