@@ -221,9 +221,9 @@ namespace RALDATIA.Library.Observer {
         tempQuery.Initiators = CNetHelper.CombineArray(tempQuery.Initiators, aUpdateQuery.Initiators);
       } else {
         fUpdateQueries.Add(aUpdateQuery);
-        // The sort is the one from List.Sort, which is not stable: observers that compare as 0 may
-        // swap places with each other.
-        if (fIsSorted) fUpdateQueries.Sort();
+        // The sort keeps every query after the queries it depends on; otherwise the earliest
+        // query in the queue that nothing must precede is taken first.
+        if (fIsSorted) SortUpdateQueries();
       }
     }
 
@@ -244,7 +244,7 @@ namespace RALDATIA.Library.Observer {
         // The list is consumed from the front, and each observer's Update may add new queries.
         // Keeping the list sorted ensures those new queries run in order within this same pass.
         fIsSorted = true;
-        fUpdateQueries.Sort();
+        SortUpdateQueries();
         while (fUpdateQueries.Count > 0) {
           CUpdateQuery tempQuery = fUpdateQueries[0];
           fUpdateQueries.RemoveAt(0);
@@ -253,6 +253,23 @@ namespace RALDATIA.Library.Observer {
         fIsSorted = false;
         OnAfterUpdate(new EventArgs());
       }
+    }
+
+    private void SortUpdateQueries() {
+      List<CUpdateQuery> tempSorted = new List<CUpdateQuery>(fUpdateQueries.Count);
+      while (fUpdateQueries.Count > 0) {
+        int tempIndex = 0;
+        for (int i = 0; i < fUpdateQueries.Count; i++) {
+          bool tempIsFirst = true;
+          for (int j = 0; j < fUpdateQueries.Count; j++) {
+            if (j != i && fUpdateQueries[j].CompareTo(fUpdateQueries[i]) < 0) { tempIsFirst = false; break; }
+          }
+          if (tempIsFirst) { tempIndex = i; break; }
+        }
+        tempSorted.Add(fUpdateQueries[tempIndex]);
+        fUpdateQueries.RemoveAt(tempIndex);
+      }
+      fUpdateQueries.AddRange(tempSorted);
     }
 
     public void SuspendUpdate() {
