@@ -86,6 +86,20 @@ namespace RALDATIA.Tests
             Assert.DoesNotContain("N_Rd", output);
         }
 
+        // RHS braces on a flange plate of 300 mm, shorter than the 581.3 mm that the data check asks
+        // for: its message names both lengths
+        [Fact]
+        public void AShortFlangePlateIsRejectedWithItsLength()
+        {
+            string rhs = "0.008, 0.008, 0.012, 355e6, 490e6, S355)";
+            string output;
+            Assert.Equal(1, TestPaths.RunJob(out output, "latticek", TestPaths.Variant("latticek.txt", new[] { "memberConfig", "connectionType", "chordSection", "brace1", "brace2" },
+                "memberConfig = RR", "connectionType = FlangePlate", "chordSection = CRHS_Section(SHS 200x200x8, 0.2, 0.2, " + rhs,
+                "brace1 = CRHS_Section(SHS 110x110x8, 0.11, 0.11, " + rhs, "brace2 = CRHS_Section(SHS 110x110x8, 0.11, 0.11, " + rhs,
+                "t_p = 0.016", "hp_or_bp = 0.2", "l_p = 0.3", "f_y = 355e6", "f_u = 490e6", "a_p = 0.004")));
+            Assert.Contains("Error: Flange width (300.0 mm) should exceed 581.3 mm", output);
+        }
+
         [Fact]
         public void ChordStressAndGapFactors()
         {

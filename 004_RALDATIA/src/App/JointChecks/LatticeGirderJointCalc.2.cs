@@ -317,7 +317,7 @@ namespace App.JointChecks
                 {
                     CheckResult23 = new CCheckRes("l_p/", "", "", l_p >= 1.5 * (ChordDiameter / Math.Sin(Theta1) + ExcessLoad + BraceDiameter / Math.Sin(BraceAngle)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Width"), $"", "7.4.3.2(4)");
                     if (!CheckResult23.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Flange width ({0}) should exceed {1}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, 1.5 * (ChordDiameter / Math.Sin(Theta1) + ExcessLoad + BraceDiameter / Math.Sin(BraceAngle)))));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Flange width ({0}) should exceed {1}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, l_p), CUnts.GetFormattedValuePlusUnit(EUnit.Length, 1.5 * (ChordDiameter / Math.Sin(Theta1) + ExcessLoad + BraceDiameter / Math.Sin(BraceAngle)))));
                         
                     // The plate must be at least twice as thick as the thicker member wall.
                     // Example: walls of 8 and 6 need t_p ≥ 16.
@@ -531,7 +531,7 @@ namespace App.JointChecks
                 {
                     CheckResult45 = new CCheckRes("Plate Sides length", "", "", l_p >= 1.5 * (ChordHeight / Math.Sin(Theta1) + ExcessLoad + BraceHeight / Math.Sin(BraceAngle)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Side Length"), "", "7.4.3.3(8)");
                     if (!CheckResult45.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Flange width ({0}) should exceed {1}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, 1.5 * (ChordHeight / Math.Sin(Theta1) + ExcessLoad + BraceHeight / Math.Sin(BraceAngle)))));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Flange width ({0}) should exceed {1}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, l_p), CUnts.GetFormattedValuePlusUnit(EUnit.Length, 1.5 * (ChordHeight / Math.Sin(Theta1) + ExcessLoad + BraceHeight / Math.Sin(BraceAngle)))));
 
                     // The plate thickness must be at least twice the thicker wall.
                     CheckResult46 = new CCheckRes("d_p", "", "", t_p >= 2 * ChordThickness && t_p >= 2 * BraceThickness, CLng.TranslateString(CLng.EDest.DoselProtocol, "Plate thickness"), "", "7.4.3.3(8)");
