@@ -1013,7 +1013,7 @@ namespace App.JointChecks
                     }
 
                     braceFailureResistance = multiplanarFactor * ReductionFactorDueToYieldStressAboveS355 * EN1993_1_8.Chapter7.Table_7_17.N_BF(plateWidthRatio, braceYieldStrength, BraceSectionThickness, BraceSectionDiameter, effectiveWidth, beta, gamma_M5, true);
-                    punchingShearResistance = multiplanarFactor * ReductionFactorDueToYieldStressAboveS355 * EN1993_1_8.Chapter7.Table_7_17.N_PSF(plateWidthRatio, f_yp, t_p, Theta1, BraceSectionDiameter, punchingShearWidth, beta, chordGamma, gamma_M5, true);
+                    punchingShearResistance = multiplanarFactor * ReductionFactorDueToYieldStressAboveS355 * EN1993_1_8.Chapter7.Table_7_17.N_PSF(plateWidthRatio, f_yp, t_p, Theta1, BraceSectionDiameter, punchingShearWidth, beta, gamma_p, gamma_M5, true);
 
                     flangePlateTensionResistance = multiplanarFactor * ReductionFactorDueToYieldStressAboveS355 * EN1993_1_8.Chapter7.Table_7_17.N_FlangePlates_tens(f_yp, t_p, hp_or_bp, Theta1, BraceSectionDiameter, BraceSectionDiameter, gamma_M5);
 
@@ -1125,9 +1125,9 @@ namespace App.JointChecks
                     plateWidthRatio = BraceSectionWidth / hp_or_bp;
                     gamma_p = b_0 / 2.0 / t_p;
 
-                    // The effective width uses the plate thickness as the loaded face, but the
-                    // chord strength f_y_0 for the plate face.
-                    effectiveWidth = EN1993_1_8.Chapter7.Tables_7_10_to_7_14.b_eff(braceYieldStrength, BraceSectionThickness, BraceSectionWidth, b_0, t_p, f_y_0);
+                    // The effective width uses the plate thickness as the loaded face, and the
+                    // plate strength f_yp for the plate face.
+                    effectiveWidth = EN1993_1_8.Chapter7.Tables_7_10_to_7_14.b_eff(braceYieldStrength, BraceSectionThickness, BraceSectionWidth, b_0, t_p, f_yp);
                     punchingShearWidth = EN1993_1_8.Chapter7.Tables_7_10_to_7_14.b_ep(BraceSectionWidth, b_0, t_p);
                     double pi_Imp = EN1993_1_8.Chapter7.Table_7_11.chi(EN1993_1_8.Chapter7.Table_7_11.lambdaBar(h_0, t_0, f_y_0, Theta1), EN1993_1_8.Chapter7.Table_7_11.alpha_ImpFactor());
                     chordShearArea = EN1993_1_8.Chapter7.Table_7_12.A_v0(h_0, b_0, t_0, shearAreaAlpha);
@@ -1141,7 +1141,7 @@ namespace App.JointChecks
                     }
 
                     braceFailureResistance = multiplanarFactor * ReductionFactorDueToYieldStressAboveS355 * EN1993_1_8.Chapter7.Table_7_17.N_BF(plateWidthRatio, braceYieldStrength, BraceSectionThickness, BraceSectionHeight, effectiveWidth, beta, gamma_M5, false);
-                    punchingShearResistance = multiplanarFactor * ReductionFactorDueToYieldStressAboveS355 * EN1993_1_8.Chapter7.Table_7_17.N_PSF(plateWidthRatio, f_yp, t_p, Theta1, BraceSectionHeight, punchingShearWidth, beta, chordGamma, gamma_M5, false);
+                    punchingShearResistance = multiplanarFactor * ReductionFactorDueToYieldStressAboveS355 * EN1993_1_8.Chapter7.Table_7_17.N_PSF(plateWidthRatio, f_yp, t_p, Theta1, BraceSectionHeight, punchingShearWidth, beta, gamma_p, gamma_M5, false);
 
                     flangePlateTensionResistance = multiplanarFactor * ReductionFactorDueToYieldStressAboveS355 * EN1993_1_8.Chapter7.Table_7_17.N_FlangePlates_tens(f_yp, t_p, hp_or_bp, Theta1, BraceSectionHeight, BraceSectionWidth, gamma_M5);
                     if (Math.Abs(Theta1 - Math.PI / 2.0) < 0.01)
@@ -1398,11 +1398,11 @@ namespace App.JointChecks
                 // Up to 2.0 the first-case formula is used.
                 if (heightRatio <= 2.0)
                 {
-                    UtilizationBrace1ByLoadCase.Add(aLc, ReductionFactorDueToYieldStressAboveS355 * EN1993_1_8.Chapter7.Table_7_4.PSF_Utilization_case1(N_1_Ed(aLc), BraceSectionArea, M_op_1_Ed(aLc), BraceSectionModulusZ, BraceSectionThickness, t_0, f_y_0, gamma_M5));
+                    UtilizationBrace1ByLoadCase.Add(aLc, EN1993_1_8.Chapter7.Table_7_4.PSF_Utilization_case1(N_1_Ed(aLc), BraceSectionArea, M_op_1_Ed(aLc), BraceSectionModulusZ, BraceSectionThickness, t_0, f_y_0, gamma_M5) / (ReductionFactorDueToYieldStressAboveS355));
                 }
                 else
                 {
-                    UtilizationBrace1ByLoadCase.Add(aLc, ReductionFactorDueToYieldStressAboveS355 * EN1993_1_8.Chapter7.Table_7_4.PSF_Utilization_other(N_1_Ed(aLc), BraceSectionArea, M_op_1_Ed(aLc), BraceSectionModulusZ, BraceSectionThickness, t_0, f_y_0, gamma_M5));
+                    UtilizationBrace1ByLoadCase.Add(aLc, EN1993_1_8.Chapter7.Table_7_4.PSF_Utilization_other(N_1_Ed(aLc), BraceSectionArea, M_op_1_Ed(aLc), BraceSectionModulusZ, BraceSectionThickness, t_0, f_y_0, gamma_M5) / (ReductionFactorDueToYieldStressAboveS355));
                 }
 
                 inPlaneChordFaceMoment *= ReductionFactorDueToYieldStressAboveS355;
@@ -1426,7 +1426,7 @@ namespace App.JointChecks
                     chordFaceResistance = ReductionFactorDueToYieldStressAboveS355 * EN1993_1_8.Chapter7.Table_7_4.N_CFF_T_RC(factorKp, f_y_0, t_0, BraceSectionHeight, BraceSectionWidth, beta, heightRatio, gamma_M5, out inPlaneChordFaceMoment, out outPlaneChordFaceMoment);
                 }
 
-                UtilizationBrace1ByLoadCase.Add(aLc, ReductionFactorDueToYieldStressAboveS355 * EN1993_1_8.Chapter7.Table_7_4.PSF_Utilization_other(N_1_Ed(aLc), BraceSectionArea, M_op_1_Ed(aLc), BraceSectionModulusZ, BraceSectionThickness, t_0, f_y_0, gamma_M5));
+                UtilizationBrace1ByLoadCase.Add(aLc, EN1993_1_8.Chapter7.Table_7_4.PSF_Utilization_other(N_1_Ed(aLc), BraceSectionArea, M_op_1_Ed(aLc), BraceSectionModulusZ, BraceSectionThickness, t_0, f_y_0, gamma_M5) / (ReductionFactorDueToYieldStressAboveS355));
                 inPlaneChordFaceMoment *= ReductionFactorDueToYieldStressAboveS355;
                 outPlaneChordFaceMoment *= ReductionFactorDueToYieldStressAboveS355;
                 ResistanceByLoadCase.Add(aLc, chordFaceResistance);
