@@ -23,6 +23,17 @@ namespace RALDATIA.Tests
             Assert.Contains("TXT-30372\tTXT-31606\t=\t167.89 kN", output);
         }
 
+        // HEA 200 with a deep haunch: the stiffener's height is capped, and its required thickness
+        // is force over length and yield strength (25.0 mm)
+        [Fact]
+        public void CappedStiffenerGetsARequiredThickness()
+        {
+            string input = TestPaths.Variant("haunchedframe.txt", new[] { "beam =", "lowerHaunch =" },
+                "beam = CIH_Section(HEA 200, 0.200, 0.190, 0.0065, 0.010, 0.018, 235e6, 360e6, 235e6, 360e6, S235, false)",
+                "lowerHaunch = 0.200, 0.400, 0.025, 0.0065, 0.300, 0.006, 0.004", "isLowerBeamStiffener = true");
+            Assert.Contains("TXT-48372\tTXT-48335\t=\t25.0 mm", CompositeJointTests.Run("haunchedframe", input));
+        }
+
         // F_v,Rd = 0.6 f_ub A / gamma_M2 with the stress area A_s = 245 mm² when the shear plane
         // passes through the thread (94.08 kN), else the shank A = 314 mm² (120.58 kN); 3 bolts.
         [Theory]

@@ -494,8 +494,8 @@ namespace RALDATIA.Eurocode.Components
 			// thickness is then raised to carry the same force over that height.
 			if ( h_st_req > r4 ) {
 				h_st_req = r4 + stiffenerWeldLeg;
-				t_st_req = Math.Max( t_st_req, Math.Sqrt(3) / 2 * F_hs_Ed * gammaM0 * ( stiffenerWidth + stiffenerWeldLeg) / ( h_st_req * ( stiffenerWidth - stiffenerWeldLeg ) ) );
-				t_st_req = Math.Max( t_st_req, Math.Sqrt(3) * F_hs_Ed * gammaM0 / ( h_st_req - 2 * stiffenerWeldLeg ) );
+				t_st_req = Math.Max( t_st_req, Math.Sqrt(3) / 2 * F_hs_Ed * gammaM0 * ( stiffenerWidth + stiffenerWeldLeg) / ( h_st_req * ( stiffenerWidth - stiffenerWeldLeg ) * stiffenerYieldStrength ) );
+				t_st_req = Math.Max( t_st_req, Math.Sqrt(3) * F_hs_Ed * gammaM0 / ( ( h_st_req - 2 * stiffenerWeldLeg ) * stiffenerYieldStrength ) );
 			}
 			// Shear area weld
 			double r1, r2;
@@ -514,7 +514,7 @@ namespace RALDATIA.Eurocode.Components
 				xx1 = F_hs_Ed / 2 * 3 / 2 * ( stiffenerWidth + stiffenerWeldLeg ) / ( 2 * h_st_req + stiffenerWeldLeg ) / ( stiffenerWidth - stiffenerWeldLeg ) ;
 				xx2 = F_hs_Ed / 2 / (h_st_req - stiffenerWeldLeg);
 				double xx = F_hs_Ed / Math.Sqrt(2) * 3 / 2 * (stiffenerWidth + stiffenerWeldLeg) / ( 2 * h_st_req + stiffenerWeldLeg) / ( h_st_req - stiffenerWeldLeg );
-				xx1 = xx3 = xx4 = xx;
+				xx3 = xx4 = xx;
 			}
 			// Weld throat from the combined stress, using beta_w·gammaM2/f_u. Those inputs default
 			// to NaN in SetData_Stiffener and SetData_SafetyFactors, and NaN values here make the
