@@ -280,6 +280,8 @@ namespace RALDATIA.Eurocode.Components
             //calculation
 
             this.fT_eff = this.fT_wc;
+            this.fPlateLength = 0;
+            this.fA_plate = 0;
 
             // The effective thickness starts as the bare web thickness and is increased only when
             // every plate check below passes.
