@@ -371,7 +371,7 @@ namespace RALDATIA.Eurocode
 			{
 				if (IsExposed)
 				{
-					lResult = Math.Min(14 * t, 0.200);
+					lResult = Math.Min(28 * t, 0.400);
 				}
 				else
 				{
@@ -1751,7 +1751,7 @@ namespace RALDATIA.Eurocode
 			}
 			else
 			{
-				return 16 * n_b * alpha * k * d * f_u / 2.1E11;
+				return 24 * n_b * alpha * k * d * f_u / 2.1E11;
 			}
 		}
 		/// <summary>
