@@ -112,12 +112,12 @@ namespace RALDATIA.Eurocode.JointCalc
         {
             double sp_ini = double.PositiveInfinity;
 
-            List<double> heights = mShearForces_wp_Ed_c2.Keys.ToList();
+            List<double> heights = mShearForces_wp_Ed_c2.Keys.OrderByDescending(h => h).ToList();
             List<double> dVV = new List<double>();
             heights.ForEach(obj => dVV.Add(mShearForces_wp_Ed.ContainsKey(obj) ? System.Math.Abs(mShearForces_wp_Ed[obj]) : 0.0));
 
-            // This uses the dictionary's insertion order as the height order, so l0 and the strip
-            // differences depend on that order and not on sorted keys.
+            // Heights are sorted from highest to lowest, so l0 is the total height and the strip
+            // differences are taken between neighbouring heights.
             var l0 = heights.First() - heights.Last();
 
             double tttt = 0;
