@@ -294,13 +294,13 @@ namespace RALDATIA.Eurocode.JointCalc
                         case (CBoltRow.CHelperElement_Stiffener.StiffenerType.HaunchFlange_upper):
 
                             HaunchFlangeInCompression__2_upper = new RALDATIA.Eurocode.Components.CHaunchFlangeInCompression_Cpnt(StringResources.cs(82860), "", fLog);
-                            // Side-2 haunches reuse Beam_Inclination and the beam-1 flange
-                            // strengths, as the shown arguments do.
+                            // Side-2 haunches use Beam_Inclination__beam2 and reuse the beam-1
+                            // flange strengths, as the shown arguments do.
                             HaunchFlangeInCompression__2_upper.SetData_Geometry(
 
-                              L__UpperHaunch__2 * Math.Abs(Math.Cos(Beam_Inclination)),
+                              L__UpperHaunch__2 * Math.Abs(Math.Cos(Beam_Inclination__beam2)),
                               b__UpperHaunch__2,
-                              h__UpperHaunch__2 + L__UpperHaunch__2 * Math.Sin(Beam_Inclination),
+                              h__UpperHaunch__2 + L__UpperHaunch__2 * Math.Sin(Beam_Inclination__beam2),
                               t_f__UpperHaunch__2,
                               t_w__UpperHaunch__2,
                               f_y_f_b,
@@ -315,9 +315,9 @@ namespace RALDATIA.Eurocode.JointCalc
                             HaunchFlangeInCompression__2_lower = new RALDATIA.Eurocode.Components.CHaunchFlangeInCompression_Cpnt(StringResources.cs(82929), "", fLog);
                             HaunchFlangeInCompression__2_lower.SetData_Geometry(
 
-                              L__LowerHaunch__2 * Math.Abs(Math.Cos(Beam_Inclination)),
+                              L__LowerHaunch__2 * Math.Abs(Math.Cos(Beam_Inclination__beam2)),
                               b__LowerHaunch__2,
-                              h__LowerHaunch__2 + L__LowerHaunch__2 * Math.Sin(Beam_Inclination),
+                              h__LowerHaunch__2 + L__LowerHaunch__2 * Math.Sin(Beam_Inclination__beam2),
                               t_f__LowerHaunch__2,
                               t_w__LowerHaunch__2,
                               f_y_f_b,
@@ -515,7 +515,7 @@ namespace RALDATIA.Eurocode.JointCalc
             {
                 CheckBoltRowSpacing(BeamSideElements2, BoltPattern.d_2, Math.Max(BoltPattern.m_n, BoltPattern.k_b), fMessages, StringResources.cs(30796), false);
 
-                if (BeamSideElements1.Last() is CBoltRow.CHelperElement_Bolts)
+                if (BeamSideElements2.Last() is CBoltRow.CHelperElement_Bolts)
                 {
                     if (P1SpacingCount == 1)
                     {
