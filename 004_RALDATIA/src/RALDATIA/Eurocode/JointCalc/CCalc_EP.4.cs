@@ -534,7 +534,7 @@ namespace RALDATIA.Eurocode.JointCalc
                     // Beam web in tension
                     double w_eff_int = platesInBendingC[i].Mode == 1 ? m_x__EP2[i] : n_x__EP2[i]; // same as in EPB (effective width for bolt row i)
 
-                    // The lever arm passed here is h_z, while end plate 1 passes h_z__EP1.
+                    // The row position passed here is h_z__EP2, as end plate 1 passes h_z__EP1.
                     EN1993_App.CreateTStub_BeamWebInTension(
                         w_eff_int,
                         e_y__EP2[i],
@@ -548,7 +548,7 @@ namespace RALDATIA.Eurocode.JointCalc
                         h__UpperHaunch__2,
                         t_w__UpperHaunch__2,
                         gamma_M0,
-                        h_z[i],
+                        h_z__EP2[i],
                         out F_BWT2_Rd[i],
                         out F_BWT2_Group_Rd[i],
                         out l_eff_bwt2[i], false);
@@ -1803,7 +1803,7 @@ namespace RALDATIA.Eurocode.JointCalc
                                 CFBGroup.F_PlB_Rd - (sumOfFt += F_t_Rd_i[i - ++j][aLc]));
                         }
                         resultsCSV.Add(String.Format(StringResources.GetString(87552), i, CMathHelper.MinValue(
-                            F_CWT_Rd[i][0],
+                            F_CWT_Rd[i][aLc],
                             F_CFB_Rd[i],
                             F_EPB1_Rd[i], F_BWT1_Rd[i],
                             F_tmin) / 1000.0));
