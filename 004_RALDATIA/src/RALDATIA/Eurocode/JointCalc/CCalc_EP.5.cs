@@ -364,10 +364,10 @@ namespace RALDATIA.Eurocode.JointCalc
                                     IHeading heading9 = aOutput.AddHeading(CLng.T(lng._89166_Beams___Web) + lng._88769_2Sp);
                                     IText text4 = aOutput.AddText(CDoubleRes.ToOutputStr(lng._30948_Sym, F_BWT2_Rd[i], CUnts.GetUnit(EUnit.F__kN_), lng._52236_Result, lng._89221_2Beam)).SetBold();
 
-                                    for (int j = 0; j < F_BWT1_Group_Rd[i].Count; j++)
+                                    for (int j = 0; j < F_BWT2_Group_Rd[i].Count; j++)
                                     {
                                         IHeading heading2 = aOutput.AddHeading(CLng.T(lng._89166_Beams___Web) + lng._89236_2xn + String.Format(CLng.T(lng._89002_BPs___1___BP_X_Y), (i - (j + 1) + 1), (i + 1)));
-                                        IText text2 = aOutput.AddText(CDoubleRes.ToOutputStr(lng._30948_Sym, F_BWT1_Group_Rd[i][j], CUnts.GetUnit(EUnit.F__kN_), lng._52236_Result, lng._89221_2Beam)).SetBold();
+                                        IText text2 = aOutput.AddText(CDoubleRes.ToOutputStr(lng._30948_Sym, F_BWT2_Group_Rd[i][j], CUnts.GetUnit(EUnit.F__kN_), lng._52236_Result, lng._89221_2Beam)).SetBold();
                                     }
                                 }
                             }
