@@ -523,7 +523,7 @@ namespace RALDATIA.Eurocode.JointCalc
             if (Is_UpperGusset__1)
             {
                 // With an upper gusset, the top bolt hole must not reach above the haunch height.
-                if (e_pl + e1__EP1 + p1[0] - BoltPattern.d_0 / 2 <= -h__UpperHaunch__1)
+                if (p1.Length != 0 && e_pl + e1__EP1 + p1[0] - BoltPattern.d_0 / 2 <= -h__UpperHaunch__1)
                     fMessages.AddMsg(new CMsg(EMsgType.Warning, EDataMsgOrigin.DATA, null, StringResources.cs(101713)));
 
                 // Guards p1[0], which does not exist for a single bolt row.
@@ -770,7 +770,7 @@ namespace RALDATIA.Eurocode.JointCalc
             // Haunch welds are checked against the same required throats as the beam welds.
             if (Is_LowerHaunch__1)
             {
-                lTable = aOutput.AddTable(7, CLng.TranslateString(CLng.EDest.DOCUMENT, StringResources.cs(96161)));
+                lTable = aOutput.AddTable(8, CLng.TranslateString(CLng.EDest.DOCUMENT, StringResources.cs(96161)));
                 lTable.HeaderRowCount = 1;
                 lTable.AddRow(
                     CLng.TranslateString(CLng.EDest.DOCUMENT, StringResources.cs(92746)), 
@@ -796,7 +796,7 @@ namespace RALDATIA.Eurocode.JointCalc
 
             if (Is_UpperHaunch__1)
             {
-                lTable = aOutput.AddTable(7, CLng.TranslateString(CLng.EDest.DOCUMENT, StringResources.cs(96059)));
+                lTable = aOutput.AddTable(8, CLng.TranslateString(CLng.EDest.DOCUMENT, StringResources.cs(96059)));
                 lTable.HeaderRowCount = 1;
                 lTable.AddRow(
                     CLng.TranslateString(CLng.EDest.DOCUMENT, StringResources.cs(92746)), 
@@ -822,7 +822,7 @@ namespace RALDATIA.Eurocode.JointCalc
             // The second-beam welds of a splice are checked against their own required throats.
             if (JointConfig == EJointConfig2.Sp)
             {
-                lTable = aOutput.AddTable(7, CLng.TranslateString(CLng.EDest.DOCUMENT, StringResources.cs(95981)));
+                lTable = aOutput.AddTable(8, CLng.TranslateString(CLng.EDest.DOCUMENT, StringResources.cs(95981)));
                 lTable.HeaderRowCount = 1;
                 lTable.AddRow(
                     CLng.TranslateString(CLng.EDest.DOCUMENT, StringResources.cs(92746)), 
@@ -847,7 +847,7 @@ namespace RALDATIA.Eurocode.JointCalc
 
                 if (Is_LowerHaunch__2)
                 {
-                    lTable = aOutput.AddTable(7, CLng.TranslateString(CLng.EDest.DOCUMENT, StringResources.cs(96161)));
+                    lTable = aOutput.AddTable(8, CLng.TranslateString(CLng.EDest.DOCUMENT, StringResources.cs(96161)));
                     lTable.HeaderRowCount = 1;
                     lTable.AddRow(
                         CLng.TranslateString(CLng.EDest.DOCUMENT, StringResources.cs(92746)), 
@@ -873,7 +873,7 @@ namespace RALDATIA.Eurocode.JointCalc
 
                 if (Is_UpperHaunch__2)
                 {
-                    lTable = aOutput.AddTable(7, CLng.TranslateString(CLng.EDest.DOCUMENT, StringResources.cs(96059)));
+                    lTable = aOutput.AddTable(8, CLng.TranslateString(CLng.EDest.DOCUMENT, StringResources.cs(96059)));
                     lTable.HeaderRowCount = 1;
                     lTable.AddRow(
                         CLng.TranslateString(CLng.EDest.DOCUMENT, StringResources.cs(92746)), 
