@@ -474,7 +474,7 @@ namespace RALDATIA.Eurocode.JointCalc {
 							aOutput.AddText( CDoubleRes.ToOutputStr( StringResources.cs( 30948 ), EdgeTensionRows[n2].F_PlB_Rd, CUnts.GetUnit( EUnit.Force ), valueNote, StringResources.cs( 88939 ) ) ).SetBold( true );
 
 							aOutput.AddHeading( CLng.LNG( "Zugfestigkeit der Schweißnaht" ) + secondSuffix );
-							iTempResult = EdgeTensionRows[n2].Res_PlateBending.GetResult( "", resK4 );
+							iTempResult = EdgeCompressionRows[n2].Res_PlateBending.GetResult( "", resK4 );
 							if ( iTempResult != null )
 								aOutput.AddText( iTempResult.ToLongString() );
 							aOutput.AddText( EdgeCompressionRows[n2].Res_PlateBending.GetResult( "", resTn ).ToLongString() );
@@ -630,7 +630,7 @@ namespace RALDATIA.Eurocode.JointCalc {
 								CUnts.GetFormattedValuePlusUnit( EUnit.Force, EdgeLaminationResistances[0] ) } );
 						}
 					}
-					else if ( n1 == 0 ) {
+					else if ( n1 == 0 || n1 == row_count - 1 ) {
 						int firstIndex = isFourSided ? n1 - 1 : n1;
 						iAx_tens.AddRow( new object[] {
 							CLng.LNG( "Schweißnaht" ) + " " + (n1 + 1),
@@ -649,7 +649,7 @@ namespace RALDATIA.Eurocode.JointCalc {
 							CUnts.GetFormattedValuePlusUnit( EUnit.Force, InnerLaminationResistances[firstIndex] ) } );
 					}
 					// Middle rows exclude both the first and the last row. A non-four-sided last
-					// row therefore gets no entry here.
+					// row gets its entry in the block above.
 					if ( n1 > 0 && n1 != row_count - 1 ) {
 						int rowIndex = isFourSided ? n1 - 1 : n1;
 						iAx_tens.AddRow( new object[] {
@@ -829,7 +829,9 @@ namespace RALDATIA.Eurocode.JointCalc {
 						// the four-sided split.
 						if ( TensionGoverned[n1] ) {
 							iSh_gen.AddRow( new object[] {
-								string.Format( CLng.LNG( "Schweißnaht" ) + " " + (i1 + 1), CUnts.GetFormattedValuePlusUnit( EUnit.Force, GoverningRowShear[i1] ) ) } );
+								string.Format( CLng.LNG( "Schweißnaht" ) + " " + (i1 + 1) ),
+								string.Format( StringResources.cs( 85892 ), i1 + 1 ),
+								CUnts.GetFormattedValuePlusUnit( EUnit.Force, GoverningRowShear[i1] ) } );
 						}
 						else if ( isFourSided ) {
 							if ( i1 == 0 || i1 == row_count - 1 ) {
