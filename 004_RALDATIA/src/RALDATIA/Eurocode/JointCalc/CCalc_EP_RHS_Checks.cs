@@ -226,7 +226,7 @@ namespace RALDATIA.Eurocode.JointCalc
                 // Stops before adding a position that would reach zero or below. Example: origin
                 // 100, offset 10, size 20, spacings {30, 30, 30}, no extension gives 80, then 50,
                 // then 20; the next step would be 20 - 30 <= 0, so the result is {80, 50, 20}.
-                if (((ab.Count <= 0) || ((ab[i - 1] - spacings[i - 1]) <= 0)))
+                if (((ab.Count <= 0) || ((ab[ab.Count - 1] - spacings[i - 1]) <= 0)))
                 {
                     break;
                 }
