@@ -576,9 +576,8 @@ namespace RALDATIA.Eurocode.JointCalc
 			}
 			
 			double[] lResistances = GetModeResistances();
-			// Dictionary.Add throws if this load case already has an entry, so each load case may
-			// be calculated only once per instance.
-			fV_Rd.Add(aLc, H.MinValue(lResistances));
+			// The entry for this load case is replaced on each calculation.
+			fV_Rd[aLc] = H.MinValue(lResistances);
 			// The 1-based position of the first resistance equal to the minimum. Its order follows
 			// GetModeResistances and the id arrays. If nothing matches exactly, the result is 0.
 			fGoverningMode = Array.IndexOf<double>(lResistances, fV_Rd[aLc]) + 1;
@@ -609,7 +608,7 @@ namespace RALDATIA.Eurocode.JointCalc
 				fCheckDuctility = new CCheckRes(SR.cs(118664), "", lPassed, SR.cs(118827), SR.cs(118832), "");
 			}
 			// fCheckDuctility is built only for one or two columns.
-			if (!fCheckDuctility.Passed)
+			if (fCheckDuctility != null && !fCheckDuctility.Passed)
 				fMessages.AddMsg(new CMsg(EMsgType.EWarnings, EDataMsgOrigin.DMOrgCalculation, null, LC.TranslateString(LC.EDest.ELang, SR.cs(116335)), new object[0]));
 			
 			// The bolt shear check is made only when the plate or web mode found governs. It stays
@@ -900,7 +899,8 @@ namespace RALDATIA.Eurocode.JointCalc
 				
 				aOutput.AddHeading(LC.TranslateString(LC.EDest.ELang, SR.cs(81917)));
 				aOutput.AddText(fCheckGoverningMode.ToLongString(LC.EDest.ELang)).SetColor(fCheckGoverningMode.Passed ? Color.Green : Color.Orange).SetDistanceAfter(4d);
-				aOutput.AddText(fCheckDuctility.ToLongString(LC.EDest.ELang)).SetColor(fCheckDuctility.Passed ? Color.Green : Color.Orange).SetDistanceAfter(4d);
+				if (fCheckDuctility != null)
+					aOutput.AddText(fCheckDuctility.ToLongString(LC.EDest.ELang)).SetColor(fCheckDuctility.Passed ? Color.Green : Color.Orange).SetDistanceAfter(4d);
 				if (fCheckBoltShear != null)
 					aOutput.AddText(fCheckBoltShear.ToLongString(LC.EDest.ELang)).SetColor(fCheckBoltShear.Passed ? Color.Green : Color.Orange).SetDistanceAfter(4d);
 				
