@@ -46,12 +46,15 @@ namespace RALDATIA.Tests
             Assert.Contains("LC1 brace 1: N_Ed = -250 kN, N_Rd = 331 kN, utilisation = 0.755", Run("latticet", 3));
         }
 
-        [Fact]
-        public void GussetBraceGivesTheTensionResistance()
+        [Theory]
+        // L 90x9, 3 M20 (e1 = 40, p1 = 70, e2 = 35): block tearing of the angle governs,
+        // 0.5 f_u A_nt / gamma_M2 + f_y A_nv / (sqrt3 gamma_M0) = 42.3 + 230.6 = 272.9 kN (3.10.2)
+        [InlineData("[]", "N_Rd = 272.9 kN")]
+        // two bolt columns: the net section takes 0.9 A_net f_u / gamma_M2, not zero
+        [InlineData("[0.05]", "N_Rd = 322.3 kN")]
+        public void GussetBraceGivesTheTensionResistance(string aColumns, string aResistance)
         {
-            // L 90x9, 3 M20 (e1 = 40, p1 = 70, e2 = 35): block tearing of the angle governs,
-            // 0.5 f_u A_nt / gamma_M2 + f_y A_nv / (sqrt3 gamma_M0) = 42.3 + 230.6 = 272.9 kN (3.10.2)
-            Assert.Contains("LC1 brace 1: N_Ed = 200 kN, N_Rd = 272.9 kN", Run("gussetbrace", 0));
+            Assert.Contains("LC1 brace 1: N_Ed = 200 kN, " + aResistance, Run("gussetbrace", 0, null, "8.8, [], ", "8.8, " + aColumns + ", "));
         }
 
         [Fact]

@@ -411,7 +411,8 @@ namespace RALDATIA.Eurocode.JointCalc
             N_b_Rd_br = n1 * n2 * F_b_Rd_br;
 
             A_net_br = A_br - n2 * d_0b * t_br;
-            // Net-section resistance of the brace is set only for a single bolt column. With one
+            // Net-section resistance of the brace uses the reduced forms for a single bolt column
+            // and 0.9·A_net·f_u/gamma_M2 for two or more columns. With one
             // bolt the tearing width is 2(e2 − d_0/2); with two or more rows the beta reduction
             // factors of EN 1993-1-8 are applied.
             if (n2 == 1)
@@ -423,6 +424,8 @@ namespace RALDATIA.Eurocode.JointCalc
                 else
                     F_u_Rd_br = EN1993_1_8.LinearBetaRatioAlt(p1, d_0b) * A_net_br * f_u_br / gamma_M2;
             }
+            else
+                F_u_Rd_br = 0.9 * A_net_br * f_u_br / gamma_M2;
             N_u_Rd_br = F_u_Rd_br;
 
             // Tension area for brace block tearing is defined for one or two bolt columns only.
