@@ -267,7 +267,7 @@ namespace RALDATIA.Library.Helper
                     else if (y > yvalue && step > 0)
                         step = -Math.Abs(step / 2);
 
-                } while (Math.Abs(y - yvalue) > 0.0001);
+                } while (Math.Abs(y - yvalue) > 0.0001 && x + step != x);
 
                 return x;
             }
