@@ -566,7 +566,7 @@ namespace RALDATIA.Library.Helper
                         break;
                     case 16:
                         d1 = 17.0;
-                        d2 = 28.0;
+                        d2 = 30.0;
                         h = 4.0;
                         break;
                     case 20:
