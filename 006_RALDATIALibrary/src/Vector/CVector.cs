@@ -267,7 +267,13 @@ namespace RALDATIA.Library.Vector
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                Int32 hash = this.NRow;
+                for (Int32 iRow = 0; iRow < this.NRow; iRow++)
+                    hash = hash * 31 + (this[iRow] + 0.0).GetHashCode();
+                return hash;
+            }
         }
 
         /// <summary>
