@@ -311,6 +311,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 
 	protected override void DoDesign(List<CCalc_EP> results)
 	{
+		var baseLoadsets = loadsets;
 		foreach (var boltPattern in ListBoltSets)
 		{
 			var boltContext = new BoltPatternContext();
@@ -457,11 +458,11 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 								{
 									var loadCaseIndices = new List<int>();
 									if (haunch == HaunchSide.NoHaunch)
-										loadsets = km(loadsets, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, true, beamAngle);
+										loadsets = km(baseLoadsets, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, true, beamAngle);
 									else if (haunch == HaunchSide.LowerHaunch)
-										loadsets = km(loadsets, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, false, beamAngle);
+										loadsets = km(baseLoadsets, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, false, beamAngle);
 									else
-										loadsets = lg(loadsets, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, beamAngle);
+										loadsets = lg(baseLoadsets, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, beamAngle);
 									// Lc is renumbered to the list position so lc can index the
 									// per-case arrays directly, such as F_t_Rd_i_tens[row][lc] and
 									// FailureModes[mode][lc].
@@ -563,7 +564,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 											var lowerCompression = CMathHelper.MinValue(new[] { WithoutColumn ? double.PositiveInfinity : webCompression.First(), activeJoint.Is_LowerHaunch__1 ? Min(lowerHaunchFlange, lowerHaunchWeb) : lowerFlange });
 											var upperCompression = CMathHelper.MinValue(new[] { WithoutColumn ? double.PositiveInfinity : webCompression.Last(), activeJoint.Is_UpperHaunch__1 ? Min(upperHaunchFlange, upperHaunchWeb) : upperFlange });
 											var webShearResistance = WithoutColumn ? double.NaN : activeJoint.F_CWS_Rd_ohne_beta[lc];
-											double boltCount = elements.FindAll(x => x is BoltElement).Count * boltsPerRow;
+											double boltCount = boltsPerRowList.Sum();
 											// This rearranges the bolt shear-tension interaction
 											// Fv/Fv,Rd + Ft/(1.4·Ft,Rd) ≤ 1 into a group shear
 											// capacity. Example: 8 bolts, Ft,Rd 200, row forces
@@ -762,13 +763,13 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 															upperWeb.SetData_Stiffener(false, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN);
 															upperWeb.SetData_WebPlates(false, true, webPlateThickness, webPlateThickness, EN1993_1_8.EWebPlateStyle.HaunchUnilateral);
 															upperWeb.Calculate();
-															webPlateSuffices = lowerCompressionForce < upperWeb.F_CWC_Rd_final;
+															webPlateSuffices = upperCompressionForce < upperWeb.F_CWC_Rd_final;
 															if (!webPlateSuffices)
 															{
 																upperWeb.SetData_Stiffener(false, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN);
 																upperWeb.SetData_WebPlates(true, true, webPlateThickness, webPlateThickness, EN1993_1_8.EWebPlateStyle.HaunchUnilateral);
 																upperWeb.Calculate();
-																webPlatesBothSuffice = lowerCompressionForce < upperWeb.F_CWC_Rd_final;
+																webPlatesBothSuffice = upperCompressionForce < upperWeb.F_CWC_Rd_final;
 															}
 														}
 														else if (hasWebPlate && !hasWebPlateOpposite)
@@ -777,7 +778,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 															upperWeb.SetData_Stiffener(false, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN);
 															upperWeb.SetData_WebPlates(true, true, webPlateThickness, webPlateThickness, EN1993_1_8.EWebPlateStyle.HaunchUnilateral);
 															upperWeb.Calculate();
-															webPlatesBothSuffice = lowerCompressionForce < upperWeb.F_CWC_Rd_final;
+															webPlatesBothSuffice = upperCompressionForce < upperWeb.F_CWC_Rd_final;
 														}
 													}
 													if (flangeFails | lowerWebFails | webShearFails)
@@ -837,7 +838,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 													var caseReverseRowForces = new double[caseReverse.F_t_Rd_i_tens.Length];
 													for (int row = 0; row < caseReverseRowForces.Length; row++)
 														caseReverseRowForces[row] = caseReverse.F_t_Rd_i_tens[row][caseIndex];
-													var caseWebCompression = WithoutColumn ? new List<double>() : caseJoint.F_CWC_Rd[lc];
+													var caseWebCompression = WithoutColumn ? new List<double>() : caseJoint.F_CWC_Rd[caseIndex];
 													var caseLowerFlange = caseJoint.Is_LowerHaunch__1 ? double.PositiveInfinity : caseJoint.F_BFC1_Rd;
 													var caseUpperFlange = caseJoint.Is_UpperHaunch__1 ? double.PositiveInfinity : caseJoint.F_BFC1_Rd_upper;
 													var caseLowerHaunchFlange = caseJoint.Is_LowerHaunch__1 ? caseJoint.F_HFC1_Rd : double.PositiveInfinity;
@@ -846,7 +847,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 													var caseUpperHaunchWeb = caseJoint.Is_UpperHaunch__1 ? caseJoint.F_BWC1_Rd_upper : double.PositiveInfinity;
 													var caseLowerCompression = CMathHelper.MinValue(new[] { WithoutColumn ? double.PositiveInfinity : caseWebCompression.First(), caseJoint.Is_LowerHaunch__1 ? Min(caseLowerHaunchFlange, caseLowerHaunchWeb) : caseLowerFlange });
 													var caseUpperCompression = CMathHelper.MinValue(new[] { WithoutColumn ? double.PositiveInfinity : caseWebCompression.Last(), caseJoint.Is_UpperHaunch__1 ? Min(caseUpperHaunchFlange, caseUpperHaunchWeb) : caseUpperFlange });
-													var caseWebShear = WithoutColumn ? double.NaN : caseJoint.F_CWS_Rd_ohne_beta[lc];
+													var caseWebShear = WithoutColumn ? double.NaN : caseJoint.F_CWS_Rd_ohne_beta[caseIndex];
 													CheckOutcome caseOutcome;
 													double caseUtilisation;
 													var boltRow = elements.First() is BoltElement ? 2 : 1;
@@ -915,8 +916,8 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 												}
 												if (extendBottomCandidate)
 												{
-													var haunchFlangeForce = ll(lowerCompression, gamma_M0, BeamWidth, BeamFlangeYield, lf(beamAngle, HaunchReferenceAngle));
-													km(maxHaunchLength, lf(beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, beamAngle, minRowDistance, maxHaunchLength, haunchFlangeForce, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
+													var haunchFlangeForce = ll(lowerCompression, gamma_M0, BeamWidth, BeamFlangeYield, lf(-beamAngle, HaunchReferenceAngle));
+													km(maxHaunchLength, lf(-beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, -beamAngle, minRowDistance, Min(maxHaunchLength, maxExtension - upperExtension), haunchFlangeForce, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
 												}
 												if (stiffenerCandidate)
 													actions.Add(RemedyAction.AddStiffener);
