@@ -313,6 +313,7 @@ namespace CrhsJointDesign
         /// </summary>
         protected override void DoDesign(List<CCalc_EP_Advanced> results)
         {
+            var baseLoadsets = loadsets;
             foreach (var boltPattern in ListBoltSets)
             {
                 var boltCandidate = new BoltCandidate();
@@ -502,11 +503,11 @@ namespace CrhsJointDesign
                                         var checkedLoads = new List<int>();
                                         double halfHeight = InclinedHeight / 2 - InclinedBottomFlange / 2;
                                         if (mode == StiffenerMode.Left)
-                                            loadsets = ComputeBoltLayout(loadsets, halfHeight, halfHeight, true, beamAngle);
+                                            loadsets = ComputeBoltLayout(baseLoadsets, halfHeight, halfHeight, true, beamAngle);
                                         else if (mode == StiffenerMode.Right)
-                                            loadsets = ComputeBoltLayout(loadsets, halfHeight, halfHeight, false, beamAngle);
+                                            loadsets = ComputeBoltLayout(baseLoadsets, halfHeight, halfHeight, false, beamAngle);
                                         else
-                                            loadsets = ShiftLoadSets(loadsets, halfHeight, halfHeight, beamAngle);
+                                            loadsets = ShiftLoadSets(baseLoadsets, halfHeight, halfHeight, beamAngle);
 
                                         // Lc is renumbered to the list position because it serves
                                         // as the index into every per-load result of the joint.
@@ -576,10 +577,10 @@ namespace CrhsJointDesign
                                                 previousA_f = calc.a_f;
                                                 previousA_w = calc.a_w;
                                                 ComputeBoltLayout(index);
-                                                // Every bolt row is counted at boltsPerRow. This
+                                                // Every bolt row counts its own bolts. This
                                                 // figure is what is compared with maxBoltCount
                                                 // before a row is added.
-                                                double boltCount = rows.FindAll(r => r is CBoltRow.CHelperElement_Bolts).Count * boltsPerRow;
+                                                double boltCount = rowBoltCounts.Sum();
                                                 jointCandidate.UtilizationByRow[index] = calc.V_j_Rd[index];
                                                 ComputeBoltOffset(index);
                                                 var failure = CheckResult.Failed;
@@ -763,10 +764,10 @@ namespace CrhsJointDesign
                                                     }
                                                     if (haunchAbove)
                                                     {
-                                                        double force = ComputeShearCapacity(requiredResistance, gamma_M0, BeamWidth, BeamFlangeFy, ComputeAngleFactor(beamAngle, Angle30));
-                                                        ComputeBoltLayout(maxExtension, ComputeAngleFactor(beamAngle, Angle30), InclinedBottomFlange, beamAngle, rowOffset, maxExtension, force, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
+                                                        double force = ComputeShearCapacity(requiredResistance, gamma_M0, BeamWidth, BeamFlangeFy, ComputeAngleFactor(-beamAngle, Angle30));
+                                                        ComputeBoltLayout(maxExtension, ComputeAngleFactor(-beamAngle, Angle30), InclinedBottomFlange, -beamAngle, rowOffset, Math.Min(maxExtension, stiffenerLimit - plateTop), force, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
                                                     }
-                                                    else if (addLowerStiffener)
+                                                    if (addLowerStiffener)
                                                         actions.Add(RepairAction.PlaceBottomStiffener);
                                                     else if (addUpperStiffener)
                                                         actions.Add(RepairAction.ContinueSearch);
