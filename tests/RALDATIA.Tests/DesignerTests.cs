@@ -27,12 +27,12 @@ namespace RALDATIA.Tests
         }
 
         [Fact]
-        public void FinPlateLayoutsAreScreenedByTheMomentNotTheShear()
+        public void FinPlateLayoutsAreScreenedByTheShearNotTheMoment()
         {
-            // 10 bolts of M36 10.9 carry 3.3 MN in shear, below the "moment" of 5e6
+            // 10 bolts of M36 10.9 carry 3.3 MN in shear, below a moment of 5e6, which screens none
             string output;
             Run(out output, "design-finplate", new[] { "M_Ed" }, "M_Ed = 5e6");
-            Assert.StartsWith("verified candidates: 0", output);
+            Assert.StartsWith("verified candidates: 139", output);
         }
 
         [Fact]

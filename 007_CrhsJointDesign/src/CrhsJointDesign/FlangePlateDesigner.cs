@@ -75,9 +75,9 @@ namespace CrhsJointDesign
                         {
                             foreach (int n2 in new int[] { 1, 2 })
                             {
-                                // Layouts where n1 * n2 times get_F_v_Rd falls below moment are
+                                // Layouts where n1 * n2 times get_F_v_Rd falls below shearForce are
                                 // skipped before any geometry is built.
-                                if (n1 * n2 * get_F_v_Rd(d, f_u_b) >= moment)
+                                if (n1 * n2 * get_F_v_Rd(d, f_u_b) >= shearForce)
                                 {
                                     // Minimum spacings come from the hole size. For d_0 = 0.020
                                     // they give e1 = 0.026, e2 = 0.024, p1 = 0.060 and p2 = 0.048.
