@@ -47,12 +47,12 @@ namespace RALDATIA.Tests
         [Fact]
         public void CleatAnglesTooNarrowForTheBoltsAreLeftOut()
         {
-            // the legs of an L 50 are too short for any bolt; the L 100 gives candidates for 30 kN
+            // the legs of an L 50 take one bolt line only, so M12 in one line; the L 100 gives more for 30 kN
             string output;
             Run(out output, "design-cleat", new[] { "useAngles", "V_Ed" }, "V_Ed = 30e3", "useAngles = true", "angle1 = CL_Section(L 50x50x5, 0.05, 0.05, 0.005, 0.007, 0.0035, 235e6, 360e6, S235)",
                 "angle2 = CL_Section(L 100x100x10, 0.1, 0.1, 0.010, 0.012, 0.006, 235e6, 360e6, S235)");
-            Assert.StartsWith("verified candidates: 19", output);
-            Assert.DoesNotContain("t = 5 mm", output);
+            Assert.StartsWith("verified candidates: 26", output);
+            Assert.Contains("1. 4.6 M12, t = 5 mm, support 3 x 1 bolts, web 4 x 1 bolts, cleats 119 mm long, legs 50 / 50 mm", output);
         }
 
         [Fact]

@@ -495,13 +495,11 @@ namespace CrhsJointDesign
 														{
 															double supportLegWidth = RoundUp(gaugeOffset + supportGauges.Sum() / 2.0 + supportEdgeDistance, 3);
 															// An angle whose legs are too short for the bolts,
-															// or too wide for the support, ends the search for
-															// that angle right away. Other bolt counts are not
-															// tried for it.
+															// or too wide for the support, skips this bolt
+															// layout. Other bolt counts are still tried for it.
 															if (angle.b < Math.Max(webLegWidth, supportLegWidth) || 2.0 * angle.b + this.beam.t_w > this.support.b)
 															{
-																angleDone = true;
-																break;
+																continue;
 															}
 															// Legs are set to the actual angle width b. The
 															// extra width is added to the edge distances, so the
