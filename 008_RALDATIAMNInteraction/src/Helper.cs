@@ -216,10 +216,20 @@ namespace RALDATIA.MNInteraction
                 // SelectGoverningCurve.
                 var l1 = list1.Skip(offSet1).Take(iPoints[i].FirstIndex + 1 - offSet1).ToArray();
                 var l2 = list2.Skip(offSet2).Take(iPoints[i].SecondIndex + 1 - offSet2).ToArray();
-                res_list = SelectGoverningCurve(l1, l2);
+                if (l1.Length > 0 && l2.Length > 0)
+                    res_list = SelectGoverningCurve(l1, l2);
+                else
+                {
+                    // One curve runs straight between the two crossings, on its segment that holds
+                    // both; the other curve's points are kept where they lie inside that chord.
+                    var l = l1.Length > 0 ? l1 : l2;
+                    var c = l1.Length > 0 ? list2.Skip(iPoints[i].SecondIndex).Take(2).ToArray() : list1.Skip(iPoints[i].FirstIndex).Take(2).ToArray();
+                    var hit = l.Length > 0 ? RALDATIA.HelperLib.Helper.LineSegmentIntersection(new CVector3D(0, 0, 0), l[0].ToVec(), c[0].ToVec(), c[1].ToVec()) : null;
+                    res_list = hit != null && l[0].ToVec().LengthSquared() < hit.LengthSquared() ? l.ToList() : new List<MN_Result_Container>();
+                }
                 // Crossing[1] is N and Crossing[0] is M, because ToVec stores (M, N, 0).
-                res_list.Add(new MN_Result_Container(l1[0].Momentdirection, iPoints[i].Crossing[1],
-                    iPoints[i].Crossing[0], l1[0].Bemessung));
+                res_list.Add(new MN_Result_Container(list1[offSet1].Momentdirection, iPoints[i].Crossing[1],
+                    iPoints[i].Crossing[0], list1[offSet1].Bemessung));
                 results.AddRange(res_list);
                 offSet1 = iPoints[i].FirstIndex + 1;
                 offSet2 = iPoints[i].SecondIndex + 1;
@@ -257,7 +267,7 @@ namespace RALDATIA.MNInteraction
             List<IntersectionPoint> allIntersections = new List<IntersectionPoint>();
             var output = new List<MN_Result_Container>(Results[0]);
 
-            foreach (var List_in in Results.Where(r => r != null)) //all results
+            foreach (var List_in in Results.Skip(1).Where(r => r != null)) //all results
             {
                 List_1 = new List<MN_Result_Container>(output);
                 List_2 = new List<MN_Result_Container>(List_in);
