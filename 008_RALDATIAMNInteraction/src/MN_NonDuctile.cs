@@ -250,7 +250,7 @@ namespace RALDATIA.MNInteraction
 
                             if (j != s2)
                             {
-                                double SpringForce = Joint.SpringContainers[j].calc_xSpring(Joint.FiRd[j]);
+                                double SpringForce = Joint.SpringContainers[s2].calc_xSpring(Joint.FiRd[s2]);
                                 double zSpring2 = Joint.SpringContainers[s2].Leverarm;
 
                                 double SpringForce_calc = spring2rotation * (zSpring2 - zRotPoint);
