@@ -83,29 +83,29 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 				return 0;
 			// A stiffener and a web plate on the same side count once. A joint with both a bottom
 			// stiffener and a right web plate scores 1 there, not 2.
-			int firstBottom = (((CCalc_FrameJoint)joint1).IsBottomStiff || ((CCalc_FrameJoint)joint1).IsRightWebPlate) ? 1 : 0;
-			int firstTop = (((CCalc_FrameJoint)joint1).IsTopStiff || ((CCalc_FrameJoint)joint1).IsLeftWebPlate) ? 1 : 0;
-			int firstDiagonal = ((CCalc_FrameJoint)joint1).IsDiagStiff ? 1 : 0;
-			int secondBottom = (((CCalc_FrameJoint)joint2).IsBottomStiff || ((CCalc_FrameJoint)joint2).IsRightWebPlate) ? 1 : 0;
-			int secondTop = (((CCalc_FrameJoint)joint2).IsTopStiff || ((CCalc_FrameJoint)joint2).IsLeftWebPlate) ? 1 : 0;
-			int secondDiagonal = ((CCalc_FrameJoint)joint2).IsDiagStiff ? 1 : 0;
+			int firstBottom = (joint1.IsBottomStiff || joint1.IsRightWebPlate) ? 1 : 0;
+			int firstTop = (joint1.IsTopStiff || joint1.IsLeftWebPlate) ? 1 : 0;
+			int firstDiagonal = joint1.IsDiagStiff ? 1 : 0;
+			int secondBottom = (joint2.IsBottomStiff || joint2.IsRightWebPlate) ? 1 : 0;
+			int secondTop = (joint2.IsTopStiff || joint2.IsLeftWebPlate) ? 1 : 0;
+			int secondDiagonal = joint2.IsDiagStiff ? 1 : 0;
 			// Stiffener, haunch, extension, bolt, plate and weld keys rank smaller values first.
 			// Stiffness, moment and shear are subtracted the other way round, so larger values
 			// rank first.
 			var stiffenerSign = Math.Sign(firstBottom + firstTop + firstDiagonal - (secondBottom + secondTop + secondDiagonal));
-			var haunchSign = Math.Sign((((CCalc_FrameJoint)joint1).Is_LowerHaunch__1 ? 1 : 0) + (((CCalc_FrameJoint)joint1).Is_UpperHaunch__1 ? 1 : 0) - ((((CCalc_FrameJoint)joint2).Is_LowerHaunch__1 ? 1 : 0) + (((CCalc_FrameJoint)joint2).Is_UpperHaunch__1 ? 1 : 0)));
+			var haunchSign = Math.Sign((joint1.Is_LowerHaunch__1 ? 1 : 0) + (joint1.Is_UpperHaunch__1 ? 1 : 0) - ((joint2.Is_LowerHaunch__1 ? 1 : 0) + (joint2.Is_UpperHaunch__1 ? 1 : 0)));
 			// This counts, per joint, how many of two plate-end conditions hold, each allowing for
 			// an upper or lower haunch height, and compares the counts.
-			var extendedSign = Math.Sign((((CCalc_EPJoint)joint1).e_bp < ((CCalc_EPJoint)joint1).e_pl - (((CCalc_FrameJoint)joint1).Is_UpperHaunch__1 ? ((CCalc_FrameJoint)joint1).h__UpperHaunch__1 : 0)) ? 1 : 0) + Math.Sign((((CCalc_EPJoint)joint1).e_bp + ((CCalc_EPJoint)joint1).BoltPattern.p1.Sum() > ((CCalc_EPJoint)joint1).e_pl + (((CCalc_FrameJoint)joint1).Is_LowerHaunch__1 ? ((CCalc_FrameJoint)joint1).h__LowerHaunch__1 : 0)) ? 1 : 0) - (Math.Sign((((CCalc_EPJoint)joint2).e_bp < ((CCalc_EPJoint)joint2).e_pl - (((CCalc_FrameJoint)joint2).Is_UpperHaunch__1 ? ((CCalc_FrameJoint)joint2).h__UpperHaunch__1 : 0)) ? 1 : 0) + Math.Sign((((CCalc_EPJoint)joint2).e_bp + ((CCalc_EPJoint)joint2).BoltPattern.p1.Sum() > ((CCalc_EPJoint)joint2).e_pl + (((CCalc_FrameJoint)joint2).Is_LowerHaunch__1 ? ((CCalc_FrameJoint)joint2).h__LowerHaunch__1 : 0)) ? 1 : 0));
-			var boltCountSign = Math.Sign(((CCalc_EPJoint)joint1).TotalBoltCount - ((CCalc_EPJoint)joint2).TotalBoltCount);
-			var boltDiameterSign = Math.Sign(((CCalc_EPJoint)joint1).BoltPattern.d - ((CCalc_EPJoint)joint2).BoltPattern.d);
-			var plateThicknessSign = Math.Sign(((CCalc_EPJoint)joint1).t_pl - ((CCalc_EPJoint)joint2).t_pl);
-			var stiffnessSign = Math.Sign(((CCalc_FrameJoint)joint2).__ne7cf46a078fed4fafd0b5e3a(0) - ((CCalc_FrameJoint)joint1).__ne7cf46a078fed4fafd0b5e3a(0));
-			var momentSign = Math.Sign(((CCalc_FrameJoint)joint2).__nbeead77994cf573341ec17b5(0) - ((CCalc_FrameJoint)joint1).__nbeead77994cf573341ec17b5(0));
-			var shearSign = Math.Sign(((CCalc_FrameJoint)joint2).__n2b4c342f5433ebe591a1da77(0) - ((CCalc_FrameJoint)joint1).__n2b4c342f5433ebe591a1da77(0));
+			var extendedSign = Math.Sign((joint1.e_bp < joint1.e_pl - (joint1.Is_UpperHaunch__1 ? joint1.h__UpperHaunch__1 : 0)) ? 1 : 0) + Math.Sign((joint1.e_bp + joint1.BoltPattern.p1.Sum() > joint1.e_pl + (joint1.Is_LowerHaunch__1 ? joint1.h__LowerHaunch__1 : 0)) ? 1 : 0) - (Math.Sign((joint2.e_bp < joint2.e_pl - (joint2.Is_UpperHaunch__1 ? joint2.h__UpperHaunch__1 : 0)) ? 1 : 0) + Math.Sign((joint2.e_bp + joint2.BoltPattern.p1.Sum() > joint2.e_pl + (joint2.Is_LowerHaunch__1 ? joint2.h__LowerHaunch__1 : 0)) ? 1 : 0));
+			var boltCountSign = Math.Sign(joint1.TotalBoltCount - joint2.TotalBoltCount);
+			var boltDiameterSign = Math.Sign(joint1.BoltPattern.d - joint2.BoltPattern.d);
+			var plateThicknessSign = Math.Sign(joint1.t_pl - joint2.t_pl);
+			var stiffnessSign = Math.Sign(joint2.Get_S_j_ini(0) - joint1.Get_S_j_ini(0));
+			var momentSign = Math.Sign(joint2.Get_M_j_Rd(0) - joint1.Get_M_j_Rd(0));
+			var shearSign = Math.Sign(joint2.Get_V_j_Rd(0) - joint1.Get_V_j_Rd(0));
 			// Flange and web weld differences can cancel: a larger flange weld with a smaller web
 			// weld ties.
-			var weldSign = Math.Sign(Math.Sign(((CCalc_EPJoint)joint1).a_f - ((CCalc_EPJoint)joint2).a_f) + Math.Sign(((CCalc_EPJoint)joint1).a_w - ((CCalc_EPJoint)joint2).a_w));
+			var weldSign = Math.Sign(Math.Sign(joint1.a_f - joint2.a_f) + Math.Sign(joint1.a_w - joint2.a_w));
 			// A joint showing either listed failure mode in any load case ranks after one that
 			// shows neither.
 			var ductileSign = Math.Sign(joint1.FailureModes.Any(modes => modes.Values.Contains(NonDuctileFailureModeA) || modes.Values.Contains(NonDuctileFailureModeB)) ? 1 : 0) - Math.Sign(joint2.FailureModes.Any(modes => modes.Values.Contains(NonDuctileFailureModeA) || modes.Values.Contains(NonDuctileFailureModeB)) ? 1 : 0);
@@ -527,7 +527,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 											// arms and row forces.
 											var activeJoint = moment >= 0 ? result.Joint : result.Joint.revCalc;
 											var reverseJoint = moment >= 0 ? result.Joint.revCalc : result.Joint;
-											var jointStiffness = activeJoint.__n67586e98fad27da0b9968bc0(lc);
+											var jointStiffness = activeJoint.Get_StiffnessClassification(lc);
 											var negativeMoment = moment < 0;
 											var leverArms = activeJoint.h_z;
 											var normalLeverArm = activeJoint.h_z_N;

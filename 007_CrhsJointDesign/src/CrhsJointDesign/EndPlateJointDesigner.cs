@@ -258,7 +258,7 @@ namespace CrhsJointDesign
                 var plthickness1 = Math.Sign(joint1.t_pl - joint2.t_pl);
                 // joint2 comes first in these differences, so larger stiffness and utilization
                 // values sort ahead.
-                int stiffness = Math.Sign(joint2.__ne7cf46a078fed4fafd0b5e3a(0) - joint1.__ne7cf46a078fed4fafd0b5e3a(0));
+                int stiffness = Math.Sign(joint2.Get_S_j_ini(0) - joint1.Get_S_j_ini(0));
                 int maxMN = Math.Sign(joint2.lambda_MN_con.Min(d => d.Value) - joint1.lambda_MN_con.Min(d => d.Value));
                 int maxV = Math.Sign(joint2.lambda_V_Con.Min(d => d.Value) - joint1.lambda_V_Con.Min(d => d.Value));
                 // If one weld is thicker and the other thinner, the signs cancel and the criterion
@@ -572,7 +572,7 @@ namespace CrhsJointDesign
 
                                                 double M_b = calc.M_b_Ed(index);
                                                 double N_b = calc.N_b_Ed(index);
-                                                EStiffnessClassification classification = calc.__n67586e98fad27da0b9968bc0(index);
+                                                EStiffnessClassification classification = calc.Get_StiffnessClassification(index);
                                                 bool sagging = !calc.M_N_Result_con[index].IsHog;
                                                 previousA_f = calc.a_f;
                                                 previousA_w = calc.a_w;
@@ -630,7 +630,7 @@ namespace CrhsJointDesign
                                                     {
                                                         if (!sagging)
                                                         {
-                                                            double force = ComputeMomentResidual(Math.Abs(calc.M_b_Ed(index) - calc.__nca358758f6d27e6cf4527293[index]), calc.M_N_Result_con[index].ActiveCompRows.WhereMin(r => r.z).First().F_Rd_eff);
+                                                            double force = ComputeMomentResidual(Math.Abs(calc.M_b_Ed(index) - calc.M_j_Rd_N[index]), calc.M_N_Result_con[index].ActiveCompRows.WhereMin(r => r.z).First().F_Rd_eff);
                                                             ComputeBoltLayout(stiffnessOk ? force : maxExtension, ComputeAngleFactor(beamAngle, Angle30), InclinedBottomFlange, beamAngle, rowOffset, maxExtension, haunchForceOffset, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
                                                         }
                                                         else
@@ -642,7 +642,7 @@ namespace CrhsJointDesign
                                                     {
                                                         if (sagging)
                                                         {
-                                                            double force = ComputeMomentResidual(Math.Abs(calc.M_b_Ed(index) - calc.__nca358758f6d27e6cf4527293[index]), calc.M_N_Result_con[index].ActiveCompRows.WhereMax(r => r.z).First().F_Rd_eff);
+                                                            double force = ComputeMomentResidual(Math.Abs(calc.M_b_Ed(index) - calc.M_j_Rd_N[index]), calc.M_N_Result_con[index].ActiveCompRows.WhereMax(r => r.z).First().F_Rd_eff);
                                                             // Right-mode haunches are capped at the room left
                                                             // under stiffenerLimit after plateTop.
                                                             ComputeBoltLayout(stiffnessOk ? force : maxExtension, ComputeAngleFactor(-beamAngle, Angle30), InclinedBottomFlange, -beamAngle, rowOffset, Math.Min(maxExtension, stiffenerLimit - plateTop), haunchForceOffset, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);

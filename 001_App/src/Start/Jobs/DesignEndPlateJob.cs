@@ -61,7 +61,7 @@ namespace App.Start
             return string.Format(CultureInfo.InvariantCulture,
                 "stiffeners = {0}, haunches = {1}, bolts = {2} x M{3:0}, rows = {4}, t_p = {5:0} mm, a_f = {6:0} mm, a_w = {7:0} mm, S_j,ini = {8:0.0} kNm/rad, M_j,Rd = {9:0.00} kNm, V_j,Rd = {10:0.00} kN",
                 stiffeners, haunches, aJoint.TotalBoltCount, aJoint.BoltPattern.d * 1e3, aJoint.P1SpacingCount, aJoint.t_pl * 1e3, aJoint.a_f * 1e3, aJoint.a_w * 1e3,
-                aJoint.__ne7cf46a078fed4fafd0b5e3a(0) / 1e3, aJoint.__nbeead77994cf573341ec17b5(0) / 1e3, aJoint.__n2b4c342f5433ebe591a1da77(0) / 1e3);
+                aJoint.Get_S_j_ini(0) / 1e3, aJoint.Get_M_j_Rd(0) / 1e3, aJoint.Get_V_j_Rd(0) / 1e3);
         }
 
         /// <summary>bolts = count, then boltN = name with .class, .d, .d_0, .A, .A_s, .k_b, .m_n, .h_w, .n_Washer, .s, .d_2, .isShearPlaneInThread.</summary>

@@ -249,9 +249,9 @@ namespace RALDATIA.Eurocode.JointCalc
             protected set { tableN = value; }
         }
 
-        public override double __ne7cf46a078fed4fafd0b5e3a(int aLc) { return tableP.ContainsKey(aLc) ? tableP[aLc] : double.NaN; }
-        public override double __nbeead77994cf573341ec17b5(int aLc) { return tableH.ContainsKey(aLc) ? tableH[aLc] : double.NaN; }
-        public override double __n2b4c342f5433ebe591a1da77(int aLc) { return V_Rd.ContainsKey(aLc) ? V_Rd[aLc] : double.NaN; }
+        public override double Get_S_j_ini(int aLc) { return tableP.ContainsKey(aLc) ? tableP[aLc] : double.NaN; }
+        public override double Get_M_j_Rd(int aLc) { return tableH.ContainsKey(aLc) ? tableH[aLc] : double.NaN; }
+        public override double Get_V_j_Rd(int aLc) { return V_Rd.ContainsKey(aLc) ? V_Rd[aLc] : double.NaN; }
         #endregion
 
         #region Internal Components Flattened

@@ -454,16 +454,16 @@ namespace RALDATIA.Eurocode.JointCalc
         }
 
         /// <summary>Initial rotational stiffness S_j,ini of load case aLc; NaN where the check gives none.</summary>
-        public virtual double __ne7cf46a078fed4fafd0b5e3a(int aLc) { return double.NaN; }
+        public virtual double Get_S_j_ini(int aLc) { return double.NaN; }
         /// <summary>Design moment resistance M_j,Rd of load case aLc; NaN where the check gives none.</summary>
-        public virtual double __nbeead77994cf573341ec17b5(int aLc) { return double.NaN; }
+        public virtual double Get_M_j_Rd(int aLc) { return double.NaN; }
         /// <summary>Design shear resistance V_j,Rd of load case aLc; NaN where the check gives none.</summary>
-        public virtual double __n2b4c342f5433ebe591a1da77(int aLc) { return double.NaN; }
+        public virtual double Get_V_j_Rd(int aLc) { return double.NaN; }
 
         /// <summary>Stiffness class of the joint in load case aLc (EN 1993-1-8 5.2.2.5), from S_j,ini and beam 1.</summary>
-        public EN1993_1_8.EStiffnessClassification __n67586e98fad27da0b9968bc0(int aLc)
+        public EN1993_1_8.EStiffnessClassification Get_StiffnessClassification(int aLc)
         {
-            return EN1993_1_8.JointClassification_Stiffness(__ne7cf46a078fed4fafd0b5e3a(aLc), 2.1e11 * Beam_Section.I_yy, L_b, IsBraced, Is_Kb_div_Kc_greater_01, null);
+            return EN1993_1_8.JointClassification_Stiffness(Get_S_j_ini(aLc), 2.1e11 * Beam_Section.I_yy, L_b, IsBraced, Is_Kb_div_Kc_greater_01, null);
         }
 
         #endregion

@@ -56,7 +56,7 @@ namespace RALDATIA.Eurocode.JointCalc
         public Dictionary<int, double> V_j_Rd { get; } = new Dictionary<int, double>();
         public Dictionary<int, double> lambda_V_Con { get; } = new Dictionary<int, double>();
         /// <summary>Moment resistance with the axial force of the load case: Σ F_t h − N h_N.</summary>
-        public Dictionary<int, double> __nca358758f6d27e6cf4527293 { get; } = new Dictionary<int, double>();
+        public Dictionary<int, double> M_j_Rd_N { get; } = new Dictionary<int, double>();
 
         public override void CalcStiffnessResistance()
         {
@@ -94,7 +94,7 @@ namespace RALDATIA.Eurocode.JointCalc
                     IsCompressionShort = (demand > moment && sum < F.Sum(f => Math.Max(f, 0)) - 1e-6) || demandUpper > upper,
                 };
                 lambda_MN_con[lc] = lambda;
-                __nca358758f6d27e6cf4527293[lc] = moment - N * active.h_z_N;
+                M_j_Rd_N[lc] = moment - N * active.h_z_N;
                 double V_wp = Math.Abs((M - M_other_Ed(lc)) / z - (V_c1_Ed(lc) - V_c2_Ed(lc)) / 2);
                 lambda_wp[lc] = column && V_wp > 0 ? active.F_CWS_Rd_ohne_beta[lc] / V_wp : double.PositiveInfinity;
                 double F_t_Rd = EN1993_1_8.F_t_Rd(BoltPattern.BoltClass, BoltPattern.A_s, gamma_M2, null);
