@@ -82,7 +82,7 @@ namespace App.JointChecks
         /// </summary>
         protected override double[] RelevantYieldStressesForReduction
         {
-            get { return new double[4] { f_y_0, ChordEccentricity, BraceEccentricity, f_yp }; }
+            get { return new double[4] { f_y_0, f_y_1, f_y_2, f_yp }; }
         }
     }
 }

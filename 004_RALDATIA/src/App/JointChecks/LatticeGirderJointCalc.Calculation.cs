@@ -40,14 +40,14 @@ namespace App.JointChecks
             {
                 // This is the signed distance between the two brace toes along the chord face:
                 // positive is a gap, negative an overlap. The flange plate raises the brace
-                // working point by t_p. Example without a plate: h_0 = 200, BraceGap = 0, both
+                // working point by t_p. Example without a plate: h_0 = 200, Eccentricity = 0, both
                 // angles 45°, both depths 100 gives 100/1 + 100/1 - 50/0.7071 - 50/0.7071 = 200 -
                 // 141.4 = 58.6, which is a gap.
-                this.ExcessLoad = (this.h_0 / 2 + this.BraceGap + this.t_p) / Math.Tan(this.Theta1) + (this.h_0 / 2 + this.BraceGap + this.t_p) / Math.Tan(this.BraceAngle) - chordDepth / 2 / Math.Sin(this.Theta1) - braceDepth / 2 / Math.Sin(this.BraceAngle);
+                this.Gap = (this.h_0 / 2 + this.Eccentricity + this.t_p) / Math.Tan(this.Theta1) + (this.h_0 / 2 + this.Eccentricity + this.t_p) / Math.Tan(this.BraceAngle) - chordDepth / 2 / Math.Sin(this.Theta1) - braceDepth / 2 / Math.Sin(this.BraceAngle);
             }
             else
             {
-                this.ExcessLoad = (this.h_0 / 2 + this.BraceGap) / Math.Tan(this.Theta1) + (this.h_0 / 2 + this.BraceGap) / Math.Tan(this.BraceAngle) - chordDepth / 2 / Math.Sin(this.Theta1) - braceDepth / 2 / Math.Sin(this.BraceAngle);
+                this.Gap = (this.h_0 / 2 + this.Eccentricity) / Math.Tan(this.Theta1) + (this.h_0 / 2 + this.Eccentricity) / Math.Tan(this.BraceAngle) - chordDepth / 2 / Math.Sin(this.Theta1) - braceDepth / 2 / Math.Sin(this.BraceAngle);
             }
             if (this.HasChordStiffener)
             {
@@ -55,7 +55,7 @@ namespace App.JointChecks
                 // for it with IsPositiveInfinity and replace it with CalcMinimumGap. Other
                 // branches and the eccentricity formula further down use the value as they find
                 // it.
-                this.ExcessLoad = double.PositiveInfinity;
+                this.Gap = double.PositiveInfinity;
                 this.UseGapCheck = true;
             }
             else if (this.HasBraceStiffener)
@@ -64,14 +64,14 @@ namespace App.JointChecks
                 // set to the matching negative overlap length. Example: BraceHeight 100 at 60°
                 // gives -(0.25 * 100 / 0.866) = -28.9.
                 this.JointResistance = 0.25;
-                this.ExcessLoad = -(this.JointResistance * this.BraceHeight / Math.Sin(this.BraceAngle));
+                this.Gap = -(this.JointResistance * this.BraceHeight / Math.Sin(this.BraceAngle));
                 this.UseGapCheck = false;
             }
-            else if (this.ExcessLoad < 0)
+            else if (this.Gap < 0)
             {
                 // A negative gap is an overlap. Its length, divided by the chord brace's projected
                 // contact length, gives the overlap ratio used by the overlap formulas.
-                double overlapLength = -(this.ExcessLoad);
+                double overlapLength = -(this.Gap);
                 double contactLength = chordDepth / Math.Sin(this.Theta1);
                 // Example: overlap 30 with chord depth 100 at 90° gives 30 / 100 = 0.3. A gap of
                 // exactly zero does not reach this branch; it is treated as a gap joint.
@@ -119,16 +119,16 @@ namespace App.JointChecks
                 // beta is the mean brace diameter over the chord diameter. Example: 100 and 80
                 // over 200 gives 0.45.
                 this.beta = (this.ChordDiameter + this.BraceDiameter) / 2 / this.d_0;
-                if (double.IsPositiveInfinity(this.ExcessLoad))
+                if (double.IsPositiveInfinity(this.Gap))
                 {
-                    // The minimum gap must be filled in before k_g, which reads ExcessLoad on the
+                    // The minimum gap must be filled in before k_g, which reads Gap on the
                     // next lines.
-                    this.ExcessLoad = this.CalcMinimumGap(this.beta, this.d_0);
+                    this.Gap = this.CalcMinimumGap(this.beta, this.d_0);
                 }
                 // JointValue16 is the chord slenderness d_0 / 2t_0. Example: 200 / (2 * 10) = 10.
                 this.JointValue16 = this.d_0 / 2 / this.t_0;
                 this.JointValue13 = Tables_7_2_to_7_5.k_p(this.GetChordUtilisation(aLc));
-                this.JointValue14 = Table_7_2.k_g(this.JointValue16, this.ExcessLoad, this.t_0);
+                this.JointValue14 = Table_7_2.k_g(this.JointValue16, this.Gap, this.t_0);
                 // Each resistance is scaled by JointValue22 and by the reduction factor for steels
                 // above S355. Both factors multiply every product in this block, so changing one
                 // means changing all.
@@ -186,9 +186,9 @@ namespace App.JointChecks
                 }
                 // For the CR configuration, beta uses b_0 as the chord reference, not d_0.
                 this.beta = (this.ChordDiameter + this.BraceDiameter) / 2 / this.b_0;
-                if (double.IsPositiveInfinity(this.ExcessLoad))
+                if (double.IsPositiveInfinity(this.Gap))
                 {
-                    this.ExcessLoad = this.CalcMinimumGap(this.beta, this.b_0);
+                    this.Gap = this.CalcMinimumGap(this.beta, this.b_0);
                 }
                 // alpha stays zero here, so JointValue03 reduces to the two webs: 2 * h_0 * t_0.
                 this.JointValue05 = 0;
@@ -200,8 +200,8 @@ namespace App.JointChecks
                     this.JointValue03 = (2 * this.h_0 + this.JointValue05 * this.b_0) * this.t_0;
                     if (this.fConnectionType == CCalc_Joint.EConnectionType.Plain)
                     {
-                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
-                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.BraceEccentricity, this.BraceThickness, this.BraceDiameter, this.b_0, this.t_0, this.f_y_0);
+                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
+                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.b_0, this.t_0, this.f_y_0);
                         this.JointValue08 = Tables_7_10_to_7_14.b_ep(this.ChordDiameter, this.b_0, this.t_0);
                         this.JointValue09 = Tables_7_10_to_7_14.b_ep(this.BraceDiameter, this.b_0, this.t_0);
                         // The factor 0.25 * pi is applied to the square-section result for a round
@@ -214,8 +214,8 @@ namespace App.JointChecks
                         this.JointValue23 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
                         this.JointValue25 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
                         this.BraceBendingCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
-                        this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.gamma_M5));
-                        this.BraceAxialCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.BraceEccentricity, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.BendingStress, this.gamma_M5));
+                        this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.gamma_M5));
+                        this.BraceAxialCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.BendingStress, this.gamma_M5));
                         this.JointValue27 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.ChordDiameter, this.ChordDiameter, this.JointValue08, this.beta, this.JointValue16, this.gamma_M5));
                         this.BraceCombinedCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.BraceDiameter, this.BraceDiameter, this.JointValue09, this.beta, this.JointValue16, this.gamma_M5));
                         this.ResultsByCase01.Add(aLc, this.JointValue23);
@@ -232,8 +232,8 @@ namespace App.JointChecks
                         // gamma_p replaces the chord slenderness, with the plate thickness in
                         // place of t_0. Example: b_0 = 200 and t_p = 12 give 8.33.
                         this.gamma_p = this.b_0 / 2 / this.t_p;
-                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_p, this.f_yp);
-                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.BraceEccentricity, this.BraceThickness, this.BraceDiameter, this.b_0, this.t_p, this.f_yp);
+                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_p, this.f_yp);
+                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.b_0, this.t_p, this.f_yp);
                         this.JointValue08 = Tables_7_10_to_7_14.b_ep(this.ChordDiameter, this.b_0, this.t_p);
                         this.JointValue09 = Tables_7_10_to_7_14.b_ep(this.BraceDiameter, this.b_0, this.t_p);
                         if (this.JointValue15 >= 0.85)
@@ -246,8 +246,8 @@ namespace App.JointChecks
                             this.JointValue23 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
                             this.JointValue25 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
                             this.BraceBendingCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
-                            this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.gamma_M5));
-                            this.BraceAxialCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.BraceEccentricity, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.BendingStress, this.gamma_M5));
+                            this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.gamma_M5));
+                            this.BraceAxialCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.BendingStress, this.gamma_M5));
                             this.JointValue27 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.Theta1, this.ChordDiameter, this.ChordDiameter, this.JointValue08, this.beta, this.gamma_p, this.gamma_M5));
                             this.BraceCombinedCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.BraceAngle, this.BraceDiameter, this.BraceDiameter, this.JointValue09, this.beta, this.gamma_p, this.gamma_M5));
                             this.ResultsByCase01.Add(aLc, this.JointValue23);
@@ -266,8 +266,8 @@ namespace App.JointChecks
                     }
                     else if (this.fConnectionType == CCalc_Joint.EConnectionType.SidePlates)
                     {
-                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
-                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.BraceEccentricity, this.BraceThickness, this.BraceDiameter, this.b_0, this.t_0, this.f_y_0);
+                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
+                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.b_0, this.t_0, this.f_y_0);
                         this.JointValue08 = Tables_7_10_to_7_14.b_ep(this.ChordDiameter, this.b_0, this.t_0);
                         this.JointValue09 = Tables_7_10_to_7_14.b_ep(this.BraceDiameter, this.b_0, this.t_0);
                         // Side plates add two plates of height h_0 to both the gross area and the
@@ -283,8 +283,8 @@ namespace App.JointChecks
                         this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(reinforcedArea, reinforcedShearArea, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(reinforcedShearArea, Math.Min(this.f_y_0, this.f_yp)), this.gamma_M5);
                         this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.Theta1, this.gamma_M5);
                         this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.BraceAngle, this.gamma_M5);
-                        this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.gamma_M5));
-                        this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.BraceEccentricity, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.BendingStress, this.gamma_M5));
+                        this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.gamma_M5));
+                        this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.BendingStress, this.gamma_M5));
                         this.JointValue27 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.ChordDiameter, this.ChordDiameter, this.JointValue08, this.beta, this.JointValue16, this.gamma_M5));
                         this.BraceCombinedCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.BraceDiameter, this.BraceDiameter, this.JointValue09, this.beta, this.JointValue16, this.gamma_M5));
                         this.ResultsByCase01.Add(aLc, this.JointValue23);
@@ -303,11 +303,11 @@ namespace App.JointChecks
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.Plain)
                 {
-                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
-                    this.JointValue10 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.ChordEccentricity, this.BraceDiameter, this.BraceThickness, this.BraceEccentricity);
+                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
+                    this.JointValue10 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.BraceDiameter, this.BraceThickness, this.f_y_2);
                     // For an overlap, only brace failure is checked. JointResistance is the
                     // overlap ratio set near the top of the method.
-                    this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5));
+                    this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5));
                     this.AxialForceByCase.Add(aLc, this.JointValue26);
                     this.ResultsByCase03.Add(aLc, this.JointValue26);
                     this.MomentByCase.Add(aLc, this.JointValue26);
@@ -315,13 +315,13 @@ namespace App.JointChecks
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.FlangePlate)
                 {
-                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_p, this.f_yp);
-                    this.JointValue10 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.ChordEccentricity, this.BraceDiameter, this.BraceThickness, this.BraceEccentricity);
+                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_p, this.f_yp);
+                    this.JointValue10 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.BraceDiameter, this.BraceThickness, this.f_y_2);
                     // This applies the same 0.85 width-ratio limit as the gap case.
                     this.JointValue15 = this.ChordDiameter / this.hp_or_bp;
                     if (this.JointValue15 >= 0.85)
                     {
-                        this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5));
+                        this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5));
                         this.AxialForceByCase.Add(aLc, this.JointValue26);
                         this.ResultsByCase03.Add(aLc, this.JointValue26);
                         this.MomentByCase.Add(aLc, this.JointValue26);
@@ -337,9 +337,9 @@ namespace App.JointChecks
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.SidePlates)
                 {
-                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
-                    this.JointValue10 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.ChordEccentricity, this.BraceDiameter, this.BraceThickness, this.BraceEccentricity);
-                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5));
+                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
+                    this.JointValue10 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.BraceDiameter, this.BraceThickness, this.f_y_2);
+                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5));
                     this.AxialForceByCase.Add(aLc, this.JointValue26);
                     this.ResultsByCase03.Add(aLc, this.JointValue26);
                     this.MomentByCase.Add(aLc, this.JointValue26);
@@ -347,13 +347,13 @@ namespace App.JointChecks
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.DivPlate)
                 {
-                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
+                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
                     // For a division plate, the plate's height, thickness and yield strength take
                     // the place of the overlapped brace.
-                    this.JointValue10 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.ChordEccentricity, this.hp_or_bp, this.t_p, this.f_yp);
+                    this.JointValue10 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.hp_or_bp, this.t_p, this.f_yp);
                     // A division plate uses a fixed overlap ratio of 0.79 instead of
                     // JointResistance.
-                    this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.JointValue10, 0.79, this.gamma_M5));
+                    this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.JointValue10, 0.79, this.gamma_M5));
                     this.AxialForceByCase.Add(aLc, this.JointValue26);
                     this.ResultsByCase03.Add(aLc, this.JointValue26);
                     this.MomentByCase.Add(aLc, this.JointValue26);
@@ -382,13 +382,13 @@ namespace App.JointChecks
                 // beta averages the four brace dimensions over b_0. Example: 100 + 80 + 100 + 80 =
                 // 360, / 4 = 90, / 200 = 0.45.
                 this.beta = (this.ChordWidth + this.BraceWidth + this.ChordHeight + this.BraceHeight) / 4 / this.b_0;
-                if (double.IsPositiveInfinity(this.ExcessLoad))
+                if (double.IsPositiveInfinity(this.Gap))
                 {
-                    this.ExcessLoad = this.CalcMinimumGap(this.beta, this.b_0);
+                    this.Gap = this.CalcMinimumGap(this.beta, this.b_0);
                 }
                 // alpha depends on the gap, so the minimum gap must already have replaced the
                 // infinity marker.
-                this.JointValue05 = Table_7_12.alpha(this.ExcessLoad, this.t_0);
+                this.JointValue05 = Table_7_12.alpha(this.Gap, this.t_0);
                 if (this.UseGapCheck)
                 {
                     this.JointValue16 = this.b_0 / 2 / this.t_0;
@@ -398,8 +398,8 @@ namespace App.JointChecks
                     {
                         this.JointValue08 = Tables_7_10_to_7_14.b_ep(this.ChordWidth, this.b_0, this.t_0);
                         this.JointValue09 = Tables_7_10_to_7_14.b_ep(this.BraceWidth, this.b_0, this.t_0);
-                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
-                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.BraceEccentricity, this.BraceThickness, this.BraceWidth, this.b_0, this.t_0, this.f_y_0);
+                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
+                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceWidth, this.b_0, this.t_0, this.f_y_0);
                         this.JointValue24 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.JointValue12, this.f_y_0, this.t_0, this.JointValue16, this.Theta1, this.ChordWidth, this.BraceWidth, this.ChordHeight, this.BraceHeight, this.b_0, this.gamma_M5);
                         this.BraceShearCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.JointValue12, this.f_y_0, this.t_0, this.JointValue16, this.BraceAngle, this.ChordWidth, this.BraceWidth, this.ChordHeight, this.BraceHeight, this.b_0, this.gamma_M5);
                         // When both brace forces share a sign, the chord-face resistance is
@@ -415,8 +415,8 @@ namespace App.JointChecks
                         this.JointValue23 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
                         this.JointValue25 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
                         this.BraceBendingCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
-                        this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.gamma_M5);
-                        this.BraceAxialCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.BraceEccentricity, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.BendingStress, this.gamma_M5);
+                        this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.gamma_M5);
+                        this.BraceAxialCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.BendingStress, this.gamma_M5);
                         this.JointValue27 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.ChordHeight, this.ChordWidth, this.JointValue08, this.beta, this.JointValue16, this.gamma_M5);
                         this.BraceCombinedCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.BraceHeight, this.BraceWidth, this.JointValue09, this.beta, this.JointValue16, this.gamma_M5);
                         this.ResultsByCase01.Add(aLc, this.JointValue23);
@@ -432,8 +432,8 @@ namespace App.JointChecks
                         // k_n is recalculated here with the same arguments already used above, so
                         // the value does not change.
                         this.JointValue12 = Tables_7_10_to_7_14.k_n(this.GetChordUtilisation(aLc), this.beta);
-                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordWidth, this.b_0, this.t_p, this.f_yp);
-                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.BraceEccentricity, this.BraceThickness, this.BraceWidth, this.b_0, this.t_p, this.f_yp);
+                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_p, this.f_yp);
+                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceWidth, this.b_0, this.t_p, this.f_yp);
                         this.JointValue08 = Tables_7_10_to_7_14.b_ep(this.ChordWidth, this.b_0, this.t_p);
                         this.JointValue09 = Tables_7_10_to_7_14.b_ep(this.BraceWidth, this.b_0, this.t_p);
                         if (this.JointValue15 >= 0.85)
@@ -446,8 +446,8 @@ namespace App.JointChecks
                             this.JointValue23 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
                             this.JointValue25 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
                             this.BraceBendingCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
-                            this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.gamma_M5);
-                            this.BraceAxialCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.BraceEccentricity, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.BendingStress, this.gamma_M5);
+                            this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.gamma_M5);
+                            this.BraceAxialCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.BendingStress, this.gamma_M5);
                             this.JointValue27 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.Theta1, this.ChordHeight, this.ChordWidth, this.JointValue08, this.beta, this.gamma_p, this.gamma_M5);
                             this.BraceCombinedCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.BraceAngle, this.BraceHeight, this.BraceWidth, this.JointValue09, this.beta, this.gamma_p, this.gamma_M5);
                             this.ResultsByCase01.Add(aLc, this.JointValue23);
@@ -466,8 +466,8 @@ namespace App.JointChecks
                     }
                     else if (this.fConnectionType == CCalc_Joint.EConnectionType.SidePlates)
                     {
-                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
-                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.BraceEccentricity, this.BraceThickness, this.BraceWidth, this.b_0, this.t_0, this.f_y_0);
+                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
+                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceWidth, this.b_0, this.t_0, this.f_y_0);
                         this.JointValue08 = Tables_7_10_to_7_14.b_ep(this.ChordWidth, this.b_0, this.t_0);
                         this.JointValue09 = Tables_7_10_to_7_14.b_ep(this.BraceWidth, this.b_0, this.t_0);
                         this.JointValue24 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.JointValue12, this.f_y_0, this.t_0, this.JointValue16, this.Theta1, this.ChordWidth, this.BraceWidth, this.ChordHeight, this.BraceHeight, this.b_0, this.gamma_M5);
@@ -478,8 +478,8 @@ namespace App.JointChecks
                         this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(reinforcedArea, reinforcedShearArea, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(reinforcedShearArea, Math.Min(this.f_y_0, this.f_yp)), this.gamma_M5);
                         this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.Theta1, this.gamma_M5);
                         this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.BraceAngle, this.gamma_M5);
-                        this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.gamma_M5);
-                        this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.BraceEccentricity, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.BendingStress, this.gamma_M5);
+                        this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.gamma_M5);
+                        this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.BendingStress, this.gamma_M5);
                         this.JointValue27 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.ChordHeight, this.ChordWidth, this.JointValue08, this.beta, this.JointValue16, this.gamma_M5);
                         this.BraceCombinedCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.BraceHeight, this.BraceWidth, this.JointValue09, this.beta, this.JointValue16, this.gamma_M5);
                         this.ResultsByCase01.Add(aLc, this.JointValue23);
@@ -498,10 +498,10 @@ namespace App.JointChecks
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.Plain)
                 {
-                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
+                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
                     // Overlap widths use the b_e_ov formula for rectangular members.
-                    this.JointValue10 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.ChordEccentricity, this.BraceWidth, this.BraceThickness, this.BraceEccentricity);
-                    this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5);
+                    this.JointValue10 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.BraceWidth, this.BraceThickness, this.f_y_2);
+                    this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5);
                     this.AxialForceByCase.Add(aLc, this.JointValue26);
                     this.ResultsByCase03.Add(aLc, this.JointValue26);
                     this.MomentByCase.Add(aLc, this.JointValue26);
@@ -509,12 +509,12 @@ namespace App.JointChecks
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.FlangePlate)
                 {
-                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordWidth, this.b_0, this.t_p, this.f_yp);
-                    this.JointValue10 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.ChordEccentricity, this.BraceWidth, this.BraceThickness, this.BraceEccentricity);
+                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_p, this.f_yp);
+                    this.JointValue10 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.BraceWidth, this.BraceThickness, this.f_y_2);
                     this.JointValue15 = this.ChordWidth / this.hp_or_bp;
                     if (this.JointValue15 >= 0.85)
                     {
-                        this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5);
+                        this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5);
                         this.AxialForceByCase.Add(aLc, this.JointValue26);
                         this.MomentByCase.Add(aLc, this.JointValue26);
                         this.ResultsByCase03.Add(aLc, this.JointValue26);
@@ -530,9 +530,9 @@ namespace App.JointChecks
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.SidePlates)
                 {
-                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
-                    this.JointValue10 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.ChordEccentricity, this.BraceWidth, this.BraceThickness, this.BraceEccentricity);
-                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5);
+                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
+                    this.JointValue10 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.BraceWidth, this.BraceThickness, this.f_y_2);
+                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5);
                     this.AxialForceByCase.Add(aLc, this.JointValue26);
                     this.ResultsByCase03.Add(aLc, this.JointValue26);
                     this.MomentByCase.Add(aLc, this.JointValue26);
@@ -540,14 +540,14 @@ namespace App.JointChecks
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.DivPlate)
                 {
-                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.ChordEccentricity, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
-                    this.BendingStress = Tables_7_10_to_7_14.b_eff(this.BraceEccentricity, this.BraceThickness, this.BraceWidth, this.b_0, this.t_0, this.f_y_0);
+                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
+                    this.BendingStress = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceWidth, this.b_0, this.t_0, this.f_y_0);
                     // Each brace is checked against the division plate on its own, with the fixed
                     // 0.79 ratio. The two results go to separate entries.
-                    this.JointValue10 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.ChordEccentricity, this.hp_or_bp, this.t_p, this.f_yp);
-                    this.JointValue11 = Tables_7_10_to_7_14.b_e_ov(this.BraceWidth, this.BraceThickness, this.BraceEccentricity, this.hp_or_bp, this.t_p, this.f_yp);
-                    this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.JointValue10, 0.79, this.gamma_M5);
-                    this.BraceAxialCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.BraceEccentricity, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.BendingStress, this.JointValue11, 0.79, this.gamma_M5);
+                    this.JointValue10 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.hp_or_bp, this.t_p, this.f_yp);
+                    this.JointValue11 = Tables_7_10_to_7_14.b_e_ov(this.BraceWidth, this.BraceThickness, this.f_y_2, this.hp_or_bp, this.t_p, this.f_yp);
+                    this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.JointValue10, 0.79, this.gamma_M5);
+                    this.BraceAxialCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.BendingStress, this.JointValue11, 0.79, this.gamma_M5);
                     this.AxialForceByCase.Add(aLc, this.JointValue26);
                     this.MomentByCase.Add(aLc, this.BraceAxialCheck);
                     this.ResultsByCase03.Add(aLc, this.JointValue26);
@@ -571,9 +571,9 @@ namespace App.JointChecks
                 if (this.N_1_Ed(aLc) < 0)
                 {
                     // The wall limit for a compressed round member is d/t <= 50 * 235e6 /
-                    // ChordEccentricity. Example: 355e6 gives 50 * 0.662 = 33.1. A value of zero
+                    // f_y_1. Example: 355e6 gives 50 * 0.662 = 33.1. A value of zero
                     // makes the limit infinite, so the check passes.
-                    double slendernessFactor = 235000000 / this.ChordEccentricity;
+                    double slendernessFactor = 235000000 / this.f_y_1;
                     this.CheckResult55 = new CCheckRes("EN1993/140", "", "", (this.ChordDiameter / this.ChordThickness <= 50 * slendernessFactor), CLng.TranslateString(CLng.EDest.Document, "Calcul_Ok"), "", "");
                     // A failed slenderness check only adds an info message. The resistances below
                     // are still computed.
@@ -584,7 +584,7 @@ namespace App.JointChecks
                 }
                 if (this.N_2_Ed(aLc) < 0)
                 {
-                    double slendernessFactor = 235000000 / this.BraceEccentricity;
+                    double slendernessFactor = 235000000 / this.f_y_2;
                     this.CheckResult56 = new CCheckRes("EN1993/141", "", "", (this.BraceDiameter / this.BraceThickness <= 50 * slendernessFactor), CLng.TranslateString(CLng.EDest.Document, "Calcul_Ok"), "", "");
                     if (!this.CheckResult56.Passed)
                     {
@@ -599,8 +599,8 @@ namespace App.JointChecks
                 {
                     // The last argument chooses between the gap and overlap forms of the effective
                     // width: false here, true in the overlap branch.
-                    this.BoltShearCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, false);
-                    this.BoltBearingCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.BraceEccentricity, this.BraceThickness, this.BraceDiameter, false);
+                    this.BoltShearCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_1, this.ChordThickness, this.ChordDiameter, false);
+                    this.BoltBearingCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_2, this.BraceThickness, this.BraceDiameter, false);
                     // alpha is zero for round braces on this chord, so the shear area has no
                     // flange contribution.
                     this.JointValue05 = 0;
@@ -611,8 +611,8 @@ namespace App.JointChecks
                     this.BraceStabilityCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.GussetWidth, this.BraceAngle, this.gamma_M5));
                     // The width ratio ChordDiameter / BraceDiameter is used as a ratio of the two
                     // brace sizes. A zero brace diameter gives an infinite ratio.
-                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_BF_KNg(this.ChordEccentricity, this.ChordThickness, this.BoltShearCapacity, this.Theta1, this.ExcessLoad, this.t_f_0, this.beta, this.JointValue16, this.ChordDiameter / this.BraceDiameter, this.gamma_M5));
-                    this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_BF_KNg(this.BraceEccentricity, this.BraceThickness, this.BoltBearingCapacity, this.BraceAngle, this.ExcessLoad, this.t_f_0, this.beta, this.JointValue16, this.ChordDiameter / this.BraceDiameter, this.gamma_M5));
+                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_BF_KNg(this.f_y_1, this.ChordThickness, this.BoltShearCapacity, this.Theta1, this.Gap, this.t_f_0, this.beta, this.JointValue16, this.ChordDiameter / this.BraceDiameter, this.gamma_M5));
+                    this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_BF_KNg(this.f_y_2, this.BraceThickness, this.BoltBearingCapacity, this.BraceAngle, this.Gap, this.t_f_0, this.beta, this.JointValue16, this.ChordDiameter / this.BraceDiameter, this.gamma_M5));
                     this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
                     this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
                     this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
@@ -626,9 +626,9 @@ namespace App.JointChecks
                 }
                 else
                 {
-                    this.BoltShearCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, true);
-                    this.JointValue10 = Table_7_21.b_e_ov(this.ChordDiameter, this.ChordThickness, this.ChordEccentricity, this.BraceDiameter, this.BraceThickness, this.BraceEccentricity);
-                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.BoltShearCapacity, this.JointValue10, this.JointResistance, this.gamma_M5));
+                    this.BoltShearCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_1, this.ChordThickness, this.ChordDiameter, true);
+                    this.JointValue10 = Table_7_21.b_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.BraceDiameter, this.BraceThickness, this.f_y_2);
+                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.BoltShearCapacity, this.JointValue10, this.JointResistance, this.gamma_M5));
                     this.AxialForceByCase.Add(aLc, this.JointValue26);
                     this.ResultsByCase03.Add(aLc, this.JointValue26);
                     this.MomentByCase.Add(aLc, this.JointValue26);
@@ -646,7 +646,7 @@ namespace App.JointChecks
                     // The limit for a compressed rectangular wall is c/t <= 38 * epsilon, with
                     // epsilon = sqrt(235e6 / value). Example: 355e6 gives epsilon 0.814 and a
                     // limit of 30.9.
-                    double epsilon = Math.Sqrt(235000000 / this.ChordEccentricity);
+                    double epsilon = Math.Sqrt(235000000 / this.f_y_1);
                     // The flat width is the outer dimension minus two walls and two inner radii.
                     // Example: (200 - 20 - 20) / 10 = 16.
                     this.CheckResult66 = new CCheckRes("EN1993/146", "", "", ((this.ChordHeight - 2 * this.ChordThickness - 2 * this.ChordInnerRadius) / this.ChordThickness <= 38 * epsilon), CLng.TranslateString(CLng.EDest.Document, "Calcul_Ok"), "", "");
@@ -666,7 +666,7 @@ namespace App.JointChecks
                 this.JointValue16 = this.b_0 / 2 / this.t_f_0;
                 if (this.N_2_Ed(aLc) < 0)
                 {
-                    double epsilon = Math.Sqrt(235000000 / this.BraceEccentricity);
+                    double epsilon = Math.Sqrt(235000000 / this.f_y_2);
                     this.CheckResult68 = new CCheckRes("EN1993/148", "", "", ((this.BraceHeight - 2 * this.BraceThickness - 2 * this.BraceInnerRadius) / this.BraceThickness <= 38 * epsilon), CLng.TranslateString(CLng.EDest.Document, "Calcul_Ok"), "", "");
                     if (!this.CheckResult68.Passed)
                     {
@@ -680,17 +680,17 @@ namespace App.JointChecks
                 }
                 if (this.UseGapCheck)
                 {
-                    this.BoltShearCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, false);
-                    this.BoltBearingCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.BraceEccentricity, this.BraceThickness, this.BraceHeight, this.BraceWidth, false);
+                    this.BoltShearCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, false);
+                    this.BoltBearingCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, false);
                     // For rectangular braces, alpha depends on the gap and the flange thickness.
-                    this.JointValue05 = Table_7_21.alpha(this.ExcessLoad, this.t_f_0);
+                    this.JointValue05 = Table_7_21.alpha(this.Gap, this.t_f_0);
                     this.JointValue03 = Table_7_21.A_v0(this.A_0, this.b_0, this.t_f_0, this.t_w_0, this.r_0, this.JointValue05);
                     this.GussetThickness = Table_7_21.b_w(this.t_f_0, this.r_0, this.ChordThickness, this.ChordHeight, this.Theta1);
                     this.GussetWidth = Table_7_21.b_w(this.t_f_0, this.r_0, this.BraceThickness, this.BraceHeight, this.BraceAngle);
                     this.JointValue28 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.GussetThickness, this.Theta1, this.gamma_M5);
                     this.BraceStabilityCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.GussetWidth, this.BraceAngle, this.gamma_M5);
-                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_BF_KNg(this.ChordEccentricity, this.ChordThickness, this.BoltShearCapacity, this.Theta1, this.ExcessLoad, this.t_f_0, this.beta, this.JointValue16, this.ChordWidth / this.BraceWidth, this.gamma_M5);
-                    this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_BF_KNg(this.BraceEccentricity, this.BraceThickness, this.BoltBearingCapacity, this.BraceAngle, this.ExcessLoad, this.t_f_0, this.beta, this.JointValue16, this.ChordWidth / this.BraceWidth, this.gamma_M5);
+                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_BF_KNg(this.f_y_1, this.ChordThickness, this.BoltShearCapacity, this.Theta1, this.Gap, this.t_f_0, this.beta, this.JointValue16, this.ChordWidth / this.BraceWidth, this.gamma_M5);
+                    this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_BF_KNg(this.f_y_2, this.BraceThickness, this.BoltBearingCapacity, this.BraceAngle, this.Gap, this.t_f_0, this.beta, this.JointValue16, this.ChordWidth / this.BraceWidth, this.gamma_M5);
                     this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
                     this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
                     this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
@@ -702,9 +702,9 @@ namespace App.JointChecks
                 }
                 else
                 {
-                    this.BoltShearCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, true);
-                    this.JointValue10 = Table_7_21.b_e_ov(this.ChordWidth, this.ChordThickness, this.ChordEccentricity, this.BraceWidth, this.BraceThickness, this.BraceEccentricity);
-                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.BoltShearCapacity, this.JointValue10, this.JointResistance, this.gamma_M5);
+                    this.BoltShearCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, true);
+                    this.JointValue10 = Table_7_21.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.BraceWidth, this.BraceThickness, this.f_y_2);
+                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.BoltShearCapacity, this.JointValue10, this.JointResistance, this.gamma_M5);
                     this.AxialForceByCase.Add(aLc, this.JointValue26);
                     this.ResultsByCase03.Add(aLc, this.JointValue26);
                     this.MomentByCase.Add(aLc, this.JointValue26);
@@ -720,14 +720,14 @@ namespace App.JointChecks
                 // The effective chord width b_0_star is used in place of b_0 for all width terms
                 // of this configuration.
                 double effectiveChordWidth = Table_7_24.b_0_star(this.b_0, this.t_w_0, this.r_0);
-                this.JointValue06 = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.ChordEccentricity, this.ChordThickness, this.ChordDiameter);
-                this.BendingStress = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.BraceEccentricity, this.BraceThickness, this.BraceDiameter);
+                this.JointValue06 = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.f_y_1, this.ChordThickness, this.ChordDiameter);
+                this.BendingStress = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.f_y_2, this.BraceThickness, this.BraceDiameter);
                 if (this.UseGapCheck)
                 {
                     this.JointValue05 = 0;
                     this.JointValue03 = Table_7_24.A_v0(this.A_0, this.t_0, effectiveChordWidth, this.JointValue05);
-                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.gamma_M5));
-                    this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.BraceEccentricity, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.BendingStress, this.gamma_M5));
+                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.gamma_M5));
+                    this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.BendingStress, this.gamma_M5));
                     this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
                     this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
                     this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
@@ -742,8 +742,8 @@ namespace App.JointChecks
                 }
                 else
                 {
-                    this.JointValue10 = Table_7_24.b_e_ov(this.ChordDiameter, this.ChordThickness, this.ChordEccentricity, this.BraceDiameter, this.BraceThickness, this.BraceEccentricity);
-                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5));
+                    this.JointValue10 = Table_7_24.b_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.BraceDiameter, this.BraceThickness, this.f_y_2);
+                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5));
                     this.AxialForceByCase.Add(aLc, this.JointValue26);
                     this.ResultsByCase03.Add(aLc, this.JointValue26);
                     this.MomentByCase.Add(aLc, this.JointValue26);
@@ -758,20 +758,20 @@ namespace App.JointChecks
             {
                 double effectiveChordWidth = Table_7_24.b_0_star(this.b_0, this.t_w_0, this.r_0);
                 double widthRatio = this.ChordWidth / effectiveChordWidth;
-                this.JointValue06 = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.ChordEccentricity, this.ChordThickness, this.ChordWidth);
-                this.BendingStress = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.BraceEccentricity, this.BraceThickness, this.BraceWidth);
+                this.JointValue06 = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.f_y_1, this.ChordThickness, this.ChordWidth);
+                this.BendingStress = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.f_y_2, this.BraceThickness, this.BraceWidth);
                 if (this.UseGapCheck)
                 {
                     // Only RU replaces the infinity marker here. It uses the width ratio and the
                     // effective width in place of beta and b_0.
-                    if (double.IsPositiveInfinity(this.ExcessLoad))
+                    if (double.IsPositiveInfinity(this.Gap))
                     {
-                        this.ExcessLoad = this.CalcMinimumGap(widthRatio, effectiveChordWidth);
+                        this.Gap = this.CalcMinimumGap(widthRatio, effectiveChordWidth);
                     }
-                    this.JointValue05 = Table_7_24.alpha(this.ExcessLoad, this.t_0);
+                    this.JointValue05 = Table_7_24.alpha(this.Gap, this.t_0);
                     this.JointValue03 = Table_7_24.A_v0(this.A_0, this.t_0, effectiveChordWidth, this.JointValue05);
-                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.gamma_M5));
-                    this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.BraceEccentricity, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.BendingStress, this.gamma_M5));
+                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.gamma_M5));
+                    this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.BendingStress, this.gamma_M5));
                     this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
                     this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
                     this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
@@ -783,8 +783,8 @@ namespace App.JointChecks
                 }
                 else
                 {
-                    this.JointValue10 = Table_7_24.b_e_ov(this.ChordWidth, this.ChordThickness, this.ChordEccentricity, this.BraceWidth, this.BraceThickness, this.BraceEccentricity);
-                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_KNo_BF(this.ChordEccentricity, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5);
+                    this.JointValue10 = Table_7_24.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.BraceWidth, this.BraceThickness, this.f_y_2);
+                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5);
                     this.AxialForceByCase.Add(aLc, this.JointValue26);
                     this.ResultsByCase03.Add(aLc, this.JointValue26);
                     this.MomentByCase.Add(aLc, this.JointValue26);
@@ -805,7 +805,7 @@ namespace App.JointChecks
             // This inverts the gap formula to get the noding eccentricity as a fraction of h_0.
             // Outside the range -0.55 to 0.25 the warning fires. Example: gap 58.6 at 45° with
             // depths 100 and h_0 = 200 gives (58.6 + 141.4) / 2 - 100 = 0, so the ratio is 0.
-            double eccentricityRatio = ((this.ExcessLoad + chordDepth / 2 / Math.Sin(this.Theta1) + braceDepth / 2 / Math.Sin(this.BraceAngle)) / (1 / Math.Tan(this.Theta1) + 1 / Math.Tan(this.BraceAngle)) - this.h_0 / 2) / this.h_0;
+            double eccentricityRatio = ((this.Gap + chordDepth / 2 / Math.Sin(this.Theta1) + braceDepth / 2 / Math.Sin(this.BraceAngle)) / (1 / Math.Tan(this.Theta1) + 1 / Math.Tan(this.BraceAngle)) - this.h_0 / 2) / this.h_0;
             if (eccentricityRatio < -0.55 || eccentricityRatio > 0.25)
             {
                 this.fMessages.AddMsg(new CMsg(EMsgType.Warning, EDataMsgOrigin.Message, null, CLng.TranslateString(CLng.EDest.Document, "WelMsg"), new object[0]));
@@ -815,7 +815,7 @@ namespace App.JointChecks
                 this.IsCalculated = true;
                 // With a chord stiffener, the smallest permitted gap is max(t_chord + t_brace, gap
                 // / 3). That gap is converted to an eccentricity ratio in the same way.
-                double limitEccentricity = ((Math.Max(this.ChordThickness + this.BraceThickness, this.ExcessLoad / 3) + chordDepth / 2 / Math.Sin(this.Theta1) + braceDepth / 2 / Math.Sin(this.BraceAngle)) / (1 / Math.Tan(this.Theta1) + 1 / Math.Tan(this.BraceAngle)) - this.h_0 / 2) / this.h_0;
+                double limitEccentricity = ((Math.Max(this.ChordThickness + this.BraceThickness, this.Gap / 3) + chordDepth / 2 / Math.Sin(this.Theta1) + braceDepth / 2 / Math.Sin(this.BraceAngle)) / (1 / Math.Tan(this.Theta1) + 1 / Math.Tan(this.BraceAngle)) - this.h_0 / 2) / this.h_0;
                 double currentEccentricity = eccentricityRatio;
                 double lowerLimit = Math.Max(limitEccentricity, -0.55);
                 // IsCalculated is cleared only when the actual eccentricity, capped at 0.25, is

@@ -32,19 +32,19 @@ namespace App.JointChecks
 
             #region Calc beta & gap
 
-            // ExcessLoad holds the signed clear distance between the two members along the chord
+            // Gap holds the signed clear distance between the two members along the chord
             // face. A positive value is a gap and a negative value is an overlap. It is built from
-            // the chord half-height plus BraceGap, projected with 1/tan of each angle, minus each
+            // the chord half-height plus Eccentricity, projected with 1/tan of each angle, minus each
             // member's half-footprint h/2/sin. With a flange plate, t_p is added to that offset
             // because the members meet the plate rather than the chord. Example: h_0=200,
-            // BraceGap=0, both angles 45°, h1=h2=100 gives 100+100-70.7-70.7 = 58.6, which is a
+            // Eccentricity=0, both angles 45°, h1=h2=100 gives 100+100-70.7-70.7 = 58.6, which is a
             // gap.
             if (fConnectionType == EConnectionType.FlangePlate)
-                ExcessLoad = (h_0 / 2 + BraceGap + t_p) / Math.Tan(Theta1) + (h_0 / 2 + BraceGap + t_p) / Math.Tan(BraceAngle) - h1 / 2 / Math.Sin(Theta1) - h2 / 2 / Math.Sin(BraceAngle);
+                Gap = (h_0 / 2 + Eccentricity + t_p) / Math.Tan(Theta1) + (h_0 / 2 + Eccentricity + t_p) / Math.Tan(BraceAngle) - h1 / 2 / Math.Sin(Theta1) - h2 / 2 / Math.Sin(BraceAngle);
             else
-                ExcessLoad = (h_0 / 2 + BraceGap) / Math.Tan(Theta1) + (h_0 / 2 + BraceGap) / Math.Tan(BraceAngle) - h1 / 2 / Math.Sin(Theta1) - h2 / 2 / Math.Sin(BraceAngle);
+                Gap = (h_0 / 2 + Eccentricity) / Math.Tan(Theta1) + (h_0 / 2 + Eccentricity) / Math.Tan(BraceAngle) - h1 / 2 / Math.Sin(Theta1) - h2 / 2 / Math.Sin(BraceAngle);
 
-            // Order matters here. The stiffener cases override the geometric ExcessLoad computed
+            // Order matters here. The stiffener cases override the geometric Gap computed
             // above, so this chain must stay after that calculation. The checks further down read
             // UseGapCheck to choose between the gap limits and the overlap limits, so every branch
             // must set it.
@@ -53,24 +53,24 @@ namespace App.JointChecks
                 // PositiveInfinity is a marker and not a gap value. The CC, CR and RR gap branches
                 // test for it and replace it with CalcMinimumGap(beta, width) before any gap
                 // limit is evaluated. Keep those IsPositiveInfinity tests if this value changes.
-                ExcessLoad = double.PositiveInfinity;
+                Gap = double.PositiveInfinity;
                 UseGapCheck = true;
             }
             else if (HasBraceStiffener)
             {
                 // With a brace stiffener, the overlap ratio is fixed at 0.25, the lower end of the
-                // 0.25..0.6 overlap range checked below. ExcessLoad is then set to the matching
-                // negative overlap length. Example: BraceHeight=100 at 90° gives ExcessLoad = -25.
+                // 0.25..0.6 overlap range checked below. Gap is then set to the matching
+                // negative overlap length. Example: BraceHeight=100 at 90° gives Gap = -25.
                 JointResistance = 0.25;
-                ExcessLoad = -JointResistance * BraceHeight / Math.Sin(BraceAngle);
+                Gap = -JointResistance * BraceHeight / Math.Sin(BraceAngle);
                 UseGapCheck = false;
             }
-            else if (ExcessLoad < 0)
+            else if (Gap < 0)
             {
-                // A negative ExcessLoad means the members overlap. The overlap ratio is the
+                // A negative Gap means the members overlap. The overlap ratio is the
                 // overlap length divided by h1's footprint along the chord. Example: h1=100 at 45°
-                // gives ov=141.4. An ExcessLoad of -35.4 then gives a ratio of 0.25.
-                var g = -ExcessLoad;
+                // gives ov=141.4. A Gap of -35.4 then gives a ratio of 0.25.
+                var g = -Gap;
                 var ov = h1 / Math.Sin(Theta1);
                 // JointResistance carries this overlap ratio into every "β*g" check below. Each of
                 // those checks accepts 0.25 to 0.6 inclusive.
@@ -154,12 +154,12 @@ namespace App.JointChecks
                     beta = (ChordDiameter + BraceDiameter) / 2 / d_0;
                     // The gap is derived only when a chord stiffener left the infinity marker.
                     // Otherwise the geometric gap from above is kept.
-                    if (double.IsPositiveInfinity(ExcessLoad))
-                        ExcessLoad = CalcMinimumGap(beta, d_0);
+                    if (double.IsPositiveInfinity(Gap))
+                        Gap = CalcMinimumGap(beta, d_0);
 
                     // The gap must be at least the sum of the two wall thicknesses. Example: 8 + 6
                     // needs g ≥ 14.
-                    CheckResult06 = new CCheckRes("g/d_{0}", "", "", ExcessLoad >= ChordThickness + BraceThickness, CLng.TranslateString(CLng.EDest.DoselProtocol, "Gap"), $"{ExcessLoad}/{d_0}", "7.4.3.1(10)");
+                    CheckResult06 = new CCheckRes("g/d_{0}", "", "", Gap >= ChordThickness + BraceThickness, CLng.TranslateString(CLng.EDest.DoselProtocol, "Gap"), $"{Gap}/{d_0}", "7.4.3.1(10)");
                     if (!CheckResult06.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} may not be smaller than {1}"), "g", "t1+t2"));
                 }
@@ -183,13 +183,13 @@ namespace App.JointChecks
                 if (!CheckResult08.Passed)
                     fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} Class 3"), CLng.TranslateString(CLng.EDest.DoselProtocol, "Chord")));
 
-                // The same constant is used, scaled by ChordEccentricity instead of f_y_0.
-                CheckResult09 = new CCheckRes($"{ChordDiameter/ChordThickness:F}", "", "", ChordDiameter / ChordThickness <= 2.115E10 / ChordEccentricity, CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace 1 Roundness"), $"{ChordDiameter}/{ChordThickness}={ChordDiameter/ChordThickness:F}", "7.4.3.1(6)");
+                // The same constant is used, scaled by f_y_1 instead of f_y_0.
+                CheckResult09 = new CCheckRes($"{ChordDiameter/ChordThickness:F}", "", "", ChordDiameter / ChordThickness <= 2.115E10 / f_y_1, CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace 1 Roundness"), $"{ChordDiameter}/{ChordThickness}={ChordDiameter/ChordThickness:F}", "7.4.3.1(6)");
                 if (!CheckResult09.Passed)
                     fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} Class 3"), CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace(s)")));
 
-                // The same form is applied to the second member, using BraceEccentricity.
-                CheckResult10 = new CCheckRes($"{BraceDiameter/BraceThickness:F}", "", "", BraceDiameter / BraceThickness <= 2.115E10 / BraceEccentricity, CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace 2 Roundness"), $"{BraceDiameter}/{BraceThickness}={BraceDiameter/BraceThickness:F}", "7.4.3.1(6)");
+                // The same form is applied to the second member, using f_y_2.
+                CheckResult10 = new CCheckRes($"{BraceDiameter/BraceThickness:F}", "", "", BraceDiameter / BraceThickness <= 2.115E10 / f_y_2, CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace 2 Roundness"), $"{BraceDiameter}/{BraceThickness}={BraceDiameter/BraceThickness:F}", "7.4.3.1(6)");
                 if (!CheckResult10.Passed)
                     fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} Class 3"), CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace(s)")));
 
@@ -252,18 +252,18 @@ namespace App.JointChecks
                     // β is the mean of the two diameters over b_0. It must be computed before the
                     // gap is derived from it below, because the gap range test uses both.
                     beta = (ChordDiameter + BraceDiameter) / 2 / b_0;
-                    if (double.IsPositiveInfinity(ExcessLoad))
-                        ExcessLoad = CalcMinimumGap(beta, b_0);
+                    if (double.IsPositiveInfinity(Gap))
+                        Gap = CalcMinimumGap(beta, b_0);
 
                     // Both sides go through RoundToPrecision before comparing. This keeps a gap
                     // that sits exactly on a limit from failing because of floating-point noise in
                     // the ratio. The accepted range is 0.5(1-β) ≤ g/b_0 ≤ 1.5(1-β). Example: β=0.6
                     // accepts g/b_0 from 0.2 to 0.6.
-                    CheckResult18 = new CCheckRes("g/b_{0}", "", "", RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(ExcessLoad / b_0) >= RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(0.5 * (1 - beta)) && (RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(ExcessLoad / b_0) <= RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(1.5 * (1 - beta))), CLng.TranslateString(CLng.EDest.DoselProtocol, "Gap"), $"{RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(ExcessLoad / b_0) }" + $">{RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(0.5 * (1 - beta))}" + $">{RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(1.5 * (1 - beta))}", "7.4.3.2(4)");
+                    CheckResult18 = new CCheckRes("g/b_{0}", "", "", RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(Gap / b_0) >= RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(0.5 * (1 - beta)) && (RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(Gap / b_0) <= RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(1.5 * (1 - beta))), CLng.TranslateString(CLng.EDest.DoselProtocol, "Gap"), $"{RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(Gap / b_0) }" + $">{RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(0.5 * (1 - beta))}" + $">{RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(1.5 * (1 - beta))}", "7.4.3.2(4)");
                     if (!CheckResult18.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), CUnts.GetFormattedValuePlusUnit(default(EUnit), RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(ExcessLoad / b_0)), ">" + CUnts.GetFormattedValuePlusUnit(default(EUnit), RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(0.5 * (1 - beta))), ">" + CUnts.GetFormattedValuePlusUnit(default(EUnit), RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(1.5 * (1 - beta)))));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), CUnts.GetFormattedValuePlusUnit(default(EUnit), RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(Gap / b_0)), ">" + CUnts.GetFormattedValuePlusUnit(default(EUnit), RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(0.5 * (1 - beta))), ">" + CUnts.GetFormattedValuePlusUnit(default(EUnit), RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(1.5 * (1 - beta)))));
                     
-                    CheckResult19 = new CCheckRes("g/(d_0+d_1)", "", "", ExcessLoad >= ChordThickness + BraceThickness, CLng.TranslateString(CLng.EDest.DoselProtocol, "Gap"), $"{ExcessLoad}/{ChordThickness+BraceThickness}", "7.4.3.1(10)");
+                    CheckResult19 = new CCheckRes("g/(d_0+d_1)", "", "", Gap >= ChordThickness + BraceThickness, CLng.TranslateString(CLng.EDest.DoselProtocol, "Gap"), $"{Gap}/{ChordThickness+BraceThickness}", "7.4.3.1(10)");
                     if (!CheckResult19.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} may not be smaller than {1}"), "g", "t1+t2"));
 
@@ -291,12 +291,12 @@ namespace App.JointChecks
                     fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} Class 3"), CLng.TranslateString(CLng.EDest.DoselProtocol, "Chord")));
                     
                 // The same member limit form as the CC branch, with constant 1.645E10 scaled by
-                // ChordEccentricity.
-                CheckResult21 = new CCheckRes("h_1/t_1", "", "", ChordDiameter / ChordThickness <= 1.645E10 / ChordEccentricity, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{ChordDiameter}/{ChordThickness}={ChordDiameter/ChordThickness:F}", "7.4.3.2(4)");
+                // f_y_1.
+                CheckResult21 = new CCheckRes("h_1/t_1", "", "", ChordDiameter / ChordThickness <= 1.645E10 / f_y_1, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{ChordDiameter}/{ChordThickness}={ChordDiameter/ChordThickness:F}", "7.4.3.2(4)");
                 if (!CheckResult21.Passed)
                     fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} Class 3"), CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace(s)")));
                     
-                CheckResult22 = new CCheckRes("h_2/t_2", "", "", BraceDiameter / BraceThickness <= 1.645E10 / BraceEccentricity, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{BraceDiameter}/{BraceThickness}={BraceDiameter/BraceThickness:F}", "7.4.3.2(4)");
+                CheckResult22 = new CCheckRes("h_2/t_2", "", "", BraceDiameter / BraceThickness <= 1.645E10 / f_y_2, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{BraceDiameter}/{BraceThickness}={BraceDiameter/BraceThickness:F}", "7.4.3.2(4)");
                 if (!CheckResult22.Passed)
                     fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} Class 3"), CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace(s)")));
 
@@ -305,19 +305,19 @@ namespace App.JointChecks
                 if (fConnectionType == EConnectionType.SidePlates)
                 {
                     // Plate length must be at least 1.5 × (both projected footprints + gap). A
-                    // negative ExcessLoad from an overlap shortens the required length. Example:
+                    // negative Gap from an overlap shortens the required length. Example:
                     // 100/sin45°, twice, plus a gap of 20 gives 1.5 × 302.8 ≈ 454.
-                    CheckResult23 = new CCheckRes("l_p/", "", "", l_p >= 1.5 * (ChordDiameter / Math.Sin(Theta1) + ExcessLoad + BraceDiameter / Math.Sin(BraceAngle)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Side Length"), $"", "7.4.3.2(4)");
+                    CheckResult23 = new CCheckRes("l_p/", "", "", l_p >= 1.5 * (ChordDiameter / Math.Sin(Theta1) + Gap + BraceDiameter / Math.Sin(BraceAngle)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Side Length"), $"", "7.4.3.2(4)");
                     if (!CheckResult23.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Side Length should exceed {0}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, 1.5 * (ChordDiameter / Math.Sin(Theta1) + ExcessLoad + BraceDiameter / Math.Sin(BraceAngle)))));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Side Length should exceed {0}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, 1.5 * (ChordDiameter / Math.Sin(Theta1) + Gap + BraceDiameter / Math.Sin(BraceAngle)))));
 
                 }
 
                 if (fConnectionType == EConnectionType.FlangePlate)
                 {
-                    CheckResult23 = new CCheckRes("l_p/", "", "", l_p >= 1.5 * (ChordDiameter / Math.Sin(Theta1) + ExcessLoad + BraceDiameter / Math.Sin(BraceAngle)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Width"), $"", "7.4.3.2(4)");
+                    CheckResult23 = new CCheckRes("l_p/", "", "", l_p >= 1.5 * (ChordDiameter / Math.Sin(Theta1) + Gap + BraceDiameter / Math.Sin(BraceAngle)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Width"), $"", "7.4.3.2(4)");
                     if (!CheckResult23.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Flange width ({0}) should exceed {1}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, l_p), CUnts.GetFormattedValuePlusUnit(EUnit.Length, 1.5 * (ChordDiameter / Math.Sin(Theta1) + ExcessLoad + BraceDiameter / Math.Sin(BraceAngle)))));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Flange width ({0}) should exceed {1}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, l_p), CUnts.GetFormattedValuePlusUnit(EUnit.Length, 1.5 * (ChordDiameter / Math.Sin(Theta1) + Gap + BraceDiameter / Math.Sin(BraceAngle)))));
                         
                     // The plate must be at least twice as thick as the thicker member wall.
                     // Example: walls of 8 and 6 need t_p ≥ 16.
@@ -418,19 +418,19 @@ namespace App.JointChecks
                     // For rectangular members, β averages all four outer dimensions over b_0.
                     // Example: widths 100 and 100 with heights 120 and 80 on b_0=200 gives β=0.5.
                     beta = (ChordWidth + BraceWidth + ChordHeight + BraceHeight) / 4 / b_0;
-                    if (double.IsPositiveInfinity(ExcessLoad))
-                        ExcessLoad = CalcMinimumGap(beta, b_0);
+                    if (double.IsPositiveInfinity(Gap))
+                        Gap = CalcMinimumGap(beta, b_0);
 
                     // Same rounded range test as in the CR branch: 0.5(1-β) ≤ g/b_0 ≤ 1.5(1-β).
                     // Example: β=0.5 accepts g/b_0 from 0.25 to 0.75, so b_0=200 allows a gap of
                     // 50 to 150.
-                    CheckResult40 = new CCheckRes("g/b_0", "", "", RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(ExcessLoad / b_0) >= RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(0.5 * (1 - beta)) && RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(ExcessLoad / b_0) <= RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(1.5 * (1 - beta)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Gap"), RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(ExcessLoad / b_0) + $">{0.5*(1-beta)}" + $">{1.5*(1-beta)}", "7.4.3.3(8)");
+                    CheckResult40 = new CCheckRes("g/b_0", "", "", RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(Gap / b_0) >= RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(0.5 * (1 - beta)) && RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(Gap / b_0) <= RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(1.5 * (1 - beta)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Gap"), RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(Gap / b_0) + $">{0.5*(1-beta)}" + $">{1.5*(1-beta)}", "7.4.3.3(8)");
                     if (!CheckResult40.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), CUnts.GetFormattedValuePlusUnit(default(EUnit), ExcessLoad/b_0), ">" + CUnts.GetFormattedValuePlusUnit(default(EUnit), 0.5 * (1 - beta)), ">" + CUnts.GetFormattedValuePlusUnit(default(EUnit), 1.5 * (1 - beta))));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), CUnts.GetFormattedValuePlusUnit(default(EUnit), Gap/b_0), ">" + CUnts.GetFormattedValuePlusUnit(default(EUnit), 0.5 * (1 - beta)), ">" + CUnts.GetFormattedValuePlusUnit(default(EUnit), 1.5 * (1 - beta))));
 
                     // The absolute gap must be at least the sum of the two wall thicknesses, in
                     // addition to the relative range above.
-                    CheckResult41 = new CCheckRes("g/(d_0+d_1)", "", "", ExcessLoad >= ChordThickness + BraceThickness, CLng.TranslateString(CLng.EDest.DoselProtocol, "Gap"), $"{ExcessLoad}/({ChordThickness}+{BraceThickness})={ExcessLoad/(ChordThickness+BraceThickness)}", "7.4.3.3(8)");
+                    CheckResult41 = new CCheckRes("g/(d_0+d_1)", "", "", Gap >= ChordThickness + BraceThickness, CLng.TranslateString(CLng.EDest.DoselProtocol, "Gap"), $"{Gap}/({ChordThickness}+{BraceThickness})={Gap/(ChordThickness+BraceThickness)}", "7.4.3.3(8)");
                     if (!CheckResult41.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} may not be smaller than {1}"), "g", "t1+t2"));
                     #endregion
@@ -439,11 +439,11 @@ namespace App.JointChecks
                     
                     // Flat-width slenderness limit for each member: (max(h,b) - 3t)/t ≤
                     // 38√(235E8/e), with the member's eccentricity value in place of f_y.
-                    CheckResult43 = new CCheckRes("d_0-3*t/t_0", "", "", ((Math.Max(ChordHeight, ChordWidth) - 3 * ChordThickness) / ChordThickness <= 38 * Math.Sqrt(2.35E8 / ChordEccentricity)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), "", "7.4.3.3(8)");
+                    CheckResult43 = new CCheckRes("d_0-3*t/t_0", "", "", ((Math.Max(ChordHeight, ChordWidth) - 3 * ChordThickness) / ChordThickness <= 38 * Math.Sqrt(2.35E8 / f_y_1)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), "", "7.4.3.3(8)");
                     if (!CheckResult43.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} Class 3"), CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace(s)")));
 
-                    CheckResult44 = new CCheckRes("d_1-3*t/t_1", "", "", ((Math.Max(BraceHeight, BraceWidth) - 3 * BraceThickness) / BraceThickness <= 38 * Math.Sqrt(2.35E8 / BraceEccentricity)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), "", "7.4.3.3(8)");
+                    CheckResult44 = new CCheckRes("d_1-3*t/t_1", "", "", ((Math.Max(BraceHeight, BraceWidth) - 3 * BraceThickness) / BraceThickness <= 38 * Math.Sqrt(2.35E8 / f_y_2)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), "", "7.4.3.3(8)");
                     if (!CheckResult44.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} Class 3"), CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace(s)")));
                     #endregion
@@ -502,11 +502,11 @@ namespace App.JointChecks
 
                     #endregion
                     
-                    CheckResult43 = new CCheckRes("d_0-3*t/t_0", "", "", ((Math.Max(ChordHeight, ChordWidth) - 3 * ChordThickness) / ChordThickness <= 38 * Math.Sqrt(2.35E8 / ChordEccentricity)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), "", "7.4.3.3(8)");
+                    CheckResult43 = new CCheckRes("d_0-3*t/t_0", "", "", ((Math.Max(ChordHeight, ChordWidth) - 3 * ChordThickness) / ChordThickness <= 38 * Math.Sqrt(2.35E8 / f_y_1)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), "", "7.4.3.3(8)");
                     if (!CheckResult43.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} Class 3"), CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace(s)")));
                         
-                    CheckResult44 = new CCheckRes("d_1-3*t/t_1", "", "", ((Math.Max(BraceHeight, BraceWidth) - 3 * BraceThickness) / BraceThickness <= 38 * Math.Sqrt(2.35E8 / BraceEccentricity)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), "", "7.4.3.3(8)");
+                    CheckResult44 = new CCheckRes("d_1-3*t/t_1", "", "", ((Math.Max(BraceHeight, BraceWidth) - 3 * BraceThickness) / BraceThickness <= 38 * Math.Sqrt(2.35E8 / f_y_2)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), "", "7.4.3.3(8)");
                     if (!CheckResult44.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} Class 3"), CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace(s)")));
                         
@@ -522,16 +522,16 @@ namespace App.JointChecks
                 {
                     // Required plate length is 1.5 × (projected heights + gap). An overlap reduces
                     // it. Example: 100/sin45° twice plus a gap of 20 gives ≈ 454.
-                    CheckResult45 = new CCheckRes("Plate Sides length", "", "", l_p >= 1.5 * (ChordHeight / Math.Sin(Theta1) + ExcessLoad + BraceHeight / Math.Sin(BraceAngle)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Side Length"), "", "7.4.3.3(8)");
+                    CheckResult45 = new CCheckRes("Plate Sides length", "", "", l_p >= 1.5 * (ChordHeight / Math.Sin(Theta1) + Gap + BraceHeight / Math.Sin(BraceAngle)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Side Length"), "", "7.4.3.3(8)");
                     if (!CheckResult45.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Side Length should exceed {0}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, 1.5 * (ChordHeight / Math.Sin(Theta1) + ExcessLoad + BraceHeight / Math.Sin(BraceAngle)))));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Side Length should exceed {0}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, 1.5 * (ChordHeight / Math.Sin(Theta1) + Gap + BraceHeight / Math.Sin(BraceAngle)))));
                 }
 
                 if (fConnectionType == EConnectionType.FlangePlate)
                 {
-                    CheckResult45 = new CCheckRes("Plate Sides length", "", "", l_p >= 1.5 * (ChordHeight / Math.Sin(Theta1) + ExcessLoad + BraceHeight / Math.Sin(BraceAngle)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Side Length"), "", "7.4.3.3(8)");
+                    CheckResult45 = new CCheckRes("Plate Sides length", "", "", l_p >= 1.5 * (ChordHeight / Math.Sin(Theta1) + Gap + BraceHeight / Math.Sin(BraceAngle)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Side Length"), "", "7.4.3.3(8)");
                     if (!CheckResult45.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Flange width ({0}) should exceed {1}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, l_p), CUnts.GetFormattedValuePlusUnit(EUnit.Length, 1.5 * (ChordHeight / Math.Sin(Theta1) + ExcessLoad + BraceHeight / Math.Sin(BraceAngle)))));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Flange width ({0}) should exceed {1}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, l_p), CUnts.GetFormattedValuePlusUnit(EUnit.Length, 1.5 * (ChordHeight / Math.Sin(Theta1) + Gap + BraceHeight / Math.Sin(BraceAngle)))));
 
                     // The plate thickness must be at least twice the thicker wall.
                     CheckResult46 = new CCheckRes("d_p", "", "", t_p >= 2 * ChordThickness && t_p >= 2 * BraceThickness, CLng.TranslateString(CLng.EDest.DoselProtocol, "Plate thickness"), "", "7.4.3.3(8)");
@@ -690,10 +690,10 @@ namespace App.JointChecks
                 // The array passes f_u_0 together with the member's gap value. The count argument
                 // is 2 when an I-section is attached and 1 otherwise. The final flag is set when
                 // either related I-section reference is non-null.
-                DoCheckWelds(ChordEccentricity, new double[] { f_u_0, ChordGap }, ChordThickness, ChordIh != null ? 2 : 1, new RALDATIA.Eurocode.EN1993_1_1.ESteelgradeFromEC3[] { Chord_Section.Steelgrade, ChordSection.Steelgrade }, false, ChordIh != null || Chord_Section_as_IH != null);
-                // The second member uses the same call pattern, with BraceOffset in place of
-                // ChordGap.
-                DoCheckWeldsBrace2(BraceEccentricity, new double[] { f_u_0, BraceOffset }, BraceThickness, BraceIh != null ? 2 : 1, new RALDATIA.Eurocode.EN1993_1_1.ESteelgradeFromEC3[] { Chord_Section.Steelgrade, BraceSection.Steelgrade }, false, BraceIh != null || Chord_Section_as_IH != null);
+                DoCheckWelds(f_y_1, new double[] { f_u_0, f_u_1 }, ChordThickness, ChordIh != null ? 2 : 1, new RALDATIA.Eurocode.EN1993_1_1.ESteelgradeFromEC3[] { Chord_Section.Steelgrade, ChordSection.Steelgrade }, false, ChordIh != null || Chord_Section_as_IH != null);
+                // The second member uses the same call pattern, with f_u_2 in place of
+                // f_u_1.
+                DoCheckWeldsBrace2(f_y_2, new double[] { f_u_0, f_u_2 }, BraceThickness, BraceIh != null ? 2 : 1, new RALDATIA.Eurocode.EN1993_1_1.ESteelgradeFromEC3[] { Chord_Section.Steelgrade, BraceSection.Steelgrade }, false, BraceIh != null || Chord_Section_as_IH != null);
             }
             #endregion
             

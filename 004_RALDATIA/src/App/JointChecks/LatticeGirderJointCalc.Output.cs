@@ -26,11 +26,11 @@ partial class LatticeGirderJointCalc : CCalc_LatticeGirderJoint {
         CSteelSection BraceSection;
         Bitmap BraceDiagram;
 
-        double BraceGap;
+        double Eccentricity;
         double BraceAngle;
 
         double JointResistance;
-        double ExcessLoad;
+        double Gap;
 
         double JointValue03;
 
@@ -135,14 +135,14 @@ partial class LatticeGirderJointCalc : CCalc_LatticeGirderJoint {
 
               aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(144015))); // Intersection
 
-              aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150676), BraceGap, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(144015), ""));
+              aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150676), Eccentricity, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(144015), ""));
 
-              // ExcessLoad shows only when it is strictly positive. Zero, negative and NaN all
+              // Gap shows only when it is strictly positive. Zero, negative and NaN all
               // fall through to the resistance row, because NaN > 0 is false. Exactly one of the
               // two rows is ever printed.
-              if (ExcessLoad > 0)
+              if (Gap > 0)
               {
-                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(146718), ExcessLoad, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(150679), ""));
+                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(146718), Gap, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(150679), ""));
               }
               else
               {

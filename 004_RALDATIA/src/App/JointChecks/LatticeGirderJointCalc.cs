@@ -185,7 +185,7 @@ namespace App.JointChecks
 			Add_DataSection(StringResources.cs(58581), CCalculation.EAction.Optional);
 			// The results of the report part start as NaN (not computed), the multiplanar factor
 			// as 1 (planar joint).
-			JointResistance = ExcessLoad = JointValue03 = JointValue06 = BendingStress = JointValue08 = JointValue09 = double.NaN;
+			JointResistance = Gap = JointValue03 = JointValue06 = BendingStress = JointValue08 = JointValue09 = double.NaN;
 			JointValue10 = JointValue11 = JointValue12 = JointValue13 = JointValue14 = JointValue15 = JointValue16 = double.NaN;
 			BoltShearCapacity = BoltBearingCapacity = GussetThickness = GussetWidth = double.NaN;
 			JointValue23 = JointValue24 = JointValue25 = JointValue26 = JointValue27 = JointValue28 = double.NaN;

@@ -26,10 +26,10 @@ namespace App.JointChecks
         double JointValue21 = double.NaN; // weld length of the flange plate
 
         // f_y and f_u of the first and the second brace
-        double ChordEccentricity = double.NaN;
-        double ChordGap = double.NaN;
-        double BraceEccentricity = double.NaN;
-        double BraceOffset = double.NaN;
+        double f_y_1 = double.NaN;
+        double f_u_1 = double.NaN;
+        double f_y_2 = double.NaN;
+        double f_u_2 = double.NaN;
 
         bool HasChordStiffener;
         bool HasBraceStiffener;
@@ -56,17 +56,17 @@ namespace App.JointChecks
         {
             memberSection = ChordSection = aBrace1;
             ChordDiagram = aBitmap1;
-            ChordEccentricity = af_y_1;
-            ChordGap = af_u_1;
+            f_y_1 = af_y_1;
+            f_u_1 = af_u_1;
             Theta1 = aTheta1;
 
             braceSection = BraceSection = aBrace2;
             BraceDiagram = aBitmap2;
-            BraceEccentricity = af_y_2;
-            BraceOffset = af_u_2;
+            f_y_2 = af_y_2;
+            f_u_2 = af_u_2;
             BraceAngle = theta2 = aTheta2;
 
-            BraceGap = aEccentricity;
+            Eccentricity = aEccentricity;
             Set_DataSection(StringResources.cs(146355));
         }
 
