@@ -16,22 +16,22 @@ namespace RALDATIA.Eurocode.JointCalc
             UtilsList = new List<Utils>();
             foreach (var lc in LoadCaseSet.Keys)
             {
-                // Non-negative axial force counts as compression, so a case with zero axial force
-                // takes the compression branch.
-                bool compression = N_b_Ed(lc) >= 0.0;
+                // Non-negative axial force counts as tension, so a case with zero axial force
+                // takes the tension branch.
+                bool tension = N_b_Ed(lc) >= 0.0;
 
-                double n_rd = compression ? N_t_Rd[lc] : CompressionLimits[lc];
+                double n_rd = tension ? N_t_Rd[lc] : CompressionLimits[lc];
                 // The whole calculation stops on a negative resistance rather than producing
                 // negative utilizations.
                 if (n_rd < 0.0 || ShearResistance < 0.0 || MomentResistance < 0.0) throw new InvalidOperationException("Rd cannot be negative");
-                double util_N_comp = Math.Abs(N_b_Ed(lc)) / n_rd;
+                double util_N = Math.Abs(N_b_Ed(lc)) / n_rd;
                 double util_V = Math.Abs(V_b_Ed(lc)) / ShearResistance;
                 double util_M = Math.Abs(M_b_Ed(lc)) / MomentResistance;
                 // Axial and bending add linearly, e.g. 0.4 + 0.7 = 1.1, which goes over 1.0 even
                 // though each part alone stays under it.
-                double util_MN = util_N_comp + util_M;
+                double util_MN = util_N + util_M;
 
-                var util = new Utils(compression, util_N_comp, util_V, util_M, util_MN);
+                var util = new Utils(tension, util_N, util_V, util_M, util_MN);
 
                 UtilsList.Add(util);
 
