@@ -341,7 +341,7 @@ namespace App
         {
           CColumnWebInShear_Cpnt webShear = new CColumnWebInShear_Cpnt(ResourceLoader.GetString(29924), "", fLog);
           webShearComponents.Add(aLc, webShear);
-          webShear.SetData_General(GetMomentDirection(aLc), leverArm, steelLeverArm, GetTransformationParameter(aLc), true, true, false, true);
+          webShear.SetData_General(GetBeta(aLc), leverArm, steelLeverArm, Get_N_j_c2_Ed(aLc), true, true, false, true);
           webShear.SetData_Column_IH(ColumnSection, IsSymmetric, HasStiffeners, ShearAreaFactor, EffectiveSpan, ElasticModulus);
           webShear.SetData_Stiffener(IsWebCheckFailed, IsFlangeCheckFailed, IsPlateCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, ClearanceDifference, MomentCapacity);
           webShear.SetData_SafetyFactors(BoltRowSpacing, HaunchDepth, SlabConcreteStrength);
@@ -353,13 +353,13 @@ namespace App
           webCompressionComponents.Add(aLc, webCompression);
           // The loaded height is ColumnFlangeThickness plus the contact plate thickness, capped at
           // the contact plate height.
-          webCompression.SetData_General(Math.Min(ColumnFlangeThickness + contactPlateThickness, contactPlateHeight), GetMomentDirection(aLc), true, false, false);
+          webCompression.SetData_General(Math.Min(ColumnFlangeThickness + contactPlateThickness, contactPlateHeight), GetBeta(aLc), true, false, false);
           webCompression.SetData_Beam_IH(BeamSection);
           webCompression.SetData_Column_IH(ColumnSection, false, double.NaN, HasStiffeners, ShearAreaFactor, EffectiveSpan);
           webCompression.SetData_Stiffener(IsWebCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, MomentCapacity, double.NaN, double.NaN);
           webCompression.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
           webCompression.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
-          webCompression.SetLoading(GetColumnAxialForce(aLc), GetColumnBendingMoment(aLc));
+          webCompression.SetLoading(Get_sigma_com_a_Ed(aLc), Get_sigma_com_c_Ed(aLc));
           webCompression.Calculate();
           webCompressionResistance.Add(aLc, webCompression.F_CWC_Rd_final);
           webCompressionStiffness.Add(aLc, webCompression.InitialStiffness);
@@ -368,7 +368,7 @@ namespace App
 
         CSlabReinforcement_Cpnt slab = new CSlabReinforcement_Cpnt(ResourceLoader.GetString(1759), "", fLog);
         slabReinforcementComponents.Add(aLc, slab);
-        slab.SetData_General(GetMomentDirection(aLc), IsStiffened, JointConfig, GetLeftSlabForce(aLc), GetRightSlabForce(aLc), false);
+        slab.SetData_General(GetBeta(aLc), IsStiffened, JointConfig, Get_M_Ed(aLc), Get_M_Ed_other(aLc), false);
         slab.SetData_SupportingMember(ColumnSection);
         slab.SetData_Beam(BeamSection);
         slab.SetData_Slab(SlabSection, double.NaN, ColumnDepth / 2d + SlabSection.h - ShearStudSpacing, ColumnDepth - ColumnFlangeThickness / 2d + SlabSection.h - ShearStudSpacing);

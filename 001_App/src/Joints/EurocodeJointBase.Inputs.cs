@@ -173,32 +173,32 @@ namespace App.Joints
 
         protected double xg(int aLc)
         {
-            return GetLeftSlabForce(aLc);
+            return Get_M_Ed(aLc);
         }
 
         protected double xh(int aLc)
         {
-            return GetRightSlabForce(aLc);
+            return Get_M_Ed_other(aLc);
         }
 
         protected double xi(int aLc)
         {
-            return GetTransformationParameter(aLc);
+            return Get_N_j_c2_Ed(aLc);
         }
 
         protected double xk(int aLc)
         {
-            return GetColumnAxialForce(aLc);
+            return Get_sigma_com_a_Ed(aLc);
         }
 
         protected double xl(int aLc)
         {
-            return GetColumnBendingMoment(aLc);
+            return Get_sigma_com_c_Ed(aLc);
         }
 
         protected double xm(int aLc)
         {
-            return GetMomentDirection(aLc);
+            return GetBeta(aLc);
         }
 
         protected bool azc(int aLc)
@@ -212,51 +212,51 @@ namespace App.Joints
         }
 
         /// <summary>Bending moment M_Ed of this beam.</summary>
-        protected double GetLeftSlabForce(int aLc)
+        protected double Get_M_Ed(int aLc)
         {
             return Get_X_c_Ed(aLc)[1];
         }
 
         /// <summary>Bending moment M_Ed of the beam on the other side.</summary>
-        protected double GetRightSlabForce(int aLc)
+        protected double Get_M_Ed_other(int aLc)
         {
             return Get_X_c_Ed(aLc)[2];
         }
 
         /// <summary>sigma_com,a,Ed: compression stress in the steel web of the column.</summary>
-        protected double GetColumnAxialForce(int aLc)
+        protected double Get_sigma_com_a_Ed(int aLc)
         {
             return Get_X_c_Ed(aLc)[3];
         }
 
         /// <summary>sigma_com,c,Ed: compression stress in the encasement of the column.</summary>
-        protected double GetColumnBendingMoment(int aLc)
+        protected double Get_sigma_com_c_Ed(int aLc)
         {
             return Get_X_c_Ed(aLc)[4];
         }
 
         /// <summary>N_j,c2,Ed: the compression force of the column, sigma_com,a,Ed times A.</summary>
-        protected double GetTransformationParameter(int aLc)
+        protected double Get_N_j_c2_Ed(int aLc)
         {
-            return GetColumnAxialForce(aLc) * ColumnSection.A;
+            return Get_sigma_com_a_Ed(aLc) * ColumnSection.A;
         }
 
         /// <summary>
         /// Transformation parameter beta (EN 1993-1-8 5.3(9)): 1 for a one-sided joint, else
         /// |1 - M_Ed,other / M_Ed| and at most 2.
         /// </summary>
-        protected double GetMomentDirection(int aLc)
+        protected double GetBeta(int aLc)
         {
             if (!IsStiffened)
                 return 1d;
-            double lM = GetLeftSlabForce(aLc);
-            return lM == 0d ? 2d : Math.Min(Math.Abs(1d - GetRightSlabForce(aLc) / lM), 2d);
+            double lM = Get_M_Ed(aLc);
+            return lM == 0d ? 2d : Math.Min(Math.Abs(1d - Get_M_Ed_other(aLc) / lM), 2d);
         }
 
         /// <summary>The column web panel in shear counts unless beta is 0 (balanced moments).</summary>
         protected bool ConsidersWebShear(int aLc)
         {
-            return GetMomentDirection(aLc) != 0d;
+            return GetBeta(aLc) != 0d;
         }
 
         /// <summary>
