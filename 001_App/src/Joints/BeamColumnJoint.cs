@@ -309,7 +309,7 @@ namespace App.Joints
 				// dictionary below.
 				columnWebShear.Add(aLc, columnWebShearCpnt);
 			
-				columnWebShearCpnt.SetData_General(xm(aLc), leverArm, secondaryLeverArm, xi(aLc), true, true, false, true);
+				columnWebShearCpnt.SetData_General(Beta(aLc), leverArm, secondaryLeverArm, N_j_c2_Ed(aLc), true, true, false, true);
 				columnWebShearCpnt.SetData_Column_IH(ColumnSection, IsSymmetric, HasStiffeners, ShearAreaFactor, EffectiveSpan, 2.1e+11);
 				columnWebShearCpnt.SetData_Stiffener(IsWebCheckFailed, IsFlangeCheckFailed, IsPlateCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, ClearanceDifference, MomentCapacity);
 				columnWebShearCpnt.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
@@ -324,13 +324,13 @@ namespace App.Joints
 			
 				// The effective width is the column flange plus the contact plate thickness,
 				// limited to the contact plate width.
-				columnWebCompressionCpnt.SetData_General(Math.Min(ColumnFlangeThickness + contactPlateThickness, contactPlateWidth), xm(aLc), true, false, false);
+				columnWebCompressionCpnt.SetData_General(Math.Min(ColumnFlangeThickness + contactPlateThickness, contactPlateWidth), Beta(aLc), true, false, false);
 				columnWebCompressionCpnt.SetData_Beam_IH(BeamSection);
 				columnWebCompressionCpnt.SetData_Column_IH(ColumnSection, false, double.NaN, HasStiffeners, ShearAreaFactor, EffectiveSpan);
 				columnWebCompressionCpnt.SetData_Stiffener(IsWebCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, MomentCapacity, double.NaN, double.NaN);
 				columnWebCompressionCpnt.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
 				columnWebCompressionCpnt.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
-				columnWebCompressionCpnt.SetLoading(xk(aLc), xl(aLc));
+				columnWebCompressionCpnt.SetLoading(sigma_com_a_Ed(aLc), sigma_com_c_Ed(aLc));
 				columnWebCompressionCpnt.Calculate();
 			
 				columnWebCompressionResistance.Add(aLc, columnWebCompressionCpnt.F_CWC_Rd_final);
@@ -346,7 +346,7 @@ namespace App.Joints
 			CSlabReinforcement_Cpnt slabReinforcementCpnt = new CSlabReinforcement_Cpnt(ResourceLoader.arr(1759), "", this.fLog);
 			slabReinforcement.Add(aLc, slabReinforcementCpnt);
 			
-			slabReinforcementCpnt.SetData_General(this.xm(aLc), this.IsStiffened, this.JointConfig, this.xg(aLc), this.xh(aLc), false);
+			slabReinforcementCpnt.SetData_General(this.Beta(aLc), this.IsStiffened, this.JointConfig, this.M_Ed(aLc), this.M_Ed_other(aLc), false);
 			slabReinforcementCpnt.SetData_SupportingMember(this.ColumnSection);
 			slabReinforcementCpnt.SetData_Beam(this.BeamSection);
 			slabReinforcementCpnt.SetData_Slab(this.SlabSection, double.NaN, ColumnDepth / 2 + SlabSection.h - ShearStudSpacing, ColumnDepth - ColumnFlangeThickness / 2 + SlabSection.h - ShearStudSpacing);
@@ -364,9 +364,9 @@ namespace App.Joints
 			{
 				// Compression resistance is the weakest of the column web in shear, the column web
 				// in compression, the beam flange and the contact plate. Column web shear only
-				// counts when azc is true; otherwise positive infinity stands in its place so the
+				// counts when HasWebPanelShear is true; otherwise positive infinity stands in its place so the
 				// minimum ignores it.
-				compressionResistance.Add(aLc, CMathHelper.MinValue(new Double[]{azc(aLc) ? columnWebShearResistance[aLc] : double.PositiveInfinity, columnWebCompressionResistance[aLc], beamFlangeResistance, contactPlateResistance}));
+				compressionResistance.Add(aLc, CMathHelper.MinValue(new Double[]{HasWebPanelShear(aLc) ? columnWebShearResistance[aLc] : double.PositiveInfinity, columnWebCompressionResistance[aLc], beamFlangeResistance, contactPlateResistance}));
 				// The force the joint can carry at the flange level is capped both by the slab
 				// reinforcement in tension and by the compression side. Example: slab 400 kN and
 				// compression 350 kN give 350 kN.
@@ -377,10 +377,10 @@ namespace App.Joints
 				// Initial stiffness follows the springs-in-series rule: the reciprocals of the
 				// column web shear, column web compression and slab reinforcement stiffnesses are
 				// summed, and 2.1e11 times the lever arm squared is divided by that sum. Column
-				// web shear is left out of the sum (its term is 0) when azc is false. The beam
+				// web shear is left out of the sum (its term is 0) when HasWebPanelShear is false. The beam
 				// flange and contact plate are stiffness constants of positive infinity, so they
 				// would add zero and are not listed.
-				initialStiffness.Add(aLc, 2.1e11 * leverArm * leverArm / ((azc(aLc) ? 1 / columnWebShearStiffness[aLc] : 0)  + 1 / columnWebCompressionStiffness[aLc] + 1 / slabReinforcementStiffness[aLc]));
+				initialStiffness.Add(aLc, 2.1e11 * leverArm * leverArm / ((HasWebPanelShear(aLc) ? 1 / columnWebShearStiffness[aLc] : 0)  + 1 / columnWebCompressionStiffness[aLc] + 1 / slabReinforcementStiffness[aLc]));
 
 				// The secant stiffness is the initial stiffness divided by a fixed 1.5. The
 				// report's second row prints two thirds of the moment resistance beside it.
@@ -670,7 +670,7 @@ namespace App.Joints
 			governingCheck = Array.IndexOf(resistances, connectionShearResistance[aLc]) + 1;
 			
 			// initialStiffness has an entry on every path above, so this lookup cannot miss.
-			xe(aLc, initialStiffness[aLc], double.NaN);
+			Set_S_j_ini(aLc, initialStiffness[aLc], double.NaN);
 			
 			//Main result
 			CCalcRess ccRess = new CCalcRess(this.fLog, this.fMessages); 

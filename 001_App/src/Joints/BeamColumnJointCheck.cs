@@ -360,7 +360,7 @@ namespace App.Joints
 
                 // Each load case gets its own component instance, stored under aLc, so that the
                 // detailed output can print them per case.
-                vCWS.SetData_General(this.xm(aLc), this.mLeverArm, this.mLeverArmSteel, this.xi(aLc), true, true, false, true);
+                vCWS.SetData_General(this.Beta(aLc), this.mLeverArm, this.mLeverArmSteel, this.N_j_c2_Ed(aLc), true, true, false, true);
                 vCWS.SetData_Column_IH(this.ColumnSection, this.IsSymmetric, this.HasStiffeners, this.ShearAreaFactor,
                                        this.EffectiveSpan, vEs);
                 vCWS.SetData_Stiffener(this.IsWebCheckFailed, this.IsFlangeCheckFailed, this.IsPlateCheckFailed,
@@ -379,7 +379,7 @@ namespace App.Joints
 
                 // The effective loaded width is the flange thickness plus the plate width, capped
                 // at the plate length.
-                vCWC.SetData_General(Math.Min(this.ColumnFlangeThickness + this.mPlateWidth, this.mPlateLength), this.xm(aLc),
+                vCWC.SetData_General(Math.Min(this.ColumnFlangeThickness + this.mPlateWidth, this.mPlateLength), this.Beta(aLc),
                                      true, false, false);
                 vCWC.SetData_Beam_IH(this.BeamSection);
                 vCWC.SetData_Column_IH(this.ColumnSection, false, double.NaN, this.HasStiffeners, this.ShearAreaFactor,
@@ -389,7 +389,7 @@ namespace App.Joints
                 vCWC.SetData_WebPlates(this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor,
                                        this.TorsionFactor, this.WebPlateStyle);
                 vCWC.SetData_SafetyFactors(this.BoltRowSpacing, this.BoltColumnSpacing, this.SlabConcreteStrength, double.NaN);
-                vCWC.SetLoading(this.xk(aLc), this.xl(aLc));
+                vCWC.SetLoading(this.sigma_com_a_Ed(aLc), this.sigma_com_c_Ed(aLc));
                 vCWC.Calculate();
 
                 this.mWebCompressionResistance.Add(aLc, vCWC.F_CWC_Rd_final);
@@ -400,7 +400,7 @@ namespace App.Joints
 
             var vSRT = new CSlabReinforcement_Cpnt("Slab", "", this.fLog);
             this.mSlabReinforcement.Add(aLc, vSRT);
-            vSRT.SetData_General(this.xm(aLc), this.IsStiffened, this.JointConfig, this.xg(aLc), this.xh(aLc), false);
+            vSRT.SetData_General(this.Beta(aLc), this.IsStiffened, this.JointConfig, this.M_Ed(aLc), this.M_Ed_other(aLc), false);
             vSRT.SetData_SupportingMember(this.ColumnSection);
             vSRT.SetData_Beam(this.BeamSection);
             // The last two arguments are lever arms to the slab reinforcement: one measured from
@@ -418,10 +418,10 @@ namespace App.Joints
 
             if (this.JointConfig == EJointConfig2.Uninterrupted)
             {
-                // Web shear contributes only when azc is true for this case. Otherwise positive
+                // Web shear contributes only when HasWebPanelShear is true for this case. Otherwise positive
                 // infinity removes it from the minimum, so it can never govern.
                 this.mCompressionResistance.Add(aLc, CMathHelper.MinValue(
-                    this.azc(aLc) ? this.mWebShearResistance[aLc] : double.PositiveInfinity,
+                    this.HasWebPanelShear(aLc) ? this.mWebShearResistance[aLc] : double.PositiveInfinity,
                     this.mWebCompressionResistance[aLc], this.mBeamFlangeResistance, this.mContactPlateResistance));
 
                 // The joint force is limited by whichever is weaker, the slab reinforcement in
@@ -432,10 +432,10 @@ namespace App.Joints
                 this.mMomentResistance.Add(aLc, this.mGoverningResistance[aLc] * this.mLeverArm);
 
                 // The initial stiffness is E*z² divided by the sum of the component flexibilities
-                // 1/k. The web-shear flexibility is counted only when azc is true, which mirrors
+                // 1/k. The web-shear flexibility is counted only when HasWebPanelShear is true, which mirrors
                 // the resistance. A zero stiffness from any component makes the result zero.
                 this.mInitialStiffness.Add(aLc, vEs * this.mLeverArm * this.mLeverArm /
-                                                ((this.azc(aLc) ? 1d / this.mWebShearStiffness[aLc] : 0d) +
+                                                ((this.HasWebPanelShear(aLc) ? 1d / this.mWebShearStiffness[aLc] : 0d) +
                                                  1d / this.mWebCompressionStiffness[aLc] + 1d / this.mSlabStiffness[aLc]));
 
                 // The secant stiffness is the initial stiffness divided by 1.5. Example: Sj,ini =
@@ -474,7 +474,7 @@ namespace App.Joints
 
             // The initial stiffness is passed on for this load case, and the second argument is
             // left undefined with NaN.
-            this.xe(aLc, this.mInitialStiffness[aLc], double.NaN);
+            this.Set_S_j_ini(aLc, this.mInitialStiffness[aLc], double.NaN);
 
             var vRas = new CCalcRess(fLog, fMessages);
             vRas.SetActGroup(ResourceLoader.arr(2115));

@@ -55,14 +55,14 @@ namespace App.Joints
             this.TensionRatio = Math.Max( EN1993_1_8.beta_w( ( (CSteelSection)this.BeamSection ).Steelgrade, this.fNA ), EN1993_1_8.beta_w( ( (CSteelSection)this.ColumnSection ).Steelgrade, this.fNA ) );
 
             // && binds tighter than ||. The positive branch therefore applies when the moment sign
-            // from xe is non-negative and either the construction state or the final state is
+            // from V_Ed is non-negative and either the construction state or the final state is
             // active without its flag already set. A sign of exactly zero is counted as positive.
-            bool checkPositive = !this.HasConstructionStateShear && this.Lcs [ aLc ].IsConstructionState && this.xe( aLc ) >= 0d
-                || !this.HasShearCheckState && this.Lcs [ aLc ].IsFinalState && this.xe( aLc ) >= 0d;
+            bool checkPositive = !this.HasConstructionStateShear && this.Lcs [ aLc ].IsConstructionState && this.V_Ed( aLc ) >= 0d
+                || !this.HasShearCheckState && this.Lcs [ aLc ].IsFinalState && this.V_Ed( aLc ) >= 0d;
             // This mirrors checkPositive for a strictly negative moment sign. Because of the >= 0
             // / < 0 split, a load case can never set both flags.
-            bool checkNegative = !this.HasConstructionStateCompression && this.Lcs [ aLc ].IsConstructionState && this.xe( aLc ) < 0d
-                || !this.HasCompressionCheckState && this.Lcs [ aLc ].IsFinalState && this.xe( aLc ) < 0d;
+            bool checkNegative = !this.HasConstructionStateCompression && this.Lcs [ aLc ].IsConstructionState && this.V_Ed( aLc ) < 0d
+                || !this.HasCompressionCheckState && this.Lcs [ aLc ].IsFinalState && this.V_Ed( aLc ) < 0d;
 
             #region GENERAL CHECKS
 
@@ -307,13 +307,13 @@ namespace App.Joints
             // spread.
             webCompression.SetData_General(
                 this.ColumnFlangeThickness / 2d + Math.Sqrt( 2d ) * this.BeamDepth2 + this.ColumnWebThickness2 + Math.Min( this.ColumnFlangeThickness / 2d + Math.Sqrt( 2d ) * this.BeamDepth2 + this.ColumnWebThickness2, this.BeamWebThickness2 + this.ColumnWidth - ( this.ColumnDepth - this.ColumnFlangeThickness / 2d ) )
-                , this.xm( aLc ), false, false, false );
+                , this.Beta( aLc ), false, false, false );
             webCompression.SetData_Beam_IH( this.BeamSection );
             webCompression.SetData_Column_IH( this.ColumnSection, false, double.NaN, this.HasStiffeners, this.ShearAreaFactor, this.EffectiveSpan );
             webCompression.SetData_Stiffener( this.IsWebCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, this.MomentCapacity, double.NaN, double.NaN );
             webCompression.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
             webCompression.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.SlabConcreteStrength, double.NaN );
-            webCompression.SetLoading( this.xk( aLc ), this.xl( aLc ) );
+            webCompression.SetLoading( this.sigma_com_a_Ed( aLc ), this.sigma_com_c_Ed( aLc ) );
             webCompression.Calculate();
             this.PanelRatios.Add( aLc, webCompression.F_CWC_Rd_constr );
             this.FlangeRatios.Add( aLc, webCompression.F_CWC_Rd_final );
@@ -327,7 +327,7 @@ namespace App.Joints
             // part for F_SLC_Rd.
             CSlabReinforcement_Cpnt slabReinforcement = new CSlabReinforcement_Cpnt( ResourceLoader.arr( 1759 ), "", this.fLog );
             this.SlabReinforcementA.Add( aLc, slabReinforcement );
-            slabReinforcement.SetData_General( this.xm( aLc ), this.IsStiffened, this.JointConfig, this.xg( aLc ), this.xh( aLc ), false );
+            slabReinforcement.SetData_General( this.Beta( aLc ), this.IsStiffened, this.JointConfig, this.M_Ed( aLc ), this.M_Ed_other( aLc ), false );
             slabReinforcement.SetData_SupportingMember( this.ColumnSection );
             slabReinforcement.SetData_Beam( this.BeamSection );
             // Both slab distances are measured to the same reference, reduced by ShearStudSpacing.
@@ -374,7 +374,7 @@ namespace App.Joints
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
                 webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
-                webTension.SetData_General( lEff, lEff, this.xm( aLc ) );
+                webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
                 // The dictionary is created on first use because this row may be absent for
                 // earlier load cases. Readers check HasStiffeners2 before indexing.
@@ -400,7 +400,7 @@ namespace App.Joints
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
                 webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
-                webTension.SetData_General( lEff, lEff, this.xm( aLc ) );
+                webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
                 if ( this.CompressionLoadsByRow == null )
                     this.CompressionLoadsByRow = new Dictionary<int, double>();
@@ -424,7 +424,7 @@ namespace App.Joints
                 this.WebTensionC.Add( aLc, webTension );
                 webTension.SetData_Column_IH( this.ColumnSection, this.HasStiffeners, this.ShearAreaFactor );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
-                webTension.SetData_General( lEff, lEff, this.xm( aLc ) );
+                webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
                 webTension.Calculate();
@@ -457,7 +457,7 @@ namespace App.Joints
                 webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
-                webTension.SetData_General( lEff, lEff, this.xm( aLc ) );
+                webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
                 if ( this.WeldLoadsByRow == null )
                     this.WeldLoadsByRow = new Dictionary<int, double>();
@@ -490,7 +490,7 @@ namespace App.Joints
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
-                webTension.SetData_General( lEff, lEff, this.xm( aLc ) );
+                webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
                 if ( this.BoltLoadsByRow == null )
                     this.BoltLoadsByRow = new Dictionary<int, double>();
@@ -590,7 +590,7 @@ namespace App.Joints
             this.WebShearPanelsA.Add( aLc, webShear );
             // The web-shear panel uses the lever arm just computed, so this has to follow the
             // stiffness block.
-            webShear.SetData_General( this.xm( aLc ), double.NaN, this.WebUsageByRow [ aLc ], this.xi( aLc ), false, true, false, true );
+            webShear.SetData_General( this.Beta( aLc ), double.NaN, this.WebUsageByRow [ aLc ], this.N_j_c2_Ed( aLc ), false, true, false, true );
             // 2.1e+11 is passed as the same modulus that appears in the joint stiffness formulas
             // further down.
             webShear.SetData_Column_IH( this.ColumnSection, this.IsSymmetric, false, this.ShearAreaFactor, this.EffectiveSpan, 2.1e+11 );
@@ -604,7 +604,7 @@ namespace App.Joints
             this.WebShearPanelsC.Add( aLc, webShearFinal );
             // The final-state panel gets the lever arm and a second value capped at the
             // flange-centre-to-haunch distance, whichever is smaller.
-            webShearFinal.SetData_General( this.xm( aLc ), this.EndPlateUsageByRow [ aLc ], Math.Min( this.EndPlateUsageByRow [ aLc ], this.ColumnDepth - this.ColumnFlangeThickness / 2d + this.SlabHaunchHeight ), this.xi( aLc ), false, true, false, true );
+            webShearFinal.SetData_General( this.Beta( aLc ), this.EndPlateUsageByRow [ aLc ], Math.Min( this.EndPlateUsageByRow [ aLc ], this.ColumnDepth - this.ColumnFlangeThickness / 2d + this.SlabHaunchHeight ), this.N_j_c2_Ed( aLc ), false, true, false, true );
             webShearFinal.SetData_Column_IH( this.ColumnSection, this.IsSymmetric, this.HasStiffeners, this.ShearAreaFactor, this.EffectiveSpan, 2.1e+11 );
             webShearFinal.SetData_Stiffener( this.IsWebCheckFailed, this.IsFlangeCheckFailed, this.IsPlateCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, base.ClearanceDifference, this.MomentCapacity );
             webShearFinal.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
@@ -625,9 +625,9 @@ namespace App.Joints
             bool thinPlates = this.ColumnWebThickness2 <= this.BoltPattern.d / boltTensionFactor * Math.Sqrt( this.WebShearArea / this.ColumnFlangeThickness2 )
                 || this.DesignAxial <= this.BoltPattern.d / boltTensionFactor * Math.Sqrt( this.WebShearArea / this.ShearResistance );
 
-            // This is the cap for the whole tension side: the minimum of web shear (only when azc
+            // This is the cap for the whole tension side: the minimum of web shear (only when HasWebPanelShear
             // holds), web compression and ConnectionWeight.
-            this.ShearLoadsByRowA.Add( aLc, CMathHelper.MinValue( new double[] { this.azc( aLc ) ? this.TensionRatiosByRow [ aLc ] : double.PositiveInfinity, this.PanelRatios [ aLc ], this.ConnectionWeight } ) );
+            this.ShearLoadsByRowA.Add( aLc, CMathHelper.MinValue( new double[] { this.HasWebPanelShear( aLc ) ? this.TensionRatiosByRow [ aLc ] : double.PositiveInfinity, this.PanelRatios [ aLc ], this.ConnectionWeight } ) );
             // The force of the first row is the minimum of its own resistances and the side cap.
             this.ShearLoadsByRowB.Add( aLc, CMathHelper.MinValue( new double[] { this.HasStiffeners2 ? this.ShearLoadsByRow [ aLc ] : double.PositiveInfinity, this.ShearUtilisation, this.ShearForceTop, this.ShearLoadsByRowA [ aLc ] } ) );
             // A group resistance leaves only the remainder after the rows already assigned. Max(…,
@@ -679,7 +679,7 @@ namespace App.Joints
 
             // This repeats the same distribution for the final state, where the slab bar force
             // comes first in the side cap.
-            this.CompressionCapacityByRow.Add( aLc, CMathHelper.MinValue( new double[] { this.azc( aLc ) ? this.WeldRatiosByRow [ aLc ] : double.PositiveInfinity, this.FlangeRatios [ aLc ], this.ConnectionWeight } ) );
+            this.CompressionCapacityByRow.Add( aLc, CMathHelper.MinValue( new double[] { this.HasWebPanelShear( aLc ) ? this.WeldRatiosByRow [ aLc ] : double.PositiveInfinity, this.FlangeRatios [ aLc ], this.ConnectionWeight } ) );
             // The slab reinforcement takes its force first, up to the side cap. The bolt rows
             // share what is left.
             this.TensionCapacityByRow.Add( aLc, Math.Min( this.ShearDistances [ aLc ], this.CompressionCapacityByRow [ aLc ] ) );
@@ -718,9 +718,9 @@ namespace App.Joints
             {
                 this.PlateUsageByRow.Add( aLc, this.TensionCapacityByRow [ aLc ] * this.WeldCapacityValue + this.PlateCapacityByRow [ aLc ] * this.StiffenerCapacityValue + this.EndPlateCapacityByRow [ aLc ] * this.SlabCapacityValue + this.BoltUsageByRow [ aLc ] * this.PlateUsageValue );
                 // This is the initial stiffness E·z² / Σ(1/k). The web-shear spring only counts
-                // when azc holds. A zero spring coefficient makes a term infinite and the
+                // when HasWebPanelShear holds. A zero spring coefficient makes a term infinite and the
                 // stiffness 0.
-                this.BearingUsageByRow.Add( aLc, 2.1e+11 * this.EndPlateUsageByRow [ aLc ] * this.EndPlateUsageByRow [ aLc ] / ( ( this.azc( aLc ) ? 1d / this.BoltShearRatios [ aLc ] : 0d ) + 1d / this.SlabRatios [ aLc ] + 1d / this.SlabUsageByRow [ aLc ] ) );
+                this.BearingUsageByRow.Add( aLc, 2.1e+11 * this.EndPlateUsageByRow [ aLc ] * this.EndPlateUsageByRow [ aLc ] / ( ( this.HasWebPanelShear( aLc ) ? 1d / this.BoltShearRatios [ aLc ] : 0d ) + 1d / this.SlabRatios [ aLc ] + 1d / this.SlabUsageByRow [ aLc ] ) );
                 // The secant stiffness is the initial stiffness divided by 2. For example, 40 000
                 // gives 20 000.
                 double stiffnessRatio = 2d;
@@ -870,7 +870,7 @@ namespace App.Joints
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
                 webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
-                webTension.SetData_General( lEff, lEff, this.xm( aLc ) );
+                webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
                 if ( this.PlateLoadsByRow == null )
                     this.PlateLoadsByRow = new Dictionary<int, double>();
@@ -894,7 +894,7 @@ namespace App.Joints
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
                 webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
-                webTension.SetData_General( lEff, lEff, this.xm( aLc ) );
+                webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
                 if ( this.StiffenerLoadsByRow == null )
                     this.StiffenerLoadsByRow = new Dictionary<int, double>();
@@ -918,7 +918,7 @@ namespace App.Joints
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
                 webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
-                webTension.SetData_General( lEff, lEff, this.xm( aLc ) );
+                webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
                 if ( this.PanelLoadsByRow == null )
                     this.PanelLoadsByRow = new Dictionary<int, double>();
@@ -946,7 +946,7 @@ namespace App.Joints
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
                 webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
-                webTension.SetData_General( lEff, lEff, this.xm( aLc ) );
+                webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
                 if ( this.FlangeLoadsByRow == null )
                     this.FlangeLoadsByRow = new Dictionary<int, double>();
@@ -975,7 +975,7 @@ namespace App.Joints
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
                 webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
-                webTension.SetData_General( lEff, lEff, this.xm( aLc ) );
+                webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
                 if ( this.WebLoadsByRow == null )
                     this.WebLoadsByRow = new Dictionary<int, double>();
@@ -1062,7 +1062,7 @@ namespace App.Joints
 
             CColumnWebInShear_Cpnt webShearBottom = new CColumnWebInShear_Cpnt( ResourceLoader.arr( 14854 ), "", this.fLog );
             this.WebShearPanelsB.Add( aLc, webShearBottom );
-            webShearBottom.SetData_General( this.xm( aLc ), double.NaN, this.EndPlateDistancesByRow [ aLc ], this.xi( aLc ), false, true, false, true );
+            webShearBottom.SetData_General( this.Beta( aLc ), double.NaN, this.EndPlateDistancesByRow [ aLc ], this.N_j_c2_Ed( aLc ), false, true, false, true );
             webShearBottom.SetData_Column_IH( this.ColumnSection, this.IsSymmetric, false, this.ShearAreaFactor, this.EffectiveSpan, 2.1e+11 );
             webShearBottom.SetData_Stiffener( this.IsWebCheckFailed, this.IsFlangeCheckFailed, this.IsPlateCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, base.ClearanceDifference, this.MomentCapacity );
             webShearBottom.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
@@ -1074,7 +1074,7 @@ namespace App.Joints
             this.WebShearPanelsD.Add( aLc, webShearBottomFinal );
             // The final hogging panel receives the lever arm shifted by half the slab depth in
             // each direction.
-            webShearBottomFinal.SetData_General( this.xm( aLc ), this.SlabDistancesByRow [ aLc ] + this.SlabDepth / 2d, this.SlabDistancesByRow [ aLc ] - this.SlabDepth / 2d, this.xi( aLc ), false, true, false, true );
+            webShearBottomFinal.SetData_General( this.Beta( aLc ), this.SlabDistancesByRow [ aLc ] + this.SlabDepth / 2d, this.SlabDistancesByRow [ aLc ] - this.SlabDepth / 2d, this.N_j_c2_Ed( aLc ), false, true, false, true );
             webShearBottomFinal.SetData_Column_IH( this.ColumnSection, this.IsSymmetric, this.HasStiffeners, this.ShearAreaFactor, this.EffectiveSpan, 2.1e+11 );
             webShearBottomFinal.SetData_Stiffener( this.IsWebCheckFailed, this.IsFlangeCheckFailed, this.IsPlateCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, base.ClearanceDifference, this.MomentCapacity );
             webShearBottomFinal.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
@@ -1089,13 +1089,13 @@ namespace App.Joints
             // side.
             webCompressionBottom.SetData_General(
                 this.ColumnFlangeThickness / 2d + Math.Sqrt( 2d ) * this.BeamDepth2 + this.ColumnWebThickness2 + Math.Min( this.ColumnFlangeThickness / 2d + Math.Sqrt( 2d ) * this.BeamDepth2 + this.ColumnWebThickness2, -this.BeamWebThickness2 + this.ColumnFlangeThickness / 2d )
-                , this.xm( aLc ), false, false, false );
+                , this.Beta( aLc ), false, false, false );
             webCompressionBottom.SetData_Beam_IH( this.BeamSection );
             webCompressionBottom.SetData_Column_IH( this.ColumnSection, this.IsSymmetric, this.MomentResistance - Math.Sqrt( 2d ) * this.BeamDepth2, this.HasStiffeners, this.ShearAreaFactor, this.EffectiveSpan );
             webCompressionBottom.SetData_Stiffener( this.IsFlangeCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, this.MomentCapacity, double.NaN, double.NaN );
             webCompressionBottom.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
             webCompressionBottom.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.SlabConcreteStrength, double.NaN );
-            webCompressionBottom.SetLoading( this.xk( aLc ), this.xl( aLc ) );
+            webCompressionBottom.SetLoading( this.sigma_com_a_Ed( aLc ), this.sigma_com_c_Ed( aLc ) );
             webCompressionBottom.Calculate();
             this.WebRatios.Add( aLc, webCompressionBottom.F_CWC_Rd_constr );
 
@@ -1103,13 +1103,13 @@ namespace App.Joints
             // final result is read in the hogging final cap.
             CColumnWebInCompression_Cpnt webCompressionSlab = new CColumnWebInCompression_Cpnt( ResourceLoader.arr( 1804 ), "", this.fLog );
             this.WebCompressionC.Add( aLc, webCompressionSlab );
-            webCompressionSlab.SetData_General( this.SlabDepth, this.xm( aLc ), false, false, false );
+            webCompressionSlab.SetData_General( this.SlabDepth, this.Beta( aLc ), false, false, false );
             webCompressionSlab.SetData_Beam_IH( this.BeamSection );
             webCompressionSlab.SetData_Column_IH( this.ColumnSection, this.IsSymmetric, this.MomentResistance - Math.Sqrt( 2d ) * this.BeamDepth2, this.HasStiffeners, this.ShearAreaFactor, this.EffectiveSpan );
             webCompressionSlab.SetData_Stiffener( false, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, this.MomentCapacity, double.NaN, double.NaN );
             webCompressionSlab.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
             webCompressionSlab.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.SlabConcreteStrength, double.NaN );
-            webCompressionSlab.SetLoading( this.xk( aLc ), this.xl( aLc ) );
+            webCompressionSlab.SetLoading( this.sigma_com_a_Ed( aLc ), this.sigma_com_c_Ed( aLc ) );
             webCompressionSlab.Calculate();
 
             #endregion
@@ -1117,7 +1117,7 @@ namespace App.Joints
             #region TENSION FORCE DISTRIBUTION, NEGATIVE MOMENT
 
             // This is the hogging construction-state cap: web shear, web compression and
-            // ConnectionWeight. Unlike the sagging cap, the web shear is not gated by azc.
+            // ConnectionWeight. Unlike the sagging cap, the web shear is not gated by HasWebPanelShear.
             this.CompressionRatiosDetailed.Add( aLc, CMathHelper.MinValue( new double[] { this.BoltTensionRatios [ aLc ], this.WebRatios [ aLc ], this.ConnectionWeight } ) );
             this.TensionRatiosDetailed.Add( aLc, CMathHelper.MinValue( new double[] { this.HasSlab ? this.PlateLoadsByRow [ aLc ] : double.PositiveInfinity, this.PlateUtilisation, this.AxialTop, this.CompressionRatiosDetailed [ aLc ] } ) );
             this.WeldRatiosDetailed.Add( aLc, this.HasShear ? Math.Max( 0d, this.FlangeLoadsByRow [ aLc ] - this.TensionRatiosDetailed [ aLc ] ) : double.PositiveInfinity );
@@ -1158,7 +1158,7 @@ namespace App.Joints
             else
                 this.WeldCheckByRow.Add( aLc, 0d );
 
-            this.BoltCheckByRow.Add( aLc, CMathHelper.MinValue( new double[] { this.azc( aLc ) ? this.PlateRatios [ aLc ] : double.PositiveInfinity, this.WebCompressionC [ aLc ].F_CWC_Rd_final, this.CompressionDistances [ aLc ] } ) );
+            this.BoltCheckByRow.Add( aLc, CMathHelper.MinValue( new double[] { this.HasWebPanelShear( aLc ) ? this.PlateRatios [ aLc ] : double.PositiveInfinity, this.WebCompressionC [ aLc ].F_CWC_Rd_final, this.CompressionDistances [ aLc ] } ) );
             this.PlateCheckByRow.Add( aLc, CMathHelper.MinValue( new double[] { this.HasSlab ? this.PlateLoadsByRow [ aLc ] : double.PositiveInfinity, this.PlateUtilisation, this.AxialTop, this.BoltCheckByRow [ aLc ] } ) );
             this.StiffenerCheckByRow.Add( aLc, this.HasShear ? Math.Max( 0d, this.FlangeLoadsByRow [ aLc ] - this.PlateCheckByRow [ aLc ] ) : double.PositiveInfinity );
             this.PanelCheckByRow.Add( aLc, this.FlangeUtilisation != 0d ? Math.Max( 0d, this.FlangeUtilisation - this.PlateCheckByRow [ aLc ] ) : double.PositiveInfinity );
@@ -1203,20 +1203,20 @@ namespace App.Joints
             CColumnWebInCompression_Cpnt webCompressionFinal = new CColumnWebInCompression_Cpnt( ResourceLoader.arr( 14876 ), "", this.fLog );
             this.WebCompressionD.Add( aLc, webCompressionFinal );
             // The final compression component uses the block depth just computed as its width.
-            webCompressionFinal.SetData_General( this.StiffenerDistancesByRow [ aLc ], this.xm( aLc ), false, false, false );
+            webCompressionFinal.SetData_General( this.StiffenerDistancesByRow [ aLc ], this.Beta( aLc ), false, false, false );
             webCompressionFinal.SetData_Beam_IH( this.BeamSection );
             webCompressionFinal.SetData_Column_IH( this.ColumnSection, this.IsSymmetric, this.MomentResistance - Math.Sqrt( 2d ) * this.BeamDepth2, this.HasStiffeners, this.ShearAreaFactor, this.EffectiveSpan );
             webCompressionFinal.SetData_Stiffener( false, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, this.MomentCapacity, double.NaN, double.NaN );
             webCompressionFinal.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
             webCompressionFinal.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.SlabConcreteStrength, double.NaN );
-            webCompressionFinal.SetLoading( this.xk( aLc ), this.xl( aLc ) );
+            webCompressionFinal.SetLoading( this.sigma_com_a_Ed( aLc ), this.sigma_com_c_Ed( aLc ) );
             webCompressionFinal.Calculate();
             this.EndPlateRatios.Add( aLc, webCompressionFinal.F_CWC_Rd_final );
             this.BearingRatios.Add( aLc, webCompressionFinal.InitialStiffness );
 
             CSlabReinforcement_Cpnt slabReinforcementFinal = new CSlabReinforcement_Cpnt( ResourceLoader.arr( 1836 ), "", this.fLog );
             this.SlabReinforcementB.Add( aLc, slabReinforcementFinal );
-            slabReinforcementFinal.SetData_General( this.xm( aLc ), this.IsStiffened, this.JointConfig, this.xg( aLc ), this.xh( aLc ), true );
+            slabReinforcementFinal.SetData_General( this.Beta( aLc ), this.IsStiffened, this.JointConfig, this.M_Ed( aLc ), this.M_Ed_other( aLc ), true );
             slabReinforcementFinal.SetData_SupportingMember( this.ColumnSection );
             slabReinforcementFinal.SetData_Beam( this.BeamSection );
             // The final slab instance gets the block depth, so its k_13_c reflects the compression
@@ -1232,7 +1232,7 @@ namespace App.Joints
                 // The hogging stiffness, E·z² / Σ(1/k). The lever arm is taken to the centre of
                 // the compression block, and the concrete spring is included as a fourth term.
                 this.ShearBoltsByRow.Add( aLc, 2.1e+11 * Math.Pow( this.SlabDistancesByRow [ aLc ] + this.SlabDepth / 2d - this.StiffenerDistancesByRow [ aLc ] / 2d, 2d )
-                    / ( ( this.azc( aLc ) ? 1d / this.StiffenerRatios [ aLc ] : 0d ) + 1d / this.BearingRatios [ aLc ] + 1d / this.BearingDistancesByRow [ aLc ] + 1d / this.WeldDistances [ aLc ] ) );
+                    / ( ( this.HasWebPanelShear( aLc ) ? 1d / this.StiffenerRatios [ aLc ] : 0d ) + 1d / this.BearingRatios [ aLc ] + 1d / this.BearingDistancesByRow [ aLc ] + 1d / this.WeldDistances [ aLc ] ) );
                 double stiffnessRatio = 2d;
                 // Again, the secant stiffness is half the initial stiffness.
                 this.TensionBoltsByRow.Add( aLc, this.ShearBoltsByRow [ aLc ] / stiffnessRatio );
@@ -1288,18 +1288,18 @@ namespace App.Joints
 
             #endregion
 
-            // The stiffness values are passed back through the xe overload only after both moment
+            // The stiffness values are passed back through Set_S_j_ini only after both moment
             // directions have stored them. Both keys exist because every branch above adds an
             // entry, even if it is 0.
-            this.xe( aLc, this.BearingUsageByRow [ aLc ], this.ShearBoltsByRow [ aLc ] );
+            this.Set_S_j_ini( aLc, this.BearingUsageByRow [ aLc ], this.ShearBoltsByRow [ aLc ] );
 
             #region MAIN RESULTS
 
             CCalcRess mainResults = new CCalcRess( this.fLog, this.fMessages );
             mainResults.SetActGroup( ResourceLoader.arr( 2115 ) );
-            // The sign of xg selects which direction is reported: sagging results for a value of 0
+            // The sign of M_Ed selects which direction is reported: sagging results for a value of 0
             // or more, hogging results otherwise.
-            if ( this.xg( aLc ) >= 0d )
+            if ( this.M_Ed( aLc ) >= 0d )
             {
                 if ( this.Lcs [ aLc ].IsFinalState )
                 {

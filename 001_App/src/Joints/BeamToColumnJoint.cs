@@ -589,7 +589,7 @@ namespace App.Joints
                         if (this.Lcs[actItem].IsConstructionState)
                         {
 #if !VSTO_CAD
-                            if (this.xg(actItem) >= 0)
+                            if (this.M_Ed(actItem) >= 0)
 #endif
                             {
                                 return true;
@@ -613,7 +613,7 @@ namespace App.Joints
                         if (this.Lcs[actItem].IsFinalState)
                         {
 #if !VSTO_CAD
-                            if (this.xg(actItem) >= 0)
+                            if (this.M_Ed(actItem) >= 0)
 #endif
                             {
                                 return true;
@@ -637,7 +637,7 @@ namespace App.Joints
                         if (this.Lcs[actItem].IsConstructionState)
                         {
 #if !VSTO_CAD
-                            if (this.xg(actItem) < 0)
+                            if (this.M_Ed(actItem) < 0)
 #endif
                             {
                                 return true;
@@ -661,7 +661,7 @@ namespace App.Joints
                         if (this.Lcs[actItem].IsFinalState)
                         {
 #if !VSTO_CAD
-                            if (this.xg(actItem) < 0)
+                            if (this.M_Ed(actItem) < 0)
 #endif
                             {
                                 return true;

@@ -255,7 +255,7 @@ namespace App.Joints
             // Each per-load-case dictionary uses Add, so calling DoCalculate twice for the same
             // load case without clearing the dictionaries throws on a duplicate key.
             compCpnt_Top.Add(aLc, lSlabCpnt);
-            lSlabCpnt.SetData_General(xm(aLc), IsStiffened, JointConfig, xg(aLc), xh(aLc), false);
+            lSlabCpnt.SetData_General(Beta(aLc), IsStiffened, JointConfig, M_Ed(aLc), M_Ed_other(aLc), false);
             lSlabCpnt.SetData_SupportingMember(ColumnSection);
             lSlabCpnt.SetData_Beam(BeamSection);
             // The first lever argument is measured from half the column depth and the second from
@@ -386,7 +386,7 @@ namespace App.Joints
 
             // Only the initial stiffness is passed on, and the second value is left undefined as
             // NaN.
-            xe(aLc, S_j_ini[aLc], double.NaN);
+            Set_S_j_ini(aLc, S_j_ini[aLc], double.NaN);
 
             CCalcRess lResults = new CCalcRess(fLog, fMessages);
             lResults.SetActGroup(ResourceLoader.arr(2115));

@@ -505,7 +505,7 @@ namespace App.Joints {
                 // case on a fresh instance. Calling it a second time for the same aLc throws on
                 // the duplicate key.
                 this.columnWebShear.Add(aLc, webShear);
-                webShear.SetData_General(this.xm(aLc), this.slabLeverArm, this.haunchLeverArm, this.xi(aLc), true, true, false, true);
+                webShear.SetData_General(this.Beta(aLc), this.slabLeverArm, this.haunchLeverArm, this.N_j_c2_Ed(aLc), true, true, false, true);
                 webShear.SetData_Column_IH(this.ColumnSection, this.IsSymmetric, this.HasStiffeners, this.ShearAreaFactor, this.EffectiveSpan, 210000000000);
                 webShear.SetData_Stiffener(this.IsWebCheckFailed, this.IsFlangeCheckFailed, this.IsPlateCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, this.ClearanceDifference, this.MomentCapacity);
                 webShear.SetData_WebPlates(this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle);
@@ -518,13 +518,13 @@ namespace App.Joints {
                 // The load spread length for the web in compression is flange thickness plus
                 // contact plate thickness, capped at the contact plate width. Example: 20 + 15 =
                 // 35 against a width of 30 gives 30.
-                webCompression.SetData_General(Math.Min((this.ColumnFlangeThickness + this.contactPlateThickness), this.contactPlateWidth), this.xm(aLc), true, false, false);
+                webCompression.SetData_General(Math.Min((this.ColumnFlangeThickness + this.contactPlateThickness), this.contactPlateWidth), this.Beta(aLc), true, false, false);
                 webCompression.SetData_Beam_IH(this.BeamSection);
                 webCompression.SetData_Column_IH(this.ColumnSection, false, System.Double.NaN, this.HasStiffeners, this.ShearAreaFactor, this.EffectiveSpan);
                 webCompression.SetData_Stiffener(this.IsWebCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, this.MomentCapacity, System.Double.NaN, System.Double.NaN);
                 webCompression.SetData_WebPlates(this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle);
                 webCompression.SetData_SafetyFactors(this.BoltRowSpacing, this.BoltColumnSpacing, this.SlabConcreteStrength, System.Double.NaN);
-                webCompression.SetLoading(this.xk(aLc), this.xl(aLc));
+                webCompression.SetLoading(this.sigma_com_a_Ed(aLc), this.sigma_com_c_Ed(aLc));
                 webCompression.Calculate();
                 this.columnWebCompressionResistance.Add(aLc, webCompression.F_CWC_Rd_final);
                 this.columnWebCompressionStiffness.Add(aLc, webCompression.InitialStiffness);
@@ -535,7 +535,7 @@ namespace App.Joints {
             this.beamFlangeResistance = this.beamFlangeCompression.DesignResistance;
             slabComponent = new RALDATIA.Eurocode.Components.CSlabReinforcement_Cpnt(ResourceLoader.arr(1759), "", this.fLog);
             this.slabReinforcement.Add(aLc, slabComponent);
-            slabComponent.SetData_General(this.xm(aLc), this.IsStiffened, this.JointConfig, this.xg(aLc), this.xh(aLc), false);
+            slabComponent.SetData_General(this.Beta(aLc), this.IsStiffened, this.JointConfig, this.M_Ed(aLc), this.M_Ed_other(aLc), false);
             slabComponent.SetData_SupportingMember(this.ColumnSection);
             slabComponent.SetData_Beam(this.BeamSection);
             // The slab gets two lever arms: one from the column mid-depth and one from the middle
@@ -552,10 +552,10 @@ namespace App.Joints {
             if ((this.JointConfig == RALDATIA.Eurocode.Components.EJointConfig2.AllBolted)) {
                 // For the bolted joint the compression side is the weakest of column web shear,
                 // column web compression, beam flange and contact plate. The column web shear term
-                // is replaced by positive infinity when azc is false for this load case, which
+                // is replaced by positive infinity when HasWebPanelShear is false for this load case, which
                 // removes it from the minimum without changing the array length.
                 this.compressionResistance.Add(aLc, CMathHelper.MinValue(new double[] {
-                                    this.azc(aLc) ? (columnWebShearResistance[aLc]) : (System.Double.PositiveInfinity), 
+                                    this.HasWebPanelShear(aLc) ? (columnWebShearResistance[aLc]) : (System.Double.PositiveInfinity), 
                                     columnWebCompressionResistance[aLc], 
                                     beamFlangeResistance, 
                                     contactPlateResistance}));
@@ -564,13 +564,13 @@ namespace App.Joints {
                                     compressionResistance[aLc]}));
                 this.momentResistance.Add(aLc, (jointForceResistance[aLc] * slabLeverArm));
                 // Initial stiffness is E·z² divided by the sum of the component flexibilities 1/k.
-                // The column web shear spring adds its flexibility only when azc holds, which
+                // The column web shear spring adds its flexibility only when HasWebPanelShear holds, which
                 // matches the resistance minimum above. Example: E = 2.1e11, z = 0.5 and k values
                 // 0.004, 0.006 and 0.012 give flexibilities 250 + 166.7 + 83.3 = 500, so S =
                 // 2.1e11·0.25/500 = 1.05e8. A zero stiffness from any included component makes its
                 // flexibility infinite and the stiffness zero.
                 this.initialStiffness.Add(aLc, (youngsModulus * slabLeverArm * slabLeverArm 
-                                / ((this.azc(aLc) ? (1d / columnWebShearStiffness[aLc]) : (0d)) 
+                                / ((this.HasWebPanelShear(aLc) ? (1d / columnWebShearStiffness[aLc]) : (0d)) 
                                 + (1d / columnWebCompressionStiffness[aLc]) 
                                 + (1d / slabReinforcementStiffness[aLc]))));
                 // The secant stiffness is the initial stiffness divided by a fixed ratio of 1.5.
@@ -1002,7 +1002,7 @@ namespace App.Joints {
             // The stiffness is handed to the base class for classification; the stiffness class
             // per load case is read back below from stiffnessClassesByLoad. For this reason this
             // call must come after initialStiffness is filled.
-            this.xe(aLc, initialStiffness[aLc], System.Double.NaN);
+            this.Set_S_j_ini(aLc, initialStiffness[aLc], System.Double.NaN);
             mainResults = new RALDATIA.Library.Calculation.CCalcRess(this.fLog, this.fMessages);
             mainResults.SetActGroup(ResourceLoader.arr(2115));
             if (base.Lcs[aLc].IsFinalState) {

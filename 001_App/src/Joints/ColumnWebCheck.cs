@@ -288,13 +288,13 @@ namespace App.Joints
 			// The loaded width is the flange thickness plus 2·√2·a, which accounts for the fillet
 			// weld on both sides. For example, t_f = 0.02 and a = 0.005 give 0.02 + 0.0141 =
 			// 0.0341.
-			vCWC_con.SetData_General(ColumnFlangeThickness + 2 * Math.Sqrt(2) * flangeWeldThroat, xm(aLc), false, false, false);
+			vCWC_con.SetData_General(ColumnFlangeThickness + 2 * Math.Sqrt(2) * flangeWeldThroat, Beta(aLc), false, false, false);
 			vCWC_con.SetData_Beam_IH(BeamSection);
 			vCWC_con.SetData_Column_IH(ColumnSection, false, double.NaN, HasStiffeners, ShearAreaFactor, EffectiveSpan);
 			vCWC_con.SetData_Stiffener(IsWebCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, MomentCapacity, double.NaN, double.NaN);
 			vCWC_con.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
 			vCWC_con.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
-			vCWC_con.SetLoading(xk(aLc), xl(aLc));
+			vCWC_con.SetLoading(sigma_com_a_Ed(aLc), sigma_com_c_Ed(aLc));
 			vCWC_con.Calculate();
 			compressionConstrByLc.Add(aLc, vCWC_con.F_CWC_Rd_constr);
 			compressionFinalByLc.Add(aLc, vCWC_con.F_CWC_Rd_final);
@@ -315,7 +315,7 @@ namespace App.Joints
 			double vCWT_con_Lt = IsSymmetric ? Math.Min(2.5 * (StiffenerWidth + DesignAxial), MomentResistance) : 2.5 * (StiffenerWidth + DesignAxial);
 			double vCWT_con_L_eff = vCWT_con_L0 + vCWT_con_Lt;
 
-			vCWT_con.SetData_General(vCWT_con_L_eff, vCWT_con_L_eff, xm(aLc));
+			vCWT_con.SetData_General(vCWT_con_L_eff, vCWT_con_L_eff, Beta(aLc));
 			vCWT_con.SetData_Beam_IH(BeamSection);
 			vCWT_con.SetData_Column_IH(ColumnSection, HasStiffeners, ShearAreaFactor);
 			vCWT_con.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
@@ -334,7 +334,7 @@ namespace App.Joints
 			RALDATIA.Eurocode.Components.CSlabReinforcement_Cpnt vSLC_fin =
 				new RALDATIA.Eurocode.Components.CSlabReinforcement_Cpnt(ResourceLoader.arr(1759), "", fLog);
 			slabComponents.Add(aLc, vSLC_fin);
-			vSLC_fin.SetData_General(xm(aLc), IsStiffened, JointConfig, xg(aLc), xh(aLc), false);
+			vSLC_fin.SetData_General(Beta(aLc), IsStiffened, JointConfig, M_Ed(aLc), M_Ed_other(aLc), false);
 			vSLC_fin.SetData_SupportingMember(ColumnSection);
 			vSLC_fin.SetData_Beam(BeamSection);
 			// With NaN as the compression-zone depth, this slab component is used for the tension
@@ -365,8 +365,8 @@ namespace App.Joints
 				new RALDATIA.Eurocode.Components.CColumnWebInShear_Cpnt(ResourceLoader.arr(1766), "", fLog);
 			shearComponents.Add(aLc, vCWS_con);
 			// The second lever-arm argument is capped at the level of the top of the haunch.
-			vCWS_con.SetData_General(xm(aLc), leverArmByLc[aLc], Math.Min(leverArmByLc[aLc], ColumnDepth - ColumnFlangeThickness / 2 + SlabHaunchHeight),
-				xi(aLc), false, true, false, true);
+			vCWS_con.SetData_General(Beta(aLc), leverArmByLc[aLc], Math.Min(leverArmByLc[aLc], ColumnDepth - ColumnFlangeThickness / 2 + SlabHaunchHeight),
+				N_j_c2_Ed(aLc), false, true, false, true);
 			vCWS_con.SetData_Column_IH(ColumnSection, IsSymmetric, HasStiffeners, ShearAreaFactor, EffectiveSpan, E);
 			vCWS_con.SetData_Stiffener(IsWebCheckFailed, IsFlangeCheckFailed, IsPlateCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, ClearanceDifference, MomentCapacity);
 			vCWS_con.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
@@ -377,9 +377,9 @@ namespace App.Joints
 			shearK1ByLc.Add(aLc, vCWS_con.KFactor);
 
 			// Passing +Infinity in place of the shear resistance lets MinValue ignore the shear
-			// component when azc(aLc) is false, so the row is then governed by web compression and
+			// component when HasWebPanelShear(aLc) is false, so the row is then governed by web compression and
 			// the beam flange only.
-			compressionRowConstrByLc.Add(aLc, CMathHelper.MinValue(azc(aLc) ? shearConstrByLc[aLc] : double.PositiveInfinity, compressionConstrByLc[aLc], beamFlangeCompressionResistance));
+			compressionRowConstrByLc.Add(aLc, CMathHelper.MinValue(HasWebPanelShear(aLc) ? shearConstrByLc[aLc] : double.PositiveInfinity, compressionConstrByLc[aLc], beamFlangeCompressionResistance));
 			// The tension row cannot carry more than the compression side can balance, so it is
 			// capped by the compression row resistance.
 			tensionRowConstrByLc.Add(aLc, CMathHelper.MinValue(tensionByLc[aLc], compressionRowConstrByLc[aLc]));
@@ -387,7 +387,7 @@ namespace App.Joints
 
 			// This is the same minimum as the construction stage, but using the final-stage shear
 			// and compression resistances.
-			compressionRowFinalByLc.Add(aLc, CMathHelper.MinValue(azc(aLc) ? shearFinalByLc[aLc] : double.PositiveInfinity, compressionFinalByLc[aLc], beamFlangeCompressionResistance));
+			compressionRowFinalByLc.Add(aLc, CMathHelper.MinValue(HasWebPanelShear(aLc) ? shearFinalByLc[aLc] : double.PositiveInfinity, compressionFinalByLc[aLc], beamFlangeCompressionResistance));
 			// The slab row takes its share of the compression first.
 			slabRowFinalByLc.Add(aLc, CMathHelper.MinValue(slabTensionByLc[aLc], compressionRowFinalByLc[aLc]));
 			// Only the compression left after the slab row is available to the steel tension row.
@@ -401,11 +401,11 @@ namespace App.Joints
 			momentFinalByLc.Add(aLc, slabRowFinalByLc[aLc] * leverArmSlab + tensionRowFinalByLc[aLc] * leverArmTension);
 
 			// The initial stiffness is E·z² divided by the sum of the component flexibilities.
-			// When azc(aLc) is false, the shear term is left out rather than set to infinity. For
+			// When HasWebPanelShear(aLc) is false, the shear term is left out rather than set to infinity. For
 			// example, z = 0.454, 1/k_2 = 0.5 and 1/k_eq = 0.35 (shear left out) give 2.1E+11 ·
 			// 0.206 / 0.85 ≈ 5.1E+10.
 			initialStiffnessByLc.Add(aLc, E * leverArmByLc[aLc] * leverArmByLc[aLc]
-				/ ((azc(aLc) ? 1 / shearK1ByLc[aLc] : 0) + 1 / compressionK2ByLc[aLc] + 1 / equivalentStiffnessByLc[aLc]));
+				/ ((HasWebPanelShear(aLc) ? 1 / shearK1ByLc[aLc] : 0) + 1 / compressionK2ByLc[aLc] + 1 / equivalentStiffnessByLc[aLc]));
 			// The secant stiffness is taken as the initial stiffness divided by this fixed ratio,
 			// for both the positive and the end results.
 			double vk_2 = 2.0; // NBNA, k_2
@@ -418,8 +418,8 @@ namespace App.Joints
 			shearAtStiffenerEndComponents.Add(aLc, vCWS_fin);
 			// At the stiffener end, the shear component is given fixed geometric lever arms rather
 			// than the stiffness-weighted one.
-			vCWS_fin.SetData_General(xm(aLc), ColumnDepth - ColumnFlangeThickness / 2 + SlabHaunchHeight + SlabDepth, ColumnDepth - ColumnFlangeThickness / 2 + SlabHaunchHeight,
-				xi(aLc), false, true, false, true);
+			vCWS_fin.SetData_General(Beta(aLc), ColumnDepth - ColumnFlangeThickness / 2 + SlabHaunchHeight + SlabDepth, ColumnDepth - ColumnFlangeThickness / 2 + SlabHaunchHeight,
+				N_j_c2_Ed(aLc), false, true, false, true);
 			vCWS_fin.SetData_Column_IH(ColumnSection, IsSymmetric, HasStiffeners, ShearAreaFactor, EffectiveSpan, E);
 			vCWS_fin.SetData_Stiffener(IsWebCheckFailed, IsFlangeCheckFailed, IsPlateCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, ClearanceDifference, MomentCapacity);
 			vCWS_fin.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
@@ -438,7 +438,7 @@ namespace App.Joints
 			// The final-stage tension length uses five times the term instead of 2.5 times, and
 			// has no separate added length. With the same inputs it is 0.0341 + 0.05 = 0.0841.
 			double vCWT_fin_L0 = ColumnFlangeThickness + 2 * Math.Sqrt(2) * flangeWeldThroat + 5 * (StiffenerWidth + DesignAxial);
-			vCWT_fin.SetData_General(vCWT_fin_L0, vCWT_fin_L0, xm(aLc));
+			vCWT_fin.SetData_General(vCWT_fin_L0, vCWT_fin_L0, Beta(aLc));
 			vCWT_fin.SetData_Column_IH(ColumnSection, HasStiffeners, ShearAreaFactor);
 			vCWT_fin.SetData_Beam_IH(BeamSection);
 			vCWT_fin.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
@@ -457,14 +457,14 @@ namespace App.Joints
 			RALDATIA.Eurocode.Components.CColumnWebInCompression_Cpnt vCWC_fin =
 				new RALDATIA.Eurocode.Components.CColumnWebInCompression_Cpnt(ResourceLoader.arr(1793), "", fLog);
 			compressionAtStiffenerEndComponents.Add(aLc, vCWC_fin);
-			vCWC_fin.SetData_General(ColumnFlangeThickness + 2 * Math.Sqrt(2) * flangeWeldThroat, xm(aLc), false, false, false);
+			vCWC_fin.SetData_General(ColumnFlangeThickness + 2 * Math.Sqrt(2) * flangeWeldThroat, Beta(aLc), false, false, false);
 			vCWC_fin.SetData_Beam_IH(BeamSection);
 			// The column is given MomentResistance reduced by √2·a to allow for the weld leg.
 			vCWC_fin.SetData_Column_IH(ColumnSection, IsSymmetric, MomentResistance - Math.Sqrt(2) * flangeWeldThroat, HasStiffeners, ShearAreaFactor, EffectiveSpan);
 			vCWC_fin.SetData_Stiffener(IsFlangeCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, MomentCapacity, double.NaN, double.NaN);
 			vCWC_fin.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
 			vCWC_fin.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
-			vCWC_fin.SetLoading(xk(aLc), xl(aLc));
+			vCWC_fin.SetLoading(sigma_com_a_Ed(aLc), sigma_com_c_Ed(aLc));
 			vCWC_fin.Calculate();
 			compressionEndConstrByLc.Add(aLc, vCWC_fin.F_CWC_Rd_constr);
 
@@ -472,22 +472,22 @@ namespace App.Joints
 				new RALDATIA.Eurocode.Components.CColumnWebInCompression_Cpnt(ResourceLoader.arr(1804), "", fLog);
 			compressionAtFlangeComponents.Add(aLc, vCWC_fin_fl);
 			// For the flange-level compression, the loaded width is the slab depth.
-			vCWC_fin_fl.SetData_General(SlabDepth, xm(aLc), false, false, false);
+			vCWC_fin_fl.SetData_General(SlabDepth, Beta(aLc), false, false, false);
 			vCWC_fin_fl.SetData_Beam_IH(BeamSection);
 			vCWC_fin_fl.SetData_Column_IH(ColumnSection, IsSymmetric, MomentResistance - Math.Sqrt(2) * flangeWeldThroat, HasStiffeners, ShearAreaFactor, EffectiveSpan);
 			vCWC_fin_fl.SetData_Stiffener(IsFlangeCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, MomentCapacity, double.NaN, double.NaN);
 			vCWC_fin_fl.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
 			vCWC_fin_fl.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
-			vCWC_fin_fl.SetLoading(xk(aLc), xl(aLc));
+			vCWC_fin_fl.SetLoading(sigma_com_a_Ed(aLc), sigma_com_c_Ed(aLc));
 			vCWC_fin_fl.Calculate();
 			compressionFlangeFinalByLc.Add(aLc, vCWC_fin_fl.F_CWC_Rd_final);
 
-			compressionRowEndConstrByLc.Add(aLc, CMathHelper.MinValue(azc(aLc) ? shearEndConstrByLc[aLc] : double.PositiveInfinity, compressionEndConstrByLc[aLc], beamFlangeCompressionResistance));
+			compressionRowEndConstrByLc.Add(aLc, CMathHelper.MinValue(HasWebPanelShear(aLc) ? shearEndConstrByLc[aLc] : double.PositiveInfinity, compressionEndConstrByLc[aLc], beamFlangeCompressionResistance));
 			tensionRowEndConstrByLc.Add(aLc, CMathHelper.MinValue(tensionEndByLc[aLc], compressionRowEndConstrByLc[aLc]));
 			momentEndConstrByLc.Add(aLc, tensionRowEndConstrByLc[aLc] * leverArmTension);
 			// At the stiffener end, the slab's compression resistance takes the place of the
 			// beam-flange resistance in the compression-row minimum.
-			compressionRowEndFinalByLc.Add(aLc, CMathHelper.MinValue(azc(aLc) ? shearEndFinalByLc[aLc] : double.PositiveInfinity, compressionFlangeFinalByLc[aLc], slabCompressionByLc[aLc]));
+			compressionRowEndFinalByLc.Add(aLc, CMathHelper.MinValue(HasWebPanelShear(aLc) ? shearEndFinalByLc[aLc] : double.PositiveInfinity, compressionFlangeFinalByLc[aLc], slabCompressionByLc[aLc]));
 			tensionRowEndFinalByLc.Add(aLc, CMathHelper.MinValue(tensionEndByLc[aLc], compressionRowEndFinalByLc[aLc]));
 			// The depth of the concrete compression block is x = F / (0.85 · f_ck / γ · b_eff),
 			// limited to the slab depth. For example, F = 500 kN, f_ck = 30 MPa, γ = 1.5 and b_eff
@@ -503,13 +503,13 @@ namespace App.Joints
 			RALDATIA.Eurocode.Components.CColumnWebInCompression_Cpnt vCWC_fin_lc =
 				new RALDATIA.Eurocode.Components.CColumnWebInCompression_Cpnt(ResourceLoader.arr(1815), "", fLog);
 			compressionZoneComponents.Add(aLc, vCWC_fin_lc);
-			vCWC_fin_lc.SetData_General(compressionZoneDepthByLc[aLc], xm(aLc), false, true, false);
+			vCWC_fin_lc.SetData_General(compressionZoneDepthByLc[aLc], Beta(aLc), false, true, false);
 			vCWC_fin_lc.SetData_Beam_IH(BeamSection);
 			vCWC_fin_lc.SetData_Column_IH(ColumnSection, IsSymmetric, MomentResistance - Math.Sqrt(2) * flangeWeldThroat, HasStiffeners, ShearAreaFactor, EffectiveSpan);
 			vCWC_fin_lc.SetData_Stiffener(IsFlangeCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, MomentCapacity, double.NaN, double.NaN);
 			vCWC_fin_lc.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
 			vCWC_fin_lc.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
-			vCWC_fin_lc.SetLoading(xk(aLc), xl(aLc));
+			vCWC_fin_lc.SetLoading(sigma_com_a_Ed(aLc), sigma_com_c_Ed(aLc));
 			vCWC_fin_lc.Calculate();
 			compressionZoneK2ByLc.Add(aLc, vCWC_fin_lc.InitialStiffness);
 
@@ -518,7 +518,7 @@ namespace App.Joints
 			slabAtStiffenerEndComponents.Add(aLc, vSLC_fin_lc);
 			// The final true flag together with the depth passed to SetData_Slab makes this slab
 			// component calculate the compression-side stiffness k_13_c.
-			vSLC_fin_lc.SetData_General(xm(aLc), IsStiffened, JointConfig, xg(aLc), xh(aLc), true);
+			vSLC_fin_lc.SetData_General(Beta(aLc), IsStiffened, JointConfig, M_Ed(aLc), M_Ed_other(aLc), true);
 			vSLC_fin_lc.SetData_SupportingMember(ColumnSection);
 			vSLC_fin_lc.SetData_Beam(BeamSection);
 			vSLC_fin_lc.SetData_Slab(SlabSection, compressionZoneDepthByLc[aLc], ColumnDepth / 2 + SlabSection.h - ShearStudSpacing, ColumnDepth - ColumnFlangeThickness / 2 + SlabSection.h - ShearStudSpacing);
@@ -527,11 +527,11 @@ namespace App.Joints
 			slabK13cByLc.Add(aLc, vSLC_fin_lc.k_13_c);
 
 			momentEndFinalByLc.Add(aLc, tensionRowEndFinalByLc[aLc] * leverArmEnd);
-			// The end stiffness puts four springs in series: shear (omitted when azc is false),
+			// The end stiffness puts four springs in series: shear (omitted when HasWebPanelShear is false),
 			// web compression over the compression zone, tension and slab compression. The lever
 			// arm used is leverArmEnd.
 			initialStiffnessEndByLc.Add(aLc, E * leverArmEnd * leverArmEnd
-				/ ((azc(aLc) ? 1 / shearEndK1ByLc[aLc] : 0) + 1 / compressionZoneK2ByLc[aLc] + 1 / tensionEndK3ByLc[aLc] + 1 / slabK13cByLc[aLc]));
+				/ ((HasWebPanelShear(aLc) ? 1 / shearEndK1ByLc[aLc] : 0) + 1 / compressionZoneK2ByLc[aLc] + 1 / tensionEndK3ByLc[aLc] + 1 / slabK13cByLc[aLc]));
 			secantStiffnessEndByLc.Add(aLc, initialStiffnessEndByLc[aLc] / vk_2);
 
 			weldYieldStrength = Math.Min(BeamFlangeThickness, ShearResistance);
@@ -615,13 +615,13 @@ namespace App.Joints
 			}
 
 			//---------------- Stiffness calculation ------------
-			xe(aLc, initialStiffnessByLc[aLc], initialStiffnessEndByLc[aLc]);
+			Set_S_j_ini(aLc, initialStiffnessByLc[aLc], initialStiffnessEndByLc[aLc]);
 
 			CCalcRess vOk = new CCalcRess(fLog, fMessages);
 			vOk.SetActGroup(ResourceLoader.arr(2115));
-			// The sign of xg(aLc) selects which set of results becomes the main result: the
+			// The sign of M_Ed(aLc) selects which set of results becomes the main result: the
 			// tension-row results when it is non-negative, otherwise the stiffener-end results.
-			if (xg(aLc) >= 0)
+			if (M_Ed(aLc) >= 0)
 			{
 				// For load cases not valid in the final stage, only the construction-stage moment
 				// is reported.

@@ -10,8 +10,9 @@ namespace App.Joints
 {
     /// <summary>
     /// The inputs of the composite joint family: the setters that fill the base fields, the load
-    /// cases and the per-load-case values the joints read (xe ... xz, azc and their readable
-    /// names), and the stiffness classification handed in by SetStiffness.
+    /// cases and the per-load-case values the joints read (V_Ed ... Beta, HasWebPanelShear, the
+    /// Get_ methods behind them and the results Get_M_j_Rd ... Get_S_j_ini_alt), and the stiffness
+    /// classification handed in by SetStiffness (through Set_S_j_ini).
     /// The base fields carry the values of the beam and column sections under the names they
     /// are read with in the joints (for example ColumnDepth is the beam depth h_b in z).
     /// </summary>
@@ -166,47 +167,47 @@ namespace App.Joints
         #region per load case
 
         /// <summary>Shear force V_Ed of the load case.</summary>
-        protected double xe(int aLc)
+        protected double V_Ed(int aLc)
         {
             return Get_X_c_Ed(aLc)[0];
         }
 
-        protected double xg(int aLc)
+        protected double M_Ed(int aLc)
         {
             return Get_M_Ed(aLc);
         }
 
-        protected double xh(int aLc)
+        protected double M_Ed_other(int aLc)
         {
             return Get_M_Ed_other(aLc);
         }
 
-        protected double xi(int aLc)
+        protected double N_j_c2_Ed(int aLc)
         {
             return Get_N_j_c2_Ed(aLc);
         }
 
-        protected double xk(int aLc)
+        protected double sigma_com_a_Ed(int aLc)
         {
             return Get_sigma_com_a_Ed(aLc);
         }
 
-        protected double xl(int aLc)
+        protected double sigma_com_c_Ed(int aLc)
         {
             return Get_sigma_com_c_Ed(aLc);
         }
 
-        protected double xm(int aLc)
+        protected double Beta(int aLc)
         {
             return GetBeta(aLc);
         }
 
-        protected bool azc(int aLc)
+        protected bool HasWebPanelShear(int aLc)
         {
             return ConsidersWebShear(aLc);
         }
 
-        protected void xe(int aLc, double S_j_ini, double S_j_ini_alt)
+        protected void Set_S_j_ini(int aLc, double S_j_ini, double S_j_ini_alt)
         {
             SetStiffness(aLc, S_j_ini, S_j_ini_alt);
         }
@@ -263,28 +264,28 @@ namespace App.Joints
         /// M_j,Rd of the load case for its sign and state: positive final (2124) or construction
         /// (2383), negative final (2469) or construction (2699); NaN when the joint gave none.
         /// </summary>
-        protected double xu(int aLc)
+        protected double Get_M_j_Rd(int aLc)
         {
             bool lConstruction = Lcs[aLc].IsConstructionState;
-            if (xg(aLc) >= 0d)
+            if (M_Ed(aLc) >= 0d)
                 return ValueOf(lConstruction ? loadCaseValues3 : loadCaseValues4, aLc);
             return ValueOf(lConstruction ? loadCaseValues5 : loadCaseValues6, aLc);
         }
 
         /// <summary>V_Rd of the load case: 14969 for a negative moment where the joint stored one, else 14911.</summary>
-        protected double xv(int aLc)
+        protected double Get_V_j_Rd(int aLc)
         {
-            return ValueOf(xg(aLc) < 0d && loadCaseValues2.ContainsKey(aLc) ? loadCaseValues2 : loadCaseValues1, aLc);
+            return ValueOf(M_Ed(aLc) < 0d && loadCaseValues2.ContainsKey(aLc) ? loadCaseValues2 : loadCaseValues1, aLc);
         }
 
         /// <summary>S_j,ini handed to SetStiffness.</summary>
-        protected double xy(int aLc)
+        protected double Get_S_j_ini(int aLc)
         {
             return ValueOf(fS_j_ini, aLc);
         }
 
         /// <summary>The second S_j,ini handed to SetStiffness.</summary>
-        protected double xz(int aLc)
+        protected double Get_S_j_ini_alt(int aLc)
         {
             return ValueOf(fS_j_ini_alt, aLc);
         }

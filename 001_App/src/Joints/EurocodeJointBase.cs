@@ -72,7 +72,7 @@ namespace App.Joints
         }
 
         /// <summary>
-        /// Returns true on the first load case marked IsConstructionState whose xg is zero or more.
+        /// Returns true on the first load case marked IsConstructionState whose M_Ed is zero or more.
         /// Zero counts as positive, never as negative.
         /// </summary>
         protected virtual bool AnyConstructionLoadPositive
@@ -83,7 +83,7 @@ namespace App.Joints
                 {
                     if (this.Lcs[loadCase].IsConstructionState)
                     {
-                        if (this.xg(loadCase) >= 0)
+                        if (this.M_Ed(loadCase) >= 0)
                         {
                             return true;
                         }
@@ -94,7 +94,7 @@ namespace App.Joints
         }
 
         /// <summary>
-        /// Same test as above for load cases flagged IsFinalState, with xg &gt;= 0.
+        /// Same test as above for load cases flagged IsFinalState, with M_Ed &gt;= 0.
         /// </summary>
         protected virtual bool AnySeismicLoadPositive
         {
@@ -104,7 +104,7 @@ namespace App.Joints
                 {
                     if (this.Lcs[loadCase].IsFinalState)
                     {
-                        if (this.xg(loadCase) >= 0)
+                        if (this.M_Ed(loadCase) >= 0)
                         {
                             return true;
                         }
@@ -115,7 +115,7 @@ namespace App.Joints
         }
 
         /// <summary>
-        /// True if any construction-state load case has xg strictly below zero.
+        /// True if any construction-state load case has M_Ed strictly below zero.
         /// </summary>
         protected virtual bool AnyConstructionLoadNegative
         {
@@ -125,7 +125,7 @@ namespace App.Joints
                 {
                     if (this.Lcs[loadCase].IsConstructionState)
                     {
-                        if (this.xg(loadCase) < 0)
+                        if (this.M_Ed(loadCase) < 0)
                         {
                             return true;
                         }
@@ -136,7 +136,7 @@ namespace App.Joints
         }
 
         /// <summary>
-        /// True if any load case flagged IsFinalState has xg strictly below zero.
+        /// True if any load case flagged IsFinalState has M_Ed strictly below zero.
         /// </summary>
         protected virtual bool AnySeismicLoadNegative
         {
@@ -146,7 +146,7 @@ namespace App.Joints
                 {
                     if (this.Lcs[loadCase].IsFinalState)
                     {
-                        if (this.xg(loadCase) < 0)
+                        if (this.M_Ed(loadCase) < 0)
                         {
                             return true;
                         }
@@ -185,7 +185,7 @@ namespace App.Joints
         }
 
         /// <summary>
-        /// False when Lcs is empty or when no load case has either flag. A case with xg = 0 makes
+        /// False when Lcs is empty or when no load case has either flag. A case with M_Ed = 0 makes
         /// this true through the positive branch.
         /// </summary>
         protected bool HasAnyLoadCase
@@ -209,9 +209,9 @@ namespace App.Joints
                 {
                     if (this.JointConfig == RALDATIA.Eurocode.Components.EJointConfig2.Moment)
                     {
-                        // Uses exact floating-point inequality, so any difference between xg and
-                        // xh, however small, raises the error.
-                        if (this.xg(this.Lcs.Keys[i]) != this.xh(this.Lcs.Keys[i]))
+                        // Uses exact floating-point inequality, so any difference between M_Ed and
+                        // M_Ed_other, however small, raises the error.
+                        if (this.M_Ed(this.Lcs.Keys[i]) != this.M_Ed_other(this.Lcs.Keys[i]))
                         {
                             // One error is added for each offending load case, so several such
                             // cases give several identical messages.
@@ -245,11 +245,11 @@ namespace App.Joints
                 bool isOk = true;
                 // Both pairs are compared by magnitude, so negative values are judged by size
                 // alone. Either pair exceeding marks the case as not OK.
-                if (System.Math.Abs(this.xe(loadCase)) > System.Math.Abs(this.xv(loadCase)))
+                if (System.Math.Abs(this.V_Ed(loadCase)) > System.Math.Abs(this.Get_V_j_Rd(loadCase)))
                 {
                     isOk = false;
                 }
-                if (System.Math.Abs(this.xg(loadCase)) > System.Math.Abs(this.xu(loadCase)))
+                if (System.Math.Abs(this.M_Ed(loadCase)) > System.Math.Abs(this.Get_M_j_Rd(loadCase)))
                 {
                     isOk = false;
                 }
@@ -377,14 +377,14 @@ namespace App.Joints
                         , ResourceLoader.arr(36815))});
                         foreach (int loadCase in this.Lcs.Keys)
                         {
-                            double force = this.xg(loadCase);
+                            double force = this.M_Ed(loadCase);
                             // Load case keys are shown one-based in the report, so key 0 prints as
                             // 1.
                             table.AddRow(new object[]{loadCase + 1, RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.CLng.EDest.Default
                             , this.Lcs[loadCase].IsConstructionState ? ResourceLoader.arr(36879) : ResourceLoader.arr(36909)), RALDATIA.Library.Units
                             .CUnts.GetFormattedValuePlusUnit(RALDATIA.Library.Units.EUnit.ForceZ, force), RALDATIA.Library.Units.CUnts.GetFormattedValuePlusUnit(
-                            RALDATIA.Library.Units.EUnit.ForceZ, this.xu(loadCase)), RALDATIA.Library.Units.CUnts.GetFormattedValuePlusUnit(RALDATIA.Library.Units
-                            .EUnit.NoUnit, force == 0.0 && this.xu(loadCase) == 0.0 ? 0.0 : System.Math.Abs(force) / this.xu(loadCase)), System.Math.Abs(force) <= System.Math.Abs(this.xu(loadCase)) ? ResourceLoader.arr(39558) + RALDATIA.Eurocode.JointCalc.CCalc_Joint.CheckMark + ResourceLoader.arr(39573) :
+                            RALDATIA.Library.Units.EUnit.ForceZ, this.Get_M_j_Rd(loadCase)), RALDATIA.Library.Units.CUnts.GetFormattedValuePlusUnit(RALDATIA.Library.Units
+                            .EUnit.NoUnit, force == 0.0 && this.Get_M_j_Rd(loadCase) == 0.0 ? 0.0 : System.Math.Abs(force) / this.Get_M_j_Rd(loadCase)), System.Math.Abs(force) <= System.Math.Abs(this.Get_M_j_Rd(loadCase)) ? ResourceLoader.arr(39558) + RALDATIA.Eurocode.JointCalc.CCalc_Joint.CheckMark + ResourceLoader.arr(39573) :
                             ResourceLoader.arr(39534) + RALDATIA.Eurocode.JointCalc.CCalc_Joint.BallotX + ResourceLoader.arr(39545)});
                         }
                         table = aOutput.AddTable(6, RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader
@@ -400,12 +400,12 @@ namespace App.Joints
                         )});
                         foreach (int loadCase in this.Lcs.Keys)
                         {
-                            double force = this.xe(loadCase);
+                            double force = this.V_Ed(loadCase);
                             table.AddRow(new object[]{loadCase + 1, RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.CLng.EDest.Default
                             , this.Lcs[loadCase].IsConstructionState ? ResourceLoader.arr(36879) : ResourceLoader.arr(36909)), RALDATIA.Library.Units
                             .CUnts.GetFormattedValuePlusUnit(RALDATIA.Library.Units.EUnit.ForceY, force), RALDATIA.Library.Units.CUnts.GetFormattedValuePlusUnit(
-                            RALDATIA.Library.Units.EUnit.ForceY, this.xv(loadCase)), RALDATIA.Library.Units.CUnts.GetFormattedValuePlusUnit(RALDATIA.Library.Units
-                            .EUnit.NoUnit, force == 0.0 && this.xv(loadCase) == 0.0 ? 0.0 : System.Math.Abs(force) / this.xv(loadCase)), System.Math.Abs(force) <= System.Math.Abs(this.xv(loadCase)) ? ResourceLoader.arr(39558) + RALDATIA.Eurocode.JointCalc.CCalc_Joint.CheckMark + ResourceLoader.arr(39573) :
+                            RALDATIA.Library.Units.EUnit.ForceY, this.Get_V_j_Rd(loadCase)), RALDATIA.Library.Units.CUnts.GetFormattedValuePlusUnit(RALDATIA.Library.Units
+                            .EUnit.NoUnit, force == 0.0 && this.Get_V_j_Rd(loadCase) == 0.0 ? 0.0 : System.Math.Abs(force) / this.Get_V_j_Rd(loadCase)), System.Math.Abs(force) <= System.Math.Abs(this.Get_V_j_Rd(loadCase)) ? ResourceLoader.arr(39558) + RALDATIA.Eurocode.JointCalc.CCalc_Joint.CheckMark + ResourceLoader.arr(39573) :
                             ResourceLoader.arr(39534) + RALDATIA.Eurocode.JointCalc.CCalc_Joint.BallotX + ResourceLoader.arr(39545)});
                         }
                         // The stiffness section is written only when the base results exist and at
@@ -462,7 +462,7 @@ namespace App.Joints
                                         {
                                             if (this.stiffnessClassesByLoad.ContainsKey(loadCase))
                                             {
-                                                table.AddRow(new object[]{loadCase + 1, RALDATIA.Library.Units.CUnts.GetFormattedValuePlusUnit(RALDATIA.Library.Units.EUnit.Rotation, this.xy(loadCase))
+                                                table.AddRow(new object[]{loadCase + 1, RALDATIA.Library.Units.CUnts.GetFormattedValuePlusUnit(RALDATIA.Library.Units.EUnit.Rotation, this.Get_S_j_ini(loadCase))
                                                 , RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(39768) + this
                                                     .stiffnessClassesByLoad[loadCase].ToString())});
                                             }
@@ -492,12 +492,12 @@ namespace App.Joints
                                     foreach (int loadCase in this.Lcs.Keys)
                                     {
                                         // Same filter as the first classification table, applied
-                                        // to stiffnessClassesAltByLoad and the xz values.
+                                        // to stiffnessClassesAltByLoad and the Get_S_j_ini_alt values.
                                         if (this.Lcs[loadCase].IsFinalState)
                                         {
                                             if (this.stiffnessClassesAltByLoad.ContainsKey(loadCase))
                                             {
-                                                table.AddRow(new object[]{loadCase + 1, RALDATIA.Library.Units.CUnts.GetFormattedValuePlusUnit(RALDATIA.Library.Units.EUnit.Rotation, this.xz(loadCase))
+                                                table.AddRow(new object[]{loadCase + 1, RALDATIA.Library.Units.CUnts.GetFormattedValuePlusUnit(RALDATIA.Library.Units.EUnit.Rotation, this.Get_S_j_ini_alt(loadCase))
                                                 , RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(39768) + this
                                                     .stiffnessClassesAltByLoad[loadCase].ToString())});
                                             }
