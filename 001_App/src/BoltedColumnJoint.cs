@@ -198,7 +198,7 @@ namespace App
         beamFlangeComponent.Calculate();
 
         contactPlateComponent = new CContactPlateInCompression_Cpnt(ResourceLoader.GetString(29874), "", fLog);
-        contactPlateComponent.SetData_SuppMember_IH(ColumnSection, HasStiffeners, IsWebCheckFailed, ForceCompression, JointConfig);
+        contactPlateComponent.SetData_SuppMember_IH(ColumnSection, IsEncased, IsWebCheckFailed, ForceCompression, JointConfig);
         contactPlateComponent.SetData_Beam_IH(BeamSection);
         contactPlateComponent.SetData_ContactPlate(contactPlateWidth, contactPlateHeight, contactPlateThickness, contactPlateYieldStrength);
         contactPlateComponent.SetData_SafetyFactors(BoltRowSpacing);
@@ -219,9 +219,9 @@ namespace App
         boltShearResults = new CCalcRess(fLog, fMessages);
         boltShearPerBolt = EN1993_1_8.F_v_Rd(primaryBolts.BoltClass, boltShearDiameter, boltTensionDiameter, primaryBolts.IsShearPlaneInThread, boltShearResults);
         // For two or more bolt rows, one spacing is taken out before halving. For example,
-        // DesignShear 200 and spacing 80 give (200-80)/2 = 60. With a single row, the result is
-        // simply DesignShear/2.
-        columnBoltEdgeDistance = (DesignShear - (boltRows < 2 ? 0d : boltSpacing)) / 2d;
+        // b_c 200 and spacing 80 give (200-80)/2 = 60. With a single row, the result is
+        // simply b_c/2.
+        columnBoltEdgeDistance = (b_c - (boltRows < 2 ? 0d : boltSpacing)) / 2d;
 
         plateThicknessCheck = new CCheckRes(ResourceLoader.GetString(13973), "", contactPlateThickness <= plateThickness,
           CLng.TranslateString(CLng.EDest.Program, ResourceLoader.GetString(28503)), ResourceLoader.GetString(29881), "");
@@ -247,14 +247,14 @@ namespace App
           {
             bearingMode = BearingMode.Primary;
             supportBearingResults = new CCalcRess(fLog, fLog);
-            supportBearingPerBolt = EN1993_1_8.F_b_Rd(DesignAxial, AxialResistance, primaryBolts.BoltClass, boltDiameter, holeDiameter, double.NaN, boltEndDistance,
+            supportBearingPerBolt = EN1993_1_8.F_b_Rd(t_f_c, f_u_f_c, primaryBolts.BoltClass, boltDiameter, holeDiameter, double.NaN, boltEndDistance,
               columnBoltEdgeDistance, boltSpacing, HaunchDepth, supportBearingResults);
           }
           else if (ConnectionFace == EConnFace.ColumnWeb)
           {
             bearingMode = BearingMode.Secondary;
             supportBearingResults = new CCalcRess(fLog, fLog);
-            supportBearingPerBolt = EN1993_1_8.F_b_Rd(StiffenerThickness, AxialResistance, primaryBolts.BoltClass, boltDiameter, holeDiameter, double.NaN, boltEndDistance,
+            supportBearingPerBolt = EN1993_1_8.F_b_Rd(t_w_c, f_u_f_c, primaryBolts.BoltClass, boltDiameter, holeDiameter, double.NaN, boltEndDistance,
               double.NaN, boltSpacing, HaunchDepth, supportBearingResults);
           }
         }
@@ -262,7 +262,7 @@ namespace App
         {
           bearingMode = BearingMode.Tertiary;
           supportBearingResults = new CCalcRess(fLog, fLog);
-          supportBearingPerBolt = EN1993_1_8.F_b_Rd(StiffenerThickness, AxialResistance, primaryBolts.BoltClass, boltDiameter, holeDiameter, double.NaN, boltEndDistance,
+          supportBearingPerBolt = EN1993_1_8.F_b_Rd(t_w_c, f_u_f_c, primaryBolts.BoltClass, boltDiameter, holeDiameter, double.NaN, boltEndDistance,
             double.NaN, boltSpacing, HaunchDepth, supportBearingResults);
         }
         // With IsStiffened, the per-bolt bearing sum is halved. For example, 4 bolts at 50 each
@@ -342,7 +342,7 @@ namespace App
           CColumnWebInShear_Cpnt webShear = new CColumnWebInShear_Cpnt(ResourceLoader.GetString(29924), "", fLog);
           webShearComponents.Add(aLc, webShear);
           webShear.SetData_General(GetBeta(aLc), leverArm, steelLeverArm, Get_N_j_c2_Ed(aLc), true, true, false, true);
-          webShear.SetData_Column_IH(ColumnSection, IsSymmetric, HasStiffeners, ShearAreaFactor, EffectiveSpan, ElasticModulus);
+          webShear.SetData_Column_IH(ColumnSection, IsTopOfColumn, IsEncased, f_ck_c, E_cm_c, ElasticModulus);
           webShear.SetData_Stiffener(IsWebCheckFailed, IsFlangeCheckFailed, IsPlateCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, ClearanceDifference, MomentCapacity);
           webShear.SetData_SafetyFactors(BoltRowSpacing, HaunchDepth, SlabConcreteStrength);
           webShear.Calculate();
@@ -355,7 +355,7 @@ namespace App
           // the contact plate height.
           webCompression.SetData_General(Math.Min(ColumnFlangeThickness + contactPlateThickness, contactPlateHeight), GetBeta(aLc), true, false, false);
           webCompression.SetData_Beam_IH(BeamSection);
-          webCompression.SetData_Column_IH(ColumnSection, false, double.NaN, HasStiffeners, ShearAreaFactor, EffectiveSpan);
+          webCompression.SetData_Column_IH(ColumnSection, false, double.NaN, IsEncased, f_ck_c, E_cm_c);
           webCompression.SetData_Stiffener(IsWebCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, MomentCapacity, double.NaN, double.NaN);
           webCompression.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
           webCompression.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
@@ -613,17 +613,17 @@ namespace App
         {
           aOutput.AddHeading(Translated(24018));
           aOutput.AddText(CIntRes.ToOutputStr(ResourceLoader.GetString(15145), boltCount, ResourceLoader.GetString(21196), ""));
-          AddValue(aOutput, 30489, DesignAxial, EUnit.Length, 21280);
+          AddValue(aOutput, 30489, t_f_c, EUnit.Length, 21280);
           AddValue(aOutput, 30343, boltUltimateStrength, EUnit.Stress, 21856);
-          AddValue(aOutput, 4990, AxialResistance, EUnit.Stress, 21374);
+          AddValue(aOutput, 4990, f_u_f_c, EUnit.Stress, 21374);
         }
         else if (bearingMode == BearingMode.Secondary || bearingMode == BearingMode.Tertiary)
         {
           aOutput.AddHeading(Translated(bearingMode == BearingMode.Secondary ? 24099 : 24329));
           aOutput.AddText(CIntRes.ToOutputStr(ResourceLoader.GetString(15145), boltCount, ResourceLoader.GetString(21196), ""));
-          AddValue(aOutput, 30489, StiffenerThickness, EUnit.Length, 21486);
+          AddValue(aOutput, 30489, t_w_c, EUnit.Length, 21486);
           AddValue(aOutput, 30343, boltUltimateStrength, EUnit.Stress, 21856);
-          AddValue(aOutput, 4990, AxialResistance, EUnit.Stress, 21594);
+          AddValue(aOutput, 4990, f_u_f_c, EUnit.Stress, 21594);
         }
         AddBearingResults(aOutput, supportBearingResults);
         AddValue(aOutput, 30492, supportBearingResistance, EUnit.Force, 30372).SetBold(true);

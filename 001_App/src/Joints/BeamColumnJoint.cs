@@ -280,7 +280,7 @@ namespace App.Joints
 			this.beamFlangeCompression.SetData_SafetyFactors(this.BoltRowSpacing);
 			
 			this.contactPlateCompression = new CContactPlateInCompression_Cpnt(ResourceLoader.arr(29874), "", this.fLog);
-			this.contactPlateCompression.SetData_SuppMember_IH(this.ColumnSection,this.HasStiffeners,this.IsWebCheckFailed,this.ForceCompression,this.JointConfig);
+			this.contactPlateCompression.SetData_SuppMember_IH(this.ColumnSection,this.IsEncased,this.IsWebCheckFailed,this.ForceCompression,this.JointConfig);
 			this.contactPlateCompression.SetData_Beam_IH(this.BeamSection);
 			this.contactPlateCompression.SetData_ContactPlate(this.contactPlateHeight, this.contactPlateWidth, this.contactPlateThickness, this.contactPlateYieldStrength);
 			this.contactPlateCompression.SetData_SafetyFactors(this.BoltRowSpacing);
@@ -310,7 +310,7 @@ namespace App.Joints
 				columnWebShear.Add(aLc, columnWebShearCpnt);
 			
 				columnWebShearCpnt.SetData_General(Beta(aLc), leverArm, secondaryLeverArm, N_j_c2_Ed(aLc), true, true, false, true);
-				columnWebShearCpnt.SetData_Column_IH(ColumnSection, IsSymmetric, HasStiffeners, ShearAreaFactor, EffectiveSpan, 2.1e+11);
+				columnWebShearCpnt.SetData_Column_IH(ColumnSection, IsTopOfColumn, IsEncased, f_ck_c, E_cm_c, 2.1e+11);
 				columnWebShearCpnt.SetData_Stiffener(IsWebCheckFailed, IsFlangeCheckFailed, IsPlateCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, ClearanceDifference, MomentCapacity);
 				columnWebShearCpnt.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
 				columnWebShearCpnt.SetData_SafetyFactors(BoltRowSpacing, HaunchDepth, SlabConcreteStrength);
@@ -326,7 +326,7 @@ namespace App.Joints
 				// limited to the contact plate width.
 				columnWebCompressionCpnt.SetData_General(Math.Min(ColumnFlangeThickness + contactPlateThickness, contactPlateWidth), Beta(aLc), true, false, false);
 				columnWebCompressionCpnt.SetData_Beam_IH(BeamSection);
-				columnWebCompressionCpnt.SetData_Column_IH(ColumnSection, false, double.NaN, HasStiffeners, ShearAreaFactor, EffectiveSpan);
+				columnWebCompressionCpnt.SetData_Column_IH(ColumnSection, false, double.NaN, IsEncased, f_ck_c, E_cm_c);
 				columnWebCompressionCpnt.SetData_Stiffener(IsWebCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, MomentCapacity, double.NaN, double.NaN);
 				columnWebCompressionCpnt.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
 				columnWebCompressionCpnt.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
@@ -470,7 +470,7 @@ namespace App.Joints
 			
 			// amax and amin take the smaller of each pair. Which steel grade supplies beta_w
 			// depends on whether the plate's ultimate strength is the governing minimum.
-			double amax = Math.Min(plateYieldStrength, ShearResistance), amin = Math.Min(plateUltimateStrength, AxialResistance);
+			double amax = Math.Min(plateYieldStrength, f_y_f_c), amin = Math.Min(plateUltimateStrength, f_u_f_c);
 			weldCorrelationFactor = EN1993_1_8.beta_w(amin == plateUltimateStrength ? finPlateSection.Steelgrade : ColumnSection.Steelgrade, fNA);
 			// The required throat scales the plate thickness by beta_w/sqrt(2) times the strength
 			// ratio and the ratio of the two safety factors.
@@ -479,7 +479,7 @@ namespace App.Joints
 			if (fNA == ENationalAnnex.SP)
 			{
 				//Check minimum fillet weld throat thickness for Sp
-				double minThroat = (Math.Sqrt(Math.Max(plateThickness, ConnectionFace == EConnFace.AB ? DesignAxial : StiffenerThickness) * 1000) - 0.5) / 1000;
+				double minThroat = (Math.Sqrt(Math.Max(plateThickness, ConnectionFace == EConnFace.AB ? t_f_c : t_w_c) * 1000) - 0.5) / 1000;
 				
 				if (requiredWeldThroat < minThroat)
 				{

@@ -186,7 +186,7 @@ namespace App.Joints
 
             { // Contact
                 this.mContactPlate = new CContactPlateInCompression_Cpnt("Contact", "", this.fLog);
-                this.mContactPlate.SetData_SuppMember_IH(this.ColumnSection, this.HasStiffeners, this.IsWebCheckFailed,
+                this.mContactPlate.SetData_SuppMember_IH(this.ColumnSection, this.IsEncased, this.IsWebCheckFailed,
                                                          this.ForceCompression, this.JointConfig);
                 this.mContactPlate.SetData_Beam_IH(this.BeamSection);
                 this.mContactPlate.SetData_ContactPlate(this.mPlateThickness, this.mPlateLength, this.mPlateWidth, this.mPlateEdge);
@@ -209,7 +209,7 @@ namespace App.Joints
             if (this.fNA == ENationalAnnex.DE)
             {
                 var vEY = this.mContactThickness;
-                var vED = this.ConnectionFace == EConnFace.Flange ? this.DesignAxial : this.StiffenerThickness;
+                var vED = this.ConnectionFace == EConnFace.Flange ? this.t_f_c : this.t_w_c;
                 // Eg is computed in millimetres and converted back: the larger of the two
                 // thicknesses is scaled by 1000, square-rooted, reduced by 0.5 and divided by
                 // 1000. Example: a governing thickness of 0.016 gives sqrt(16) - 0.5 = 3.5, so Eg
@@ -270,8 +270,8 @@ namespace App.Joints
             // The governing strengths are the smaller of the plate value and the connected value.
             // The steel grade used for beta_w below follows whichever member supplied the minimum
             // ultimate strength.
-            this.mMinYieldStrength = Math.Min(this.mContactYieldStrength, this.ShearResistance);
-            this.mMinUltimateStrength = Math.Min(this.mWeldUltimateStrength, this.AxialResistance);
+            this.mMinYieldStrength = Math.Min(this.mContactYieldStrength, this.f_y_f_c);
+            this.mMinUltimateStrength = Math.Min(this.mWeldUltimateStrength, this.f_u_f_c);
 
             // When the weld strength is not the minimum, the column grade is used; on a tie, the
             // contact plate grade is used.
@@ -361,8 +361,8 @@ namespace App.Joints
                 // Each load case gets its own component instance, stored under aLc, so that the
                 // detailed output can print them per case.
                 vCWS.SetData_General(this.Beta(aLc), this.mLeverArm, this.mLeverArmSteel, this.N_j_c2_Ed(aLc), true, true, false, true);
-                vCWS.SetData_Column_IH(this.ColumnSection, this.IsSymmetric, this.HasStiffeners, this.ShearAreaFactor,
-                                       this.EffectiveSpan, vEs);
+                vCWS.SetData_Column_IH(this.ColumnSection, this.IsTopOfColumn, this.IsEncased, this.f_ck_c,
+                                       this.E_cm_c, vEs);
                 vCWS.SetData_Stiffener(this.IsWebCheckFailed, this.IsFlangeCheckFailed, this.IsPlateCheckFailed,
                                        this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress,
                                        this.ClearanceDifference, this.MomentCapacity);
@@ -382,8 +382,8 @@ namespace App.Joints
                 vCWC.SetData_General(Math.Min(this.ColumnFlangeThickness + this.mPlateWidth, this.mPlateLength), this.Beta(aLc),
                                      true, false, false);
                 vCWC.SetData_Beam_IH(this.BeamSection);
-                vCWC.SetData_Column_IH(this.ColumnSection, false, double.NaN, this.HasStiffeners, this.ShearAreaFactor,
-                                       this.EffectiveSpan);
+                vCWC.SetData_Column_IH(this.ColumnSection, false, double.NaN, this.IsEncased, this.f_ck_c,
+                                       this.E_cm_c);
                 vCWC.SetData_Stiffener(this.IsWebCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress,
                                        this.ShearStress, this.MomentCapacity, double.NaN, double.NaN);
                 vCWC.SetData_WebPlates(this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor,

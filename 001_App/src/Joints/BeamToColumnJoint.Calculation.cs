@@ -30,7 +30,7 @@ namespace App.Joints
             double h = this.BendingMoment;
 
             // Datafield "e" is required in several functions, therefore calculate it here once.
-            double e = Math.Min( ( this.ColumnDepth2 - this.ShearForce ) / 2d, ( this.DesignShear - this.ShearForce ) / 2d );
+            double e = Math.Min( ( this.ColumnDepth2 - this.ShearForce ) / 2d, ( this.b_c - this.ShearForce ) / 2d );
 
             // The bolt component has to be calculated before anything else. ConnectionCost and
             // TensionCapacity are copied from it here and are then used in every T-stub call and
@@ -38,7 +38,7 @@ namespace App.Joints
             this.BoltsInTension = new CBoltsInTension_Cpnt( ResourceLoader.arr( 13966 ), "", this.fLog );
             // CompressionCapacity has to be set before the bolt component is configured because it
             // is passed into SetData_General on the next lines.
-            this.CompressionCapacity = EN1993_1_8.L_b_Bolt( this.DesignAxial + this.ColumnWebThickness2, this.WebCapacity, this.WeldThroatSize2, this.PlateWidth2, this.PlateHeight2 );
+            this.CompressionCapacity = EN1993_1_8.L_b_Bolt( this.t_f_c + this.ColumnWebThickness2, this.WebCapacity, this.WeldThroatSize2, this.PlateWidth2, this.PlateHeight2 );
             this.BoltsInTension.SetData_General( this.BoltPattern.BoltClass, this.FlangeCapacity, this.CompressionCapacity, this.HaunchDepth, this.BoltPattern.n2 );
             this.BoltsInTension.Calculate();
             this.ConnectionCost = this.BoltsInTension.F_t_Rd;
@@ -85,12 +85,12 @@ namespace App.Joints
                 bool plateRatioOk = this.BoltPattern.d / this.ColumnWebThickness2 >= 2.8 * Math.Sqrt( this.ColumnFlangeThickness2 / this.WebShearArea );
                 // The plate test alone is enough to pass. Otherwise the second plate must satisfy
                 // the same 2.8 root rule. Its numerator under the root depends on the joint
-                // configuration: ShearResistance for a column-flange joint, RotationalStiffness
+                // configuration: f_y_f_c for a column-flange joint, f_y_w_c
                 // otherwise.
                 if ( this.JointConfig == EJointConfig2.ColumnFlange )
-                    this.CompressionCheck = new CCheckRes( ResourceLoader.arr( 14070 ), "", ResourceLoader.arr( 14079 ), plateRatioOk || this.BoltPattern.d / this.DesignAxial >= 2.8 * Math.Sqrt( this.ShearResistance / this.WebShearArea ), CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13224 ) ), "", ResourceLoader.arr( 14047 ) );
+                    this.CompressionCheck = new CCheckRes( ResourceLoader.arr( 14070 ), "", ResourceLoader.arr( 14079 ), plateRatioOk || this.BoltPattern.d / this.t_f_c >= 2.8 * Math.Sqrt( this.f_y_f_c / this.WebShearArea ), CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13224 ) ), "", ResourceLoader.arr( 14047 ) );
                 else
-                    this.CompressionCheck = new CCheckRes( ResourceLoader.arr( 14070 ), "", ResourceLoader.arr( 14253 ), plateRatioOk || this.BoltPattern.d / this.DesignAxial >= 2.8 * Math.Sqrt( this.RotationalStiffness / this.WebShearArea ), CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13224 ) ), "", ResourceLoader.arr( 14047 ) );
+                    this.CompressionCheck = new CCheckRes( ResourceLoader.arr( 14070 ), "", ResourceLoader.arr( 14253 ), plateRatioOk || this.BoltPattern.d / this.t_f_c >= 2.8 * Math.Sqrt( this.f_y_w_c / this.WebShearArea ), CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13224 ) ), "", ResourceLoader.arr( 14047 ) );
                 if ( !this.CompressionCheck.Passed )
                     this.fMessages.AddMsg( new CDataMsg( EMsgType.Critical, EDataMsgOrigin.CalcEval, null, null, CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13685 ) ) + ResourceLoader.arr( 3220 ) + ( aLc + 1 ), new object[0] ) );
 
@@ -228,17 +228,17 @@ namespace App.Joints
             if ( this.JointConfig == EJointConfig2.ColumnFlange )
             {
                 this.BoltResults = new CCalcRess( this.fLog, this.fMessages );
-                double bearingColumnEdge = EN1993_1_8.F_b_Rd( this.DesignAxial, this.AxialResistance, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, double.NaN, ( this.DesignShear - this.ShearForce ) / 2d, double.NaN, this.HaunchDepth, this.BoltResults );
+                double bearingColumnEdge = EN1993_1_8.F_b_Rd( this.t_f_c, this.f_u_f_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, double.NaN, ( this.b_c - this.ShearForce ) / 2d, double.NaN, this.HaunchDepth, this.BoltResults );
                 this.PlateResults = new CCalcRess( this.fLog, this.fMessages );
-                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.DesignAxial, this.AxialResistance, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, ( this.DesignShear - this.ShearForce ) / 2d, double.NaN, this.HaunchDepth, this.PlateResults );
+                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.t_f_c, this.f_u_f_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, ( this.b_c - this.ShearForce ) / 2d, double.NaN, this.HaunchDepth, this.PlateResults );
                 this.WeldLength2 = 2 * this.StiffenerCount * Math.Min( bearingColumnEdge, bearingColumnInner );
             }
             else
             {
                 this.BoltResults = new CCalcRess( this.fLog, this.fMessages );
-                double bearingColumnEdge = EN1993_1_8.F_b_Rd( this.StiffenerThickness, this.InitialStiffness, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, double.NaN, double.NaN, double.NaN, this.HaunchDepth, this.BoltResults );
+                double bearingColumnEdge = EN1993_1_8.F_b_Rd( this.t_w_c, this.f_u_w_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, double.NaN, double.NaN, double.NaN, this.HaunchDepth, this.BoltResults );
                 this.PlateResults = new CCalcRess( this.fLog, this.fMessages );
-                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.StiffenerThickness, this.InitialStiffness, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, double.NaN, double.NaN, this.HaunchDepth, this.PlateResults );
+                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.t_w_c, this.f_u_w_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, double.NaN, double.NaN, this.HaunchDepth, this.PlateResults );
                 this.WeldLength2 = 2 * this.StiffenerCount * Math.Min( bearingColumnEdge, bearingColumnInner );
             }
 
@@ -309,7 +309,7 @@ namespace App.Joints
                 this.ColumnFlangeThickness / 2d + Math.Sqrt( 2d ) * this.BeamDepth2 + this.ColumnWebThickness2 + Math.Min( this.ColumnFlangeThickness / 2d + Math.Sqrt( 2d ) * this.BeamDepth2 + this.ColumnWebThickness2, this.BeamWebThickness2 + this.ColumnWidth - ( this.ColumnDepth - this.ColumnFlangeThickness / 2d ) )
                 , this.Beta( aLc ), false, false, false );
             webCompression.SetData_Beam_IH( this.BeamSection );
-            webCompression.SetData_Column_IH( this.ColumnSection, false, double.NaN, this.HasStiffeners, this.ShearAreaFactor, this.EffectiveSpan );
+            webCompression.SetData_Column_IH( this.ColumnSection, false, double.NaN, this.IsEncased, this.f_ck_c, this.E_cm_c );
             webCompression.SetData_Stiffener( this.IsWebCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, this.MomentCapacity, double.NaN, double.NaN );
             webCompression.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
             webCompression.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.SlabConcreteStrength, double.NaN );
@@ -343,13 +343,13 @@ namespace App.Joints
             #region COLUMN WEB IN TENSION, POSITIVE MOMENT
 
             // This is the distance from the bolt to the weld toe, reduced by 0.8 times
-            // StiffenerWidth.
-            double mColumn = ( this.ShearForce - this.StiffenerThickness ) / 2d - 0.8 * this.StiffenerWidth;
-            double eColumn = ( this.DesignShear - this.ShearForce ) / 2d;
-            // The extra span only applies to a symmetric joint. Otherwise it is 0, and the
+            // r_c.
+            double mColumn = ( this.ShearForce - this.t_w_c ) / 2d - 0.8 * this.r_c;
+            double eColumn = ( this.b_c - this.ShearForce ) / 2d;
+            // The extra span only applies at the top of the column. Otherwise it is 0, and the
             // effective-length calls use no span term.
-            double spanAbove = this.IsSymmetric && this.HasStiffeners2 ? this.MomentResistance + rowAbove : 0d;
-            double spanInner = this.IsSymmetric && !this.HasStiffeners2 ? this.MomentResistance + rowInner1 : 0d;
+            double spanAbove = this.IsTopOfColumn && this.HasStiffeners2 ? this.ColExt + rowAbove : 0d;
+            double spanInner = this.IsTopOfColumn && !this.HasStiffeners2 ? this.ColExt + rowInner1 : 0d;
             // This m value exists only when the matching row exists, and is NaN otherwise. For the
             // outside row, −rowAbove is positive.
             double mStiffAbove = this.HasStiffeners2 ? -rowAbove - 0.8 * Math.Sqrt( 2d ) * this.ShearCapacity : double.NaN;
@@ -366,11 +366,11 @@ namespace App.Joints
                 double lEff = this.IsFlangeCheckFailed ? EN1993_1_8.Get_L_eff_StiffRow( mColumn, eColumn, mStiffAbove, spanAbove, out lEffCp, out lEffNc, this.ShearCalcResults ) : EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, spanAbove, out lEffCp, out lEffNc, this.ShearCalcResults );
                 // The same e from the start of the method is used for every row. The 2 is the
                 // number of bolts in the T-stub, one row.
-                this.ShearUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.DesignAxial, this.ShearResistance, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.ShearCalcResults );
-                this.ShearLimitRatio = EN1993_1_8.k_4( lEff, this.DesignAxial, mColumn );
+                this.ShearUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.ShearCalcResults );
+                this.ShearLimitRatio = EN1993_1_8.k_4( lEff, this.t_f_c, mColumn );
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14714 ), "", this.fLog );
                 this.WebTensionA.Add( aLc, webTension );
-                webTension.SetData_Column_IH( this.ColumnSection, this.HasStiffeners, this.ShearAreaFactor );
+                webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
                 webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
@@ -392,11 +392,11 @@ namespace App.Joints
                 double lEffNc = double.NaN;
                 this.CompressionCalcResults = new CCalcRess( this.fLog, this.fMessages );
                 double lEff = this.IsFlangeCheckFailed ? EN1993_1_8.Get_L_eff_StiffRow( mColumn, eColumn, mStiffInner, spanInner, out lEffCp, out lEffNc, this.CompressionCalcResults ) : EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, spanInner, out lEffCp, out lEffNc, this.CompressionCalcResults );
-                this.CompressionUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.DesignAxial, this.ShearResistance, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.CompressionCalcResults );
-                this.CompressionLimitRatio = EN1993_1_8.k_4( lEff, this.DesignAxial, mColumn );
+                this.CompressionUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.CompressionCalcResults );
+                this.CompressionLimitRatio = EN1993_1_8.k_4( lEff, this.t_f_c, mColumn );
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14725 ), "", this.fLog );
                 this.WebTensionB.Add( aLc, webTension );
-                webTension.SetData_Column_IH( this.ColumnSection, this.HasStiffeners, this.ShearAreaFactor );
+                webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
                 webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
@@ -418,11 +418,11 @@ namespace App.Joints
                 // The second inner row is never next to a stiffener, so only the plain-row formula
                 // applies.
                 double lEff = EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, double.NaN, out lEffCp, out lEffNc, this.TensionCalcResults );
-                this.TensionUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.DesignAxial, this.ShearResistance, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.TensionCalcResults );
-                this.TensionLimitRatio = EN1993_1_8.k_4( lEff, this.DesignAxial, mColumn );
+                this.TensionUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.TensionCalcResults );
+                this.TensionLimitRatio = EN1993_1_8.k_4( lEff, this.t_f_c, mColumn );
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14736 ), "", this.fLog );
                 this.WebTensionC.Add( aLc, webTension );
-                webTension.SetData_Column_IH( this.ColumnSection, this.HasStiffeners, this.ShearAreaFactor );
+                webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
                 webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.SetData_Beam_IH( this.BeamSection );
@@ -445,15 +445,15 @@ namespace App.Joints
                 double lEffCp2 = double.NaN;
                 double lEffNc2 = double.NaN;
                 this.WeldCalcResults = new CCalcRess( this.fLog, this.fMessages );
-                // The span is only passed for a symmetric joint. The second call never gets one.
-                double lEff1 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, this.IsSymmetric ? spanAbove : double.NaN, h, out lEffCp1, out lEffNc1, this.WeldCalcResults );
+                // The span is only passed at the top of the column. The second call never gets one.
+                double lEff1 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, this.IsTopOfColumn ? spanAbove : double.NaN, h, out lEffCp1, out lEffNc1, this.WeldCalcResults );
                 this.BoltCalcResults = new CCalcRess( this.fLog, this.fMessages );
                 double lEff2 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, double.NaN, h, out lEffCp2, out lEffNc2, this.BoltCalcResults );
-                this.WeldUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.DesignAxial, this.ShearResistance, this.BoltRowSpacing, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.WeldCalcResults );
+                this.WeldUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.WeldCalcResults );
                 double lEff = lEff1 + lEff2;
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14747 ), "", this.fLog );
                 this.WebTensionD.Add( aLc, webTension );
-                webTension.SetData_Column_IH( this.ColumnSection, this.HasStiffeners, this.ShearAreaFactor );
+                webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
@@ -475,18 +475,18 @@ namespace App.Joints
                 // When IsFlangeCheckFailed is set, the first row of the group uses the stiffened
                 // group formula.
                 if ( !this.IsFlangeCheckFailed )
-                    lEff1 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, this.IsSymmetric ? spanInner : double.NaN, h, out lEffCp1, out lEffNc1, this.PlateCalcResults );
+                    lEff1 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, this.IsTopOfColumn ? spanInner : double.NaN, h, out lEffCp1, out lEffNc1, this.PlateCalcResults );
                 else
                     lEff1 = EN1993_1_8.Get_L_eff_GroupStiff( mColumn, eColumn, mStiffInner, h, out lEffCp1, out lEffNc1, this.PlateCalcResults );
                 this.StiffenerCalcResults = new CCalcRess( this.fLog, this.fMessages );
                 double lEff2 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, double.NaN, h, out lEffCp2, out lEffNc2, this.StiffenerCalcResults );
                 // Only PlateCalcResults receives the log of the combined resistance. The second
                 // group call keeps its own log in StiffenerCalcResults.
-                this.BoltUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.DesignAxial, this.ShearResistance, this.BoltRowSpacing, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.PlateCalcResults );
+                this.BoltUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.PlateCalcResults );
                 double lEff = lEff1 + lEff2;
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14760 ), "", this.fLog );
                 this.WebTensionE.Add( aLc, webTension );
-                webTension.SetData_Column_IH( this.ColumnSection, this.HasStiffeners, this.ShearAreaFactor );
+                webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
@@ -593,7 +593,7 @@ namespace App.Joints
             webShear.SetData_General( this.Beta( aLc ), double.NaN, this.WebUsageByRow [ aLc ], this.N_j_c2_Ed( aLc ), false, true, false, true );
             // 2.1e+11 is passed as the same modulus that appears in the joint stiffness formulas
             // further down.
-            webShear.SetData_Column_IH( this.ColumnSection, this.IsSymmetric, false, this.ShearAreaFactor, this.EffectiveSpan, 2.1e+11 );
+            webShear.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, false, this.f_ck_c, this.E_cm_c, 2.1e+11 );
             webShear.SetData_Stiffener( this.IsWebCheckFailed, this.IsFlangeCheckFailed, this.IsPlateCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, base.ClearanceDifference, this.MomentCapacity );
             webShear.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
             webShear.SetData_SafetyFactors( this.BoltRowSpacing, this.HaunchDepth, this.SlabConcreteStrength );
@@ -605,7 +605,7 @@ namespace App.Joints
             // The final-state panel gets the lever arm and a second value capped at the
             // flange-centre-to-haunch distance, whichever is smaller.
             webShearFinal.SetData_General( this.Beta( aLc ), this.EndPlateUsageByRow [ aLc ], Math.Min( this.EndPlateUsageByRow [ aLc ], this.ColumnDepth - this.ColumnFlangeThickness / 2d + this.SlabHaunchHeight ), this.N_j_c2_Ed( aLc ), false, true, false, true );
-            webShearFinal.SetData_Column_IH( this.ColumnSection, this.IsSymmetric, this.HasStiffeners, this.ShearAreaFactor, this.EffectiveSpan, 2.1e+11 );
+            webShearFinal.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, this.IsEncased, this.f_ck_c, this.E_cm_c, 2.1e+11 );
             webShearFinal.SetData_Stiffener( this.IsWebCheckFailed, this.IsFlangeCheckFailed, this.IsPlateCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, base.ClearanceDifference, this.MomentCapacity );
             webShearFinal.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
             webShearFinal.SetData_SafetyFactors( this.BoltRowSpacing, this.HaunchDepth, this.SlabConcreteStrength );
@@ -623,7 +623,7 @@ namespace App.Joints
             // The thin-plate condition holds if either plate satisfies t ≤ d/factor·√(ratio). It
             // is used only under the Dutch annex.
             bool thinPlates = this.ColumnWebThickness2 <= this.BoltPattern.d / boltTensionFactor * Math.Sqrt( this.WebShearArea / this.ColumnFlangeThickness2 )
-                || this.DesignAxial <= this.BoltPattern.d / boltTensionFactor * Math.Sqrt( this.WebShearArea / this.ShearResistance );
+                || this.t_f_c <= this.BoltPattern.d / boltTensionFactor * Math.Sqrt( this.WebShearArea / this.f_y_f_c );
 
             // This is the cap for the whole tension side: the minimum of web shear (only when HasWebPanelShear
             // holds), web compression and ConnectionWeight.
@@ -792,18 +792,18 @@ namespace App.Joints
             if ( this.JointConfig == EJointConfig2.ColumnFlange )
             {
                 this.StiffenerResults = new CCalcRess( this.fLog, this.fMessages );
-                // Here the end distance is passed only for a symmetric joint. Otherwise it is NaN.
-                double bearingColumnEdge = EN1993_1_8.F_b_Rd( this.DesignAxial, this.AxialResistance, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, this.IsSymmetric ? this.MomentResistance + this.BeamWebThickness2 + this.PlateThickness2 : double.NaN, double.NaN, ( this.DesignShear - this.ShearForce ) / 2d, double.NaN, this.HaunchDepth, this.StiffenerResults );
+                // Here the end distance is passed only at the top of the column. Otherwise it is NaN.
+                double bearingColumnEdge = EN1993_1_8.F_b_Rd( this.t_f_c, this.f_u_f_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, this.IsTopOfColumn ? this.ColExt + this.BeamWebThickness2 + this.PlateThickness2 : double.NaN, double.NaN, ( this.b_c - this.ShearForce ) / 2d, double.NaN, this.HaunchDepth, this.StiffenerResults );
                 this.PanelResults = new CCalcRess( this.fLog, this.fMessages );
-                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.DesignAxial, this.AxialResistance, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, ( this.DesignShear - this.ShearForce ) / 2d, double.NaN, this.HaunchDepth, this.PanelResults );
+                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.t_f_c, this.f_u_f_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, ( this.b_c - this.ShearForce ) / 2d, double.NaN, this.HaunchDepth, this.PanelResults );
                 this.WeldStrength = 2 * this.StiffenerCount * Math.Min( bearingColumnEdge, bearingColumnInner );
             }
             else
             {
                 this.StiffenerResults = new CCalcRess( this.fLog, this.fMessages );
-                double bearingColumnEdge = EN1993_1_8.F_b_Rd( this.StiffenerThickness, this.InitialStiffness, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, double.NaN, double.NaN, double.NaN, this.HaunchDepth, this.StiffenerResults );
+                double bearingColumnEdge = EN1993_1_8.F_b_Rd( this.t_w_c, this.f_u_w_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, double.NaN, double.NaN, double.NaN, this.HaunchDepth, this.StiffenerResults );
                 this.PanelResults = new CCalcRess( this.fLog, this.fMessages );
-                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.StiffenerThickness, this.InitialStiffness, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, double.NaN, double.NaN, this.HaunchDepth, this.PanelResults );
+                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.t_w_c, this.f_u_w_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, double.NaN, double.NaN, this.HaunchDepth, this.PanelResults );
                 this.WeldStrength = 2 * this.StiffenerCount * Math.Min( bearingColumnEdge, bearingColumnInner );
             }
 
@@ -817,21 +817,21 @@ namespace App.Joints
                 this.FlangeArea = 2d * ( this.ColumnWidth - this.PlateThickness2 - ( this.StiffenerCount - 0.5 ) * this.BoltPattern.d_0 ) * this.ColumnWebThickness2;
                 this.WebArea = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.BeamFlangeThickness2, this.ColumnFlangeThickness2, this.BeamCompressionArea, this.FlangeArea, true, this.BoltRowSpacing, this.HaunchDepth );
                 this.ColumnTensionArea = this.WebArea;
-                // The three block-shear paths on the second plate exist only for a symmetric
-                // joint. The smallest of them governs.
-                if ( this.IsSymmetric )
+                // The three block-shear paths on the second plate exist only at the top of the
+                // column. The smallest of them governs.
+                if ( this.IsTopOfColumn )
                 {
-                    this.BearingStress = ( this.DesignShear - this.ShearForce - this.BoltPattern.d_0 ) * this.DesignAxial;
+                    this.BearingStress = ( this.b_c - this.ShearForce - this.BoltPattern.d_0 ) * this.t_f_c;
                     // This net shear length starts from whichever sagging row is the first one:
                     // the outside row if present, otherwise the first inner row.
-                    this.BucklingFactor = 2d * ( this.MomentResistance + ( this.HasStiffeners2 ? rowAbove : rowInner1 ) + this.BoltPattern.Get_Sum_p_y() - ( this.StiffenerCount - 0.5 ) * this.BoltPattern.d_0 ) * this.DesignAxial;
-                    this.SlendernessRatio = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.AxialResistance, this.ShearResistance, this.BearingStress, this.BucklingFactor, true, this.BoltRowSpacing, this.HaunchDepth );
-                    this.EffectiveLength = ( this.DesignShear - 2d * this.BoltPattern.d_0 ) * this.DesignAxial;
-                    this.ReductionFactor = ( this.MomentResistance + ( this.HasStiffeners2 ? rowAbove : rowInner1 ) + this.BoltPattern.Get_Sum_p_y() ) * this.StiffenerThickness;
-                    this.PartialFactor = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.AxialResistance, this.ShearResistance, this.EffectiveLength, this.ReductionFactor, true, this.BoltRowSpacing, this.HaunchDepth );
-                    this.MaterialFactor = ( this.ShearForce - this.BoltPattern.d_0 ) * this.DesignAxial;
+                    this.BucklingFactor = 2d * ( this.ColExt + ( this.HasStiffeners2 ? rowAbove : rowInner1 ) + this.BoltPattern.Get_Sum_p_y() - ( this.StiffenerCount - 0.5 ) * this.BoltPattern.d_0 ) * this.t_f_c;
+                    this.SlendernessRatio = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_f_c, this.f_y_f_c, this.BearingStress, this.BucklingFactor, true, this.BoltRowSpacing, this.HaunchDepth );
+                    this.EffectiveLength = ( this.b_c - 2d * this.BoltPattern.d_0 ) * this.t_f_c;
+                    this.ReductionFactor = ( this.ColExt + ( this.HasStiffeners2 ? rowAbove : rowInner1 ) + this.BoltPattern.Get_Sum_p_y() ) * this.t_w_c;
+                    this.PartialFactor = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_f_c, this.f_y_f_c, this.EffectiveLength, this.ReductionFactor, true, this.BoltRowSpacing, this.HaunchDepth );
+                    this.MaterialFactor = ( this.ShearForce - this.BoltPattern.d_0 ) * this.t_f_c;
                     this.YieldStrength = this.BucklingFactor + this.ReductionFactor;
-                    this.UltimateStrength = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.AxialResistance, this.ShearResistance, this.MaterialFactor, this.YieldStrength, true, this.BoltRowSpacing, this.HaunchDepth );
+                    this.UltimateStrength = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_f_c, this.f_y_f_c, this.MaterialFactor, this.YieldStrength, true, this.BoltRowSpacing, this.HaunchDepth );
                     this.TensionStress = CMathHelper.MinValue( new double[] { this.SlendernessRatio, this.PartialFactor, this.UltimateStrength } );
                 }
             }
@@ -847,7 +847,7 @@ namespace App.Joints
 
             #region COLUMN WEB IN TENSION, NEGATIVE MOMENT
 
-            // No extra span is used for the hogging rows, so a symmetric joint gets no span term
+            // No extra span is used for the hogging rows, so the top of a column gets no span term
             // here.
             double spanBelow = 0d;
             double spanBottomInner = 0d;
@@ -862,11 +862,11 @@ namespace App.Joints
                 // For the hogging rows, IsWebCheckFailed selects the stiffened formula.
                 // IsFlangeCheckFailed does that for the sagging rows.
                 double lEff = this.IsWebCheckFailed ? EN1993_1_8.Get_L_eff_StiffRow( mColumn, eColumn, mStiffBelow, spanBelow, out lEffCp, out lEffNc, this.PanelCalcResults ) : EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, spanBelow, out lEffCp, out lEffNc, this.PanelCalcResults );
-                this.PlateUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.DesignAxial, this.ShearResistance, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.PanelCalcResults );
-                this.WeldLimitRatio = EN1993_1_8.k_4( lEff, this.DesignAxial, mColumn );
+                this.PlateUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.PanelCalcResults );
+                this.WeldLimitRatio = EN1993_1_8.k_4( lEff, this.t_f_c, mColumn );
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14795 ), "", this.fLog );
                 this.WebTensionF.Add( aLc, webTension );
-                webTension.SetData_Column_IH( this.ColumnSection, this.HasStiffeners, this.ShearAreaFactor );
+                webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
                 webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
@@ -886,11 +886,11 @@ namespace App.Joints
                 double lEffNc = double.NaN;
                 this.FlangeCalcResults = new CCalcRess( this.fLog, this.fMessages );
                 double lEff = this.IsWebCheckFailed ? EN1993_1_8.Get_L_eff_StiffRow( mColumn, eColumn, mStiffBottomInner, spanBottomInner, out lEffCp, out lEffNc, this.FlangeCalcResults ) : EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, spanBottomInner, out lEffCp, out lEffNc, this.FlangeCalcResults );
-                this.StiffenerUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.DesignAxial, this.ShearResistance, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.FlangeCalcResults );
-                this.BoltLimitRatio = EN1993_1_8.k_4( lEff, this.DesignAxial, mColumn );
+                this.StiffenerUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.FlangeCalcResults );
+                this.BoltLimitRatio = EN1993_1_8.k_4( lEff, this.t_f_c, mColumn );
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14806 ), "", this.fLog );
                 this.WebTensionG.Add( aLc, webTension );
-                webTension.SetData_Column_IH( this.ColumnSection, this.HasStiffeners, this.ShearAreaFactor );
+                webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
                 webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
@@ -910,11 +910,11 @@ namespace App.Joints
                 double lEffNc = double.NaN;
                 this.WebCalcResults = new CCalcRess( this.fLog, this.fMessages );
                 double lEff = EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, double.NaN, out lEffCp, out lEffNc, this.WebCalcResults );
-                this.PanelUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.DesignAxial, this.ShearResistance, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.WebCalcResults );
-                this.PlateLimitRatio = EN1993_1_8.k_4( lEff, this.DesignAxial, mColumn );
+                this.PanelUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.WebCalcResults );
+                this.PlateLimitRatio = EN1993_1_8.k_4( lEff, this.t_f_c, mColumn );
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14817 ), "", this.fLog );
                 this.WebTensionH.Add( aLc, webTension );
-                webTension.SetData_Column_IH( this.ColumnSection, this.HasStiffeners, this.ShearAreaFactor );
+                webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
                 webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
@@ -936,13 +936,13 @@ namespace App.Joints
                 double lEffNc2 = double.NaN;
                 this.EndPlateCalcResults = new CCalcRess( this.fLog, this.fMessages );
                 this.SlabCalcResults = new CCalcRess( this.fLog, this.fMessages );
-                double lEff1 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, this.IsSymmetric ? spanBelow : double.NaN, h, out lEffCp1, out lEffNc1, this.EndPlateCalcResults );
+                double lEff1 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, this.IsTopOfColumn ? spanBelow : double.NaN, h, out lEffCp1, out lEffNc1, this.EndPlateCalcResults );
                 double lEff2 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, double.NaN, h, out lEffCp2, out lEffNc2, this.SlabCalcResults );
-                this.FlangeUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.DesignAxial, this.ShearResistance, this.BoltRowSpacing, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.EndPlateCalcResults );
+                this.FlangeUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.EndPlateCalcResults );
                 double lEff = lEff1 + lEff2;
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14828 ), "", this.fLog );
                 this.WebTensionI.Add( aLc, webTension );
-                webTension.SetData_Column_IH( this.ColumnSection, this.HasStiffeners, this.ShearAreaFactor );
+                webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
                 webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
@@ -963,15 +963,15 @@ namespace App.Joints
                 this.ShearDemands = new CCalcRess( this.fLog, this.fMessages );
                 double lEff1;
                 if ( !this.IsWebCheckFailed )
-                    lEff1 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, this.IsSymmetric ? spanBottomInner : double.NaN, h, out lEffCp1, out lEffNc1, this.BearingCalcResults );
+                    lEff1 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, this.IsTopOfColumn ? spanBottomInner : double.NaN, h, out lEffCp1, out lEffNc1, this.BearingCalcResults );
                 else
                     lEff1 = EN1993_1_8.Get_L_eff_GroupStiff( mColumn, eColumn, mStiffBottomInner, h, out lEffCp1, out lEffNc1, this.BearingCalcResults );
                 double lEff2 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, double.NaN, h, out lEffCp2, out lEffNc2, this.ShearDemands );
-                this.WebUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.DesignAxial, this.ShearResistance, this.BoltRowSpacing, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.BearingCalcResults );
+                this.WebUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.BearingCalcResults );
                 double lEff = lEff1 + lEff2;
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14841 ), "", this.fLog );
                 this.WebTensionJ.Add( aLc, webTension );
-                webTension.SetData_Column_IH( this.ColumnSection, this.HasStiffeners, this.ShearAreaFactor );
+                webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
                 webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
@@ -1063,7 +1063,7 @@ namespace App.Joints
             CColumnWebInShear_Cpnt webShearBottom = new CColumnWebInShear_Cpnt( ResourceLoader.arr( 14854 ), "", this.fLog );
             this.WebShearPanelsB.Add( aLc, webShearBottom );
             webShearBottom.SetData_General( this.Beta( aLc ), double.NaN, this.EndPlateDistancesByRow [ aLc ], this.N_j_c2_Ed( aLc ), false, true, false, true );
-            webShearBottom.SetData_Column_IH( this.ColumnSection, this.IsSymmetric, false, this.ShearAreaFactor, this.EffectiveSpan, 2.1e+11 );
+            webShearBottom.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, false, this.f_ck_c, this.E_cm_c, 2.1e+11 );
             webShearBottom.SetData_Stiffener( this.IsWebCheckFailed, this.IsFlangeCheckFailed, this.IsPlateCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, base.ClearanceDifference, this.MomentCapacity );
             webShearBottom.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
             webShearBottom.SetData_SafetyFactors( this.BoltRowSpacing, this.HaunchDepth, this.SlabConcreteStrength );
@@ -1075,7 +1075,7 @@ namespace App.Joints
             // The final hogging panel receives the lever arm shifted by half the slab depth in
             // each direction.
             webShearBottomFinal.SetData_General( this.Beta( aLc ), this.SlabDistancesByRow [ aLc ] + this.SlabDepth / 2d, this.SlabDistancesByRow [ aLc ] - this.SlabDepth / 2d, this.N_j_c2_Ed( aLc ), false, true, false, true );
-            webShearBottomFinal.SetData_Column_IH( this.ColumnSection, this.IsSymmetric, this.HasStiffeners, this.ShearAreaFactor, this.EffectiveSpan, 2.1e+11 );
+            webShearBottomFinal.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, this.IsEncased, this.f_ck_c, this.E_cm_c, 2.1e+11 );
             webShearBottomFinal.SetData_Stiffener( this.IsWebCheckFailed, this.IsFlangeCheckFailed, this.IsPlateCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, base.ClearanceDifference, this.MomentCapacity );
             webShearBottomFinal.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
             webShearBottomFinal.SetData_SafetyFactors( this.BoltRowSpacing, this.HaunchDepth, this.SlabConcreteStrength );
@@ -1091,7 +1091,7 @@ namespace App.Joints
                 this.ColumnFlangeThickness / 2d + Math.Sqrt( 2d ) * this.BeamDepth2 + this.ColumnWebThickness2 + Math.Min( this.ColumnFlangeThickness / 2d + Math.Sqrt( 2d ) * this.BeamDepth2 + this.ColumnWebThickness2, -this.BeamWebThickness2 + this.ColumnFlangeThickness / 2d )
                 , this.Beta( aLc ), false, false, false );
             webCompressionBottom.SetData_Beam_IH( this.BeamSection );
-            webCompressionBottom.SetData_Column_IH( this.ColumnSection, this.IsSymmetric, this.MomentResistance - Math.Sqrt( 2d ) * this.BeamDepth2, this.HasStiffeners, this.ShearAreaFactor, this.EffectiveSpan );
+            webCompressionBottom.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, this.ColExt - Math.Sqrt( 2d ) * this.BeamDepth2, this.IsEncased, this.f_ck_c, this.E_cm_c );
             webCompressionBottom.SetData_Stiffener( this.IsFlangeCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, this.MomentCapacity, double.NaN, double.NaN );
             webCompressionBottom.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
             webCompressionBottom.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.SlabConcreteStrength, double.NaN );
@@ -1105,7 +1105,7 @@ namespace App.Joints
             this.WebCompressionC.Add( aLc, webCompressionSlab );
             webCompressionSlab.SetData_General( this.SlabDepth, this.Beta( aLc ), false, false, false );
             webCompressionSlab.SetData_Beam_IH( this.BeamSection );
-            webCompressionSlab.SetData_Column_IH( this.ColumnSection, this.IsSymmetric, this.MomentResistance - Math.Sqrt( 2d ) * this.BeamDepth2, this.HasStiffeners, this.ShearAreaFactor, this.EffectiveSpan );
+            webCompressionSlab.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, this.ColExt - Math.Sqrt( 2d ) * this.BeamDepth2, this.IsEncased, this.f_ck_c, this.E_cm_c );
             webCompressionSlab.SetData_Stiffener( false, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, this.MomentCapacity, double.NaN, double.NaN );
             webCompressionSlab.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
             webCompressionSlab.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.SlabConcreteStrength, double.NaN );
@@ -1205,7 +1205,7 @@ namespace App.Joints
             // The final compression component uses the block depth just computed as its width.
             webCompressionFinal.SetData_General( this.StiffenerDistancesByRow [ aLc ], this.Beta( aLc ), false, false, false );
             webCompressionFinal.SetData_Beam_IH( this.BeamSection );
-            webCompressionFinal.SetData_Column_IH( this.ColumnSection, this.IsSymmetric, this.MomentResistance - Math.Sqrt( 2d ) * this.BeamDepth2, this.HasStiffeners, this.ShearAreaFactor, this.EffectiveSpan );
+            webCompressionFinal.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, this.ColExt - Math.Sqrt( 2d ) * this.BeamDepth2, this.IsEncased, this.f_ck_c, this.E_cm_c );
             webCompressionFinal.SetData_Stiffener( false, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, this.MomentCapacity, double.NaN, double.NaN );
             webCompressionFinal.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
             webCompressionFinal.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.SlabConcreteStrength, double.NaN );
@@ -1249,8 +1249,8 @@ namespace App.Joints
             #region WELDS
 
             // Each of the two minima takes the weaker of the two values on its side of the weld.
-            this.TensionLimit = Math.Min( this.BeamFlangeThickness, this.ShearResistance );
-            this.WeldCapacity = Math.Min( this.BeamWebThickness, this.AxialResistance );
+            this.TensionLimit = Math.Min( this.BeamFlangeThickness, this.f_y_f_c );
+            this.WeldCapacity = Math.Min( this.BeamWebThickness, this.f_u_f_c );
             // The weld is designed for the largest moment among the states and directions that
             // have any load. Directions without load contribute 0.
             this.BoltRatios.Add( aLc, CMathHelper.MaxValue( new double[]

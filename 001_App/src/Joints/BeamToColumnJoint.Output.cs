@@ -676,7 +676,7 @@ namespace App.Joints {
             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17400), BoltPattern.d, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(7154), ""));
             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17043), ColumnWebThickness2, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(6268), ""));
             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17403), ColumnFlangeThickness2, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(7238), ""));
-            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17434), ShearResistance, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(7354), ""));
+            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17434), f_y_f_c, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(7354), ""));
             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17467), WebShearArea, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(7474), ""));
             aOutput.AddText(CompressionCheck.ToLongString(CLng.EDest.OutputDoc)).SetColor(CompressionCheck.Passed ? System.Drawing.Color.Green : System.Drawing.Color.Red).SetDistanceAfter(4);
           }
@@ -804,9 +804,9 @@ namespace App.Joints {
             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(5678), UtilisationRatio, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(19819), ""));
             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(19866), AllowableLoad, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(5705), ResourceLoader.arr(18977))).SetBold(true);
           }
-          // The symmetric-joint block adds the buckling and material values that lead to
+          // The top-of-column block adds the buckling and material values that lead to
           // TensionStress.
-          if (IsSymmetric) {
+          if (IsTopOfColumn) {
             aOutput.AddHeading(tr(9994));
             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18308), BearingStress, CUnts.GetUnit(EUnit.Area), ResourceLoader.arr(18341), ResourceLoader.arr(18390)));
             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18403), BucklingFactor, CUnts.GetUnit(EUnit.Area), ResourceLoader.arr(18436), ResourceLoader.arr(18390)));
@@ -850,8 +850,8 @@ namespace App.Joints {
           t.AddRow(tr(9046), ResourceLoader.arr(20343), CUnts.GetFormattedValuePlusUnit(EUnit.Force, PanelZoneCapacity));
           t.AddRow(tr(9342), ResourceLoader.arr(20378), CUnts.GetFormattedValuePlusUnit(EUnit.Force, BoltGauge));
           t.AddRow(tr(9594), ResourceLoader.arr(20415), CUnts.GetFormattedValuePlusUnit(EUnit.Force, WeldStrength));
-          // The symmetric row appears only in the second table, in line with the block at 672.
-          if (IsSymmetric) {
+          // The top-of-column row appears only in the second table, in line with the block at 672.
+          if (IsTopOfColumn) {
             t.AddRow(tr(9994), ResourceLoader.arr(20683), CUnts.GetFormattedValuePlusUnit(EUnit.Force, TensionStress));
           }
           if (!HasConstructionStateCompression || !HasCompressionCheckState) {

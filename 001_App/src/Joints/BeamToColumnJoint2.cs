@@ -203,7 +203,7 @@ namespace App.Joints
                 beamCpnt.Calculate();
 
                 contPlateCpnt = new CContactPlateInCompression_Cpnt(ResourceLoader.arr(29874), "", fLog);
-                contPlateCpnt.SetData_SuppMember_IH(ColumnSection, HasStiffeners, IsWebCheckFailed, ForceCompression, JointConfig);
+                contPlateCpnt.SetData_SuppMember_IH(ColumnSection, IsEncased, IsWebCheckFailed, ForceCompression, JointConfig);
                 contPlateCpnt.SetData_Beam_IH(BeamSection);
                 contPlateCpnt.SetData_ContactPlate(contPlate_a, contPlate_egBelow, contPlate_k8, contPlate_r3);
                 contPlateCpnt.SetData_SafetyFactors(BoltRowSpacing);
@@ -288,17 +288,17 @@ namespace App.Joints
             // label.
             S_j.Add(aLc, S_j_ini[aLc] / lEta);
 
-            r_Column_0 = Math.Min(RotationalStiffness, BeamDepth);
-            r_Column_1 = Math.Min(InitialStiffness, PlateWidth);
+            r_Column_0 = Math.Min(f_y_w_c, BeamDepth);
+            r_Column_1 = Math.Min(f_u_w_c, PlateWidth);
             r_ContPlate_0 = Math.Min(BeamDepth, Lnb_Plate);
             r_ContPlate_1 = Math.Min(PlateWidth, Lmin);
             r_Beam_0 = Math.Min(BeamFlangeThickness, Lnb_Plate);
             r_Beam_1 = Math.Min(BeamWebThickness, Lmin);
 
             // The column weld takes the beam steel grade only when the column limit came from
-            // PlateWidth rather than InitialStiffness. The Plate and Beam correlation factors
+            // PlateWidth rather than f_u_w_c. The Plate and Beam correlation factors
             // below use the same comparison-based selection.
-            ESteelgradeFromEC3 lSteelgrade = (r_Column_1 != InitialStiffness) ? BeamSection.Steelgrade : ColumnSection.Steelgrade;
+            ESteelgradeFromEC3 lSteelgrade = (r_Column_1 != f_u_w_c) ? BeamSection.Steelgrade : ColumnSection.Steelgrade;
             beta_w_Column = EN1993_1_8.beta_w(lSteelgrade, fNA);
             beta_w_Plate = EN1993_1_8.beta_w(r_ContPlate_1 == PlateWidth ? BeamSection.Steelgrade : plateColumnFlangeContFillet.Steelgrade, fNA);
             beta_w_Beam = EN1993_1_8.beta_w(r_Beam_1 == BeamWebThickness ? BeamSection.Steelgrade : plateColumnFlangeContFillet.Steelgrade, fNA);

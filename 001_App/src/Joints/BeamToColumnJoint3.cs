@@ -468,7 +468,7 @@ namespace App.Joints {
                 this.beamFlangeCompression.SetData_SafetyFactors(this.BoltRowSpacing);
                 this.beamFlangeCompression.Calculate();
                 this.contactPlate = new RALDATIA.Eurocode.Components.CContactPlateInCompression_Cpnt(ResourceLoader.arr(29874), "", this.fLog);
-                this.contactPlate.SetData_SuppMember_IH(this.ColumnSection, this.HasStiffeners, this.IsWebCheckFailed, this.ForceCompression, this.JointConfig);
+                this.contactPlate.SetData_SuppMember_IH(this.ColumnSection, this.IsEncased, this.IsWebCheckFailed, this.ForceCompression, this.JointConfig);
                 this.contactPlate.SetData_Beam_IH(this.BeamSection);
                 this.contactPlate.SetData_ContactPlate(this.contactPlateHeight, this.contactPlateWidth, this.contactPlateThickness, this.contactPlateStrength);
                 this.contactPlate.SetData_SafetyFactors(this.BoltRowSpacing);
@@ -506,7 +506,7 @@ namespace App.Joints {
                 // the duplicate key.
                 this.columnWebShear.Add(aLc, webShear);
                 webShear.SetData_General(this.Beta(aLc), this.slabLeverArm, this.haunchLeverArm, this.N_j_c2_Ed(aLc), true, true, false, true);
-                webShear.SetData_Column_IH(this.ColumnSection, this.IsSymmetric, this.HasStiffeners, this.ShearAreaFactor, this.EffectiveSpan, 210000000000);
+                webShear.SetData_Column_IH(this.ColumnSection, this.IsTopOfColumn, this.IsEncased, this.f_ck_c, this.E_cm_c, 210000000000);
                 webShear.SetData_Stiffener(this.IsWebCheckFailed, this.IsFlangeCheckFailed, this.IsPlateCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, this.ClearanceDifference, this.MomentCapacity);
                 webShear.SetData_WebPlates(this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle);
                 webShear.SetData_SafetyFactors(this.BoltRowSpacing, this.HaunchDepth, this.SlabConcreteStrength);
@@ -520,7 +520,7 @@ namespace App.Joints {
                 // 35 against a width of 30 gives 30.
                 webCompression.SetData_General(Math.Min((this.ColumnFlangeThickness + this.contactPlateThickness), this.contactPlateWidth), this.Beta(aLc), true, false, false);
                 webCompression.SetData_Beam_IH(this.BeamSection);
-                webCompression.SetData_Column_IH(this.ColumnSection, false, System.Double.NaN, this.HasStiffeners, this.ShearAreaFactor, this.EffectiveSpan);
+                webCompression.SetData_Column_IH(this.ColumnSection, false, System.Double.NaN, this.IsEncased, this.f_ck_c, this.E_cm_c);
                 webCompression.SetData_Stiffener(this.IsWebCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, this.MomentCapacity, System.Double.NaN, System.Double.NaN);
                 webCompression.SetData_WebPlates(this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle);
                 webCompression.SetData_SafetyFactors(this.BoltRowSpacing, this.BoltColumnSpacing, this.SlabConcreteStrength, System.Double.NaN);
@@ -615,9 +615,9 @@ namespace App.Joints {
             this.outerPlateLeverArm = ((this.outerPlateLength - this.outerEdgeDistance) 
                         + ((System.Double.IsNaN(this.outerGauge) 
                             == false) ? ((this.outerGauge / 2)) : (0)));
-            // Column edge distance is half the difference between DesignShear and the plate
+            // Column edge distance is half the difference between b_c and the plate
             // length, plus the plate edge distance. It feeds only the flange-face bearing call.
-            this.columnEdgeDistance = (((this.DesignShear - this.outerPlateLength) 
+            this.columnEdgeDistance = (((this.b_c - this.outerPlateLength) 
                         / 2) + this.outerEdgeDistance);
             // The remaining end distance is what is left below the last row: plate height less the
             // top end distance less the pitch spans. Example: height 200, end 40, 3 rows at 60
@@ -697,19 +697,19 @@ namespace App.Joints {
                 if ((this.ConnectionFace == RALDATIA.Eurocode.Components.EConnFace.Flange)) {
                     this.supportBearingCase = BeamToColumnJoint3.BoltRowCase.Flange;
                     this.supportBearingResults = new RALDATIA.Library.Calculation.CCalcRess(this.fLog, this.fMessages);
-                    this.supportBearingSingle = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.DesignAxial, this.AxialResistance, this.outerBolts.BoltClass, this.outerBoltDiameter, this.outerHoleDiameter, System.Double.NaN, this.outerPitch, this.columnEdgeDistance, this.outerGauge, this.HaunchDepth, this.supportBearingResults);
+                    this.supportBearingSingle = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.t_f_c, this.f_u_f_c, this.outerBolts.BoltClass, this.outerBoltDiameter, this.outerHoleDiameter, System.Double.NaN, this.outerPitch, this.columnEdgeDistance, this.outerGauge, this.HaunchDepth, this.supportBearingResults);
                 }
                 else if ((this.ConnectionFace == RALDATIA.Eurocode.Components.EConnFace.Web)) {
                     this.supportBearingCase = BeamToColumnJoint3.BoltRowCase.Web;
                     this.supportBearingResults = new RALDATIA.Library.Calculation.CCalcRess(this.fLog, this.fMessages);
-                    this.supportBearingSingle = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.StiffenerThickness, this.AxialResistance, this.outerBolts.BoltClass, this.outerBoltDiameter, this.outerHoleDiameter, System.Double.NaN, this.outerPitch, System.Double.NaN, this.outerGauge, this.HaunchDepth, this.supportBearingResults);
+                    this.supportBearingSingle = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.t_w_c, this.f_u_f_c, this.outerBolts.BoltClass, this.outerBoltDiameter, this.outerHoleDiameter, System.Double.NaN, this.outerPitch, System.Double.NaN, this.outerGauge, this.HaunchDepth, this.supportBearingResults);
                 }
             }
             else {
                 if ((this.JointConfig == RALDATIA.Eurocode.Components.EJointConfig2.BoltedWithLaps)) {
                     this.supportBearingCase = BeamToColumnJoint3.BoltRowCase.Stiffened;
                     this.supportBearingResults = new RALDATIA.Library.Calculation.CCalcRess(this.fLog, this.fMessages);
-                    this.supportBearingSingle = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.StiffenerThickness, this.AxialResistance, this.outerBolts.BoltClass, this.outerBoltDiameter, this.outerHoleDiameter, System.Double.NaN, this.outerPitch, System.Double.NaN, this.outerGauge, this.HaunchDepth, this.supportBearingResults);
+                    this.supportBearingSingle = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.t_w_c, this.f_u_f_c, this.outerBolts.BoltClass, this.outerBoltDiameter, this.outerHoleDiameter, System.Double.NaN, this.outerPitch, System.Double.NaN, this.outerGauge, this.HaunchDepth, this.supportBearingResults);
                 }
             }
             // The support bearing is halved when the joint is stiffened. supportBearingSingle is
@@ -1263,23 +1263,23 @@ namespace App.Joints {
                 if ((supportBearingCase == BeamToColumnJoint3.BoltRowCase.Flange)) {
                     aOutput.AddHeading(CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(56109)));
                     aOutput.AddText(CIntRes.ToOutputStr(ResourceLoader.arr(15145), this.outerBoltCount, ResourceLoader.arr(55536), ""));
-                    aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(30489), this.DesignAxial, CUnts.GetUnit(EUnit.mmm), ResourceLoader.arr(56176), ""));
+                    aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(30489), this.t_f_c, CUnts.GetUnit(EUnit.mmm), ResourceLoader.arr(56176), ""));
                     aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(30343), this.outerBoltUltimateStrength, CUnts.GetUnit(EUnit.MPa), ResourceLoader.arr(55698), ""));
-                    aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4990), this.AxialResistance, CUnts.GetUnit(EUnit.MPa), ResourceLoader.arr(56209), ""));
+                    aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4990), this.f_u_f_c, CUnts.GetUnit(EUnit.MPa), ResourceLoader.arr(56209), ""));
                 }
                 else if ((supportBearingCase == BeamToColumnJoint3.BoltRowCase.Web)) {
                     aOutput.AddHeading(CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(56244)));
                     aOutput.AddText(CIntRes.ToOutputStr(ResourceLoader.arr(15145), this.outerBoltCount, ResourceLoader.arr(55536), ""));
-                    aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(30489), this.StiffenerThickness, CUnts.GetUnit(EUnit.mmm), ResourceLoader.arr(56305), ""));
+                    aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(30489), this.t_w_c, CUnts.GetUnit(EUnit.mmm), ResourceLoader.arr(56305), ""));
                     aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(30343), this.outerBoltUltimateStrength, CUnts.GetUnit(EUnit.MPa), ResourceLoader.arr(55698), ""));
-                    aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4990), this.AxialResistance, CUnts.GetUnit(EUnit.MPa), ResourceLoader.arr(56338), ""));
+                    aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4990), this.f_u_f_c, CUnts.GetUnit(EUnit.MPa), ResourceLoader.arr(56338), ""));
                 }
                 else if ((supportBearingCase == BeamToColumnJoint3.BoltRowCase.Stiffened)) {
                     aOutput.AddHeading(CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(56373)));
                     aOutput.AddText(CIntRes.ToOutputStr(ResourceLoader.arr(15145), this.outerBoltCount, ResourceLoader.arr(55536), ""));
-                    aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(30489), this.StiffenerThickness, CUnts.GetUnit(EUnit.mmm), ResourceLoader.arr(56438), ""));
+                    aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(30489), this.t_w_c, CUnts.GetUnit(EUnit.mmm), ResourceLoader.arr(56438), ""));
                     aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(30343), this.outerBoltUltimateStrength, CUnts.GetUnit(EUnit.MPa), ResourceLoader.arr(55698), ""));
-                    aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4990), this.AxialResistance, CUnts.GetUnit(EUnit.MPa), ResourceLoader.arr(56473), ""));
+                    aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4990), this.f_u_f_c, CUnts.GetUnit(EUnit.MPa), ResourceLoader.arr(56473), ""));
                 }
                 aOutput.AddText(this.supportBearingResults.GetResult("", ResourceLoader.arr(18060)).ToLongString(CLng.EDest.GUI));
                 aOutput.AddText(this.supportBearingResults.GetResult("", ResourceLoader.arr(18075)).ToLongString(CLng.EDest.GUI));

@@ -290,7 +290,7 @@ namespace App.Joints
 			// 0.0341.
 			vCWC_con.SetData_General(ColumnFlangeThickness + 2 * Math.Sqrt(2) * flangeWeldThroat, Beta(aLc), false, false, false);
 			vCWC_con.SetData_Beam_IH(BeamSection);
-			vCWC_con.SetData_Column_IH(ColumnSection, false, double.NaN, HasStiffeners, ShearAreaFactor, EffectiveSpan);
+			vCWC_con.SetData_Column_IH(ColumnSection, false, double.NaN, IsEncased, f_ck_c, E_cm_c);
 			vCWC_con.SetData_Stiffener(IsWebCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, MomentCapacity, double.NaN, double.NaN);
 			vCWC_con.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
 			vCWC_con.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
@@ -306,18 +306,18 @@ namespace App.Joints
 				new RALDATIA.Eurocode.Components.CColumnWebInTension_Cpnt(ResourceLoader.arr(1750), "", fLog);
 			tensionComponents.Add(aLc, vCWT_con);
 
-			// Worked example: t_f = 0.02, a = 0.005 and StiffenerWidth + DesignAxial = 0.01 give
+			// Worked example: t_f = 0.02, a = 0.005 and r_c + t_f_c = 0.01 give
 			// L0 = 0.02 + 0.0141 + 0.025 = 0.0591.
-			double vCWT_con_L0 = ColumnFlangeThickness + 2 * Math.Sqrt(2) * flangeWeldThroat + 2.5 * (StiffenerWidth + DesignAxial);
-			// When IsSymmetric is true, the added length is capped by MomentResistance. Otherwise
+			double vCWT_con_L0 = ColumnFlangeThickness + 2 * Math.Sqrt(2) * flangeWeldThroat + 2.5 * (r_c + t_f_c);
+			// When IsTopOfColumn is true, the added length is capped by ColExt. Otherwise
 			// the full 2.5× term is used; with the values above this adds 0.025, giving L_eff =
 			// 0.0841.
-			double vCWT_con_Lt = IsSymmetric ? Math.Min(2.5 * (StiffenerWidth + DesignAxial), MomentResistance) : 2.5 * (StiffenerWidth + DesignAxial);
+			double vCWT_con_Lt = IsTopOfColumn ? Math.Min(2.5 * (r_c + t_f_c), ColExt) : 2.5 * (r_c + t_f_c);
 			double vCWT_con_L_eff = vCWT_con_L0 + vCWT_con_Lt;
 
 			vCWT_con.SetData_General(vCWT_con_L_eff, vCWT_con_L_eff, Beta(aLc));
 			vCWT_con.SetData_Beam_IH(BeamSection);
-			vCWT_con.SetData_Column_IH(ColumnSection, HasStiffeners, ShearAreaFactor);
+			vCWT_con.SetData_Column_IH(ColumnSection, IsEncased, f_ck_c);
 			vCWT_con.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
 			vCWT_con.SetData_Stiffener(IsFlangeCheckFailed, ForceTension, ForceCompression, ShearCapacity, MomentCapacity, NormalStress, ShearStress, VonMisesStress);
 			vCWT_con.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, HaunchDepth, SlabConcreteStrength);
@@ -367,7 +367,7 @@ namespace App.Joints
 			// The second lever-arm argument is capped at the level of the top of the haunch.
 			vCWS_con.SetData_General(Beta(aLc), leverArmByLc[aLc], Math.Min(leverArmByLc[aLc], ColumnDepth - ColumnFlangeThickness / 2 + SlabHaunchHeight),
 				N_j_c2_Ed(aLc), false, true, false, true);
-			vCWS_con.SetData_Column_IH(ColumnSection, IsSymmetric, HasStiffeners, ShearAreaFactor, EffectiveSpan, E);
+			vCWS_con.SetData_Column_IH(ColumnSection, IsTopOfColumn, IsEncased, f_ck_c, E_cm_c, E);
 			vCWS_con.SetData_Stiffener(IsWebCheckFailed, IsFlangeCheckFailed, IsPlateCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, ClearanceDifference, MomentCapacity);
 			vCWS_con.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
 			vCWS_con.SetData_SafetyFactors(BoltRowSpacing, HaunchDepth, SlabConcreteStrength);
@@ -420,7 +420,7 @@ namespace App.Joints
 			// than the stiffness-weighted one.
 			vCWS_fin.SetData_General(Beta(aLc), ColumnDepth - ColumnFlangeThickness / 2 + SlabHaunchHeight + SlabDepth, ColumnDepth - ColumnFlangeThickness / 2 + SlabHaunchHeight,
 				N_j_c2_Ed(aLc), false, true, false, true);
-			vCWS_fin.SetData_Column_IH(ColumnSection, IsSymmetric, HasStiffeners, ShearAreaFactor, EffectiveSpan, E);
+			vCWS_fin.SetData_Column_IH(ColumnSection, IsTopOfColumn, IsEncased, f_ck_c, E_cm_c, E);
 			vCWS_fin.SetData_Stiffener(IsWebCheckFailed, IsFlangeCheckFailed, IsPlateCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, ClearanceDifference, MomentCapacity);
 			vCWS_fin.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
 			vCWS_fin.SetData_SafetyFactors(BoltRowSpacing, HaunchDepth, SlabConcreteStrength);
@@ -437,9 +437,9 @@ namespace App.Joints
 
 			// The final-stage tension length uses five times the term instead of 2.5 times, and
 			// has no separate added length. With the same inputs it is 0.0341 + 0.05 = 0.0841.
-			double vCWT_fin_L0 = ColumnFlangeThickness + 2 * Math.Sqrt(2) * flangeWeldThroat + 5 * (StiffenerWidth + DesignAxial);
+			double vCWT_fin_L0 = ColumnFlangeThickness + 2 * Math.Sqrt(2) * flangeWeldThroat + 5 * (r_c + t_f_c);
 			vCWT_fin.SetData_General(vCWT_fin_L0, vCWT_fin_L0, Beta(aLc));
-			vCWT_fin.SetData_Column_IH(ColumnSection, HasStiffeners, ShearAreaFactor);
+			vCWT_fin.SetData_Column_IH(ColumnSection, IsEncased, f_ck_c);
 			vCWT_fin.SetData_Beam_IH(BeamSection);
 			vCWT_fin.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
 			vCWT_fin.SetData_Stiffener(IsWebCheckFailed, ForceTension, ForceCompression, ShearCapacity, MomentCapacity, NormalStress, ShearStress, VonMisesStress);
@@ -459,8 +459,8 @@ namespace App.Joints
 			compressionAtStiffenerEndComponents.Add(aLc, vCWC_fin);
 			vCWC_fin.SetData_General(ColumnFlangeThickness + 2 * Math.Sqrt(2) * flangeWeldThroat, Beta(aLc), false, false, false);
 			vCWC_fin.SetData_Beam_IH(BeamSection);
-			// The column is given MomentResistance reduced by √2·a to allow for the weld leg.
-			vCWC_fin.SetData_Column_IH(ColumnSection, IsSymmetric, MomentResistance - Math.Sqrt(2) * flangeWeldThroat, HasStiffeners, ShearAreaFactor, EffectiveSpan);
+			// The column is given ColExt reduced by √2·a to allow for the weld leg.
+			vCWC_fin.SetData_Column_IH(ColumnSection, IsTopOfColumn, ColExt - Math.Sqrt(2) * flangeWeldThroat, IsEncased, f_ck_c, E_cm_c);
 			vCWC_fin.SetData_Stiffener(IsFlangeCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, MomentCapacity, double.NaN, double.NaN);
 			vCWC_fin.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
 			vCWC_fin.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
@@ -474,7 +474,7 @@ namespace App.Joints
 			// For the flange-level compression, the loaded width is the slab depth.
 			vCWC_fin_fl.SetData_General(SlabDepth, Beta(aLc), false, false, false);
 			vCWC_fin_fl.SetData_Beam_IH(BeamSection);
-			vCWC_fin_fl.SetData_Column_IH(ColumnSection, IsSymmetric, MomentResistance - Math.Sqrt(2) * flangeWeldThroat, HasStiffeners, ShearAreaFactor, EffectiveSpan);
+			vCWC_fin_fl.SetData_Column_IH(ColumnSection, IsTopOfColumn, ColExt - Math.Sqrt(2) * flangeWeldThroat, IsEncased, f_ck_c, E_cm_c);
 			vCWC_fin_fl.SetData_Stiffener(IsFlangeCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, MomentCapacity, double.NaN, double.NaN);
 			vCWC_fin_fl.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
 			vCWC_fin_fl.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
@@ -505,7 +505,7 @@ namespace App.Joints
 			compressionZoneComponents.Add(aLc, vCWC_fin_lc);
 			vCWC_fin_lc.SetData_General(compressionZoneDepthByLc[aLc], Beta(aLc), false, true, false);
 			vCWC_fin_lc.SetData_Beam_IH(BeamSection);
-			vCWC_fin_lc.SetData_Column_IH(ColumnSection, IsSymmetric, MomentResistance - Math.Sqrt(2) * flangeWeldThroat, HasStiffeners, ShearAreaFactor, EffectiveSpan);
+			vCWC_fin_lc.SetData_Column_IH(ColumnSection, IsTopOfColumn, ColExt - Math.Sqrt(2) * flangeWeldThroat, IsEncased, f_ck_c, E_cm_c);
 			vCWC_fin_lc.SetData_Stiffener(IsFlangeCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, MomentCapacity, double.NaN, double.NaN);
 			vCWC_fin_lc.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
 			vCWC_fin_lc.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
@@ -534,8 +534,8 @@ namespace App.Joints
 				/ ((HasWebPanelShear(aLc) ? 1 / shearEndK1ByLc[aLc] : 0) + 1 / compressionZoneK2ByLc[aLc] + 1 / tensionEndK3ByLc[aLc] + 1 / slabK13cByLc[aLc]));
 			secantStiffnessEndByLc.Add(aLc, initialStiffnessEndByLc[aLc] / vk_2);
 
-			weldYieldStrength = Math.Min(BeamFlangeThickness, ShearResistance);
-			weldUltimateStrength = Math.Min(BeamWebThickness, AxialResistance);
+			weldYieldStrength = Math.Min(BeamFlangeThickness, f_y_f_c);
+			weldUltimateStrength = Math.Min(BeamWebThickness, f_u_f_c);
 			// The welds are designed for the largest of the four moments, taken across both stages
 			// and both ends.
 			designMomentByLc.Add(aLc, CMathHelper.MaxValue(momentConstrByLc[aLc], momentFinalByLc[aLc], momentEndConstrByLc[aLc], momentEndFinalByLc[aLc]));
@@ -555,7 +555,7 @@ namespace App.Joints
 				// Verification that the throat thickness is not less than the minimum h_w,min [in mm]
 				// required for the flange thickness t_f for welds made with filler materials number 1 or 2 in 
 				// accordance with EN 1011-2.
-				double h_w_min = (Math.Sqrt(Math.Max(ColumnFlangeThickness, ConnectionFace == EConnFace.Flange ? DesignAxial : StiffenerThickness) * 1.0E3) - 0.5) / 1.0E3;
+				double h_w_min = (Math.Sqrt(Math.Max(ColumnFlangeThickness, ConnectionFace == EConnFace.Flange ? t_f_c : t_w_c) * 1.0E3) - 0.5) / 1.0E3;
 				// The computed throat is raised to the minimum, and an info message records both
 				// the computed value and the minimum. The check below then compares the provided
 				// throat against this raised value.
@@ -572,7 +572,7 @@ namespace App.Joints
 
 				// This is the same minimum formula, applied to the web thickness. It is applied to
 				// requiredWebThroat, which is a single field rather than a per-load-case value.
-				double h_w_max = (Math.Sqrt(Math.Max(ColumnWebThickness, ConnectionFace == EConnFace.Flange ? DesignAxial : StiffenerThickness) * 1.0E3) - 0.5) / 1.0E3;
+				double h_w_max = (Math.Sqrt(Math.Max(ColumnWebThickness, ConnectionFace == EConnFace.Flange ? t_f_c : t_w_c) * 1.0E3) - 0.5) / 1.0E3;
 				// The field is overwritten here. Because the next load case recomputes it at line
 				// 446 before this point, each case sees its own raised value.
 				if (requiredWebThroat < h_w_max)

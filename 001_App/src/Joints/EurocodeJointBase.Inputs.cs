@@ -83,19 +83,19 @@ namespace App.Joints
             ColumnSection = aColumn;
             ColumnGraphic = aBitmap;
             ConnectionFace = aConnFace;
-            IsSymmetric = aIsTopOfColumn;
-            MomentResistance = aColExt;
-            HasStiffeners = aIsEncased;
-            ShearAreaFactor = f_ck;
-            EffectiveSpan = E_cm;
-            DesignShear = aColumn.b;
-            DesignAxial = aColumn.t_fo;
-            StiffenerThickness = aColumn.t_w;
-            StiffenerWidth = aColumn.r;
-            ShearResistance = aColumn.f_y_f;
-            AxialResistance = aColumn.f_u_f;
-            RotationalStiffness = aColumn.f_y_w;
-            InitialStiffness = aColumn.f_u_w;
+            IsTopOfColumn = aIsTopOfColumn;
+            ColExt = aColExt;
+            IsEncased = aIsEncased;
+            f_ck_c = f_ck;
+            E_cm_c = E_cm;
+            b_c = aColumn.b;
+            t_f_c = aColumn.t_fo;
+            t_w_c = aColumn.t_w;
+            r_c = aColumn.r;
+            f_y_f_c = aColumn.f_y_f;
+            f_u_f_c = aColumn.f_u_f;
+            f_y_w_c = aColumn.f_y_w;
+            f_u_w_c = aColumn.f_u_w;
             Set_DataSection(ResourceLoader.arr(4071));
         }
 
