@@ -270,12 +270,12 @@ namespace App
         supportBearingResistance = boltCount * supportBearingPerBolt / (IsStiffened ? 2 : 1);
 
         // plate in compression
-        compressionWidth = Math.Min(ColumnWebThickness + 2d * (BoltEdgeDistance + ColumnFlangeThickness), plateWidth);
+        compressionWidth = Math.Min(t_w_b + 2d * (r_b + t_f_b), plateWidth);
         // The bearing length spreads by 2·plateThickness and is capped at plateLength, and then
         // the contact plate thickness is subtracted. The result can be zero or negative, and that
         // value then flows into the patch-loading formulas below.
         compressionLength = Math.Min(2d * plateThickness + bearingLength, plateLength) - contactPlateThickness;
-        compressionYieldStrength = Math.Min(plateYieldStrength, BeamFlangeThickness);
+        compressionYieldStrength = Math.Min(plateYieldStrength, f_y_f_b);
         // The resistance is the width times the length times the yield strength, divided by the
         // safety factor BoltRowSpacing.
         plateCompressionResistance = compressionWidth * compressionLength * compressionYieldStrength / BoltRowSpacing;
@@ -295,30 +295,30 @@ namespace App
         // web under transverse load
         stiffBearingLength = compressionLength;
         bearingOffset = 0d;
-        webHeight = ColumnDepth - 2d * ColumnFlangeThickness;
+        webHeight = h_b - 2d * t_f_b;
         // The buckling coefficient is 2 + 6·(ss+c)/hw, capped at 6. For example, ss = 0.1 and hw =
         // 0.3 give 2 + 2 = 4.
         bucklingCoefficient = Math.Min(2d + 6d * (stiffBearingLength + bearingOffset) / webHeight, 6d);
-        flangeParameter = BeamFlangeThickness * PlateHeight / (BeamFlangeThickness * ColumnWebThickness);
+        flangeParameter = f_y_f_b * b_b / (f_y_f_b * t_w_b);
         webParameter = 0d;
         // The effective loaded length is the smaller of the elastic term and the stiff bearing
         // length ss+c.
-        effectiveLoadedLength = Math.Min(bucklingCoefficient * ElasticModulus * ColumnWebThickness * ColumnWebThickness / (2d * BeamFlangeThickness * webHeight),
+        effectiveLoadedLength = Math.Min(bucklingCoefficient * ElasticModulus * t_w_b * t_w_b / (2d * f_y_f_b * webHeight),
           stiffBearingLength + bearingOffset);
-        // This ratio is relative to the flange thickness. It is zero if ColumnFlangeThickness is
+        // This ratio is relative to the flange thickness. It is zero if t_f_b is
         // zero, and then it divides by zero.
-        double relativeLength = effectiveLoadedLength / ColumnFlangeThickness;
-        loadedLength = Math.Min(effectiveLoadedLength + ColumnFlangeThickness * Math.Sqrt(flangeParameter / 2d + relativeLength * relativeLength + webParameter),
-          effectiveLoadedLength + ColumnFlangeThickness * Math.Sqrt(flangeParameter + webParameter));
+        double relativeLength = effectiveLoadedLength / t_f_b;
+        loadedLength = Math.Min(effectiveLoadedLength + t_f_b * Math.Sqrt(flangeParameter / 2d + relativeLength * relativeLength + webParameter),
+          effectiveLoadedLength + t_f_b * Math.Sqrt(flangeParameter + webParameter));
         // The critical force rises with the cube of the web thickness and falls with the web
         // height hw. If hw is zero, this and the lines that use it become infinite or NaN.
-        criticalForce = 0.9 * bucklingCoefficient * ElasticModulus * ColumnWebThickness * ColumnWebThickness * ColumnWebThickness / webHeight;
-        slenderness = Math.Sqrt(loadedLength * ColumnWebThickness * BeamFlangeThickness / criticalForce);
+        criticalForce = 0.9 * bucklingCoefficient * ElasticModulus * t_w_b * t_w_b * t_w_b / webHeight;
+        slenderness = Math.Sqrt(loadedLength * t_w_b * f_y_f_b / criticalForce);
         // The reduction factor is 0.5/λ, capped at 1. For example, λ = 0.8 gives 0.625. When λ is
         // 0, the division gives infinity, and the cap returns 1.
         reductionFactor = Math.Min(0.5 / slenderness, 1d);
         effectiveLength = loadedLength * reductionFactor;
-        patchLoadingResistance = BeamFlangeThickness * effectiveLength * ColumnWebThickness / BoltColumnSpacing;
+        patchLoadingResistance = f_y_f_b * effectiveLength * t_w_b / BoltColumnSpacing;
 
         double[] resistances = new double[] { boltShearResistance, plateBearingResistance, supportBearingResistance, plateCompressionResistance, plateAxialResistance, patchLoadingResistance };
         double minResistance = CMathHelper.MinValue(resistances);
@@ -331,8 +331,8 @@ namespace App
         governingMode = Array.IndexOf(resistances, minResistance) + 1;
 
         // moment resistance and stiffness
-        leverArm = ColumnDepth - 0.5 * ColumnFlangeThickness + SlabDepth + SlabHaunchHeight - ShearStudSpacing;
-        steelLeverArm = ColumnDepth - 0.5 * ColumnFlangeThickness + SlabHaunchHeight;
+        leverArm = h_b - 0.5 * t_f_b + SlabDepth + SlabHaunchHeight - ShearStudSpacing;
+        steelLeverArm = h_b - 0.5 * t_f_b + SlabHaunchHeight;
 
         // Web shear and web compression components are built only for single-sided joints. So
         // webShearResistance and the related dictionaries have no entry for double-sided load
@@ -351,9 +351,9 @@ namespace App
 
           CColumnWebInCompression_Cpnt webCompression = new CColumnWebInCompression_Cpnt(ResourceLoader.GetString(29931), "", fLog);
           webCompressionComponents.Add(aLc, webCompression);
-          // The loaded height is ColumnFlangeThickness plus the contact plate thickness, capped at
+          // The loaded height is t_f_b plus the contact plate thickness, capped at
           // the contact plate height.
-          webCompression.SetData_General(Math.Min(ColumnFlangeThickness + contactPlateThickness, contactPlateHeight), GetBeta(aLc), true, false, false);
+          webCompression.SetData_General(Math.Min(t_f_b + contactPlateThickness, contactPlateHeight), GetBeta(aLc), true, false, false);
           webCompression.SetData_Beam_IH(BeamSection);
           webCompression.SetData_Column_IH(ColumnSection, false, double.NaN, IsEncased, f_ck_c, E_cm_c);
           webCompression.SetData_Stiffener(IsWebCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, MomentCapacity, double.NaN, double.NaN);
@@ -371,7 +371,7 @@ namespace App
         slab.SetData_General(GetBeta(aLc), IsStiffened, JointConfig, Get_M_Ed(aLc), Get_M_Ed_other(aLc), false);
         slab.SetData_SupportingMember(ColumnSection);
         slab.SetData_Beam(BeamSection);
-        slab.SetData_Slab(SlabSection, double.NaN, ColumnDepth / 2d + SlabSection.h - ShearStudSpacing, ColumnDepth - ColumnFlangeThickness / 2d + SlabSection.h - ShearStudSpacing);
+        slab.SetData_Slab(SlabSection, double.NaN, h_b / 2d + SlabSection.h - ShearStudSpacing, h_b - t_f_b / 2d + SlabSection.h - ShearStudSpacing);
         slab.SetData_SafetyFactors(SlabConcreteStrength, SteelYieldStrength);
         slab.Calculate();
         slabResistance.Add(aLc, slab.F_SRT_Rd);

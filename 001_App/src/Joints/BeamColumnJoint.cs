@@ -296,10 +296,10 @@ namespace App.Joints
 			// The lever arm runs from the mid-thickness of the column flange up through the slab
 			// depth and haunch, less the stud spacing term. It is recomputed for every load case,
 			// and the same value is used for moment and stiffness.
-			leverArm = ColumnDepth - 0.5*ColumnFlangeThickness + SlabDepth + SlabHaunchHeight - ShearStudSpacing;
+			leverArm = h_b - 0.5*t_f_b + SlabDepth + SlabHaunchHeight - ShearStudSpacing;
 			// The secondary lever arm leaves out the slab depth and the stud spacing term. It goes
 			// only to the column web shear component.
-			secondaryLeverArm = ColumnDepth - 0.5*ColumnFlangeThickness + SlabHaunchHeight;
+			secondaryLeverArm = h_b - 0.5*t_f_b + SlabHaunchHeight;
 			
 			if (JointConfig == EJointConfig2.BF)
 			{
@@ -324,7 +324,7 @@ namespace App.Joints
 			
 				// The effective width is the column flange plus the contact plate thickness,
 				// limited to the contact plate width.
-				columnWebCompressionCpnt.SetData_General(Math.Min(ColumnFlangeThickness + contactPlateThickness, contactPlateWidth), Beta(aLc), true, false, false);
+				columnWebCompressionCpnt.SetData_General(Math.Min(t_f_b + contactPlateThickness, contactPlateWidth), Beta(aLc), true, false, false);
 				columnWebCompressionCpnt.SetData_Beam_IH(BeamSection);
 				columnWebCompressionCpnt.SetData_Column_IH(ColumnSection, false, double.NaN, IsEncased, f_ck_c, E_cm_c);
 				columnWebCompressionCpnt.SetData_Stiffener(IsWebCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, MomentCapacity, double.NaN, double.NaN);
@@ -349,7 +349,7 @@ namespace App.Joints
 			slabReinforcementCpnt.SetData_General(this.Beta(aLc), this.IsStiffened, this.JointConfig, this.M_Ed(aLc), this.M_Ed_other(aLc), false);
 			slabReinforcementCpnt.SetData_SupportingMember(this.ColumnSection);
 			slabReinforcementCpnt.SetData_Beam(this.BeamSection);
-			slabReinforcementCpnt.SetData_Slab(this.SlabSection, double.NaN, ColumnDepth / 2 + SlabSection.h - ShearStudSpacing, ColumnDepth - ColumnFlangeThickness / 2 + SlabSection.h - ShearStudSpacing);
+			slabReinforcementCpnt.SetData_Slab(this.SlabSection, double.NaN, h_b / 2 + SlabSection.h - ShearStudSpacing, h_b - t_f_b / 2 + SlabSection.h - ShearStudSpacing);
 			slabReinforcementCpnt.SetData_SafetyFactors(this.SlabConcreteStrength, this.SteelYieldStrength);
 			slabReinforcementCpnt.Calculate();
 			
@@ -447,7 +447,7 @@ namespace App.Joints
 			// report skips that block.
 			if (base.Lcs[aLc].IsConstructionState || JointConfig == EJointConfig2.EP && IsUnstiffened)
 			{
-				rotationCheck = new CCheckRes(ResourceLoader.arr(13973), "", ResourceLoader.arr(49528), plateHeight <= BoltSpacing, CLng.TranslateString(CLng.EDest.Text, ResourceLoader.arr(49591)), "", ResourceLoader.arr(14047));
+				rotationCheck = new CCheckRes(ResourceLoader.arr(13973), "", ResourceLoader.arr(49528), plateHeight <= d_b, CLng.TranslateString(CLng.EDest.Text, ResourceLoader.arr(49591)), "", ResourceLoader.arr(14047));
 				
 				if (!rotationCheck.Passed) { this.fMessages.AddMsg(new CDataMsg(RALDATIA.Library.Messages.EMsgType.Error, RALDATIA.Library.Messages.EDataMsgOrigin.UserInput, null, null, CLng.TranslateString(CLng.EDest.Text, ResourceLoader.arr(13534)), ResourceLoader.arr(16989), ResourceLoader.arr(17016))); }
 				
@@ -602,11 +602,11 @@ namespace App.Joints
 			
 			beamWebBearingVerticalResults = new CCalcRess(fLog, fMessages);
 
-			beamWebBearingVertical = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(ColumnWebThickness, PlateWidth, boltPattern.BoltClass, boltDiameter, holeDiameter, this.Notches != null ? beamTopEdgeDistance : double.NaN, verticalPitch, beamEndDistance, horizontalPitch, HaunchDepth, beamWebBearingVerticalResults);
+			beamWebBearingVertical = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(t_w_b, f_u_w_b, boltPattern.BoltClass, boltDiameter, holeDiameter, this.Notches != null ? beamTopEdgeDistance : double.NaN, verticalPitch, beamEndDistance, horizontalPitch, HaunchDepth, beamWebBearingVerticalResults);
 			
 			beamWebBearingHorizontalResults = new CCalcRess(this.fLog, this.fMessages);
 
-			beamWebBearingHorizontal = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(ColumnWebThickness, PlateWidth, boltPattern.BoltClass, boltDiameter, holeDiameter, beamEndDistance, horizontalPitch, this.Notches != null ? beamTopEdgeDistance : double.NaN, verticalPitch, HaunchDepth, beamWebBearingHorizontalResults);
+			beamWebBearingHorizontal = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(t_w_b, f_u_w_b, boltPattern.BoltClass, boltDiameter, holeDiameter, beamEndDistance, horizontalPitch, this.Notches != null ? beamTopEdgeDistance : double.NaN, verticalPitch, HaunchDepth, beamWebBearingHorizontalResults);
 			
 			// The beam-web factors mirror the plate factors above.
 			beamWebBearingFactorVertical = -1d / boltCount;
@@ -630,22 +630,22 @@ namespace App.Joints
 			// A notched beam takes its shear area from the notched section instead of the plain
 			// section.
 			if (Notches != null) { beamShearArea = BeamSection.Get_A_v_Notched(Notches); }
-			beamWebShearResistance = beamShearArea * BeamDepth / Math.Sqrt(3) / BoltRowSpacing;
+			beamWebShearResistance = beamShearArea * f_y_w_b / Math.Sqrt(3) / BoltRowSpacing;
 			// Each bolt row removes one hole through the web thickness from the shear area.
-			beamNetShearArea = beamShearArea - boltRows * holeDiameter * ColumnWebThickness;
-			beamWebNetShearResistance = beamNetShearArea * PlateWidth / Math.Sqrt(3) / HaunchDepth;
+			beamNetShearArea = beamShearArea - boltRows * holeDiameter * t_w_b;
+			beamWebNetShearResistance = beamNetShearArea * f_u_w_b / Math.Sqrt(3) / HaunchDepth;
 			if (boltColumns == 1)
 			{
-				beamBlockTensionArea = ColumnWebThickness * (beamEndDistance - holeDiameter / 2);
+				beamBlockTensionArea = t_w_b * (beamEndDistance - holeDiameter / 2);
 			}
 			else if (boltColumns == 2)
 			{
-				beamBlockTensionArea = ColumnWebThickness * (horizontalPitch + beamEndDistance - 3 * holeDiameter / 2);
+				beamBlockTensionArea = t_w_b * (horizontalPitch + beamEndDistance - 3 * holeDiameter / 2);
 			}
-			beamBlockShearArea = ColumnWebThickness * (beamTopEdgeDistance + (boltRows - 1) * verticalPitch - (boltRows - 0.5) * holeDiameter);
+			beamBlockShearArea = t_w_b * (beamTopEdgeDistance + (boltRows - 1) * verticalPitch - (boltRows - 0.5) * holeDiameter);
 			// Block tearing takes half of the tension term plus the shear term over sqrt(3), each
 			// divided by its own factor.
-			beamBlockTearingResistance = 0.5 * PlateWidth * beamBlockTensionArea / HaunchDepth + 1 / Math.Sqrt(3) * BeamDepth * beamBlockShearArea / BoltRowSpacing;
+			beamBlockTearingResistance = 0.5 * f_u_w_b * beamBlockTensionArea / HaunchDepth + 1 / Math.Sqrt(3) * f_y_w_b * beamBlockShearArea / BoltRowSpacing;
 			
 			if (Notches != null)
 			{
@@ -781,7 +781,7 @@ namespace App.Joints
 							IHeading headingTriangCS = aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Text, ResourceLoader.arr(49808)));
 							
 							aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(16989), plateHeight, CUnts.GetUnit(EUnit.mm), ResourceLoader.arr(49861), ""));
-							IText textH = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17016), this.BoltSpacing, CUnts.GetUnit(EUnit.mm), ResourceLoader.arr(49912), ""));
+							IText textH = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17016), this.d_b, CUnts.GetUnit(EUnit.mm), ResourceLoader.arr(49912), ""));
 							IContentElement textCheckCS = aOutput.AddText(rotationCheck.ToLongString(CLng.EDest.Text)).SetColor(rotationCheck.Passed ? System.Drawing.Color.Green : System.Drawing.Color.Red).SetDistanceAfter(4);
 							
 							IText G_equal_d = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(49969), rotationAngle, CUnts.GetUnit(EUnit.Radian), ResourceLoader.arr(50030), ""));
@@ -1023,9 +1023,9 @@ namespace App.Joints
 				
 				IHeading weld = aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Text, ResourceLoader.arr(53027)));
 				IText weld_k_b = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17400), boltDiameter, CUnts.GetUnit(EUnit.mm), ResourceLoader.arr(51780), ""));
-				IText weld_tcp = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53082), ColumnWebThickness, CUnts.GetUnit(EUnit.mm), ResourceLoader.arr(53111), ""));
+				IText weld_tcp = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53082), t_w_b, CUnts.GetUnit(EUnit.mm), ResourceLoader.arr(53111), ""));
 				IText weld_f_u_k = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(30343), boltUltimateStrength, CUnts.GetUnit(EUnit.kNPerXeXe), ResourceLoader.arr(51575), ""));
-				IText weld_fcpu = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53166), PlateWidth, CUnts.GetUnit(EUnit.kNPerXeXe), ResourceLoader.arr(53197), ""));
+				IText weld_fcpu = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53166), f_u_w_b, CUnts.GetUnit(EUnit.kNPerXeXe), ResourceLoader.arr(53197), ""));
 				aOutput.AddText(CIntRes.ToOutputStr(ResourceLoader.arr(50171), boltRows, ResourceLoader.arr(50198), ""));
 				aOutput.AddText(CIntRes.ToOutputStr(ResourceLoader.arr(50229), boltColumns, ResourceLoader.arr(50256), ""));
 				IText lRow = aOutput.AddText(CIntRes.ToOutputStr(ResourceLoader.arr(15145), boltCount, ResourceLoader.arr(51322), ""));
@@ -1043,28 +1043,28 @@ namespace App.Joints
 				
 				aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Text, ResourceLoader.arr(53341)));
 				aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53418), beamShearArea, CUnts.GetUnit(EUnit.mmXmm), ResourceLoader.arr(53449), ""));
-				IText f_y = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53480), BeamDepth, CUnts.GetUnit(EUnit.kNPerXeXe), ResourceLoader.arr(53511), ""));
+				IText f_y = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53480), f_y_w_b, CUnts.GetUnit(EUnit.kNPerXeXe), ResourceLoader.arr(53511), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(2794), beamWebShearResistance, CUnts.GetUnit(EUnit.kN), ResourceLoader.arr(30372), ""));
 				
 				IHeading headSLSWeb = aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Text, ResourceLoader.arr(53574)));
 				IText SLSTension_A_v = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53647), beamNetShearArea, CUnts.GetUnit(EUnit.mmXmm), ResourceLoader.arr(53686), ResourceLoader.arr(18776)));
-				IText SLSTension_f_y = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53166), PlateWidth, CUnts.GetUnit(EUnit.kNPerXeXe), ResourceLoader.arr(53197), ""));
+				IText SLSTension_f_y = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53166), f_u_w_b, CUnts.GetUnit(EUnit.kNPerXeXe), ResourceLoader.arr(53197), ""));
 				IText SLSTension_Ed = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53418), beamShearArea, CUnts.GetUnit(EUnit.mmXmm), ResourceLoader.arr(53449), ResourceLoader.arr(53725)));
 				IText SLSTension_n = aOutput.AddText(CIntRes.ToOutputStr(ResourceLoader.arr(50171), boltRows, ResourceLoader.arr(50256), ""));
 				IText SLSTension_p_L = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(30429), holeDiameter, CUnts.GetUnit(EUnit.mm), ResourceLoader.arr(53768), ""));
-				aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53082), ColumnWebThickness, CUnts.GetUnit(EUnit.mm), ResourceLoader.arr(53111), ""));
+				aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53082), t_w_b, CUnts.GetUnit(EUnit.mm), ResourceLoader.arr(53111), ""));
 				IText SLSTension_Ed_Tens = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(2794), beamWebNetShearResistance, CUnts.GetUnit(EUnit.kN), ResourceLoader.arr(30372), ResourceLoader.arr(18854)));
 				
 				IHeading SLSTension_Ew = aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Text, ResourceLoader.arr(53815)));
-				aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53082), ColumnWebThickness, CUnts.GetUnit(EUnit.mm), ResourceLoader.arr(53111), ""));
+				aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53082), t_w_b, CUnts.GetUnit(EUnit.mm), ResourceLoader.arr(53111), ""));
 				IText SLSTension_w = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53888), beamEndDistance, CUnts.GetUnit(EUnit.mm), ResourceLoader.arr(53917), ""));
 				IText SLSTension_p_LII = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(30429), holeDiameter, CUnts.GetUnit(EUnit.mm), ResourceLoader.arr(53768), ""));
 				IText SLSTension_Ael = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53946), beamBlockTensionArea, CUnts.GetUnit(EUnit.mmXmm), ResourceLoader.arr(53975), ResourceLoader.arr(18390)));
 				aOutput.AddText(CIntRes.ToOutputStr(ResourceLoader.arr(50171), boltRows, ResourceLoader.arr(50256), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(54006), beamTopEdgeDistance, CUnts.GetUnit(EUnit.mm), ResourceLoader.arr(54035), ""));
 				IText SLSTension_A_netel = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(54064), beamBlockShearArea, CUnts.GetUnit(EUnit.mmXmm), ResourceLoader.arr(54093), ResourceLoader.arr(18390)));
-				IText SLSTension_f_u = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53480), BeamDepth, CUnts.GetUnit(EUnit.kNPerXeXe), ResourceLoader.arr(53511), ""));
-				IText SLSTension_f_y2 = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53166), PlateWidth, CUnts.GetUnit(EUnit.kNPerXeXe), ResourceLoader.arr(53197), ""));
+				IText SLSTension_f_u = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53480), f_y_w_b, CUnts.GetUnit(EUnit.kNPerXeXe), ResourceLoader.arr(53511), ""));
+				IText SLSTension_f_y2 = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53166), f_u_w_b, CUnts.GetUnit(EUnit.kNPerXeXe), ResourceLoader.arr(53197), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(2794), beamBlockTearingResistance, CUnts.GetUnit(EUnit.kN), ResourceLoader.arr(30372), ResourceLoader.arr(54124)));
 				
 				if (Notches != null)

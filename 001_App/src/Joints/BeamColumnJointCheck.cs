@@ -292,10 +292,10 @@ namespace App.Joints
                                          Math.Sqrt(3d) / this.BoltRowSpacing;
 
             // Bearing
-            this.mBearingYieldStrength = Math.Min(this.mContactYieldStrength, this.BeamFlangeThickness);
+            this.mBearingYieldStrength = Math.Min(this.mContactYieldStrength, this.f_y_f_b);
             // The bearing width spreads out from the column web by 2*(distance + flange thickness)
             // on each side, but is capped at the contact width.
-            this.mBearingWidth = Math.Min(this.ColumnWebThickness + 2d * (this.BoltEdgeDistance + this.ColumnFlangeThickness),
+            this.mBearingWidth = Math.Min(this.t_w_b + 2d * (this.r_b + this.t_f_b),
                                           this.mContactWidth);
             // This is clamped at zero so that a plate wider than the contact thickness yields zero
             // bearing length and zero bearing resistance, rather than a negative value.
@@ -305,38 +305,38 @@ namespace App.Joints
             // Web under transverse load
             this.mLoadLength = Math.Max(this.mContactThickness - this.mPlateWidth, 0d);
             this.mLoadLengthAddition = 0d;
-            this.mWebDepth = this.ColumnDepth - 2d * this.ColumnFlangeThickness;
+            this.mWebDepth = this.h_b - 2d * this.t_f_b;
             // The buckling coefficient is 2 + 6*(ss + c)/hw, capped at 6. Example: a load length
             // of 100 on a web depth of 300 gives 2 + 2 = 4.
             this.mBucklingCoefficient = Math.Min(2d + 6d * (this.mLoadLength + this.mLoadLengthAddition) / this.mWebDepth, 6d);
-            this.mFlangeRatio1 = this.BeamFlangeThickness * this.PlateHeight / (this.BeamFlangeThickness * this.ColumnWebThickness);
+            this.mFlangeRatio1 = this.f_y_f_b * this.b_b / (this.f_y_f_b * this.t_w_b);
             this.mFlangeRatio2 = 0d;
 
             // le is the smaller of the elastic spread term and the loaded length. If the loaded
             // length is zero, le is zero and the resistance that follows is zero.
-            this.mLengthLe = Math.Min(this.mBucklingCoefficient * vEs * this.ColumnWebThickness * this.ColumnWebThickness / 2d /
-                                      this.BeamFlangeThickness / this.mWebDepth,
+            this.mLengthLe = Math.Min(this.mBucklingCoefficient * vEs * this.t_w_b * this.t_w_b / 2d /
+                                      this.f_y_f_b / this.mWebDepth,
                                       this.mLoadLength + this.mLoadLengthAddition);
 
             // Two candidate effective loaded lengths are formed, and the smaller one governs. Both
             // collapse to the flange-thickness term when le is zero.
-            var vLy1 = this.mLengthLe + this.ColumnFlangeThickness *
+            var vLy1 = this.mLengthLe + this.t_f_b *
                        Math.Sqrt(this.mFlangeRatio1 / 2d +
-                                 this.mLengthLe * this.mLengthLe / this.ColumnFlangeThickness / this.ColumnFlangeThickness +
+                                 this.mLengthLe * this.mLengthLe / this.t_f_b / this.t_f_b +
                                  this.mFlangeRatio2);
-            var vLy2 = this.mLengthLe + this.ColumnFlangeThickness * Math.Sqrt(this.mFlangeRatio1 + this.mFlangeRatio2);
+            var vLy2 = this.mLengthLe + this.t_f_b * Math.Sqrt(this.mFlangeRatio1 + this.mFlangeRatio2);
             this.mLengthLy = Math.Min(vLy1, vLy2);
 
-            this.mCriticalForce = 0.9 * this.mBucklingCoefficient * vEs * this.ColumnWebThickness * this.ColumnWebThickness *
-                                  this.ColumnWebThickness / this.mWebDepth;
+            this.mCriticalForce = 0.9 * this.mBucklingCoefficient * vEs * this.t_w_b * this.t_w_b *
+                                  this.t_w_b / this.mWebDepth;
             // If the critical force becomes zero (for example when the web thickness is zero), the
             // slenderness becomes infinite and the reduction factor below becomes zero.
-            this.mSlenderness = Math.Sqrt(this.mLengthLy * this.ColumnWebThickness * this.BeamFlangeThickness / this.mCriticalForce);
+            this.mSlenderness = Math.Sqrt(this.mLengthLy * this.t_w_b * this.f_y_f_b / this.mCriticalForce);
             // The reduction factor is 0.5 / slenderness, capped at 1. Example: a slenderness of
             // 0.8 gives 0.625, so only 62.5 % of ly is treated as effective.
             this.mReductionFactor = Math.Min(0.5 / this.mSlenderness, 1d);
             this.mEffectiveLength = this.mReductionFactor * this.mLengthLy;
-            this.mWebResistance = 0.6 * this.BeamFlangeThickness * this.mEffectiveLength * this.ColumnWebThickness /
+            this.mWebResistance = 0.6 * this.f_y_f_b * this.mEffectiveLength * this.t_w_b /
                                   this.BoltColumnSpacing;
 
             // The contact resistance for this load case is the weakest of the four local
@@ -346,9 +346,9 @@ namespace App.Joints
                                                                   this.mBearingResistance, this.mWebResistance));
 
             // Lever arms
-            this.mLeverArm = this.ColumnDepth - 0.5 * this.ColumnFlangeThickness + this.SlabDepth + this.SlabHaunchHeight -
+            this.mLeverArm = this.h_b - 0.5 * this.t_f_b + this.SlabDepth + this.SlabHaunchHeight -
                              this.ShearStudSpacing;
-            this.mLeverArmSteel = this.ColumnDepth - 0.5 * this.ColumnFlangeThickness + this.SlabHaunchHeight;
+            this.mLeverArmSteel = this.h_b - 0.5 * this.t_f_b + this.SlabHaunchHeight;
 
             // Column web shear and compression components exist only for an uninterrupted column.
             // The per-case dictionaries for these components are filled only on this path, so
@@ -379,7 +379,7 @@ namespace App.Joints
 
                 // The effective loaded width is the flange thickness plus the plate width, capped
                 // at the plate length.
-                vCWC.SetData_General(Math.Min(this.ColumnFlangeThickness + this.mPlateWidth, this.mPlateLength), this.Beta(aLc),
+                vCWC.SetData_General(Math.Min(this.t_f_b + this.mPlateWidth, this.mPlateLength), this.Beta(aLc),
                                      true, false, false);
                 vCWC.SetData_Beam_IH(this.BeamSection);
                 vCWC.SetData_Column_IH(this.ColumnSection, false, double.NaN, this.IsEncased, this.f_ck_c,
@@ -407,8 +407,8 @@ namespace App.Joints
             // the column mid-depth and one from the far flange, both using the slab height minus
             // the stud spacing term.
             vSRT.SetData_Slab(this.SlabSection, double.NaN,
-                              this.ColumnDepth / 2d + this.SlabSection.h - this.ShearStudSpacing,
-                              this.ColumnDepth - this.ColumnFlangeThickness / 2d + this.SlabSection.h - this.ShearStudSpacing);
+                              this.h_b / 2d + this.SlabSection.h - this.ShearStudSpacing,
+                              this.h_b - this.t_f_b / 2d + this.SlabSection.h - this.ShearStudSpacing);
             vSRT.SetData_SafetyFactors(this.SlabConcreteStrength, this.SteelYieldStrength);
             vSRT.Calculate();
 
@@ -571,7 +571,7 @@ namespace App.Joints
                                                            CUnts.GetUnit(EUnit.Ratio), ResourceLoader.arr(61094), ""));
                     aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(63169), this.mContactYieldStrength,
                                                            CUnts.GetUnit(EUnit.Stress_N_mm2), ResourceLoader.arr(59834), ""));
-                    aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17610), this.BeamWebThickness,
+                    aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17610), this.f_u_f_b,
                                                            CUnts.GetUnit(EUnit.Stress_N_mm2), ResourceLoader.arr(63268), ""));
 
                     // The colour reflects the pass state of the throat check, so green is shown

@@ -71,10 +71,10 @@ namespace App.Joints
             // direction applies.
             if ( checkPositive | checkNegative )
             {
-                // The check passes only while ColumnWidth does not exceed BoltSpacing. A failure
+                // The check passes only while ColumnWidth does not exceed d_b. A failure
                 // is reported as a critical message that carries the one-based load case number
                 // (aLc + 1).
-                this.ShearCheck = new CCheckRes( ResourceLoader.arr( 13973 ), "", ResourceLoader.arr( 13982 ), this.ColumnWidth <= this.BoltSpacing, CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13016 ) ), "", ResourceLoader.arr( 14047 ) );
+                this.ShearCheck = new CCheckRes( ResourceLoader.arr( 13973 ), "", ResourceLoader.arr( 13982 ), this.ColumnWidth <= this.d_b, CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13016 ) ), "", ResourceLoader.arr( 14047 ) );
                 if ( !this.ShearCheck.Passed )
                     this.fMessages.AddMsg( new CDataMsg( EMsgType.Critical, EDataMsgOrigin.CalcEval, null, null, CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13534 ) ) + ResourceLoader.arr( 3220 ) + ( aLc + 1 ), new object[0] ) );
 
@@ -96,9 +96,9 @@ namespace App.Joints
 
                 // This is the minimum weld size from the code formula, built as a product of
                 // ratios. It is reported in mm further down, so the inputs are expected to be in
-                // consistent base units. A zero PlateWidth or BoltRowSpacing makes it infinite,
+                // consistent base units. A zero f_u_w_b or BoltRowSpacing makes it infinite,
                 // and the weld check then always fails.
-                double minWeld = this.TensionRatio / Math.Sqrt( 2d ) * this.BeamDepth / this.PlateWidth * this.HaunchDepth / this.BoltRowSpacing * this.ColumnWebThickness;
+                double minWeld = this.TensionRatio / Math.Sqrt( 2d ) * this.f_y_w_b / this.f_u_w_b * this.HaunchDepth / this.BoltRowSpacing * this.t_w_b;
 
                 // Only the German annex adds a lower bound on the weld size. Every other annex
                 // keeps the formula value.
@@ -107,7 +107,7 @@ namespace App.Joints
                     // The thickness is converted to mm before the root is taken and then converted
                     // back. For example, with the larger thickness 0.016 m: √16 − 0.5 = 3.5 mm,
                     // giving 0.0035 m.
-                    double minWeldNA = ( Math.Sqrt( Math.Max( this.ColumnWebThickness2, this.ColumnWebThickness ) * 1000d ) - 0.5 ) / 1000d;
+                    double minWeldNA = ( Math.Sqrt( Math.Max( this.ColumnWebThickness2, this.t_w_b ) * 1000d ) - 0.5 ) / 1000d;
                     if ( minWeld < minWeldNA )
                     {
                         // The message is built before minWeld is overwritten, so it reports both
@@ -134,7 +134,7 @@ namespace App.Joints
             // NaN limit.
             if ( checkPositive )
             {
-                this.ShearRatio = this.ColumnDepth - this.BeamWebThickness2 - this.ColumnWidth;
+                this.ShearRatio = this.h_b - this.BeamWebThickness2 - this.ColumnWidth;
                 this.ShearLimit = this.ColumnWebThickness2 / this.ShearRatio;
             }
 
@@ -164,28 +164,28 @@ namespace App.Joints
             double rowInner2 = double.IsNaN( rowAbove ) ? rowSecond : double.NaN;
 
             this.HasStiffeners2 = !double.IsNaN( rowAbove );
-            // A row only counts if it lies within half the ColumnDepth. Rows further down are
+            // A row only counts if it lies within half the beam depth h_b. Rows further down are
             // treated as being in compression and are dropped.
-            this.HasEndPlate = !double.IsNaN( rowInner1 ) && rowInner1 <= this.ColumnDepth / 2d;
-            this.HasWeld = !double.IsNaN( rowInner2 ) && rowInner2 <= this.ColumnDepth / 2d;
+            this.HasEndPlate = !double.IsNaN( rowInner1 ) && rowInner1 <= this.h_b / 2d;
+            this.HasWeld = !double.IsNaN( rowInner2 ) && rowInner2 <= this.h_b / 2d;
             // The group of the row above and the first inner row is checked only when both rows
             // exist and IsFlangeCheckFailed is false.
             this.HasBolts = this.HasStiffeners2 && this.HasEndPlate && !this.IsFlangeCheckFailed;
             this.HasPanelZone = this.HasEndPlate && this.HasWeld;
 
-            // Each lever arm is measured from the centre of the compression flange (ColumnDepth −
-            // ColumnFlangeThickness/2). It is set to 0 for an absent row so that it drops out of
+            // Each lever arm is measured from the centre of the compression flange (h_b −
+            // t_f_b/2). It is set to 0 for an absent row so that it drops out of
             // the weighted sums further down. For an outside row, subtracting the negative
             // position lengthens the arm: 0.40 − 0.01 − (−0.03) = 0.42.
-            this.SlabDepth2 = this.HasStiffeners2 ? this.ColumnDepth - this.ColumnFlangeThickness / 2d - rowAbove : 0d;
-            this.PlateStiffness = this.HasEndPlate ? this.ColumnDepth - this.ColumnFlangeThickness / 2d - rowInner1 : 0d;
-            this.BearingStiffness = this.HasWeld ? this.ColumnDepth - this.ColumnFlangeThickness / 2d - rowInner2 : 0d;
+            this.SlabDepth2 = this.HasStiffeners2 ? this.h_b - this.t_f_b / 2d - rowAbove : 0d;
+            this.PlateStiffness = this.HasEndPlate ? this.h_b - this.t_f_b / 2d - rowInner1 : 0d;
+            this.BearingStiffness = this.HasWeld ? this.h_b - this.t_f_b / 2d - rowInner2 : 0d;
             // This lever arm runs to the slab level and is always present, independent of the
             // bolt-row flags.
-            this.WeldCapacityValue = this.ColumnDepth - this.ColumnFlangeThickness / 2d + this.SlabDepth + this.SlabHaunchHeight - this.ShearStudSpacing;
-            this.StiffenerCapacityValue = this.HasStiffeners2 ? this.ColumnDepth - this.ColumnFlangeThickness / 2d - rowAbove : 0d;
-            this.SlabCapacityValue = this.HasEndPlate ? this.ColumnDepth - this.ColumnFlangeThickness / 2d - rowInner1 : 0d;
-            this.PlateUsageValue = this.HasWeld ? this.ColumnDepth - this.ColumnFlangeThickness / 2d - rowInner2 : 0d;
+            this.WeldCapacityValue = this.h_b - this.t_f_b / 2d + this.SlabDepth + this.SlabHaunchHeight - this.ShearStudSpacing;
+            this.StiffenerCapacityValue = this.HasStiffeners2 ? this.h_b - this.t_f_b / 2d - rowAbove : 0d;
+            this.SlabCapacityValue = this.HasEndPlate ? this.h_b - this.t_f_b / 2d - rowInner1 : 0d;
+            this.PlateUsageValue = this.HasWeld ? this.h_b - this.t_f_b / 2d - rowInner2 : 0d;
 
             // In this state, each present row gets a fixed share of the per-bolt value. Any
             // remaining rows get two bolts at full value.
@@ -270,24 +270,24 @@ namespace App.Joints
                 this.CompressionStress = 2d * this.ShearStress2 * this.BeamFlangeThickness2 / Math.Sqrt( 3d ) / this.HaunchDepth;
                 this.ShearModulus = 2d * this.ColumnWidth * this.ColumnWebThickness2 * this.ColumnFlangeThickness2 / 1.27 / Math.Sqrt( 3d ) / this.BoltRowSpacing;
                 this.DesignMoment2 = this.ColumnWebThickness2 * this.ColumnWidth * this.ColumnWidth / 6d;
-                this.DesignShear2 = ( this.ShearForce - this.ColumnWebThickness ) / 2d;
+                this.DesignShear2 = ( this.ShearForce - this.t_w_b ) / 2d;
                 this.DesignAxial2 = this.ShearForce;
                 // Infinity means this limit does not govern once ColumnWidth reaches 1.36 times
                 // the distance. Otherwise the value comes from the bending formula.
                 this.MomentRatio = this.ColumnWidth >= 1.36 * this.DesignAxial2 ? double.PositiveInfinity : 2d * ( this.DesignMoment2 * this.ColumnFlangeThickness2 / this.BoltRowSpacing ) / this.DesignShear2;
                 // The smaller of the two plate-bending limits governs.
                 this.ModulusElasticity = Math.Min( this.ShearModulus, this.MomentRatio );
-                this.InteractionRatio = CMathHelper.Overlap( this.BeamWebThickness2, this.BeamWebThickness2 + this.ColumnWidth, 0d, this.ColumnDepth );
-                // An overlap equal to the full ColumnDepth means the full depth is covered, so the
+                this.InteractionRatio = CMathHelper.Overlap( this.BeamWebThickness2, this.BeamWebThickness2 + this.ColumnWidth, 0d, this.h_b );
+                // An overlap equal to the full beam depth h_b means the full depth is covered, so the
                 // section's own shear area is used. Otherwise the overlap length times
-                // ColumnWebThickness is used. The test is an exact floating-point equality.
-                if ( this.InteractionRatio == this.ColumnDepth )
+                // t_w_b is used. The test is an exact floating-point equality.
+                if ( this.InteractionRatio == this.h_b )
                     this.UtilisationRatio = ( (CSteelSection)this.BeamSection ).A_v;
                 else
-                    this.UtilisationRatio = this.InteractionRatio * this.ColumnWebThickness;
+                    this.UtilisationRatio = this.InteractionRatio * this.t_w_b;
                 // This is a shear resistance from area × strength / (√3 × factor). A zero
                 // BoltRowSpacing gives infinity.
-                this.AllowableLoad = this.UtilisationRatio * this.BeamFlangeThickness / ( Math.Sqrt( 3d ) * this.BoltRowSpacing );
+                this.AllowableLoad = this.UtilisationRatio * this.f_y_f_b / ( Math.Sqrt( 3d ) * this.BoltRowSpacing );
             }
 
             // The governing sagging shear value is the smallest of all the candidates. Terms that
@@ -306,7 +306,7 @@ namespace App.Joints
             // distance still available to the column end. Near the end, the smaller term caps the
             // spread.
             webCompression.SetData_General(
-                this.ColumnFlangeThickness / 2d + Math.Sqrt( 2d ) * this.BeamDepth2 + this.ColumnWebThickness2 + Math.Min( this.ColumnFlangeThickness / 2d + Math.Sqrt( 2d ) * this.BeamDepth2 + this.ColumnWebThickness2, this.BeamWebThickness2 + this.ColumnWidth - ( this.ColumnDepth - this.ColumnFlangeThickness / 2d ) )
+                this.t_f_b / 2d + Math.Sqrt( 2d ) * this.BeamDepth2 + this.ColumnWebThickness2 + Math.Min( this.t_f_b / 2d + Math.Sqrt( 2d ) * this.BeamDepth2 + this.ColumnWebThickness2, this.BeamWebThickness2 + this.ColumnWidth - ( this.h_b - this.t_f_b / 2d ) )
                 , this.Beta( aLc ), false, false, false );
             webCompression.SetData_Beam_IH( this.BeamSection );
             webCompression.SetData_Column_IH( this.ColumnSection, false, double.NaN, this.IsEncased, this.f_ck_c, this.E_cm_c );
@@ -332,7 +332,7 @@ namespace App.Joints
             slabReinforcement.SetData_Beam( this.BeamSection );
             // Both slab distances are measured to the same reference, reduced by ShearStudSpacing.
             // The first is taken from mid-depth and the second from the flange centre.
-            slabReinforcement.SetData_Slab( this.SlabSection, double.NaN, this.ColumnDepth / 2d + this.SlabSection.h - this.ShearStudSpacing, this.ColumnDepth - this.ColumnFlangeThickness / 2d + this.SlabSection.h - this.ShearStudSpacing );
+            slabReinforcement.SetData_Slab( this.SlabSection, double.NaN, this.h_b / 2d + this.SlabSection.h - this.ShearStudSpacing, this.h_b - this.t_f_b / 2d + this.SlabSection.h - this.ShearStudSpacing );
             slabReinforcement.SetData_SafetyFactors( this.SlabConcreteStrength, this.SteelYieldStrength );
             slabReinforcement.Calculate();
             this.ShearDistances.Add( aLc, slabReinforcement.F_SRT_Rd );
@@ -353,7 +353,7 @@ namespace App.Joints
             // This m value exists only when the matching row exists, and is NaN otherwise. For the
             // outside row, −rowAbove is positive.
             double mStiffAbove = this.HasStiffeners2 ? -rowAbove - 0.8 * Math.Sqrt( 2d ) * this.ShearCapacity : double.NaN;
-            double mStiffInner = this.HasEndPlate ? rowInner1 - this.ColumnFlangeThickness - 0.8 * Math.Sqrt( 2d ) * this.ShearCapacity : double.NaN;
+            double mStiffInner = this.HasEndPlate ? rowInner1 - this.t_f_b - 0.8 * Math.Sqrt( 2d ) * this.ShearCapacity : double.NaN;
 
             if ( this.HasStiffeners2 )
             {
@@ -503,7 +503,7 @@ namespace App.Joints
 
             // This is the beam-side distance from the bolt to the weld toe, reduced by 0.8·√2
             // times the weld size.
-            double mBeam = ( this.ShearForce - this.ColumnWebThickness ) / 2d - 0.8 * Math.Sqrt( 2d ) * this.BeamFlangeWidth2;
+            double mBeam = ( this.ShearForce - this.t_w_b ) / 2d - 0.8 * Math.Sqrt( 2d ) * this.BeamFlangeWidth2;
             double eBeam = ( this.ColumnDepth2 - this.ShearForce ) / 2d;
             // These terms for the outside row are set only when that row exists. For the outside
             // row, the T-stub resistance uses mxBeam and exBeam in place of the inner values.
@@ -512,7 +512,7 @@ namespace App.Joints
             double wBeam = this.HasStiffeners2 ? this.ShearForce : double.NaN;
             // This is computed unconditionally. If rowInner1 is NaN the result is NaN, but it is
             // only used inside HasEndPlate and HasPanelZone.
-            double mStiffBeam = rowInner1 - this.ColumnFlangeThickness - 0.8 * Math.Sqrt( 2d ) * this.BeamDepth2;
+            double mStiffBeam = rowInner1 - this.t_f_b - 0.8 * Math.Sqrt( 2d ) * this.BeamDepth2;
 
             if ( this.HasStiffeners2 )
             {
@@ -533,7 +533,7 @@ namespace App.Joints
                 this.ShearForceBottom = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp, lEffNc, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.TensionDemands );
                 this.BoltForceBottom = EN1993_1_8.k_5( lEff, this.ColumnWebThickness2, mBeam );
                 // This is a plain yield resistance of length × thickness × strength / factor.
-                this.PanelForceTop = lEff * this.ColumnWebThickness * this.BeamFlangeThickness / this.BoltRowSpacing;
+                this.PanelForceTop = lEff * this.t_w_b * this.f_y_f_b / this.BoltRowSpacing;
             }
 
             if ( this.HasWeld )
@@ -544,7 +544,7 @@ namespace App.Joints
                 double lEff = EN1993_1_8.Get_L_eff_OtherRow( mBeam, eBeam, double.NaN, out lEffCp, out lEffNc, this.WeldDemands );
                 this.MomentTop = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp, lEffNc, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.WeldDemands );
                 this.PlateForceTop = EN1993_1_8.k_5( lEff, this.ColumnWebThickness2, mBeam );
-                this.PanelForceBottom = lEff * this.ColumnWebThickness * this.BeamFlangeThickness / this.BoltRowSpacing;
+                this.PanelForceBottom = lEff * this.t_w_b * this.f_y_f_b / this.BoltRowSpacing;
             }
 
             if ( this.HasPanelZone )
@@ -559,7 +559,7 @@ namespace App.Joints
                 double lEff1 = EN1993_1_8.Get_L_eff_GroupStiff( mBeam, eBeam, mStiffBeam, h, out lEffCp1, out lEffNc1, this.BoltDemands );
                 double lEff2 = EN1993_1_8.Get_L_eff_GroupEnd( mBeam, eBeam, double.NaN, h, out lEffCp2, out lEffNc2, this.PlateDemands );
                 this.MomentBottom = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.BoltRowSpacing, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.BoltDemands );
-                this.FlangeForceTop = ( lEff1 + lEff2 ) * this.ColumnWebThickness * this.BeamFlangeThickness / this.BoltRowSpacing;
+                this.FlangeForceTop = ( lEff1 + lEff2 ) * this.t_w_b * this.f_y_f_b / this.BoltRowSpacing;
             }
 
             #endregion
@@ -604,7 +604,7 @@ namespace App.Joints
             this.WebShearPanelsC.Add( aLc, webShearFinal );
             // The final-state panel gets the lever arm and a second value capped at the
             // flange-centre-to-haunch distance, whichever is smaller.
-            webShearFinal.SetData_General( this.Beta( aLc ), this.EndPlateUsageByRow [ aLc ], Math.Min( this.EndPlateUsageByRow [ aLc ], this.ColumnDepth - this.ColumnFlangeThickness / 2d + this.SlabHaunchHeight ), this.N_j_c2_Ed( aLc ), false, true, false, true );
+            webShearFinal.SetData_General( this.Beta( aLc ), this.EndPlateUsageByRow [ aLc ], Math.Min( this.EndPlateUsageByRow [ aLc ], this.h_b - this.t_f_b / 2d + this.SlabHaunchHeight ), this.N_j_c2_Ed( aLc ), false, true, false, true );
             webShearFinal.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, this.IsEncased, this.f_ck_c, this.E_cm_c, 2.1e+11 );
             webShearFinal.SetData_Stiffener( this.IsWebCheckFailed, this.IsFlangeCheckFailed, this.IsPlateCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, base.ClearanceDifference, this.MomentCapacity );
             webShearFinal.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
@@ -742,28 +742,28 @@ namespace App.Joints
             // The hogging rows are counted from the opposite edge, so the last sagging row becomes
             // the first hogging row. For example, with a depth of 0.40, positions 0.05 + 0.01 and
             // 2 pitches of 0.09: 0.40 − 0.24 = 0.16.
-            double rowBottomFirst = this.ColumnDepth - ( this.BeamWebThickness2 + this.PlateThickness2 + this.BendingMoment * ( this.StiffenerCount - 1 ) );
+            double rowBottomFirst = this.h_b - ( this.BeamWebThickness2 + this.PlateThickness2 + this.BendingMoment * ( this.StiffenerCount - 1 ) );
             double rowBottomSecond = this.StiffenerCount > 1 ? rowBottomFirst + this.BendingMoment : double.NaN;
             double rowBelow = rowBottomFirst < 0d ? rowBottomFirst : double.NaN;
             double rowBottomInner1 = rowBottomFirst >= 0d ? rowBottomFirst : !double.IsNaN( rowBelow ) ? rowBottomSecond : double.NaN;
             double rowBottomInner2 = double.IsNaN( rowBelow ) ? rowBottomSecond : double.NaN;
 
             this.HasSlab = !double.IsNaN( rowBelow );
-            this.HasCompression = !double.IsNaN( rowBottomInner1 ) && rowBottomInner1 <= this.ColumnDepth / 2d;
-            this.HasTension = !double.IsNaN( rowBottomInner2 ) && rowBottomInner2 <= this.ColumnDepth / 2d;
+            this.HasCompression = !double.IsNaN( rowBottomInner1 ) && rowBottomInner1 <= this.h_b / 2d;
+            this.HasTension = !double.IsNaN( rowBottomInner2 ) && rowBottomInner2 <= this.h_b / 2d;
             // The hogging group check needs both rows and IsWebCheckFailed to be false. This
             // mirrors the sagging use of IsFlangeCheckFailed.
             this.HasShear = this.HasSlab && this.HasCompression && !this.IsWebCheckFailed;
             this.HasBearing = this.HasCompression && this.HasTension;
 
-            this.WeldRatioValue = this.HasSlab ? this.ColumnDepth - this.ColumnFlangeThickness / 2d - rowBelow : 0d;
-            this.FlangeRatioValue = this.HasCompression ? this.ColumnDepth - this.ColumnFlangeThickness / 2d - rowBottomInner1 : 0d;
-            this.TensionRatioValue = this.HasTension ? this.ColumnDepth - this.ColumnFlangeThickness / 2d - rowBottomInner2 : 0d;
+            this.WeldRatioValue = this.HasSlab ? this.h_b - this.t_f_b / 2d - rowBelow : 0d;
+            this.FlangeRatioValue = this.HasCompression ? this.h_b - this.t_f_b / 2d - rowBottomInner1 : 0d;
+            this.TensionRatioValue = this.HasTension ? this.h_b - this.t_f_b / 2d - rowBottomInner2 : 0d;
             // These hogging lever arms run to the slab mid-depth above the haunch, not to the
             // column flange centre.
-            this.StiffenerRatioValue = this.HasSlab ? this.ColumnDepth + this.SlabHaunchHeight + this.SlabDepth / 2d - rowBelow : 0d;
-            this.SlabRatioValue = this.HasCompression ? this.ColumnDepth + this.SlabHaunchHeight + this.SlabDepth / 2d - rowBottomInner1 : 0d;
-            this.PlateDistanceValue = this.HasTension ? this.ColumnDepth + this.SlabHaunchHeight + this.SlabDepth / 2d - rowBottomInner2 : 0d;
+            this.StiffenerRatioValue = this.HasSlab ? this.h_b + this.SlabHaunchHeight + this.SlabDepth / 2d - rowBelow : 0d;
+            this.SlabRatioValue = this.HasCompression ? this.h_b + this.SlabHaunchHeight + this.SlabDepth / 2d - rowBottomInner1 : 0d;
+            this.PlateDistanceValue = this.HasTension ? this.h_b + this.SlabHaunchHeight + this.SlabDepth / 2d - rowBottomInner2 : 0d;
 
             if ( this.HasConstructionStateCompression )
             {
@@ -852,7 +852,7 @@ namespace App.Joints
             double spanBelow = 0d;
             double spanBottomInner = 0d;
             double mStiffBelow = this.HasSlab ? -rowBelow - 0.8 * Math.Sqrt( 2d ) * this.ShearCapacity : double.NaN;
-            double mStiffBottomInner = this.HasCompression ? rowBottomInner1 - this.ColumnFlangeThickness - 0.8 * Math.Sqrt( 2d ) * this.ShearCapacity : double.NaN;
+            double mStiffBottomInner = this.HasCompression ? rowBottomInner1 - this.t_f_b - 0.8 * Math.Sqrt( 2d ) * this.ShearCapacity : double.NaN;
 
             if ( this.HasSlab )
             {
@@ -993,7 +993,7 @@ namespace App.Joints
             double wBeamBottom = this.HasSlab ? this.ShearForce : double.NaN;
             // This is computed unconditionally and is NaN when the first inner row is absent. It
             // is only used in the HasCompression and HasBearing blocks.
-            double mStiffBeamBottom = rowBottomInner1 - this.ColumnFlangeThickness - 0.8 * Math.Sqrt( 2d ) * this.BeamDepth2;
+            double mStiffBeamBottom = rowBottomInner1 - this.t_f_b - 0.8 * Math.Sqrt( 2d ) * this.BeamDepth2;
 
             if ( this.HasSlab )
             {
@@ -1013,7 +1013,7 @@ namespace App.Joints
                 double lEff = EN1993_1_8.Get_L_eff_StiffRow( mBeam, eBeam, mStiffBeamBottom, double.NaN, out lEffCp, out lEffNc, this.PanelDemands );
                 this.AxialBottom = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp, lEffNc, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.PanelDemands );
                 this.StiffenerForceTop = EN1993_1_8.k_5( lEff, this.ColumnWebThickness2, mBeam );
-                this.FlangeForceBottom = lEff * this.ColumnWebThickness * this.BeamFlangeThickness / this.BoltRowSpacing;
+                this.FlangeForceBottom = lEff * this.t_w_b * this.f_y_f_b / this.BoltRowSpacing;
             }
 
             if ( this.HasTension )
@@ -1024,7 +1024,7 @@ namespace App.Joints
                 double lEff = EN1993_1_8.Get_L_eff_OtherRow( mBeam, eBeam, double.NaN, out lEffCp, out lEffNc, this.FlangeDemands );
                 this.WeldForceTop = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp, lEffNc, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.FlangeDemands );
                 this.StiffenerForceBottom = EN1993_1_8.k_5( lEff, this.ColumnWebThickness2, mBeam );
-                this.WebForceTop = lEff * this.ColumnWebThickness * this.BeamFlangeThickness / this.BoltRowSpacing;
+                this.WebForceTop = lEff * this.t_w_b * this.f_y_f_b / this.BoltRowSpacing;
             }
 
             if ( this.HasBearing )
@@ -1038,7 +1038,7 @@ namespace App.Joints
                 double lEff1 = EN1993_1_8.Get_L_eff_GroupStiff( mBeam, eBeam, mStiffBeamBottom, h, out lEffCp1, out lEffNc1, this.WebDemands );
                 double lEff2 = EN1993_1_8.Get_L_eff_GroupEnd( mBeam, eBeam, double.NaN, h, out lEffCp2, out lEffNc2, this.EndPlateDemands );
                 this.WeldForceBottom = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.BoltRowSpacing, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.WebDemands );
-                this.WebForceBottom = ( lEff1 + lEff2 ) * this.ColumnWebThickness * this.BeamFlangeThickness / this.BoltRowSpacing;
+                this.WebForceBottom = ( lEff1 + lEff2 ) * this.t_w_b * this.f_y_f_b / this.BoltRowSpacing;
             }
 
             #endregion
@@ -1088,7 +1088,7 @@ namespace App.Joints
             // Here the effective width is capped by the distance to the column end on the other
             // side.
             webCompressionBottom.SetData_General(
-                this.ColumnFlangeThickness / 2d + Math.Sqrt( 2d ) * this.BeamDepth2 + this.ColumnWebThickness2 + Math.Min( this.ColumnFlangeThickness / 2d + Math.Sqrt( 2d ) * this.BeamDepth2 + this.ColumnWebThickness2, -this.BeamWebThickness2 + this.ColumnFlangeThickness / 2d )
+                this.t_f_b / 2d + Math.Sqrt( 2d ) * this.BeamDepth2 + this.ColumnWebThickness2 + Math.Min( this.t_f_b / 2d + Math.Sqrt( 2d ) * this.BeamDepth2 + this.ColumnWebThickness2, -this.BeamWebThickness2 + this.t_f_b / 2d )
                 , this.Beta( aLc ), false, false, false );
             webCompressionBottom.SetData_Beam_IH( this.BeamSection );
             webCompressionBottom.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, this.ColExt - Math.Sqrt( 2d ) * this.BeamDepth2, this.IsEncased, this.f_ck_c, this.E_cm_c );
@@ -1221,7 +1221,7 @@ namespace App.Joints
             slabReinforcementFinal.SetData_Beam( this.BeamSection );
             // The final slab instance gets the block depth, so its k_13_c reflects the compression
             // zone.
-            slabReinforcementFinal.SetData_Slab( this.SlabSection, this.StiffenerDistancesByRow [ aLc ], this.ColumnDepth / 2d + this.SlabSection.h - this.ShearStudSpacing, this.ColumnDepth - this.ColumnFlangeThickness / 2d + this.SlabSection.h - this.ShearStudSpacing );
+            slabReinforcementFinal.SetData_Slab( this.SlabSection, this.StiffenerDistancesByRow [ aLc ], this.h_b / 2d + this.SlabSection.h - this.ShearStudSpacing, this.h_b - this.t_f_b / 2d + this.SlabSection.h - this.ShearStudSpacing );
             slabReinforcementFinal.SetData_SafetyFactors( this.SlabConcreteStrength, this.SteelYieldStrength );
             slabReinforcementFinal.Calculate();
             this.WeldDistances.Add( aLc, slabReinforcementFinal.k_13_c );
@@ -1249,8 +1249,8 @@ namespace App.Joints
             #region WELDS
 
             // Each of the two minima takes the weaker of the two values on its side of the weld.
-            this.TensionLimit = Math.Min( this.BeamFlangeThickness, this.f_y_f_c );
-            this.WeldCapacity = Math.Min( this.BeamWebThickness, this.f_u_f_c );
+            this.TensionLimit = Math.Min( this.f_y_f_b, this.f_y_f_c );
+            this.WeldCapacity = Math.Min( this.f_u_f_b, this.f_u_f_c );
             // The weld is designed for the largest moment among the states and directions that
             // have any load. Directions without load contribute 0.
             this.BoltRatios.Add( aLc, CMathHelper.MaxValue( new double[]
@@ -1258,12 +1258,12 @@ namespace App.Joints
                 this.AnyConstructionLoadPositive ? this.ShearCapacityByRow [ aLc ] : 0d, this.AnySeismicLoadPositive ? this.PlateUsageByRow [ aLc ] : 0d
                 , this.AnyConstructionLoadNegative ? this.WeldCheckByRow [ aLc ] : 0d, this.AnySeismicLoadNegative ? this.PlateDistancesByRow [ aLc ] : 0d
             } ) );
-            this.BoltShearCapacity = EN1993_1_8.a_FullStrength_DoubleFillet_Directional( this.TensionRatio, this.TensionLimit, this.WeldCapacity, this.BoltRowSpacing, this.HaunchDepth, this.ColumnFlangeThickness );
+            this.BoltShearCapacity = EN1993_1_8.a_FullStrength_DoubleFillet_Directional( this.TensionRatio, this.TensionLimit, this.WeldCapacity, this.BoltRowSpacing, this.HaunchDepth, this.t_f_b );
             // The required size is the smaller of the full-strength size and the size scaled from
             // the governing moment over the weld group lever arm. A zero denominator gives an
             // infinite scaled size, and then the full-strength size governs.
-            this.ShearRatios.Add( aLc, Math.Min( this.BoltShearCapacity, this.BoltRatios [ aLc ] / ( this.WeldCapacity / Math.Sqrt( 2d ) / ( this.TensionRatio * this.HaunchDepth ) * ( 2d * this.PlateHeight - this.ColumnWebThickness - 2d * this.BoltEdgeDistance ) * ( this.ColumnDepth - this.ColumnFlangeThickness ) ) ) );
-            this.BoltTensionCapacity = EN1993_1_8.a_FullStrength_DoubleFillet_Directional( this.TensionRatio, this.TensionLimit, this.WeldCapacity, this.BoltRowSpacing, this.HaunchDepth, this.ColumnWebThickness );
+            this.ShearRatios.Add( aLc, Math.Min( this.BoltShearCapacity, this.BoltRatios [ aLc ] / ( this.WeldCapacity / Math.Sqrt( 2d ) / ( this.TensionRatio * this.HaunchDepth ) * ( 2d * this.b_b - this.t_w_b - 2d * this.r_b ) * ( this.h_b - this.t_f_b ) ) ) );
+            this.BoltTensionCapacity = EN1993_1_8.a_FullStrength_DoubleFillet_Directional( this.TensionRatio, this.TensionLimit, this.WeldCapacity, this.BoltRowSpacing, this.HaunchDepth, this.t_w_b );
 
             if ( this.HasAnyLoadCase )
             {

@@ -161,8 +161,8 @@ namespace App.Joints {
               // own.
               aOutput.AddHeading(tr(8942));
               aOutput.AddText(TensionDemands.GetResult("", ResourceLoader.arr(15134)).ToLongString(CLng.EDest.OutputDoc));
-              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15407), ColumnWebThickness, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(15434), ""));
-              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4920), BeamFlangeThickness, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(15483), ""));
+              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15407), t_w_b, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(15434), ""));
+              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4920), f_y_f_b, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(15483), ""));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15534), BoltRowSpacing, CUnts.GetUnit(EUnit.Dimensionless), ResourceLoader.arr(15581), ""));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15199), PanelForceTop, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(5705), ResourceLoader.arr(15614))).SetBold(true);
               aOutput.DecHeadingLevel();
@@ -190,8 +190,8 @@ namespace App.Joints {
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15380), PlateForceTop, CUnts.GetUnit(EUnit.StiffnessCoefficient), ResourceLoader.arr(15284), ResourceLoader.arr(15341))).SetBold(true);
               aOutput.AddHeading(tr(8942));
               aOutput.AddText(WeldDemands.GetResult("", ResourceLoader.arr(15134)).ToLongString(CLng.EDest.OutputDoc));
-              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15407), ColumnWebThickness, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(15434), ""));
-              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4920), BeamFlangeThickness, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(15483), ""));
+              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15407), t_w_b, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(15434), ""));
+              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4920), f_y_f_b, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(15483), ""));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15534), BoltRowSpacing, CUnts.GetUnit(EUnit.Dimensionless), ResourceLoader.arr(15581), ""));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15199), PanelForceBottom, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(5705), ResourceLoader.arr(15614))).SetBold(true);
               aOutput.DecHeadingLevel();
@@ -270,8 +270,8 @@ namespace App.Joints {
               aOutput.AddHeading(tr(11848));
               aOutput.AddText(PlateDemands.GetResult("", ResourceLoader.arr(15134)).ToLongString(CLng.EDest.OutputDoc));
               aOutput.AddHeading(tr(11906));
-              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15407), ColumnWebThickness, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(15434), ""));
-              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4920), BeamFlangeThickness, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(15483), ""));
+              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15407), t_w_b, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(15434), ""));
+              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4920), f_y_f_b, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(15483), ""));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15534), BoltRowSpacing, CUnts.GetUnit(EUnit.Dimensionless), ResourceLoader.arr(15581), ""));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15199), FlangeForceTop, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(5705), ResourceLoader.arr(15614))).SetBold(true);
               // The two closes match the level opened for the sub-block at 213 and the level
@@ -463,8 +463,8 @@ namespace App.Joints {
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15380), StiffenerForceTop, CUnts.GetUnit(EUnit.StiffnessCoefficient), ResourceLoader.arr(15284), ResourceLoader.arr(15341))).SetBold(true);
               aOutput.AddHeading(tr(8942));
               aOutput.AddText(PanelDemands.GetResult("", ResourceLoader.arr(15134)).ToLongString(CLng.EDest.OutputDoc));
-              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15407), ColumnWebThickness, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(15434), ""));
-              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4920), BeamFlangeThickness, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(15483), ""));
+              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15407), t_w_b, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(15434), ""));
+              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4920), f_y_f_b, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(15483), ""));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15534), BoltRowSpacing, CUnts.GetUnit(EUnit.Dimensionless), ResourceLoader.arr(15581), ""));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15199), FlangeForceBottom, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(5705), ResourceLoader.arr(15614))).SetBold(true);
               aOutput.DecHeadingLevel();
@@ -488,8 +488,8 @@ namespace App.Joints {
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15380), StiffenerForceBottom, CUnts.GetUnit(EUnit.StiffnessCoefficient), ResourceLoader.arr(15284), ResourceLoader.arr(15341))).SetBold(true);
               aOutput.AddHeading(tr(8942));
               aOutput.AddText(FlangeDemands.GetResult("", ResourceLoader.arr(15134)).ToLongString(CLng.EDest.OutputDoc));
-              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15407), ColumnWebThickness, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(15434), ""));
-              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4920), BeamFlangeThickness, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(15483), ""));
+              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15407), t_w_b, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(15434), ""));
+              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4920), f_y_f_b, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(15483), ""));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15534), BoltRowSpacing, CUnts.GetUnit(EUnit.Dimensionless), ResourceLoader.arr(15581), ""));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15199), WebForceTop, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(5705), ResourceLoader.arr(15614))).SetBold(true);
               aOutput.DecHeadingLevel();
@@ -652,7 +652,7 @@ namespace App.Joints {
           }
           if (ShearCheck != null) {
             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(16989), ColumnWidth, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(6084), ""));
-            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17016), BoltSpacing, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(6374), ""));
+            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17016), d_b, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(6374), ""));
             // The result line is green when the check passed and red otherwise. A spacing of 4
             // after it separates it from the next check.
             aOutput.AddText(ShearCheck.ToLongString(CLng.EDest.OutputDoc)).SetColor(ShearCheck.Passed ? System.Drawing.Color.Green : System.Drawing.Color.Red).SetDistanceAfter(4);
@@ -682,10 +682,10 @@ namespace App.Joints {
           }
           if (TensionCheck != null) {
             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17498), BeamFlangeWidth2, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(3006), ""));
-            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17501), ColumnWebThickness, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(6464), ""));
+            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17501), t_w_b, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(6464), ""));
             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17532), TensionRatio, CUnts.GetUnit(EUnit.Dimensionless), ResourceLoader.arr(6566), ""));
-            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17577), BeamFlangeThickness, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(6648), ""));
-            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17610), BeamWebThickness, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(6760), ""));
+            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17577), f_y_f_b, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(6648), ""));
+            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17610), f_u_f_b, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(6760), ""));
             aOutput.AddText(TensionCheck.ToLongString(CLng.EDest.OutputDoc)).SetColor(TensionCheck.Passed ? System.Drawing.Color.Green : System.Drawing.Color.Red).SetDistanceAfter(4);
           }
 

@@ -230,7 +230,7 @@ namespace App.Joints
             // z is the lever arm used for both M_Rd and S_j_ini. It runs from mid-thickness of the
             // column flange up through the slab and haunch, less the shear stud spacing. Example:
             // 0.3 - 0.5 * 0.02 + 0.12 + 0.05 - 0.1 = 0.36.
-            z = ColumnDepth - 0.5 * ColumnFlangeThickness + SlabDepth + SlabHaunchHeight - ShearStudSpacing;
+            z = h_b - 0.5 * t_f_b + SlabDepth + SlabHaunchHeight - ShearStudSpacing;
 
             // The compression area is the right length times the left compression length less the
             // left plate length. Scaling by Lnb_Plate / BoltRowSpacing gives the area resistance.
@@ -240,10 +240,10 @@ namespace App.Joints
             // The shear length is the left compression length less the plate length, plate radius,
             // flange thickness and edge distance. A negative result gives a negative shear
             // resistance, and that becomes the minimum.
-            L_Shear = Lnb_CompBot_atLeft - Lnb_Plate_atLeft - r_Plate_0 - ColumnFlangeThickness - BoltEdgeDistance;
+            L_Shear = Lnb_CompBot_atLeft - Lnb_Plate_atLeft - r_Plate_0 - t_f_b - r_b;
             // The factor Math.Sqrt(3) turns the resistance into a shear resistance, following the
             // von Mises criterion.
-            F_Shear_Rd = L_Shear * ColumnWebThickness * BeamDepth / (Math.Sqrt(3) * BoltRowSpacing);
+            F_Shear_Rd = L_Shear * t_w_b * f_y_w_b / (Math.Sqrt(3) * BoltRowSpacing);
             // The column component resistance is the lowest of the area, bearing and shear values.
             // The results section and the summary table both read this dictionary, so every load
             // case must add exactly one entry here.
@@ -261,7 +261,7 @@ namespace App.Joints
             // The first lever argument is measured from half the column depth and the second from
             // the inner face of the column flange. Both add the slab thickness and subtract the
             // shear stud spacing, as in z.
-            lSlabCpnt.SetData_Slab(SlabSection, double.NaN, ColumnDepth / 2 + SlabSection.h - ShearStudSpacing, ColumnDepth - ColumnFlangeThickness / 2 + SlabSection.h - ShearStudSpacing);
+            lSlabCpnt.SetData_Slab(SlabSection, double.NaN, h_b / 2 + SlabSection.h - ShearStudSpacing, h_b - t_f_b / 2 + SlabSection.h - ShearStudSpacing);
             lSlabCpnt.SetData_SafetyFactors(SlabConcreteStrength, SteelYieldStrength);
             lSlabCpnt.Calculate();
             F_Slab.Add(aLc, lSlabCpnt.F_SRT_Rd);
@@ -288,34 +288,34 @@ namespace App.Joints
             // label.
             S_j.Add(aLc, S_j_ini[aLc] / lEta);
 
-            r_Column_0 = Math.Min(f_y_w_c, BeamDepth);
-            r_Column_1 = Math.Min(f_u_w_c, PlateWidth);
-            r_ContPlate_0 = Math.Min(BeamDepth, Lnb_Plate);
-            r_ContPlate_1 = Math.Min(PlateWidth, Lmin);
-            r_Beam_0 = Math.Min(BeamFlangeThickness, Lnb_Plate);
-            r_Beam_1 = Math.Min(BeamWebThickness, Lmin);
+            r_Column_0 = Math.Min(f_y_w_c, f_y_w_b);
+            r_Column_1 = Math.Min(f_u_w_c, f_u_w_b);
+            r_ContPlate_0 = Math.Min(f_y_w_b, Lnb_Plate);
+            r_ContPlate_1 = Math.Min(f_u_w_b, Lmin);
+            r_Beam_0 = Math.Min(f_y_f_b, Lnb_Plate);
+            r_Beam_1 = Math.Min(f_u_f_b, Lmin);
 
             // The column weld takes the beam steel grade only when the column limit came from
-            // PlateWidth rather than f_u_w_c. The Plate and Beam correlation factors
+            // f_u_w_b rather than f_u_w_c. The Plate and Beam correlation factors
             // below use the same comparison-based selection.
             ESteelgradeFromEC3 lSteelgrade = (r_Column_1 != f_u_w_c) ? BeamSection.Steelgrade : ColumnSection.Steelgrade;
             beta_w_Column = EN1993_1_8.beta_w(lSteelgrade, fNA);
-            beta_w_Plate = EN1993_1_8.beta_w(r_ContPlate_1 == PlateWidth ? BeamSection.Steelgrade : plateColumnFlangeContFillet.Steelgrade, fNA);
-            beta_w_Beam = EN1993_1_8.beta_w(r_Beam_1 == BeamWebThickness ? BeamSection.Steelgrade : plateColumnFlangeContFillet.Steelgrade, fNA);
+            beta_w_Plate = EN1993_1_8.beta_w(r_ContPlate_1 == f_u_w_b ? BeamSection.Steelgrade : plateColumnFlangeContFillet.Steelgrade, fNA);
+            beta_w_Beam = EN1993_1_8.beta_w(r_Beam_1 == f_u_f_b ? BeamSection.Steelgrade : plateColumnFlangeContFillet.Steelgrade, fNA);
 
             // MaxValue gets a single value here, so M_Design always equals M_Rd for this load
             // case.
             M_Design.Add(aLc, CMathHelper.MaxValue(M_Rd[aLc]));
 
-            a_w_attFD_flange = EN1993_1_8.a_FullStrength_DoubleFillet_Directional(beta_w_Beam, r_Beam_0, r_Beam_1, BoltRowSpacing, HaunchDepth, ColumnFlangeThickness);
+            a_w_attFD_flange = EN1993_1_8.a_FullStrength_DoubleFillet_Directional(beta_w_Beam, r_Beam_0, r_Beam_1, BoltRowSpacing, HaunchDepth, t_f_b);
             // The effective plate height is capped at the full-strength flange weld size. It is
             // also capped at the height that the design moment requires over the given weld length
             // and lever. If r_Beam_1 is zero, the divisor is zero and this second term becomes
             // infinity, so the weld size governs.
             heff_plate.Add(aLc, Math.Min(a_w_attFD_flange,
-                M_Design[aLc] / (r_Beam_1 / Math.Sqrt(2) / (beta_w_Beam * HaunchDepth) * (2 * PlateHeight - ColumnWebThickness - 2 * BoltEdgeDistance) * (ColumnDepth - ColumnFlangeThickness))));
-            a_w_attFD_web = EN1993_1_8.a_FullStrength_DoubleFillet_Directional(beta_w_Column, r_Column_0, r_Column_1, BoltRowSpacing, HaunchDepth, ColumnWebThickness);
-            a_w_attFD_contPlate = EN1993_1_8.a_FullStrength_DoubleFillet_Directional(beta_w_Plate, r_ContPlate_0, r_ContPlate_1, BoltRowSpacing, HaunchDepth, ColumnWebThickness);
+                M_Design[aLc] / (r_Beam_1 / Math.Sqrt(2) / (beta_w_Beam * HaunchDepth) * (2 * b_b - t_w_b - 2 * r_b) * (h_b - t_f_b))));
+            a_w_attFD_web = EN1993_1_8.a_FullStrength_DoubleFillet_Directional(beta_w_Column, r_Column_0, r_Column_1, BoltRowSpacing, HaunchDepth, t_w_b);
+            a_w_attFD_contPlate = EN1993_1_8.a_FullStrength_DoubleFillet_Directional(beta_w_Plate, r_ContPlate_0, r_ContPlate_1, BoltRowSpacing, HaunchDepth, t_w_b);
 
 
             #region Code for the MINUMUM reqs
@@ -325,7 +325,7 @@ namespace App.Joints
             {
                 // The lower limit is the square root of the thickness in mm, less 0.5 mm,
                 // converted back to metres. Example: for a 16 mm flange, sqrt(16) - 0.5 = 3.5 mm.
-                double lt_limit1 = (Math.Sqrt(ColumnFlangeThickness * 1000) - 0.5) / 1000;
+                double lt_limit1 = (Math.Sqrt(t_f_b * 1000) - 0.5) / 1000;
                 if (heff_plate[aLc] < lt_limit1)
                 {
                     fMessages.AddMsg(new CDataMsg(EMsgType.Info, EDataMsgOrigin.Components, null, null,
@@ -335,7 +335,7 @@ namespace App.Joints
                     // report below use the minimum and not the calculated size.
                     heff_plate[aLc] = lt_limit1;
                 }
-                double lt_limit2 = (Math.Sqrt(ColumnWebThickness * 1000) - 0.5) / 1000;
+                double lt_limit2 = (Math.Sqrt(t_w_b * 1000) - 0.5) / 1000;
                 if (a_w_attFD_web < lt_limit2)
                 {
                     fMessages.AddMsg(new CDataMsg(EMsgType.Info, EDataMsgOrigin.Components, null, null,

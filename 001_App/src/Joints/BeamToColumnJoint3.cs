@@ -490,11 +490,11 @@ namespace App.Joints {
             // 0.3, flange 0.02, slab 0.12, haunch 0.05, stud term 0.03 gives 0.29 + 0.14 = 0.43.
             // Moment resistance and initial stiffness both use this value; the stiffness depends
             // on its square.
-            this.slabLeverArm = ((this.ColumnDepth - (0.5 * this.ColumnFlangeThickness)) 
+            this.slabLeverArm = ((this.h_b - (0.5 * this.t_f_b)) 
                         + (this.SlabDepth + (this.SlabHaunchHeight - this.ShearStudSpacing)));
             // The haunch lever arm is passed only to the column web shear component. The moment
             // and stiffness below use slabLeverArm.
-            this.haunchLeverArm = ((this.ColumnDepth - (0.5 * this.ColumnFlangeThickness)) 
+            this.haunchLeverArm = ((this.h_b - (0.5 * this.t_f_b)) 
                         + this.SlabHaunchHeight);
             RALDATIA.Eurocode.Components.CSlabReinforcement_Cpnt slabComponent;
             double[] shearResistances;
@@ -518,7 +518,7 @@ namespace App.Joints {
                 // The load spread length for the web in compression is flange thickness plus
                 // contact plate thickness, capped at the contact plate width. Example: 20 + 15 =
                 // 35 against a width of 30 gives 30.
-                webCompression.SetData_General(Math.Min((this.ColumnFlangeThickness + this.contactPlateThickness), this.contactPlateWidth), this.Beta(aLc), true, false, false);
+                webCompression.SetData_General(Math.Min((this.t_f_b + this.contactPlateThickness), this.contactPlateWidth), this.Beta(aLc), true, false, false);
                 webCompression.SetData_Beam_IH(this.BeamSection);
                 webCompression.SetData_Column_IH(this.ColumnSection, false, System.Double.NaN, this.IsEncased, this.f_ck_c, this.E_cm_c);
                 webCompression.SetData_Stiffener(this.IsWebCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, this.MomentCapacity, System.Double.NaN, System.Double.NaN);
@@ -540,8 +540,8 @@ namespace App.Joints {
             slabComponent.SetData_Beam(this.BeamSection);
             // The slab gets two lever arms: one from the column mid-depth and one from the middle
             // of the column flange, each raised by slab height less the stud spacing term.
-            slabComponent.SetData_Slab(this.SlabSection, System.Double.NaN, ((this.ColumnDepth / 2) 
-                                + (this.SlabSection.h - this.ShearStudSpacing)), ((this.ColumnDepth - (this.ColumnFlangeThickness / 2)) 
+            slabComponent.SetData_Slab(this.SlabSection, System.Double.NaN, ((this.h_b / 2) 
+                                + (this.SlabSection.h - this.ShearStudSpacing)), ((this.h_b - (this.t_f_b / 2)) 
                                 + (this.SlabSection.h - this.ShearStudSpacing)));
             slabComponent.SetData_SafetyFactors(this.SlabConcreteStrength, this.SteelYieldStrength);
             slabComponent.Calculate();
@@ -649,7 +649,7 @@ namespace App.Joints {
                         || ((this.JointConfig == RALDATIA.Eurocode.Components.EJointConfig2.BoltedWithLaps) 
                         && (this.IsUnstiffened == true)))) {
                 this.checkedPlateHeight = this.innerPlateSection.h;
-                this.plateHeightCheck = new RALDATIA.Library.Calculation.CCheckRes(ResourceLoader.arr(13973), "", ResourceLoader.arr(54769), (this.checkedPlateHeight <= this.BoltSpacing), CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(54834)), "", ResourceLoader.arr(14047));
+                this.plateHeightCheck = new RALDATIA.Library.Calculation.CCheckRes(ResourceLoader.arr(13973), "", ResourceLoader.arr(54769), (this.checkedPlateHeight <= this.d_b), CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(54834)), "", ResourceLoader.arr(14047));
                 if ((this.plateHeightCheck.Passed == false)) {
                     this.fMessages.AddMsg(new CDataMsg(EMsgType.Warning, EDataMsgOrigin.Peripheral, null, null, CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(54879))));
                 }
@@ -831,9 +831,9 @@ namespace App.Joints {
             // Bearing in the beam web uses the notched end distance only when notches exist.
             // Otherwise NaN is passed, which the bearing function treats as having no end
             // distance.
-            this.beamWebBearingX = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.ColumnWebThickness, this.PlateWidth, this.innerBolts.BoltClass, this.innerBoltDiameter, this.innerHoleDiameter, ((this.Notches != null) ? this.beamEndDistance : (System.Double.NaN)), this.innerPitch, this.beamEdgeDistance, this.innerGauge, this.HaunchDepth, this.beamWebBearingResultsX);
+            this.beamWebBearingX = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.t_w_b, this.f_u_w_b, this.innerBolts.BoltClass, this.innerBoltDiameter, this.innerHoleDiameter, ((this.Notches != null) ? this.beamEndDistance : (System.Double.NaN)), this.innerPitch, this.beamEdgeDistance, this.innerGauge, this.HaunchDepth, this.beamWebBearingResultsX);
             this.beamWebBearingResultsY = new RALDATIA.Library.Calculation.CCalcRess(this.fLog, this.fMessages);
-            this.beamWebBearingY = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.ColumnWebThickness, this.PlateWidth, this.innerBolts.BoltClass, this.innerBoltDiameter, this.innerHoleDiameter, this.beamEdgeDistance, this.innerGauge, ((this.Notches != null) ? this.beamEndDistance : (System.Double.NaN)), this.innerPitch, this.HaunchDepth, this.beamWebBearingResultsY);
+            this.beamWebBearingY = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.t_w_b, this.f_u_w_b, this.innerBolts.BoltClass, this.innerBoltDiameter, this.innerHoleDiameter, this.beamEdgeDistance, this.innerGauge, ((this.Notches != null) ? this.beamEndDistance : (System.Double.NaN)), this.innerPitch, this.HaunchDepth, this.beamWebBearingResultsY);
             this.beamWebFactorX = (-1d / this.innerBoltCount);
             this.beamWebFactorY = 0;
             if ((this.innerBoltColumns == 1)) {
@@ -921,37 +921,37 @@ namespace App.Joints {
             if ((this.Notches != null)) {
                 this.beamShearArea = this.BeamSection.Get_A_v_Notched(this.Notches);
             }
-            // Plastic web shear is A_v·fy/(√3·γ), with the yield value taken from BeamDepth.
-            this.beamWebShearResistance = ((this.beamShearArea * this.BeamDepth) 
+            // Plastic web shear is A_v·fy/(√3·γ), with the yield value taken from f_y_w_b.
+            this.beamWebShearResistance = ((this.beamShearArea * this.f_y_w_b) 
                         * (1 / (Math.Sqrt(3) * this.BoltRowSpacing)));
             // The net area removes one hole per row through the web thickness.
             this.beamNetShearArea = (this.beamShearArea - (this.innerBoltRows 
-                        * (this.innerHoleDiameter * this.ColumnWebThickness)));
-            this.beamWebNetShearResistance = (((this.beamNetShearArea * this.PlateWidth) 
+                        * (this.innerHoleDiameter * this.t_w_b)));
+            this.beamWebNetShearResistance = (((this.beamNetShearArea * this.f_u_w_b) 
                         * 1) / (Math.Sqrt(3) * this.HaunchDepth));
             if ((this.innerBoltColumns == 1)) {
-                this.beamWebTensionArea = (this.ColumnWebThickness 
+                this.beamWebTensionArea = (this.t_w_b 
                             * (this.beamEdgeDistance 
                             - (this.innerHoleDiameter / 2)));
             }
             else if ((this.innerBoltColumns == 2)) {
-                this.beamWebTensionArea = (this.ColumnWebThickness 
+                this.beamWebTensionArea = (this.t_w_b 
                             * (this.innerGauge 
                             + this.beamEdgeDistance 
                             - ((3 * this.innerHoleDiameter) / 2)));
             }
             // The shear path in the beam web runs from the notched end down to the last row. It
             // spans (rows − 1) pitches and loses (rows − 0.5) holes.
-            this.beamWebBlockShearArea = (this.ColumnWebThickness 
+            this.beamWebBlockShearArea = (this.t_w_b 
                         * ((this.beamEndDistance 
                         + ((this.innerBoltRows - 1) 
                         * this.innerPitch)) 
                         - ((this.innerBoltRows - 0.5) 
                         * this.innerHoleDiameter)));
-            this.beamWebBlockTearingResistance = (((0.5 * this.PlateWidth) 
+            this.beamWebBlockTearingResistance = (((0.5 * this.f_u_w_b) 
                         * (this.beamWebTensionArea / this.HaunchDepth)) 
                         + ((1 / Math.Sqrt(3)) 
-                        * (this.BeamDepth 
+                        * (this.f_y_w_b 
                         * (this.beamWebBlockShearArea * (1 / this.BoltRowSpacing)))));
             // Without notches this component never governs. With notches the notched section
             // component supplies V_Rd.
@@ -1121,7 +1121,7 @@ namespace App.Joints {
                         if ((this.plateHeightCheck != null)) {
                             aOutput.AddHeading(CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(49808)));
                             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(55301), this.innerPlateHeight, CUnts.GetUnit(EUnit.mmm), ResourceLoader.arr(55330), ""));
-                            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17016), this.BoltSpacing, CUnts.GetUnit(EUnit.mmm), ResourceLoader.arr(55377), ""));
+                            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17016), this.d_b, CUnts.GetUnit(EUnit.mmm), ResourceLoader.arr(55377), ""));
                             aOutput.AddText(this.plateHeightCheck.ToLongString(CLng.EDest.GUI)).SetColor(this.plateHeightCheck.Passed ? (Color.Green) : (Color.Red)).SetDistanceAfter(4);
                             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(49969), this.clearanceAngle, CUnts.GetUnit(EUnit.Deg), ResourceLoader.arr(55436), ""));
                             aOutput.AddText(CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(17351))).SetColor(Color.Orange).SetDistanceAfter(4);
@@ -1347,9 +1347,9 @@ namespace App.Joints {
                 aOutput.AddHeading(CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(57832)));
                 aOutput.AddText(CIntRes.ToOutputStr(ResourceLoader.arr(15145), this.innerBoltCount, ResourceLoader.arr(57441), ""));
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17400), this.innerBoltDiameter, CUnts.GetUnit(EUnit.mmm), ResourceLoader.arr(57554), ""));
-                aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53082), this.ColumnWebThickness, CUnts.GetUnit(EUnit.mmm), ResourceLoader.arr(57889), ""));
+                aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53082), this.t_w_b, CUnts.GetUnit(EUnit.mmm), ResourceLoader.arr(57889), ""));
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(30343), this.innerBoltUltimateStrength, CUnts.GetUnit(EUnit.MPa), ResourceLoader.arr(55698), ""));
-                aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53166), this.PlateWidth, CUnts.GetUnit(EUnit.MPa), ResourceLoader.arr(57946), ""));
+                aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53166), this.f_u_w_b, CUnts.GetUnit(EUnit.MPa), ResourceLoader.arr(57946), ""));
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(51695), this.beamWebFactorX, CUnts.GetUnit(EUnit.er), ResourceLoader.arr(57603), ""));
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(47265), this.beamWebFactorY, CUnts.GetUnit(EUnit.er), ResourceLoader.arr(57638), ""));
                 aOutput.AddText(CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(57671)) + ResourceLoader.arr(18042)).SetBold(true);
@@ -1409,27 +1409,27 @@ namespace App.Joints {
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(58728), this.innerPlateBucklingResistance, CUnts.GetUnit(EUnit.KN), ResourceLoader.arr(30372), "")).SetBold(true);
                 aOutput.AddHeading(CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(58763)));
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53418), this.beamShearArea, CUnts.GetUnit(EUnit.mmmp2), ResourceLoader.arr(58842), ""));
-                aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53480), this.BeamDepth, CUnts.GetUnit(EUnit.MPa), ResourceLoader.arr(58875), ""));
+                aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53480), this.f_y_w_b, CUnts.GetUnit(EUnit.MPa), ResourceLoader.arr(58875), ""));
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(58940), this.beamWebShearResistance, CUnts.GetUnit(EUnit.KN), ResourceLoader.arr(30372), ResourceLoader.arr(18854))).SetBold(true);
                 aOutput.AddHeading(CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(58975)));
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53647), this.beamNetShearArea, CUnts.GetUnit(EUnit.mmmp2), ResourceLoader.arr(59050), ""));
-                aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53166), this.PlateWidth, CUnts.GetUnit(EUnit.MPa), ResourceLoader.arr(57946), ""));
+                aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53166), this.f_u_w_b, CUnts.GetUnit(EUnit.MPa), ResourceLoader.arr(57946), ""));
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53418), this.beamShearArea, CUnts.GetUnit(EUnit.mmmp2), ResourceLoader.arr(58842), ""));
                 aOutput.AddText(CIntRes.ToOutputStr(ResourceLoader.arr(50171), this.innerBoltRows, ResourceLoader.arr(50256), ""));
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(30429), this.innerHoleDiameter, CUnts.GetUnit(EUnit.mmm), ResourceLoader.arr(55885), ""));
-                aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53082), this.ColumnWebThickness, CUnts.GetUnit(EUnit.mmm), ResourceLoader.arr(57889), ""));
+                aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53082), this.t_w_b, CUnts.GetUnit(EUnit.mmm), ResourceLoader.arr(57889), ""));
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(59091), this.beamWebNetShearResistance, CUnts.GetUnit(EUnit.KN), ResourceLoader.arr(30372), ResourceLoader.arr(58202))).SetBold(true);
                 aOutput.AddHeading(CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(59126)));
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53946), this.beamWebTensionArea, CUnts.GetUnit(EUnit.mmmp2), ResourceLoader.arr(57021), ResourceLoader.arr(18390)));
-                aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53082), this.ColumnWebThickness, CUnts.GetUnit(EUnit.mmm), ResourceLoader.arr(57889), ""));
+                aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53082), this.t_w_b, CUnts.GetUnit(EUnit.mmm), ResourceLoader.arr(57889), ""));
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53888), this.beamEdgeDistance, CUnts.GetUnit(EUnit.mmm), ResourceLoader.arr(58375), ""));
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(30429), this.innerHoleDiameter, CUnts.GetUnit(EUnit.mmm), ResourceLoader.arr(55885), ""));
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(54064), this.beamWebBlockShearArea, CUnts.GetUnit(EUnit.mmmp2), ResourceLoader.arr(57133), ResourceLoader.arr(18390)));
                 aOutput.AddText(CIntRes.ToOutputStr(ResourceLoader.arr(50171), this.innerBoltRows, ResourceLoader.arr(50256), ""));
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(50287), this.innerPitch, CUnts.GetUnit(EUnit.mmm), ResourceLoader.arr(59201), ""));
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(54006), this.beamEndDistance, CUnts.GetUnit(EUnit.mmm), ResourceLoader.arr(59232), ""));
-                aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53480), this.BeamDepth, CUnts.GetUnit(EUnit.MPa), ResourceLoader.arr(58875), ""));
-                aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53166), this.PlateWidth, CUnts.GetUnit(EUnit.MPa), ResourceLoader.arr(57946), ""));
+                aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53480), this.f_y_w_b, CUnts.GetUnit(EUnit.MPa), ResourceLoader.arr(58875), ""));
+                aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(53166), this.f_u_w_b, CUnts.GetUnit(EUnit.MPa), ResourceLoader.arr(57946), ""));
                 aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(59265), this.beamWebBlockTearingResistance, CUnts.GetUnit(EUnit.KN), ResourceLoader.arr(30372), ResourceLoader.arr(18571))).SetBold(true);
                 // notchedBeam exists only when notches were present during DoCalculate.
                 if ((this.Notches != null)) {

@@ -263,10 +263,10 @@ namespace App.Joints
 		override protected void DoCalculate(int aLc)
 		{
 			const double E = 2.1E+11;
-			leverArmTension = ColumnDepth - ColumnFlangeThickness;
+			leverArmTension = h_b - t_f_b;
 
-			leverArmSlab = ColumnDepth - ColumnFlangeThickness / 2 + SlabHaunchHeight + SlabDepth - ShearStudSpacing;
-			leverArmFlange = ColumnDepth - ColumnFlangeThickness / 2 + SlabHaunchHeight + SlabDepth / 2;
+			leverArmSlab = h_b - t_f_b / 2 + SlabHaunchHeight + SlabDepth - ShearStudSpacing;
+			leverArmFlange = h_b - t_f_b / 2 + SlabHaunchHeight + SlabDepth / 2;
 
 			// The lower weld correlation factor of the two steel grades is used, because the weld
 			// joins the beam to the column.
@@ -275,7 +275,7 @@ namespace App.Joints
 				RALDATIA.Eurocode.EN1993_1_8.beta_w(ColumnSection.Steelgrade, fNA));
 			// This value does not depend on the load case, so it is recomputed identically on
 			// every call.
-			shearResistance = WeldLength * BeamDepth / Math.Sqrt(3) / BoltRowSpacing;
+			shearResistance = A_v_b * f_y_w_b / Math.Sqrt(3) / BoltRowSpacing;
 			// The value is independent of the load case but is stored per case, so the results
 			// group can look it up by aLc.
 			shearResistanceByLc.Add(aLc, CMathHelper.MinValue(shearResistance));
@@ -288,7 +288,7 @@ namespace App.Joints
 			// The loaded width is the flange thickness plus 2·√2·a, which accounts for the fillet
 			// weld on both sides. For example, t_f = 0.02 and a = 0.005 give 0.02 + 0.0141 =
 			// 0.0341.
-			vCWC_con.SetData_General(ColumnFlangeThickness + 2 * Math.Sqrt(2) * flangeWeldThroat, Beta(aLc), false, false, false);
+			vCWC_con.SetData_General(t_f_b + 2 * Math.Sqrt(2) * flangeWeldThroat, Beta(aLc), false, false, false);
 			vCWC_con.SetData_Beam_IH(BeamSection);
 			vCWC_con.SetData_Column_IH(ColumnSection, false, double.NaN, IsEncased, f_ck_c, E_cm_c);
 			vCWC_con.SetData_Stiffener(IsWebCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, MomentCapacity, double.NaN, double.NaN);
@@ -308,7 +308,7 @@ namespace App.Joints
 
 			// Worked example: t_f = 0.02, a = 0.005 and r_c + t_f_c = 0.01 give
 			// L0 = 0.02 + 0.0141 + 0.025 = 0.0591.
-			double vCWT_con_L0 = ColumnFlangeThickness + 2 * Math.Sqrt(2) * flangeWeldThroat + 2.5 * (r_c + t_f_c);
+			double vCWT_con_L0 = t_f_b + 2 * Math.Sqrt(2) * flangeWeldThroat + 2.5 * (r_c + t_f_c);
 			// When IsTopOfColumn is true, the added length is capped by ColExt. Otherwise
 			// the full 2.5× term is used; with the values above this adds 0.025, giving L_eff =
 			// 0.0841.
@@ -340,7 +340,7 @@ namespace App.Joints
 			// With NaN as the compression-zone depth, this slab component is used for the tension
 			// side. Its b_eff_conn is reused later to size the compression zone, so it must be
 			// calculated before that step.
-			vSLC_fin.SetData_Slab(SlabSection, double.NaN, ColumnDepth / 2 + SlabSection.h - ShearStudSpacing, ColumnDepth - ColumnFlangeThickness / 2 + SlabSection.h - ShearStudSpacing);
+			vSLC_fin.SetData_Slab(SlabSection, double.NaN, h_b / 2 + SlabSection.h - ShearStudSpacing, h_b - t_f_b / 2 + SlabSection.h - ShearStudSpacing);
 			vSLC_fin.SetData_SafetyFactors(SlabConcreteStrength, SteelYieldStrength);
 			vSLC_fin.Calculate();
 			slabTensionByLc.Add(aLc, vSLC_fin.F_SRT_Rd);
@@ -365,7 +365,7 @@ namespace App.Joints
 				new RALDATIA.Eurocode.Components.CColumnWebInShear_Cpnt(ResourceLoader.arr(1766), "", fLog);
 			shearComponents.Add(aLc, vCWS_con);
 			// The second lever-arm argument is capped at the level of the top of the haunch.
-			vCWS_con.SetData_General(Beta(aLc), leverArmByLc[aLc], Math.Min(leverArmByLc[aLc], ColumnDepth - ColumnFlangeThickness / 2 + SlabHaunchHeight),
+			vCWS_con.SetData_General(Beta(aLc), leverArmByLc[aLc], Math.Min(leverArmByLc[aLc], h_b - t_f_b / 2 + SlabHaunchHeight),
 				N_j_c2_Ed(aLc), false, true, false, true);
 			vCWS_con.SetData_Column_IH(ColumnSection, IsTopOfColumn, IsEncased, f_ck_c, E_cm_c, E);
 			vCWS_con.SetData_Stiffener(IsWebCheckFailed, IsFlangeCheckFailed, IsPlateCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, ClearanceDifference, MomentCapacity);
@@ -418,7 +418,7 @@ namespace App.Joints
 			shearAtStiffenerEndComponents.Add(aLc, vCWS_fin);
 			// At the stiffener end, the shear component is given fixed geometric lever arms rather
 			// than the stiffness-weighted one.
-			vCWS_fin.SetData_General(Beta(aLc), ColumnDepth - ColumnFlangeThickness / 2 + SlabHaunchHeight + SlabDepth, ColumnDepth - ColumnFlangeThickness / 2 + SlabHaunchHeight,
+			vCWS_fin.SetData_General(Beta(aLc), h_b - t_f_b / 2 + SlabHaunchHeight + SlabDepth, h_b - t_f_b / 2 + SlabHaunchHeight,
 				N_j_c2_Ed(aLc), false, true, false, true);
 			vCWS_fin.SetData_Column_IH(ColumnSection, IsTopOfColumn, IsEncased, f_ck_c, E_cm_c, E);
 			vCWS_fin.SetData_Stiffener(IsWebCheckFailed, IsFlangeCheckFailed, IsPlateCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, ClearanceDifference, MomentCapacity);
@@ -437,7 +437,7 @@ namespace App.Joints
 
 			// The final-stage tension length uses five times the term instead of 2.5 times, and
 			// has no separate added length. With the same inputs it is 0.0341 + 0.05 = 0.0841.
-			double vCWT_fin_L0 = ColumnFlangeThickness + 2 * Math.Sqrt(2) * flangeWeldThroat + 5 * (r_c + t_f_c);
+			double vCWT_fin_L0 = t_f_b + 2 * Math.Sqrt(2) * flangeWeldThroat + 5 * (r_c + t_f_c);
 			vCWT_fin.SetData_General(vCWT_fin_L0, vCWT_fin_L0, Beta(aLc));
 			vCWT_fin.SetData_Column_IH(ColumnSection, IsEncased, f_ck_c);
 			vCWT_fin.SetData_Beam_IH(BeamSection);
@@ -457,7 +457,7 @@ namespace App.Joints
 			RALDATIA.Eurocode.Components.CColumnWebInCompression_Cpnt vCWC_fin =
 				new RALDATIA.Eurocode.Components.CColumnWebInCompression_Cpnt(ResourceLoader.arr(1793), "", fLog);
 			compressionAtStiffenerEndComponents.Add(aLc, vCWC_fin);
-			vCWC_fin.SetData_General(ColumnFlangeThickness + 2 * Math.Sqrt(2) * flangeWeldThroat, Beta(aLc), false, false, false);
+			vCWC_fin.SetData_General(t_f_b + 2 * Math.Sqrt(2) * flangeWeldThroat, Beta(aLc), false, false, false);
 			vCWC_fin.SetData_Beam_IH(BeamSection);
 			// The column is given ColExt reduced by √2·a to allow for the weld leg.
 			vCWC_fin.SetData_Column_IH(ColumnSection, IsTopOfColumn, ColExt - Math.Sqrt(2) * flangeWeldThroat, IsEncased, f_ck_c, E_cm_c);
@@ -521,7 +521,7 @@ namespace App.Joints
 			vSLC_fin_lc.SetData_General(Beta(aLc), IsStiffened, JointConfig, M_Ed(aLc), M_Ed_other(aLc), true);
 			vSLC_fin_lc.SetData_SupportingMember(ColumnSection);
 			vSLC_fin_lc.SetData_Beam(BeamSection);
-			vSLC_fin_lc.SetData_Slab(SlabSection, compressionZoneDepthByLc[aLc], ColumnDepth / 2 + SlabSection.h - ShearStudSpacing, ColumnDepth - ColumnFlangeThickness / 2 + SlabSection.h - ShearStudSpacing);
+			vSLC_fin_lc.SetData_Slab(SlabSection, compressionZoneDepthByLc[aLc], h_b / 2 + SlabSection.h - ShearStudSpacing, h_b - t_f_b / 2 + SlabSection.h - ShearStudSpacing);
 			vSLC_fin_lc.SetData_SafetyFactors(SlabConcreteStrength, SteelYieldStrength);
 			vSLC_fin_lc.Calculate();
 			slabK13cByLc.Add(aLc, vSLC_fin_lc.k_13_c);
@@ -534,18 +534,18 @@ namespace App.Joints
 				/ ((HasWebPanelShear(aLc) ? 1 / shearEndK1ByLc[aLc] : 0) + 1 / compressionZoneK2ByLc[aLc] + 1 / tensionEndK3ByLc[aLc] + 1 / slabK13cByLc[aLc]));
 			secantStiffnessEndByLc.Add(aLc, initialStiffnessEndByLc[aLc] / vk_2);
 
-			weldYieldStrength = Math.Min(BeamFlangeThickness, f_y_f_c);
-			weldUltimateStrength = Math.Min(BeamWebThickness, f_u_f_c);
+			weldYieldStrength = Math.Min(f_y_f_b, f_y_f_c);
+			weldUltimateStrength = Math.Min(f_u_f_b, f_u_f_c);
 			// The welds are designed for the largest of the four moments, taken across both stages
 			// and both ends.
 			designMomentByLc.Add(aLc, CMathHelper.MaxValue(momentConstrByLc[aLc], momentFinalByLc[aLc], momentEndConstrByLc[aLc], momentEndFinalByLc[aLc]));
-			fullStrengthFlangeThroat = RALDATIA.Eurocode.EN1993_1_8.a_FullStrength_DoubleFillet_Directional(weldCorrelationFactor, weldYieldStrength, weldUltimateStrength, BoltRowSpacing, HaunchDepth, ColumnFlangeThickness);
-			requiredWebThroat = RALDATIA.Eurocode.EN1993_1_8.a_FullStrength_DoubleFillet_Directional(weldCorrelationFactor, weldYieldStrength, weldUltimateStrength, BoltRowSpacing, HaunchDepth, ColumnWebThickness);
+			fullStrengthFlangeThroat = RALDATIA.Eurocode.EN1993_1_8.a_FullStrength_DoubleFillet_Directional(weldCorrelationFactor, weldYieldStrength, weldUltimateStrength, BoltRowSpacing, HaunchDepth, t_f_b);
+			requiredWebThroat = RALDATIA.Eurocode.EN1993_1_8.a_FullStrength_DoubleFillet_Directional(weldCorrelationFactor, weldYieldStrength, weldUltimateStrength, BoltRowSpacing, HaunchDepth, t_w_b);
 			// The required flange throat is the lesser of the full-strength throat and the throat
 			// needed to carry the design moment. The second term scales linearly with the moment,
 			// so a small moment gives a throat below full strength.
 			double vThroat = Math.Min(fullStrengthFlangeThroat, designMomentByLc[aLc]
-				/ (weldUltimateStrength / Math.Sqrt(2) / (weldCorrelationFactor * HaunchDepth) * (2 * PlateHeight - ColumnWebThickness - 2 * BoltEdgeDistance) * (ColumnDepth - ColumnFlangeThickness)));
+				/ (weldUltimateStrength / Math.Sqrt(2) / (weldCorrelationFactor * HaunchDepth) * (2 * b_b - t_w_b - 2 * r_b) * (h_b - t_f_b)));
 
 			//-------------- [6.2.6.8.3], [TW 102 Lasgeometrieen i.v.m. staalconstructies] -------------
 			#region Annex E913AnderhalveWeeEuroCode31.dgn
@@ -555,7 +555,7 @@ namespace App.Joints
 				// Verification that the throat thickness is not less than the minimum h_w,min [in mm]
 				// required for the flange thickness t_f for welds made with filler materials number 1 or 2 in 
 				// accordance with EN 1011-2.
-				double h_w_min = (Math.Sqrt(Math.Max(ColumnFlangeThickness, ConnectionFace == EConnFace.Flange ? t_f_c : t_w_c) * 1.0E3) - 0.5) / 1.0E3;
+				double h_w_min = (Math.Sqrt(Math.Max(t_f_b, ConnectionFace == EConnFace.Flange ? t_f_c : t_w_c) * 1.0E3) - 0.5) / 1.0E3;
 				// The computed throat is raised to the minimum, and an info message records both
 				// the computed value and the minimum. The check below then compares the provided
 				// throat against this raised value.
@@ -572,7 +572,7 @@ namespace App.Joints
 
 				// This is the same minimum formula, applied to the web thickness. It is applied to
 				// requiredWebThroat, which is a single field rather than a per-load-case value.
-				double h_w_max = (Math.Sqrt(Math.Max(ColumnWebThickness, ConnectionFace == EConnFace.Flange ? t_f_c : t_w_c) * 1.0E3) - 0.5) / 1.0E3;
+				double h_w_max = (Math.Sqrt(Math.Max(t_w_b, ConnectionFace == EConnFace.Flange ? t_f_c : t_w_c) * 1.0E3) - 0.5) / 1.0E3;
 				// The field is overwritten here. Because the next load case recomputes it at line
 				// 446 before this point, each case sees its own raised value.
 				if (requiredWebThroat < h_w_max)
@@ -1085,7 +1085,7 @@ namespace App.Joints
 				int vLevWet = aOutput.IncHeadingLevel();
 
 				IHeading vHeadngDes = aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Document, ResourceLoader.arr(5633)));
-				IText vTextShearForce = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(5678), WeldLength, CUnts.GetUnit(EUnit.force),
+				IText vTextShearForce = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(5678), A_v_b, CUnts.GetUnit(EUnit.force),
 				                                                               ResourceLoader.arr(1), ""));
 				IText vText = aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(2794), shearResistance, CUnts.GetUnit(EUnit.stress),
 				                                                     ResourceLoader.arr(5705), "")).SetBold(true);

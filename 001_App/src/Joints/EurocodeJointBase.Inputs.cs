@@ -13,8 +13,9 @@ namespace App.Joints
     /// cases and the per-load-case values the joints read (V_Ed ... Beta, HasWebPanelShear, the
     /// Get_ methods behind them and the results Get_M_j_Rd ... Get_S_j_ini_alt), and the stiffness
     /// classification handed in by SetStiffness (through Set_S_j_ini).
-    /// The base fields carry the values of the beam and column sections under the names they
-    /// are read with in the joints (for example ColumnDepth is the beam depth h_b in z).
+    /// The base fields carry the values of the beam and column sections under their symbols,
+    /// _b for the beam and _c for the column as in CCalc_FrameJoint (for example h_b is the
+    /// beam depth in z).
     /// </summary>
     abstract partial class EurocodeJointBase
     {
@@ -59,17 +60,17 @@ namespace App.Joints
             BeamSection = aBeam;
             BeamGraphic = aBitmap;
             Notches = aNotches;
-            ColumnDepth = aBeam.h;
-            ColumnFlangeThickness = aBeam.t_fo;
-            ColumnWebThickness = aBeam.t_w;
-            BoltEdgeDistance = aBeam.r;
-            BoltSpacing = aBeam.d;
-            PlateHeight = aBeam.b;
-            BeamFlangeThickness = aBeam.f_y_f;
-            BeamWebThickness = aBeam.f_u_f;
-            BeamDepth = aBeam.f_y_w;
-            PlateWidth = aBeam.f_u_w;
-            WeldLength = aBeam.A_v;
+            h_b = aBeam.h;
+            t_f_b = aBeam.t_fo;
+            t_w_b = aBeam.t_w;
+            r_b = aBeam.r;
+            d_b = aBeam.d;
+            b_b = aBeam.b;
+            f_y_f_b = aBeam.f_y_f;
+            f_u_f_b = aBeam.f_u_f;
+            f_y_w_b = aBeam.f_y_w;
+            f_u_w_b = aBeam.f_u_w;
+            A_v_b = aBeam.A_v;
             Set_DataSection(ResourceLoader.arr(38161));
         }
 

@@ -44,7 +44,7 @@ namespace App.Joints
         {
             get
             {
-                return this.ColumnDepth - this.ColumnFlangeThickness;
+                return this.h_b - this.t_f_b;
             }
         }
 
@@ -519,18 +519,18 @@ namespace App.Joints
         protected System.Drawing.Bitmap BeamGraphic;
         protected RALDATIA.Eurocode.EN1993_App.CNotches Notches;
         protected double BeamFlangeWidth;
-        protected double BeamFlangeThickness;
-        protected double BeamWebThickness;
-        protected double BeamDepth;
-        protected double PlateWidth;
-        protected double PlateHeight;
-        protected double ColumnDepth;
-        protected double ColumnFlangeThickness;
-        protected double ColumnWebThickness;
-        protected double BoltEdgeDistance;
-        protected double BoltSpacing;
+        protected double f_y_f_b;
+        protected double f_u_f_b;
+        protected double f_y_w_b;
+        protected double f_u_w_b;
+        protected double b_b;
+        protected double h_b;
+        protected double t_f_b;
+        protected double t_w_b;
+        protected double r_b;
+        protected double d_b;
         protected double WeldThroatSize;
-        protected double WeldLength;
+        protected double A_v_b;
         protected double PlateThickness;
         protected double ConcreteDepth;
         protected double SlabReinforcementArea;
