@@ -198,7 +198,7 @@ namespace App
         beamFlangeComponent.Calculate();
 
         contactPlateComponent = new CContactPlateInCompression_Cpnt(ResourceLoader.GetString(29874), "", fLog);
-        contactPlateComponent.SetData_SuppMember_IH(ColumnSection, IsEncased, IsWebCheckFailed, ForceCompression, JointConfig);
+        contactPlateComponent.SetData_SuppMember_IH(ColumnSection, IsEncased, IsBottomStiff, b_st, JointConfig);
         contactPlateComponent.SetData_Beam_IH(BeamSection);
         contactPlateComponent.SetData_ContactPlate(contactPlateWidth, contactPlateHeight, contactPlateThickness, contactPlateYieldStrength);
         contactPlateComponent.SetData_SafetyFactors(BoltRowSpacing);
@@ -343,7 +343,7 @@ namespace App
           webShearComponents.Add(aLc, webShear);
           webShear.SetData_General(GetBeta(aLc), leverArm, steelLeverArm, Get_N_j_c2_Ed(aLc), true, true, false, true);
           webShear.SetData_Column_IH(ColumnSection, IsTopOfColumn, IsEncased, f_ck_c, E_cm_c, ElasticModulus);
-          webShear.SetData_Stiffener(IsWebCheckFailed, IsFlangeCheckFailed, IsPlateCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, ClearanceDifference, MomentCapacity);
+          webShear.SetData_Stiffener(IsBottomStiff, IsTopStiff, IsDiagStiff, t_st, b_st, e_st, f_y_st, d_st, a_w_st);
           webShear.SetData_SafetyFactors(BoltRowSpacing, HaunchDepth, SlabConcreteStrength);
           webShear.Calculate();
           webShearResistance.Add(aLc, webShear.F_CWS_Rd_final);
@@ -356,8 +356,8 @@ namespace App
           webCompression.SetData_General(Math.Min(t_f_b + contactPlateThickness, contactPlateHeight), GetBeta(aLc), true, false, false);
           webCompression.SetData_Beam_IH(BeamSection);
           webCompression.SetData_Column_IH(ColumnSection, false, double.NaN, IsEncased, f_ck_c, E_cm_c);
-          webCompression.SetData_Stiffener(IsWebCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, MomentCapacity, double.NaN, double.NaN);
-          webCompression.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
+          webCompression.SetData_Stiffener(IsBottomStiff, t_st, b_st, e_st, f_y_st, a_w_st, double.NaN, double.NaN);
+          webCompression.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
           webCompression.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
           webCompression.SetLoading(Get_sigma_com_a_Ed(aLc), Get_sigma_com_c_Ed(aLc));
           webCompression.Calculate();

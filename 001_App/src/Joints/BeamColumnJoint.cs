@@ -280,7 +280,7 @@ namespace App.Joints
 			this.beamFlangeCompression.SetData_SafetyFactors(this.BoltRowSpacing);
 			
 			this.contactPlateCompression = new CContactPlateInCompression_Cpnt(ResourceLoader.arr(29874), "", this.fLog);
-			this.contactPlateCompression.SetData_SuppMember_IH(this.ColumnSection,this.IsEncased,this.IsWebCheckFailed,this.ForceCompression,this.JointConfig);
+			this.contactPlateCompression.SetData_SuppMember_IH(this.ColumnSection,this.IsEncased,this.IsBottomStiff,this.b_st,this.JointConfig);
 			this.contactPlateCompression.SetData_Beam_IH(this.BeamSection);
 			this.contactPlateCompression.SetData_ContactPlate(this.contactPlateHeight, this.contactPlateWidth, this.contactPlateThickness, this.contactPlateYieldStrength);
 			this.contactPlateCompression.SetData_SafetyFactors(this.BoltRowSpacing);
@@ -311,8 +311,8 @@ namespace App.Joints
 			
 				columnWebShearCpnt.SetData_General(Beta(aLc), leverArm, secondaryLeverArm, N_j_c2_Ed(aLc), true, true, false, true);
 				columnWebShearCpnt.SetData_Column_IH(ColumnSection, IsTopOfColumn, IsEncased, f_ck_c, E_cm_c, 2.1e+11);
-				columnWebShearCpnt.SetData_Stiffener(IsWebCheckFailed, IsFlangeCheckFailed, IsPlateCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, ClearanceDifference, MomentCapacity);
-				columnWebShearCpnt.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
+				columnWebShearCpnt.SetData_Stiffener(IsBottomStiff, IsTopStiff, IsDiagStiff, t_st, b_st, e_st, f_y_st, d_st, a_w_st);
+				columnWebShearCpnt.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
 				columnWebShearCpnt.SetData_SafetyFactors(BoltRowSpacing, HaunchDepth, SlabConcreteStrength);
 				columnWebShearCpnt.Calculate();
 			
@@ -327,8 +327,8 @@ namespace App.Joints
 				columnWebCompressionCpnt.SetData_General(Math.Min(t_f_b + contactPlateThickness, contactPlateWidth), Beta(aLc), true, false, false);
 				columnWebCompressionCpnt.SetData_Beam_IH(BeamSection);
 				columnWebCompressionCpnt.SetData_Column_IH(ColumnSection, false, double.NaN, IsEncased, f_ck_c, E_cm_c);
-				columnWebCompressionCpnt.SetData_Stiffener(IsWebCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, MomentCapacity, double.NaN, double.NaN);
-				columnWebCompressionCpnt.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
+				columnWebCompressionCpnt.SetData_Stiffener(IsBottomStiff, t_st, b_st, e_st, f_y_st, a_w_st, double.NaN, double.NaN);
+				columnWebCompressionCpnt.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
 				columnWebCompressionCpnt.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
 				columnWebCompressionCpnt.SetLoading(sigma_com_a_Ed(aLc), sigma_com_c_Ed(aLc));
 				columnWebCompressionCpnt.Calculate();

@@ -186,8 +186,8 @@ namespace App.Joints
 
             { // Contact
                 this.mContactPlate = new CContactPlateInCompression_Cpnt("Contact", "", this.fLog);
-                this.mContactPlate.SetData_SuppMember_IH(this.ColumnSection, this.IsEncased, this.IsWebCheckFailed,
-                                                         this.ForceCompression, this.JointConfig);
+                this.mContactPlate.SetData_SuppMember_IH(this.ColumnSection, this.IsEncased, this.IsBottomStiff,
+                                                         this.b_st, this.JointConfig);
                 this.mContactPlate.SetData_Beam_IH(this.BeamSection);
                 this.mContactPlate.SetData_ContactPlate(this.mPlateThickness, this.mPlateLength, this.mPlateWidth, this.mPlateEdge);
                 this.mContactPlate.SetData_SafetyFactors(this.BoltRowSpacing);
@@ -363,11 +363,11 @@ namespace App.Joints
                 vCWS.SetData_General(this.Beta(aLc), this.mLeverArm, this.mLeverArmSteel, this.N_j_c2_Ed(aLc), true, true, false, true);
                 vCWS.SetData_Column_IH(this.ColumnSection, this.IsTopOfColumn, this.IsEncased, this.f_ck_c,
                                        this.E_cm_c, vEs);
-                vCWS.SetData_Stiffener(this.IsWebCheckFailed, this.IsFlangeCheckFailed, this.IsPlateCheckFailed,
-                                       this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress,
-                                       this.ClearanceDifference, this.MomentCapacity);
-                vCWS.SetData_WebPlates(this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor,
-                                       this.TorsionFactor, this.WebPlateStyle);
+                vCWS.SetData_Stiffener(this.IsBottomStiff, this.IsTopStiff, this.IsDiagStiff,
+                                       this.t_st, this.b_st, this.e_st, this.f_y_st,
+                                       this.d_st, this.a_w_st);
+                vCWS.SetData_WebPlates(this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp,
+                                       this.a_w_wp, this.WebPlateStyle);
                 vCWS.SetData_SafetyFactors(this.BoltRowSpacing, this.HaunchDepth, this.SlabConcreteStrength);
                 vCWS.Calculate();
 
@@ -384,10 +384,10 @@ namespace App.Joints
                 vCWC.SetData_Beam_IH(this.BeamSection);
                 vCWC.SetData_Column_IH(this.ColumnSection, false, double.NaN, this.IsEncased, this.f_ck_c,
                                        this.E_cm_c);
-                vCWC.SetData_Stiffener(this.IsWebCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress,
-                                       this.ShearStress, this.MomentCapacity, double.NaN, double.NaN);
-                vCWC.SetData_WebPlates(this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor,
-                                       this.TorsionFactor, this.WebPlateStyle);
+                vCWC.SetData_Stiffener(this.IsBottomStiff, this.t_st, this.b_st, this.e_st,
+                                       this.f_y_st, this.a_w_st, double.NaN, double.NaN);
+                vCWC.SetData_WebPlates(this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp,
+                                       this.a_w_wp, this.WebPlateStyle);
                 vCWC.SetData_SafetyFactors(this.BoltRowSpacing, this.BoltColumnSpacing, this.SlabConcreteStrength, double.NaN);
                 vCWC.SetLoading(this.sigma_com_a_Ed(aLc), this.sigma_com_c_Ed(aLc));
                 vCWC.Calculate();

@@ -169,8 +169,8 @@ namespace App.Joints
             this.HasEndPlate = !double.IsNaN( rowInner1 ) && rowInner1 <= this.h_b / 2d;
             this.HasWeld = !double.IsNaN( rowInner2 ) && rowInner2 <= this.h_b / 2d;
             // The group of the row above and the first inner row is checked only when both rows
-            // exist and IsFlangeCheckFailed is false.
-            this.HasBolts = this.HasStiffeners2 && this.HasEndPlate && !this.IsFlangeCheckFailed;
+            // exist and IsTopStiff is false.
+            this.HasBolts = this.HasStiffeners2 && this.HasEndPlate && !this.IsTopStiff;
             this.HasPanelZone = this.HasEndPlate && this.HasWeld;
 
             // Each lever arm is measured from the centre of the compression flange (h_b −
@@ -310,8 +310,8 @@ namespace App.Joints
                 , this.Beta( aLc ), false, false, false );
             webCompression.SetData_Beam_IH( this.BeamSection );
             webCompression.SetData_Column_IH( this.ColumnSection, false, double.NaN, this.IsEncased, this.f_ck_c, this.E_cm_c );
-            webCompression.SetData_Stiffener( this.IsWebCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, this.MomentCapacity, double.NaN, double.NaN );
-            webCompression.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
+            webCompression.SetData_Stiffener( this.IsBottomStiff, this.t_st, this.b_st, this.e_st, this.f_y_st, this.a_w_st, double.NaN, double.NaN );
+            webCompression.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
             webCompression.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.SlabConcreteStrength, double.NaN );
             webCompression.SetLoading( this.sigma_com_a_Ed( aLc ), this.sigma_com_c_Ed( aLc ) );
             webCompression.Calculate();
@@ -352,18 +352,18 @@ namespace App.Joints
             double spanInner = this.IsTopOfColumn && !this.HasStiffeners2 ? this.ColExt + rowInner1 : 0d;
             // This m value exists only when the matching row exists, and is NaN otherwise. For the
             // outside row, −rowAbove is positive.
-            double mStiffAbove = this.HasStiffeners2 ? -rowAbove - 0.8 * Math.Sqrt( 2d ) * this.ShearCapacity : double.NaN;
-            double mStiffInner = this.HasEndPlate ? rowInner1 - this.t_f_b - 0.8 * Math.Sqrt( 2d ) * this.ShearCapacity : double.NaN;
+            double mStiffAbove = this.HasStiffeners2 ? -rowAbove - 0.8 * Math.Sqrt( 2d ) * this.a_f_st : double.NaN;
+            double mStiffInner = this.HasEndPlate ? rowInner1 - this.t_f_b - 0.8 * Math.Sqrt( 2d ) * this.a_f_st : double.NaN;
 
             if ( this.HasStiffeners2 )
             {
                 double lEffCp = double.NaN;
                 double lEffNc = double.NaN;
                 this.ShearCalcResults = new CCalcRess( this.fLog, this.fMessages );
-                // With IsFlangeCheckFailed set, the row is evaluated as a stiffened row using
+                // With IsTopStiff set, the row is evaluated as a stiffened row using
                 // mStiffAbove. Otherwise the plain-row formula is used. Both return the circular
                 // and non-circular lengths through out parameters.
-                double lEff = this.IsFlangeCheckFailed ? EN1993_1_8.Get_L_eff_StiffRow( mColumn, eColumn, mStiffAbove, spanAbove, out lEffCp, out lEffNc, this.ShearCalcResults ) : EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, spanAbove, out lEffCp, out lEffNc, this.ShearCalcResults );
+                double lEff = this.IsTopStiff ? EN1993_1_8.Get_L_eff_StiffRow( mColumn, eColumn, mStiffAbove, spanAbove, out lEffCp, out lEffNc, this.ShearCalcResults ) : EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, spanAbove, out lEffCp, out lEffNc, this.ShearCalcResults );
                 // The same e from the start of the method is used for every row. The 2 is the
                 // number of bolts in the T-stub, one row.
                 this.ShearUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.ShearCalcResults );
@@ -373,7 +373,7 @@ namespace App.Joints
                 webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
-                webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
+                webTension.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
                 webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
                 // The dictionary is created on first use because this row may be absent for
@@ -391,7 +391,7 @@ namespace App.Joints
                 double lEffCp = double.NaN;
                 double lEffNc = double.NaN;
                 this.CompressionCalcResults = new CCalcRess( this.fLog, this.fMessages );
-                double lEff = this.IsFlangeCheckFailed ? EN1993_1_8.Get_L_eff_StiffRow( mColumn, eColumn, mStiffInner, spanInner, out lEffCp, out lEffNc, this.CompressionCalcResults ) : EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, spanInner, out lEffCp, out lEffNc, this.CompressionCalcResults );
+                double lEff = this.IsTopStiff ? EN1993_1_8.Get_L_eff_StiffRow( mColumn, eColumn, mStiffInner, spanInner, out lEffCp, out lEffNc, this.CompressionCalcResults ) : EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, spanInner, out lEffCp, out lEffNc, this.CompressionCalcResults );
                 this.CompressionUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.CompressionCalcResults );
                 this.CompressionLimitRatio = EN1993_1_8.k_4( lEff, this.t_f_c, mColumn );
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14725 ), "", this.fLog );
@@ -399,7 +399,7 @@ namespace App.Joints
                 webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
-                webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
+                webTension.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
                 webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
                 if ( this.CompressionLoadsByRow == null )
@@ -426,7 +426,7 @@ namespace App.Joints
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
                 webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.SetData_Beam_IH( this.BeamSection );
-                webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
+                webTension.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
                 webTension.Calculate();
                 if ( this.TensionLoadsByRow == null )
                     this.TensionLoadsByRow = new Dictionary<int, double>();
@@ -454,7 +454,7 @@ namespace App.Joints
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14747 ), "", this.fLog );
                 this.WebTensionD.Add( aLc, webTension );
                 webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
-                webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
+                webTension.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
                 webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
@@ -472,9 +472,9 @@ namespace App.Joints
                 double lEffNc2 = double.NaN;
                 this.PlateCalcResults = new CCalcRess( this.fLog, this.fMessages );
                 double lEff1;
-                // When IsFlangeCheckFailed is set, the first row of the group uses the stiffened
+                // When IsTopStiff is set, the first row of the group uses the stiffened
                 // group formula.
-                if ( !this.IsFlangeCheckFailed )
+                if ( !this.IsTopStiff )
                     lEff1 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, this.IsTopOfColumn ? spanInner : double.NaN, h, out lEffCp1, out lEffNc1, this.PlateCalcResults );
                 else
                     lEff1 = EN1993_1_8.Get_L_eff_GroupStiff( mColumn, eColumn, mStiffInner, h, out lEffCp1, out lEffNc1, this.PlateCalcResults );
@@ -488,7 +488,7 @@ namespace App.Joints
                 this.WebTensionE.Add( aLc, webTension );
                 webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
-                webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
+                webTension.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
                 webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
@@ -594,8 +594,8 @@ namespace App.Joints
             // 2.1e+11 is passed as the same modulus that appears in the joint stiffness formulas
             // further down.
             webShear.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, false, this.f_ck_c, this.E_cm_c, 2.1e+11 );
-            webShear.SetData_Stiffener( this.IsWebCheckFailed, this.IsFlangeCheckFailed, this.IsPlateCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, base.ClearanceDifference, this.MomentCapacity );
-            webShear.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
+            webShear.SetData_Stiffener( this.IsBottomStiff, this.IsTopStiff, this.IsDiagStiff, this.t_st, this.b_st, this.e_st, this.f_y_st, base.d_st, this.a_w_st );
+            webShear.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
             webShear.SetData_SafetyFactors( this.BoltRowSpacing, this.HaunchDepth, this.SlabConcreteStrength );
             webShear.Calculate();
             this.TensionRatiosByRow.Add( aLc, webShear.F_CWS_Rd_constr );
@@ -606,8 +606,8 @@ namespace App.Joints
             // flange-centre-to-haunch distance, whichever is smaller.
             webShearFinal.SetData_General( this.Beta( aLc ), this.EndPlateUsageByRow [ aLc ], Math.Min( this.EndPlateUsageByRow [ aLc ], this.h_b - this.t_f_b / 2d + this.SlabHaunchHeight ), this.N_j_c2_Ed( aLc ), false, true, false, true );
             webShearFinal.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, this.IsEncased, this.f_ck_c, this.E_cm_c, 2.1e+11 );
-            webShearFinal.SetData_Stiffener( this.IsWebCheckFailed, this.IsFlangeCheckFailed, this.IsPlateCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, base.ClearanceDifference, this.MomentCapacity );
-            webShearFinal.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
+            webShearFinal.SetData_Stiffener( this.IsBottomStiff, this.IsTopStiff, this.IsDiagStiff, this.t_st, this.b_st, this.e_st, this.f_y_st, base.d_st, this.a_w_st );
+            webShearFinal.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
             webShearFinal.SetData_SafetyFactors( this.BoltRowSpacing, this.HaunchDepth, this.SlabConcreteStrength );
             webShearFinal.Calculate();
             this.WeldRatiosByRow.Add( aLc, webShearFinal.F_CWS_Rd_final );
@@ -751,9 +751,9 @@ namespace App.Joints
             this.HasSlab = !double.IsNaN( rowBelow );
             this.HasCompression = !double.IsNaN( rowBottomInner1 ) && rowBottomInner1 <= this.h_b / 2d;
             this.HasTension = !double.IsNaN( rowBottomInner2 ) && rowBottomInner2 <= this.h_b / 2d;
-            // The hogging group check needs both rows and IsWebCheckFailed to be false. This
-            // mirrors the sagging use of IsFlangeCheckFailed.
-            this.HasShear = this.HasSlab && this.HasCompression && !this.IsWebCheckFailed;
+            // The hogging group check needs both rows and IsBottomStiff to be false. This
+            // mirrors the sagging use of IsTopStiff.
+            this.HasShear = this.HasSlab && this.HasCompression && !this.IsBottomStiff;
             this.HasBearing = this.HasCompression && this.HasTension;
 
             this.WeldRatioValue = this.HasSlab ? this.h_b - this.t_f_b / 2d - rowBelow : 0d;
@@ -851,17 +851,17 @@ namespace App.Joints
             // here.
             double spanBelow = 0d;
             double spanBottomInner = 0d;
-            double mStiffBelow = this.HasSlab ? -rowBelow - 0.8 * Math.Sqrt( 2d ) * this.ShearCapacity : double.NaN;
-            double mStiffBottomInner = this.HasCompression ? rowBottomInner1 - this.t_f_b - 0.8 * Math.Sqrt( 2d ) * this.ShearCapacity : double.NaN;
+            double mStiffBelow = this.HasSlab ? -rowBelow - 0.8 * Math.Sqrt( 2d ) * this.a_f_st : double.NaN;
+            double mStiffBottomInner = this.HasCompression ? rowBottomInner1 - this.t_f_b - 0.8 * Math.Sqrt( 2d ) * this.a_f_st : double.NaN;
 
             if ( this.HasSlab )
             {
                 double lEffCp = double.NaN;
                 double lEffNc = double.NaN;
                 this.PanelCalcResults = new CCalcRess( this.fLog, this.fMessages );
-                // For the hogging rows, IsWebCheckFailed selects the stiffened formula.
-                // IsFlangeCheckFailed does that for the sagging rows.
-                double lEff = this.IsWebCheckFailed ? EN1993_1_8.Get_L_eff_StiffRow( mColumn, eColumn, mStiffBelow, spanBelow, out lEffCp, out lEffNc, this.PanelCalcResults ) : EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, spanBelow, out lEffCp, out lEffNc, this.PanelCalcResults );
+                // For the hogging rows, IsBottomStiff selects the stiffened formula.
+                // IsTopStiff does that for the sagging rows.
+                double lEff = this.IsBottomStiff ? EN1993_1_8.Get_L_eff_StiffRow( mColumn, eColumn, mStiffBelow, spanBelow, out lEffCp, out lEffNc, this.PanelCalcResults ) : EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, spanBelow, out lEffCp, out lEffNc, this.PanelCalcResults );
                 this.PlateUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.PanelCalcResults );
                 this.WeldLimitRatio = EN1993_1_8.k_4( lEff, this.t_f_c, mColumn );
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14795 ), "", this.fLog );
@@ -869,7 +869,7 @@ namespace App.Joints
                 webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
-                webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
+                webTension.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
                 webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
                 if ( this.PlateLoadsByRow == null )
@@ -885,7 +885,7 @@ namespace App.Joints
                 double lEffCp = double.NaN;
                 double lEffNc = double.NaN;
                 this.FlangeCalcResults = new CCalcRess( this.fLog, this.fMessages );
-                double lEff = this.IsWebCheckFailed ? EN1993_1_8.Get_L_eff_StiffRow( mColumn, eColumn, mStiffBottomInner, spanBottomInner, out lEffCp, out lEffNc, this.FlangeCalcResults ) : EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, spanBottomInner, out lEffCp, out lEffNc, this.FlangeCalcResults );
+                double lEff = this.IsBottomStiff ? EN1993_1_8.Get_L_eff_StiffRow( mColumn, eColumn, mStiffBottomInner, spanBottomInner, out lEffCp, out lEffNc, this.FlangeCalcResults ) : EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, spanBottomInner, out lEffCp, out lEffNc, this.FlangeCalcResults );
                 this.StiffenerUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.FlangeCalcResults );
                 this.BoltLimitRatio = EN1993_1_8.k_4( lEff, this.t_f_c, mColumn );
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14806 ), "", this.fLog );
@@ -893,7 +893,7 @@ namespace App.Joints
                 webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
-                webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
+                webTension.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
                 webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
                 if ( this.StiffenerLoadsByRow == null )
@@ -917,7 +917,7 @@ namespace App.Joints
                 webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
-                webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
+                webTension.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
                 webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
                 if ( this.PanelLoadsByRow == null )
@@ -945,7 +945,7 @@ namespace App.Joints
                 webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
-                webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
+                webTension.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
                 webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
                 if ( this.FlangeLoadsByRow == null )
@@ -962,7 +962,7 @@ namespace App.Joints
                 this.BearingCalcResults = new CCalcRess( this.fLog, this.fMessages );
                 this.ShearDemands = new CCalcRess( this.fLog, this.fMessages );
                 double lEff1;
-                if ( !this.IsWebCheckFailed )
+                if ( !this.IsBottomStiff )
                     lEff1 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, this.IsTopOfColumn ? spanBottomInner : double.NaN, h, out lEffCp1, out lEffNc1, this.BearingCalcResults );
                 else
                     lEff1 = EN1993_1_8.Get_L_eff_GroupStiff( mColumn, eColumn, mStiffBottomInner, h, out lEffCp1, out lEffNc1, this.BearingCalcResults );
@@ -974,7 +974,7 @@ namespace App.Joints
                 webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
-                webTension.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
+                webTension.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
                 webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
                 if ( this.WebLoadsByRow == null )
@@ -1064,8 +1064,8 @@ namespace App.Joints
             this.WebShearPanelsB.Add( aLc, webShearBottom );
             webShearBottom.SetData_General( this.Beta( aLc ), double.NaN, this.EndPlateDistancesByRow [ aLc ], this.N_j_c2_Ed( aLc ), false, true, false, true );
             webShearBottom.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, false, this.f_ck_c, this.E_cm_c, 2.1e+11 );
-            webShearBottom.SetData_Stiffener( this.IsWebCheckFailed, this.IsFlangeCheckFailed, this.IsPlateCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, base.ClearanceDifference, this.MomentCapacity );
-            webShearBottom.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
+            webShearBottom.SetData_Stiffener( this.IsBottomStiff, this.IsTopStiff, this.IsDiagStiff, this.t_st, this.b_st, this.e_st, this.f_y_st, base.d_st, this.a_w_st );
+            webShearBottom.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
             webShearBottom.SetData_SafetyFactors( this.BoltRowSpacing, this.HaunchDepth, this.SlabConcreteStrength );
             webShearBottom.Calculate();
             this.BoltTensionRatios.Add( aLc, webShearBottom.F_CWS_Rd_constr );
@@ -1076,8 +1076,8 @@ namespace App.Joints
             // each direction.
             webShearBottomFinal.SetData_General( this.Beta( aLc ), this.SlabDistancesByRow [ aLc ] + this.SlabDepth / 2d, this.SlabDistancesByRow [ aLc ] - this.SlabDepth / 2d, this.N_j_c2_Ed( aLc ), false, true, false, true );
             webShearBottomFinal.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, this.IsEncased, this.f_ck_c, this.E_cm_c, 2.1e+11 );
-            webShearBottomFinal.SetData_Stiffener( this.IsWebCheckFailed, this.IsFlangeCheckFailed, this.IsPlateCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, base.ClearanceDifference, this.MomentCapacity );
-            webShearBottomFinal.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
+            webShearBottomFinal.SetData_Stiffener( this.IsBottomStiff, this.IsTopStiff, this.IsDiagStiff, this.t_st, this.b_st, this.e_st, this.f_y_st, base.d_st, this.a_w_st );
+            webShearBottomFinal.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
             webShearBottomFinal.SetData_SafetyFactors( this.BoltRowSpacing, this.HaunchDepth, this.SlabConcreteStrength );
             webShearBottomFinal.Calculate();
             this.PlateRatios.Add( aLc, webShearBottomFinal.F_CWS_Rd_final );
@@ -1092,8 +1092,8 @@ namespace App.Joints
                 , this.Beta( aLc ), false, false, false );
             webCompressionBottom.SetData_Beam_IH( this.BeamSection );
             webCompressionBottom.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, this.ColExt - Math.Sqrt( 2d ) * this.BeamDepth2, this.IsEncased, this.f_ck_c, this.E_cm_c );
-            webCompressionBottom.SetData_Stiffener( this.IsFlangeCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, this.MomentCapacity, double.NaN, double.NaN );
-            webCompressionBottom.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
+            webCompressionBottom.SetData_Stiffener( this.IsTopStiff, this.t_st, this.b_st, this.e_st, this.f_y_st, this.a_w_st, double.NaN, double.NaN );
+            webCompressionBottom.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
             webCompressionBottom.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.SlabConcreteStrength, double.NaN );
             webCompressionBottom.SetLoading( this.sigma_com_a_Ed( aLc ), this.sigma_com_c_Ed( aLc ) );
             webCompressionBottom.Calculate();
@@ -1106,8 +1106,8 @@ namespace App.Joints
             webCompressionSlab.SetData_General( this.SlabDepth, this.Beta( aLc ), false, false, false );
             webCompressionSlab.SetData_Beam_IH( this.BeamSection );
             webCompressionSlab.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, this.ColExt - Math.Sqrt( 2d ) * this.BeamDepth2, this.IsEncased, this.f_ck_c, this.E_cm_c );
-            webCompressionSlab.SetData_Stiffener( false, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, this.MomentCapacity, double.NaN, double.NaN );
-            webCompressionSlab.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
+            webCompressionSlab.SetData_Stiffener( false, this.t_st, this.b_st, this.e_st, this.f_y_st, this.a_w_st, double.NaN, double.NaN );
+            webCompressionSlab.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
             webCompressionSlab.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.SlabConcreteStrength, double.NaN );
             webCompressionSlab.SetLoading( this.sigma_com_a_Ed( aLc ), this.sigma_com_c_Ed( aLc ) );
             webCompressionSlab.Calculate();
@@ -1206,8 +1206,8 @@ namespace App.Joints
             webCompressionFinal.SetData_General( this.StiffenerDistancesByRow [ aLc ], this.Beta( aLc ), false, false, false );
             webCompressionFinal.SetData_Beam_IH( this.BeamSection );
             webCompressionFinal.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, this.ColExt - Math.Sqrt( 2d ) * this.BeamDepth2, this.IsEncased, this.f_ck_c, this.E_cm_c );
-            webCompressionFinal.SetData_Stiffener( false, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, this.MomentCapacity, double.NaN, double.NaN );
-            webCompressionFinal.SetData_WebPlates( this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle );
+            webCompressionFinal.SetData_Stiffener( false, this.t_st, this.b_st, this.e_st, this.f_y_st, this.a_w_st, double.NaN, double.NaN );
+            webCompressionFinal.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
             webCompressionFinal.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.SlabConcreteStrength, double.NaN );
             webCompressionFinal.SetLoading( this.sigma_com_a_Ed( aLc ), this.sigma_com_c_Ed( aLc ) );
             webCompressionFinal.Calculate();

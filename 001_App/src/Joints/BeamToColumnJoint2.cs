@@ -203,7 +203,7 @@ namespace App.Joints
                 beamCpnt.Calculate();
 
                 contPlateCpnt = new CContactPlateInCompression_Cpnt(ResourceLoader.arr(29874), "", fLog);
-                contPlateCpnt.SetData_SuppMember_IH(ColumnSection, IsEncased, IsWebCheckFailed, ForceCompression, JointConfig);
+                contPlateCpnt.SetData_SuppMember_IH(ColumnSection, IsEncased, IsBottomStiff, b_st, JointConfig);
                 contPlateCpnt.SetData_Beam_IH(BeamSection);
                 contPlateCpnt.SetData_ContactPlate(contPlate_a, contPlate_egBelow, contPlate_k8, contPlate_r3);
                 contPlateCpnt.SetData_SafetyFactors(BoltRowSpacing);

@@ -468,7 +468,7 @@ namespace App.Joints {
                 this.beamFlangeCompression.SetData_SafetyFactors(this.BoltRowSpacing);
                 this.beamFlangeCompression.Calculate();
                 this.contactPlate = new RALDATIA.Eurocode.Components.CContactPlateInCompression_Cpnt(ResourceLoader.arr(29874), "", this.fLog);
-                this.contactPlate.SetData_SuppMember_IH(this.ColumnSection, this.IsEncased, this.IsWebCheckFailed, this.ForceCompression, this.JointConfig);
+                this.contactPlate.SetData_SuppMember_IH(this.ColumnSection, this.IsEncased, this.IsBottomStiff, this.b_st, this.JointConfig);
                 this.contactPlate.SetData_Beam_IH(this.BeamSection);
                 this.contactPlate.SetData_ContactPlate(this.contactPlateHeight, this.contactPlateWidth, this.contactPlateThickness, this.contactPlateStrength);
                 this.contactPlate.SetData_SafetyFactors(this.BoltRowSpacing);
@@ -507,8 +507,8 @@ namespace App.Joints {
                 this.columnWebShear.Add(aLc, webShear);
                 webShear.SetData_General(this.Beta(aLc), this.slabLeverArm, this.haunchLeverArm, this.N_j_c2_Ed(aLc), true, true, false, true);
                 webShear.SetData_Column_IH(this.ColumnSection, this.IsTopOfColumn, this.IsEncased, this.f_ck_c, this.E_cm_c, 210000000000);
-                webShear.SetData_Stiffener(this.IsWebCheckFailed, this.IsFlangeCheckFailed, this.IsPlateCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, this.ClearanceDifference, this.MomentCapacity);
-                webShear.SetData_WebPlates(this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle);
+                webShear.SetData_Stiffener(this.IsBottomStiff, this.IsTopStiff, this.IsDiagStiff, this.t_st, this.b_st, this.e_st, this.f_y_st, this.d_st, this.a_w_st);
+                webShear.SetData_WebPlates(this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle);
                 webShear.SetData_SafetyFactors(this.BoltRowSpacing, this.HaunchDepth, this.SlabConcreteStrength);
                 webShear.Calculate();
                 this.columnWebShearResistance.Add(aLc, webShear.F_CWS_Rd_final);
@@ -521,8 +521,8 @@ namespace App.Joints {
                 webCompression.SetData_General(Math.Min((this.t_f_b + this.contactPlateThickness), this.contactPlateWidth), this.Beta(aLc), true, false, false);
                 webCompression.SetData_Beam_IH(this.BeamSection);
                 webCompression.SetData_Column_IH(this.ColumnSection, false, System.Double.NaN, this.IsEncased, this.f_ck_c, this.E_cm_c);
-                webCompression.SetData_Stiffener(this.IsWebCheckFailed, this.ForceTension, this.ForceCompression, this.NormalStress, this.ShearStress, this.MomentCapacity, System.Double.NaN, System.Double.NaN);
-                webCompression.SetData_WebPlates(this.IsBoltCheckFailed, this.IsWeldCheckFailed, this.ColumnLoadFactor, this.TorsionFactor, this.WebPlateStyle);
+                webCompression.SetData_Stiffener(this.IsBottomStiff, this.t_st, this.b_st, this.e_st, this.f_y_st, this.a_w_st, System.Double.NaN, System.Double.NaN);
+                webCompression.SetData_WebPlates(this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle);
                 webCompression.SetData_SafetyFactors(this.BoltRowSpacing, this.BoltColumnSpacing, this.SlabConcreteStrength, System.Double.NaN);
                 webCompression.SetLoading(this.sigma_com_a_Ed(aLc), this.sigma_com_c_Ed(aLc));
                 webCompression.Calculate();

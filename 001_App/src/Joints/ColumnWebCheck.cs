@@ -291,8 +291,8 @@ namespace App.Joints
 			vCWC_con.SetData_General(t_f_b + 2 * Math.Sqrt(2) * flangeWeldThroat, Beta(aLc), false, false, false);
 			vCWC_con.SetData_Beam_IH(BeamSection);
 			vCWC_con.SetData_Column_IH(ColumnSection, false, double.NaN, IsEncased, f_ck_c, E_cm_c);
-			vCWC_con.SetData_Stiffener(IsWebCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, MomentCapacity, double.NaN, double.NaN);
-			vCWC_con.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
+			vCWC_con.SetData_Stiffener(IsBottomStiff, t_st, b_st, e_st, f_y_st, a_w_st, double.NaN, double.NaN);
+			vCWC_con.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
 			vCWC_con.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
 			vCWC_con.SetLoading(sigma_com_a_Ed(aLc), sigma_com_c_Ed(aLc));
 			vCWC_con.Calculate();
@@ -318,8 +318,8 @@ namespace App.Joints
 			vCWT_con.SetData_General(vCWT_con_L_eff, vCWT_con_L_eff, Beta(aLc));
 			vCWT_con.SetData_Beam_IH(BeamSection);
 			vCWT_con.SetData_Column_IH(ColumnSection, IsEncased, f_ck_c);
-			vCWT_con.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
-			vCWT_con.SetData_Stiffener(IsFlangeCheckFailed, ForceTension, ForceCompression, ShearCapacity, MomentCapacity, NormalStress, ShearStress, VonMisesStress);
+			vCWT_con.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
+			vCWT_con.SetData_Stiffener(IsTopStiff, t_st, b_st, a_f_st, a_w_st, e_st, f_y_st, f_u_st);
 			vCWT_con.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, HaunchDepth, SlabConcreteStrength);
 			vCWT_con.Calculate();
 			tensionByLc.Add(aLc, vCWT_con.ColumnWebInTensionResistance);
@@ -368,8 +368,8 @@ namespace App.Joints
 			vCWS_con.SetData_General(Beta(aLc), leverArmByLc[aLc], Math.Min(leverArmByLc[aLc], h_b - t_f_b / 2 + SlabHaunchHeight),
 				N_j_c2_Ed(aLc), false, true, false, true);
 			vCWS_con.SetData_Column_IH(ColumnSection, IsTopOfColumn, IsEncased, f_ck_c, E_cm_c, E);
-			vCWS_con.SetData_Stiffener(IsWebCheckFailed, IsFlangeCheckFailed, IsPlateCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, ClearanceDifference, MomentCapacity);
-			vCWS_con.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
+			vCWS_con.SetData_Stiffener(IsBottomStiff, IsTopStiff, IsDiagStiff, t_st, b_st, e_st, f_y_st, d_st, a_w_st);
+			vCWS_con.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
 			vCWS_con.SetData_SafetyFactors(BoltRowSpacing, HaunchDepth, SlabConcreteStrength);
 			vCWS_con.Calculate();
 			shearConstrByLc.Add(aLc, vCWS_con.F_CWS_Rd_constr);
@@ -421,8 +421,8 @@ namespace App.Joints
 			vCWS_fin.SetData_General(Beta(aLc), h_b - t_f_b / 2 + SlabHaunchHeight + SlabDepth, h_b - t_f_b / 2 + SlabHaunchHeight,
 				N_j_c2_Ed(aLc), false, true, false, true);
 			vCWS_fin.SetData_Column_IH(ColumnSection, IsTopOfColumn, IsEncased, f_ck_c, E_cm_c, E);
-			vCWS_fin.SetData_Stiffener(IsWebCheckFailed, IsFlangeCheckFailed, IsPlateCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, ClearanceDifference, MomentCapacity);
-			vCWS_fin.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
+			vCWS_fin.SetData_Stiffener(IsBottomStiff, IsTopStiff, IsDiagStiff, t_st, b_st, e_st, f_y_st, d_st, a_w_st);
+			vCWS_fin.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
 			vCWS_fin.SetData_SafetyFactors(BoltRowSpacing, HaunchDepth, SlabConcreteStrength);
 			vCWS_fin.Calculate();
 			shearEndConstrByLc.Add(aLc, vCWS_fin.F_CWS_Rd_constr);
@@ -441,8 +441,8 @@ namespace App.Joints
 			vCWT_fin.SetData_General(vCWT_fin_L0, vCWT_fin_L0, Beta(aLc));
 			vCWT_fin.SetData_Column_IH(ColumnSection, IsEncased, f_ck_c);
 			vCWT_fin.SetData_Beam_IH(BeamSection);
-			vCWT_fin.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
-			vCWT_fin.SetData_Stiffener(IsWebCheckFailed, ForceTension, ForceCompression, ShearCapacity, MomentCapacity, NormalStress, ShearStress, VonMisesStress);
+			vCWT_fin.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
+			vCWT_fin.SetData_Stiffener(IsBottomStiff, t_st, b_st, a_f_st, a_w_st, e_st, f_y_st, f_u_st);
 			vCWT_fin.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, HaunchDepth, SlabConcreteStrength);
 			vCWT_fin.Calculate();
 			tensionEndByLc.Add(aLc, vCWT_fin.ColumnWebInTensionResistance);
@@ -461,8 +461,8 @@ namespace App.Joints
 			vCWC_fin.SetData_Beam_IH(BeamSection);
 			// The column is given ColExt reduced by √2·a to allow for the weld leg.
 			vCWC_fin.SetData_Column_IH(ColumnSection, IsTopOfColumn, ColExt - Math.Sqrt(2) * flangeWeldThroat, IsEncased, f_ck_c, E_cm_c);
-			vCWC_fin.SetData_Stiffener(IsFlangeCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, MomentCapacity, double.NaN, double.NaN);
-			vCWC_fin.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
+			vCWC_fin.SetData_Stiffener(IsTopStiff, t_st, b_st, e_st, f_y_st, a_w_st, double.NaN, double.NaN);
+			vCWC_fin.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
 			vCWC_fin.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
 			vCWC_fin.SetLoading(sigma_com_a_Ed(aLc), sigma_com_c_Ed(aLc));
 			vCWC_fin.Calculate();
@@ -475,8 +475,8 @@ namespace App.Joints
 			vCWC_fin_fl.SetData_General(SlabDepth, Beta(aLc), false, false, false);
 			vCWC_fin_fl.SetData_Beam_IH(BeamSection);
 			vCWC_fin_fl.SetData_Column_IH(ColumnSection, IsTopOfColumn, ColExt - Math.Sqrt(2) * flangeWeldThroat, IsEncased, f_ck_c, E_cm_c);
-			vCWC_fin_fl.SetData_Stiffener(IsFlangeCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, MomentCapacity, double.NaN, double.NaN);
-			vCWC_fin_fl.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
+			vCWC_fin_fl.SetData_Stiffener(IsTopStiff, t_st, b_st, e_st, f_y_st, a_w_st, double.NaN, double.NaN);
+			vCWC_fin_fl.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
 			vCWC_fin_fl.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
 			vCWC_fin_fl.SetLoading(sigma_com_a_Ed(aLc), sigma_com_c_Ed(aLc));
 			vCWC_fin_fl.Calculate();
@@ -506,8 +506,8 @@ namespace App.Joints
 			vCWC_fin_lc.SetData_General(compressionZoneDepthByLc[aLc], Beta(aLc), false, true, false);
 			vCWC_fin_lc.SetData_Beam_IH(BeamSection);
 			vCWC_fin_lc.SetData_Column_IH(ColumnSection, IsTopOfColumn, ColExt - Math.Sqrt(2) * flangeWeldThroat, IsEncased, f_ck_c, E_cm_c);
-			vCWC_fin_lc.SetData_Stiffener(IsFlangeCheckFailed, ForceTension, ForceCompression, NormalStress, ShearStress, MomentCapacity, double.NaN, double.NaN);
-			vCWC_fin_lc.SetData_WebPlates(IsBoltCheckFailed, IsWeldCheckFailed, ColumnLoadFactor, TorsionFactor, WebPlateStyle);
+			vCWC_fin_lc.SetData_Stiffener(IsTopStiff, t_st, b_st, e_st, f_y_st, a_w_st, double.NaN, double.NaN);
+			vCWC_fin_lc.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
 			vCWC_fin_lc.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
 			vCWC_fin_lc.SetLoading(sigma_com_a_Ed(aLc), sigma_com_c_Ed(aLc));
 			vCWC_fin_lc.Calculate();

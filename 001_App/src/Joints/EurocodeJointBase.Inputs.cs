@@ -121,16 +121,16 @@ namespace App.Joints
         internal void SetStiffeners(bool aIsTopStiff, bool aIsBottomStiff, bool aIsDiagStiff, double t_st, double b_st, double e_st,
             double a_f_st, double a_w_st, double f_y_st, double f_u_st)
         {
-            IsFlangeCheckFailed = aIsTopStiff;
-            IsWebCheckFailed = aIsBottomStiff;
-            IsPlateCheckFailed = aIsDiagStiff;
-            ForceTension = t_st;
-            ForceCompression = b_st;
-            NormalStress = e_st;
-            ShearCapacity = a_f_st;
-            MomentCapacity = a_w_st;
-            ShearStress = f_y_st;
-            VonMisesStress = f_u_st;
+            IsTopStiff = aIsTopStiff;
+            IsBottomStiff = aIsBottomStiff;
+            IsDiagStiff = aIsDiagStiff;
+            this.t_st = t_st;
+            this.b_st = b_st;
+            this.e_st = e_st;
+            this.a_f_st = a_f_st;
+            this.a_w_st = a_w_st;
+            this.f_y_st = f_y_st;
+            this.f_u_st = f_u_st;
             Set_DataSection(ResourceLoader.arr(38191));
         }
 
@@ -139,10 +139,10 @@ namespace App.Joints
         /// </summary>
         internal void SetWebPlates(bool aIsLeftWebPlate, bool aIsRightWebPlate, double t_wp, double a_w_wp, EN1993_1_8.EWebPlateStyle aWebPlateStyle)
         {
-            IsBoltCheckFailed = aIsLeftWebPlate;
-            IsWeldCheckFailed = aIsRightWebPlate;
-            ColumnLoadFactor = t_wp;
-            TorsionFactor = a_w_wp;
+            IsLeftWebPlate = aIsLeftWebPlate;
+            IsRightWebPlate = aIsRightWebPlate;
+            this.t_wp = t_wp;
+            this.a_w_wp = a_w_wp;
             WebPlateStyle = aWebPlateStyle;
         }
 

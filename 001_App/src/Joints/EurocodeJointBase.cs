@@ -38,9 +38,10 @@ namespace App.Joints
         }
 
         /// <summary>
-        /// Column depth minus one column flange thickness. For example, 300 - 15 gives 285.
+        /// Distance between the stiffeners at the beam flange centres: beam depth minus one beam
+        /// flange thickness, h_b - t_f_b. For example, 300 - 15 gives 285.
         /// </summary>
-        protected double ClearanceDifference
+        protected double d_st
         {
             get
             {
@@ -273,19 +274,19 @@ namespace App.Joints
                 .EDest.Default, ResourceLoader.arr(38236)));
                 this.ColumnSection.Output(aOutput);
                 aOutput.AddGraphic(this.ColumnGraphic, "");
-                // Failure notes are written only in the End configuration, and only for checks
-                // flagged as failed.
+                // Web plates and stiffeners are written only in the End configuration, and only
+                // when the column has them.
                 if (this.JointConfig == RALDATIA.Eurocode.Components.EJointConfig2.End)
                 {
-                    if (this.IsBoltCheckFailed || this.IsWeldCheckFailed)
+                    if (this.IsLeftWebPlate || this.IsRightWebPlate)
                     {
                         aOutput.AddHeading(RALDATIA.Library.Language.CLng.TranslateString(
                         RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(38309)));
-                        aOutput.AddText(RALDATIA.Library.Calculation.CDoubleRes.ToOutputStr(ResourceLoader.arr(38354), this.ColumnLoadFactor, RALDATIA.Library.Units.CUnts.GetUnit(
+                        aOutput.AddText(RALDATIA.Library.Calculation.CDoubleRes.ToOutputStr(ResourceLoader.arr(38354), this.t_wp, RALDATIA.Library.Units.CUnts.GetUnit(
                         RALDATIA.Library.Units.EUnit.Angle), ResourceLoader.arr(38383), ""));
-                        // Uses one combined text when both the bolt and weld checks failed. If
-                        // only one failed, the other text is used.
-                        if (this.IsBoltCheckFailed && this.IsWeldCheckFailed)
+                        // Uses one combined text when there are web plates on both sides. If
+                        // there is only one, the other text is used.
+                        if (this.IsLeftWebPlate && this.IsRightWebPlate)
                         {
                             aOutput.AddText(RALDATIA.Library.Language.CLng.TranslateString(
                             RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(38444)));
@@ -296,32 +297,32 @@ namespace App.Joints
                             RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(38503)));
                         }
                     }
-                    // Each of the three flags prints one status line, followed by the force,
-                    // capacity and stress values.
-                    if (this.IsWebCheckFailed || this.IsFlangeCheckFailed || this.IsPlateCheckFailed)
+                    // Each of the three stiffener flags prints one status line, followed by the
+                    // stiffener's dimensions, welds and strengths.
+                    if (this.IsBottomStiff || this.IsTopStiff || this.IsDiagStiff)
                     {
                         aOutput.AddHeading(RALDATIA.Library.Language.CLng.TranslateString(
                         RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(38562)));
-                        aOutput.AddText(RALDATIA.Library.Calculation.CTextRes.ToOutputStr("", this.IsFlangeCheckFailed ? RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language
+                        aOutput.AddText(RALDATIA.Library.Calculation.CTextRes.ToOutputStr("", this.IsTopStiff ? RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language
                         .CLng.EDest.Default, ResourceLoader.arr(36879)) : RALDATIA.Library.Language.CLng.TranslateString(RALDATIA.Library.Language.
                         CLng.EDest.Default, ResourceLoader.arr(36909)), ResourceLoader.arr(38609), ""));
-                        aOutput.AddText(RALDATIA.Library.Calculation.CTextRes.ToOutputStr("", this.IsWebCheckFailed ? RALDATIA.Library.Language.CLng.TranslateString
+                        aOutput.AddText(RALDATIA.Library.Calculation.CTextRes.ToOutputStr("", this.IsBottomStiff ? RALDATIA.Library.Language.CLng.TranslateString
                         (RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(36879)) : RALDATIA.Library.Language.CLng.TranslateString(
                         RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(36909)), ResourceLoader.arr(38660), ""));
-                        aOutput.AddText(RALDATIA.Library.Calculation.CTextRes.ToOutputStr("", this.IsPlateCheckFailed ? RALDATIA.Library.Language.CLng.TranslateString
+                        aOutput.AddText(RALDATIA.Library.Calculation.CTextRes.ToOutputStr("", this.IsDiagStiff ? RALDATIA.Library.Language.CLng.TranslateString
                         (RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(36879)) : RALDATIA.Library.Language.CLng.TranslateString(
                         RALDATIA.Library.Language.CLng.EDest.Default, ResourceLoader.arr(36909)), ResourceLoader.arr(38717), ""));
-                        aOutput.AddText(RALDATIA.Library.Calculation.CDoubleRes.ToOutputStr(ResourceLoader.arr(38778), this.ForceTension
+                        aOutput.AddText(RALDATIA.Library.Calculation.CDoubleRes.ToOutputStr(ResourceLoader.arr(38778), this.t_st
                         , RALDATIA.Library.Units.CUnts.GetUnit(RALDATIA.Library.Units.EUnit.Angle), ResourceLoader.arr(38805), ""));
-                        aOutput.AddText(RALDATIA.Library.Calculation.CDoubleRes.ToOutputStr(ResourceLoader.arr(38894), this.ForceCompression
+                        aOutput.AddText(RALDATIA.Library.Calculation.CDoubleRes.ToOutputStr(ResourceLoader.arr(38894), this.b_st
                         , RALDATIA.Library.Units.CUnts.GetUnit(RALDATIA.Library.Units.EUnit.Angle), ResourceLoader.arr(38921), ""));
-                        aOutput.AddText(RALDATIA.Library.Calculation.CDoubleRes.ToOutputStr(ResourceLoader.arr(2907), this.ShearCapacity
+                        aOutput.AddText(RALDATIA.Library.Calculation.CDoubleRes.ToOutputStr(ResourceLoader.arr(2907), this.a_f_st
                         , RALDATIA.Library.Units.CUnts.GetUnit(RALDATIA.Library.Units.EUnit.Angle), ResourceLoader.arr(39002), ""));
-                        aOutput.AddText(RALDATIA.Library.Calculation.CDoubleRes.ToOutputStr(ResourceLoader.arr(2979), this.MomentCapacity
+                        aOutput.AddText(RALDATIA.Library.Calculation.CDoubleRes.ToOutputStr(ResourceLoader.arr(2979), this.a_w_st
                         , RALDATIA.Library.Units.CUnts.GetUnit(RALDATIA.Library.Units.EUnit.Angle), ResourceLoader.arr(39067), ""));
-                        aOutput.AddText(RALDATIA.Library.Calculation.CDoubleRes.ToOutputStr(ResourceLoader.arr(39126), this.ShearStress
+                        aOutput.AddText(RALDATIA.Library.Calculation.CDoubleRes.ToOutputStr(ResourceLoader.arr(39126), this.f_y_st
                         , RALDATIA.Library.Units.CUnts.GetUnit(RALDATIA.Library.Units.EUnit.Length), ResourceLoader.arr(39159), ""));
-                        aOutput.AddText(RALDATIA.Library.Calculation.CDoubleRes.ToOutputStr(ResourceLoader.arr(39252), this.VonMisesStress
+                        aOutput.AddText(RALDATIA.Library.Calculation.CDoubleRes.ToOutputStr(ResourceLoader.arr(39252), this.f_u_st
                         , RALDATIA.Library.Units.CUnts.GetUnit(RALDATIA.Library.Units.EUnit.Length), ResourceLoader.arr(39285), ""));
                     }
                 }
@@ -562,21 +563,21 @@ namespace App.Joints
         protected bool IsEncased;
         protected double f_ck_c;
         protected double E_cm_c;
-        protected bool IsWebCheckFailed;
-        protected bool IsFlangeCheckFailed;
-        protected bool IsPlateCheckFailed;
-        protected double ForceTension;
-        protected double ForceCompression;
-        protected double MomentCapacity;
-        protected double ShearCapacity;
-        protected double NormalStress;
-        protected double ShearStress;
-        protected double VonMisesStress;
-        protected bool IsBoltCheckFailed;
-        protected bool IsWeldCheckFailed;
-        protected double ColumnLoadFactor;
+        protected bool IsBottomStiff;
+        protected bool IsTopStiff;
+        protected bool IsDiagStiff;
+        protected double t_st;
+        protected double b_st;
+        protected double a_w_st;
+        protected double a_f_st;
+        protected double e_st;
+        protected double f_y_st;
+        protected double f_u_st;
+        protected bool IsLeftWebPlate;
+        protected bool IsRightWebPlate;
+        protected double t_wp;
         protected double BendingFactor;
-        protected double TorsionFactor;
+        protected double a_w_wp;
         protected RALDATIA.Eurocode.EN1993_1_8.EWebPlateStyle WebPlateStyle;
         protected bool IsStiffened;
         protected RALDATIA.Eurocode.Components.EJointConfig2 JointConfig;
