@@ -194,14 +194,14 @@ namespace App
 
         beamFlangeComponent = new CBeamFlangeAndWebInCompression_Cpnt(ResourceLoader.GetString(29865), "", fLog);
         beamFlangeComponent.SetData_Beam_IH(BeamSection, 0d);
-        beamFlangeComponent.SetData_SafetyFactors(BoltRowSpacing);
+        beamFlangeComponent.SetData_SafetyFactors(fGamma_M0);
         beamFlangeComponent.Calculate();
 
         contactPlateComponent = new CContactPlateInCompression_Cpnt(ResourceLoader.GetString(29874), "", fLog);
         contactPlateComponent.SetData_SuppMember_IH(ColumnSection, IsEncased, IsBottomStiff, b_st, JointConfig);
         contactPlateComponent.SetData_Beam_IH(BeamSection);
         contactPlateComponent.SetData_ContactPlate(contactPlateWidth, contactPlateHeight, contactPlateThickness, contactPlateYieldStrength);
-        contactPlateComponent.SetData_SafetyFactors(BoltRowSpacing);
+        contactPlateComponent.SetData_SafetyFactors(fGamma_M0);
       }
 
       protected override void DoDataCheck()
@@ -237,7 +237,7 @@ namespace App
         // bearing in the plate
         plateBearingResults = new CCalcRess(fLog, fLog);
         plateBearingPerBolt = EN1993_1_8.F_b_Rd(plateThickness, plateUltimateStrength, primaryBolts.BoltClass, boltDiameter, holeDiameter, double.NaN, double.NaN,
-          (plateWidth - (boltRows >= 2 ? boltSpacing : 0d)) / 2d, boltSpacing, HaunchDepth, plateBearingResults);
+          (plateWidth - (boltRows >= 2 ? boltSpacing : 0d)) / 2d, boltSpacing, fGamma_M2, plateBearingResults);
         plateBearingResistance = boltCount * plateBearingPerBolt;
 
         // bearing in the supporting member
@@ -248,14 +248,14 @@ namespace App
             bearingMode = BearingMode.Primary;
             supportBearingResults = new CCalcRess(fLog, fLog);
             supportBearingPerBolt = EN1993_1_8.F_b_Rd(t_f_c, f_u_f_c, primaryBolts.BoltClass, boltDiameter, holeDiameter, double.NaN, boltEndDistance,
-              columnBoltEdgeDistance, boltSpacing, HaunchDepth, supportBearingResults);
+              columnBoltEdgeDistance, boltSpacing, fGamma_M2, supportBearingResults);
           }
           else if (ConnectionFace == EConnFace.ColumnWeb)
           {
             bearingMode = BearingMode.Secondary;
             supportBearingResults = new CCalcRess(fLog, fLog);
             supportBearingPerBolt = EN1993_1_8.F_b_Rd(t_w_c, f_u_f_c, primaryBolts.BoltClass, boltDiameter, holeDiameter, double.NaN, boltEndDistance,
-              double.NaN, boltSpacing, HaunchDepth, supportBearingResults);
+              double.NaN, boltSpacing, fGamma_M2, supportBearingResults);
           }
         }
         else if (JointConfig == EJointConfig2.DoubleSided)
@@ -263,11 +263,11 @@ namespace App
           bearingMode = BearingMode.Tertiary;
           supportBearingResults = new CCalcRess(fLog, fLog);
           supportBearingPerBolt = EN1993_1_8.F_b_Rd(t_w_c, f_u_f_c, primaryBolts.BoltClass, boltDiameter, holeDiameter, double.NaN, boltEndDistance,
-            double.NaN, boltSpacing, HaunchDepth, supportBearingResults);
+            double.NaN, boltSpacing, fGamma_M2, supportBearingResults);
         }
-        // With IsStiffened, the per-bolt bearing sum is halved. For example, 4 bolts at 50 each
-        // give 200 when unstiffened and 100 when stiffened.
-        supportBearingResistance = boltCount * supportBearingPerBolt / (IsStiffened ? 2 : 1);
+        // With IsDoubleSided, the per-bolt bearing sum is halved. For example, 4 bolts at 50 each
+        // give 200 when single-sided and 100 when double-sided.
+        supportBearingResistance = boltCount * supportBearingPerBolt / (IsDoubleSided ? 2 : 1);
 
         // plate in compression
         compressionWidth = Math.Min(t_w_b + 2d * (r_b + t_f_b), plateWidth);
@@ -277,14 +277,14 @@ namespace App
         compressionLength = Math.Min(2d * plateThickness + bearingLength, plateLength) - contactPlateThickness;
         compressionYieldStrength = Math.Min(plateYieldStrength, f_y_f_b);
         // The resistance is the width times the length times the yield strength, divided by the
-        // safety factor BoltRowSpacing.
-        plateCompressionResistance = compressionWidth * compressionLength * compressionYieldStrength / BoltRowSpacing;
+        // safety factor fGamma_M0.
+        plateCompressionResistance = compressionWidth * compressionLength * compressionYieldStrength / fGamma_M0;
 
         // The effective width grows by the overhang on both sides and is capped at the plate
         // width.
         plateEffectiveWidth = Math.Min(compressionWidth + 2d * plateOverhang, plateWidth);
         plateArea = plateEffectiveWidth * plateLength;
-        plateAxialResistance = plateArea * plateYieldStrength / BoltRowSpacing;
+        plateAxialResistance = plateArea * plateYieldStrength / fGamma_M0;
 
         if (!ReferenceEquals(Notches, null))
         {
@@ -318,7 +318,7 @@ namespace App
         // 0, the division gives infinity, and the cap returns 1.
         reductionFactor = Math.Min(0.5 / slenderness, 1d);
         effectiveLength = loadedLength * reductionFactor;
-        patchLoadingResistance = f_y_f_b * effectiveLength * t_w_b / BoltColumnSpacing;
+        patchLoadingResistance = f_y_f_b * effectiveLength * t_w_b / fGamma_M1;
 
         double[] resistances = new double[] { boltShearResistance, plateBearingResistance, supportBearingResistance, plateCompressionResistance, plateAxialResistance, patchLoadingResistance };
         double minResistance = CMathHelper.MinValue(resistances);
@@ -331,7 +331,7 @@ namespace App
         governingMode = Array.IndexOf(resistances, minResistance) + 1;
 
         // moment resistance and stiffness
-        leverArm = h_b - 0.5 * t_f_b + SlabDepth + SlabHaunchHeight - ShearStudSpacing;
+        leverArm = h_b - 0.5 * t_f_b + SlabDepth + SlabHaunchHeight - a_cs;
         steelLeverArm = h_b - 0.5 * t_f_b + SlabHaunchHeight;
 
         // Web shear and web compression components are built only for single-sided joints. So
@@ -344,7 +344,7 @@ namespace App
           webShear.SetData_General(GetBeta(aLc), leverArm, steelLeverArm, Get_N_j_c2_Ed(aLc), true, true, false, true);
           webShear.SetData_Column_IH(ColumnSection, IsTopOfColumn, IsEncased, f_ck_c, E_cm_c, ElasticModulus);
           webShear.SetData_Stiffener(IsBottomStiff, IsTopStiff, IsDiagStiff, t_st, b_st, e_st, f_y_st, d_st, a_w_st);
-          webShear.SetData_SafetyFactors(BoltRowSpacing, HaunchDepth, SlabConcreteStrength);
+          webShear.SetData_SafetyFactors(fGamma_M0, fGamma_M2, fGamma_c);
           webShear.Calculate();
           webShearResistance.Add(aLc, webShear.F_CWS_Rd_final);
           webShearStiffness.Add(aLc, webShear.KFactor);
@@ -358,7 +358,7 @@ namespace App
           webCompression.SetData_Column_IH(ColumnSection, false, double.NaN, IsEncased, f_ck_c, E_cm_c);
           webCompression.SetData_Stiffener(IsBottomStiff, t_st, b_st, e_st, f_y_st, a_w_st, double.NaN, double.NaN);
           webCompression.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
-          webCompression.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
+          webCompression.SetData_SafetyFactors(fGamma_M0, fGamma_M1, fGamma_c, double.NaN);
           webCompression.SetLoading(Get_sigma_com_a_Ed(aLc), Get_sigma_com_c_Ed(aLc));
           webCompression.Calculate();
           webCompressionResistance.Add(aLc, webCompression.F_CWC_Rd_final);
@@ -368,11 +368,11 @@ namespace App
 
         CSlabReinforcement_Cpnt slab = new CSlabReinforcement_Cpnt(ResourceLoader.GetString(1759), "", fLog);
         slabReinforcementComponents.Add(aLc, slab);
-        slab.SetData_General(GetBeta(aLc), IsStiffened, JointConfig, Get_M_Ed(aLc), Get_M_Ed_other(aLc), false);
+        slab.SetData_General(GetBeta(aLc), IsDoubleSided, JointConfig, Get_M_Ed(aLc), Get_M_Ed_other(aLc), false);
         slab.SetData_SupportingMember(ColumnSection);
         slab.SetData_Beam(BeamSection);
-        slab.SetData_Slab(SlabSection, double.NaN, h_b / 2d + SlabSection.h - ShearStudSpacing, h_b - t_f_b / 2d + SlabSection.h - ShearStudSpacing);
-        slab.SetData_SafetyFactors(SlabConcreteStrength, SteelYieldStrength);
+        slab.SetData_Slab(SlabSection, double.NaN, h_b / 2d + SlabSection.h - a_cs, h_b - t_f_b / 2d + SlabSection.h - a_cs);
+        slab.SetData_SafetyFactors(fGamma_c, fGamma_s);
         slab.Calculate();
         slabResistance.Add(aLc, slab.F_SRT_Rd);
         slabStiffness.Add(aLc, slab.k_13);
@@ -402,9 +402,9 @@ namespace App
         {
           compressionResistance.Add(aLc, CMathHelper.MinValue(new double[] { beamFlangeResistance, contactPlateResistance }));
           governingForce.Add(aLc, CMathHelper.MinValue(new double[] { slabResistance[aLc], compressionResistance[aLc] }));
-          // An unstiffened double-sided joint reports zero moment resistance and zero stiffness
+          // A single-sided joint reports zero moment resistance and zero stiffness
           // rather than a computed value.
-          if (IsStiffened)
+          if (IsDoubleSided)
           {
             momentResistance.Add(aLc, governingForce[aLc] * leverArm);
             initialStiffness.Add(aLc, ElasticModulus * leverArm * leverArm / (1d / slabStiffness[aLc]));
@@ -478,7 +478,7 @@ namespace App
           return;
 
         // components
-        if (AnySeismicLoadPositive && (JointConfig != EJointConfig2.DoubleSided || !IsUnstiffened))
+        if (AnySeismicLoadPositive && (JointConfig != EJointConfig2.DoubleSided || !IsSingleSided))
         {
           aOutput.AddHeading(Translated(3045));
           aOutput.IncHeadingLevel();
@@ -530,7 +530,7 @@ namespace App
           {
             // The table reads the web dictionaries only inside the SingleSided branch, because
             // double-sided joints have no entries there.
-            if (JointConfig == EJointConfig2.SingleSided || IsStiffened)
+            if (JointConfig == EJointConfig2.SingleSided || IsDoubleSided)
             {
               foreach (int lc in Lcs.Keys)
               {
@@ -635,7 +635,7 @@ namespace App
         AddValue(aOutput, 30554, bearingLength, EUnit.Length, 22217);
         AddValue(aOutput, 30583, compressionLength, EUnit.Length, 25953);
         AddValue(aOutput, 4920, compressionYieldStrength, EUnit.Stress, 26047);
-        AddValue(aOutput, 15534, BoltRowSpacing, EUnit.None, 30616);
+        AddValue(aOutput, 15534, fGamma_M0, EUnit.None, 30616);
         AddValue(aOutput, 2794, plateCompressionResistance, EUnit.Force, 30372).SetBold(true);
 
         aOutput.AddHeading(Translated(25283));

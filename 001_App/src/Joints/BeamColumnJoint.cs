@@ -277,13 +277,13 @@ namespace App.Joints
 			
 			this.beamFlangeCompression = new CBeamFlangeAndWebInCompression_Cpnt(ResourceLoader.arr(29865), "", this.fLog);
 			this.beamFlangeCompression.SetData_Beam_IH(this.BeamSection, 0);
-			this.beamFlangeCompression.SetData_SafetyFactors(this.BoltRowSpacing);
+			this.beamFlangeCompression.SetData_SafetyFactors(this.fGamma_M0);
 			
 			this.contactPlateCompression = new CContactPlateInCompression_Cpnt(ResourceLoader.arr(29874), "", this.fLog);
 			this.contactPlateCompression.SetData_SuppMember_IH(this.ColumnSection,this.IsEncased,this.IsBottomStiff,this.b_st,this.JointConfig);
 			this.contactPlateCompression.SetData_Beam_IH(this.BeamSection);
 			this.contactPlateCompression.SetData_ContactPlate(this.contactPlateHeight, this.contactPlateWidth, this.contactPlateThickness, this.contactPlateYieldStrength);
-			this.contactPlateCompression.SetData_SafetyFactors(this.BoltRowSpacing);
+			this.contactPlateCompression.SetData_SafetyFactors(this.fGamma_M0);
 		}
 
 		protected override void DoDataCheck()
@@ -296,7 +296,7 @@ namespace App.Joints
 			// The lever arm runs from the mid-thickness of the column flange up through the slab
 			// depth and haunch, less the stud spacing term. It is recomputed for every load case,
 			// and the same value is used for moment and stiffness.
-			leverArm = h_b - 0.5*t_f_b + SlabDepth + SlabHaunchHeight - ShearStudSpacing;
+			leverArm = h_b - 0.5*t_f_b + SlabDepth + SlabHaunchHeight - a_cs;
 			// The secondary lever arm leaves out the slab depth and the stud spacing term. It goes
 			// only to the column web shear component.
 			secondaryLeverArm = h_b - 0.5*t_f_b + SlabHaunchHeight;
@@ -313,7 +313,7 @@ namespace App.Joints
 				columnWebShearCpnt.SetData_Column_IH(ColumnSection, IsTopOfColumn, IsEncased, f_ck_c, E_cm_c, 2.1e+11);
 				columnWebShearCpnt.SetData_Stiffener(IsBottomStiff, IsTopStiff, IsDiagStiff, t_st, b_st, e_st, f_y_st, d_st, a_w_st);
 				columnWebShearCpnt.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
-				columnWebShearCpnt.SetData_SafetyFactors(BoltRowSpacing, HaunchDepth, SlabConcreteStrength);
+				columnWebShearCpnt.SetData_SafetyFactors(fGamma_M0, fGamma_M2, fGamma_c);
 				columnWebShearCpnt.Calculate();
 			
 				columnWebShearResistance.Add(aLc, columnWebShearCpnt.F_CWS_Rd_final);
@@ -329,7 +329,7 @@ namespace App.Joints
 				columnWebCompressionCpnt.SetData_Column_IH(ColumnSection, false, double.NaN, IsEncased, f_ck_c, E_cm_c);
 				columnWebCompressionCpnt.SetData_Stiffener(IsBottomStiff, t_st, b_st, e_st, f_y_st, a_w_st, double.NaN, double.NaN);
 				columnWebCompressionCpnt.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
-				columnWebCompressionCpnt.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
+				columnWebCompressionCpnt.SetData_SafetyFactors(fGamma_M0, fGamma_M1, fGamma_c, double.NaN);
 				columnWebCompressionCpnt.SetLoading(sigma_com_a_Ed(aLc), sigma_com_c_Ed(aLc));
 				columnWebCompressionCpnt.Calculate();
 			
@@ -346,11 +346,11 @@ namespace App.Joints
 			CSlabReinforcement_Cpnt slabReinforcementCpnt = new CSlabReinforcement_Cpnt(ResourceLoader.arr(1759), "", this.fLog);
 			slabReinforcement.Add(aLc, slabReinforcementCpnt);
 			
-			slabReinforcementCpnt.SetData_General(this.Beta(aLc), this.IsStiffened, this.JointConfig, this.M_Ed(aLc), this.M_Ed_other(aLc), false);
+			slabReinforcementCpnt.SetData_General(this.Beta(aLc), this.IsDoubleSided, this.JointConfig, this.M_Ed(aLc), this.M_Ed_other(aLc), false);
 			slabReinforcementCpnt.SetData_SupportingMember(this.ColumnSection);
 			slabReinforcementCpnt.SetData_Beam(this.BeamSection);
-			slabReinforcementCpnt.SetData_Slab(this.SlabSection, double.NaN, h_b / 2 + SlabSection.h - ShearStudSpacing, h_b - t_f_b / 2 + SlabSection.h - ShearStudSpacing);
-			slabReinforcementCpnt.SetData_SafetyFactors(this.SlabConcreteStrength, this.SteelYieldStrength);
+			slabReinforcementCpnt.SetData_Slab(this.SlabSection, double.NaN, h_b / 2 + SlabSection.h - a_cs, h_b - t_f_b / 2 + SlabSection.h - a_cs);
+			slabReinforcementCpnt.SetData_SafetyFactors(this.fGamma_c, this.fGamma_s);
 			slabReinforcementCpnt.Calculate();
 			
 			slabReinforcementResistance.Add(aLc, slabReinforcementCpnt.F_SRT_Rd);
@@ -392,7 +392,7 @@ namespace App.Joints
 				compressionResistance.Add(aLc, CMathHelper.MinValue(new Double[]{beamFlangeResistance, contactPlateResistance}));
 				flangeForce.Add(aLc, CMathHelper.MinValue(new Double[]{slabReinforcementResistance[aLc], compressionResistance[aLc]}));
 				
-				if (IsStiffened)
+				if (IsDoubleSided)
 				{
 					momentResistance.Add(aLc, flangeForce[aLc] * leverArm);
 					// With only the slab spring in the series, the sum reduces to one reciprocal,
@@ -404,7 +404,7 @@ namespace App.Joints
 				}
 				else
 				{
-					// A joint that is neither BF nor stiffened is given zero moment, initial
+					// A joint that is neither BF nor double-sided is given zero moment, initial
 					// stiffness and secant stiffness. The flange force is still recorded for it.
 					momentResistance.Add(aLc, 0);
 					initialStiffness.Add(aLc, 0);
@@ -442,10 +442,10 @@ namespace App.Joints
 			
 			plateBottomDistance = BeamSection.h - plateTopOffset - finPlateSection.h;
 			
-			// The rotation check only runs in the construction state, or for an unstiffened EP
+			// The rotation check only runs in the construction state, or for a single-sided EP
 			// joint. Otherwise rotationCheck stays null, rotationAngle stays infinite, and the
 			// report skips that block.
-			if (base.Lcs[aLc].IsConstructionState || JointConfig == EJointConfig2.EP && IsUnstiffened)
+			if (base.Lcs[aLc].IsConstructionState || JointConfig == EJointConfig2.EP && IsSingleSided)
 			{
 				rotationCheck = new CCheckRes(ResourceLoader.arr(13973), "", ResourceLoader.arr(49528), plateHeight <= d_b, CLng.TranslateString(CLng.EDest.Text, ResourceLoader.arr(49591)), "", ResourceLoader.arr(14047));
 				
@@ -474,7 +474,7 @@ namespace App.Joints
 			weldCorrelationFactor = EN1993_1_8.beta_w(amin == plateUltimateStrength ? finPlateSection.Steelgrade : ColumnSection.Steelgrade, fNA);
 			// The required throat scales the plate thickness by beta_w/sqrt(2) times the strength
 			// ratio and the ratio of the two safety factors.
-			requiredWeldThroat = weldCorrelationFactor / Math.Sqrt(2) * amax / amin * HaunchDepth / BoltRowSpacing * plateThickness;
+			requiredWeldThroat = weldCorrelationFactor / Math.Sqrt(2) * amax / amin * fGamma_M2 / fGamma_M0 * plateThickness;
 			
 			if (fNA == ENationalAnnex.SP)
 			{
@@ -521,10 +521,10 @@ namespace App.Joints
 			
 			plateBearingVerticalResults = new CCalcRess(fLog, fMessages);
 
-			plateBearingVertical = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(plateThickness, plateUltimateStrength, boltPattern.BoltClass, boltPattern.d, boltPattern.d_0, bottomEdgeDistance, verticalPitch, horizontalEdgeDistance, horizontalPitch, HaunchDepth, plateBearingVerticalResults);
+			plateBearingVertical = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(plateThickness, plateUltimateStrength, boltPattern.BoltClass, boltPattern.d, boltPattern.d_0, bottomEdgeDistance, verticalPitch, horizontalEdgeDistance, horizontalPitch, fGamma_M2, plateBearingVerticalResults);
 			plateBearingHorizontalResults = new CCalcRess(fLog, fMessages);
 
-			plateBearingHorizontal = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(plateThickness, plateUltimateStrength, boltPattern.BoltClass, boltPattern.d, boltPattern.d_0, horizontalEdgeDistance, horizontalPitch, bottomEdgeDistance, verticalPitch, HaunchDepth, plateBearingHorizontalResults);
+			plateBearingHorizontal = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(plateThickness, plateUltimateStrength, boltPattern.BoltClass, boltPattern.d, boltPattern.d_0, horizontalEdgeDistance, horizontalPitch, bottomEdgeDistance, verticalPitch, fGamma_M2, plateBearingHorizontalResults);
 			
 			plateBearingFactorVertical = -1d / boltCount;
 			plateBearingFactorHorizontal = 0;
@@ -545,10 +545,10 @@ namespace App.Joints
 			
 			// The gross plate shear includes a fixed 1.27 reduction on the area before dividing by
 			// the row spacing factor.
-			plateGrossShearResistance = plateHeight * plateThickness / 1.27 * plateYieldStrength / Math.Sqrt(3) / BoltRowSpacing;
+			plateGrossShearResistance = plateHeight * plateThickness / 1.27 * plateYieldStrength / Math.Sqrt(3) / fGamma_M0;
 			// Every row removes one hole across the plate's shear plane.
 			plateNetShearArea = (plateHeight - boltRows * holeDiameter) * plateThickness;
-			plateNetShearResistance = plateNetShearArea * plateUltimateStrength / Math.Sqrt(3) / HaunchDepth;
+			plateNetShearResistance = plateNetShearArea * plateUltimateStrength / Math.Sqrt(3) / fGamma_M2;
 			if (boltColumns == 1)
 			{
 				plateBlockTensionArea = (horizontalEdgeDistance - holeDiameter / 2) * plateThickness;
@@ -560,7 +560,7 @@ namespace App.Joints
 				plateBlockTensionArea = (horizontalPitch + horizontalEdgeDistance - 3 * holeDiameter / 2) * plateThickness;
 			}
 			plateBlockShearArea = (plateHeight - verticalEdgeDistance - (boltRows - 0.5) * holeDiameter) * plateThickness;
-			plateBlockTearingSingle = RALDATIA.Eurocode.EN1993_1_8.Get_V_eff_Rd_ShearBlock(plateUltimateStrength, plateYieldStrength, plateBlockTensionArea, plateBlockShearArea, false, BoltRowSpacing, HaunchDepth);
+			plateBlockTearingSingle = RALDATIA.Eurocode.EN1993_1_8.Get_V_eff_Rd_ShearBlock(plateUltimateStrength, plateYieldStrength, plateBlockTensionArea, plateBlockShearArea, false, fGamma_M0, fGamma_M2);
 			// Double block tearing only exists with two columns. Infinity makes the minimum below
 			// pick the single case otherwise.
 			plateBlockTearingDouble = double.PositiveInfinity;
@@ -569,7 +569,7 @@ namespace App.Joints
 			{
 				plateBlockTensionAreaDouble = (horizontalPitch - holeDiameter) * plateThickness;
 				plateBlockShearAreaDouble = 2 * (plateHeight - verticalEdgeDistance - (boltRows - 0.5) * holeDiameter) * plateThickness;
-				plateBlockTearingDouble = RALDATIA.Eurocode.EN1993_1_8.Get_V_eff_Rd_ShearBlock(plateUltimateStrength, plateYieldStrength, plateBlockTensionAreaDouble, plateBlockShearAreaDouble, true, BoltRowSpacing, HaunchDepth);
+				plateBlockTearingDouble = RALDATIA.Eurocode.EN1993_1_8.Get_V_eff_Rd_ShearBlock(plateUltimateStrength, plateYieldStrength, plateBlockTensionAreaDouble, plateBlockShearAreaDouble, true, fGamma_M0, fGamma_M2);
 			}
 			plateBlockTearingResistance = Math.Min(plateBlockTearingSingle, plateBlockTearingDouble);
 			
@@ -582,7 +582,7 @@ namespace App.Joints
 			}
 			else
 			{
-				plateBendingResistance = plateSectionModulus / boltEccentricity * plateYieldStrength / BoltRowSpacing;
+				plateBendingResistance = plateSectionModulus / boltEccentricity * plateYieldStrength / fGamma_M0;
 			}
 			// With two columns the unbraced length runs to the nearer column, so half the
 			// horizontal pitch is subtracted.
@@ -593,7 +593,7 @@ namespace App.Joints
 			// 0.15. Otherwise the bending resistance is reused.
 			if (plateBucklingLength > plateThickness / 0.15)
 			{
-				plateBucklingResistance = Math.Min(plateSectionModulus / boltEccentricity * plateBucklingStrength / 0.6 / this.BoltColumnSpacing, plateSectionModulus / plateBucklingLength * plateYieldStrength / this.BoltRowSpacing);
+				plateBucklingResistance = Math.Min(plateSectionModulus / boltEccentricity * plateBucklingStrength / 0.6 / this.fGamma_M1, plateSectionModulus / plateBucklingLength * plateYieldStrength / this.fGamma_M0);
 			}
 			else
 			{
@@ -602,11 +602,11 @@ namespace App.Joints
 			
 			beamWebBearingVerticalResults = new CCalcRess(fLog, fMessages);
 
-			beamWebBearingVertical = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(t_w_b, f_u_w_b, boltPattern.BoltClass, boltDiameter, holeDiameter, this.Notches != null ? beamTopEdgeDistance : double.NaN, verticalPitch, beamEndDistance, horizontalPitch, HaunchDepth, beamWebBearingVerticalResults);
+			beamWebBearingVertical = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(t_w_b, f_u_w_b, boltPattern.BoltClass, boltDiameter, holeDiameter, this.Notches != null ? beamTopEdgeDistance : double.NaN, verticalPitch, beamEndDistance, horizontalPitch, fGamma_M2, beamWebBearingVerticalResults);
 			
 			beamWebBearingHorizontalResults = new CCalcRess(this.fLog, this.fMessages);
 
-			beamWebBearingHorizontal = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(t_w_b, f_u_w_b, boltPattern.BoltClass, boltDiameter, holeDiameter, beamEndDistance, horizontalPitch, this.Notches != null ? beamTopEdgeDistance : double.NaN, verticalPitch, HaunchDepth, beamWebBearingHorizontalResults);
+			beamWebBearingHorizontal = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(t_w_b, f_u_w_b, boltPattern.BoltClass, boltDiameter, holeDiameter, beamEndDistance, horizontalPitch, this.Notches != null ? beamTopEdgeDistance : double.NaN, verticalPitch, fGamma_M2, beamWebBearingHorizontalResults);
 			
 			// The beam-web factors mirror the plate factors above.
 			beamWebBearingFactorVertical = -1d / boltCount;
@@ -630,10 +630,10 @@ namespace App.Joints
 			// A notched beam takes its shear area from the notched section instead of the plain
 			// section.
 			if (Notches != null) { beamShearArea = BeamSection.Get_A_v_Notched(Notches); }
-			beamWebShearResistance = beamShearArea * f_y_w_b / Math.Sqrt(3) / BoltRowSpacing;
+			beamWebShearResistance = beamShearArea * f_y_w_b / Math.Sqrt(3) / fGamma_M0;
 			// Each bolt row removes one hole through the web thickness from the shear area.
 			beamNetShearArea = beamShearArea - boltRows * holeDiameter * t_w_b;
-			beamWebNetShearResistance = beamNetShearArea * f_u_w_b / Math.Sqrt(3) / HaunchDepth;
+			beamWebNetShearResistance = beamNetShearArea * f_u_w_b / Math.Sqrt(3) / fGamma_M2;
 			if (boltColumns == 1)
 			{
 				beamBlockTensionArea = t_w_b * (beamEndDistance - holeDiameter / 2);
@@ -645,7 +645,7 @@ namespace App.Joints
 			beamBlockShearArea = t_w_b * (beamTopEdgeDistance + (boltRows - 1) * verticalPitch - (boltRows - 0.5) * holeDiameter);
 			// Block tearing takes half of the tension term plus the shear term over sqrt(3), each
 			// divided by its own factor.
-			beamBlockTearingResistance = 0.5 * f_u_w_b * beamBlockTensionArea / HaunchDepth + 1 / Math.Sqrt(3) * f_y_w_b * beamBlockShearArea / BoltRowSpacing;
+			beamBlockTearingResistance = 0.5 * f_u_w_b * beamBlockTensionArea / fGamma_M2 + 1 / Math.Sqrt(3) * f_y_w_b * beamBlockShearArea / fGamma_M0;
 			
 			if (Notches != null)
 			{
@@ -727,7 +727,7 @@ namespace App.Joints
 			{
 				if (AnySeismicLoadPositive)
 				{
-					if (this.JointConfig != EJointConfig2.EP || !IsUnstiffened)
+					if (this.JointConfig != EJointConfig2.EP || !IsSingleSided)
 					{
 						aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Text, ResourceLoader.arr(3045)));
 						
@@ -794,8 +794,8 @@ namespace App.Joints
 					if (AnySeismicLoadPositive)
 					{
 						// The flange table is only meaningful where a moment resistance was
-						// computed: for a BF joint, or for a stiffened one.
-						if(JointConfig == EJointConfig2.BF || IsStiffened)
+						// computed: for a BF joint, or for a double-sided one.
+						if(JointConfig == EJointConfig2.BF || IsDoubleSided)
 						{
 							foreach (int lc in base.Lcs.Keys)
 							{

@@ -180,7 +180,7 @@ namespace App.Joints
             { // Beam
                 this.mBeamFlangeCompression = new CBeamFlangeAndWebInCompression_Cpnt("Beam", "", this.fLog);
                 this.mBeamFlangeCompression.SetData_Beam_IH(this.BeamSection, 0d);
-                this.mBeamFlangeCompression.SetData_SafetyFactors(this.BoltRowSpacing);
+                this.mBeamFlangeCompression.SetData_SafetyFactors(this.fGamma_M0);
                 this.mBeamFlangeCompression.Calculate();
             }
 
@@ -190,7 +190,7 @@ namespace App.Joints
                                                          this.b_st, this.JointConfig);
                 this.mContactPlate.SetData_Beam_IH(this.BeamSection);
                 this.mContactPlate.SetData_ContactPlate(this.mPlateThickness, this.mPlateLength, this.mPlateWidth, this.mPlateEdge);
-                this.mContactPlate.SetData_SafetyFactors(this.BoltRowSpacing);
+                this.mContactPlate.SetData_SafetyFactors(this.fGamma_M0);
             }
         }
 
@@ -282,14 +282,14 @@ namespace App.Joints
 
             // Weld design shear strength is fu / sqrt(3) / (beta_w * partial factor). Example: fu
             // = 360, beta_w = 0.8 and a factor of 1.25 give 360 / 1.732 / 1.0 ≈ 207.8.
-            this.mWeldShearStrength = this.mMinUltimateStrength / Math.Sqrt(3d) / (this.mBetaW * this.HaunchDepth);
+            this.mWeldShearStrength = this.mMinUltimateStrength / Math.Sqrt(3d) / (this.mBetaW * this.fGamma_M2);
             // Weld length counts both vertical sides and one horizontal side of the plate, so a
             // plate 200 high and 150 wide gives 2*200 + 150 = 550.
             this.mWeldResistance = this.mWeldLength * this.mWeldThroat * this.mWeldShearStrength;
 
             // Shear of the contact plate
             this.mPlateShearResistance = this.mContactHeight * this.mContactWidth * this.mContactYieldStrength /
-                                         Math.Sqrt(3d) / this.BoltRowSpacing;
+                                         Math.Sqrt(3d) / this.fGamma_M0;
 
             // Bearing
             this.mBearingYieldStrength = Math.Min(this.mContactYieldStrength, this.f_y_f_b);
@@ -300,7 +300,7 @@ namespace App.Joints
             // This is clamped at zero so that a plate wider than the contact thickness yields zero
             // bearing length and zero bearing resistance, rather than a negative value.
             this.mBearingLength = Math.Max(this.mContactThickness - this.mPlateWidth, 0d);
-            this.mBearingResistance = this.mBearingWidth * this.mBearingLength * this.mBearingYieldStrength / this.BoltRowSpacing;
+            this.mBearingResistance = this.mBearingWidth * this.mBearingLength * this.mBearingYieldStrength / this.fGamma_M0;
 
             // Web under transverse load
             this.mLoadLength = Math.Max(this.mContactThickness - this.mPlateWidth, 0d);
@@ -337,7 +337,7 @@ namespace App.Joints
             this.mReductionFactor = Math.Min(0.5 / this.mSlenderness, 1d);
             this.mEffectiveLength = this.mReductionFactor * this.mLengthLy;
             this.mWebResistance = 0.6 * this.f_y_f_b * this.mEffectiveLength * this.t_w_b /
-                                  this.BoltColumnSpacing;
+                                  this.fGamma_M1;
 
             // The contact resistance for this load case is the weakest of the four local
             // mechanisms: weld, plate shear, bearing, and web under transverse load. The
@@ -347,7 +347,7 @@ namespace App.Joints
 
             // Lever arms
             this.mLeverArm = this.h_b - 0.5 * this.t_f_b + this.SlabDepth + this.SlabHaunchHeight -
-                             this.ShearStudSpacing;
+                             this.a_cs;
             this.mLeverArmSteel = this.h_b - 0.5 * this.t_f_b + this.SlabHaunchHeight;
 
             // Column web shear and compression components exist only for an uninterrupted column.
@@ -368,7 +368,7 @@ namespace App.Joints
                                        this.d_st, this.a_w_st);
                 vCWS.SetData_WebPlates(this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp,
                                        this.a_w_wp, this.WebPlateStyle);
-                vCWS.SetData_SafetyFactors(this.BoltRowSpacing, this.HaunchDepth, this.SlabConcreteStrength);
+                vCWS.SetData_SafetyFactors(this.fGamma_M0, this.fGamma_M2, this.fGamma_c);
                 vCWS.Calculate();
 
                 this.mWebShearResistance.Add(aLc, vCWS.F_CWS_Rd_final);
@@ -388,7 +388,7 @@ namespace App.Joints
                                        this.f_y_st, this.a_w_st, double.NaN, double.NaN);
                 vCWC.SetData_WebPlates(this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp,
                                        this.a_w_wp, this.WebPlateStyle);
-                vCWC.SetData_SafetyFactors(this.BoltRowSpacing, this.BoltColumnSpacing, this.SlabConcreteStrength, double.NaN);
+                vCWC.SetData_SafetyFactors(this.fGamma_M0, this.fGamma_M1, this.fGamma_c, double.NaN);
                 vCWC.SetLoading(this.sigma_com_a_Ed(aLc), this.sigma_com_c_Ed(aLc));
                 vCWC.Calculate();
 
@@ -400,16 +400,16 @@ namespace App.Joints
 
             var vSRT = new CSlabReinforcement_Cpnt("Slab", "", this.fLog);
             this.mSlabReinforcement.Add(aLc, vSRT);
-            vSRT.SetData_General(this.Beta(aLc), this.IsStiffened, this.JointConfig, this.M_Ed(aLc), this.M_Ed_other(aLc), false);
+            vSRT.SetData_General(this.Beta(aLc), this.IsDoubleSided, this.JointConfig, this.M_Ed(aLc), this.M_Ed_other(aLc), false);
             vSRT.SetData_SupportingMember(this.ColumnSection);
             vSRT.SetData_Beam(this.BeamSection);
             // The last two arguments are lever arms to the slab reinforcement: one measured from
             // the column mid-depth and one from the far flange, both using the slab height minus
             // the stud spacing term.
             vSRT.SetData_Slab(this.SlabSection, double.NaN,
-                              this.h_b / 2d + this.SlabSection.h - this.ShearStudSpacing,
-                              this.h_b - this.t_f_b / 2d + this.SlabSection.h - this.ShearStudSpacing);
-            vSRT.SetData_SafetyFactors(this.SlabConcreteStrength, this.SteelYieldStrength);
+                              this.h_b / 2d + this.SlabSection.h - this.a_cs,
+                              this.h_b - this.t_f_b / 2d + this.SlabSection.h - this.a_cs);
+            vSRT.SetData_SafetyFactors(this.fGamma_c, this.fGamma_s);
             vSRT.Calculate();
 
             this.mSlabResistance.Add(aLc, vSRT.F_SRT_Rd);
@@ -451,10 +451,10 @@ namespace App.Joints
 
                 this.mGoverningResistance.Add(aLc, CMathHelper.MinValue(this.mSlabResistance[aLc], this.mCompressionResistance[aLc]));
 
-                // Only a stiffened joint gets a moment capacity here, with the slab alone setting
-                // its stiffness. Unstiffened joints record zeros so that every per-case dictionary
+                // Only a double-sided joint gets a moment capacity here, with the slab alone setting
+                // its stiffness. Single-sided joints record zeros so that every per-case dictionary
                 // still holds an entry for aLc.
-                if (this.IsStiffened)
+                if (this.IsDoubleSided)
                 {
                     this.mMomentResistance.Add(aLc, this.mGoverningResistance[aLc] * this.mLeverArm);
 

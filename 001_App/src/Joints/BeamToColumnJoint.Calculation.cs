@@ -39,7 +39,7 @@ namespace App.Joints
             // CompressionCapacity has to be set before the bolt component is configured because it
             // is passed into SetData_General on the next lines.
             this.CompressionCapacity = EN1993_1_8.L_b_Bolt( this.t_f_c + this.ColumnWebThickness2, this.WebCapacity, this.WeldThroatSize2, this.PlateWidth2, this.PlateHeight2 );
-            this.BoltsInTension.SetData_General( this.BoltPattern.BoltClass, this.FlangeCapacity, this.CompressionCapacity, this.HaunchDepth, this.BoltPattern.n2 );
+            this.BoltsInTension.SetData_General( this.BoltPattern.BoltClass, this.FlangeCapacity, this.CompressionCapacity, this.fGamma_M2, this.BoltPattern.n2 );
             this.BoltsInTension.Calculate();
             this.ConnectionCost = this.BoltsInTension.F_t_Rd;
             this.TensionCapacity = this.BoltsInTension.BoltStiffnessFactor;
@@ -96,9 +96,9 @@ namespace App.Joints
 
                 // This is the minimum weld size from the code formula, built as a product of
                 // ratios. It is reported in mm further down, so the inputs are expected to be in
-                // consistent base units. A zero f_u_w_b or BoltRowSpacing makes it infinite,
+                // consistent base units. A zero f_u_w_b or fGamma_M0 makes it infinite,
                 // and the weld check then always fails.
-                double minWeld = this.TensionRatio / Math.Sqrt( 2d ) * this.f_y_w_b / this.f_u_w_b * this.HaunchDepth / this.BoltRowSpacing * this.t_w_b;
+                double minWeld = this.TensionRatio / Math.Sqrt( 2d ) * this.f_y_w_b / this.f_u_w_b * this.fGamma_M2 / this.fGamma_M0 * this.t_w_b;
 
                 // Only the German annex adds a lower bound on the weld size. Every other annex
                 // keeps the formula value.
@@ -182,7 +182,7 @@ namespace App.Joints
             this.BearingStiffness = this.HasWeld ? this.h_b - this.t_f_b / 2d - rowInner2 : 0d;
             // This lever arm runs to the slab level and is always present, independent of the
             // bolt-row flags.
-            this.WeldCapacityValue = this.h_b - this.t_f_b / 2d + this.SlabDepth + this.SlabHaunchHeight - this.ShearStudSpacing;
+            this.WeldCapacityValue = this.h_b - this.t_f_b / 2d + this.SlabDepth + this.SlabHaunchHeight - this.a_cs;
             this.StiffenerCapacityValue = this.HasStiffeners2 ? this.h_b - this.t_f_b / 2d - rowAbove : 0d;
             this.SlabCapacityValue = this.HasEndPlate ? this.h_b - this.t_f_b / 2d - rowInner1 : 0d;
             this.PlateUsageValue = this.HasWeld ? this.h_b - this.t_f_b / 2d - rowInner2 : 0d;
@@ -213,11 +213,11 @@ namespace App.Joints
             this.ShearResults = new CCalcRess( this.fLog, this.fMessages );
             // Bearing at the edge row. The end distance is passed and the pitch is NaN, so the
             // called method treats this as an end bolt.
-            double bearingEdge = EN1993_1_8.F_b_Rd( this.ColumnWebThickness2, this.BeamFlangeThickness2, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, this.PlateThickness2, double.NaN, ( this.ColumnDepth2 - this.ShearForce ) / 2d, this.ShearForce, this.HaunchDepth, this.ShearResults );
+            double bearingEdge = EN1993_1_8.F_b_Rd( this.ColumnWebThickness2, this.BeamFlangeThickness2, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, this.PlateThickness2, double.NaN, ( this.ColumnDepth2 - this.ShearForce ) / 2d, this.ShearForce, this.fGamma_M2, this.ShearResults );
             this.CompressionResults = new CCalcRess( this.fLog, this.fMessages );
             // Bearing at an inner row. The pitch is passed only when there are at least two rows,
             // and the end distance is NaN.
-            double bearingInner = EN1993_1_8.F_b_Rd( this.ColumnWebThickness2, this.BeamFlangeThickness2, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, ( this.ColumnDepth2 - this.ShearForce ) / 2d, this.ShearForce, this.HaunchDepth, this.CompressionResults );
+            double bearingInner = EN1993_1_8.F_b_Rd( this.ColumnWebThickness2, this.BeamFlangeThickness2, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, ( this.ColumnDepth2 - this.ShearForce ) / 2d, this.ShearForce, this.fGamma_M2, this.CompressionResults );
             // Two bolts per row, with the weaker of the edge and inner bearing values governing
             // for every row. For example, 3 rows with min = 50 give 2 × 3 × 50 = 300.
             this.BoltSpacing2 = 2 * this.StiffenerCount * Math.Min( bearingEdge, bearingInner );
@@ -228,17 +228,17 @@ namespace App.Joints
             if ( this.JointConfig == EJointConfig2.ColumnFlange )
             {
                 this.BoltResults = new CCalcRess( this.fLog, this.fMessages );
-                double bearingColumnEdge = EN1993_1_8.F_b_Rd( this.t_f_c, this.f_u_f_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, double.NaN, ( this.b_c - this.ShearForce ) / 2d, double.NaN, this.HaunchDepth, this.BoltResults );
+                double bearingColumnEdge = EN1993_1_8.F_b_Rd( this.t_f_c, this.f_u_f_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, double.NaN, ( this.b_c - this.ShearForce ) / 2d, double.NaN, this.fGamma_M2, this.BoltResults );
                 this.PlateResults = new CCalcRess( this.fLog, this.fMessages );
-                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.t_f_c, this.f_u_f_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, ( this.b_c - this.ShearForce ) / 2d, double.NaN, this.HaunchDepth, this.PlateResults );
+                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.t_f_c, this.f_u_f_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, ( this.b_c - this.ShearForce ) / 2d, double.NaN, this.fGamma_M2, this.PlateResults );
                 this.WeldLength2 = 2 * this.StiffenerCount * Math.Min( bearingColumnEdge, bearingColumnInner );
             }
             else
             {
                 this.BoltResults = new CCalcRess( this.fLog, this.fMessages );
-                double bearingColumnEdge = EN1993_1_8.F_b_Rd( this.t_w_c, this.f_u_w_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, double.NaN, double.NaN, double.NaN, this.HaunchDepth, this.BoltResults );
+                double bearingColumnEdge = EN1993_1_8.F_b_Rd( this.t_w_c, this.f_u_w_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, double.NaN, double.NaN, double.NaN, this.fGamma_M2, this.BoltResults );
                 this.PlateResults = new CCalcRess( this.fLog, this.fMessages );
-                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.t_w_c, this.f_u_w_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, double.NaN, double.NaN, this.HaunchDepth, this.PlateResults );
+                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.t_w_c, this.f_u_w_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, double.NaN, double.NaN, this.fGamma_M2, this.PlateResults );
                 this.WeldLength2 = 2 * this.StiffenerCount * Math.Min( bearingColumnEdge, bearingColumnInner );
             }
 
@@ -252,7 +252,7 @@ namespace App.Joints
                 // This is the net shear area on both sides, with StiffenerCount − 0.5 holes
                 // deducted per side. For example, 3 rows deduct 2.5 holes.
                 this.BeamShearArea = 2d * ( this.PlateThickness2 + this.BoltPattern.Get_Sum_p_y() - ( this.StiffenerCount - 0.5 ) * this.BoltPattern.d_0 ) * this.ColumnWebThickness2;
-                this.BeamTensionArea = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.BeamFlangeThickness2, this.ColumnFlangeThickness2, this.ColumnCompressionArea, this.BeamShearArea, true, this.BoltRowSpacing, this.HaunchDepth );
+                this.BeamTensionArea = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.BeamFlangeThickness2, this.ColumnFlangeThickness2, this.ColumnCompressionArea, this.BeamShearArea, true, this.fGamma_M0, this.fGamma_M2 );
                 this.ColumnShearArea = this.BeamTensionArea;
             }
 
@@ -267,14 +267,14 @@ namespace App.Joints
             if ( !this.HasConstructionStateShear || !this.HasConstructionStateCompression )
             {
                 this.ShearStress2 = ( this.ColumnWidth - this.StiffenerCount * this.BoltPattern.d_0 ) * this.ColumnWebThickness2;
-                this.CompressionStress = 2d * this.ShearStress2 * this.BeamFlangeThickness2 / Math.Sqrt( 3d ) / this.HaunchDepth;
-                this.ShearModulus = 2d * this.ColumnWidth * this.ColumnWebThickness2 * this.ColumnFlangeThickness2 / 1.27 / Math.Sqrt( 3d ) / this.BoltRowSpacing;
+                this.CompressionStress = 2d * this.ShearStress2 * this.BeamFlangeThickness2 / Math.Sqrt( 3d ) / this.fGamma_M2;
+                this.ShearModulus = 2d * this.ColumnWidth * this.ColumnWebThickness2 * this.ColumnFlangeThickness2 / 1.27 / Math.Sqrt( 3d ) / this.fGamma_M0;
                 this.DesignMoment2 = this.ColumnWebThickness2 * this.ColumnWidth * this.ColumnWidth / 6d;
                 this.DesignShear2 = ( this.ShearForce - this.t_w_b ) / 2d;
                 this.DesignAxial2 = this.ShearForce;
                 // Infinity means this limit does not govern once ColumnWidth reaches 1.36 times
                 // the distance. Otherwise the value comes from the bending formula.
-                this.MomentRatio = this.ColumnWidth >= 1.36 * this.DesignAxial2 ? double.PositiveInfinity : 2d * ( this.DesignMoment2 * this.ColumnFlangeThickness2 / this.BoltRowSpacing ) / this.DesignShear2;
+                this.MomentRatio = this.ColumnWidth >= 1.36 * this.DesignAxial2 ? double.PositiveInfinity : 2d * ( this.DesignMoment2 * this.ColumnFlangeThickness2 / this.fGamma_M0 ) / this.DesignShear2;
                 // The smaller of the two plate-bending limits governs.
                 this.ModulusElasticity = Math.Min( this.ShearModulus, this.MomentRatio );
                 this.InteractionRatio = CMathHelper.Overlap( this.BeamWebThickness2, this.BeamWebThickness2 + this.ColumnWidth, 0d, this.h_b );
@@ -286,8 +286,8 @@ namespace App.Joints
                 else
                     this.UtilisationRatio = this.InteractionRatio * this.t_w_b;
                 // This is a shear resistance from area × strength / (√3 × factor). A zero
-                // BoltRowSpacing gives infinity.
-                this.AllowableLoad = this.UtilisationRatio * this.f_y_f_b / ( Math.Sqrt( 3d ) * this.BoltRowSpacing );
+                // fGamma_M0 gives infinity.
+                this.AllowableLoad = this.UtilisationRatio * this.f_y_f_b / ( Math.Sqrt( 3d ) * this.fGamma_M0 );
             }
 
             // The governing sagging shear value is the smallest of all the candidates. Terms that
@@ -312,7 +312,7 @@ namespace App.Joints
             webCompression.SetData_Column_IH( this.ColumnSection, false, double.NaN, this.IsEncased, this.f_ck_c, this.E_cm_c );
             webCompression.SetData_Stiffener( this.IsBottomStiff, this.t_st, this.b_st, this.e_st, this.f_y_st, this.a_w_st, double.NaN, double.NaN );
             webCompression.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
-            webCompression.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.SlabConcreteStrength, double.NaN );
+            webCompression.SetData_SafetyFactors( this.fGamma_M0, this.fGamma_M1, this.fGamma_c, double.NaN );
             webCompression.SetLoading( this.sigma_com_a_Ed( aLc ), this.sigma_com_c_Ed( aLc ) );
             webCompression.Calculate();
             this.PanelRatios.Add( aLc, webCompression.F_CWC_Rd_constr );
@@ -327,13 +327,13 @@ namespace App.Joints
             // part for F_SLC_Rd.
             CSlabReinforcement_Cpnt slabReinforcement = new CSlabReinforcement_Cpnt( ResourceLoader.arr( 1759 ), "", this.fLog );
             this.SlabReinforcementA.Add( aLc, slabReinforcement );
-            slabReinforcement.SetData_General( this.Beta( aLc ), this.IsStiffened, this.JointConfig, this.M_Ed( aLc ), this.M_Ed_other( aLc ), false );
+            slabReinforcement.SetData_General( this.Beta( aLc ), this.IsDoubleSided, this.JointConfig, this.M_Ed( aLc ), this.M_Ed_other( aLc ), false );
             slabReinforcement.SetData_SupportingMember( this.ColumnSection );
             slabReinforcement.SetData_Beam( this.BeamSection );
-            // Both slab distances are measured to the same reference, reduced by ShearStudSpacing.
+            // Both slab distances are measured to the same reference, reduced by a_cs.
             // The first is taken from mid-depth and the second from the flange centre.
-            slabReinforcement.SetData_Slab( this.SlabSection, double.NaN, this.h_b / 2d + this.SlabSection.h - this.ShearStudSpacing, this.h_b - this.t_f_b / 2d + this.SlabSection.h - this.ShearStudSpacing );
-            slabReinforcement.SetData_SafetyFactors( this.SlabConcreteStrength, this.SteelYieldStrength );
+            slabReinforcement.SetData_Slab( this.SlabSection, double.NaN, this.h_b / 2d + this.SlabSection.h - this.a_cs, this.h_b - this.t_f_b / 2d + this.SlabSection.h - this.a_cs );
+            slabReinforcement.SetData_SafetyFactors( this.fGamma_c, this.fGamma_s );
             slabReinforcement.Calculate();
             this.ShearDistances.Add( aLc, slabReinforcement.F_SRT_Rd );
             this.TensionDistances.Add( aLc, slabReinforcement.k_13 );
@@ -366,13 +366,13 @@ namespace App.Joints
                 double lEff = this.IsTopStiff ? EN1993_1_8.Get_L_eff_StiffRow( mColumn, eColumn, mStiffAbove, spanAbove, out lEffCp, out lEffNc, this.ShearCalcResults ) : EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, spanAbove, out lEffCp, out lEffNc, this.ShearCalcResults );
                 // The same e from the start of the method is used for every row. The 2 is the
                 // number of bolts in the T-stub, one row.
-                this.ShearUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.ShearCalcResults );
+                this.ShearUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.ShearCalcResults );
                 this.ShearLimitRatio = EN1993_1_8.k_4( lEff, this.t_f_c, mColumn );
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14714 ), "", this.fLog );
                 this.WebTensionA.Add( aLc, webTension );
                 webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
-                webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
+                webTension.SetData_SafetyFactors( this.fGamma_M0, this.fGamma_M1, this.fGamma_M2, this.fGamma_c );
                 webTension.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
                 webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
@@ -392,13 +392,13 @@ namespace App.Joints
                 double lEffNc = double.NaN;
                 this.CompressionCalcResults = new CCalcRess( this.fLog, this.fMessages );
                 double lEff = this.IsTopStiff ? EN1993_1_8.Get_L_eff_StiffRow( mColumn, eColumn, mStiffInner, spanInner, out lEffCp, out lEffNc, this.CompressionCalcResults ) : EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, spanInner, out lEffCp, out lEffNc, this.CompressionCalcResults );
-                this.CompressionUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.CompressionCalcResults );
+                this.CompressionUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.CompressionCalcResults );
                 this.CompressionLimitRatio = EN1993_1_8.k_4( lEff, this.t_f_c, mColumn );
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14725 ), "", this.fLog );
                 this.WebTensionB.Add( aLc, webTension );
                 webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
-                webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
+                webTension.SetData_SafetyFactors( this.fGamma_M0, this.fGamma_M1, this.fGamma_M2, this.fGamma_c );
                 webTension.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
                 webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
@@ -418,12 +418,12 @@ namespace App.Joints
                 // The second inner row is never next to a stiffener, so only the plain-row formula
                 // applies.
                 double lEff = EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, double.NaN, out lEffCp, out lEffNc, this.TensionCalcResults );
-                this.TensionUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.TensionCalcResults );
+                this.TensionUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.TensionCalcResults );
                 this.TensionLimitRatio = EN1993_1_8.k_4( lEff, this.t_f_c, mColumn );
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14736 ), "", this.fLog );
                 this.WebTensionC.Add( aLc, webTension );
                 webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
-                webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
+                webTension.SetData_SafetyFactors( this.fGamma_M0, this.fGamma_M1, this.fGamma_M2, this.fGamma_c );
                 webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
@@ -449,14 +449,14 @@ namespace App.Joints
                 double lEff1 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, this.IsTopOfColumn ? spanAbove : double.NaN, h, out lEffCp1, out lEffNc1, this.WeldCalcResults );
                 this.BoltCalcResults = new CCalcRess( this.fLog, this.fMessages );
                 double lEff2 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, double.NaN, h, out lEffCp2, out lEffNc2, this.BoltCalcResults );
-                this.WeldUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.WeldCalcResults );
+                this.WeldUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.WeldCalcResults );
                 double lEff = lEff1 + lEff2;
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14747 ), "", this.fLog );
                 this.WebTensionD.Add( aLc, webTension );
                 webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
                 webTension.SetData_Beam_IH( this.BeamSection );
-                webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
+                webTension.SetData_SafetyFactors( this.fGamma_M0, this.fGamma_M1, this.fGamma_M2, this.fGamma_c );
                 webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
                 if ( this.WeldLoadsByRow == null )
@@ -482,14 +482,14 @@ namespace App.Joints
                 double lEff2 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, double.NaN, h, out lEffCp2, out lEffNc2, this.StiffenerCalcResults );
                 // Only PlateCalcResults receives the log of the combined resistance. The second
                 // group call keeps its own log in StiffenerCalcResults.
-                this.BoltUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.PlateCalcResults );
+                this.BoltUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.PlateCalcResults );
                 double lEff = lEff1 + lEff2;
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14760 ), "", this.fLog );
                 this.WebTensionE.Add( aLc, webTension );
                 webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
                 webTension.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
-                webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
+                webTension.SetData_SafetyFactors( this.fGamma_M0, this.fGamma_M1, this.fGamma_M2, this.fGamma_c );
                 webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
                 if ( this.BoltLoadsByRow == null )
@@ -520,7 +520,7 @@ namespace App.Joints
                 double lEffNc = double.NaN;
                 this.CompressionDemands = new CCalcRess( this.fLog, this.fMessages );
                 double lEff = EN1993_1_8.Get_L_eff_ExtRow( mBeam, eBeam, mxBeam, exBeam, wBeam, out lEffCp, out lEffNc, this.CompressionDemands );
-                this.ShearForceTop = EN1993_1_8.Get_F_TStub_Rd( mxBeam, exBeam, lEffCp, lEffNc, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.CompressionDemands );
+                this.ShearForceTop = EN1993_1_8.Get_F_TStub_Rd( mxBeam, exBeam, lEffCp, lEffNc, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.CompressionDemands );
                 this.BoltForceTop = EN1993_1_8.k_5( lEff, this.ColumnWebThickness2, mxBeam );
             }
 
@@ -530,10 +530,10 @@ namespace App.Joints
                 double lEffNc = double.NaN;
                 this.TensionDemands = new CCalcRess( this.fLog, this.fMessages );
                 double lEff = EN1993_1_8.Get_L_eff_StiffRow( mBeam, eBeam, mStiffBeam, double.NaN, out lEffCp, out lEffNc, this.TensionDemands );
-                this.ShearForceBottom = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp, lEffNc, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.TensionDemands );
+                this.ShearForceBottom = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp, lEffNc, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.TensionDemands );
                 this.BoltForceBottom = EN1993_1_8.k_5( lEff, this.ColumnWebThickness2, mBeam );
                 // This is a plain yield resistance of length × thickness × strength / factor.
-                this.PanelForceTop = lEff * this.t_w_b * this.f_y_f_b / this.BoltRowSpacing;
+                this.PanelForceTop = lEff * this.t_w_b * this.f_y_f_b / this.fGamma_M0;
             }
 
             if ( this.HasWeld )
@@ -542,9 +542,9 @@ namespace App.Joints
                 double lEffNc = double.NaN;
                 this.WeldDemands = new CCalcRess( this.fLog, this.fMessages );
                 double lEff = EN1993_1_8.Get_L_eff_OtherRow( mBeam, eBeam, double.NaN, out lEffCp, out lEffNc, this.WeldDemands );
-                this.MomentTop = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp, lEffNc, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.WeldDemands );
+                this.MomentTop = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp, lEffNc, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.WeldDemands );
                 this.PlateForceTop = EN1993_1_8.k_5( lEff, this.ColumnWebThickness2, mBeam );
-                this.PanelForceBottom = lEff * this.t_w_b * this.f_y_f_b / this.BoltRowSpacing;
+                this.PanelForceBottom = lEff * this.t_w_b * this.f_y_f_b / this.fGamma_M0;
             }
 
             if ( this.HasPanelZone )
@@ -558,8 +558,8 @@ namespace App.Joints
                 // Here the first group row always uses the stiffened formula, with no flag check.
                 double lEff1 = EN1993_1_8.Get_L_eff_GroupStiff( mBeam, eBeam, mStiffBeam, h, out lEffCp1, out lEffNc1, this.BoltDemands );
                 double lEff2 = EN1993_1_8.Get_L_eff_GroupEnd( mBeam, eBeam, double.NaN, h, out lEffCp2, out lEffNc2, this.PlateDemands );
-                this.MomentBottom = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.BoltRowSpacing, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.BoltDemands );
-                this.FlangeForceTop = ( lEff1 + lEff2 ) * this.t_w_b * this.f_y_f_b / this.BoltRowSpacing;
+                this.MomentBottom = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.fGamma_M0, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.BoltDemands );
+                this.FlangeForceTop = ( lEff1 + lEff2 ) * this.t_w_b * this.f_y_f_b / this.fGamma_M0;
             }
 
             #endregion
@@ -596,7 +596,7 @@ namespace App.Joints
             webShear.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, false, this.f_ck_c, this.E_cm_c, 2.1e+11 );
             webShear.SetData_Stiffener( this.IsBottomStiff, this.IsTopStiff, this.IsDiagStiff, this.t_st, this.b_st, this.e_st, this.f_y_st, base.d_st, this.a_w_st );
             webShear.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
-            webShear.SetData_SafetyFactors( this.BoltRowSpacing, this.HaunchDepth, this.SlabConcreteStrength );
+            webShear.SetData_SafetyFactors( this.fGamma_M0, this.fGamma_M2, this.fGamma_c );
             webShear.Calculate();
             this.TensionRatiosByRow.Add( aLc, webShear.F_CWS_Rd_constr );
 
@@ -608,7 +608,7 @@ namespace App.Joints
             webShearFinal.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, this.IsEncased, this.f_ck_c, this.E_cm_c, 2.1e+11 );
             webShearFinal.SetData_Stiffener( this.IsBottomStiff, this.IsTopStiff, this.IsDiagStiff, this.t_st, this.b_st, this.e_st, this.f_y_st, base.d_st, this.a_w_st );
             webShearFinal.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
-            webShearFinal.SetData_SafetyFactors( this.BoltRowSpacing, this.HaunchDepth, this.SlabConcreteStrength );
+            webShearFinal.SetData_SafetyFactors( this.fGamma_M0, this.fGamma_M2, this.fGamma_c );
             webShearFinal.Calculate();
             this.WeldRatiosByRow.Add( aLc, webShearFinal.F_CWS_Rd_final );
             this.BoltShearRatios.Add( aLc, webShearFinal.KFactor );
@@ -784,26 +784,26 @@ namespace App.Joints
             this.TensionResults = new CCalcRess( this.fLog, this.fMessages );
             // The end distance of the bottom edge row is what is left of ColumnWidth after the
             // first position and all the pitches. With a single row, no pitch is subtracted.
-            double bearingEdgeBottom = EN1993_1_8.F_b_Rd( this.ColumnWebThickness2, this.BeamFlangeThickness2, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, this.ColumnWidth - this.PlateThickness2 - ( this.StiffenerCount >= 2 ? ( this.StiffenerCount - 1 ) * this.BendingMoment : 0d ), double.NaN, ( this.ColumnDepth2 - this.ShearForce ) / 2d, this.ShearForce, this.HaunchDepth, this.TensionResults );
+            double bearingEdgeBottom = EN1993_1_8.F_b_Rd( this.ColumnWebThickness2, this.BeamFlangeThickness2, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, this.ColumnWidth - this.PlateThickness2 - ( this.StiffenerCount >= 2 ? ( this.StiffenerCount - 1 ) * this.BendingMoment : 0d ), double.NaN, ( this.ColumnDepth2 - this.ShearForce ) / 2d, this.ShearForce, this.fGamma_M2, this.TensionResults );
             this.WeldResults = new CCalcRess( this.fLog, this.fMessages );
-            double bearingInnerBottom = EN1993_1_8.F_b_Rd( this.ColumnWebThickness2, this.BeamFlangeThickness2, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, ( this.ColumnDepth2 - this.ShearForce ) / 2d, this.ShearForce, this.HaunchDepth, this.WeldResults );
+            double bearingInnerBottom = EN1993_1_8.F_b_Rd( this.ColumnWebThickness2, this.BeamFlangeThickness2, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, ( this.ColumnDepth2 - this.ShearForce ) / 2d, this.ShearForce, this.fGamma_M2, this.WeldResults );
             this.BoltGauge = 2 * this.StiffenerCount * Math.Min( bearingEdgeBottom, bearingInnerBottom );
 
             if ( this.JointConfig == EJointConfig2.ColumnFlange )
             {
                 this.StiffenerResults = new CCalcRess( this.fLog, this.fMessages );
                 // Here the end distance is passed only at the top of the column. Otherwise it is NaN.
-                double bearingColumnEdge = EN1993_1_8.F_b_Rd( this.t_f_c, this.f_u_f_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, this.IsTopOfColumn ? this.ColExt + this.BeamWebThickness2 + this.PlateThickness2 : double.NaN, double.NaN, ( this.b_c - this.ShearForce ) / 2d, double.NaN, this.HaunchDepth, this.StiffenerResults );
+                double bearingColumnEdge = EN1993_1_8.F_b_Rd( this.t_f_c, this.f_u_f_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, this.IsTopOfColumn ? this.ColExt + this.BeamWebThickness2 + this.PlateThickness2 : double.NaN, double.NaN, ( this.b_c - this.ShearForce ) / 2d, double.NaN, this.fGamma_M2, this.StiffenerResults );
                 this.PanelResults = new CCalcRess( this.fLog, this.fMessages );
-                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.t_f_c, this.f_u_f_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, ( this.b_c - this.ShearForce ) / 2d, double.NaN, this.HaunchDepth, this.PanelResults );
+                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.t_f_c, this.f_u_f_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, ( this.b_c - this.ShearForce ) / 2d, double.NaN, this.fGamma_M2, this.PanelResults );
                 this.WeldStrength = 2 * this.StiffenerCount * Math.Min( bearingColumnEdge, bearingColumnInner );
             }
             else
             {
                 this.StiffenerResults = new CCalcRess( this.fLog, this.fMessages );
-                double bearingColumnEdge = EN1993_1_8.F_b_Rd( this.t_w_c, this.f_u_w_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, double.NaN, double.NaN, double.NaN, this.HaunchDepth, this.StiffenerResults );
+                double bearingColumnEdge = EN1993_1_8.F_b_Rd( this.t_w_c, this.f_u_w_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, double.NaN, double.NaN, double.NaN, this.fGamma_M2, this.StiffenerResults );
                 this.PanelResults = new CCalcRess( this.fLog, this.fMessages );
-                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.t_w_c, this.f_u_w_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, double.NaN, double.NaN, this.HaunchDepth, this.PanelResults );
+                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.t_w_c, this.f_u_w_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, double.NaN, double.NaN, this.fGamma_M2, this.PanelResults );
                 this.WeldStrength = 2 * this.StiffenerCount * Math.Min( bearingColumnEdge, bearingColumnInner );
             }
 
@@ -815,7 +815,7 @@ namespace App.Joints
             {
                 this.BeamCompressionArea = ( this.ColumnDepth2 - this.ShearForce - this.BoltPattern.d_0 ) * this.ColumnWebThickness2;
                 this.FlangeArea = 2d * ( this.ColumnWidth - this.PlateThickness2 - ( this.StiffenerCount - 0.5 ) * this.BoltPattern.d_0 ) * this.ColumnWebThickness2;
-                this.WebArea = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.BeamFlangeThickness2, this.ColumnFlangeThickness2, this.BeamCompressionArea, this.FlangeArea, true, this.BoltRowSpacing, this.HaunchDepth );
+                this.WebArea = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.BeamFlangeThickness2, this.ColumnFlangeThickness2, this.BeamCompressionArea, this.FlangeArea, true, this.fGamma_M0, this.fGamma_M2 );
                 this.ColumnTensionArea = this.WebArea;
                 // The three block-shear paths on the second plate exist only at the top of the
                 // column. The smallest of them governs.
@@ -825,13 +825,13 @@ namespace App.Joints
                     // This net shear length starts from whichever sagging row is the first one:
                     // the outside row if present, otherwise the first inner row.
                     this.BucklingFactor = 2d * ( this.ColExt + ( this.HasStiffeners2 ? rowAbove : rowInner1 ) + this.BoltPattern.Get_Sum_p_y() - ( this.StiffenerCount - 0.5 ) * this.BoltPattern.d_0 ) * this.t_f_c;
-                    this.SlendernessRatio = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_f_c, this.f_y_f_c, this.BearingStress, this.BucklingFactor, true, this.BoltRowSpacing, this.HaunchDepth );
+                    this.SlendernessRatio = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_f_c, this.f_y_f_c, this.BearingStress, this.BucklingFactor, true, this.fGamma_M0, this.fGamma_M2 );
                     this.EffectiveLength = ( this.b_c - 2d * this.BoltPattern.d_0 ) * this.t_f_c;
                     this.ReductionFactor = ( this.ColExt + ( this.HasStiffeners2 ? rowAbove : rowInner1 ) + this.BoltPattern.Get_Sum_p_y() ) * this.t_w_c;
-                    this.PartialFactor = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_f_c, this.f_y_f_c, this.EffectiveLength, this.ReductionFactor, true, this.BoltRowSpacing, this.HaunchDepth );
+                    this.PartialFactor = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_f_c, this.f_y_f_c, this.EffectiveLength, this.ReductionFactor, true, this.fGamma_M0, this.fGamma_M2 );
                     this.MaterialFactor = ( this.ShearForce - this.BoltPattern.d_0 ) * this.t_f_c;
                     this.YieldStrength = this.BucklingFactor + this.ReductionFactor;
-                    this.UltimateStrength = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_f_c, this.f_y_f_c, this.MaterialFactor, this.YieldStrength, true, this.BoltRowSpacing, this.HaunchDepth );
+                    this.UltimateStrength = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_f_c, this.f_y_f_c, this.MaterialFactor, this.YieldStrength, true, this.fGamma_M0, this.fGamma_M2 );
                     this.TensionStress = CMathHelper.MinValue( new double[] { this.SlendernessRatio, this.PartialFactor, this.UltimateStrength } );
                 }
             }
@@ -862,13 +862,13 @@ namespace App.Joints
                 // For the hogging rows, IsBottomStiff selects the stiffened formula.
                 // IsTopStiff does that for the sagging rows.
                 double lEff = this.IsBottomStiff ? EN1993_1_8.Get_L_eff_StiffRow( mColumn, eColumn, mStiffBelow, spanBelow, out lEffCp, out lEffNc, this.PanelCalcResults ) : EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, spanBelow, out lEffCp, out lEffNc, this.PanelCalcResults );
-                this.PlateUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.PanelCalcResults );
+                this.PlateUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.PanelCalcResults );
                 this.WeldLimitRatio = EN1993_1_8.k_4( lEff, this.t_f_c, mColumn );
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14795 ), "", this.fLog );
                 this.WebTensionF.Add( aLc, webTension );
                 webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
-                webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
+                webTension.SetData_SafetyFactors( this.fGamma_M0, this.fGamma_M1, this.fGamma_M2, this.fGamma_c );
                 webTension.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
                 webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
@@ -886,13 +886,13 @@ namespace App.Joints
                 double lEffNc = double.NaN;
                 this.FlangeCalcResults = new CCalcRess( this.fLog, this.fMessages );
                 double lEff = this.IsBottomStiff ? EN1993_1_8.Get_L_eff_StiffRow( mColumn, eColumn, mStiffBottomInner, spanBottomInner, out lEffCp, out lEffNc, this.FlangeCalcResults ) : EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, spanBottomInner, out lEffCp, out lEffNc, this.FlangeCalcResults );
-                this.StiffenerUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.FlangeCalcResults );
+                this.StiffenerUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.FlangeCalcResults );
                 this.BoltLimitRatio = EN1993_1_8.k_4( lEff, this.t_f_c, mColumn );
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14806 ), "", this.fLog );
                 this.WebTensionG.Add( aLc, webTension );
                 webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
-                webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
+                webTension.SetData_SafetyFactors( this.fGamma_M0, this.fGamma_M1, this.fGamma_M2, this.fGamma_c );
                 webTension.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
                 webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
@@ -910,13 +910,13 @@ namespace App.Joints
                 double lEffNc = double.NaN;
                 this.WebCalcResults = new CCalcRess( this.fLog, this.fMessages );
                 double lEff = EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, double.NaN, out lEffCp, out lEffNc, this.WebCalcResults );
-                this.PanelUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.WebCalcResults );
+                this.PanelUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.WebCalcResults );
                 this.PlateLimitRatio = EN1993_1_8.k_4( lEff, this.t_f_c, mColumn );
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14817 ), "", this.fLog );
                 this.WebTensionH.Add( aLc, webTension );
                 webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
-                webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
+                webTension.SetData_SafetyFactors( this.fGamma_M0, this.fGamma_M1, this.fGamma_M2, this.fGamma_c );
                 webTension.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
                 webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
@@ -938,13 +938,13 @@ namespace App.Joints
                 this.SlabCalcResults = new CCalcRess( this.fLog, this.fMessages );
                 double lEff1 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, this.IsTopOfColumn ? spanBelow : double.NaN, h, out lEffCp1, out lEffNc1, this.EndPlateCalcResults );
                 double lEff2 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, double.NaN, h, out lEffCp2, out lEffNc2, this.SlabCalcResults );
-                this.FlangeUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.EndPlateCalcResults );
+                this.FlangeUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.EndPlateCalcResults );
                 double lEff = lEff1 + lEff2;
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14828 ), "", this.fLog );
                 this.WebTensionI.Add( aLc, webTension );
                 webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
-                webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
+                webTension.SetData_SafetyFactors( this.fGamma_M0, this.fGamma_M1, this.fGamma_M2, this.fGamma_c );
                 webTension.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
                 webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
@@ -967,13 +967,13 @@ namespace App.Joints
                 else
                     lEff1 = EN1993_1_8.Get_L_eff_GroupStiff( mColumn, eColumn, mStiffBottomInner, h, out lEffCp1, out lEffNc1, this.BearingCalcResults );
                 double lEff2 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, double.NaN, h, out lEffCp2, out lEffNc2, this.ShearDemands );
-                this.WebUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.t_f_c, this.f_y_f_c, this.BoltRowSpacing, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.BearingCalcResults );
+                this.WebUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.BearingCalcResults );
                 double lEff = lEff1 + lEff2;
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14841 ), "", this.fLog );
                 this.WebTensionJ.Add( aLc, webTension );
                 webTension.SetData_Column_IH( this.ColumnSection, this.IsEncased, this.f_ck_c );
                 webTension.SetData_Beam_IH( this.BeamSection );
-                webTension.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.HaunchDepth, this.SlabConcreteStrength );
+                webTension.SetData_SafetyFactors( this.fGamma_M0, this.fGamma_M1, this.fGamma_M2, this.fGamma_c );
                 webTension.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
                 webTension.SetData_General( lEff, lEff, this.Beta( aLc ) );
                 webTension.Calculate();
@@ -1001,7 +1001,7 @@ namespace App.Joints
                 double lEffNc = double.NaN;
                 this.StiffenerDemands = new CCalcRess( this.fLog, this.fMessages );
                 double lEff = EN1993_1_8.Get_L_eff_ExtRow( mBeam, eBeam, mxBeamBottom, exBeamBottom, wBeamBottom, out lEffCp, out lEffNc, this.StiffenerDemands );
-                this.AxialTop = EN1993_1_8.Get_F_TStub_Rd( mxBeamBottom, exBeamBottom, lEffCp, lEffNc, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.StiffenerDemands );
+                this.AxialTop = EN1993_1_8.Get_F_TStub_Rd( mxBeamBottom, exBeamBottom, lEffCp, lEffNc, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.StiffenerDemands );
                 this.PlateForceBottom = EN1993_1_8.k_5( lEff, this.ColumnWebThickness2, mxBeamBottom );
             }
 
@@ -1011,9 +1011,9 @@ namespace App.Joints
                 double lEffNc = double.NaN;
                 this.PanelDemands = new CCalcRess( this.fLog, this.fMessages );
                 double lEff = EN1993_1_8.Get_L_eff_StiffRow( mBeam, eBeam, mStiffBeamBottom, double.NaN, out lEffCp, out lEffNc, this.PanelDemands );
-                this.AxialBottom = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp, lEffNc, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.PanelDemands );
+                this.AxialBottom = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp, lEffNc, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.PanelDemands );
                 this.StiffenerForceTop = EN1993_1_8.k_5( lEff, this.ColumnWebThickness2, mBeam );
-                this.FlangeForceBottom = lEff * this.t_w_b * this.f_y_f_b / this.BoltRowSpacing;
+                this.FlangeForceBottom = lEff * this.t_w_b * this.f_y_f_b / this.fGamma_M0;
             }
 
             if ( this.HasTension )
@@ -1022,9 +1022,9 @@ namespace App.Joints
                 double lEffNc = double.NaN;
                 this.FlangeDemands = new CCalcRess( this.fLog, this.fMessages );
                 double lEff = EN1993_1_8.Get_L_eff_OtherRow( mBeam, eBeam, double.NaN, out lEffCp, out lEffNc, this.FlangeDemands );
-                this.WeldForceTop = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp, lEffNc, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.BoltRowSpacing, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.FlangeDemands );
+                this.WeldForceTop = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp, lEffNc, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.FlangeDemands );
                 this.StiffenerForceBottom = EN1993_1_8.k_5( lEff, this.ColumnWebThickness2, mBeam );
-                this.WebForceTop = lEff * this.t_w_b * this.f_y_f_b / this.BoltRowSpacing;
+                this.WebForceTop = lEff * this.t_w_b * this.f_y_f_b / this.fGamma_M0;
             }
 
             if ( this.HasBearing )
@@ -1037,8 +1037,8 @@ namespace App.Joints
                 this.EndPlateDemands = new CCalcRess( this.fLog, this.fMessages );
                 double lEff1 = EN1993_1_8.Get_L_eff_GroupStiff( mBeam, eBeam, mStiffBeamBottom, h, out lEffCp1, out lEffNc1, this.WebDemands );
                 double lEff2 = EN1993_1_8.Get_L_eff_GroupEnd( mBeam, eBeam, double.NaN, h, out lEffCp2, out lEffNc2, this.EndPlateDemands );
-                this.WeldForceBottom = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.BoltRowSpacing, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.WebDemands );
-                this.WebForceBottom = ( lEff1 + lEff2 ) * this.t_w_b * this.f_y_f_b / this.BoltRowSpacing;
+                this.WeldForceBottom = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.fGamma_M0, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.WebDemands );
+                this.WebForceBottom = ( lEff1 + lEff2 ) * this.t_w_b * this.f_y_f_b / this.fGamma_M0;
             }
 
             #endregion
@@ -1066,7 +1066,7 @@ namespace App.Joints
             webShearBottom.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, false, this.f_ck_c, this.E_cm_c, 2.1e+11 );
             webShearBottom.SetData_Stiffener( this.IsBottomStiff, this.IsTopStiff, this.IsDiagStiff, this.t_st, this.b_st, this.e_st, this.f_y_st, base.d_st, this.a_w_st );
             webShearBottom.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
-            webShearBottom.SetData_SafetyFactors( this.BoltRowSpacing, this.HaunchDepth, this.SlabConcreteStrength );
+            webShearBottom.SetData_SafetyFactors( this.fGamma_M0, this.fGamma_M2, this.fGamma_c );
             webShearBottom.Calculate();
             this.BoltTensionRatios.Add( aLc, webShearBottom.F_CWS_Rd_constr );
 
@@ -1078,7 +1078,7 @@ namespace App.Joints
             webShearBottomFinal.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, this.IsEncased, this.f_ck_c, this.E_cm_c, 2.1e+11 );
             webShearBottomFinal.SetData_Stiffener( this.IsBottomStiff, this.IsTopStiff, this.IsDiagStiff, this.t_st, this.b_st, this.e_st, this.f_y_st, base.d_st, this.a_w_st );
             webShearBottomFinal.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
-            webShearBottomFinal.SetData_SafetyFactors( this.BoltRowSpacing, this.HaunchDepth, this.SlabConcreteStrength );
+            webShearBottomFinal.SetData_SafetyFactors( this.fGamma_M0, this.fGamma_M2, this.fGamma_c );
             webShearBottomFinal.Calculate();
             this.PlateRatios.Add( aLc, webShearBottomFinal.F_CWS_Rd_final );
             this.StiffenerRatios.Add( aLc, webShearBottomFinal.KFactor );
@@ -1094,7 +1094,7 @@ namespace App.Joints
             webCompressionBottom.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, this.ColExt - Math.Sqrt( 2d ) * this.BeamDepth2, this.IsEncased, this.f_ck_c, this.E_cm_c );
             webCompressionBottom.SetData_Stiffener( this.IsTopStiff, this.t_st, this.b_st, this.e_st, this.f_y_st, this.a_w_st, double.NaN, double.NaN );
             webCompressionBottom.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
-            webCompressionBottom.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.SlabConcreteStrength, double.NaN );
+            webCompressionBottom.SetData_SafetyFactors( this.fGamma_M0, this.fGamma_M1, this.fGamma_c, double.NaN );
             webCompressionBottom.SetLoading( this.sigma_com_a_Ed( aLc ), this.sigma_com_c_Ed( aLc ) );
             webCompressionBottom.Calculate();
             this.WebRatios.Add( aLc, webCompressionBottom.F_CWC_Rd_constr );
@@ -1108,7 +1108,7 @@ namespace App.Joints
             webCompressionSlab.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, this.ColExt - Math.Sqrt( 2d ) * this.BeamDepth2, this.IsEncased, this.f_ck_c, this.E_cm_c );
             webCompressionSlab.SetData_Stiffener( false, this.t_st, this.b_st, this.e_st, this.f_y_st, this.a_w_st, double.NaN, double.NaN );
             webCompressionSlab.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
-            webCompressionSlab.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.SlabConcreteStrength, double.NaN );
+            webCompressionSlab.SetData_SafetyFactors( this.fGamma_M0, this.fGamma_M1, this.fGamma_c, double.NaN );
             webCompressionSlab.SetLoading( this.sigma_com_a_Ed( aLc ), this.sigma_com_c_Ed( aLc ) );
             webCompressionSlab.Calculate();
 
@@ -1193,7 +1193,7 @@ namespace App.Joints
             // 0.85·f_ck/γ·b_eff, and it is capped at SlabDepth. For example, 600 / (0.85 × 20 /
             // 1.5 × 1.0) ≈ 52.9. It has to come before the lever arms below, which move to the
             // centre of the block.
-            this.StiffenerDistancesByRow.Add( aLc, Math.Min( this.SlabDepth, ( this.PlateCheckByRow [ aLc ] + this.EndPlateCheckByRow [ aLc ] + this.BoltDistancesByRow [ aLc ] ) / ( this.SlabSection.f_ck / this.SlabConcreteStrength * this.SlabReinforcementA [ aLc ].b_eff_conn * 0.85 ) ) );
+            this.StiffenerDistancesByRow.Add( aLc, Math.Min( this.SlabDepth, ( this.PlateCheckByRow [ aLc ] + this.EndPlateCheckByRow [ aLc ] + this.BoltDistancesByRow [ aLc ] ) / ( this.SlabSection.f_ck / this.fGamma_c * this.SlabReinforcementA [ aLc ].b_eff_conn * 0.85 ) ) );
             // Each lever arm moves from the slab mid-depth to the centre of the compression block,
             // which is half the block depth below the slab top.
             this.PanelRatioValue = this.StiffenerRatioValue + this.SlabDepth / 2d - this.StiffenerDistancesByRow [ aLc ] / 2d;
@@ -1208,7 +1208,7 @@ namespace App.Joints
             webCompressionFinal.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, this.ColExt - Math.Sqrt( 2d ) * this.BeamDepth2, this.IsEncased, this.f_ck_c, this.E_cm_c );
             webCompressionFinal.SetData_Stiffener( false, this.t_st, this.b_st, this.e_st, this.f_y_st, this.a_w_st, double.NaN, double.NaN );
             webCompressionFinal.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
-            webCompressionFinal.SetData_SafetyFactors( this.BoltRowSpacing, this.BoltColumnSpacing, this.SlabConcreteStrength, double.NaN );
+            webCompressionFinal.SetData_SafetyFactors( this.fGamma_M0, this.fGamma_M1, this.fGamma_c, double.NaN );
             webCompressionFinal.SetLoading( this.sigma_com_a_Ed( aLc ), this.sigma_com_c_Ed( aLc ) );
             webCompressionFinal.Calculate();
             this.EndPlateRatios.Add( aLc, webCompressionFinal.F_CWC_Rd_final );
@@ -1216,13 +1216,13 @@ namespace App.Joints
 
             CSlabReinforcement_Cpnt slabReinforcementFinal = new CSlabReinforcement_Cpnt( ResourceLoader.arr( 1836 ), "", this.fLog );
             this.SlabReinforcementB.Add( aLc, slabReinforcementFinal );
-            slabReinforcementFinal.SetData_General( this.Beta( aLc ), this.IsStiffened, this.JointConfig, this.M_Ed( aLc ), this.M_Ed_other( aLc ), true );
+            slabReinforcementFinal.SetData_General( this.Beta( aLc ), this.IsDoubleSided, this.JointConfig, this.M_Ed( aLc ), this.M_Ed_other( aLc ), true );
             slabReinforcementFinal.SetData_SupportingMember( this.ColumnSection );
             slabReinforcementFinal.SetData_Beam( this.BeamSection );
             // The final slab instance gets the block depth, so its k_13_c reflects the compression
             // zone.
-            slabReinforcementFinal.SetData_Slab( this.SlabSection, this.StiffenerDistancesByRow [ aLc ], this.h_b / 2d + this.SlabSection.h - this.ShearStudSpacing, this.h_b - this.t_f_b / 2d + this.SlabSection.h - this.ShearStudSpacing );
-            slabReinforcementFinal.SetData_SafetyFactors( this.SlabConcreteStrength, this.SteelYieldStrength );
+            slabReinforcementFinal.SetData_Slab( this.SlabSection, this.StiffenerDistancesByRow [ aLc ], this.h_b / 2d + this.SlabSection.h - this.a_cs, this.h_b - this.t_f_b / 2d + this.SlabSection.h - this.a_cs );
+            slabReinforcementFinal.SetData_SafetyFactors( this.fGamma_c, this.fGamma_s );
             slabReinforcementFinal.Calculate();
             this.WeldDistances.Add( aLc, slabReinforcementFinal.k_13_c );
 
@@ -1258,12 +1258,12 @@ namespace App.Joints
                 this.AnyConstructionLoadPositive ? this.ShearCapacityByRow [ aLc ] : 0d, this.AnySeismicLoadPositive ? this.PlateUsageByRow [ aLc ] : 0d
                 , this.AnyConstructionLoadNegative ? this.WeldCheckByRow [ aLc ] : 0d, this.AnySeismicLoadNegative ? this.PlateDistancesByRow [ aLc ] : 0d
             } ) );
-            this.BoltShearCapacity = EN1993_1_8.a_FullStrength_DoubleFillet_Directional( this.TensionRatio, this.TensionLimit, this.WeldCapacity, this.BoltRowSpacing, this.HaunchDepth, this.t_f_b );
+            this.BoltShearCapacity = EN1993_1_8.a_FullStrength_DoubleFillet_Directional( this.TensionRatio, this.TensionLimit, this.WeldCapacity, this.fGamma_M0, this.fGamma_M2, this.t_f_b );
             // The required size is the smaller of the full-strength size and the size scaled from
             // the governing moment over the weld group lever arm. A zero denominator gives an
             // infinite scaled size, and then the full-strength size governs.
-            this.ShearRatios.Add( aLc, Math.Min( this.BoltShearCapacity, this.BoltRatios [ aLc ] / ( this.WeldCapacity / Math.Sqrt( 2d ) / ( this.TensionRatio * this.HaunchDepth ) * ( 2d * this.b_b - this.t_w_b - 2d * this.r_b ) * ( this.h_b - this.t_f_b ) ) ) );
-            this.BoltTensionCapacity = EN1993_1_8.a_FullStrength_DoubleFillet_Directional( this.TensionRatio, this.TensionLimit, this.WeldCapacity, this.BoltRowSpacing, this.HaunchDepth, this.t_w_b );
+            this.ShearRatios.Add( aLc, Math.Min( this.BoltShearCapacity, this.BoltRatios [ aLc ] / ( this.WeldCapacity / Math.Sqrt( 2d ) / ( this.TensionRatio * this.fGamma_M2 ) * ( 2d * this.b_b - this.t_w_b - 2d * this.r_b ) * ( this.h_b - this.t_f_b ) ) ) );
+            this.BoltTensionCapacity = EN1993_1_8.a_FullStrength_DoubleFillet_Directional( this.TensionRatio, this.TensionLimit, this.WeldCapacity, this.fGamma_M0, this.fGamma_M2, this.t_w_b );
 
             if ( this.HasAnyLoadCase )
             {

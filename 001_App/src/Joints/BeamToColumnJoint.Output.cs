@@ -163,7 +163,7 @@ namespace App.Joints {
               aOutput.AddText(TensionDemands.GetResult("", ResourceLoader.arr(15134)).ToLongString(CLng.EDest.OutputDoc));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15407), t_w_b, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(15434), ""));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4920), f_y_f_b, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(15483), ""));
-              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15534), BoltRowSpacing, CUnts.GetUnit(EUnit.Dimensionless), ResourceLoader.arr(15581), ""));
+              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15534), fGamma_M0, CUnts.GetUnit(EUnit.Dimensionless), ResourceLoader.arr(15581), ""));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15199), PanelForceTop, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(5705), ResourceLoader.arr(15614))).SetBold(true);
               aOutput.DecHeadingLevel();
             }
@@ -192,7 +192,7 @@ namespace App.Joints {
               aOutput.AddText(WeldDemands.GetResult("", ResourceLoader.arr(15134)).ToLongString(CLng.EDest.OutputDoc));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15407), t_w_b, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(15434), ""));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4920), f_y_f_b, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(15483), ""));
-              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15534), BoltRowSpacing, CUnts.GetUnit(EUnit.Dimensionless), ResourceLoader.arr(15581), ""));
+              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15534), fGamma_M0, CUnts.GetUnit(EUnit.Dimensionless), ResourceLoader.arr(15581), ""));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15199), PanelForceBottom, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(5705), ResourceLoader.arr(15614))).SetBold(true);
               aOutput.DecHeadingLevel();
             }
@@ -272,7 +272,7 @@ namespace App.Joints {
               aOutput.AddHeading(tr(11906));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15407), t_w_b, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(15434), ""));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4920), f_y_f_b, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(15483), ""));
-              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15534), BoltRowSpacing, CUnts.GetUnit(EUnit.Dimensionless), ResourceLoader.arr(15581), ""));
+              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15534), fGamma_M0, CUnts.GetUnit(EUnit.Dimensionless), ResourceLoader.arr(15581), ""));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15199), FlangeForceTop, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(5705), ResourceLoader.arr(15614))).SetBold(true);
               // The two closes match the level opened for the sub-block at 213 and the level
               // opened for the whole block at 169. Removing either one would leave all later
@@ -465,7 +465,7 @@ namespace App.Joints {
               aOutput.AddText(PanelDemands.GetResult("", ResourceLoader.arr(15134)).ToLongString(CLng.EDest.OutputDoc));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15407), t_w_b, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(15434), ""));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4920), f_y_f_b, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(15483), ""));
-              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15534), BoltRowSpacing, CUnts.GetUnit(EUnit.Dimensionless), ResourceLoader.arr(15581), ""));
+              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15534), fGamma_M0, CUnts.GetUnit(EUnit.Dimensionless), ResourceLoader.arr(15581), ""));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15199), FlangeForceBottom, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(5705), ResourceLoader.arr(15614))).SetBold(true);
               aOutput.DecHeadingLevel();
             }
@@ -490,7 +490,7 @@ namespace App.Joints {
               aOutput.AddText(FlangeDemands.GetResult("", ResourceLoader.arr(15134)).ToLongString(CLng.EDest.OutputDoc));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15407), t_w_b, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(15434), ""));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4920), f_y_f_b, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(15483), ""));
-              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15534), BoltRowSpacing, CUnts.GetUnit(EUnit.Dimensionless), ResourceLoader.arr(15581), ""));
+              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15534), fGamma_M0, CUnts.GetUnit(EUnit.Dimensionless), ResourceLoader.arr(15581), ""));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15199), WebForceTop, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(5705), ResourceLoader.arr(15614))).SetBold(true);
               aOutput.DecHeadingLevel();
             }

@@ -720,7 +720,7 @@ namespace App.Joints
                 {
                     FlangeAndWebCompression = new CBeamFlangeAndWebInCompression_Cpnt("BeamFlangeAndWebInCompression", "", fLog);
                     FlangeAndWebCompression.SetData_Beam_IH(BeamSection, 0.00);
-                    FlangeAndWebCompression.SetData_SafetyFactors(BoltRowSpacing);
+                    FlangeAndWebCompression.SetData_SafetyFactors(fGamma_M0);
                     FlangeAndWebCompression.Calculate();
                 }
                 else

@@ -199,14 +199,14 @@ namespace App.Joints
             {
                 beamCpnt = new CBeamFlangeAndWebInCompression_Cpnt(ResourceLoader.arr(1611), "", fLog);
                 beamCpnt.SetData_Beam_IH(BeamSection, 0);
-                beamCpnt.SetData_SafetyFactors(BoltRowSpacing);
+                beamCpnt.SetData_SafetyFactors(fGamma_M0);
                 beamCpnt.Calculate();
 
                 contPlateCpnt = new CContactPlateInCompression_Cpnt(ResourceLoader.arr(29874), "", fLog);
                 contPlateCpnt.SetData_SuppMember_IH(ColumnSection, IsEncased, IsBottomStiff, b_st, JointConfig);
                 contPlateCpnt.SetData_Beam_IH(BeamSection);
                 contPlateCpnt.SetData_ContactPlate(contPlate_a, contPlate_egBelow, contPlate_k8, contPlate_r3);
-                contPlateCpnt.SetData_SafetyFactors(BoltRowSpacing);
+                contPlateCpnt.SetData_SafetyFactors(fGamma_M0);
                 contPlateCpnt.SetData_For_BR_EP_Conn(t3_Req, r_Plate_0, t2_Req);
             }
             else
@@ -230,20 +230,20 @@ namespace App.Joints
             // z is the lever arm used for both M_Rd and S_j_ini. It runs from mid-thickness of the
             // column flange up through the slab and haunch, less the shear stud spacing. Example:
             // 0.3 - 0.5 * 0.02 + 0.12 + 0.05 - 0.1 = 0.36.
-            z = h_b - 0.5 * t_f_b + SlabDepth + SlabHaunchHeight - ShearStudSpacing;
+            z = h_b - 0.5 * t_f_b + SlabDepth + SlabHaunchHeight - a_cs;
 
             // The compression area is the right length times the left compression length less the
-            // left plate length. Scaling by Lnb_Plate / BoltRowSpacing gives the area resistance.
+            // left plate length. Scaling by Lnb_Plate / fGamma_M0 gives the area resistance.
             A_Comp = Lnb_CompBot_atRight * (Lnb_CompBot_atLeft - Lnb_Plate_atLeft);
-            F_Area_Rd = A_Comp * Lnb_Plate / BoltRowSpacing;
-            F_Bear_Rd = Lnb_CompBot_atRight * Lnb_Plate_atRight * Lnb_Plate / BoltRowSpacing;
+            F_Area_Rd = A_Comp * Lnb_Plate / fGamma_M0;
+            F_Bear_Rd = Lnb_CompBot_atRight * Lnb_Plate_atRight * Lnb_Plate / fGamma_M0;
             // The shear length is the left compression length less the plate length, plate radius,
             // flange thickness and edge distance. A negative result gives a negative shear
             // resistance, and that becomes the minimum.
             L_Shear = Lnb_CompBot_atLeft - Lnb_Plate_atLeft - r_Plate_0 - t_f_b - r_b;
             // The factor Math.Sqrt(3) turns the resistance into a shear resistance, following the
             // von Mises criterion.
-            F_Shear_Rd = L_Shear * t_w_b * f_y_w_b / (Math.Sqrt(3) * BoltRowSpacing);
+            F_Shear_Rd = L_Shear * t_w_b * f_y_w_b / (Math.Sqrt(3) * fGamma_M0);
             // The column component resistance is the lowest of the area, bearing and shear values.
             // The results section and the summary table both read this dictionary, so every load
             // case must add exactly one entry here.
@@ -255,14 +255,14 @@ namespace App.Joints
             // Each per-load-case dictionary uses Add, so calling DoCalculate twice for the same
             // load case without clearing the dictionaries throws on a duplicate key.
             compCpnt_Top.Add(aLc, lSlabCpnt);
-            lSlabCpnt.SetData_General(Beta(aLc), IsStiffened, JointConfig, M_Ed(aLc), M_Ed_other(aLc), false);
+            lSlabCpnt.SetData_General(Beta(aLc), IsDoubleSided, JointConfig, M_Ed(aLc), M_Ed_other(aLc), false);
             lSlabCpnt.SetData_SupportingMember(ColumnSection);
             lSlabCpnt.SetData_Beam(BeamSection);
             // The first lever argument is measured from half the column depth and the second from
             // the inner face of the column flange. Both add the slab thickness and subtract the
             // shear stud spacing, as in z.
-            lSlabCpnt.SetData_Slab(SlabSection, double.NaN, h_b / 2 + SlabSection.h - ShearStudSpacing, h_b - t_f_b / 2 + SlabSection.h - ShearStudSpacing);
-            lSlabCpnt.SetData_SafetyFactors(SlabConcreteStrength, SteelYieldStrength);
+            lSlabCpnt.SetData_Slab(SlabSection, double.NaN, h_b / 2 + SlabSection.h - a_cs, h_b - t_f_b / 2 + SlabSection.h - a_cs);
+            lSlabCpnt.SetData_SafetyFactors(fGamma_c, fGamma_s);
             lSlabCpnt.Calculate();
             F_Slab.Add(aLc, lSlabCpnt.F_SRT_Rd);
             k13.Add(aLc, lSlabCpnt.k_13);
@@ -307,15 +307,15 @@ namespace App.Joints
             // case.
             M_Design.Add(aLc, CMathHelper.MaxValue(M_Rd[aLc]));
 
-            a_w_attFD_flange = EN1993_1_8.a_FullStrength_DoubleFillet_Directional(beta_w_Beam, r_Beam_0, r_Beam_1, BoltRowSpacing, HaunchDepth, t_f_b);
+            a_w_attFD_flange = EN1993_1_8.a_FullStrength_DoubleFillet_Directional(beta_w_Beam, r_Beam_0, r_Beam_1, fGamma_M0, fGamma_M2, t_f_b);
             // The effective plate height is capped at the full-strength flange weld size. It is
             // also capped at the height that the design moment requires over the given weld length
             // and lever. If r_Beam_1 is zero, the divisor is zero and this second term becomes
             // infinity, so the weld size governs.
             heff_plate.Add(aLc, Math.Min(a_w_attFD_flange,
-                M_Design[aLc] / (r_Beam_1 / Math.Sqrt(2) / (beta_w_Beam * HaunchDepth) * (2 * b_b - t_w_b - 2 * r_b) * (h_b - t_f_b))));
-            a_w_attFD_web = EN1993_1_8.a_FullStrength_DoubleFillet_Directional(beta_w_Column, r_Column_0, r_Column_1, BoltRowSpacing, HaunchDepth, t_w_b);
-            a_w_attFD_contPlate = EN1993_1_8.a_FullStrength_DoubleFillet_Directional(beta_w_Plate, r_ContPlate_0, r_ContPlate_1, BoltRowSpacing, HaunchDepth, t_w_b);
+                M_Design[aLc] / (r_Beam_1 / Math.Sqrt(2) / (beta_w_Beam * fGamma_M2) * (2 * b_b - t_w_b - 2 * r_b) * (h_b - t_f_b))));
+            a_w_attFD_web = EN1993_1_8.a_FullStrength_DoubleFillet_Directional(beta_w_Column, r_Column_0, r_Column_1, fGamma_M0, fGamma_M2, t_w_b);
+            a_w_attFD_contPlate = EN1993_1_8.a_FullStrength_DoubleFillet_Directional(beta_w_Plate, r_ContPlate_0, r_ContPlate_1, fGamma_M0, fGamma_M2, t_w_b);
 
 
             #region Code for the MINUMUM reqs
@@ -440,8 +440,8 @@ namespace App.Joints
                 if (AnySeismicLoadPositive)
                 {
                     // The seismic component details are left out only for the embedded pocket-slab
-                    // configuration when it is unstiffened.
-                    if (JointConfig != EJointConfig2.CJC_Pocket_Slab_embedded || !IsUnstiffened)
+                    // configuration when it is single-sided.
+                    if (JointConfig != EJointConfig2.CJC_Pocket_Slab_embedded || !IsSingleSided)
                     {
                         aOutput.AddHeading(CLng.TranslateString(CLng.EDest.ProgramLib, ResourceLoader.arr(3045))); aOutput.IncHeadingLevel();
                         aOutput.AddHeading(CLng.TranslateString(CLng.EDest.ProgramLib, ResourceLoader.arr(3094)));
@@ -475,7 +475,7 @@ namespace App.Joints
                     }
                     if (AnySeismicLoadPositive)
                     {
-                        if (JointConfig == EJointConfig2.CJC_Standard || IsStiffened)
+                        if (JointConfig == EJointConfig2.CJC_Standard || IsDoubleSided)
                         {
                             foreach (int lLc in Lcs.Keys)
                             {

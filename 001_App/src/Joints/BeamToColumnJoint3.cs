@@ -465,13 +465,13 @@ namespace App.Joints {
                         && ((object)(this.ColumnSection) != null))) {
                 this.beamFlangeCompression = new RALDATIA.Eurocode.Components.CBeamFlangeAndWebInCompression_Cpnt(ResourceLoader.arr(29865), "", this.fLog);
                 this.beamFlangeCompression.SetData_Beam_IH(this.BeamSection, 0);
-                this.beamFlangeCompression.SetData_SafetyFactors(this.BoltRowSpacing);
+                this.beamFlangeCompression.SetData_SafetyFactors(this.fGamma_M0);
                 this.beamFlangeCompression.Calculate();
                 this.contactPlate = new RALDATIA.Eurocode.Components.CContactPlateInCompression_Cpnt(ResourceLoader.arr(29874), "", this.fLog);
                 this.contactPlate.SetData_SuppMember_IH(this.ColumnSection, this.IsEncased, this.IsBottomStiff, this.b_st, this.JointConfig);
                 this.contactPlate.SetData_Beam_IH(this.BeamSection);
                 this.contactPlate.SetData_ContactPlate(this.contactPlateHeight, this.contactPlateWidth, this.contactPlateThickness, this.contactPlateStrength);
-                this.contactPlate.SetData_SafetyFactors(this.BoltRowSpacing);
+                this.contactPlate.SetData_SafetyFactors(this.fGamma_M0);
                 return;
             }
             throw new CException(ResourceLoader.arr(1618));
@@ -491,7 +491,7 @@ namespace App.Joints {
             // Moment resistance and initial stiffness both use this value; the stiffness depends
             // on its square.
             this.slabLeverArm = ((this.h_b - (0.5 * this.t_f_b)) 
-                        + (this.SlabDepth + (this.SlabHaunchHeight - this.ShearStudSpacing)));
+                        + (this.SlabDepth + (this.SlabHaunchHeight - this.a_cs)));
             // The haunch lever arm is passed only to the column web shear component. The moment
             // and stiffness below use slabLeverArm.
             this.haunchLeverArm = ((this.h_b - (0.5 * this.t_f_b)) 
@@ -509,7 +509,7 @@ namespace App.Joints {
                 webShear.SetData_Column_IH(this.ColumnSection, this.IsTopOfColumn, this.IsEncased, this.f_ck_c, this.E_cm_c, 210000000000);
                 webShear.SetData_Stiffener(this.IsBottomStiff, this.IsTopStiff, this.IsDiagStiff, this.t_st, this.b_st, this.e_st, this.f_y_st, this.d_st, this.a_w_st);
                 webShear.SetData_WebPlates(this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle);
-                webShear.SetData_SafetyFactors(this.BoltRowSpacing, this.HaunchDepth, this.SlabConcreteStrength);
+                webShear.SetData_SafetyFactors(this.fGamma_M0, this.fGamma_M2, this.fGamma_c);
                 webShear.Calculate();
                 this.columnWebShearResistance.Add(aLc, webShear.F_CWS_Rd_final);
                 this.columnWebShearStiffness.Add(aLc, webShear.KFactor);
@@ -523,7 +523,7 @@ namespace App.Joints {
                 webCompression.SetData_Column_IH(this.ColumnSection, false, System.Double.NaN, this.IsEncased, this.f_ck_c, this.E_cm_c);
                 webCompression.SetData_Stiffener(this.IsBottomStiff, this.t_st, this.b_st, this.e_st, this.f_y_st, this.a_w_st, System.Double.NaN, System.Double.NaN);
                 webCompression.SetData_WebPlates(this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle);
-                webCompression.SetData_SafetyFactors(this.BoltRowSpacing, this.BoltColumnSpacing, this.SlabConcreteStrength, System.Double.NaN);
+                webCompression.SetData_SafetyFactors(this.fGamma_M0, this.fGamma_M1, this.fGamma_c, System.Double.NaN);
                 webCompression.SetLoading(this.sigma_com_a_Ed(aLc), this.sigma_com_c_Ed(aLc));
                 webCompression.Calculate();
                 this.columnWebCompressionResistance.Add(aLc, webCompression.F_CWC_Rd_final);
@@ -535,15 +535,15 @@ namespace App.Joints {
             this.beamFlangeResistance = this.beamFlangeCompression.DesignResistance;
             slabComponent = new RALDATIA.Eurocode.Components.CSlabReinforcement_Cpnt(ResourceLoader.arr(1759), "", this.fLog);
             this.slabReinforcement.Add(aLc, slabComponent);
-            slabComponent.SetData_General(this.Beta(aLc), this.IsStiffened, this.JointConfig, this.M_Ed(aLc), this.M_Ed_other(aLc), false);
+            slabComponent.SetData_General(this.Beta(aLc), this.IsDoubleSided, this.JointConfig, this.M_Ed(aLc), this.M_Ed_other(aLc), false);
             slabComponent.SetData_SupportingMember(this.ColumnSection);
             slabComponent.SetData_Beam(this.BeamSection);
             // The slab gets two lever arms: one from the column mid-depth and one from the middle
             // of the column flange, each raised by slab height less the stud spacing term.
             slabComponent.SetData_Slab(this.SlabSection, System.Double.NaN, ((this.h_b / 2) 
-                                + (this.SlabSection.h - this.ShearStudSpacing)), ((this.h_b - (this.t_f_b / 2)) 
-                                + (this.SlabSection.h - this.ShearStudSpacing)));
-            slabComponent.SetData_SafetyFactors(this.SlabConcreteStrength, this.SteelYieldStrength);
+                                + (this.SlabSection.h - this.a_cs)), ((this.h_b - (this.t_f_b / 2)) 
+                                + (this.SlabSection.h - this.a_cs)));
+            slabComponent.SetData_SafetyFactors(this.fGamma_c, this.fGamma_s);
             slabComponent.Calculate();
             this.slabReinforcementResistance.Add(aLc, slabComponent.F_SRT_Rd);
             this.slabReinforcementStiffness.Add(aLc, slabComponent.k_13);
@@ -586,7 +586,7 @@ namespace App.Joints {
                 this.jointForceResistance.Add(aLc, CMathHelper.MinValue(new double[] {
                                     slabReinforcementResistance[aLc], 
                                     compressionResistance[aLc]}));
-                if (this.IsStiffened) {
+                if (this.IsDoubleSided) {
                     this.momentResistance.Add(aLc, (jointForceResistance[aLc] * slabLeverArm));
                     // With only the slab reinforcement spring active, E·z²/(1/k) reduces to
                     // E·z²·k. It is kept in the flexibility form to match the bolted branch.
@@ -596,7 +596,7 @@ namespace App.Joints {
                     this.secantStiffness.Add(aLc, (initialStiffness[aLc] / stiffnessRatio));
                 }
                 else {
-                    // An unstiffened joint without the column web springs gets no moment
+                    // A single-sided joint without the column web springs gets no moment
                     // resistance and no stiffness. The zeros are stored, not skipped, so every
                     // later lookup by load case still finds a key.
                     this.momentResistance.Add(aLc, 0d);
@@ -642,12 +642,12 @@ namespace App.Joints {
             this.plateGap = ((this.BeamSection.h - this.plateOffset) 
                         - this.innerPlateSection.h);
             // The plate height and rotation clearance check applies only in the construction
-            // state, or for lapped bolting on an unstiffened joint. In all other cases
+            // state, or for lapped bolting on a single-sided joint. In all other cases
             // plateHeightCheck stays null and clearanceAngle keeps its previous value. The report
             // tests for null before printing either of them.
             if ((base.Lcs[aLc].IsConstructionState 
                         || ((this.JointConfig == RALDATIA.Eurocode.Components.EJointConfig2.BoltedWithLaps) 
-                        && (this.IsUnstiffened == true)))) {
+                        && (this.IsSingleSided == true)))) {
                 this.checkedPlateHeight = this.innerPlateSection.h;
                 this.plateHeightCheck = new RALDATIA.Library.Calculation.CCheckRes(ResourceLoader.arr(13973), "", ResourceLoader.arr(54769), (this.checkedPlateHeight <= this.d_b), CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(54834)), "", ResourceLoader.arr(14047));
                 if ((this.plateHeightCheck.Passed == false)) {
@@ -690,48 +690,48 @@ namespace App.Joints {
                         * this.outerBoltShearSingle);
             //  Lochleibung
             this.outerPlateBearingResults = new RALDATIA.Library.Calculation.CCalcRess(this.fLog, this.fMessages);
-            this.outerPlateBearingSingle = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.outerPlateThickness, this.outerPlateUltimateStrength, this.outerBolts.BoltClass, this.outerBoltDiameter, this.outerHoleDiameter, this.outerEndDistance, this.outerPitch, this.outerEdgeDistance, this.outerGauge, this.HaunchDepth, this.outerPlateBearingResults);
+            this.outerPlateBearingSingle = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.outerPlateThickness, this.outerPlateUltimateStrength, this.outerBolts.BoltClass, this.outerBoltDiameter, this.outerHoleDiameter, this.outerEndDistance, this.outerPitch, this.outerEdgeDistance, this.outerGauge, this.fGamma_M2, this.outerPlateBearingResults);
             this.outerPlateBearingResistance = ((2 * this.outerBoltCount) 
                         * this.outerPlateBearingSingle);
             if ((this.JointConfig == RALDATIA.Eurocode.Components.EJointConfig2.AllBolted)) {
                 if ((this.ConnectionFace == RALDATIA.Eurocode.Components.EConnFace.Flange)) {
                     this.supportBearingCase = BeamToColumnJoint3.BoltRowCase.Flange;
                     this.supportBearingResults = new RALDATIA.Library.Calculation.CCalcRess(this.fLog, this.fMessages);
-                    this.supportBearingSingle = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.t_f_c, this.f_u_f_c, this.outerBolts.BoltClass, this.outerBoltDiameter, this.outerHoleDiameter, System.Double.NaN, this.outerPitch, this.columnEdgeDistance, this.outerGauge, this.HaunchDepth, this.supportBearingResults);
+                    this.supportBearingSingle = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.t_f_c, this.f_u_f_c, this.outerBolts.BoltClass, this.outerBoltDiameter, this.outerHoleDiameter, System.Double.NaN, this.outerPitch, this.columnEdgeDistance, this.outerGauge, this.fGamma_M2, this.supportBearingResults);
                 }
                 else if ((this.ConnectionFace == RALDATIA.Eurocode.Components.EConnFace.Web)) {
                     this.supportBearingCase = BeamToColumnJoint3.BoltRowCase.Web;
                     this.supportBearingResults = new RALDATIA.Library.Calculation.CCalcRess(this.fLog, this.fMessages);
-                    this.supportBearingSingle = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.t_w_c, this.f_u_f_c, this.outerBolts.BoltClass, this.outerBoltDiameter, this.outerHoleDiameter, System.Double.NaN, this.outerPitch, System.Double.NaN, this.outerGauge, this.HaunchDepth, this.supportBearingResults);
+                    this.supportBearingSingle = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.t_w_c, this.f_u_f_c, this.outerBolts.BoltClass, this.outerBoltDiameter, this.outerHoleDiameter, System.Double.NaN, this.outerPitch, System.Double.NaN, this.outerGauge, this.fGamma_M2, this.supportBearingResults);
                 }
             }
             else {
                 if ((this.JointConfig == RALDATIA.Eurocode.Components.EJointConfig2.BoltedWithLaps)) {
                     this.supportBearingCase = BeamToColumnJoint3.BoltRowCase.Stiffened;
                     this.supportBearingResults = new RALDATIA.Library.Calculation.CCalcRess(this.fLog, this.fMessages);
-                    this.supportBearingSingle = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.t_w_c, this.f_u_f_c, this.outerBolts.BoltClass, this.outerBoltDiameter, this.outerHoleDiameter, System.Double.NaN, this.outerPitch, System.Double.NaN, this.outerGauge, this.HaunchDepth, this.supportBearingResults);
+                    this.supportBearingSingle = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.t_w_c, this.f_u_f_c, this.outerBolts.BoltClass, this.outerBoltDiameter, this.outerHoleDiameter, System.Double.NaN, this.outerPitch, System.Double.NaN, this.outerGauge, this.fGamma_M2, this.supportBearingResults);
                 }
             }
-            // The support bearing is halved when the joint is stiffened. supportBearingSingle is
+            // The support bearing is halved when the joint is double-sided. supportBearingSingle is
             // set only in the three branches above; for other configurations or connection faces
             // it keeps a value from an earlier call, and it is 0 on the first call.
             this.supportBearingResistance = ((2 * this.outerBoltCount) 
-                        * (this.supportBearingSingle / (this.IsStiffened ? 2 : 1) ));
+                        * (this.supportBearingSingle / (this.IsDoubleSided ? 2 : 1) ));
             //  Biegung
             this.outerPlateBendingResistance = (((2 * this.outerPlateHeight) 
                         * this.outerPlateThickness) 
                         * ((this.outerPlateYieldStrength / 1.27) 
-                        * (1 / (Math.Sqrt(3) * this.BoltRowSpacing))));
+                        * (1 / (Math.Sqrt(3) * this.fGamma_M0))));
             //  Schub
             this.outerPlateNetShearArea = (this.outerPlateThickness 
                         * (this.outerPlateHeight 
                         - (this.outerBoltRows * this.outerHoleDiameter)));
-            // The net shear uses the ultimate strength, the factor HaunchDepth, the two plates and
+            // The net shear uses the ultimate strength, the factor fGamma_M2, the two plates and
             // the net area t·(h − rows·d0). Example: t = 10, h = 200, 3 rows with d0 = 22 gives
             // 10·134 = 1340 per plate.
             this.outerPlateNetShearResistance = (((2 * this.outerPlateNetShearArea) 
                         * this.outerPlateUltimateStrength) 
-                        * (1 / (Math.Sqrt(3) * this.HaunchDepth)));
+                        * (1 / (Math.Sqrt(3) * this.fGamma_M2)));
             // The tension area for block tearing depends on the number of columns. One column
             // loses half a hole; two columns add the gauge and lose one and a half holes. Other
             // column counts leave the area from the previous call.
@@ -753,18 +753,18 @@ namespace App.Joints {
                         - this.outerEndDistance) 
                         - ((this.outerBoltRows - 0.5) 
                         * this.outerHoleDiameter)));
-            // Block tearing is 0.5·fu·Ant/γ (with γ = HaunchDepth) plus fy·Anv/(√3·γ) (with γ =
-            // BoltRowSpacing), per plate. It is then doubled for the two plates.
+            // Block tearing is 0.5·fu·Ant/γ (with γ = fGamma_M2) plus fy·Anv/(√3·γ) (with γ =
+            // fGamma_M0), per plate. It is then doubled for the two plates.
             this.outerPlateBlockTearingSingle = (((0.5 * this.outerPlateUltimateStrength) 
-                        * (this.outerPlateTensionArea / this.HaunchDepth)) 
+                        * (this.outerPlateTensionArea / this.fGamma_M2)) 
                         + (this.outerPlateYieldStrength 
-                        * (this.outerPlateBlockShearArea * (1 / (Math.Sqrt(3) * this.BoltRowSpacing)))));
+                        * (this.outerPlateBlockShearArea * (1 / (Math.Sqrt(3) * this.fGamma_M0)))));
             this.outerPlateBlockTearingResistance = (2 * this.outerPlateBlockTearingSingle);
             // The lever resistance is the elastic moment 2·W·fy/γ divided by the lever arm.
             // outerPlateSectionModulus is not set in the shown code, so it keeps its default of 0
             // and this resistance is 0 unless it is assigned elsewhere.
             this.outerPlateLeverResistance = (2 * this.outerPlateSectionModulus / this.outerPlateLeverArm 
-                        * this.outerPlateYieldStrength / this.BoltRowSpacing);
+                        * this.outerPlateYieldStrength / this.fGamma_M0);
             //  innenliegende Schrauben
             this.innerBoltShearResults = new RALDATIA.Library.Calculation.CCalcRess(this.fLog, this.fMessages);
             this.innerBoltShearSingle = RALDATIA.Eurocode.EN1993_1_8.F_v_Rd(this.innerBolts.BoltClass, this.innerBolts.A, this.innerBolts.A_s, this.innerBolts.IsShearPlaneInThread, this.innerBoltShearResults);
@@ -801,9 +801,9 @@ namespace App.Joints {
             // In the X direction, end and edge come from the remaining end distance and the edge
             // distance, with pitch and gauge. The Y call swaps the roles so that bearing
             // perpendicular uses gauge as pitch and edge as end.
-            this.innerPlateBearingX = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.innerPlateThickness, this.innerPlateUltimateStrength, this.innerBolts.BoltClass, this.innerBoltDiameter, this.innerHoleDiameter, this.innerRemainingEndDistance, this.innerPitch, this.innerEdgeDistance, this.innerGauge, this.HaunchDepth, this.innerPlateBearingResultsX);
+            this.innerPlateBearingX = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.innerPlateThickness, this.innerPlateUltimateStrength, this.innerBolts.BoltClass, this.innerBoltDiameter, this.innerHoleDiameter, this.innerRemainingEndDistance, this.innerPitch, this.innerEdgeDistance, this.innerGauge, this.fGamma_M2, this.innerPlateBearingResultsX);
             this.innerPlateBearingResultsY = new RALDATIA.Library.Calculation.CCalcRess(this.fLog, this.fLog);
-            this.innerPlateBearingY = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.innerPlateThickness, this.innerPlateUltimateStrength, this.innerBolts.BoltClass, this.innerBoltDiameter, this.innerHoleDiameter, this.innerEdgeDistance, this.innerGauge, this.innerRemainingEndDistance, this.innerPitch, this.HaunchDepth, this.innerPlateBearingResultsY);
+            this.innerPlateBearingY = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.innerPlateThickness, this.innerPlateUltimateStrength, this.innerBolts.BoltClass, this.innerBoltDiameter, this.innerHoleDiameter, this.innerEdgeDistance, this.innerGauge, this.innerRemainingEndDistance, this.innerPitch, this.fGamma_M2, this.innerPlateBearingResultsY);
             // The factors hold the moment share per bolt. For X the default is −1/n, and for a
             // single column X is reset to 0 because the moment then produces only vertical force.
             this.innerPlateFactorX = (-1d / this.innerBoltCount);
@@ -831,9 +831,9 @@ namespace App.Joints {
             // Bearing in the beam web uses the notched end distance only when notches exist.
             // Otherwise NaN is passed, which the bearing function treats as having no end
             // distance.
-            this.beamWebBearingX = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.t_w_b, this.f_u_w_b, this.innerBolts.BoltClass, this.innerBoltDiameter, this.innerHoleDiameter, ((this.Notches != null) ? this.beamEndDistance : (System.Double.NaN)), this.innerPitch, this.beamEdgeDistance, this.innerGauge, this.HaunchDepth, this.beamWebBearingResultsX);
+            this.beamWebBearingX = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.t_w_b, this.f_u_w_b, this.innerBolts.BoltClass, this.innerBoltDiameter, this.innerHoleDiameter, ((this.Notches != null) ? this.beamEndDistance : (System.Double.NaN)), this.innerPitch, this.beamEdgeDistance, this.innerGauge, this.fGamma_M2, this.beamWebBearingResultsX);
             this.beamWebBearingResultsY = new RALDATIA.Library.Calculation.CCalcRess(this.fLog, this.fMessages);
-            this.beamWebBearingY = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.t_w_b, this.f_u_w_b, this.innerBolts.BoltClass, this.innerBoltDiameter, this.innerHoleDiameter, this.beamEdgeDistance, this.innerGauge, ((this.Notches != null) ? this.beamEndDistance : (System.Double.NaN)), this.innerPitch, this.HaunchDepth, this.beamWebBearingResultsY);
+            this.beamWebBearingY = RALDATIA.Eurocode.EN1993_1_8.F_b_Rd(this.t_w_b, this.f_u_w_b, this.innerBolts.BoltClass, this.innerBoltDiameter, this.innerHoleDiameter, this.beamEdgeDistance, this.innerGauge, ((this.Notches != null) ? this.beamEndDistance : (System.Double.NaN)), this.innerPitch, this.fGamma_M2, this.beamWebBearingResultsY);
             this.beamWebFactorX = (-1d / this.innerBoltCount);
             this.beamWebFactorY = 0;
             if ((this.innerBoltColumns == 1)) {
@@ -857,13 +857,13 @@ namespace App.Joints {
             this.innerPlateBendingResistance = (((2 * this.innerPlateHeight) 
                         * this.innerPlateThickness) 
                         * ((this.innerPlateYieldStrength / 1.27) 
-                        * (1 / (Math.Sqrt(3) * this.BoltRowSpacing))));
+                        * (1 / (Math.Sqrt(3) * this.fGamma_M0))));
             this.innerPlateNetShearArea = (this.innerPlateThickness 
                         * (this.innerPlateHeight 
                         - (this.innerBoltRows * this.innerHoleDiameter)));
             this.innerPlateNetShearResistance = (((2 * this.innerPlateNetShearArea) 
                         * this.innerPlateUltimateStrength) 
-                        * (1 / (Math.Sqrt(3) * this.HaunchDepth)));
+                        * (1 / (Math.Sqrt(3) * this.fGamma_M2)));
             if ((this.innerBoltColumns == 1)) {
                 this.innerPlateTensionArea = (this.innerPlateThickness 
                             * (this.innerEdgeDistance 
@@ -881,10 +881,10 @@ namespace App.Joints {
                         - ((this.innerBoltRows - 0.5) 
                         * this.innerHoleDiameter)));
             this.innerPlateBlockTearingSingle = (((0.5 * this.innerPlateUltimateStrength) 
-                        * (this.innerPlateTensionArea / this.HaunchDepth)) 
+                        * (this.innerPlateTensionArea / this.fGamma_M2)) 
                         + (this.innerPlateBlockShearArea 
                         * (this.innerPlateYieldStrength 
-                        * (1 / (Math.Sqrt(3) * this.BoltRowSpacing)))));
+                        * (1 / (Math.Sqrt(3) * this.fGamma_M0)))));
             this.innerPlateBlockTearingResistance = (2 * this.innerPlateBlockTearingSingle);
             // Once the plate height reaches 2.73 times the lever, the lever check is treated as
             // not governing and set to infinity. The report tests the same 2.73 limit to decide
@@ -894,7 +894,7 @@ namespace App.Joints {
             }
             else {
                 this.innerPlateLeverResistance = (2 * this.innerPlateSectionModulus / this.innerBoltLever 
-                            * this.innerPlateYieldStrength / this.BoltRowSpacing);
+                            * this.innerPlateYieldStrength / this.fGamma_M0);
             }
             // For two columns the buckling lever is measured to the nearer column, half a gauge
             // closer.
@@ -910,8 +910,8 @@ namespace App.Joints {
             if ((this.innerPlateBucklingLever > (this.innerPlateThickness 
                         / 0.15))) {
                 this.innerPlateBucklingResistance = (2 * Math.Min(
-                        this.innerPlateSectionModulus / this.innerBoltLever * this.innerPlateBucklingStrength / 0.6 / this.BoltColumnSpacing, 
-                        this.innerPlateSectionModulus / this.innerPlateBucklingLever * this.innerPlateYieldStrength / this.BoltRowSpacing));
+                        this.innerPlateSectionModulus / this.innerBoltLever * this.innerPlateBucklingStrength / 0.6 / this.fGamma_M1, 
+                        this.innerPlateSectionModulus / this.innerPlateBucklingLever * this.innerPlateYieldStrength / this.fGamma_M0));
             }
             else {
                 this.innerPlateBucklingResistance = this.innerPlateLeverResistance;
@@ -923,12 +923,12 @@ namespace App.Joints {
             }
             // Plastic web shear is A_v·fy/(√3·γ), with the yield value taken from f_y_w_b.
             this.beamWebShearResistance = ((this.beamShearArea * this.f_y_w_b) 
-                        * (1 / (Math.Sqrt(3) * this.BoltRowSpacing)));
+                        * (1 / (Math.Sqrt(3) * this.fGamma_M0)));
             // The net area removes one hole per row through the web thickness.
             this.beamNetShearArea = (this.beamShearArea - (this.innerBoltRows 
                         * (this.innerHoleDiameter * this.t_w_b)));
             this.beamWebNetShearResistance = (((this.beamNetShearArea * this.f_u_w_b) 
-                        * 1) / (Math.Sqrt(3) * this.HaunchDepth));
+                        * 1) / (Math.Sqrt(3) * this.fGamma_M2));
             if ((this.innerBoltColumns == 1)) {
                 this.beamWebTensionArea = (this.t_w_b 
                             * (this.beamEdgeDistance 
@@ -949,10 +949,10 @@ namespace App.Joints {
                         - ((this.innerBoltRows - 0.5) 
                         * this.innerHoleDiameter)));
             this.beamWebBlockTearingResistance = (((0.5 * this.f_u_w_b) 
-                        * (this.beamWebTensionArea / this.HaunchDepth)) 
+                        * (this.beamWebTensionArea / this.fGamma_M2)) 
                         + ((1 / Math.Sqrt(3)) 
                         * (this.f_y_w_b 
-                        * (this.beamWebBlockShearArea * (1 / this.BoltRowSpacing)))));
+                        * (this.beamWebBlockShearArea * (1 / this.fGamma_M0)))));
             // Without notches this component never governs. With notches the notched section
             // component supplies V_Rd.
             this.notchedBeamResistance = System.Double.PositiveInfinity;
@@ -1053,10 +1053,10 @@ namespace App.Joints {
                 FW.DocumentOutputLib.ITable table;
                 string governingMode;
                 if (this.AnySeismicLoadPositive) {
-                    // The component detail is skipped only for lapped bolting on an unstiffened
+                    // The component detail is skipped only for lapped bolting on a single-sided
                     // joint, which is the same case where the moment resistance is 0.
                     if (((this.JointConfig != RALDATIA.Eurocode.Components.EJointConfig2.BoltedWithLaps) 
-                                || (this.IsUnstiffened != true))) {
+                                || (this.IsSingleSided != true))) {
                         //  Komponenten einzeln
                         aOutput.AddHeading(CLng.TranslateString(CLng.EDest.GUI, ResourceLoader.arr(3045)));
                         aOutput.IncHeadingLevel();
@@ -1130,9 +1130,9 @@ namespace App.Joints {
                     }
                     if (this.AnySeismicLoadPositive) {
                         // The moment table is printed only where DoCalculate filled real springs.
-                        // For lapped, unstiffened joints only a note is printed.
+                        // For lapped, single-sided joints only a note is printed.
                         if (((this.JointConfig == RALDATIA.Eurocode.Components.EJointConfig2.AllBolted) 
-                                    || (this.IsStiffened == true))) {
+                                    || (this.IsDoubleSided == true))) {
                             foreach (int loadCase in base.Lcs.Keys) {
                                 if (base.Lcs[loadCase].IsFinalState) {
                                     aOutput.AddHeading(ResourceLoader.arr(3694) 

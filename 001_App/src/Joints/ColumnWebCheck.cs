@@ -244,7 +244,7 @@ namespace App.Joints
 
 			beamFlangeCompression = new RALDATIA.Eurocode.Components.CBeamFlangeAndWebInCompression_Cpnt(ResourceLoader.arr(1611), "", fLog);
 			beamFlangeCompression.SetData_Beam_IH(BeamSection, 0d);
-			beamFlangeCompression.SetData_SafetyFactors(BoltRowSpacing);
+			beamFlangeCompression.SetData_SafetyFactors(fGamma_M0);
 			beamFlangeCompression.Calculate();
 		}
 
@@ -265,7 +265,7 @@ namespace App.Joints
 			const double E = 2.1E+11;
 			leverArmTension = h_b - t_f_b;
 
-			leverArmSlab = h_b - t_f_b / 2 + SlabHaunchHeight + SlabDepth - ShearStudSpacing;
+			leverArmSlab = h_b - t_f_b / 2 + SlabHaunchHeight + SlabDepth - a_cs;
 			leverArmFlange = h_b - t_f_b / 2 + SlabHaunchHeight + SlabDepth / 2;
 
 			// The lower weld correlation factor of the two steel grades is used, because the weld
@@ -275,7 +275,7 @@ namespace App.Joints
 				RALDATIA.Eurocode.EN1993_1_8.beta_w(ColumnSection.Steelgrade, fNA));
 			// This value does not depend on the load case, so it is recomputed identically on
 			// every call.
-			shearResistance = A_v_b * f_y_w_b / Math.Sqrt(3) / BoltRowSpacing;
+			shearResistance = A_v_b * f_y_w_b / Math.Sqrt(3) / fGamma_M0;
 			// The value is independent of the load case but is stored per case, so the results
 			// group can look it up by aLc.
 			shearResistanceByLc.Add(aLc, CMathHelper.MinValue(shearResistance));
@@ -293,7 +293,7 @@ namespace App.Joints
 			vCWC_con.SetData_Column_IH(ColumnSection, false, double.NaN, IsEncased, f_ck_c, E_cm_c);
 			vCWC_con.SetData_Stiffener(IsBottomStiff, t_st, b_st, e_st, f_y_st, a_w_st, double.NaN, double.NaN);
 			vCWC_con.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
-			vCWC_con.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
+			vCWC_con.SetData_SafetyFactors(fGamma_M0, fGamma_M1, fGamma_c, double.NaN);
 			vCWC_con.SetLoading(sigma_com_a_Ed(aLc), sigma_com_c_Ed(aLc));
 			vCWC_con.Calculate();
 			compressionConstrByLc.Add(aLc, vCWC_con.F_CWC_Rd_constr);
@@ -320,7 +320,7 @@ namespace App.Joints
 			vCWT_con.SetData_Column_IH(ColumnSection, IsEncased, f_ck_c);
 			vCWT_con.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
 			vCWT_con.SetData_Stiffener(IsTopStiff, t_st, b_st, a_f_st, a_w_st, e_st, f_y_st, f_u_st);
-			vCWT_con.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, HaunchDepth, SlabConcreteStrength);
+			vCWT_con.SetData_SafetyFactors(fGamma_M0, fGamma_M1, fGamma_M2, fGamma_c);
 			vCWT_con.Calculate();
 			tensionByLc.Add(aLc, vCWT_con.ColumnWebInTensionResistance);
 			tensionK3ByLc.Add(aLc, vCWT_con.ReductionCoefficientK3);
@@ -334,14 +334,14 @@ namespace App.Joints
 			RALDATIA.Eurocode.Components.CSlabReinforcement_Cpnt vSLC_fin =
 				new RALDATIA.Eurocode.Components.CSlabReinforcement_Cpnt(ResourceLoader.arr(1759), "", fLog);
 			slabComponents.Add(aLc, vSLC_fin);
-			vSLC_fin.SetData_General(Beta(aLc), IsStiffened, JointConfig, M_Ed(aLc), M_Ed_other(aLc), false);
+			vSLC_fin.SetData_General(Beta(aLc), IsDoubleSided, JointConfig, M_Ed(aLc), M_Ed_other(aLc), false);
 			vSLC_fin.SetData_SupportingMember(ColumnSection);
 			vSLC_fin.SetData_Beam(BeamSection);
 			// With NaN as the compression-zone depth, this slab component is used for the tension
 			// side. Its b_eff_conn is reused later to size the compression zone, so it must be
 			// calculated before that step.
-			vSLC_fin.SetData_Slab(SlabSection, double.NaN, h_b / 2 + SlabSection.h - ShearStudSpacing, h_b - t_f_b / 2 + SlabSection.h - ShearStudSpacing);
-			vSLC_fin.SetData_SafetyFactors(SlabConcreteStrength, SteelYieldStrength);
+			vSLC_fin.SetData_Slab(SlabSection, double.NaN, h_b / 2 + SlabSection.h - a_cs, h_b - t_f_b / 2 + SlabSection.h - a_cs);
+			vSLC_fin.SetData_SafetyFactors(fGamma_c, fGamma_s);
 			vSLC_fin.Calculate();
 			slabTensionByLc.Add(aLc, vSLC_fin.F_SRT_Rd);
 			slabK13ByLc.Add(aLc, vSLC_fin.k_13);
@@ -370,7 +370,7 @@ namespace App.Joints
 			vCWS_con.SetData_Column_IH(ColumnSection, IsTopOfColumn, IsEncased, f_ck_c, E_cm_c, E);
 			vCWS_con.SetData_Stiffener(IsBottomStiff, IsTopStiff, IsDiagStiff, t_st, b_st, e_st, f_y_st, d_st, a_w_st);
 			vCWS_con.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
-			vCWS_con.SetData_SafetyFactors(BoltRowSpacing, HaunchDepth, SlabConcreteStrength);
+			vCWS_con.SetData_SafetyFactors(fGamma_M0, fGamma_M2, fGamma_c);
 			vCWS_con.Calculate();
 			shearConstrByLc.Add(aLc, vCWS_con.F_CWS_Rd_constr);
 			shearFinalByLc.Add(aLc, vCWS_con.F_CWS_Rd_final);
@@ -423,7 +423,7 @@ namespace App.Joints
 			vCWS_fin.SetData_Column_IH(ColumnSection, IsTopOfColumn, IsEncased, f_ck_c, E_cm_c, E);
 			vCWS_fin.SetData_Stiffener(IsBottomStiff, IsTopStiff, IsDiagStiff, t_st, b_st, e_st, f_y_st, d_st, a_w_st);
 			vCWS_fin.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
-			vCWS_fin.SetData_SafetyFactors(BoltRowSpacing, HaunchDepth, SlabConcreteStrength);
+			vCWS_fin.SetData_SafetyFactors(fGamma_M0, fGamma_M2, fGamma_c);
 			vCWS_fin.Calculate();
 			shearEndConstrByLc.Add(aLc, vCWS_fin.F_CWS_Rd_constr);
 			shearEndFinalByLc.Add(aLc, vCWS_fin.F_CWS_Rd_final);
@@ -443,7 +443,7 @@ namespace App.Joints
 			vCWT_fin.SetData_Beam_IH(BeamSection);
 			vCWT_fin.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
 			vCWT_fin.SetData_Stiffener(IsBottomStiff, t_st, b_st, a_f_st, a_w_st, e_st, f_y_st, f_u_st);
-			vCWT_fin.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, HaunchDepth, SlabConcreteStrength);
+			vCWT_fin.SetData_SafetyFactors(fGamma_M0, fGamma_M1, fGamma_M2, fGamma_c);
 			vCWT_fin.Calculate();
 			tensionEndByLc.Add(aLc, vCWT_fin.ColumnWebInTensionResistance);
 			tensionEndK3ByLc.Add(aLc, vCWT_fin.ReductionCoefficientK3);
@@ -463,7 +463,7 @@ namespace App.Joints
 			vCWC_fin.SetData_Column_IH(ColumnSection, IsTopOfColumn, ColExt - Math.Sqrt(2) * flangeWeldThroat, IsEncased, f_ck_c, E_cm_c);
 			vCWC_fin.SetData_Stiffener(IsTopStiff, t_st, b_st, e_st, f_y_st, a_w_st, double.NaN, double.NaN);
 			vCWC_fin.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
-			vCWC_fin.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
+			vCWC_fin.SetData_SafetyFactors(fGamma_M0, fGamma_M1, fGamma_c, double.NaN);
 			vCWC_fin.SetLoading(sigma_com_a_Ed(aLc), sigma_com_c_Ed(aLc));
 			vCWC_fin.Calculate();
 			compressionEndConstrByLc.Add(aLc, vCWC_fin.F_CWC_Rd_constr);
@@ -477,7 +477,7 @@ namespace App.Joints
 			vCWC_fin_fl.SetData_Column_IH(ColumnSection, IsTopOfColumn, ColExt - Math.Sqrt(2) * flangeWeldThroat, IsEncased, f_ck_c, E_cm_c);
 			vCWC_fin_fl.SetData_Stiffener(IsTopStiff, t_st, b_st, e_st, f_y_st, a_w_st, double.NaN, double.NaN);
 			vCWC_fin_fl.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
-			vCWC_fin_fl.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
+			vCWC_fin_fl.SetData_SafetyFactors(fGamma_M0, fGamma_M1, fGamma_c, double.NaN);
 			vCWC_fin_fl.SetLoading(sigma_com_a_Ed(aLc), sigma_com_c_Ed(aLc));
 			vCWC_fin_fl.Calculate();
 			compressionFlangeFinalByLc.Add(aLc, vCWC_fin_fl.F_CWC_Rd_final);
@@ -492,7 +492,7 @@ namespace App.Joints
 			// The depth of the concrete compression block is x = F / (0.85 · f_ck / γ · b_eff),
 			// limited to the slab depth. For example, F = 500 kN, f_ck = 30 MPa, γ = 1.5 and b_eff
 			// = 1.0 m give 500E3 / 17E6 = 0.029 m.
-			compressionZoneDepthByLc.Add(aLc, Math.Min(SlabDepth, tensionRowEndFinalByLc[aLc] / (SlabSection.f_ck / SlabConcreteStrength * vSLC_fin.b_eff_conn * 0.85)));
+			compressionZoneDepthByLc.Add(aLc, Math.Min(SlabDepth, tensionRowEndFinalByLc[aLc] / (SlabSection.f_ck / fGamma_c * vSLC_fin.b_eff_conn * 0.85)));
 			// The lever arm moves up from mid-slab to the centre of the compression block. Because
 			// this is a single field, it holds the value of the most recently calculated load
 			// case, and that value is what the output tables show.
@@ -508,7 +508,7 @@ namespace App.Joints
 			vCWC_fin_lc.SetData_Column_IH(ColumnSection, IsTopOfColumn, ColExt - Math.Sqrt(2) * flangeWeldThroat, IsEncased, f_ck_c, E_cm_c);
 			vCWC_fin_lc.SetData_Stiffener(IsTopStiff, t_st, b_st, e_st, f_y_st, a_w_st, double.NaN, double.NaN);
 			vCWC_fin_lc.SetData_WebPlates(IsLeftWebPlate, IsRightWebPlate, t_wp, a_w_wp, WebPlateStyle);
-			vCWC_fin_lc.SetData_SafetyFactors(BoltRowSpacing, BoltColumnSpacing, SlabConcreteStrength, double.NaN);
+			vCWC_fin_lc.SetData_SafetyFactors(fGamma_M0, fGamma_M1, fGamma_c, double.NaN);
 			vCWC_fin_lc.SetLoading(sigma_com_a_Ed(aLc), sigma_com_c_Ed(aLc));
 			vCWC_fin_lc.Calculate();
 			compressionZoneK2ByLc.Add(aLc, vCWC_fin_lc.InitialStiffness);
@@ -518,11 +518,11 @@ namespace App.Joints
 			slabAtStiffenerEndComponents.Add(aLc, vSLC_fin_lc);
 			// The final true flag together with the depth passed to SetData_Slab makes this slab
 			// component calculate the compression-side stiffness k_13_c.
-			vSLC_fin_lc.SetData_General(Beta(aLc), IsStiffened, JointConfig, M_Ed(aLc), M_Ed_other(aLc), true);
+			vSLC_fin_lc.SetData_General(Beta(aLc), IsDoubleSided, JointConfig, M_Ed(aLc), M_Ed_other(aLc), true);
 			vSLC_fin_lc.SetData_SupportingMember(ColumnSection);
 			vSLC_fin_lc.SetData_Beam(BeamSection);
-			vSLC_fin_lc.SetData_Slab(SlabSection, compressionZoneDepthByLc[aLc], h_b / 2 + SlabSection.h - ShearStudSpacing, h_b - t_f_b / 2 + SlabSection.h - ShearStudSpacing);
-			vSLC_fin_lc.SetData_SafetyFactors(SlabConcreteStrength, SteelYieldStrength);
+			vSLC_fin_lc.SetData_Slab(SlabSection, compressionZoneDepthByLc[aLc], h_b / 2 + SlabSection.h - a_cs, h_b - t_f_b / 2 + SlabSection.h - a_cs);
+			vSLC_fin_lc.SetData_SafetyFactors(fGamma_c, fGamma_s);
 			vSLC_fin_lc.Calculate();
 			slabK13cByLc.Add(aLc, vSLC_fin_lc.k_13_c);
 
@@ -539,13 +539,13 @@ namespace App.Joints
 			// The welds are designed for the largest of the four moments, taken across both stages
 			// and both ends.
 			designMomentByLc.Add(aLc, CMathHelper.MaxValue(momentConstrByLc[aLc], momentFinalByLc[aLc], momentEndConstrByLc[aLc], momentEndFinalByLc[aLc]));
-			fullStrengthFlangeThroat = RALDATIA.Eurocode.EN1993_1_8.a_FullStrength_DoubleFillet_Directional(weldCorrelationFactor, weldYieldStrength, weldUltimateStrength, BoltRowSpacing, HaunchDepth, t_f_b);
-			requiredWebThroat = RALDATIA.Eurocode.EN1993_1_8.a_FullStrength_DoubleFillet_Directional(weldCorrelationFactor, weldYieldStrength, weldUltimateStrength, BoltRowSpacing, HaunchDepth, t_w_b);
+			fullStrengthFlangeThroat = RALDATIA.Eurocode.EN1993_1_8.a_FullStrength_DoubleFillet_Directional(weldCorrelationFactor, weldYieldStrength, weldUltimateStrength, fGamma_M0, fGamma_M2, t_f_b);
+			requiredWebThroat = RALDATIA.Eurocode.EN1993_1_8.a_FullStrength_DoubleFillet_Directional(weldCorrelationFactor, weldYieldStrength, weldUltimateStrength, fGamma_M0, fGamma_M2, t_w_b);
 			// The required flange throat is the lesser of the full-strength throat and the throat
 			// needed to carry the design moment. The second term scales linearly with the moment,
 			// so a small moment gives a throat below full strength.
 			double vThroat = Math.Min(fullStrengthFlangeThroat, designMomentByLc[aLc]
-				/ (weldUltimateStrength / Math.Sqrt(2) / (weldCorrelationFactor * HaunchDepth) * (2 * b_b - t_w_b - 2 * r_b) * (h_b - t_f_b)));
+				/ (weldUltimateStrength / Math.Sqrt(2) / (weldCorrelationFactor * fGamma_M2) * (2 * b_b - t_w_b - 2 * r_b) * (h_b - t_f_b)));
 
 			//-------------- [6.2.6.8.3], [TW 102 Lasgeometrieen i.v.m. staalconstructies] -------------
 			#region Annex E913AnderhalveWeeEuroCode31.dgn

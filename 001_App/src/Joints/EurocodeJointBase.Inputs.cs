@@ -38,16 +38,16 @@ namespace App.Joints
             EN1993_1_1.NationalAnnexes.ENationalAnnex aNationalAnnex, double gamma_c, double gamma_s)
         {
             JointConfig = aJointConfig;
-            IsStiffened = aIsDoubleSided;
+            IsDoubleSided = aIsDoubleSided;
             fL_b = L_b;
             fIsBraced = aIsBraced;
             fIs_Kb_div_Kc_greater_01 = aIs_Kb_div_Kc_greater_01;
             fNA = aNationalAnnex;
-            BoltRowSpacing = gamma_M0;
-            BoltColumnSpacing = gamma_M1;
-            HaunchDepth = gamma_M2;
-            SlabConcreteStrength = gamma_c;
-            SteelYieldStrength = gamma_s;
+            fGamma_M0 = gamma_M0;
+            fGamma_M1 = gamma_M1;
+            fGamma_M2 = gamma_M2;
+            fGamma_c = gamma_c;
+            fGamma_s = gamma_s;
             Set_DataSection(ResourceLoader.arr(38146));
         }
 
@@ -110,7 +110,7 @@ namespace App.Joints
             SlabGraphic = aBitmap;
             SlabDepth = aSlab.h - aSlab.h_ps;
             SlabHaunchHeight = aSlab.h_ps;
-            ShearStudSpacing = aSlab.a_cs;
+            a_cs = aSlab.a_cs;
             Set_DataSection(ResourceLoader.arr(38170));
         }
 
@@ -249,7 +249,7 @@ namespace App.Joints
         /// </summary>
         protected double GetBeta(int aLc)
         {
-            if (!IsStiffened)
+            if (!IsDoubleSided)
                 return 1d;
             double lM = Get_M_Ed(aLc);
             return lM == 0d ? 2d : Math.Min(Math.Abs(1d - Get_M_Ed_other(aLc) / lM), 2d);

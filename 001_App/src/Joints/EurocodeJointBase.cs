@@ -50,13 +50,13 @@ namespace App.Joints
         }
 
         /// <summary>
-        /// Always the exact opposite of IsStiffened.
+        /// Always the exact opposite of IsDoubleSided.
         /// </summary>
-        protected bool IsUnstiffened
+        protected bool IsSingleSided
         {
             get
             {
-                return !this.IsStiffened;
+                return !this.IsDoubleSided;
             }
         }
 
@@ -204,9 +204,9 @@ namespace App.Joints
             // matches Count.
             for (int i = 0; i < this.Lcs.Count; i++)
             {
-                // The check applies only to stiffened joints in the Moment configuration. All
+                // The check applies only to double-sided joints in the Moment configuration. All
                 // other joints skip it.
-                if (this.IsStiffened)
+                if (this.IsDoubleSided)
                 {
                     if (this.JointConfig == RALDATIA.Eurocode.Components.EJointConfig2.Moment)
                     {
@@ -540,7 +540,7 @@ namespace App.Joints
         protected System.Drawing.Bitmap SlabGraphic;
         protected double SlabDepth;
         protected double SlabHaunchHeight;
-        protected double ShearStudSpacing;
+        protected double a_cs;
         protected double ShearStudHeight;
         protected RALDATIA.Eurocode.EN1993_App.CIH_Section ColumnSection;
         protected System.Drawing.Bitmap ColumnGraphic;
@@ -579,16 +579,16 @@ namespace App.Joints
         protected double BendingFactor;
         protected double a_w_wp;
         protected RALDATIA.Eurocode.EN1993_1_8.EWebPlateStyle WebPlateStyle;
-        protected bool IsStiffened;
+        protected bool IsDoubleSided;
         protected RALDATIA.Eurocode.Components.EJointConfig2 JointConfig;
         protected double EndPlateThickness;
         protected bool IsHaunched;
         protected bool IsSlabComposite;
-        protected double BoltRowSpacing;
-        protected double BoltColumnSpacing;
-        protected double HaunchDepth;
-        protected double SlabConcreteStrength;
-        protected double SteelYieldStrength;
+        protected double fGamma_M0;
+        protected double fGamma_M1;
+        protected double fGamma_M2;
+        protected double fGamma_c;
+        protected double fGamma_s;
         System.Collections.Generic.Dictionary<int, double> loadCaseValues1;
         System.Collections.Generic.Dictionary<int, double> loadCaseValues2;
         System.Collections.Generic.Dictionary<int, double> loadCaseValues3;
