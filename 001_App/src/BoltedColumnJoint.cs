@@ -478,7 +478,7 @@ namespace App
           return;
 
         // components
-        if (AnySeismicLoadPositive && (JointConfig != EJointConfig2.DoubleSided || !IsSingleSided))
+        if (AnyFinalLoadPositive && (JointConfig != EJointConfig2.DoubleSided || !IsSingleSided))
         {
           aOutput.AddHeading(Translated(3045));
           aOutput.IncHeadingLevel();
@@ -526,7 +526,7 @@ namespace App
             aOutput.AddHeading(Translated(3482));
             aOutput.AddText(Translated(30034));
           }
-          if (AnySeismicLoadPositive)
+          if (AnyFinalLoadPositive)
           {
             // The table reads the web dictionaries only inside the SingleSided branch, because
             // double-sided joints have no entries there.

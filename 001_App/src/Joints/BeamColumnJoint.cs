@@ -725,7 +725,7 @@ namespace App.Joints
 			}
 			else if (aOutputSection == EOutputSection.Output)
 			{
-				if (AnySeismicLoadPositive)
+				if (AnyFinalLoadPositive)
 				{
 					if (this.JointConfig != EJointConfig2.EP || !IsSingleSided)
 					{
@@ -791,7 +791,7 @@ namespace App.Joints
 						aOutput.DecHeadingLevel();
 					}
 					
-					if (AnySeismicLoadPositive)
+					if (AnyFinalLoadPositive)
 					{
 						// The flange table is only meaningful where a moment resistance was
 						// computed: for a BF joint, or for a double-sided one.

@@ -581,7 +581,7 @@ namespace App.Joints
                            .SetDistanceAfter(4d);
                 }
 
-                if (this.AnySeismicLoadPositive)
+                if (this.AnyFinalLoadPositive)
                 {
                     aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Language1, ResourceLoader.arr(3616)));
 
@@ -642,7 +642,7 @@ namespace App.Joints
                         aOutput.AddText(CLng.TranslateString(CLng.EDest.Language1, ResourceLoader.arr(30034)));
                     }
 
-                    if (this.AnySeismicLoadPositive)
+                    if (this.AnyFinalLoadPositive)
                     {
                         foreach (var vLc in this.Lcs.Keys)
                         {

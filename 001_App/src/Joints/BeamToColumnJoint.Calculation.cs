@@ -1255,8 +1255,8 @@ namespace App.Joints
             // have any load. Directions without load contribute 0.
             this.BoltRatios.Add( aLc, CMathHelper.MaxValue( new double[]
             {
-                this.AnyConstructionLoadPositive ? this.ShearCapacityByRow [ aLc ] : 0d, this.AnySeismicLoadPositive ? this.PlateUsageByRow [ aLc ] : 0d
-                , this.AnyConstructionLoadNegative ? this.WeldCheckByRow [ aLc ] : 0d, this.AnySeismicLoadNegative ? this.PlateDistancesByRow [ aLc ] : 0d
+                this.AnyConstructionLoadPositive ? this.ShearCapacityByRow [ aLc ] : 0d, this.AnyFinalLoadPositive ? this.PlateUsageByRow [ aLc ] : 0d
+                , this.AnyConstructionLoadNegative ? this.WeldCheckByRow [ aLc ] : 0d, this.AnyFinalLoadNegative ? this.PlateDistancesByRow [ aLc ] : 0d
             } ) );
             this.BoltShearCapacity = EN1993_1_8.a_FullStrength_DoubleFillet_Directional( this.TensionRatio, this.TensionLimit, this.WeldCapacity, this.fGamma_M0, this.fGamma_M2, this.t_f_b );
             // The required size is the smaller of the full-strength size and the size scaled from

@@ -61,7 +61,7 @@ namespace App.Joints {
             aOutput.IncHeadingLevel();
             // The combined flange-and-web compression check is written once for the joint, not per
             // case. It appears when any of the three load situations that use it is present.
-            if (AnyConstructionLoadPositive || AnySeismicLoadPositive || AnyConstructionLoadNegative) {
+            if (AnyConstructionLoadPositive || AnyFinalLoadPositive || AnyConstructionLoadNegative) {
               aOutput.AddHeading(tr(3094));
               FlangeAndWebCompression.Output(aOutput, EOutputSection.Checks);
             }
@@ -95,7 +95,7 @@ namespace App.Joints {
             }
             // This is the execution-state counterpart of the construction-state loop above, drawn
             // from a different dictionary.
-            if (AnySeismicLoadPositive) {
+            if (AnyFinalLoadPositive) {
               foreach (var kv in WebShearPanelsC) {
                 if (Lcs[kv.Key].IsExecutionState) {
                   aOutput.AddHeading(caseHeading(3319, kv.Key));
@@ -394,7 +394,7 @@ namespace App.Joints {
                 }
               }
             }
-            if (AnySeismicLoadNegative) {
+            if (AnyFinalLoadNegative) {
               foreach (var kv in WebShearPanelsD) {
                 if (Lcs[kv.Key].IsExecutionState) {
                   aOutput.AddHeading(caseHeading(3319, kv.Key));
@@ -412,11 +412,11 @@ namespace App.Joints {
                 }
               }
             }
-            if (AnySeismicLoadNegative) {
+            if (AnyFinalLoadNegative) {
               foreach (var kv in WebCompressionC) {
                 if (Lcs[kv.Key].IsExecutionState) {
                   aOutput.AddHeading(caseHeading(3368, kv.Key));
-                  // An orange note is shown before each seismic web compression block in negative
+                  // An orange note is shown before each final-state web compression block in negative
                   // bending.
                   aOutput.AddText(tr(12161)).SetColor(System.Drawing.Color.Orange);
                   kv.Value.Output(aOutput, EOutputSection.Checks);

@@ -602,7 +602,7 @@ namespace App.Joints
             }
         }
 
-        protected override bool AnySeismicLoadPositive
+        protected override bool AnyFinalLoadPositive
         {
             get
             {
@@ -650,7 +650,7 @@ namespace App.Joints
             }
         }
 
-        protected override bool AnySeismicLoadNegative
+        protected override bool AnyFinalLoadNegative
         {
             get
             {

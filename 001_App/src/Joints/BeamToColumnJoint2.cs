@@ -437,9 +437,9 @@ namespace App.Joints
             }
             else if (aOutputSection == EOutputSection.Results)
             {
-                if (AnySeismicLoadPositive)
+                if (AnyFinalLoadPositive)
                 {
-                    // The seismic component details are left out only for the embedded pocket-slab
+                    // The final-state component details are left out only for the embedded pocket-slab
                     // configuration when it is single-sided.
                     if (JointConfig != EJointConfig2.CJC_Pocket_Slab_embedded || !IsSingleSided)
                     {
@@ -473,7 +473,7 @@ namespace App.Joints
                         aOutput.AddHeading(CLng.TranslateString(CLng.EDest.ProgramLib, ResourceLoader.arr(3482)));
                         aOutput.AddText(CLng.TranslateString(CLng.EDest.ProgramLib, ResourceLoader.arr(30034)));
                     }
-                    if (AnySeismicLoadPositive)
+                    if (AnyFinalLoadPositive)
                     {
                         if (JointConfig == EJointConfig2.CJC_Standard || IsDoubleSided)
                         {

@@ -1052,7 +1052,7 @@ namespace App.Joints {
             else if ((aOutputSection == RALDATIA.Eurocode.Components.EOutputSection.Results)) {
                 FW.DocumentOutputLib.ITable table;
                 string governingMode;
-                if (this.AnySeismicLoadPositive) {
+                if (this.AnyFinalLoadPositive) {
                     // The component detail is skipped only for lapped bolting on a single-sided
                     // joint, which is the same case where the moment resistance is 0.
                     if (((this.JointConfig != RALDATIA.Eurocode.Components.EJointConfig2.BoltedWithLaps) 
@@ -1128,7 +1128,7 @@ namespace App.Joints {
                         }
                         aOutput.DecHeadingLevel();
                     }
-                    if (this.AnySeismicLoadPositive) {
+                    if (this.AnyFinalLoadPositive) {
                         // The moment table is printed only where DoCalculate filled real springs.
                         // For lapped, single-sided joints only a note is printed.
                         if (((this.JointConfig == RALDATIA.Eurocode.Components.EJointConfig2.AllBolted) 

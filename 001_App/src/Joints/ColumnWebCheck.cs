@@ -736,7 +736,7 @@ namespace App.Joints
 						// Components are reported only where the load-case state matches a load of
 						// the same sign, either construction state or final state.
 						if ((AnyConstructionLoadPositive && Lcs[vCWSC.Key].IsConstructionState) ||
-						    (AnySeismicLoadPositive && Lcs[vCWSC.Key].IsValid_Fin))
+						    (AnyFinalLoadPositive && Lcs[vCWSC.Key].IsValid_Fin))
 						{
 							IHeading vHeadingShearColumnStiffener_con = aOutput.AddHeading(
 								CLng.TranslateString(CLng.EDest.Document, ResourceLoader.arr(3319)) + ResourceLoader.arr(3220) + (vCWSC.Key + 1) + ResourceLoader.arr(3233) + Lcs[vCWSC.Key].Name);
@@ -747,7 +747,7 @@ namespace App.Joints
 					foreach (KeyValuePair<int, RALDATIA.Eurocode.Components.CColumnWebInCompression_Cpnt> vCWCC in compressionComponents)
 					{
 						if ((AnyConstructionLoadPositive && Lcs[vCWCC.Key].IsConstructionState) ||
-						    (AnySeismicLoadPositive && Lcs[vCWCC.Key].IsValid_Fin))
+						    (AnyFinalLoadPositive && Lcs[vCWCC.Key].IsValid_Fin))
 						{
 							IHeading vHeadingCompressionColumnStiffener_con = aOutput.AddHeading(
 								CLng.TranslateString(CLng.EDest.Document, ResourceLoader.arr(3368)) + ResourceLoader.arr(3220) + (vCWCC.Key + 1) + ResourceLoader.arr(3233) + Lcs[vCWCC.Key].Name);
@@ -758,7 +758,7 @@ namespace App.Joints
 					foreach (KeyValuePair<int, RALDATIA.Eurocode.Components.CColumnWebInTension_Cpnt> vCWT in tensionComponents)
 					{
 						if ((AnyConstructionLoadPositive && Lcs[vCWT.Key].IsConstructionState) ||
-						    (AnySeismicLoadPositive && Lcs[vCWT.Key].IsValid_Fin))
+						    (AnyFinalLoadPositive && Lcs[vCWT.Key].IsValid_Fin))
 						{
 							IHeading vHeadingTensionColumnStiffener = aOutput.AddHeading(
 								CLng.TranslateString(CLng.EDest.Document, ResourceLoader.arr(3429)) + ResourceLoader.arr(3220) + (vCWT.Key + 1) + ResourceLoader.arr(3233) + Lcs[vCWT.Key].Name);
@@ -894,7 +894,7 @@ namespace App.Joints
 					foreach (KeyValuePair<int, RALDATIA.Eurocode.Components.CColumnWebInShear_Cpnt> vCWSC in shearAtStiffenerEndComponents)
 					{
 						if ((AnyConstructionLoadNegative && Lcs[vCWSC.Key].IsConstructionState) ||
-						    (AnySeismicLoadNegative && Lcs[vCWSC.Key].IsValid_Fin))
+						    (AnyFinalLoadNegative && Lcs[vCWSC.Key].IsValid_Fin))
 						{
 							IHeading vResult = aOutput.AddHeading(
 								CLng.TranslateString(CLng.EDest.Document, ResourceLoader.arr(3319)) + ResourceLoader.arr(3220) + (vCWSC.Key + 1) + ResourceLoader.arr(3233) + Lcs[vCWSC.Key].Name);
@@ -915,7 +915,7 @@ namespace App.Joints
 						}
 					}
 
-					if (AnySeismicLoadNegative)
+					if (AnyFinalLoadNegative)
 					{
 						foreach (KeyValuePair<int, RALDATIA.Eurocode.Components.CColumnWebInCompression_Cpnt> vCWCC in compressionAtFlangeComponents)
 						{
@@ -931,7 +931,7 @@ namespace App.Joints
 					foreach (KeyValuePair<int, RALDATIA.Eurocode.Components.CColumnWebInTension_Cpnt> vCWT in tensionAtStiffenerEndComponents)
 					{
 						if ((AnyConstructionLoadNegative && Lcs[vCWT.Key].IsConstructionState) ||
-						    (AnySeismicLoadNegative && Lcs[vCWT.Key].IsValid_Fin))
+						    (AnyFinalLoadNegative && Lcs[vCWT.Key].IsValid_Fin))
 						{
 							IHeading vResult = aOutput.AddHeading(
 								CLng.TranslateString(CLng.EDest.Document, ResourceLoader.arr(3429)) + ResourceLoader.arr(3220) + (vCWT.Key + 1) + ResourceLoader.arr(3233) + Lcs[vCWT.Key].Name);

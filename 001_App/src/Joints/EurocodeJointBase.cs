@@ -97,7 +97,7 @@ namespace App.Joints
         /// <summary>
         /// Same test as above for load cases flagged IsFinalState, with M_Ed &gt;= 0.
         /// </summary>
-        protected virtual bool AnySeismicLoadPositive
+        protected virtual bool AnyFinalLoadPositive
         {
             get
             {
@@ -139,7 +139,7 @@ namespace App.Joints
         /// <summary>
         /// True if any load case flagged IsFinalState has M_Ed strictly below zero.
         /// </summary>
-        protected virtual bool AnySeismicLoadNegative
+        protected virtual bool AnyFinalLoadNegative
         {
             get
             {
@@ -169,7 +169,7 @@ namespace App.Joints
                 {
                     return true;
                 }
-                return this.AnySeismicLoadPositive;
+                return this.AnyFinalLoadPositive;
             }
         }
 
@@ -181,7 +181,7 @@ namespace App.Joints
                 {
                     return true;
                 }
-                return this.AnySeismicLoadNegative;
+                return this.AnyFinalLoadNegative;
             }
         }
 
