@@ -269,14 +269,14 @@ namespace App.Joints
         {
             bool lConstruction = Lcs[aLc].IsConstructionState;
             if (M_Ed(aLc) >= 0d)
-                return ValueOf(lConstruction ? loadCaseValues3 : loadCaseValues4, aLc);
-            return ValueOf(lConstruction ? loadCaseValues5 : loadCaseValues6, aLc);
+                return ValueOf(lConstruction ? M_j_Rd_ConstructionByLoad : M_j_Rd_FinalByLoad, aLc);
+            return ValueOf(lConstruction ? M_j_Rd_NegativeConstructionByLoad : M_j_Rd_NegativeFinalByLoad, aLc);
         }
 
         /// <summary>V_Rd of the load case: 14969 for a negative moment where the joint stored one, else 14911.</summary>
         protected double Get_V_j_Rd(int aLc)
         {
-            return ValueOf(M_Ed(aLc) < 0d && loadCaseValues2.ContainsKey(aLc) ? loadCaseValues2 : loadCaseValues1, aLc);
+            return ValueOf(M_Ed(aLc) < 0d && V_j_Rd_NegativeByLoad.ContainsKey(aLc) ? V_j_Rd_NegativeByLoad : V_j_Rd_ByLoad, aLc);
         }
 
         /// <summary>S_j,ini handed to SetStiffness.</summary>

@@ -231,12 +231,12 @@ namespace App.Joints
             base.DoAfterCalculation();
             // These dictionaries are filled only after the base calculation has run. They stay
             // null until DoAfterCalculation is called.
-            this.loadCaseValues1 = base.Get_Lcs_Dictionary(ResourceLoader.arr(14911));
-            this.loadCaseValues2 = base.Get_Lcs_Dictionary(ResourceLoader.arr(14969));
-            this.loadCaseValues3 = base.Get_Lcs_Dictionary(ResourceLoader.arr(2383));
-            this.loadCaseValues4 = base.Get_Lcs_Dictionary(ResourceLoader.arr(2124));
-            this.loadCaseValues5 = base.Get_Lcs_Dictionary(ResourceLoader.arr(2699));
-            this.loadCaseValues6 = base.Get_Lcs_Dictionary(ResourceLoader.arr(2469));
+            this.V_j_Rd_ByLoad = base.Get_Lcs_Dictionary(ResourceLoader.arr(14911));
+            this.V_j_Rd_NegativeByLoad = base.Get_Lcs_Dictionary(ResourceLoader.arr(14969));
+            this.M_j_Rd_ConstructionByLoad = base.Get_Lcs_Dictionary(ResourceLoader.arr(2383));
+            this.M_j_Rd_FinalByLoad = base.Get_Lcs_Dictionary(ResourceLoader.arr(2124));
+            this.M_j_Rd_NegativeConstructionByLoad = base.Get_Lcs_Dictionary(ResourceLoader.arr(2699));
+            this.M_j_Rd_NegativeFinalByLoad = base.Get_Lcs_Dictionary(ResourceLoader.arr(2469));
             this.loadCaseValues7 = base.Get_Lcs_Dictionary(ResourceLoader.arr(2206));
             this.loadCaseValues8 = base.Get_Lcs_Dictionary(ResourceLoader.arr(2551));
             this.loadCaseValues9 = base.Get_Lcs_Dictionary(ResourceLoader.arr(2272));
@@ -589,12 +589,12 @@ namespace App.Joints
         protected double fGamma_M2;
         protected double fGamma_c;
         protected double fGamma_s;
-        System.Collections.Generic.Dictionary<int, double> loadCaseValues1;
-        System.Collections.Generic.Dictionary<int, double> loadCaseValues2;
-        System.Collections.Generic.Dictionary<int, double> loadCaseValues3;
-        System.Collections.Generic.Dictionary<int, double> loadCaseValues4;
-        System.Collections.Generic.Dictionary<int, double> loadCaseValues5;
-        System.Collections.Generic.Dictionary<int, double> loadCaseValues6;
+        System.Collections.Generic.Dictionary<int, double> V_j_Rd_ByLoad;
+        System.Collections.Generic.Dictionary<int, double> V_j_Rd_NegativeByLoad;
+        System.Collections.Generic.Dictionary<int, double> M_j_Rd_ConstructionByLoad;
+        System.Collections.Generic.Dictionary<int, double> M_j_Rd_FinalByLoad;
+        System.Collections.Generic.Dictionary<int, double> M_j_Rd_NegativeConstructionByLoad;
+        System.Collections.Generic.Dictionary<int, double> M_j_Rd_NegativeFinalByLoad;
         System.Collections.Generic.Dictionary<int, double> loadCaseValues7;
         System.Collections.Generic.Dictionary<int, double> loadCaseValues8;
         System.Collections.Generic.Dictionary<int, double> loadCaseValues9;
