@@ -27,27 +27,27 @@ namespace App.Joints
         {
             // h is the spacing passed to the group effective-length calls as the row pitch. The
             // same property is added to the first row position to get the second row position.
-            double h = this.BendingMoment;
+            double h = this.p_1;
 
             // Datafield "e" is required in several functions, therefore calculate it here once.
-            double e = Math.Min( ( this.ColumnDepth2 - this.ShearForce ) / 2d, ( this.b_c - this.ShearForce ) / 2d );
+            double e = Math.Min( ( this.b_p - this.w ) / 2d, ( this.b_c - this.w ) / 2d );
 
-            // The bolt component has to be calculated before anything else. ConnectionCost and
+            // The bolt component has to be calculated before anything else. F_t_Rd_Bolt and
             // TensionCapacity are copied from it here and are then used in every T-stub call and
             // every series stiffness sum below.
             this.BoltsInTension = new CBoltsInTension_Cpnt( ResourceLoader.arr( 13966 ), "", this.fLog );
-            // CompressionCapacity has to be set before the bolt component is configured because it
+            // L_b_Bolt has to be set before the bolt component is configured because it
             // is passed into SetData_General on the next lines.
-            this.CompressionCapacity = EN1993_1_8.L_b_Bolt( this.t_f_c + this.ColumnWebThickness2, this.WebCapacity, this.WeldThroatSize2, this.PlateWidth2, this.PlateHeight2 );
-            this.BoltsInTension.SetData_General( this.BoltPattern.BoltClass, this.FlangeCapacity, this.CompressionCapacity, this.fGamma_M2, this.BoltPattern.n2 );
+            this.L_b_Bolt = EN1993_1_8.L_b_Bolt( this.t_f_c + this.t_p, this.k_b, this.m_n, this.h_w, this.n_Washer );
+            this.BoltsInTension.SetData_General( this.BoltPattern.BoltClass, this.A_s_Bolt, this.L_b_Bolt, this.fGamma_M2, this.BoltPattern.n2 );
             this.BoltsInTension.Calculate();
-            this.ConnectionCost = this.BoltsInTension.F_t_Rd;
+            this.F_t_Rd_Bolt = this.BoltsInTension.F_t_Rd;
             this.TensionCapacity = this.BoltsInTension.BoltStiffnessFactor;
 
             this.FlangeResults = new CCalcRess( this.fLog, this.fMessages );
-            // FlangeResults collects the log entries of this resistance call. ShearCapacity2 feeds
+            // FlangeResults collects the log entries of this resistance call. F_v_Rd_Bolt feeds
             // the per-bolt sums in both the sagging and the hogging bolt-row blocks.
-            this.ShearCapacity2 = EN1993_1_8.F_v_Rd( this.BoltPattern.BoltClass, this.WebBucklingLength, this.FlangeCapacity, this.BoltPattern.IsShearPlaneInThread, this.FlangeResults );
+            this.F_v_Rd_Bolt = EN1993_1_8.F_v_Rd( this.BoltPattern.BoltClass, this.A_Bolt, this.A_s_Bolt, this.BoltPattern.IsShearPlaneInThread, this.FlangeResults );
 
             // The larger factor of the two steel grades governs, so a mixed-grade joint always
             // uses the more conservative one. TensionRatio is used later in the minimum weld size
@@ -71,26 +71,26 @@ namespace App.Joints
             // direction applies.
             if ( checkPositive | checkNegative )
             {
-                // The check passes only while ColumnWidth does not exceed d_b. A failure
+                // The check passes only while h_p does not exceed d_b. A failure
                 // is reported as a critical message that carries the one-based load case number
                 // (aLc + 1).
-                this.ShearCheck = new CCheckRes( ResourceLoader.arr( 13973 ), "", ResourceLoader.arr( 13982 ), this.ColumnWidth <= this.d_b, CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13016 ) ), "", ResourceLoader.arr( 14047 ) );
+                this.ShearCheck = new CCheckRes( ResourceLoader.arr( 13973 ), "", ResourceLoader.arr( 13982 ), this.h_p <= this.d_b, CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13016 ) ), "", ResourceLoader.arr( 14047 ) );
                 if ( !this.ShearCheck.Passed )
                     this.fMessages.AddMsg( new CDataMsg( EMsgType.Critical, EDataMsgOrigin.CalcEval, null, null, CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13534 ) ) + ResourceLoader.arr( 3220 ) + ( aLc + 1 ), new object[0] ) );
 
                 // The ratio test needs d / t ≥ 2.8·√(a / b). For example, with a / b = 4 the limit
-                // is 2.8 × 2 = 5.6, so d = 0.020 and t = 0.0035 pass (5.71). A zero WebShearArea
+                // is 2.8 × 2 = 5.6, so d = 0.020 and t = 0.0035 pass (5.71). A zero f_ub
                 // makes the root infinite, so the test fails. A zero thickness makes the left side
                 // infinite, so it passes.
-                bool plateRatioOk = this.BoltPattern.d / this.ColumnWebThickness2 >= 2.8 * Math.Sqrt( this.ColumnFlangeThickness2 / this.WebShearArea );
+                bool plateRatioOk = this.BoltPattern.d / this.t_p >= 2.8 * Math.Sqrt( this.f_y_p / this.f_ub );
                 // The plate test alone is enough to pass. Otherwise the second plate must satisfy
                 // the same 2.8 root rule. Its numerator under the root depends on the joint
                 // configuration: f_y_f_c for a column-flange joint, f_y_w_c
                 // otherwise.
                 if ( this.JointConfig == EJointConfig2.ColumnFlange )
-                    this.CompressionCheck = new CCheckRes( ResourceLoader.arr( 14070 ), "", ResourceLoader.arr( 14079 ), plateRatioOk || this.BoltPattern.d / this.t_f_c >= 2.8 * Math.Sqrt( this.f_y_f_c / this.WebShearArea ), CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13224 ) ), "", ResourceLoader.arr( 14047 ) );
+                    this.CompressionCheck = new CCheckRes( ResourceLoader.arr( 14070 ), "", ResourceLoader.arr( 14079 ), plateRatioOk || this.BoltPattern.d / this.t_f_c >= 2.8 * Math.Sqrt( this.f_y_f_c / this.f_ub ), CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13224 ) ), "", ResourceLoader.arr( 14047 ) );
                 else
-                    this.CompressionCheck = new CCheckRes( ResourceLoader.arr( 14070 ), "", ResourceLoader.arr( 14253 ), plateRatioOk || this.BoltPattern.d / this.t_f_c >= 2.8 * Math.Sqrt( this.f_y_w_c / this.WebShearArea ), CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13224 ) ), "", ResourceLoader.arr( 14047 ) );
+                    this.CompressionCheck = new CCheckRes( ResourceLoader.arr( 14070 ), "", ResourceLoader.arr( 14253 ), plateRatioOk || this.BoltPattern.d / this.t_f_c >= 2.8 * Math.Sqrt( this.f_y_w_c / this.f_ub ), CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13224 ) ), "", ResourceLoader.arr( 14047 ) );
                 if ( !this.CompressionCheck.Passed )
                     this.fMessages.AddMsg( new CDataMsg( EMsgType.Critical, EDataMsgOrigin.CalcEval, null, null, CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13685 ) ) + ResourceLoader.arr( 3220 ) + ( aLc + 1 ), new object[0] ) );
 
@@ -107,7 +107,7 @@ namespace App.Joints
                     // The thickness is converted to mm before the root is taken and then converted
                     // back. For example, with the larger thickness 0.016 m: √16 − 0.5 = 3.5 mm,
                     // giving 0.0035 m.
-                    double minWeldNA = ( Math.Sqrt( Math.Max( this.ColumnWebThickness2, this.t_w_b ) * 1000d ) - 0.5 ) / 1000d;
+                    double minWeldNA = ( Math.Sqrt( Math.Max( this.t_p, this.t_w_b ) * 1000d ) - 0.5 ) / 1000d;
                     if ( minWeld < minWeldNA )
                     {
                         // The message is built before minWeld is overwritten, so it reports both
@@ -124,7 +124,7 @@ namespace App.Joints
                 }
 
                 // The comparison is strict: a weld exactly equal to the minimum fails.
-                this.TensionCheck = new CCheckRes( ResourceLoader.arr( 14425 ), "", ResourceLoader.arr( 14434 ), this.BeamFlangeWidth2 > minWeld, CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13324 ) ), "", "" );
+                this.TensionCheck = new CCheckRes( ResourceLoader.arr( 14425 ), "", ResourceLoader.arr( 14434 ), this.a_w > minWeld, CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13324 ) ), "", "" );
                 if ( !this.TensionCheck.Passed )
                     this.fMessages.AddMsg( new CDataMsg( EMsgType.Critical, EDataMsgOrigin.CalcEval, null, null, CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13787 ) ) + ResourceLoader.arr( 3220 ) + ( aLc + 1 ), new object[0] ) );
             }
@@ -134,14 +134,14 @@ namespace App.Joints
             // NaN limit.
             if ( checkPositive )
             {
-                this.ShearRatio = this.h_b - this.BeamWebThickness2 - this.ColumnWidth;
-                this.ShearLimit = this.ColumnWebThickness2 / this.ShearRatio;
+                this.ShearRatio = this.h_b - this.PlateTopOffset - this.h_p;
+                this.ShearLimit = this.t_p / this.ShearRatio;
             }
 
             if ( checkNegative )
             {
-                this.CompressionRatio = this.BeamWebThickness2;
-                this.CompressionLimit = this.ColumnWebThickness2 / this.CompressionRatio;
+                this.CompressionRatio = this.PlateTopOffset;
+                this.CompressionLimit = this.t_p / this.CompressionRatio;
             }
 
             #endregion
@@ -150,9 +150,9 @@ namespace App.Joints
 
             // This is the position of the first sagging bolt row. A negative value means the row
             // lies beyond the flange, and it is then handled as the row above.
-            double rowFirst = this.BeamWebThickness2 + this.PlateThickness2;
+            double rowFirst = this.PlateTopOffset + this.e_1;
             // The second row exists only with more than one row. It is one pitch further on.
-            double rowSecond = this.StiffenerCount > 1 ? rowFirst + this.BendingMoment : double.NaN;
+            double rowSecond = this.n_1 > 1 ? rowFirst + this.p_1 : double.NaN;
             // NaN marks "no such row". All the flags below test for it with double.IsNaN.
             double rowAbove = rowFirst < 0d ? rowFirst : double.NaN;
             // The first inner row is the first row if that row is not outside. Otherwise it is the
@@ -191,13 +191,13 @@ namespace App.Joints
             // remaining rows get two bolts at full value.
             if ( this.HasConstructionStateShear )
             {
-                this.StiffenerForce = this.HasStiffeners2 ? 0.5714285714285715 * this.ShearCapacity2 : 0d;
-                this.StiffenerCapacity = this.HasEndPlate ? 0.5714285714285715 * this.ShearCapacity2 : 0d;
-                this.FlangeMoment = this.HasWeld ? 0.5714285714285715 * this.ShearCapacity2 : 0d;
+                this.StiffenerForce = this.HasStiffeners2 ? 0.5714285714285715 * this.F_v_Rd_Bolt : 0d;
+                this.StiffenerCapacity = this.HasEndPlate ? 0.5714285714285715 * this.F_v_Rd_Bolt : 0d;
+                this.FlangeMoment = this.HasWeld ? 0.5714285714285715 * this.F_v_Rd_Bolt : 0d;
                 this.StiffenerTotal = ( this.HasStiffeners2 ? 1 : 0 ) + ( this.HasEndPlate ? 1 : 0 ) + ( this.HasWeld ? 1 : 0 );
                 // Max(…, 0) stops the remaining-row term from going negative when more rows are
-                // flagged than StiffenerCount. For example, with 4 rows and 2 flagged: 2 × 2 × F.
-                this.WebMoment = 2 * Math.Max( this.StiffenerCount - this.StiffenerTotal, 0 ) * this.ShearCapacity2;
+                // flagged than n_1. For example, with 4 rows and 2 flagged: 2 × 2 × F.
+                this.WebMoment = 2 * Math.Max( this.n_1 - this.StiffenerTotal, 0 ) * this.F_v_Rd_Bolt;
                 this.PanelZoneShear = this.StiffenerForce + this.StiffenerCapacity + this.FlangeMoment + this.WebMoment;
             }
             else
@@ -207,20 +207,20 @@ namespace App.Joints
                 // × F = 4.8 F.
                 this.StiffenerForce = this.StiffenerCapacity = this.FlangeMoment = this.WebMoment = double.NaN;
                 this.StiffenerTotal = 0;
-                this.PanelZoneShear = 1.6 * ( this.StiffenerCount - this.StiffenerTotal ) * this.ShearCapacity2;
+                this.PanelZoneShear = 1.6 * ( this.n_1 - this.StiffenerTotal ) * this.F_v_Rd_Bolt;
             }
 
             this.ShearResults = new CCalcRess( this.fLog, this.fMessages );
             // Bearing at the edge row. The end distance is passed and the pitch is NaN, so the
             // called method treats this as an end bolt.
-            double bearingEdge = EN1993_1_8.F_b_Rd( this.ColumnWebThickness2, this.BeamFlangeThickness2, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, this.PlateThickness2, double.NaN, ( this.ColumnDepth2 - this.ShearForce ) / 2d, this.ShearForce, this.fGamma_M2, this.ShearResults );
+            double bearingEdge = EN1993_1_8.F_b_Rd( this.t_p, this.f_u_p, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, this.e_1, double.NaN, ( this.b_p - this.w ) / 2d, this.w, this.fGamma_M2, this.ShearResults );
             this.CompressionResults = new CCalcRess( this.fLog, this.fMessages );
             // Bearing at an inner row. The pitch is passed only when there are at least two rows,
             // and the end distance is NaN.
-            double bearingInner = EN1993_1_8.F_b_Rd( this.ColumnWebThickness2, this.BeamFlangeThickness2, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, ( this.ColumnDepth2 - this.ShearForce ) / 2d, this.ShearForce, this.fGamma_M2, this.CompressionResults );
+            double bearingInner = EN1993_1_8.F_b_Rd( this.t_p, this.f_u_p, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.n_1 >= 2 ? this.p_1 : double.NaN, ( this.b_p - this.w ) / 2d, this.w, this.fGamma_M2, this.CompressionResults );
             // Two bolts per row, with the weaker of the edge and inner bearing values governing
             // for every row. For example, 3 rows with min = 50 give 2 × 3 × 50 = 300.
-            this.BoltSpacing2 = 2 * this.StiffenerCount * Math.Min( bearingEdge, bearingInner );
+            this.BoltSpacing2 = 2 * this.n_1 * Math.Min( bearingEdge, bearingInner );
 
             // The bearing on the other plate depends on the configuration. For a column-flange
             // joint it uses the column plate with its own edge distance. Otherwise it uses the
@@ -228,18 +228,18 @@ namespace App.Joints
             if ( this.JointConfig == EJointConfig2.ColumnFlange )
             {
                 this.BoltResults = new CCalcRess( this.fLog, this.fMessages );
-                double bearingColumnEdge = EN1993_1_8.F_b_Rd( this.t_f_c, this.f_u_f_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, double.NaN, ( this.b_c - this.ShearForce ) / 2d, double.NaN, this.fGamma_M2, this.BoltResults );
+                double bearingColumnEdge = EN1993_1_8.F_b_Rd( this.t_f_c, this.f_u_f_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, double.NaN, ( this.b_c - this.w ) / 2d, double.NaN, this.fGamma_M2, this.BoltResults );
                 this.PlateResults = new CCalcRess( this.fLog, this.fMessages );
-                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.t_f_c, this.f_u_f_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, ( this.b_c - this.ShearForce ) / 2d, double.NaN, this.fGamma_M2, this.PlateResults );
-                this.WeldLength2 = 2 * this.StiffenerCount * Math.Min( bearingColumnEdge, bearingColumnInner );
+                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.t_f_c, this.f_u_f_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.n_1 >= 2 ? this.p_1 : double.NaN, ( this.b_c - this.w ) / 2d, double.NaN, this.fGamma_M2, this.PlateResults );
+                this.WeldLength2 = 2 * this.n_1 * Math.Min( bearingColumnEdge, bearingColumnInner );
             }
             else
             {
                 this.BoltResults = new CCalcRess( this.fLog, this.fMessages );
                 double bearingColumnEdge = EN1993_1_8.F_b_Rd( this.t_w_c, this.f_u_w_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, double.NaN, double.NaN, double.NaN, this.fGamma_M2, this.BoltResults );
                 this.PlateResults = new CCalcRess( this.fLog, this.fMessages );
-                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.t_w_c, this.f_u_w_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, double.NaN, double.NaN, this.fGamma_M2, this.PlateResults );
-                this.WeldLength2 = 2 * this.StiffenerCount * Math.Min( bearingColumnEdge, bearingColumnInner );
+                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.t_w_c, this.f_u_w_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.n_1 >= 2 ? this.p_1 : double.NaN, double.NaN, double.NaN, this.fGamma_M2, this.PlateResults );
+                this.WeldLength2 = 2 * this.n_1 * Math.Min( bearingColumnEdge, bearingColumnInner );
             }
 
             // Infinity keeps this term neutral in the minimum at the end of this region whenever
@@ -248,11 +248,11 @@ namespace App.Joints
             if ( !this.HasConstructionStateShear )
             {
                 // This is the net area along the tension path, with one hole deducted.
-                this.ColumnCompressionArea = ( this.ColumnDepth2 - this.ShearForce - this.BoltPattern.d_0 ) * this.ColumnWebThickness2;
-                // This is the net shear area on both sides, with StiffenerCount − 0.5 holes
+                this.ColumnCompressionArea = ( this.b_p - this.w - this.BoltPattern.d_0 ) * this.t_p;
+                // This is the net shear area on both sides, with n_1 − 0.5 holes
                 // deducted per side. For example, 3 rows deduct 2.5 holes.
-                this.BeamShearArea = 2d * ( this.PlateThickness2 + this.BoltPattern.Get_Sum_p_y() - ( this.StiffenerCount - 0.5 ) * this.BoltPattern.d_0 ) * this.ColumnWebThickness2;
-                this.BeamTensionArea = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.BeamFlangeThickness2, this.ColumnFlangeThickness2, this.ColumnCompressionArea, this.BeamShearArea, true, this.fGamma_M0, this.fGamma_M2 );
+                this.BeamShearArea = 2d * ( this.e_1 + this.BoltPattern.Get_Sum_p_y() - ( this.n_1 - 0.5 ) * this.BoltPattern.d_0 ) * this.t_p;
+                this.BeamTensionArea = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_p, this.f_y_p, this.ColumnCompressionArea, this.BeamShearArea, true, this.fGamma_M0, this.fGamma_M2 );
                 this.ColumnShearArea = this.BeamTensionArea;
             }
 
@@ -266,18 +266,18 @@ namespace App.Joints
             // values.
             if ( !this.HasConstructionStateShear || !this.HasConstructionStateCompression )
             {
-                this.ShearStress2 = ( this.ColumnWidth - this.StiffenerCount * this.BoltPattern.d_0 ) * this.ColumnWebThickness2;
-                this.CompressionStress = 2d * this.ShearStress2 * this.BeamFlangeThickness2 / Math.Sqrt( 3d ) / this.fGamma_M2;
-                this.ShearModulus = 2d * this.ColumnWidth * this.ColumnWebThickness2 * this.ColumnFlangeThickness2 / 1.27 / Math.Sqrt( 3d ) / this.fGamma_M0;
-                this.DesignMoment2 = this.ColumnWebThickness2 * this.ColumnWidth * this.ColumnWidth / 6d;
-                this.DesignShear2 = ( this.ShearForce - this.t_w_b ) / 2d;
-                this.DesignAxial2 = this.ShearForce;
-                // Infinity means this limit does not govern once ColumnWidth reaches 1.36 times
+                this.ShearStress2 = ( this.h_p - this.n_1 * this.BoltPattern.d_0 ) * this.t_p;
+                this.CompressionStress = 2d * this.ShearStress2 * this.f_u_p / Math.Sqrt( 3d ) / this.fGamma_M2;
+                this.ShearModulus = 2d * this.h_p * this.t_p * this.f_y_p / 1.27 / Math.Sqrt( 3d ) / this.fGamma_M0;
+                this.DesignMoment2 = this.t_p * this.h_p * this.h_p / 6d;
+                this.DesignShear2 = ( this.w - this.t_w_b ) / 2d;
+                this.DesignAxial2 = this.w;
+                // Infinity means this limit does not govern once h_p reaches 1.36 times
                 // the distance. Otherwise the value comes from the bending formula.
-                this.MomentRatio = this.ColumnWidth >= 1.36 * this.DesignAxial2 ? double.PositiveInfinity : 2d * ( this.DesignMoment2 * this.ColumnFlangeThickness2 / this.fGamma_M0 ) / this.DesignShear2;
+                this.MomentRatio = this.h_p >= 1.36 * this.DesignAxial2 ? double.PositiveInfinity : 2d * ( this.DesignMoment2 * this.f_y_p / this.fGamma_M0 ) / this.DesignShear2;
                 // The smaller of the two plate-bending limits governs.
                 this.ModulusElasticity = Math.Min( this.ShearModulus, this.MomentRatio );
-                this.InteractionRatio = CMathHelper.Overlap( this.BeamWebThickness2, this.BeamWebThickness2 + this.ColumnWidth, 0d, this.h_b );
+                this.InteractionRatio = CMathHelper.Overlap( this.PlateTopOffset, this.PlateTopOffset + this.h_p, 0d, this.h_b );
                 // An overlap equal to the full beam depth h_b means the full depth is covered, so the
                 // section's own shear area is used. Otherwise the overlap length times
                 // t_w_b is used. The test is an exact floating-point equality.
@@ -306,7 +306,7 @@ namespace App.Joints
             // distance still available to the column end. Near the end, the smaller term caps the
             // spread.
             webCompression.SetData_General(
-                this.t_f_b / 2d + Math.Sqrt( 2d ) * this.BeamDepth2 + this.ColumnWebThickness2 + Math.Min( this.t_f_b / 2d + Math.Sqrt( 2d ) * this.BeamDepth2 + this.ColumnWebThickness2, this.BeamWebThickness2 + this.ColumnWidth - ( this.h_b - this.t_f_b / 2d ) )
+                this.t_f_b / 2d + Math.Sqrt( 2d ) * this.a_f + this.t_p + Math.Min( this.t_f_b / 2d + Math.Sqrt( 2d ) * this.a_f + this.t_p, this.PlateTopOffset + this.h_p - ( this.h_b - this.t_f_b / 2d ) )
                 , this.Beta( aLc ), false, false, false );
             webCompression.SetData_Beam_IH( this.BeamSection );
             webCompression.SetData_Column_IH( this.ColumnSection, false, double.NaN, this.IsEncased, this.f_ck_c, this.E_cm_c );
@@ -344,8 +344,8 @@ namespace App.Joints
 
             // This is the distance from the bolt to the weld toe, reduced by 0.8 times
             // r_c.
-            double mColumn = ( this.ShearForce - this.t_w_c ) / 2d - 0.8 * this.r_c;
-            double eColumn = ( this.b_c - this.ShearForce ) / 2d;
+            double mColumn = ( this.w - this.t_w_c ) / 2d - 0.8 * this.r_c;
+            double eColumn = ( this.b_c - this.w ) / 2d;
             // The extra span only applies at the top of the column. Otherwise it is 0, and the
             // effective-length calls use no span term.
             double spanAbove = this.IsTopOfColumn && this.HasStiffeners2 ? this.ColExt + rowAbove : 0d;
@@ -366,7 +366,7 @@ namespace App.Joints
                 double lEff = this.IsTopStiff ? EN1993_1_8.Get_L_eff_StiffRow( mColumn, eColumn, mStiffAbove, spanAbove, out lEffCp, out lEffNc, this.ShearCalcResults ) : EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, spanAbove, out lEffCp, out lEffNc, this.ShearCalcResults );
                 // The same e from the start of the method is used for every row. The 2 is the
                 // number of bolts in the T-stub, one row.
-                this.ShearUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.ShearCalcResults );
+                this.ShearUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 2, this.A_s_Bolt, this.F_t_Rd_Bolt, this.L_b_Bolt, this.ShearCalcResults );
                 this.ShearLimitRatio = EN1993_1_8.k_4( lEff, this.t_f_c, mColumn );
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14714 ), "", this.fLog );
                 this.WebTensionA.Add( aLc, webTension );
@@ -392,7 +392,7 @@ namespace App.Joints
                 double lEffNc = double.NaN;
                 this.CompressionCalcResults = new CCalcRess( this.fLog, this.fMessages );
                 double lEff = this.IsTopStiff ? EN1993_1_8.Get_L_eff_StiffRow( mColumn, eColumn, mStiffInner, spanInner, out lEffCp, out lEffNc, this.CompressionCalcResults ) : EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, spanInner, out lEffCp, out lEffNc, this.CompressionCalcResults );
-                this.CompressionUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.CompressionCalcResults );
+                this.CompressionUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 2, this.A_s_Bolt, this.F_t_Rd_Bolt, this.L_b_Bolt, this.CompressionCalcResults );
                 this.CompressionLimitRatio = EN1993_1_8.k_4( lEff, this.t_f_c, mColumn );
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14725 ), "", this.fLog );
                 this.WebTensionB.Add( aLc, webTension );
@@ -418,7 +418,7 @@ namespace App.Joints
                 // The second inner row is never next to a stiffener, so only the plain-row formula
                 // applies.
                 double lEff = EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, double.NaN, out lEffCp, out lEffNc, this.TensionCalcResults );
-                this.TensionUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.TensionCalcResults );
+                this.TensionUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 2, this.A_s_Bolt, this.F_t_Rd_Bolt, this.L_b_Bolt, this.TensionCalcResults );
                 this.TensionLimitRatio = EN1993_1_8.k_4( lEff, this.t_f_c, mColumn );
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14736 ), "", this.fLog );
                 this.WebTensionC.Add( aLc, webTension );
@@ -449,7 +449,7 @@ namespace App.Joints
                 double lEff1 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, this.IsTopOfColumn ? spanAbove : double.NaN, h, out lEffCp1, out lEffNc1, this.WeldCalcResults );
                 this.BoltCalcResults = new CCalcRess( this.fLog, this.fMessages );
                 double lEff2 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, double.NaN, h, out lEffCp2, out lEffNc2, this.BoltCalcResults );
-                this.WeldUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.WeldCalcResults );
+                this.WeldUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 4, this.A_s_Bolt, this.F_t_Rd_Bolt, this.L_b_Bolt, this.WeldCalcResults );
                 double lEff = lEff1 + lEff2;
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14747 ), "", this.fLog );
                 this.WebTensionD.Add( aLc, webTension );
@@ -482,7 +482,7 @@ namespace App.Joints
                 double lEff2 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, double.NaN, h, out lEffCp2, out lEffNc2, this.StiffenerCalcResults );
                 // Only PlateCalcResults receives the log of the combined resistance. The second
                 // group call keeps its own log in StiffenerCalcResults.
-                this.BoltUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.PlateCalcResults );
+                this.BoltUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 4, this.A_s_Bolt, this.F_t_Rd_Bolt, this.L_b_Bolt, this.PlateCalcResults );
                 double lEff = lEff1 + lEff2;
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14760 ), "", this.fLog );
                 this.WebTensionE.Add( aLc, webTension );
@@ -503,16 +503,16 @@ namespace App.Joints
 
             // This is the beam-side distance from the bolt to the weld toe, reduced by 0.8·√2
             // times the weld size.
-            double mBeam = ( this.ShearForce - this.t_w_b ) / 2d - 0.8 * Math.Sqrt( 2d ) * this.BeamFlangeWidth2;
-            double eBeam = ( this.ColumnDepth2 - this.ShearForce ) / 2d;
+            double mBeam = ( this.w - this.t_w_b ) / 2d - 0.8 * Math.Sqrt( 2d ) * this.a_w;
+            double eBeam = ( this.b_p - this.w ) / 2d;
             // These terms for the outside row are set only when that row exists. For the outside
             // row, the T-stub resistance uses mxBeam and exBeam in place of the inner values.
-            double mxBeam = this.HasStiffeners2 ? -rowAbove - 0.8 * Math.Sqrt( 2d ) * this.BeamDepth2 : double.NaN;
-            double exBeam = this.HasStiffeners2 ? this.PlateThickness2 : double.NaN;
-            double wBeam = this.HasStiffeners2 ? this.ShearForce : double.NaN;
+            double mxBeam = this.HasStiffeners2 ? -rowAbove - 0.8 * Math.Sqrt( 2d ) * this.a_f : double.NaN;
+            double exBeam = this.HasStiffeners2 ? this.e_1 : double.NaN;
+            double wBeam = this.HasStiffeners2 ? this.w : double.NaN;
             // This is computed unconditionally. If rowInner1 is NaN the result is NaN, but it is
             // only used inside HasEndPlate and HasPanelZone.
-            double mStiffBeam = rowInner1 - this.t_f_b - 0.8 * Math.Sqrt( 2d ) * this.BeamDepth2;
+            double mStiffBeam = rowInner1 - this.t_f_b - 0.8 * Math.Sqrt( 2d ) * this.a_f;
 
             if ( this.HasStiffeners2 )
             {
@@ -520,8 +520,8 @@ namespace App.Joints
                 double lEffNc = double.NaN;
                 this.CompressionDemands = new CCalcRess( this.fLog, this.fMessages );
                 double lEff = EN1993_1_8.Get_L_eff_ExtRow( mBeam, eBeam, mxBeam, exBeam, wBeam, out lEffCp, out lEffNc, this.CompressionDemands );
-                this.ShearForceTop = EN1993_1_8.Get_F_TStub_Rd( mxBeam, exBeam, lEffCp, lEffNc, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.CompressionDemands );
-                this.BoltForceTop = EN1993_1_8.k_5( lEff, this.ColumnWebThickness2, mxBeam );
+                this.ShearForceTop = EN1993_1_8.Get_F_TStub_Rd( mxBeam, exBeam, lEffCp, lEffNc, this.t_p, this.f_y_p, this.fGamma_M0, 2, this.A_s_Bolt, this.F_t_Rd_Bolt, this.L_b_Bolt, this.CompressionDemands );
+                this.BoltForceTop = EN1993_1_8.k_5( lEff, this.t_p, mxBeam );
             }
 
             if ( this.HasEndPlate )
@@ -530,8 +530,8 @@ namespace App.Joints
                 double lEffNc = double.NaN;
                 this.TensionDemands = new CCalcRess( this.fLog, this.fMessages );
                 double lEff = EN1993_1_8.Get_L_eff_StiffRow( mBeam, eBeam, mStiffBeam, double.NaN, out lEffCp, out lEffNc, this.TensionDemands );
-                this.ShearForceBottom = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp, lEffNc, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.TensionDemands );
-                this.BoltForceBottom = EN1993_1_8.k_5( lEff, this.ColumnWebThickness2, mBeam );
+                this.ShearForceBottom = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp, lEffNc, this.t_p, this.f_y_p, this.fGamma_M0, 2, this.A_s_Bolt, this.F_t_Rd_Bolt, this.L_b_Bolt, this.TensionDemands );
+                this.BoltForceBottom = EN1993_1_8.k_5( lEff, this.t_p, mBeam );
                 // This is a plain yield resistance of length × thickness × strength / factor.
                 this.PanelForceTop = lEff * this.t_w_b * this.f_y_f_b / this.fGamma_M0;
             }
@@ -542,8 +542,8 @@ namespace App.Joints
                 double lEffNc = double.NaN;
                 this.WeldDemands = new CCalcRess( this.fLog, this.fMessages );
                 double lEff = EN1993_1_8.Get_L_eff_OtherRow( mBeam, eBeam, double.NaN, out lEffCp, out lEffNc, this.WeldDemands );
-                this.MomentTop = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp, lEffNc, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.WeldDemands );
-                this.PlateForceTop = EN1993_1_8.k_5( lEff, this.ColumnWebThickness2, mBeam );
+                this.MomentTop = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp, lEffNc, this.t_p, this.f_y_p, this.fGamma_M0, 2, this.A_s_Bolt, this.F_t_Rd_Bolt, this.L_b_Bolt, this.WeldDemands );
+                this.PlateForceTop = EN1993_1_8.k_5( lEff, this.t_p, mBeam );
                 this.PanelForceBottom = lEff * this.t_w_b * this.f_y_f_b / this.fGamma_M0;
             }
 
@@ -558,7 +558,7 @@ namespace App.Joints
                 // Here the first group row always uses the stiffened formula, with no flag check.
                 double lEff1 = EN1993_1_8.Get_L_eff_GroupStiff( mBeam, eBeam, mStiffBeam, h, out lEffCp1, out lEffNc1, this.BoltDemands );
                 double lEff2 = EN1993_1_8.Get_L_eff_GroupEnd( mBeam, eBeam, double.NaN, h, out lEffCp2, out lEffNc2, this.PlateDemands );
-                this.MomentBottom = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.fGamma_M0, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.BoltDemands );
+                this.MomentBottom = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.t_p, this.f_y_p, this.fGamma_M0, 4, this.A_s_Bolt, this.F_t_Rd_Bolt, this.L_b_Bolt, this.BoltDemands );
                 this.FlangeForceTop = ( lEff1 + lEff2 ) * this.t_w_b * this.f_y_f_b / this.fGamma_M0;
             }
 
@@ -622,8 +622,8 @@ namespace App.Joints
             double boltTensionFactor = this.fNA == ENationalAnnex.Belgium ? 1.8 : 1.9;
             // The thin-plate condition holds if either plate satisfies t ≤ d/factor·√(ratio). It
             // is used only under the Dutch annex.
-            bool thinPlates = this.ColumnWebThickness2 <= this.BoltPattern.d / boltTensionFactor * Math.Sqrt( this.WebShearArea / this.ColumnFlangeThickness2 )
-                || this.t_f_c <= this.BoltPattern.d / boltTensionFactor * Math.Sqrt( this.WebShearArea / this.f_y_f_c );
+            bool thinPlates = this.t_p <= this.BoltPattern.d / boltTensionFactor * Math.Sqrt( this.f_ub / this.f_y_p )
+                || this.t_f_c <= this.BoltPattern.d / boltTensionFactor * Math.Sqrt( this.f_ub / this.f_y_f_c );
 
             // This is the cap for the whole tension side: the minimum of web shear (only when HasWebPanelShear
             // holds), web compression and ConnectionWeight.
@@ -644,10 +644,10 @@ namespace App.Joints
                 , this.ShearForceBottom, this.PanelForceTop, this.TensionStiffnessByRow [ aLc ]
             } ) );
 
-            // If the first row carries more than factor × ConnectionCost, the second row is
+            // If the first row carries more than factor × F_t_Rd_Bolt, the second row is
             // limited linearly by the lever arm ratio: F₂ ≤ F₁ · h₂ / h₁. For example, 300 × 0.4 /
             // 0.5 = 240. Under the Dutch annex this only applies to thin plates.
-            bool plasticRow2 = this.ShearLoadsByRowB [ aLc ] > boltTensionFactor * this.ConnectionCost;
+            bool plasticRow2 = this.ShearLoadsByRowB [ aLc ] > boltTensionFactor * this.F_t_Rd_Bolt;
             if ( this.fNA == ENationalAnnex.Netherlands )
                 plasticRow2 &= thinPlates;
             this.BoltStiffnessByRow.Add( aLc, plasticRow2 ? Math.Min( this.ShearLoadsByRowB [ aLc ] / this.SlabDepth2 * this.PlateStiffness, this.WeldStiffnessByRow [ aLc ] ) : this.WeldStiffnessByRow [ aLc ] );
@@ -665,7 +665,7 @@ namespace App.Joints
 
             // Once a row above is over the threshold, the rows below are limited too. That is why
             // this uses || with the earlier flag.
-            bool plasticRow3 = plasticRow2 || this.WeldStiffnessByRow [ aLc ] > boltTensionFactor * this.ConnectionCost;
+            bool plasticRow3 = plasticRow2 || this.WeldStiffnessByRow [ aLc ] > boltTensionFactor * this.F_t_Rd_Bolt;
             if ( this.fNA == ENationalAnnex.Netherlands )
                 plasticRow3 &= thinPlates;
             this.SlabStiffnessByRow.Add( aLc, plasticRow3 ? Math.Min( this.WeldStiffnessByRow [ aLc ] / this.PlateStiffness * this.BearingStiffness, this.EndPlateStiffnessByRow [ aLc ] ) : this.EndPlateStiffnessByRow [ aLc ] );
@@ -704,12 +704,12 @@ namespace App.Joints
                 , this.MomentTop, this.PanelForceBottom, this.ShearUsageByRow [ aLc ], this.CompressionUsageByRow [ aLc ], this.TensionUsageByRow [ aLc ]
             } ) );
 
-            bool plasticFinalRow2 = this.PlateCapacityByRow [ aLc ] > boltTensionFactor * this.ConnectionCost;
+            bool plasticFinalRow2 = this.PlateCapacityByRow [ aLc ] > boltTensionFactor * this.F_t_Rd_Bolt;
             if ( this.fNA == ENationalAnnex.Netherlands )
                 plasticFinalRow2 &= thinPlates;
             this.EndPlateCapacityByRow.Add( aLc, plasticFinalRow2 ? Math.Min( this.PlateCapacityByRow [ aLc ] / this.StiffenerCapacityValue * this.SlabCapacityValue, this.WebCapacityByRow [ aLc ] ) : this.WebCapacityByRow [ aLc ] );
 
-            bool plasticFinalRow3 = plasticFinalRow2 || this.WebCapacityByRow [ aLc ] > boltTensionFactor * this.ConnectionCost;
+            bool plasticFinalRow3 = plasticFinalRow2 || this.WebCapacityByRow [ aLc ] > boltTensionFactor * this.F_t_Rd_Bolt;
             if ( this.fNA == ENationalAnnex.Netherlands )
                 plasticFinalRow3 &= thinPlates;
             this.BoltUsageByRow.Add( aLc, plasticFinalRow3 ? Math.Min( this.WebCapacityByRow [ aLc ] / this.SlabCapacityValue * this.PlateUsageValue, this.WeldUsageByRow [ aLc ] ) : this.WeldUsageByRow [ aLc ] );
@@ -742,8 +742,8 @@ namespace App.Joints
             // The hogging rows are counted from the opposite edge, so the last sagging row becomes
             // the first hogging row. For example, with a depth of 0.40, positions 0.05 + 0.01 and
             // 2 pitches of 0.09: 0.40 − 0.24 = 0.16.
-            double rowBottomFirst = this.h_b - ( this.BeamWebThickness2 + this.PlateThickness2 + this.BendingMoment * ( this.StiffenerCount - 1 ) );
-            double rowBottomSecond = this.StiffenerCount > 1 ? rowBottomFirst + this.BendingMoment : double.NaN;
+            double rowBottomFirst = this.h_b - ( this.PlateTopOffset + this.e_1 + this.p_1 * ( this.n_1 - 1 ) );
+            double rowBottomSecond = this.n_1 > 1 ? rowBottomFirst + this.p_1 : double.NaN;
             double rowBelow = rowBottomFirst < 0d ? rowBottomFirst : double.NaN;
             double rowBottomInner1 = rowBottomFirst >= 0d ? rowBottomFirst : !double.IsNaN( rowBelow ) ? rowBottomSecond : double.NaN;
             double rowBottomInner2 = double.IsNaN( rowBelow ) ? rowBottomSecond : double.NaN;
@@ -767,44 +767,44 @@ namespace App.Joints
 
             if ( this.HasConstructionStateCompression )
             {
-                this.EndPlateThickness2 = this.HasSlab ? 0.5714285714285715 * this.ShearCapacity2 : 0d;
-                this.EndPlateWidth = this.HasCompression ? 0.5714285714285715 * this.ShearCapacity2 : 0d;
-                this.EndPlateHeight = this.HasTension ? 0.5714285714285715 * this.ShearCapacity2 : 0d;
+                this.EndPlateThickness2 = this.HasSlab ? 0.5714285714285715 * this.F_v_Rd_Bolt : 0d;
+                this.EndPlateWidth = this.HasCompression ? 0.5714285714285715 * this.F_v_Rd_Bolt : 0d;
+                this.EndPlateHeight = this.HasTension ? 0.5714285714285715 * this.F_v_Rd_Bolt : 0d;
                 this.RowCount = ( this.HasSlab ? 1 : 0 ) + ( this.HasCompression ? 1 : 0 ) + ( this.HasTension ? 1 : 0 );
-                this.EndPlateCapacity = 2 * Math.Max( this.StiffenerCount - this.RowCount, 0 ) * this.ShearCapacity2;
+                this.EndPlateCapacity = 2 * Math.Max( this.n_1 - this.RowCount, 0 ) * this.F_v_Rd_Bolt;
                 this.PanelZoneCapacity = this.EndPlateThickness2 + this.EndPlateWidth + this.EndPlateHeight + this.EndPlateCapacity;
             }
             else
             {
                 this.EndPlateThickness2 = this.EndPlateWidth = this.EndPlateHeight = this.EndPlateCapacity = double.NaN;
                 this.RowCount = 0;
-                this.PanelZoneCapacity = 1.6 * ( this.StiffenerCount - this.RowCount ) * this.ShearCapacity2;
+                this.PanelZoneCapacity = 1.6 * ( this.n_1 - this.RowCount ) * this.F_v_Rd_Bolt;
             }
 
             this.TensionResults = new CCalcRess( this.fLog, this.fMessages );
-            // The end distance of the bottom edge row is what is left of ColumnWidth after the
+            // The end distance of the bottom edge row is what is left of h_p after the
             // first position and all the pitches. With a single row, no pitch is subtracted.
-            double bearingEdgeBottom = EN1993_1_8.F_b_Rd( this.ColumnWebThickness2, this.BeamFlangeThickness2, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, this.ColumnWidth - this.PlateThickness2 - ( this.StiffenerCount >= 2 ? ( this.StiffenerCount - 1 ) * this.BendingMoment : 0d ), double.NaN, ( this.ColumnDepth2 - this.ShearForce ) / 2d, this.ShearForce, this.fGamma_M2, this.TensionResults );
+            double bearingEdgeBottom = EN1993_1_8.F_b_Rd( this.t_p, this.f_u_p, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, this.h_p - this.e_1 - ( this.n_1 >= 2 ? ( this.n_1 - 1 ) * this.p_1 : 0d ), double.NaN, ( this.b_p - this.w ) / 2d, this.w, this.fGamma_M2, this.TensionResults );
             this.WeldResults = new CCalcRess( this.fLog, this.fMessages );
-            double bearingInnerBottom = EN1993_1_8.F_b_Rd( this.ColumnWebThickness2, this.BeamFlangeThickness2, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, ( this.ColumnDepth2 - this.ShearForce ) / 2d, this.ShearForce, this.fGamma_M2, this.WeldResults );
-            this.BoltGauge = 2 * this.StiffenerCount * Math.Min( bearingEdgeBottom, bearingInnerBottom );
+            double bearingInnerBottom = EN1993_1_8.F_b_Rd( this.t_p, this.f_u_p, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.n_1 >= 2 ? this.p_1 : double.NaN, ( this.b_p - this.w ) / 2d, this.w, this.fGamma_M2, this.WeldResults );
+            this.BoltGauge = 2 * this.n_1 * Math.Min( bearingEdgeBottom, bearingInnerBottom );
 
             if ( this.JointConfig == EJointConfig2.ColumnFlange )
             {
                 this.StiffenerResults = new CCalcRess( this.fLog, this.fMessages );
                 // Here the end distance is passed only at the top of the column. Otherwise it is NaN.
-                double bearingColumnEdge = EN1993_1_8.F_b_Rd( this.t_f_c, this.f_u_f_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, this.IsTopOfColumn ? this.ColExt + this.BeamWebThickness2 + this.PlateThickness2 : double.NaN, double.NaN, ( this.b_c - this.ShearForce ) / 2d, double.NaN, this.fGamma_M2, this.StiffenerResults );
+                double bearingColumnEdge = EN1993_1_8.F_b_Rd( this.t_f_c, this.f_u_f_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, this.IsTopOfColumn ? this.ColExt + this.PlateTopOffset + this.e_1 : double.NaN, double.NaN, ( this.b_c - this.w ) / 2d, double.NaN, this.fGamma_M2, this.StiffenerResults );
                 this.PanelResults = new CCalcRess( this.fLog, this.fMessages );
-                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.t_f_c, this.f_u_f_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, ( this.b_c - this.ShearForce ) / 2d, double.NaN, this.fGamma_M2, this.PanelResults );
-                this.WeldStrength = 2 * this.StiffenerCount * Math.Min( bearingColumnEdge, bearingColumnInner );
+                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.t_f_c, this.f_u_f_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.n_1 >= 2 ? this.p_1 : double.NaN, ( this.b_c - this.w ) / 2d, double.NaN, this.fGamma_M2, this.PanelResults );
+                this.WeldStrength = 2 * this.n_1 * Math.Min( bearingColumnEdge, bearingColumnInner );
             }
             else
             {
                 this.StiffenerResults = new CCalcRess( this.fLog, this.fMessages );
                 double bearingColumnEdge = EN1993_1_8.F_b_Rd( this.t_w_c, this.f_u_w_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, double.NaN, double.NaN, double.NaN, this.fGamma_M2, this.StiffenerResults );
                 this.PanelResults = new CCalcRess( this.fLog, this.fMessages );
-                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.t_w_c, this.f_u_w_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.StiffenerCount >= 2 ? this.BendingMoment : double.NaN, double.NaN, double.NaN, this.fGamma_M2, this.PanelResults );
-                this.WeldStrength = 2 * this.StiffenerCount * Math.Min( bearingColumnEdge, bearingColumnInner );
+                double bearingColumnInner = EN1993_1_8.F_b_Rd( this.t_w_c, this.f_u_w_c, this.BoltPattern.BoltClass, this.BoltPattern.d, this.BoltPattern.d_0, double.NaN, this.n_1 >= 2 ? this.p_1 : double.NaN, double.NaN, double.NaN, this.fGamma_M2, this.PanelResults );
+                this.WeldStrength = 2 * this.n_1 * Math.Min( bearingColumnEdge, bearingColumnInner );
             }
 
             // Both are set to infinity so that the skipped branches leave neutral terms in the
@@ -813,23 +813,23 @@ namespace App.Joints
             this.TensionStress = double.PositiveInfinity;
             if ( !this.HasConstructionStateCompression )
             {
-                this.BeamCompressionArea = ( this.ColumnDepth2 - this.ShearForce - this.BoltPattern.d_0 ) * this.ColumnWebThickness2;
-                this.FlangeArea = 2d * ( this.ColumnWidth - this.PlateThickness2 - ( this.StiffenerCount - 0.5 ) * this.BoltPattern.d_0 ) * this.ColumnWebThickness2;
-                this.WebArea = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.BeamFlangeThickness2, this.ColumnFlangeThickness2, this.BeamCompressionArea, this.FlangeArea, true, this.fGamma_M0, this.fGamma_M2 );
+                this.BeamCompressionArea = ( this.b_p - this.w - this.BoltPattern.d_0 ) * this.t_p;
+                this.FlangeArea = 2d * ( this.h_p - this.e_1 - ( this.n_1 - 0.5 ) * this.BoltPattern.d_0 ) * this.t_p;
+                this.WebArea = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_p, this.f_y_p, this.BeamCompressionArea, this.FlangeArea, true, this.fGamma_M0, this.fGamma_M2 );
                 this.ColumnTensionArea = this.WebArea;
                 // The three block-shear paths on the second plate exist only at the top of the
                 // column. The smallest of them governs.
                 if ( this.IsTopOfColumn )
                 {
-                    this.BearingStress = ( this.b_c - this.ShearForce - this.BoltPattern.d_0 ) * this.t_f_c;
+                    this.BearingStress = ( this.b_c - this.w - this.BoltPattern.d_0 ) * this.t_f_c;
                     // This net shear length starts from whichever sagging row is the first one:
                     // the outside row if present, otherwise the first inner row.
-                    this.BucklingFactor = 2d * ( this.ColExt + ( this.HasStiffeners2 ? rowAbove : rowInner1 ) + this.BoltPattern.Get_Sum_p_y() - ( this.StiffenerCount - 0.5 ) * this.BoltPattern.d_0 ) * this.t_f_c;
+                    this.BucklingFactor = 2d * ( this.ColExt + ( this.HasStiffeners2 ? rowAbove : rowInner1 ) + this.BoltPattern.Get_Sum_p_y() - ( this.n_1 - 0.5 ) * this.BoltPattern.d_0 ) * this.t_f_c;
                     this.SlendernessRatio = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_f_c, this.f_y_f_c, this.BearingStress, this.BucklingFactor, true, this.fGamma_M0, this.fGamma_M2 );
                     this.EffectiveLength = ( this.b_c - 2d * this.BoltPattern.d_0 ) * this.t_f_c;
                     this.ReductionFactor = ( this.ColExt + ( this.HasStiffeners2 ? rowAbove : rowInner1 ) + this.BoltPattern.Get_Sum_p_y() ) * this.t_w_c;
                     this.PartialFactor = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_f_c, this.f_y_f_c, this.EffectiveLength, this.ReductionFactor, true, this.fGamma_M0, this.fGamma_M2 );
-                    this.MaterialFactor = ( this.ShearForce - this.BoltPattern.d_0 ) * this.t_f_c;
+                    this.MaterialFactor = ( this.w - this.BoltPattern.d_0 ) * this.t_f_c;
                     this.YieldStrength = this.BucklingFactor + this.ReductionFactor;
                     this.UltimateStrength = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_f_c, this.f_y_f_c, this.MaterialFactor, this.YieldStrength, true, this.fGamma_M0, this.fGamma_M2 );
                     this.TensionStress = CMathHelper.MinValue( new double[] { this.SlendernessRatio, this.PartialFactor, this.UltimateStrength } );
@@ -862,7 +862,7 @@ namespace App.Joints
                 // For the hogging rows, IsBottomStiff selects the stiffened formula.
                 // IsTopStiff does that for the sagging rows.
                 double lEff = this.IsBottomStiff ? EN1993_1_8.Get_L_eff_StiffRow( mColumn, eColumn, mStiffBelow, spanBelow, out lEffCp, out lEffNc, this.PanelCalcResults ) : EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, spanBelow, out lEffCp, out lEffNc, this.PanelCalcResults );
-                this.PlateUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.PanelCalcResults );
+                this.PlateUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 2, this.A_s_Bolt, this.F_t_Rd_Bolt, this.L_b_Bolt, this.PanelCalcResults );
                 this.WeldLimitRatio = EN1993_1_8.k_4( lEff, this.t_f_c, mColumn );
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14795 ), "", this.fLog );
                 this.WebTensionF.Add( aLc, webTension );
@@ -886,7 +886,7 @@ namespace App.Joints
                 double lEffNc = double.NaN;
                 this.FlangeCalcResults = new CCalcRess( this.fLog, this.fMessages );
                 double lEff = this.IsBottomStiff ? EN1993_1_8.Get_L_eff_StiffRow( mColumn, eColumn, mStiffBottomInner, spanBottomInner, out lEffCp, out lEffNc, this.FlangeCalcResults ) : EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, spanBottomInner, out lEffCp, out lEffNc, this.FlangeCalcResults );
-                this.StiffenerUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.FlangeCalcResults );
+                this.StiffenerUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 2, this.A_s_Bolt, this.F_t_Rd_Bolt, this.L_b_Bolt, this.FlangeCalcResults );
                 this.BoltLimitRatio = EN1993_1_8.k_4( lEff, this.t_f_c, mColumn );
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14806 ), "", this.fLog );
                 this.WebTensionG.Add( aLc, webTension );
@@ -910,7 +910,7 @@ namespace App.Joints
                 double lEffNc = double.NaN;
                 this.WebCalcResults = new CCalcRess( this.fLog, this.fMessages );
                 double lEff = EN1993_1_8.Get_L_eff_OtherRow( mColumn, eColumn, double.NaN, out lEffCp, out lEffNc, this.WebCalcResults );
-                this.PanelUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.WebCalcResults );
+                this.PanelUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp, lEffNc, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 2, this.A_s_Bolt, this.F_t_Rd_Bolt, this.L_b_Bolt, this.WebCalcResults );
                 this.PlateLimitRatio = EN1993_1_8.k_4( lEff, this.t_f_c, mColumn );
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14817 ), "", this.fLog );
                 this.WebTensionH.Add( aLc, webTension );
@@ -938,7 +938,7 @@ namespace App.Joints
                 this.SlabCalcResults = new CCalcRess( this.fLog, this.fMessages );
                 double lEff1 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, this.IsTopOfColumn ? spanBelow : double.NaN, h, out lEffCp1, out lEffNc1, this.EndPlateCalcResults );
                 double lEff2 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, double.NaN, h, out lEffCp2, out lEffNc2, this.SlabCalcResults );
-                this.FlangeUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.EndPlateCalcResults );
+                this.FlangeUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 4, this.A_s_Bolt, this.F_t_Rd_Bolt, this.L_b_Bolt, this.EndPlateCalcResults );
                 double lEff = lEff1 + lEff2;
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14828 ), "", this.fLog );
                 this.WebTensionI.Add( aLc, webTension );
@@ -967,7 +967,7 @@ namespace App.Joints
                 else
                     lEff1 = EN1993_1_8.Get_L_eff_GroupStiff( mColumn, eColumn, mStiffBottomInner, h, out lEffCp1, out lEffNc1, this.BearingCalcResults );
                 double lEff2 = EN1993_1_8.Get_L_eff_GroupEnd( mColumn, eColumn, double.NaN, h, out lEffCp2, out lEffNc2, this.ShearDemands );
-                this.WebUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.BearingCalcResults );
+                this.WebUtilisation = EN1993_1_8.Get_F_TStub_Rd( mColumn, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.t_f_c, this.f_y_f_c, this.fGamma_M0, 4, this.A_s_Bolt, this.F_t_Rd_Bolt, this.L_b_Bolt, this.BearingCalcResults );
                 double lEff = lEff1 + lEff2;
                 CColumnWebInTension_Cpnt webTension = new CColumnWebInTension_Cpnt( ResourceLoader.arr( 14841 ), "", this.fLog );
                 this.WebTensionJ.Add( aLc, webTension );
@@ -987,13 +987,13 @@ namespace App.Joints
             #region BEAM WEB/FLANGE IN TENSION, NEGATIVE MOMENT
 
             // These beam terms for the outside row mirror the sagging ones. The end distance is
-            // what is left of ColumnWidth after the first position and the pitches.
-            double mxBeamBottom = this.HasSlab ? -rowBelow - 0.8 * Math.Sqrt( 2d ) * this.BeamDepth2 : double.NaN;
-            double exBeamBottom = this.HasSlab ? this.ColumnWidth - this.PlateThickness2 - ( this.StiffenerCount - 1 ) * this.BendingMoment : double.NaN;
-            double wBeamBottom = this.HasSlab ? this.ShearForce : double.NaN;
+            // what is left of h_p after the first position and the pitches.
+            double mxBeamBottom = this.HasSlab ? -rowBelow - 0.8 * Math.Sqrt( 2d ) * this.a_f : double.NaN;
+            double exBeamBottom = this.HasSlab ? this.h_p - this.e_1 - ( this.n_1 - 1 ) * this.p_1 : double.NaN;
+            double wBeamBottom = this.HasSlab ? this.w : double.NaN;
             // This is computed unconditionally and is NaN when the first inner row is absent. It
             // is only used in the HasCompression and HasBearing blocks.
-            double mStiffBeamBottom = rowBottomInner1 - this.t_f_b - 0.8 * Math.Sqrt( 2d ) * this.BeamDepth2;
+            double mStiffBeamBottom = rowBottomInner1 - this.t_f_b - 0.8 * Math.Sqrt( 2d ) * this.a_f;
 
             if ( this.HasSlab )
             {
@@ -1001,8 +1001,8 @@ namespace App.Joints
                 double lEffNc = double.NaN;
                 this.StiffenerDemands = new CCalcRess( this.fLog, this.fMessages );
                 double lEff = EN1993_1_8.Get_L_eff_ExtRow( mBeam, eBeam, mxBeamBottom, exBeamBottom, wBeamBottom, out lEffCp, out lEffNc, this.StiffenerDemands );
-                this.AxialTop = EN1993_1_8.Get_F_TStub_Rd( mxBeamBottom, exBeamBottom, lEffCp, lEffNc, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.StiffenerDemands );
-                this.PlateForceBottom = EN1993_1_8.k_5( lEff, this.ColumnWebThickness2, mxBeamBottom );
+                this.AxialTop = EN1993_1_8.Get_F_TStub_Rd( mxBeamBottom, exBeamBottom, lEffCp, lEffNc, this.t_p, this.f_y_p, this.fGamma_M0, 2, this.A_s_Bolt, this.F_t_Rd_Bolt, this.L_b_Bolt, this.StiffenerDemands );
+                this.PlateForceBottom = EN1993_1_8.k_5( lEff, this.t_p, mxBeamBottom );
             }
 
             if ( this.HasCompression )
@@ -1011,8 +1011,8 @@ namespace App.Joints
                 double lEffNc = double.NaN;
                 this.PanelDemands = new CCalcRess( this.fLog, this.fMessages );
                 double lEff = EN1993_1_8.Get_L_eff_StiffRow( mBeam, eBeam, mStiffBeamBottom, double.NaN, out lEffCp, out lEffNc, this.PanelDemands );
-                this.AxialBottom = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp, lEffNc, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.PanelDemands );
-                this.StiffenerForceTop = EN1993_1_8.k_5( lEff, this.ColumnWebThickness2, mBeam );
+                this.AxialBottom = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp, lEffNc, this.t_p, this.f_y_p, this.fGamma_M0, 2, this.A_s_Bolt, this.F_t_Rd_Bolt, this.L_b_Bolt, this.PanelDemands );
+                this.StiffenerForceTop = EN1993_1_8.k_5( lEff, this.t_p, mBeam );
                 this.FlangeForceBottom = lEff * this.t_w_b * this.f_y_f_b / this.fGamma_M0;
             }
 
@@ -1022,8 +1022,8 @@ namespace App.Joints
                 double lEffNc = double.NaN;
                 this.FlangeDemands = new CCalcRess( this.fLog, this.fMessages );
                 double lEff = EN1993_1_8.Get_L_eff_OtherRow( mBeam, eBeam, double.NaN, out lEffCp, out lEffNc, this.FlangeDemands );
-                this.WeldForceTop = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp, lEffNc, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.fGamma_M0, 2, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.FlangeDemands );
-                this.StiffenerForceBottom = EN1993_1_8.k_5( lEff, this.ColumnWebThickness2, mBeam );
+                this.WeldForceTop = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp, lEffNc, this.t_p, this.f_y_p, this.fGamma_M0, 2, this.A_s_Bolt, this.F_t_Rd_Bolt, this.L_b_Bolt, this.FlangeDemands );
+                this.StiffenerForceBottom = EN1993_1_8.k_5( lEff, this.t_p, mBeam );
                 this.WebForceTop = lEff * this.t_w_b * this.f_y_f_b / this.fGamma_M0;
             }
 
@@ -1037,7 +1037,7 @@ namespace App.Joints
                 this.EndPlateDemands = new CCalcRess( this.fLog, this.fMessages );
                 double lEff1 = EN1993_1_8.Get_L_eff_GroupStiff( mBeam, eBeam, mStiffBeamBottom, h, out lEffCp1, out lEffNc1, this.WebDemands );
                 double lEff2 = EN1993_1_8.Get_L_eff_GroupEnd( mBeam, eBeam, double.NaN, h, out lEffCp2, out lEffNc2, this.EndPlateDemands );
-                this.WeldForceBottom = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.ColumnWebThickness2, this.ColumnFlangeThickness2, this.fGamma_M0, 4, this.FlangeCapacity, this.ConnectionCost, this.CompressionCapacity, this.WebDemands );
+                this.WeldForceBottom = EN1993_1_8.Get_F_TStub_Rd( mBeam, e, lEffCp1 + lEffCp2, lEffNc1 + lEffNc2, this.t_p, this.f_y_p, this.fGamma_M0, 4, this.A_s_Bolt, this.F_t_Rd_Bolt, this.L_b_Bolt, this.WebDemands );
                 this.WebForceBottom = ( lEff1 + lEff2 ) * this.t_w_b * this.f_y_f_b / this.fGamma_M0;
             }
 
@@ -1088,10 +1088,10 @@ namespace App.Joints
             // Here the effective width is capped by the distance to the column end on the other
             // side.
             webCompressionBottom.SetData_General(
-                this.t_f_b / 2d + Math.Sqrt( 2d ) * this.BeamDepth2 + this.ColumnWebThickness2 + Math.Min( this.t_f_b / 2d + Math.Sqrt( 2d ) * this.BeamDepth2 + this.ColumnWebThickness2, -this.BeamWebThickness2 + this.t_f_b / 2d )
+                this.t_f_b / 2d + Math.Sqrt( 2d ) * this.a_f + this.t_p + Math.Min( this.t_f_b / 2d + Math.Sqrt( 2d ) * this.a_f + this.t_p, -this.PlateTopOffset + this.t_f_b / 2d )
                 , this.Beta( aLc ), false, false, false );
             webCompressionBottom.SetData_Beam_IH( this.BeamSection );
-            webCompressionBottom.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, this.ColExt - Math.Sqrt( 2d ) * this.BeamDepth2, this.IsEncased, this.f_ck_c, this.E_cm_c );
+            webCompressionBottom.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, this.ColExt - Math.Sqrt( 2d ) * this.a_f, this.IsEncased, this.f_ck_c, this.E_cm_c );
             webCompressionBottom.SetData_Stiffener( this.IsTopStiff, this.t_st, this.b_st, this.e_st, this.f_y_st, this.a_w_st, double.NaN, double.NaN );
             webCompressionBottom.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
             webCompressionBottom.SetData_SafetyFactors( this.fGamma_M0, this.fGamma_M1, this.fGamma_c, double.NaN );
@@ -1105,7 +1105,7 @@ namespace App.Joints
             this.WebCompressionC.Add( aLc, webCompressionSlab );
             webCompressionSlab.SetData_General( this.SlabDepth, this.Beta( aLc ), false, false, false );
             webCompressionSlab.SetData_Beam_IH( this.BeamSection );
-            webCompressionSlab.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, this.ColExt - Math.Sqrt( 2d ) * this.BeamDepth2, this.IsEncased, this.f_ck_c, this.E_cm_c );
+            webCompressionSlab.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, this.ColExt - Math.Sqrt( 2d ) * this.a_f, this.IsEncased, this.f_ck_c, this.E_cm_c );
             webCompressionSlab.SetData_Stiffener( false, this.t_st, this.b_st, this.e_st, this.f_y_st, this.a_w_st, double.NaN, double.NaN );
             webCompressionSlab.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
             webCompressionSlab.SetData_SafetyFactors( this.fGamma_M0, this.fGamma_M1, this.fGamma_c, double.NaN );
@@ -1141,12 +1141,12 @@ namespace App.Joints
 
             // The same lever-arm limit as in the sagging distribution, scaled by the hogging lever
             // arms.
-            bool plasticBottomRow2 = this.TensionRatiosDetailed [ aLc ] > boltTensionFactor * this.ConnectionCost;
+            bool plasticBottomRow2 = this.TensionRatiosDetailed [ aLc ] > boltTensionFactor * this.F_t_Rd_Bolt;
             if ( this.fNA == ENationalAnnex.Netherlands )
                 plasticBottomRow2 &= thinPlates;
             this.PanelRatiosDetailed.Add( aLc, plasticBottomRow2 ? Math.Min( this.TensionRatiosDetailed [ aLc ] / this.WeldRatioValue * this.FlangeRatioValue, this.StiffenerRatiosDetailed [ aLc ] ) : this.StiffenerRatiosDetailed [ aLc ] );
 
-            bool plasticBottomRow3 = plasticBottomRow2 || this.StiffenerRatiosDetailed [ aLc ] > boltTensionFactor * this.ConnectionCost;
+            bool plasticBottomRow3 = plasticBottomRow2 || this.StiffenerRatiosDetailed [ aLc ] > boltTensionFactor * this.F_t_Rd_Bolt;
             if ( this.fNA == ENationalAnnex.Netherlands )
                 plasticBottomRow3 &= thinPlates;
             this.CompressionCheckByRow.Add( aLc, plasticBottomRow3 ? Math.Min( this.StiffenerRatiosDetailed [ aLc ] / this.FlangeRatioValue * this.TensionRatioValue, this.ShearCheckByRow [ aLc ] ) : this.ShearCheckByRow [ aLc ] );
@@ -1179,12 +1179,12 @@ namespace App.Joints
                 , this.WeldForceTop, this.WebForceTop, this.ShearDistancesByRow [ aLc ], this.CompressionDistancesByRow [ aLc ], this.TensionDistancesByRow [ aLc ]
             } ) );
 
-            bool plasticBottomFinalRow2 = this.PlateCheckByRow [ aLc ] > boltTensionFactor * this.ConnectionCost;
+            bool plasticBottomFinalRow2 = this.PlateCheckByRow [ aLc ] > boltTensionFactor * this.F_t_Rd_Bolt;
             if ( this.fNA == ENationalAnnex.Netherlands )
                 plasticBottomFinalRow2 &= thinPlates;
             this.EndPlateCheckByRow.Add( aLc, plasticBottomFinalRow2 ? Math.Min( this.PlateCheckByRow [ aLc ] / this.StiffenerRatioValue * this.SlabRatioValue, this.WebCheckByRow [ aLc ] ) : this.WebCheckByRow [ aLc ] );
 
-            bool plasticBottomFinalRow3 = plasticBottomFinalRow2 || this.WebCheckByRow [ aLc ] > boltTensionFactor * this.ConnectionCost;
+            bool plasticBottomFinalRow3 = plasticBottomFinalRow2 || this.WebCheckByRow [ aLc ] > boltTensionFactor * this.F_t_Rd_Bolt;
             if ( this.fNA == ENationalAnnex.Netherlands )
                 plasticBottomFinalRow3 &= thinPlates;
             this.BoltDistancesByRow.Add( aLc, plasticBottomFinalRow3 ? Math.Min( this.WebCheckByRow [ aLc ] / this.SlabRatioValue * this.PlateDistanceValue, this.WeldDistancesByRow [ aLc ] ) : this.WeldDistancesByRow [ aLc ] );
@@ -1205,7 +1205,7 @@ namespace App.Joints
             // The final compression component uses the block depth just computed as its width.
             webCompressionFinal.SetData_General( this.StiffenerDistancesByRow [ aLc ], this.Beta( aLc ), false, false, false );
             webCompressionFinal.SetData_Beam_IH( this.BeamSection );
-            webCompressionFinal.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, this.ColExt - Math.Sqrt( 2d ) * this.BeamDepth2, this.IsEncased, this.f_ck_c, this.E_cm_c );
+            webCompressionFinal.SetData_Column_IH( this.ColumnSection, this.IsTopOfColumn, this.ColExt - Math.Sqrt( 2d ) * this.a_f, this.IsEncased, this.f_ck_c, this.E_cm_c );
             webCompressionFinal.SetData_Stiffener( false, this.t_st, this.b_st, this.e_st, this.f_y_st, this.a_w_st, double.NaN, double.NaN );
             webCompressionFinal.SetData_WebPlates( this.IsLeftWebPlate, this.IsRightWebPlate, this.t_wp, this.a_w_wp, this.WebPlateStyle );
             webCompressionFinal.SetData_SafetyFactors( this.fGamma_M0, this.fGamma_M1, this.fGamma_c, double.NaN );
@@ -1269,7 +1269,7 @@ namespace App.Joints
             {
                 // The provided size must be at least the required size, so equality passes. A
                 // failure reports the load case number and the required size in mm.
-                this.ShearChecks.Add( aLc, new CCheckRes( ResourceLoader.arr( 14889 ), "", ResourceLoader.arr( 1950 ), this.BeamDepth2 >= this.ShearRatios [ aLc ], CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13424 ) ), "", "" ) );
+                this.ShearChecks.Add( aLc, new CCheckRes( ResourceLoader.arr( 14889 ), "", ResourceLoader.arr( 1950 ), this.a_f >= this.ShearRatios [ aLc ], CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13424 ) ), "", "" ) );
                 if ( !this.ShearChecks [ aLc ].Passed )
                     this.fMessages.AddMsg( new CDataMsg( EMsgType.Critical, EDataMsgOrigin.CalcEval, null, null, CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13832 ) ),
                         new object[]
@@ -1277,7 +1277,7 @@ namespace App.Joints
                             ResourceLoader.arr( 2021 ) + ( aLc + 1 ) + ResourceLoader.arr( 2030 ), CUnts.GetFormattedValuePlusUnit( EUnit.mm, this.ShearRatios [ aLc ] )
                         } ) );
 
-                this.TensionChecks.Add( aLc, new CCheckRes( ResourceLoader.arr( 14900 ), "", ResourceLoader.arr( 2044 ), this.BeamFlangeWidth2 >= this.BoltTensionCapacity, CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13479 ) ), "", "" ) );
+                this.TensionChecks.Add( aLc, new CCheckRes( ResourceLoader.arr( 14900 ), "", ResourceLoader.arr( 2044 ), this.a_w >= this.BoltTensionCapacity, CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13479 ) ), "", "" ) );
                 if ( !this.TensionChecks [ aLc ].Passed )
                     this.fMessages.AddMsg( new CDataMsg( EMsgType.Critical, EDataMsgOrigin.CalcEval, null, null, CLng.TranslateString( CLng.EDest.Code, ResourceLoader.arr( 13879 ) ),
                         new object[]

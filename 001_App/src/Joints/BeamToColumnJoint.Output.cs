@@ -28,12 +28,12 @@ namespace App.Joints {
           base.DoOutput(aOutput, aOutputSection);
 
           aOutput.AddHeading(tr(6016));
-          aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15019), ColumnWidth, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(6084), ""));
-          aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15022), ColumnDepth2, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(6178), ""));
-          aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15025), ColumnWebThickness2, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(6268), ""));
+          aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15019), h_p, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(6084), ""));
+          aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15022), b_p, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(6178), ""));
+          aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(15025), t_p, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(6268), ""));
           // This line reads the flange thickness with the Stress unit; the unit shown comes only
           // from the argument passed here.
-          aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4920), ColumnFlangeThickness2, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(7238), ""));
+          aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4920), f_y_p, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(7238), ""));
           aOutput.AddHeading(tr(15054));
           // The bolt pattern writes its own block under the heading just added.
           BoltPattern.Output(aOutput);
@@ -619,8 +619,8 @@ namespace App.Joints {
           // Bolt summary table: one header row, then one row per load case.
           if (HasAnyLoadCase) {
             aOutput.AddHeading(tr(8045));
-            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(2907), BeamDepth2, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(2934), ""));
-            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(2979), BeamFlangeWidth2, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(3006), ""));
+            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(2907), a_f, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(2934), ""));
+            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(2979), a_w, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(3006), ""));
             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4920), TensionLimit, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(4947), ""));
             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(4990), WeldCapacity, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(5017), ""));
             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(5066), BoltShearCapacity, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(7821), ResourceLoader.arr(5119)));
@@ -651,7 +651,7 @@ namespace App.Joints {
             aOutput.AddHeading(tr(16948));
           }
           if (ShearCheck != null) {
-            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(16989), ColumnWidth, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(6084), ""));
+            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(16989), h_p, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(6084), ""));
             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17016), d_b, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(6374), ""));
             // The result line is green when the check passed and red otherwise. A spacing of 4
             // after it separates it from the next check.
@@ -660,7 +660,7 @@ namespace App.Joints {
           // NaN marks a limit that does not apply. The shared thickness line is printed if at
           // least one limit applies, and each limit's own lines only when that limit is a number.
           if (!double.IsNaN(ShearLimit) || !double.IsNaN(CompressionLimit)) {
-            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17043), ColumnWebThickness2, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(6268), ""));
+            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17043), t_p, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(6268), ""));
             if (!double.IsNaN(ShearLimit)) {
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17070), ShearRatio, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(6996), ""));
               aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17107), ShearLimit, CUnts.GetUnit(EUnit.Angle), ResourceLoader.arr(17178), ""));
@@ -674,14 +674,14 @@ namespace App.Joints {
           }
           if (CompressionCheck != null) {
             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17400), BoltPattern.d, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(7154), ""));
-            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17043), ColumnWebThickness2, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(6268), ""));
-            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17403), ColumnFlangeThickness2, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(7238), ""));
+            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17043), t_p, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(6268), ""));
+            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17403), f_y_p, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(7238), ""));
             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17434), f_y_f_c, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(7354), ""));
-            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17467), WebShearArea, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(7474), ""));
+            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17467), f_ub, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(7474), ""));
             aOutput.AddText(CompressionCheck.ToLongString(CLng.EDest.OutputDoc)).SetColor(CompressionCheck.Passed ? System.Drawing.Color.Green : System.Drawing.Color.Red).SetDistanceAfter(4);
           }
           if (TensionCheck != null) {
-            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17498), BeamFlangeWidth2, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(3006), ""));
+            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17498), a_w, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(3006), ""));
             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17501), t_w_b, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(6464), ""));
             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17532), TensionRatio, CUnts.GetUnit(EUnit.Dimensionless), ResourceLoader.arr(6566), ""));
             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(17577), f_y_f_b, CUnts.GetUnit(EUnit.Stress), ResourceLoader.arr(6648), ""));
@@ -696,8 +696,8 @@ namespace App.Joints {
           aOutput.AddHeading(tr(9046));
           aOutput.AddText(FlangeResults.GetResult("", ResourceLoader.arr(17643)).ToLongString(CLng.EDest.OutputDoc));
           aOutput.AddText(FlangeResults.GetResult("", ResourceLoader.arr(17658)).ToLongString(CLng.EDest.OutputDoc));
-          // The printed count is twice StiffenerCount, so a value of 3 prints as 6.
-          aOutput.AddText(CIntRes.ToOutputStr(ResourceLoader.arr(15145), StiffenerCount * 2, ResourceLoader.arr(11308), ""));
+          // The printed count is twice n_1, so a value of 3 prints as 6.
+          aOutput.AddText(CIntRes.ToOutputStr(ResourceLoader.arr(15145), n_1 * 2, ResourceLoader.arr(11308), ""));
           aOutput.IncHeadingLevel();
           aOutput.AddHeading(tr(12840));
           aOutput.AddText(CIntRes.ToOutputStr(ResourceLoader.arr(17671), StiffenerTotal, ResourceLoader.arr(11180), ""));

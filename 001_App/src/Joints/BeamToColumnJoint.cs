@@ -13,32 +13,32 @@ namespace App.Joints
 
         private CWeld FlangeWeld;
         private CWeld WebWeld;
-        private double BeamDepth2;
-        private double BeamFlangeWidth2;
+        private double a_f;
+        private double a_w;
         private bool IsStiffened2;
         private CRect_Section RectSection;
-        private double ColumnDepth2;
-        private double ColumnWidth;
-        private double ColumnWebThickness2;
-        private double ColumnFlangeThickness2;
-        private double BeamFlangeThickness2;
-        private double BeamWebThickness2;
+        private double b_p;
+        private double h_p;
+        private double t_p;
+        private double f_y_p;
+        private double f_u_p;
+        private double PlateTopOffset;
         private CBoltPattern BoltPattern;
-        private double PlateThickness2;
+        private double e_1;
 
         private const int BoltColumnCount = 2;
 
-        private int StiffenerCount;
-        private double ShearForce;
-        private double BendingMoment;
+        private int n_1;
+        private double w;
+        private double p_1;
         private double AxialForce;
-        private double WebShearArea;
-        private double WebBucklingLength;
-        private double FlangeCapacity;
-        private double WebCapacity;
-        private double WeldThroatSize2;
-        private double PlateWidth2;
-        private double PlateHeight2;
+        private double f_ub;
+        private double A_Bolt;
+        private double A_s_Bolt;
+        private double k_b;
+        private double m_n;
+        private double h_w;
+        private double n_Washer;
         private bool HasConstructionStateShear;
         private bool HasConstructionStateCompression;
         private bool HasShearCheckState;
@@ -70,8 +70,8 @@ namespace App.Joints
         private Dictionary<int, CColumnWebInTension_Cpnt> WebTensionI;
         private Dictionary<int, CColumnWebInTension_Cpnt> WebTensionJ;
 
-        private double ShearCapacity2;
-        private double CompressionCapacity;
+        private double F_v_Rd_Bolt;
+        private double L_b_Bolt;
         private double TensionCapacity;
         private CCheckRes ShearCheck;
         private CCheckRes CompressionCheck;
@@ -162,7 +162,7 @@ namespace App.Joints
 
         private double ConnectionWeight;
         private CBoltsInTension_Cpnt BoltsInTension;
-        private double ConnectionCost;
+        private double F_t_Rd_Bolt;
         private Dictionary<int, double> ShearDistances;
         private Dictionary<int, double> CompressionDistances;
         private Dictionary<int, double> TensionDistances;
@@ -525,12 +525,12 @@ namespace App.Joints
         internal void SetPlateData(CRect_Section aPlate, double b_p, double aTopOffset)
         {
             RectSection = aPlate;
-            ColumnWebThickness2 = aPlate.b;
-            ColumnWidth = aPlate.h;
-            ColumnFlangeThickness2 = aPlate.f_y;
-            BeamFlangeThickness2 = aPlate.f_u;
-            ColumnDepth2 = b_p;
-            BeamWebThickness2 = aTopOffset;
+            t_p = aPlate.b;
+            h_p = aPlate.h;
+            f_y_p = aPlate.f_y;
+            f_u_p = aPlate.f_u;
+            this.b_p = b_p;
+            PlateTopOffset = aTopOffset;
         }
 
         /// <summary>
@@ -540,17 +540,17 @@ namespace App.Joints
         internal void SetBoltPattern(CBoltPattern aBolts, double e1, double w)
         {
             BoltPattern = aBolts;
-            PlateThickness2 = e1;
-            ShearForce = w;
-            StiffenerCount = aBolts.n1;
-            BendingMoment = aBolts.p1.Length != 0 ? aBolts.p1[0] : double.NaN;
-            WebBucklingLength = aBolts.A;
-            FlangeCapacity = aBolts.A_s;
-            WebShearArea = RALDATIA.Eurocode.EN1993_1_8.GetBoltUltimateStrength(aBolts.BoltClass, null);
-            WebCapacity = aBolts.k_b;
-            WeldThroatSize2 = aBolts.m_n;
-            PlateWidth2 = aBolts.h_w;
-            PlateHeight2 = aBolts.n_Washer;
+            e_1 = e1;
+            this.w = w;
+            n_1 = aBolts.n1;
+            p_1 = aBolts.p1.Length != 0 ? aBolts.p1[0] : double.NaN;
+            A_Bolt = aBolts.A;
+            A_s_Bolt = aBolts.A_s;
+            f_ub = RALDATIA.Eurocode.EN1993_1_8.GetBoltUltimateStrength(aBolts.BoltClass, null);
+            k_b = aBolts.k_b;
+            m_n = aBolts.m_n;
+            h_w = aBolts.h_w;
+            n_Washer = aBolts.n_Washer;
         }
 
         /// <summary>The welds of the beam flanges and web to the end plate.</summary>
@@ -558,8 +558,8 @@ namespace App.Joints
         {
             FlangeWeld = aFlangeWeld;
             WebWeld = aWebWeld;
-            BeamDepth2 = aFlangeWeld.a_w;
-            BeamFlangeWidth2 = aWebWeld.a_w;
+            a_f = aFlangeWeld.a_w;
+            a_w = aWebWeld.a_w;
         }
 
         /// <summary>
