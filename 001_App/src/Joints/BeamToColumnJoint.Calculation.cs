@@ -244,16 +244,16 @@ namespace App.Joints
 
             // Infinity keeps this term neutral in the minimum at the end of this region whenever
             // the block-shear branch is skipped.
-            this.ColumnShearArea = double.PositiveInfinity;
+            this.V_eff_Rd_Top = double.PositiveInfinity;
             if ( !this.HasConstructionStateShear )
             {
                 // This is the net area along the tension path, with one hole deducted.
-                this.ColumnCompressionArea = ( this.b_p - this.w - this.BoltPattern.d_0 ) * this.t_p;
+                this.A_nt_PlateTop = ( this.b_p - this.w - this.BoltPattern.d_0 ) * this.t_p;
                 // This is the net shear area on both sides, with n_1 − 0.5 holes
                 // deducted per side. For example, 3 rows deduct 2.5 holes.
-                this.BeamShearArea = 2d * ( this.e_1 + this.BoltPattern.Get_Sum_p_y() - ( this.n_1 - 0.5 ) * this.BoltPattern.d_0 ) * this.t_p;
-                this.BeamTensionArea = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_p, this.f_y_p, this.ColumnCompressionArea, this.BeamShearArea, true, this.fGamma_M0, this.fGamma_M2 );
-                this.ColumnShearArea = this.BeamTensionArea;
+                this.A_nv_PlateTop = 2d * ( this.e_1 + this.BoltPattern.Get_Sum_p_y() - ( this.n_1 - 0.5 ) * this.BoltPattern.d_0 ) * this.t_p;
+                this.V_eff_Rd_PlateTop = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_p, this.f_y_p, this.A_nt_PlateTop, this.A_nv_PlateTop, true, this.fGamma_M0, this.fGamma_M2 );
+                this.V_eff_Rd_Top = this.V_eff_Rd_PlateTop;
             }
 
             // All three are set to infinity before the branch so that a skipped branch cannot hold
@@ -292,7 +292,7 @@ namespace App.Joints
 
             // The governing sagging shear value is the smallest of all the candidates. Terms that
             // were skipped are infinite and never win.
-            this.ShearRatiosByRow.Add( aLc, CMathHelper.MinValue( new double[] { this.PanelZoneShear, this.BoltSpacing2, this.WeldLength2, this.ColumnShearArea, this.CompressionStress, this.ModulusElasticity, this.AllowableLoad } ) );
+            this.ShearRatiosByRow.Add( aLc, CMathHelper.MinValue( new double[] { this.PanelZoneShear, this.BoltSpacing2, this.WeldLength2, this.V_eff_Rd_Top, this.CompressionStress, this.ModulusElasticity, this.AllowableLoad } ) );
 
             #endregion
 
@@ -809,36 +809,36 @@ namespace App.Joints
 
             // Both are set to infinity so that the skipped branches leave neutral terms in the
             // minimum below.
-            this.ColumnTensionArea = double.PositiveInfinity;
-            this.TensionStress = double.PositiveInfinity;
+            this.V_eff_Rd_Bottom = double.PositiveInfinity;
+            this.V_eff_Rd_Column = double.PositiveInfinity;
             if ( !this.HasConstructionStateCompression )
             {
-                this.BeamCompressionArea = ( this.b_p - this.w - this.BoltPattern.d_0 ) * this.t_p;
-                this.FlangeArea = 2d * ( this.h_p - this.e_1 - ( this.n_1 - 0.5 ) * this.BoltPattern.d_0 ) * this.t_p;
-                this.WebArea = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_p, this.f_y_p, this.BeamCompressionArea, this.FlangeArea, true, this.fGamma_M0, this.fGamma_M2 );
-                this.ColumnTensionArea = this.WebArea;
+                this.A_nt_PlateBottom = ( this.b_p - this.w - this.BoltPattern.d_0 ) * this.t_p;
+                this.A_nv_PlateBottom = 2d * ( this.h_p - this.e_1 - ( this.n_1 - 0.5 ) * this.BoltPattern.d_0 ) * this.t_p;
+                this.V_eff_Rd_PlateBottom = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_p, this.f_y_p, this.A_nt_PlateBottom, this.A_nv_PlateBottom, true, this.fGamma_M0, this.fGamma_M2 );
+                this.V_eff_Rd_Bottom = this.V_eff_Rd_PlateBottom;
                 // The three block-shear paths on the second plate exist only at the top of the
                 // column. The smallest of them governs.
                 if ( this.IsTopOfColumn )
                 {
-                    this.BearingStress = ( this.b_c - this.w - this.BoltPattern.d_0 ) * this.t_f_c;
+                    this.A_nt_Column1 = ( this.b_c - this.w - this.BoltPattern.d_0 ) * this.t_f_c;
                     // This net shear length starts from whichever sagging row is the first one:
                     // the outside row if present, otherwise the first inner row.
-                    this.BucklingFactor = 2d * ( this.ColExt + ( this.HasStiffeners2 ? rowAbove : rowInner1 ) + this.BoltPattern.Get_Sum_p_y() - ( this.n_1 - 0.5 ) * this.BoltPattern.d_0 ) * this.t_f_c;
-                    this.SlendernessRatio = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_f_c, this.f_y_f_c, this.BearingStress, this.BucklingFactor, true, this.fGamma_M0, this.fGamma_M2 );
-                    this.EffectiveLength = ( this.b_c - 2d * this.BoltPattern.d_0 ) * this.t_f_c;
-                    this.ReductionFactor = ( this.ColExt + ( this.HasStiffeners2 ? rowAbove : rowInner1 ) + this.BoltPattern.Get_Sum_p_y() ) * this.t_w_c;
-                    this.PartialFactor = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_f_c, this.f_y_f_c, this.EffectiveLength, this.ReductionFactor, true, this.fGamma_M0, this.fGamma_M2 );
-                    this.MaterialFactor = ( this.w - this.BoltPattern.d_0 ) * this.t_f_c;
-                    this.YieldStrength = this.BucklingFactor + this.ReductionFactor;
-                    this.UltimateStrength = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_f_c, this.f_y_f_c, this.MaterialFactor, this.YieldStrength, true, this.fGamma_M0, this.fGamma_M2 );
-                    this.TensionStress = CMathHelper.MinValue( new double[] { this.SlendernessRatio, this.PartialFactor, this.UltimateStrength } );
+                    this.A_nv_Column1 = 2d * ( this.ColExt + ( this.HasStiffeners2 ? rowAbove : rowInner1 ) + this.BoltPattern.Get_Sum_p_y() - ( this.n_1 - 0.5 ) * this.BoltPattern.d_0 ) * this.t_f_c;
+                    this.V_eff_Rd_Column1 = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_f_c, this.f_y_f_c, this.A_nt_Column1, this.A_nv_Column1, true, this.fGamma_M0, this.fGamma_M2 );
+                    this.A_nt_Column2 = ( this.b_c - 2d * this.BoltPattern.d_0 ) * this.t_f_c;
+                    this.A_nv_Column2 = ( this.ColExt + ( this.HasStiffeners2 ? rowAbove : rowInner1 ) + this.BoltPattern.Get_Sum_p_y() ) * this.t_w_c;
+                    this.V_eff_Rd_Column2 = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_f_c, this.f_y_f_c, this.A_nt_Column2, this.A_nv_Column2, true, this.fGamma_M0, this.fGamma_M2 );
+                    this.A_nt_Column3 = ( this.w - this.BoltPattern.d_0 ) * this.t_f_c;
+                    this.A_nv_Column3 = this.A_nv_Column1 + this.A_nv_Column2;
+                    this.V_eff_Rd_Column3 = EN1993_1_8.Get_V_eff_Rd_ShearBlock( this.f_u_f_c, this.f_y_f_c, this.A_nt_Column3, this.A_nv_Column3, true, this.fGamma_M0, this.fGamma_M2 );
+                    this.V_eff_Rd_Column = CMathHelper.MinValue( new double[] { this.V_eff_Rd_Column1, this.V_eff_Rd_Column2, this.V_eff_Rd_Column3 } );
                 }
             }
 
             // This minimum reuses CompressionStress, ModulusElasticity and AllowableLoad from the
             // sagging block. Those values must be set (or infinite) before this line.
-            this.CompressionRatiosByRow.Add( aLc, CMathHelper.MinValue( new double[] { this.PanelZoneCapacity, this.BoltGauge, this.WeldStrength, this.ColumnTensionArea, this.TensionStress, this.CompressionStress, this.ModulusElasticity, this.AllowableLoad } ) );
+            this.CompressionRatiosByRow.Add( aLc, CMathHelper.MinValue( new double[] { this.PanelZoneCapacity, this.BoltGauge, this.WeldStrength, this.V_eff_Rd_Bottom, this.V_eff_Rd_Column, this.CompressionStress, this.ModulusElasticity, this.AllowableLoad } ) );
             // The compression capacity of the slab comes from the sagging slab instance, which was
             // calculated earlier for this load case.
             this.CompressionDistances.Add( aLc, slabReinforcement.F_SLC_Rd );

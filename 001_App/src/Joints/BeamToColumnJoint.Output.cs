@@ -775,17 +775,17 @@ namespace App.Joints {
             aOutput.IncHeadingLevel();
             if (!HasConstructionStateShear) {
               aOutput.AddHeading(tr(17997));
-              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18308), ColumnCompressionArea, CUnts.GetUnit(EUnit.Area), ResourceLoader.arr(18341), ResourceLoader.arr(18390)));
-              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18403), BeamShearArea, CUnts.GetUnit(EUnit.Area), ResourceLoader.arr(18436), ResourceLoader.arr(18390)));
-              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18481), BeamTensionArea, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(18522), ResourceLoader.arr(18571)));
-              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18606), ColumnShearArea, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(5705), "")).SetBold(true);
+              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18308), A_nt_PlateTop, CUnts.GetUnit(EUnit.Area), ResourceLoader.arr(18341), ResourceLoader.arr(18390)));
+              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18403), A_nv_PlateTop, CUnts.GetUnit(EUnit.Area), ResourceLoader.arr(18436), ResourceLoader.arr(18390)));
+              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18481), V_eff_Rd_PlateTop, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(18522), ResourceLoader.arr(18571)));
+              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18606), V_eff_Rd_Top, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(5705), "")).SetBold(true);
             }
             if (!HasConstructionStateCompression) {
               aOutput.AddHeading(tr(18138));
-              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18308), BeamCompressionArea, CUnts.GetUnit(EUnit.Area), ResourceLoader.arr(18341), ResourceLoader.arr(18390)));
-              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18403), FlangeArea, CUnts.GetUnit(EUnit.Area), ResourceLoader.arr(18436), ResourceLoader.arr(18390)));
-              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18481), WebArea, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(18522), ResourceLoader.arr(18571)));
-              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18655), ColumnTensionArea, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(5705), "")).SetBold(true);
+              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18308), A_nt_PlateBottom, CUnts.GetUnit(EUnit.Area), ResourceLoader.arr(18341), ResourceLoader.arr(18390)));
+              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18403), A_nv_PlateBottom, CUnts.GetUnit(EUnit.Area), ResourceLoader.arr(18436), ResourceLoader.arr(18390)));
+              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18481), V_eff_Rd_PlateBottom, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(18522), ResourceLoader.arr(18571)));
+              aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18655), V_eff_Rd_Bottom, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(5705), "")).SetBold(true);
             }
             aOutput.DecHeadingLevel();
             // The later headings in this block are written whenever the block is entered,
@@ -804,20 +804,20 @@ namespace App.Joints {
             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(5678), UtilisationRatio, CUnts.GetUnit(EUnit.Length), ResourceLoader.arr(19819), ""));
             aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(19866), AllowableLoad, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(5705), ResourceLoader.arr(18977))).SetBold(true);
           }
-          // The top-of-column block adds the buckling and material values that lead to
-          // TensionStress.
+          // The top-of-column block adds the three block tearing paths of the column flange that
+          // lead to V_eff_Rd_Column.
           if (IsTopOfColumn) {
             aOutput.AddHeading(tr(9994));
-            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18308), BearingStress, CUnts.GetUnit(EUnit.Area), ResourceLoader.arr(18341), ResourceLoader.arr(18390)));
-            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18403), BucklingFactor, CUnts.GetUnit(EUnit.Area), ResourceLoader.arr(18436), ResourceLoader.arr(18390)));
-            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18481), SlendernessRatio, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(18522), ResourceLoader.arr(18571)));
-            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(19903), EffectiveLength, CUnts.GetUnit(EUnit.Area), ResourceLoader.arr(18341), ResourceLoader.arr(18390)));
-            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(19936), ReductionFactor, CUnts.GetUnit(EUnit.Area), ResourceLoader.arr(18436), ResourceLoader.arr(18390)));
-            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(19969), PartialFactor, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(20010), ResourceLoader.arr(18571)));
-            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(20059), MaterialFactor, CUnts.GetUnit(EUnit.Area), ResourceLoader.arr(18341), ResourceLoader.arr(18390)));
-            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(20092), YieldStrength, CUnts.GetUnit(EUnit.Area), ResourceLoader.arr(18436), ResourceLoader.arr(18390)));
-            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(20125), UltimateStrength, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(20166), ResourceLoader.arr(18571)));
-            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(20215), TensionStress, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(5705), "")).SetBold(true);
+            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18308), A_nt_Column1, CUnts.GetUnit(EUnit.Area), ResourceLoader.arr(18341), ResourceLoader.arr(18390)));
+            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18403), A_nv_Column1, CUnts.GetUnit(EUnit.Area), ResourceLoader.arr(18436), ResourceLoader.arr(18390)));
+            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(18481), V_eff_Rd_Column1, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(18522), ResourceLoader.arr(18571)));
+            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(19903), A_nt_Column2, CUnts.GetUnit(EUnit.Area), ResourceLoader.arr(18341), ResourceLoader.arr(18390)));
+            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(19936), A_nv_Column2, CUnts.GetUnit(EUnit.Area), ResourceLoader.arr(18436), ResourceLoader.arr(18390)));
+            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(19969), V_eff_Rd_Column2, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(20010), ResourceLoader.arr(18571)));
+            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(20059), A_nt_Column3, CUnts.GetUnit(EUnit.Area), ResourceLoader.arr(18341), ResourceLoader.arr(18390)));
+            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(20092), A_nv_Column3, CUnts.GetUnit(EUnit.Area), ResourceLoader.arr(18436), ResourceLoader.arr(18390)));
+            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(20125), V_eff_Rd_Column3, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(20166), ResourceLoader.arr(18571)));
+            aOutput.AddText(CDoubleRes.ToOutputStr(ResourceLoader.arr(20215), V_eff_Rd_Column, CUnts.GetUnit(EUnit.Force), ResourceLoader.arr(5705), "")).SetBold(true);
           }
           // This closes the level opened at 575 for the whole resistance summary.
           aOutput.DecHeadingLevel();
@@ -834,7 +834,7 @@ namespace App.Joints {
           // These rows depend on a different pair of flags than the block at 640, so the table can
           // list rows whose detail block was not written above.
           if (!HasConstructionStateShear || !HasShearCheckState) {
-            t.AddRow(tr(9864), ResourceLoader.arr(20452), CUnts.GetFormattedValuePlusUnit(EUnit.Force, ColumnShearArea));
+            t.AddRow(tr(9864), ResourceLoader.arr(20452), CUnts.GetFormattedValuePlusUnit(EUnit.Force, V_eff_Rd_Top));
             t.AddRow(tr(10284), ResourceLoader.arr(20491), CUnts.GetFormattedValuePlusUnit(EUnit.Force, CompressionStress));
             t.AddRow(tr(10140), ResourceLoader.arr(20530), CUnts.GetFormattedValuePlusUnit(EUnit.Force, ModulusElasticity));
             t.AddRow(tr(10428), ResourceLoader.arr(5742), CUnts.GetFormattedValuePlusUnit(EUnit.Force, AllowableLoad));
@@ -852,10 +852,10 @@ namespace App.Joints {
           t.AddRow(tr(9594), ResourceLoader.arr(20415), CUnts.GetFormattedValuePlusUnit(EUnit.Force, WeldStrength));
           // The top-of-column row appears only in the second table, in line with the block at 672.
           if (IsTopOfColumn) {
-            t.AddRow(tr(9994), ResourceLoader.arr(20683), CUnts.GetFormattedValuePlusUnit(EUnit.Force, TensionStress));
+            t.AddRow(tr(9994), ResourceLoader.arr(20683), CUnts.GetFormattedValuePlusUnit(EUnit.Force, V_eff_Rd_Column));
           }
           if (!HasConstructionStateCompression || !HasCompressionCheckState) {
-            t.AddRow(tr(9864), ResourceLoader.arr(20452), CUnts.GetFormattedValuePlusUnit(EUnit.Force, ColumnTensionArea));
+            t.AddRow(tr(9864), ResourceLoader.arr(20452), CUnts.GetFormattedValuePlusUnit(EUnit.Force, V_eff_Rd_Bottom));
             t.AddRow(tr(10284), ResourceLoader.arr(20491), CUnts.GetFormattedValuePlusUnit(EUnit.Force, CompressionStress));
             t.AddRow(tr(10140), ResourceLoader.arr(20530), CUnts.GetFormattedValuePlusUnit(EUnit.Force, ModulusElasticity));
             t.AddRow(tr(10428), ResourceLoader.arr(5742), CUnts.GetFormattedValuePlusUnit(EUnit.Force, AllowableLoad));
