@@ -20,7 +20,7 @@ namespace CrhsJointDesign
         /// the plate's gross and net shear and, below 2.73 times the lever arm aPosition, its bending
         /// need for the shear force.
         /// </summary>
-        private double hj (double aT, double aF_y, double aF_u, double aD_0, int aN1, int aN2, double aP1, double aE1, double aP2, double aE2, double aPosition)
+        private double RequiredPlateHeight (double aT, double aF_y, double aF_u, double aD_0, int aN1, int aN2, double aP1, double aE1, double aP2, double aE2, double aPosition)
         {
             double lRows = 2d * aE1 + (aN1 - 1) * aP1;
             double lGross = 1.27 * Math.Sqrt (3d) * gamma_M0 * shearForce / (aT * aF_y);
@@ -31,13 +31,13 @@ namespace CrhsJointDesign
 
         /// <summary>
         /// The fin plate check of one candidate: the plate welded to the web of the supporting beam,
-        /// centred on the supported beam's height, its bolts rapidezza plus e2 from the support face.
+        /// centred on the supported beam's height, its bolts the gap plus e2 from the support face.
         /// </summary>
-        private CCalc_FP hj (double aD, double aT, double aLength, double aWidth, double aF_y, double aF_u, double aE1, double[] aP1s, double aE2, double[] aP2s, CWeld aWeld, EBoltClass aBoltClass)
+        private CCalc_FP BuildCandidate (double aD, double aT, double aLength, double aWidth, double aF_y, double aF_u, double aE1, double[] aP1s, double aE2, double[] aP2s, CWeld aWeld, EBoltClass aBoltClass)
         {
             CCalc_FP lCalc = new CCalc_FP ("FlangePlateDesigner", supportedSection.Name, new CMessages ());
             CCandidate.SetMembers (lCalc, supportedSection, supportingSection, EConnFace.IH_W, NationalAnnex, globalAnalysis, designMethod, 0, shearForce, moment);
-            lCalc.SetSectionData (new CRect_Section (aT, aLength, aF_y, aF_u, supportedSection.Steelgrade), aWidth, (supportedSection.h - aLength) / 2d, rapidezza, null);
+            lCalc.SetSectionData (new CRect_Section (aT, aLength, aF_y, aF_u, supportedSection.Steelgrade), aWidth, (supportedSection.h - aLength) / 2d, gap, null);
             lCalc.SetBoltData (CCandidate.Bolts (aD, aBoltClass, aP2s, aP1s, get_d_0 (aD), get_A_s (aD)), aE2, aE1);
             lCalc.SetWeldData (aWeld);
             fLayouts[lCalc] = CCandidate.Layout (aBoltClass, aD, aT, string.Format ("{0} x {1} bolts, plate {2:0} x {3:0} mm, a = {4:0} mm",

@@ -27,7 +27,7 @@ namespace CrhsJointDesign
 
         private double shearForce;
 
-        private double rapidezza;
+        private double gap;
         #endregion
 
         #region Constructors
@@ -39,14 +39,14 @@ namespace CrhsJointDesign
         /// <param name="f_Ed">The shear force</param>
         /// <param name="m_Ed">The moment</param>
         /// <param name="nationalAnnex">The national annex to use</param>
-        public FlangePlateDesigner(CIH_Section cB, CIH_Section bB, double f_Ed, double m_Ed, double rapidezza, ENationalAnnex nationalAnnex)
+        public FlangePlateDesigner(CIH_Section cB, CIH_Section bB, double f_Ed, double m_Ed, double gap, ENationalAnnex nationalAnnex)
             : base(nationalAnnex)
         {
             supportingSection = cB;
             supportedSection = bB;
             shearForce = f_Ed;
             moment = m_Ed;
-            this.rapidezza = rapidezza;
+            this.gap = gap;
         }
         #endregion
 
@@ -97,11 +97,11 @@ namespace CrhsJointDesign
                                     {
                                         p2s[j] = p2;
                                     }
-                                    // This is the bolt group centre offset by rapidezza. For
-                                    // example, rapidezza = 0.050, e2 = 0.024 and one p2 of 0.048
+                                    // This is the bolt group centre offset by the gap. For
+                                    // example, gap = 0.050, e2 = 0.024 and one p2 of 0.048
                                     // give 0.050 + 0.024 + 0.024 = 0.098.
-                                    double position = rapidezza + e2 + Enumerable.Sum(p2s) / 2.0;
-                                    double length = this.hj(t_p, f_y_f, f_u_f, get_d_0(d), n1, n2, p1, e1, p2, e2, position);
+                                    double position = gap + e2 + Enumerable.Sum(p2s) / 2.0;
+                                    double length = this.RequiredPlateHeight(t_p, f_y_f, f_u_f, get_d_0(d), n1, n2, p1, e1, p2, e2, position);
                                     double depth = supportingSection.d;
                                     // A plate longer than the supporting section depth is
                                     // rejected, and the next layout is tried.
@@ -113,7 +113,7 @@ namespace CrhsJointDesign
                                     // e1 is reset so the pitches sit centred in length; the
                                     // minimum e1 was only needed to size length.
                                     e1 = (length - Enumerable.Sum(p1s)) / 2.0;
-                                    CCalc_FP result = this.hj(d, t_p, length, width, f_y_f, f_u_f, e1, p1s, e2, p2s, weld, boltClass);
+                                    CCalc_FP result = this.BuildCandidate(d, t_p, length, width, f_y_f, f_u_f, e1, p1s, e2, p2s, weld, boltClass);
                                     if (IsVerified(result))
                                     {
                                         results.Add(result);
