@@ -21,7 +21,7 @@ namespace CrhsJointDesign
         /// for the shear force over the larger of the support lever arm aGaugeOffset and half the
         /// web width aMinWidth.
         /// </summary>
-        private double hb (double aT, double aF_y, double aF_u, double aD, int aSupportRows, int aSupportLines, double aSupportE1, double aSupportP1, double aSupportP2, double aSupportE2,
+        private double RequiredCleatLength (double aT, double aF_y, double aF_u, double aD, int aSupportRows, int aSupportLines, double aSupportE1, double aSupportP1, double aSupportP2, double aSupportE2,
             double aWebD, int aWebRows, int aWebLines, double aWebE1, double aWebP1, double aWebP2, double aWebE2, double aMinWidth, double aGaugeOffset)
         {
             double lRows = Math.Max (2d * aSupportE1 + (aSupportRows - 1) * aSupportP1, 2d * aWebE1 + (aWebRows - 1) * aWebP1);
@@ -36,7 +36,7 @@ namespace CrhsJointDesign
         /// pattern) and to the beam web (bottom pattern), centred on the beam's height; the root of
         /// the cleats is aRoot long.
         /// </summary>
-        private CCalc_DWC hb (double aD, EBoltClass aBoltClass, double aT, double aSupportWidth, double aSupportE1, double[] aSupportP1s, double aSupportE2, double[] aSupportP2s,
+        private CCalc_DWC BuildCandidate (double aD, EBoltClass aBoltClass, double aT, double aSupportWidth, double aSupportE1, double[] aSupportP1s, double aSupportE2, double[] aSupportP2s,
             double aWebD, EBoltClass aWebBoltClass, double aWebT, double aWebWidth, double aWebE1, double[] aWebP1s, double aWebE2, double[] aWebP2s,
             double aLength, double aRoot, double aF_y, double aF_u, double aGap)
         {

@@ -363,7 +363,7 @@ namespace CrhsJointDesign
 													double gaugeOffset = Math.Max(this.gap, cleatThickness) + supportEdgeDistance + supportGauges.Sum() / 2.0;
 													// The cleat length is computed first, and is
 													// rejected if it exceeds the beam depth d.
-													double cleatLength = RoundUp(this.hb(cleatThickness, yieldStrength, ultimateStrength, boltDiameter, supportBoltRows, supportBoltLines, supportEndDistance, supportPitch, supportGauge, supportEdgeDistance, webBoltDiameter, webBoltRows, webBoltLines, webEndDistance, webPitch, webGauge, webEdgeDistance, minWidth, gaugeOffset), 3);
+													double cleatLength = RoundUp(this.RequiredCleatLength(cleatThickness, yieldStrength, ultimateStrength, boltDiameter, supportBoltRows, supportBoltLines, supportEndDistance, supportPitch, supportGauge, supportEdgeDistance, webBoltDiameter, webBoltRows, webBoltLines, webEndDistance, webPitch, webGauge, webEdgeDistance, minWidth, gaugeOffset), 3);
 													double beamDepth = this.beam.d;
 													if (cleatLength <= beamDepth)
 													{
@@ -383,7 +383,7 @@ namespace CrhsJointDesign
 															// The throat passed is 1.5 times the cleat
 															// thickness. The same bolt class is used for the web
 															// and the support bolts.
-															CCalc_DWC item = this.hb(boltDiameter, boltClass, cleatThickness, supportLegWidth, supportEndDistance, supportPitches, supportEdgeDistance, supportGauges, webBoltDiameter, boltClass, cleatThickness, webLegWidth, webEndDistance, webPitches, webEdgeDistance, webGauges, cleatLength, 1.5 * cleatThickness, yieldStrength, ultimateStrength, this.gap);
+															CCalc_DWC item = this.BuildCandidate(boltDiameter, boltClass, cleatThickness, supportLegWidth, supportEndDistance, supportPitches, supportEdgeDistance, supportGauges, webBoltDiameter, boltClass, cleatThickness, webLegWidth, webEndDistance, webPitches, webEdgeDistance, webGauges, cleatLength, 1.5 * cleatThickness, yieldStrength, ultimateStrength, this.gap);
 															if (JointDesigner<CCalc_DWC>.IsVerified(item))
 															{
 																results.Add(item);
@@ -484,7 +484,7 @@ namespace CrhsJointDesign
 														webGauges[i] = webGauge;
 													}
 													double gaugeOffset = Math.Max(this.gap, cleatThickness) + supportEdgeDistance + supportGauges.Sum() / 2.0;
-													double cleatLength = RoundUp(this.hb(cleatThickness, yieldStrength, ultimateStrength, boltDiameter, supportBoltRows, supportBoltLines, supportEndDistance, supportPitch, supportGauge, supportEdgeDistance, webBoltDiameter, webBoltRows, webBoltLines, webEndDistance, webPitch, webGauge, webEdgeDistance, minWidth, gaugeOffset), 3);
+													double cleatLength = RoundUp(this.RequiredCleatLength(cleatThickness, yieldStrength, ultimateStrength, boltDiameter, supportBoltRows, supportBoltLines, supportEndDistance, supportPitch, supportGauge, supportEdgeDistance, webBoltDiameter, webBoltRows, webBoltLines, webEndDistance, webPitch, webGauge, webEdgeDistance, minWidth, gaugeOffset), 3);
 													double beamDepth = this.beam.d;
 													if (cleatLength <= beamDepth)
 													{
@@ -508,7 +508,7 @@ namespace CrhsJointDesign
 															supportEdgeDistance += angle.b - supportLegWidth;
 															webLegWidth = angle.b;
 															supportLegWidth = angle.b;
-															CCalc_DWC item2 = this.hb(boltDiameter, boltClass, cleatThickness, supportLegWidth, supportEndDistance, supportPitches, supportEdgeDistance, supportGauges, webBoltDiameter, boltClass, cleatThickness, webLegWidth, webEndDistance, webPitches, webEdgeDistance, webGauges, cleatLength, 1.5 * cleatThickness, yieldStrength, ultimateStrength, this.gap);
+															CCalc_DWC item2 = this.BuildCandidate(boltDiameter, boltClass, cleatThickness, supportLegWidth, supportEndDistance, supportPitches, supportEdgeDistance, supportGauges, webBoltDiameter, boltClass, cleatThickness, webLegWidth, webEndDistance, webPitches, webEdgeDistance, webGauges, cleatLength, 1.5 * cleatThickness, yieldStrength, ultimateStrength, this.gap);
 															if (JointDesigner<CCalc_DWC>.IsVerified(item2))
 															{
 																results.Add(item2);
