@@ -16,7 +16,7 @@ namespace CrhsJointDesign
         /// its height (aLengthB), its bolts and the bolt group centre (aOffsetA along the chord,
         /// aOffsetB from it). The second brace is left out when there is none.
         /// </summary>
-        private CCalc_LatticeGirder_FP_DoubleBrace gq (CWeld aWeld, EBoltClass aBoltClass, double aD, double aT, double aLength, double aF_y, double aF_u,
+        private CCalc_LatticeGirder_FP_DoubleBrace BuildCandidate (CWeld aWeld, EBoltClass aBoltClass, double aD, double aT, double aLength, double aF_y, double aF_u,
             double aLengthB1, double aE1_1, double[] aP1_1s, double aE2_1, double[] aP2_1s, double aOffsetA1, double aOffsetB1,
             double aLengthB2, double aE1_2, double[] aP1_2s, double aE2_2, double[] aP2_2s, double aOffsetA2, double aOffsetB2)
         {

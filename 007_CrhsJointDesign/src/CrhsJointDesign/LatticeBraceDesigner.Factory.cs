@@ -16,7 +16,7 @@ namespace CrhsJointDesign
         /// group centre aL1 from its end) and aWidth high (the centre aL2 from the chord), the brace
         /// force the design value.
         /// </summary>
-        private CCalc_LatticeGirder_FP_Brace na (double aD, double aT, double aWidth, double aLength, double aF_y, double aF_u, double aE1, double[] aP1s, double aE2, double[] aP2s,
+        private CCalc_LatticeGirder_FP_Brace BuildCandidate (double aD, double aT, double aWidth, double aLength, double aF_y, double aF_u, double aE1, double[] aP1s, double aE2, double[] aP2s,
             CWeld aWeld, EBoltClass aBoltClass, double aL1, double aL2)
         {
             CCalc_LatticeGirder_FP_Brace lCalc = new CCalc_LatticeGirder_FP_Brace ("LatticeBraceDesigner", brace.Name, new CMessages ());

@@ -75,7 +75,7 @@ namespace CrhsJointDesign
                             // The plate is symmetric about the brace, so its width is twice l2.
                             double plateWidth = 2d * l2;
 
-                            CCalc_LatticeGirder_FP_Brace calc = na (d, t, plateWidth, plateLength, f_y, f_u, e1, pitches1, e2, pitches2, weld, boltClass, l1, l2);
+                            CCalc_LatticeGirder_FP_Brace calc = BuildCandidate (d, t, plateWidth, plateLength, f_y, f_u, e1, pitches1, e2, pitches2, weld, boltClass, l1, l2);
                             if (IsVerified (calc)) {
                                 results.Add (calc);
                                 // More bolts are not tried once a smaller count passes.

@@ -179,7 +179,7 @@ namespace CrhsJointDesign
 								// The shared gauge plate has to be long enough for whichever brace
 								// needs more.
 								double plateLength = (this.secondBrace == null) ? plateLengthA1 : Math.Max(plateLengthA1, plateLengthA2);
-								CCalc_LatticeGirder_FP_DoubleBrace item = this.gq(weld, boltClass, boltDiameter, plateThickness, plateLength, yieldStrength, ultimateStrength, plateLengthB1, endDistance1, pitches1, edgeDistance1, gauges1, plateOffsetA1, plateOffsetB1, plateLengthB2, endDistance2, pitches2, edgeDistance2, gauges2, plateOffsetA2, plateOffsetB2);
+								CCalc_LatticeGirder_FP_DoubleBrace item = this.BuildCandidate(weld, boltClass, boltDiameter, plateThickness, plateLength, yieldStrength, ultimateStrength, plateLengthB1, endDistance1, pitches1, edgeDistance1, gauges1, plateOffsetA1, plateOffsetB1, plateLengthB2, endDistance2, pitches2, edgeDistance2, gauges2, plateOffsetA2, plateOffsetB2);
 								if (JointDesigner<CCalc_LatticeGirder_FP_DoubleBrace>.IsVerified(item))
 								{
 									results.Add(item);
