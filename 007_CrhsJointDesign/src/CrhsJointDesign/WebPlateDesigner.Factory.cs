@@ -21,7 +21,7 @@ namespace CrhsJointDesign
         /// their bending need for the shear force over the lever arm (aH, or aH + aP2_1 for four
         /// bolts across).
         /// </summary>
-        private double hq (double aT, double aF_y, double aF_u, double aD_0, int aN1, int aN2, double aH, double aP2, double aE2, double aP2_1, double aP1)
+        private double RequiredPlateHeight (double aT, double aF_y, double aF_u, double aD_0, int aN1, int aN2, double aH, double aP2, double aE2, double aP2_1, double aP1)
         {
             double lRows = 2d * aE2 + (aN1 - 1) * aP2;
             double lGross = 1.27 * Math.Sqrt (3d) * gamma_M0 * shearForce / (2d * aT * aF_y);
@@ -36,7 +36,7 @@ namespace CrhsJointDesign
         /// centred on the supported beam's height; aWidth is the plate width, aE2 the distance of
         /// the first row from the plate top, aP2s the row pitches and aP2_1s the gaps across.
         /// </summary>
-        private CCalc_HP hq (double aD, double aT, double aHeight, double aWidth, double aF_y, double aF_u, double aE2, double[] aP2s, double aP1, double[] aP2_1s, CWeld aWeld, EBoltClass aBoltClass)
+        private CCalc_HP BuildCandidate (double aD, double aT, double aHeight, double aWidth, double aF_y, double aF_u, double aE2, double[] aP2s, double aP1, double[] aP2_1s, CWeld aWeld, EBoltClass aBoltClass)
         {
             CCalc_HP lCalc = new CCalc_HP ("WebPlateDesigner", supportedSection.Name, new CMessages ());
             CCandidate.SetMembers (lCalc, supportedSection, supportingSection, EConnFace.IH_W, NationalAnnex, globalAnalysis, designMethod, 0, shearForce, moment);

@@ -65,17 +65,17 @@ namespace CrhsJointDesign
 
             // B) BOLT size
 
-            foreach (EBoltClass Class in new EBoltClass[] { EBoltClass.BC46, EBoltClass.BC56, EBoltClass.BC88, EBoltClass.BC109 })
+            foreach (EBoltClass boltClass in new EBoltClass[] { EBoltClass.BC46, EBoltClass.BC56, EBoltClass.BC88, EBoltClass.BC109 })
             {
-                double f_u_b = EN1993_1_8.f_ub(Class);
+                double f_u_b = EN1993_1_8.f_ub(boltClass);
 
                 // bolt diameters
-                foreach (double d0 in new[] { 0.012, 0.016, 0.02, 0.022, 0.024, 0.027, 0.03, 0.036 })
+                foreach (double d in new[] { 0.012, 0.016, 0.02, 0.022, 0.024, 0.027, 0.03, 0.036 })
                 {
-                    foreach (double e1 in new[] { 0.005, 0.006, 0.008, 0.010, 0.012, 0.015, 0.020, 0.025, 0.030, 0.035, 0.040 })
+                    foreach (double t_p in new[] { 0.005, 0.006, 0.008, 0.010, 0.012, 0.015, 0.020, 0.025, 0.030, 0.035, 0.040 })
                     {
-                        // At most one result is stored per class, diameter and e1 value: the first
-                        // n1, n2 layout that fits and verifies.
+                        // At most one result is stored per class, diameter and plate thickness: the
+                        // first n1, n2 layout that fits and verifies.
                         bool designFound = false;
                         foreach (int n1 in new int[] { 1, 2, 3, 4, 5 })
                         {
@@ -84,11 +84,11 @@ namespace CrhsJointDesign
                                 // Gap h spans the web plus one hole and one weld leg (a times sqrt
                                 // 2) on each side. For example, t_w = 0.010, d_0 = 0.018 and a =
                                 // 0.005 give 0.010 + 2 * (0.018 + 0.00707) = 0.060.
-                                double h = this.supportingSection.t_w + 2 * (get_d_0(d0) + a_min_shearPlate * Math.Sqrt(2));
-                                double e2 = RoundUp(1.2 * get_d_0(d0), 3);
-                                double p1 = RoundUp(1.2 * get_d_0(d0), 3);
-                                double p2 = RoundUp(2.2 * get_d_0(d0), 3); ;
-                                double p2_1 = RoundUp(2.4 * get_d_0(d0), 3);
+                                double h = this.supportingSection.t_w + 2 * (get_d_0(d) + a_min_shearPlate * Math.Sqrt(2));
+                                double e2 = RoundUp(1.2 * get_d_0(d), 3);
+                                double p1 = RoundUp(1.2 * get_d_0(d), 3);
+                                double p2 = RoundUp(2.2 * get_d_0(d), 3); ;
+                                double p2_1 = RoundUp(2.4 * get_d_0(d), 3);
 
                                 double[] p2s = new double[n1 - 1];
                                 for (int i = 0; i < n1 - 1; i++) p2s[i] = p2;
@@ -105,7 +105,7 @@ namespace CrhsJointDesign
                                 }
 
                                 // global height
-                                double height = this.hq(e1, f_y_f, f_u_f, get_d_0(d0), n1, n2, h, p2, e2, p2_1, p1);
+                                double height = this.RequiredPlateHeight(t_p, f_y_f, f_u_f, get_d_0(d), n1, n2, h, p2, e2, p2_1, p1);
                                 // Height is rounded before the depth check so the value passed on
                                 // matches the value compared.
                                 height = RoundUp(height, 3);
@@ -115,14 +115,13 @@ namespace CrhsJointDesign
                                     continue;
 
                                 // global width
-                                double temp = RoundUp(2 * p1 + Enumerable.Sum(p2_1s), 3);
-                                // This local f_Ed holds a width, not the shear force. A layout is
-                                // skipped when its width temp, 2 * p1 plus the gaps (2 * p1 + h
-                                // for n2 = 2), exceeds the wider of the two sections.
-                                double f_Ed = Math.Max(this.supportingSection.b, supportedSection.b);                  // width of the widest beam
+                                double width = RoundUp(2 * p1 + Enumerable.Sum(p2_1s), 3);
+                                // A layout is skipped when its width, 2 * p1 plus the gaps (2 * p1 +
+                                // h for n2 = 2), exceeds maxWidth, the wider of the two sections.
+                                double maxWidth = Math.Max(this.supportingSection.b, supportedSection.b);                  // width of the widest beam
 
                                 // must not exceed the beam width
-                                if (temp > f_Ed)
+                                if (width > maxWidth)
                                     continue;
                                 // Now, the global size is ok for the joint                                    
 
@@ -131,7 +130,7 @@ namespace CrhsJointDesign
 
                                 // The e2 passed here is the recentred edge distance, (height - sum
                                 // of p2s) / 2, not the 1.2 d_0 minimum used to size height.
-                                CCalc_HP result = this.hq(d0, e1, height, temp, f_y_f, f_u_f, e2, p2s, p1, p2_1s, weld, Class);// Recalculation in case of SE/SPE (with e2 known)
+                                CCalc_HP result = this.BuildCandidate(d, t_p, height, width, f_y_f, f_u_f, e2, p2s, p1, p2_1s, weld, boltClass);// Recalculation in case of SE/SPE (with e2 known)
                                 if (IsVerified(result))
                                 {
                                     results.Add(result);
