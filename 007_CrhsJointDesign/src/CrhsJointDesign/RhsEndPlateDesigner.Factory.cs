@@ -18,8 +18,8 @@ namespace CrhsJointDesign
     internal partial class RhsEndPlateDesigner
     {
         /// <summary>
-        /// Bolt count, bolt diameter and plate thickness of each candidate built by mf, the keys
-        /// of the final order.
+        /// Bolt count, bolt diameter and plate thickness of each candidate built by BuildCandidate,
+        /// the keys of the final order.
         /// </summary>
         private Dictionary<CCalc_EP_RHS, double[]> fKeys = new Dictionary<CCalc_EP_RHS, double[]> ();
 
@@ -36,7 +36,7 @@ namespace CrhsJointDesign
         /// two side walls (and, extended, also above and below the member), the weld all round and
         /// every load set as a load case.
         /// </summary>
-        private CCalc_EP_RHS mf (CRHS_Section aSection, CRHS_Section aOther, bool aExtended, double aWeld, double aD, double[] aWidthPitches, double[] aHeightPitches, double aEdge, double aT, double aPlateHeight, double aPlateWidth, EBoltClass aBoltClass, ENationalAnnex aAnnex, LoadSet[] aLoadSets)
+        private CCalc_EP_RHS BuildCandidate (CRHS_Section aSection, CRHS_Section aOther, bool aExtended, double aWeld, double aD, double[] aWidthPitches, double[] aHeightPitches, double aEdge, double aT, double aPlateHeight, double aPlateWidth, EBoltClass aBoltClass, ENationalAnnex aAnnex, LoadSet[] aLoadSets)
         {
             CCalc_EP_RHS lCalc = new CCalc_EP_RHS ("RhsEndPlateDesigner", aSection.Name, new CMessages ());
             lCalc.SetGeneralData (false, 0, false, 0, true, true, aAnnex, EGlobalAnalysis.Elastic, EJointDesignMethod.Elastic, CCalc_FrameJoint.MNInteractionConsiderationType.None, false);
@@ -63,7 +63,7 @@ namespace CrhsJointDesign
         /// <summary>
         /// The final order: fewer bolts first, then the smaller bolt, then the thinner plate.
         /// </summary>
-        private int mf (CCalc_EP_RHS aFirst, CCalc_EP_RHS aSecond)
+        private int CompareCandidates (CCalc_EP_RHS aFirst, CCalc_EP_RHS aSecond)
         {
             double[] lFirst = fKeys[aFirst];
             double[] lSecond = fKeys[aSecond];
@@ -83,7 +83,7 @@ namespace CrhsJointDesign
             /// 4.5.3.2): N and M as normal force per unit length of the straight parts of the weld
             /// ring, V on the two webs.
             /// </summary>
-            public double xv (LoadSet aLoads)
+            public double RequiredWeldThroat (LoadSet aLoads)
             {
                 CRHS_Section lSection = Owner.section;
                 double lH = lSection.H - 2d * lSection.r_o;
@@ -101,7 +101,7 @@ namespace CrhsJointDesign
             /// <summary>
             /// Bolts needed for the tension of one load set.
             /// </summary>
-            public int ya (LoadSet aLoads)
+            public int BoltsForTension (LoadSet aLoads)
             {
                 return (int)Math.Ceiling (Math.Max (aLoads.N_Ed, 0) / TensionResistance);
             }
@@ -110,7 +110,7 @@ namespace CrhsJointDesign
             /// Bolts needed for tension and moment together: the tension side carries half the
             /// tension plus the moment over the member height, and both sides get as many bolts.
             /// </summary>
-            public int yb (LoadSet aLoads)
+            public int BoltsForTensionAndMoment (LoadSet aLoads)
             {
                 double lSide = Math.Max (aLoads.N_Ed, 0) / 2d + Math.Abs (aLoads.M_Ed) / Context.Owner.section.H;
                 return 2 * (int)Math.Ceiling (lSide / TensionResistance);
@@ -119,7 +119,7 @@ namespace CrhsJointDesign
             /// <summary>
             /// Bolts needed for the shear of one load set.
             /// </summary>
-            public int yc (LoadSet aLoads)
+            public int BoltsForShear (LoadSet aLoads)
             {
                 return (int)Math.Ceiling (Math.Abs (aLoads.V_Ed) / ShearResistance);
             }

@@ -34,7 +34,7 @@ namespace CrhsJointDesign
 
         /// <summary>
         /// Sweeps bolt diameter, then plate thickness, then extra bolt rows, and adds every
-        /// verified end plate. The result list is finally ordered by mf.
+        /// verified end plate. The result list is finally ordered by CompareCandidates.
         /// </summary>
         protected override void DoDesign (List<CCalc_EP_RHS> results)
         {
@@ -42,7 +42,7 @@ namespace CrhsJointDesign
             context.Owner = this;
             context.Beta = EN1993_1_8.beta_w (((CSteelSection)section).Steelgrade, NationalAnnex);
             // The weld throat is at least 3 mm and is rounded up to whole millimetres.
-            double weldThroat = Math.Max (0.003, loadSets.Select (context.xv).Max ());
+            double weldThroat = Math.Max (0.003, loadSets.Select (context.RequiredWeldThroat).Max ());
             weldThroat = RoundUp (weldThroat, 3);
 
             // Only grade 10.9 bolts are tried here.
@@ -54,12 +54,12 @@ namespace CrhsJointDesign
                     candidate.Context = context;
                     candidate.TensionResistance = get_F_t_Rd (d, f_ub);
                     candidate.ShearResistance = get_F_v_Rd (d, f_ub);
-                    int requiredByFirst = loadSets.Select (candidate.ya).Max ();
-                    candidate.BoltRows = loadSets.Select (candidate.yb).Max ();
-                    int requiredByThird = loadSets.Select (candidate.yc).Max ();
+                    int requiredForTension = loadSets.Select (candidate.BoltsForTension).Max ();
+                    candidate.BoltRows = loadSets.Select (candidate.BoltsForTensionAndMoment).Max ();
+                    int requiredForShear = loadSets.Select (candidate.BoltsForShear).Max ();
                     // Takes the largest of the three requirements and halves it, rounding up. For
                     // example, 7 gives 3.5, which becomes 4.
-                    int boltCount = (int)RoundUp (CMathHelper.MaxValue (candidate.BoltRows, requiredByFirst, requiredByThird) / 2d, 0);
+                    int boltCount = (int)RoundUp (CMathHelper.MaxValue (candidate.BoltRows, requiredForTension, requiredForShear) / 2d, 0);
 
                     int widthRows = 0;
                     int heightRows;
@@ -121,7 +121,7 @@ namespace CrhsJointDesign
                     double plateWidth = section.B + 2d * RoundUp (m + edge, 3);
 
                     foreach (double thickness in new double[] { 0.02, 0.025, 0.03, 0.04 }) {
-                        CCalc_EP_RHS calc = mf (section, otherSection, extended, weldThroat, d, widthPitches, heightPitches, edge, thickness, plateHeight, plateWidth, boltClass, NationalAnnex, loadSets);
+                        CCalc_EP_RHS calc = BuildCandidate (section, otherSection, extended, weldThroat, d, widthPitches, heightPitches, edge, thickness, plateHeight, plateWidth, boltClass, NationalAnnex, loadSets);
                         if (IsVerified (calc)) {
                             results.Add (calc);
                             // Once a thickness passes, the denser bolt layouts are not tried.
@@ -135,7 +135,7 @@ namespace CrhsJointDesign
                             for (int i = 0; i < widthPitches.Length; i++) {
                                 widthPitches[i] = Math.Min (RoundUp (0.6 * section.B / widthPitches.Length, 3), 0.2);
                             }
-                            calc = mf (section, otherSection, extended, weldThroat, d, widthPitches, heightPitches, edge, thickness, plateHeight, plateWidth, boltClass, NationalAnnex, loadSets);
+                            calc = BuildCandidate (section, otherSection, extended, weldThroat, d, widthPitches, heightPitches, edge, thickness, plateHeight, plateWidth, boltClass, NationalAnnex, loadSets);
                             if (IsVerified (calc)) {
                                 results.Add (calc);
                             }
@@ -146,7 +146,7 @@ namespace CrhsJointDesign
                             for (int i = 0; i < heightPitches.Length; i++) {
                                 heightPitches[i] = Math.Min (RoundUp (0.6 * section.H / heightPitches.Length, 3), 0.2);
                             }
-                            calc = mf (section, otherSection, extended, weldThroat, d, widthPitches, heightPitches, edge, thickness, plateHeight, plateWidth, boltClass, NationalAnnex, loadSets);
+                            calc = BuildCandidate (section, otherSection, extended, weldThroat, d, widthPitches, heightPitches, edge, thickness, plateHeight, plateWidth, boltClass, NationalAnnex, loadSets);
                             if (IsVerified (calc)) {
                                 results.Add (calc);
                             }
@@ -154,7 +154,7 @@ namespace CrhsJointDesign
                     }
                 }
             }
-            results.Sort (new Comparison<CCalc_EP_RHS> (mf));
+            results.Sort (new Comparison<CCalc_EP_RHS> (CompareCandidates));
         }
 
         private sealed partial class DesignContext
