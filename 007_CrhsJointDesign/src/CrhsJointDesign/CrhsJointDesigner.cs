@@ -7,14 +7,14 @@ namespace CrhsJointDesign
 {
     partial class CrhsJointDesigner : JointDesigner<JointDesignResult>
     {
-        public CrhsJointDesigner(EN1993_App.CRHS_Section chord, EN1993_App.CRHS_Section firstBrace, EN1993_App.CRHS_Section secondBrace, double firstParameter, double secondParameter, double thirdParameter, EN1993_1_1.NationalAnnexes.ENationalAnnex nationalAnnex) : base(nationalAnnex)
+        public CrhsJointDesigner(EN1993_App.CRHS_Section chord, EN1993_App.CRHS_Section firstBrace, EN1993_App.CRHS_Section secondBrace, double firstAngle, double secondAngle, double eccentricity, EN1993_1_1.NationalAnnexes.ENationalAnnex nationalAnnex) : base(nationalAnnex)
         {
             _chord = chord;
             _firstBrace = firstBrace;
             _secondBrace = secondBrace;
-            _firstParameter = firstParameter;
-            _secondParameter = secondParameter;
-            _thirdParameter = thirdParameter;
+            _firstAngle = firstAngle;
+            _secondAngle = secondAngle;
+            _eccentricity = eccentricity;
         }
         protected override void DoDesign(List<JointDesignResult> results)
         {

@@ -14,25 +14,25 @@ namespace CrhsJointDesign
         /// <summary>
         /// The chord.
         /// </summary>
-        private CRHS_Section lx;
+        private CRHS_Section fChord;
         /// <summary>
         /// The brace.
         /// </summary>
-        private CRHS_Section ly;
+        private CRHS_Section fBrace;
         /// <summary>
         /// Angle of the brace to the chord (rad).
         /// </summary>
-        private double lz;
+        private double fAngle;
 
         /// <summary>
         /// The T or Y joint of the brace on the chord with the weld throat aThickness (m).
         /// </summary>
-        private ThicknessCheckResult ma (double aThickness)
+        private ThicknessCheckResult BuildCandidate (double aThickness)
         {
-            ThicknessCheckResult lJoint = new ThicknessCheckResult ("ThicknessSweepDesigner", lx.Name, new CMessages ());
+            ThicknessCheckResult lJoint = new ThicknessCheckResult ("ThicknessSweepDesigner", fChord.Name, new CMessages ());
             lJoint.SetJointConfiguration (CCalc_Joint.EMemberConfig.RR, CCalc_Joint.EConnectionType.Plain, NationalAnnex);
-            lJoint.SetRhsChord (lx, null);
-            lJoint.SetBrace (ly, null, ly.f_y, ly.f_u, lz, false);
+            lJoint.SetRhsChord (fChord, null);
+            lJoint.SetBrace (fBrace, null, fBrace.f_y, fBrace.f_u, fAngle, false);
             lJoint.SetWelds (new CWeld (EWeldType.Fillet, aThickness));
             return lJoint;
         }

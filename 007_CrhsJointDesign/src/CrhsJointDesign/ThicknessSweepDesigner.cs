@@ -13,14 +13,15 @@ namespace CrhsJointDesign
     internal partial class ThicknessSweepDesigner : JointDesigner<ThicknessCheckResult>
     {
         /// <summary>
-        /// The sections and the value are kept in the lx, ly and lz fields that ma uses.
+        /// The chord, the brace and the angle are kept in the fChord, fBrace and fAngle fields that
+        /// BuildCandidate uses.
         /// </summary>
-        public ThicknessSweepDesigner (CRHS_Section firstSection, CRHS_Section secondSection, double value, ENationalAnnex annex)
+        public ThicknessSweepDesigner (CRHS_Section chord, CRHS_Section brace, double angle, ENationalAnnex annex)
             : base (annex)
         {
-            lx = firstSection;
-            ly = secondSection;
-            lz = value;
+            fChord = chord;
+            fBrace = brace;
+            fAngle = angle;
         }
 
         protected override void DoDesign (List<ThicknessCheckResult> results)
@@ -28,7 +29,7 @@ namespace CrhsJointDesign
             // Thicknesses are in millimetres and converted to metres. 14 mm is not in the list.
             foreach (double thickness in new double[] { 3d, 4d, 5d, 6d, 7d, 8d, 9d, 10d, 11d, 12d, 13d, 15d, 16d, 17d, 18d, 19d, 20d }) {
                 // Every passing thickness is kept, not only the first one.
-                ThicknessCheckResult calc = ma (thickness / 1000d);
+                ThicknessCheckResult calc = BuildCandidate (thickness / 1000d);
                 if (IsVerified (calc)) {
                     results.Add (calc);
                 }
