@@ -43,7 +43,7 @@ namespace CrhsJointDesign
             foreach (EBoltClass boltClass in new EBoltClass[] { EBoltClass.B4_6, EBoltClass.B5_6, EBoltClass.B8_8, EBoltClass.B10_9 }) {
                 foreach (double d in new double[] { 0.012, 0.016, 0.02, 0.022, 0.024, 0.027, 0.03, 0.036 }) {
                     foreach (double t in new double[] { 0.005, 0.006, 0.008, 0.01, 0.012, 0.015, 0.02, 0.025, 0.03, 0.04 }) {
-                        double betaW = EN1993_1_8.beta_w (((CSteelSection)chord).Steelgrade, NationalAnnex);
+                        double betaW = EN1993_1_8.beta_w (chord.Steelgrade, NationalAnnex);
                         // The throat is sized from plate yield with beta_w * gamma_M2 / (sqrt(2) *
                         // f_u) and rounded up to millimetres.
                         double throat = RoundUp (f_y * t * betaW * gamma_M2 / (Math.Sqrt (2d) * f_u), 3);

@@ -40,7 +40,7 @@ namespace CrhsJointDesign
         {
             DesignContext context = new DesignContext ();
             context.Owner = this;
-            context.Beta = EN1993_1_8.beta_w (((CSteelSection)section).Steelgrade, NationalAnnex);
+            context.Beta = EN1993_1_8.beta_w (section.Steelgrade, NationalAnnex);
             // The weld throat is at least 3 mm and is rounded up to whole millimetres.
             double weldThroat = Math.Max (0.003, loadSets.Select (context.RequiredWeldThroat).Max ());
             weldThroat = RoundUp (weldThroat, 3);
