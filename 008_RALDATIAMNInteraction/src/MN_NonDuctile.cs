@@ -219,7 +219,7 @@ namespace RALDATIA.MNInteraction
 
             // On the reversed joint the sign of the rotation flips, so only rotations of the
             // matching sign are accepted.
-            bool Podlomkowanie_Vorzeichen_pozytywne = !Joint.IsReversedJoint;
+            bool positiveRotation = !Joint.IsReversedJoint;
 
             for (int i = 0; i < Springs.Count; i++)
             {
@@ -236,8 +236,8 @@ namespace RALDATIA.MNInteraction
                     // at 300 mm gives 0.00667.
                     double spring2rotation = elongationRd / (zSpring - zRotPoint);
 
-                    if (((Podlomkowanie_Vorzeichen_pozytywne) && (spring2rotation > 0)) ||
-                        ((Podlomkowanie_Vorzeichen_pozytywne == false) && (spring2rotation < 0))) 
+                    if (((positiveRotation) && (spring2rotation > 0)) ||
+                        ((positiveRotation == false) && (spring2rotation < 0))) 
                     {
                         // A candidate governs only if the comparison finds no larger same-sign
                         // value among the other brittle springs.
