@@ -986,10 +986,10 @@ namespace RALDATIA.MNInteraction
         }
 
         /// <summary>
-        /// Under BeCo, rebuilds a point with the info container from gk for this load case and
-        /// beta, keeping the rotation point. Z_Rd is taken from the original joint for hogging and
-        /// from the reversed joint for sagging. Returns null when the non-ductile rebuild fails.
-        /// The utilization is always written, even when nothing is rebuilt.
+        /// Under BeCo, rebuilds a point with the info container from BuildSpringModel for this load
+        /// case and beta, keeping the rotation point. Z_Rd is taken from the original joint for
+        /// hogging and from the reversed joint for sagging. Returns null when the non-ductile
+        /// rebuild fails. The utilization is always written, even when nothing is rebuilt.
         /// </summary>
         private MN_Result_Container  RecalculateForBeCo(MNInfoContainer aMNInfo, MN_Result_Container aMNResult, MN_Result_Container.Bemessungsverfahren aMethod, int aLC, double aUtil=double.NaN, double aBeta = double.NaN)
         {
@@ -998,9 +998,9 @@ namespace RALDATIA.MNInteraction
             MN_Result_Container tempres = aMNResult;
             if (aMNInfo.isBeCo)
             {
-                MNInfoContainer beta2 = tempres.Momentdirection == MN_Result_Container.momentdirection.hogging ? aMNInfo : aMNInfo.ReversedJoint;
+                MNInfoContainer zRdJoint = tempres.Momentdirection == MN_Result_Container.momentdirection.hogging ? aMNInfo : aMNInfo.ReversedJoint;
 
-                aMNInfo = gk(aLC, aMNInfo.beta);
+                aMNInfo = BuildSpringModel(aLC, aMNInfo.beta);
 
                 if (isDuktil)
                 {
@@ -1014,7 +1014,7 @@ namespace RALDATIA.MNInteraction
                     tempres = qNonDuc.ResultContainer;
                     if (tempres == null) { return null; }
                 }
-                tempres.SetZRd(new Calc_Z_Rd(beta2, tempres.F_springRd).Z_Rd);
+                tempres.SetZRd(new Calc_Z_Rd(zRdJoint, tempres.F_springRd).Z_Rd);
             }
             tempres.SetUtilization(aUtil);
             

@@ -41,15 +41,15 @@ namespace RALDATIA.MNInteraction
         }
 
         /// <summary>
-        /// The spring model, the diagrams and the resistance of load case aLc; again in each pass of
-        /// a joint configuration, with the column web rows the web panel's shear leaves (gk).
-        /// Returns the resistance on the load ray with its spring forces, which an interpolated
-        /// resistance (Joint_Rd) does not carry.
+        /// The spring model, the diagrams and the resistance of load case aLc; again in each pass
+        /// of a joint configuration, with the column web rows the web panel's shear leaves
+        /// (BuildSpringModel). Returns the resistance on the load ray with its spring forces, which
+        /// an interpolated resistance (Joint_Rd) does not carry.
         /// </summary>
         private MN_Result_Container CalculateMN(int aLc)
         {
             int iBeta = BetaIndex(aLc);
-            MNInfoContainer lJoint = gk(aLc, iBeta);
+            MNInfoContainer lJoint = BuildSpringModel(aLc, iBeta);
             jointsBeta[aLc] = new List<MNInfoContainer> { lJoint };
             // The rotation points of the non-ductile branches: the springs' lever arms and ten
             // steps between each two, so that the branch's points follow its curve.
@@ -314,7 +314,7 @@ namespace RALDATIA.MNInteraction
         /// panel in shear. The column web in tension and compression of a row is reduced for the
         /// shear the web panel of a joint configuration carries there (Get_RowReduction).
         /// </summary>
-        private MNInfoContainer gk(int aLc, double aBeta)
+        private MNInfoContainer BuildSpringModel(int aLc, double aBeta)
         {
             var lSprings = new List<Tuple<double, SpringContainer>>();
             double[] lZ = h_z;
