@@ -45,8 +45,8 @@ namespace App.Start
             {
                 foreach (int lc in joint.LoadCaseSet.Keys)
                 {
-                    CLatticeJob.WriteUtilisation(aOut, lc, 1, joint.N_1_Ed(lc), joint.AxialForceByCase[lc]);
-                    CLatticeJob.WriteUtilisation(aOut, lc, 2, joint.N_2_Ed(lc), joint.MomentByCase[lc]);
+                    CLatticeJob.WriteUtilisation(aOut, lc, 1, joint.N_1_Ed(lc), joint.N_1_Rd_ByCase[lc]);
+                    CLatticeJob.WriteUtilisation(aOut, lc, 2, joint.N_2_Ed(lc), joint.N_2_Rd_ByCase[lc]);
                 }
             }
             return code;

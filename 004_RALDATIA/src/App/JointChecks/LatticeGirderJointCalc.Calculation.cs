@@ -15,7 +15,7 @@ namespace App.JointChecks
         /// <summary>
         /// Runs once per load case aLc. Each per-case collection gets one entry keyed by aLc, and
         /// the report section at the end reads those entries back for the same aLc. Any new branch
-        /// must add to AxialForceByCase, ResultsByCase03, MomentByCase, ResultsByCase05 and the
+        /// must add to N_1_Rd_ByCase, ResultsByCase03, N_2_Rd_ByCase, ResultsByCase05 and the
         /// four in-plane and out-of-plane collections, or the reads at the end find no entry.
         /// </summary>
         protected override void DoCalculate(int aLc)
@@ -63,8 +63,8 @@ namespace App.JointChecks
                 // With a brace stiffener the overlap ratio is fixed at 0.25, and the signed gap is
                 // set to the matching negative overlap length. Example: BraceHeight 100 at 60°
                 // gives -(0.25 * 100 / 0.866) = -28.9.
-                this.JointResistance = 0.25;
-                this.Gap = -(this.JointResistance * this.BraceHeight / Math.Sin(this.BraceAngle));
+                this.lambda_ov = 0.25;
+                this.Gap = -(this.lambda_ov * this.BraceHeight / Math.Sin(this.BraceAngle));
                 this.UseGapCheck = false;
             }
             else if (this.Gap < 0)
@@ -75,7 +75,7 @@ namespace App.JointChecks
                 double contactLength = chordDepth / Math.Sin(this.Theta1);
                 // Example: overlap 30 with chord depth 100 at 90° gives 30 / 100 = 0.3. A gap of
                 // exactly zero does not reach this branch; it is treated as a gap joint.
-                this.JointResistance = overlapLength / contactLength;
+                this.lambda_ov = overlapLength / contactLength;
                 this.UseGapCheck = false;
             }
             else
@@ -112,9 +112,9 @@ namespace App.JointChecks
             {
                 if (this.IsMultiplanar)
                 {
-                    // JointValue22 is assigned only for multiplanar joints. Otherwise every
-                    // product below uses whatever value it already holds.
-                    this.JointValue22 = Table_7_19.mu_KK();
+                    // mu is assigned only for multiplanar joints. Otherwise every product below
+                    // uses whatever value it already holds.
+                    this.mu = Table_7_19.mu_KK();
                 }
                 // beta is the mean brace diameter over the chord diameter. Example: 100 and 80
                 // over 200 gives 0.45.
@@ -125,64 +125,64 @@ namespace App.JointChecks
                     // next lines.
                     this.Gap = this.CalcMinimumGap(this.beta, this.d_0);
                 }
-                // JointValue16 is the chord slenderness d_0 / 2t_0. Example: 200 / (2 * 10) = 10.
-                this.JointValue16 = this.d_0 / 2 / this.t_0;
-                this.JointValue13 = Tables_7_2_to_7_5.k_p(this.GetChordUtilisation(aLc));
-                this.JointValue14 = Table_7_2.k_g(this.JointValue16, this.Gap, this.t_0);
-                // Each resistance is scaled by JointValue22 and by the reduction factor for steels
-                // above S355. Both factors multiply every product in this block, so changing one
-                // means changing all.
-                this.JointValue24 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_2.N_CFF_KN1(this.JointValue14, this.JointValue13, this.f_y_0, this.t_0, this.d_0, this.Theta1, this.ChordDiameter, this.gamma_M5);
-                this.ChordWeldCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_CFF_op(this.JointValue13, this.f_y_0, this.t_0, this.beta, this.ChordDiameter, this.Theta1, this.gamma_M5);
+                // gamma is the chord slenderness d_0 / 2t_0. Example: 200 / (2 * 10) = 10.
+                this.gamma = this.d_0 / 2 / this.t_0;
+                this.k_p = Tables_7_2_to_7_5.k_p(this.GetChordUtilisation(aLc));
+                this.k_g = Table_7_2.k_g(this.gamma, this.Gap, this.t_0);
+                // Each resistance is scaled by mu and by the reduction factor for steels above
+                // S355. Both factors multiply every product in this block, so changing one means
+                // changing all.
+                this.N_1_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_2.N_CFF_KN1(this.k_g, this.k_p, this.f_y_0, this.t_0, this.d_0, this.Theta1, this.ChordDiameter, this.gamma_M5);
+                this.M_op_1_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_CFF_op(this.k_p, this.f_y_0, this.t_0, this.beta, this.ChordDiameter, this.Theta1, this.gamma_M5);
                 if (this.UseGapCheck)
                 {
-                    this.BraceShearCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_2.N_CFF_KN2(this.JointValue14, this.JointValue13, this.f_y_0, this.t_0, this.d_0, this.Theta1, this.BraceAngle, this.ChordDiameter, this.gamma_M5);
-                    this.ChordWebCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_CFF_op(this.JointValue13, this.f_y_0, this.t_0, this.beta, this.BraceDiameter, this.BraceAngle, this.gamma_M5);
+                    this.N_2_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_2.N_CFF_KN2(this.k_g, this.k_p, this.f_y_0, this.t_0, this.d_0, this.Theta1, this.BraceAngle, this.ChordDiameter, this.gamma_M5);
+                    this.M_op_2_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_CFF_op(this.k_p, this.f_y_0, this.t_0, this.beta, this.BraceDiameter, this.BraceAngle, this.gamma_M5);
                     // The punching-shear terms are computed only when the brace fits inside the
-                    // chord bore (d_0 - 2t_0). If it does not, JointValue27, BraceCombinedCheck
-                    // and the four moment terms keep whatever values they held before, and those
-                    // values still enter the minimums below.
+                    // chord bore (d_0 - 2t_0). If it does not, N_1_Rd_PS, N_2_Rd_PS and the four
+                    // moment terms keep whatever values they held before, and those values still
+                    // enter the minimums below.
                     if (this.ChordDiameter <= this.d_0 - 2 * this.t_0)
                     {
-                        this.JointValue27 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_2.N_PS(this.f_y_0, this.t_0, this.Theta1, this.ChordDiameter, this.gamma_M5);
-                        this.BraceCombinedCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_2.N_PS(this.f_y_0, this.t_0, this.BraceAngle, this.BraceDiameter, this.gamma_M5);
-                        this.ChordShearCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_PS_ip(this.f_y_0, this.t_0, this.ChordDiameter, this.Theta1, this.gamma_M5);
-                        this.ChordFlangeCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_PS_op(this.f_y_0, this.t_0, this.beta, this.ChordDiameter, this.Theta1, this.gamma_M5);
-                        this.ChordBendingCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_PS_ip(this.f_y_0, this.t_0, this.BraceDiameter, this.BraceAngle, this.gamma_M5);
-                        this.ChordStabilityCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_PS_op(this.f_y_0, this.t_0, this.beta, this.BraceDiameter, this.BraceAngle, this.gamma_M5);
+                        this.N_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_2.N_PS(this.f_y_0, this.t_0, this.Theta1, this.ChordDiameter, this.gamma_M5);
+                        this.N_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_2.N_PS(this.f_y_0, this.t_0, this.BraceAngle, this.BraceDiameter, this.gamma_M5);
+                        this.M_ip_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_PS_ip(this.f_y_0, this.t_0, this.ChordDiameter, this.Theta1, this.gamma_M5);
+                        this.M_op_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_PS_op(this.f_y_0, this.t_0, this.beta, this.ChordDiameter, this.Theta1, this.gamma_M5);
+                        this.M_ip_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_PS_ip(this.f_y_0, this.t_0, this.BraceDiameter, this.BraceAngle, this.gamma_M5);
+                        this.M_op_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_PS_op(this.f_y_0, this.t_0, this.beta, this.BraceDiameter, this.BraceAngle, this.gamma_M5);
                     }
                     // The governing resistance for each brace is the smallest of its failure
                     // modes, so each collection stores a minimum, not a single mode.
-                    this.AxialForceByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue27 }));
-                    this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue27 }));
-                    this.MomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceCombinedCheck }));
-                    this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceCombinedCheck }));
-                    this.InPlateForceByCase.Add(aLc, this.ChordShearCheck);
-                    this.InPlaneMomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.ChordWeldCheck, this.ChordFlangeCheck }));
-                    this.OutOfPlaneForceByCase.Add(aLc, this.ChordBendingCheck);
-                    this.OutOfPlaneMomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.ChordWebCheck, this.ChordStabilityCheck }));
+                    this.N_1_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_PS }));
+                    this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_PS }));
+                    this.N_2_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CFF, this.N_2_Rd_PS }));
+                    this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CFF, this.N_2_Rd_PS }));
+                    this.M_ip_1_Rd_ByCase.Add(aLc, this.M_ip_1_Rd_PS);
+                    this.M_op_1_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.M_op_1_Rd_CFF, this.M_op_1_Rd_PS }));
+                    this.M_ip_2_Rd_ByCase.Add(aLc, this.M_ip_2_Rd_PS);
+                    this.M_op_2_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.M_op_2_Rd_CFF, this.M_op_2_Rd_PS }));
                 }
                 else
                 {
                     // Without a gap check only the chord-face terms exist, so both brace entries
-                    // repeat JointValue24.
-                    this.AxialForceByCase.Add(aLc, this.JointValue24);
-                    this.ResultsByCase03.Add(aLc, this.JointValue24);
-                    this.MomentByCase.Add(aLc, this.JointValue24);
-                    this.ResultsByCase05.Add(aLc, this.JointValue24);
+                    // repeat N_1_Rd_CFF.
+                    this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_CFF);
+                    this.ResultsByCase03.Add(aLc, this.N_1_Rd_CFF);
+                    this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_CFF);
+                    this.ResultsByCase05.Add(aLc, this.N_1_Rd_CFF);
                     // NaN marks a check that does not apply. AddResult at the end still writes
                     // these entries into the report.
-                    this.InPlateForceByCase.Add(aLc, double.NaN);
-                    this.InPlaneMomentByCase.Add(aLc, this.ChordWeldCheck);
-                    this.OutOfPlaneForceByCase.Add(aLc, double.NaN);
-                    this.OutOfPlaneMomentByCase.Add(aLc, this.ChordWebCheck);
+                    this.M_ip_1_Rd_ByCase.Add(aLc, double.NaN);
+                    this.M_op_1_Rd_ByCase.Add(aLc, this.M_op_1_Rd_CFF);
+                    this.M_ip_2_Rd_ByCase.Add(aLc, double.NaN);
+                    this.M_op_2_Rd_ByCase.Add(aLc, this.M_op_2_Rd_CFF);
                 }
             }
             else if (this.fMemberConfig == CCalc_Joint.EMemberConfig.CR)
             {
                 if (this.IsMultiplanar)
                 {
-                    this.JointValue22 = Table_7_19.mu_KK();
+                    this.mu = Table_7_19.mu_KK();
                 }
                 // For the CR configuration, beta uses b_0 as the chord reference, not d_0.
                 this.beta = (this.ChordDiameter + this.BraceDiameter) / 2 / this.b_0;
@@ -190,194 +190,194 @@ namespace App.JointChecks
                 {
                     this.Gap = this.CalcMinimumGap(this.beta, this.b_0);
                 }
-                // alpha stays zero here, so JointValue03 reduces to the two webs: 2 * h_0 * t_0.
-                this.JointValue05 = 0;
-                this.JointValue16 = this.b_0 / 2 / this.t_0;
+                // alpha stays zero here, so A_v0 reduces to the two webs: 2 * h_0 * t_0.
+                this.alpha = 0;
+                this.gamma = this.b_0 / 2 / this.t_0;
                 if (this.UseGapCheck)
                 {
-                    this.JointValue12 = Tables_7_10_to_7_14.k_n(this.GetChordUtilisation(aLc), this.beta);
+                    this.k_n = Tables_7_10_to_7_14.k_n(this.GetChordUtilisation(aLc), this.beta);
                     // Example with h_0 = 200 and t_0 = 10: (2 * 200 + 0) * 10 = 4000.
-                    this.JointValue03 = (2 * this.h_0 + this.JointValue05 * this.b_0) * this.t_0;
+                    this.A_v0 = (2 * this.h_0 + this.alpha * this.b_0) * this.t_0;
                     if (this.fConnectionType == CCalc_Joint.EConnectionType.Plain)
                     {
-                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
-                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.b_0, this.t_0, this.f_y_0);
-                        this.JointValue08 = Tables_7_10_to_7_14.b_ep(this.ChordDiameter, this.b_0, this.t_0);
-                        this.JointValue09 = Tables_7_10_to_7_14.b_ep(this.BraceDiameter, this.b_0, this.t_0);
+                        this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
+                        this.b_eff_2 = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.b_0, this.t_0, this.f_y_0);
+                        this.b_ep_1 = Tables_7_10_to_7_14.b_ep(this.ChordDiameter, this.b_0, this.t_0);
+                        this.b_ep_2 = Tables_7_10_to_7_14.b_ep(this.BraceDiameter, this.b_0, this.t_0);
                         // The factor 0.25 * pi is applied to the square-section result for a round
                         // brace of the same size. It is the ratio of a circle's area to its
                         // enclosing square, pi/4 = 0.785.
-                        this.JointValue24 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.JointValue12, this.f_y_0, this.t_0, this.JointValue16, this.Theta1, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
-                        this.BraceShearCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.JointValue12, this.f_y_0, this.t_0, this.JointValue16, this.BraceAngle, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
+                        this.N_1_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.Theta1, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
+                        this.N_2_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.BraceAngle, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
                         // Chord shear takes the shear force for this load case. It is the only
                         // term here that depends on aLc besides the utilisation passed to k_n.
-                        this.JointValue23 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
-                        this.JointValue25 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
-                        this.BraceBendingCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
-                        this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.gamma_M5));
-                        this.BraceAxialCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.BendingStress, this.gamma_M5));
-                        this.JointValue27 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.ChordDiameter, this.ChordDiameter, this.JointValue08, this.beta, this.JointValue16, this.gamma_M5));
-                        this.BraceCombinedCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.BraceDiameter, this.BraceDiameter, this.JointValue09, this.beta, this.JointValue16, this.gamma_M5));
-                        this.ResultsByCase01.Add(aLc, this.JointValue23);
-                        this.AxialForceByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
-                        this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
-                        this.MomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
-                        this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
+                        this.N_0_Rd = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.A_v0, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.A_v0), this.gamma_M5);
+                        this.N_1_Rd_CSF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.A_v0, this.Theta1, this.gamma_M5);
+                        this.N_2_Rd_CSF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.A_v0, this.BraceAngle, this.gamma_M5);
+                        this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.b_eff_1, this.gamma_M5));
+                        this.N_2_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.b_eff_2, this.gamma_M5));
+                        this.N_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.ChordDiameter, this.ChordDiameter, this.b_ep_1, this.beta, this.gamma, this.gamma_M5));
+                        this.N_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.BraceDiameter, this.BraceDiameter, this.b_ep_2, this.beta, this.gamma, this.gamma_M5));
+                        this.N_0_Rd_ByCase.Add(aLc, this.N_0_Rd);
+                        this.N_1_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
+                        this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
+                        this.N_2_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CFF, this.N_2_Rd_CSF, this.N_2_Rd_BF, this.N_2_Rd_PS }));
+                        this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CFF, this.N_2_Rd_CSF, this.N_2_Rd_BF, this.N_2_Rd_PS }));
                     }
                     else if (this.fConnectionType == CCalc_Joint.EConnectionType.FlangePlate)
                     {
                         // The plate formulas apply only when the brace is at least 0.85 of the
                         // plate dimension. Below that ratio all four entries become NaN.
-                        this.JointValue15 = this.ChordDiameter / this.hp_or_bp;
+                        this.beta_p = this.ChordDiameter / this.hp_or_bp;
                         // gamma_p replaces the chord slenderness, with the plate thickness in
                         // place of t_0. Example: b_0 = 200 and t_p = 12 give 8.33.
                         this.gamma_p = this.b_0 / 2 / this.t_p;
-                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_p, this.f_yp);
-                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.b_0, this.t_p, this.f_yp);
-                        this.JointValue08 = Tables_7_10_to_7_14.b_ep(this.ChordDiameter, this.b_0, this.t_p);
-                        this.JointValue09 = Tables_7_10_to_7_14.b_ep(this.BraceDiameter, this.b_0, this.t_p);
-                        if (this.JointValue15 >= 0.85)
+                        this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_p, this.f_yp);
+                        this.b_eff_2 = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.b_0, this.t_p, this.f_yp);
+                        this.b_ep_1 = Tables_7_10_to_7_14.b_ep(this.ChordDiameter, this.b_0, this.t_p);
+                        this.b_ep_2 = Tables_7_10_to_7_14.b_ep(this.BraceDiameter, this.b_0, this.t_p);
+                        if (this.beta_p >= 0.85)
                         {
                             // The plate yield strength and thickness replace f_y_0 and t_0 in the
                             // chord-face and punching formulas. Chord shear below still uses the
                             // chord's own values.
-                            this.JointValue24 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.JointValue12, this.f_yp, this.t_p, this.gamma_p, this.Theta1, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
-                            this.BraceShearCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.JointValue12, this.f_yp, this.t_p, this.gamma_p, this.BraceAngle, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
-                            this.JointValue23 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
-                            this.JointValue25 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
-                            this.BraceBendingCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
-                            this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.gamma_M5));
-                            this.BraceAxialCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.BendingStress, this.gamma_M5));
-                            this.JointValue27 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.Theta1, this.ChordDiameter, this.ChordDiameter, this.JointValue08, this.beta, this.gamma_p, this.gamma_M5));
-                            this.BraceCombinedCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.BraceAngle, this.BraceDiameter, this.BraceDiameter, this.JointValue09, this.beta, this.gamma_p, this.gamma_M5));
-                            this.ResultsByCase01.Add(aLc, this.JointValue23);
-                            this.AxialForceByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
-                            this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
-                            this.MomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
-                            this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
+                            this.N_1_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_yp, this.t_p, this.gamma_p, this.Theta1, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
+                            this.N_2_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_yp, this.t_p, this.gamma_p, this.BraceAngle, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
+                            this.N_0_Rd = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.A_v0, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.A_v0), this.gamma_M5);
+                            this.N_1_Rd_CSF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.A_v0, this.Theta1, this.gamma_M5);
+                            this.N_2_Rd_CSF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.A_v0, this.BraceAngle, this.gamma_M5);
+                            this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.b_eff_1, this.gamma_M5));
+                            this.N_2_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.b_eff_2, this.gamma_M5));
+                            this.N_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.Theta1, this.ChordDiameter, this.ChordDiameter, this.b_ep_1, this.beta, this.gamma_p, this.gamma_M5));
+                            this.N_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.BraceAngle, this.BraceDiameter, this.BraceDiameter, this.b_ep_2, this.beta, this.gamma_p, this.gamma_M5));
+                            this.N_0_Rd_ByCase.Add(aLc, this.N_0_Rd);
+                            this.N_1_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
+                            this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
+                            this.N_2_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CFF, this.N_2_Rd_CSF, this.N_2_Rd_BF, this.N_2_Rd_PS }));
+                            this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CFF, this.N_2_Rd_CSF, this.N_2_Rd_BF, this.N_2_Rd_PS }));
                         }
                         else
                         {
-                            this.AxialForceByCase.Add(aLc, double.NaN);
+                            this.N_1_Rd_ByCase.Add(aLc, double.NaN);
                             this.ResultsByCase03.Add(aLc, double.NaN);
-                            this.MomentByCase.Add(aLc, double.NaN);
+                            this.N_2_Rd_ByCase.Add(aLc, double.NaN);
                             this.ResultsByCase05.Add(aLc, double.NaN);
                         }
                     }
                     else if (this.fConnectionType == CCalc_Joint.EConnectionType.SidePlates)
                     {
-                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
-                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.b_0, this.t_0, this.f_y_0);
-                        this.JointValue08 = Tables_7_10_to_7_14.b_ep(this.ChordDiameter, this.b_0, this.t_0);
-                        this.JointValue09 = Tables_7_10_to_7_14.b_ep(this.BraceDiameter, this.b_0, this.t_0);
+                        this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
+                        this.b_eff_2 = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.b_0, this.t_0, this.f_y_0);
+                        this.b_ep_1 = Tables_7_10_to_7_14.b_ep(this.ChordDiameter, this.b_0, this.t_0);
+                        this.b_ep_2 = Tables_7_10_to_7_14.b_ep(this.BraceDiameter, this.b_0, this.t_0);
                         // Side plates add two plates of height h_0 to both the gross area and the
                         // shear area. Example: h_0 = 200 and t_p = 10 add 2 * 200 * 10 = 4000 to
                         // each.
                         double reinforcedArea = this.A_0 + 2 * this.h_0 * this.t_p;
-                        double reinforcedShearArea = this.JointValue03 + 2 * this.h_0 * this.t_p;
-                        // In the side-plate branches the products do not include JointValue22.
-                        this.JointValue24 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.JointValue12, this.f_y_0, this.t_0, this.JointValue16, this.Theta1, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
-                        this.BraceShearCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.JointValue12, this.f_y_0, this.t_0, this.JointValue16, this.BraceAngle, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
+                        double reinforcedShearArea = this.A_v0 + 2 * this.h_0 * this.t_p;
+                        // In the side-plate branches the products do not include mu.
+                        this.N_1_Rd_CFF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.Theta1, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
+                        this.N_2_Rd_CFF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.BraceAngle, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
                         // The shear resistance of the reinforced section uses the lower of the
                         // chord and plate yield strengths.
-                        this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(reinforcedArea, reinforcedShearArea, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(reinforcedShearArea, Math.Min(this.f_y_0, this.f_yp)), this.gamma_M5);
-                        this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.Theta1, this.gamma_M5);
-                        this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.BraceAngle, this.gamma_M5);
-                        this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.gamma_M5));
-                        this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.BendingStress, this.gamma_M5));
-                        this.JointValue27 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.ChordDiameter, this.ChordDiameter, this.JointValue08, this.beta, this.JointValue16, this.gamma_M5));
-                        this.BraceCombinedCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.BraceDiameter, this.BraceDiameter, this.JointValue09, this.beta, this.JointValue16, this.gamma_M5));
-                        this.ResultsByCase01.Add(aLc, this.JointValue23);
-                        this.AxialForceByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
-                        this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
-                        this.MomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
-                        this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
+                        this.N_0_Rd = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(reinforcedArea, reinforcedShearArea, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(reinforcedShearArea, Math.Min(this.f_y_0, this.f_yp)), this.gamma_M5);
+                        this.N_1_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.Theta1, this.gamma_M5);
+                        this.N_2_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.BraceAngle, this.gamma_M5);
+                        this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.b_eff_1, this.gamma_M5));
+                        this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.b_eff_2, this.gamma_M5));
+                        this.N_1_Rd_PS = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.ChordDiameter, this.ChordDiameter, this.b_ep_1, this.beta, this.gamma, this.gamma_M5));
+                        this.N_2_Rd_PS = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.BraceDiameter, this.BraceDiameter, this.b_ep_2, this.beta, this.gamma, this.gamma_M5));
+                        this.N_0_Rd_ByCase.Add(aLc, this.N_0_Rd);
+                        this.N_1_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
+                        this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
+                        this.N_2_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CFF, this.N_2_Rd_CSF, this.N_2_Rd_BF, this.N_2_Rd_PS }));
+                        this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CFF, this.N_2_Rd_CSF, this.N_2_Rd_BF, this.N_2_Rd_PS }));
                     }
                     else
                     {
-                        this.AxialForceByCase.Add(aLc, double.NaN);
+                        this.N_1_Rd_ByCase.Add(aLc, double.NaN);
                         this.ResultsByCase03.Add(aLc, double.NaN);
-                        this.MomentByCase.Add(aLc, double.NaN);
+                        this.N_2_Rd_ByCase.Add(aLc, double.NaN);
                         this.ResultsByCase05.Add(aLc, double.NaN);
                     }
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.Plain)
                 {
-                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
-                    this.JointValue10 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.BraceDiameter, this.BraceThickness, this.f_y_2);
-                    // For an overlap, only brace failure is checked. JointResistance is the
-                    // overlap ratio set near the top of the method.
-                    this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5));
-                    this.AxialForceByCase.Add(aLc, this.JointValue26);
-                    this.ResultsByCase03.Add(aLc, this.JointValue26);
-                    this.MomentByCase.Add(aLc, this.JointValue26);
-                    this.ResultsByCase05.Add(aLc, this.JointValue26);
+                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
+                    this.b_e_ov_1 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.BraceDiameter, this.BraceThickness, this.f_y_2);
+                    // For an overlap, only brace failure is checked. lambda_ov is the overlap ratio
+                    // set near the top of the method.
+                    this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
+                    this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
+                    this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
+                    this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
+                    this.ResultsByCase05.Add(aLc, this.N_1_Rd_BF);
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.FlangePlate)
                 {
-                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_p, this.f_yp);
-                    this.JointValue10 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.BraceDiameter, this.BraceThickness, this.f_y_2);
+                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_p, this.f_yp);
+                    this.b_e_ov_1 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.BraceDiameter, this.BraceThickness, this.f_y_2);
                     // This applies the same 0.85 width-ratio limit as the gap case.
-                    this.JointValue15 = this.ChordDiameter / this.hp_or_bp;
-                    if (this.JointValue15 >= 0.85)
+                    this.beta_p = this.ChordDiameter / this.hp_or_bp;
+                    if (this.beta_p >= 0.85)
                     {
-                        this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5));
-                        this.AxialForceByCase.Add(aLc, this.JointValue26);
-                        this.ResultsByCase03.Add(aLc, this.JointValue26);
-                        this.MomentByCase.Add(aLc, this.JointValue26);
-                        this.ResultsByCase05.Add(aLc, this.JointValue26);
+                        this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
+                        this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
+                        this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
+                        this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
+                        this.ResultsByCase05.Add(aLc, this.N_1_Rd_BF);
                     }
                     else
                     {
-                        this.AxialForceByCase.Add(aLc, double.NaN);
+                        this.N_1_Rd_ByCase.Add(aLc, double.NaN);
                         this.ResultsByCase03.Add(aLc, double.NaN);
-                        this.MomentByCase.Add(aLc, double.NaN);
+                        this.N_2_Rd_ByCase.Add(aLc, double.NaN);
                         this.ResultsByCase05.Add(aLc, double.NaN);
                     }
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.SidePlates)
                 {
-                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
-                    this.JointValue10 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.BraceDiameter, this.BraceThickness, this.f_y_2);
-                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5));
-                    this.AxialForceByCase.Add(aLc, this.JointValue26);
-                    this.ResultsByCase03.Add(aLc, this.JointValue26);
-                    this.MomentByCase.Add(aLc, this.JointValue26);
-                    this.ResultsByCase05.Add(aLc, this.JointValue26);
+                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
+                    this.b_e_ov_1 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.BraceDiameter, this.BraceThickness, this.f_y_2);
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
+                    this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
+                    this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
+                    this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
+                    this.ResultsByCase05.Add(aLc, this.N_1_Rd_BF);
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.DivPlate)
                 {
-                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
+                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
                     // For a division plate, the plate's height, thickness and yield strength take
                     // the place of the overlapped brace.
-                    this.JointValue10 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.hp_or_bp, this.t_p, this.f_yp);
+                    this.b_e_ov_1 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.hp_or_bp, this.t_p, this.f_yp);
                     // A division plate uses a fixed overlap ratio of 0.79 instead of
-                    // JointResistance.
-                    this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.JointValue10, 0.79, this.gamma_M5));
-                    this.AxialForceByCase.Add(aLc, this.JointValue26);
-                    this.ResultsByCase03.Add(aLc, this.JointValue26);
-                    this.MomentByCase.Add(aLc, this.JointValue26);
-                    this.ResultsByCase05.Add(aLc, this.JointValue26);
+                    // lambda_ov.
+                    this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.b_eff_1, this.b_e_ov_1, 0.79, this.gamma_M5));
+                    this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
+                    this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
+                    this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
+                    this.ResultsByCase05.Add(aLc, this.N_1_Rd_BF);
                 }
                 else
                 {
-                    this.AxialForceByCase.Add(aLc, double.NaN);
+                    this.N_1_Rd_ByCase.Add(aLc, double.NaN);
                     this.ResultsByCase03.Add(aLc, double.NaN);
-                    this.MomentByCase.Add(aLc, double.NaN);
+                    this.N_2_Rd_ByCase.Add(aLc, double.NaN);
                     this.ResultsByCase05.Add(aLc, double.NaN);
                 }
                 // Moment resistances are not computed for CR joints, so all four moment entries
                 // are NaN whichever branch ran.
-                this.InPlateForceByCase.Add(aLc, double.NaN);
-                this.InPlaneMomentByCase.Add(aLc, double.NaN);
-                this.OutOfPlaneForceByCase.Add(aLc, double.NaN);
-                this.OutOfPlaneMomentByCase.Add(aLc, double.NaN);
+                this.M_ip_1_Rd_ByCase.Add(aLc, double.NaN);
+                this.M_op_1_Rd_ByCase.Add(aLc, double.NaN);
+                this.M_ip_2_Rd_ByCase.Add(aLc, double.NaN);
+                this.M_op_2_Rd_ByCase.Add(aLc, double.NaN);
             }
             else if (this.fMemberConfig == CCalc_Joint.EMemberConfig.RR)
             {
                 if (this.IsMultiplanar)
                 {
-                    this.JointValue22 = Table_7_19.mu_KK();
+                    this.mu = Table_7_19.mu_KK();
                 }
                 // beta averages the four brace dimensions over b_0. Example: 100 + 80 + 100 + 80 =
                 // 360, / 4 = 90, / 200 = 0.45.
@@ -388,183 +388,183 @@ namespace App.JointChecks
                 }
                 // alpha depends on the gap, so the minimum gap must already have replaced the
                 // infinity marker.
-                this.JointValue05 = Table_7_12.alpha(this.Gap, this.t_0);
+                this.alpha = Table_7_12.alpha(this.Gap, this.t_0);
                 if (this.UseGapCheck)
                 {
-                    this.JointValue16 = this.b_0 / 2 / this.t_0;
-                    this.JointValue12 = Tables_7_10_to_7_14.k_n(this.GetChordUtilisation(aLc), this.beta);
-                    this.JointValue03 = Table_7_12.A_v0(this.h_0, this.b_0, this.t_0, this.JointValue05);
+                    this.gamma = this.b_0 / 2 / this.t_0;
+                    this.k_n = Tables_7_10_to_7_14.k_n(this.GetChordUtilisation(aLc), this.beta);
+                    this.A_v0 = Table_7_12.A_v0(this.h_0, this.b_0, this.t_0, this.alpha);
                     if (this.fConnectionType == CCalc_Joint.EConnectionType.Plain)
                     {
-                        this.JointValue08 = Tables_7_10_to_7_14.b_ep(this.ChordWidth, this.b_0, this.t_0);
-                        this.JointValue09 = Tables_7_10_to_7_14.b_ep(this.BraceWidth, this.b_0, this.t_0);
-                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
-                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceWidth, this.b_0, this.t_0, this.f_y_0);
-                        this.JointValue24 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.JointValue12, this.f_y_0, this.t_0, this.JointValue16, this.Theta1, this.ChordWidth, this.BraceWidth, this.ChordHeight, this.BraceHeight, this.b_0, this.gamma_M5);
-                        this.BraceShearCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.JointValue12, this.f_y_0, this.t_0, this.JointValue16, this.BraceAngle, this.ChordWidth, this.BraceWidth, this.ChordHeight, this.BraceHeight, this.b_0, this.gamma_M5);
+                        this.b_ep_1 = Tables_7_10_to_7_14.b_ep(this.ChordWidth, this.b_0, this.t_0);
+                        this.b_ep_2 = Tables_7_10_to_7_14.b_ep(this.BraceWidth, this.b_0, this.t_0);
+                        this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
+                        this.b_eff_2 = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceWidth, this.b_0, this.t_0, this.f_y_0);
+                        this.N_1_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.Theta1, this.ChordWidth, this.BraceWidth, this.ChordHeight, this.BraceHeight, this.b_0, this.gamma_M5);
+                        this.N_2_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.BraceAngle, this.ChordWidth, this.BraceWidth, this.ChordHeight, this.BraceHeight, this.b_0, this.gamma_M5);
                         // When both brace forces share a sign, the chord-face resistance is
                         // divided by 1.5. Math.Sign returns 0 for zero, so two zero forces also
                         // count as the same sign.
                         if (Math.Sign(this.N_1_Ed(aLc)) == Math.Sign(this.N_2_Ed(aLc)))
                         {
-                            this.JointValue24 /= 1.5;
-                            this.BraceShearCheck /= 1.5;
+                            this.N_1_Rd_CFF /= 1.5;
+                            this.N_2_Rd_CFF /= 1.5;
                         }
                         // This division applies only to the chord-face terms. Shear, brace failure
                         // and punching keep their full value.
-                        this.JointValue23 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
-                        this.JointValue25 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
-                        this.BraceBendingCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
-                        this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.gamma_M5);
-                        this.BraceAxialCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.BendingStress, this.gamma_M5);
-                        this.JointValue27 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.ChordHeight, this.ChordWidth, this.JointValue08, this.beta, this.JointValue16, this.gamma_M5);
-                        this.BraceCombinedCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.BraceHeight, this.BraceWidth, this.JointValue09, this.beta, this.JointValue16, this.gamma_M5);
-                        this.ResultsByCase01.Add(aLc, this.JointValue23);
-                        this.AxialForceByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
-                        this.MomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
-                        this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
-                        this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
+                        this.N_0_Rd = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.A_v0, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.A_v0), this.gamma_M5);
+                        this.N_1_Rd_CSF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.A_v0, this.Theta1, this.gamma_M5);
+                        this.N_2_Rd_CSF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.A_v0, this.BraceAngle, this.gamma_M5);
+                        this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.b_eff_1, this.gamma_M5);
+                        this.N_2_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.b_eff_2, this.gamma_M5);
+                        this.N_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.ChordHeight, this.ChordWidth, this.b_ep_1, this.beta, this.gamma, this.gamma_M5);
+                        this.N_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.BraceHeight, this.BraceWidth, this.b_ep_2, this.beta, this.gamma, this.gamma_M5);
+                        this.N_0_Rd_ByCase.Add(aLc, this.N_0_Rd);
+                        this.N_1_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
+                        this.N_2_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CFF, this.N_2_Rd_CSF, this.N_2_Rd_BF, this.N_2_Rd_PS }));
+                        this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
+                        this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CFF, this.N_2_Rd_CSF, this.N_2_Rd_BF, this.N_2_Rd_PS }));
                     }
                     else if (this.fConnectionType == CCalc_Joint.EConnectionType.FlangePlate)
                     {
-                        this.JointValue15 = this.ChordWidth / this.hp_or_bp;
+                        this.beta_p = this.ChordWidth / this.hp_or_bp;
                         this.gamma_p = this.b_0 / 2 / this.t_p;
                         // k_n is recalculated here with the same arguments already used above, so
                         // the value does not change.
-                        this.JointValue12 = Tables_7_10_to_7_14.k_n(this.GetChordUtilisation(aLc), this.beta);
-                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_p, this.f_yp);
-                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceWidth, this.b_0, this.t_p, this.f_yp);
-                        this.JointValue08 = Tables_7_10_to_7_14.b_ep(this.ChordWidth, this.b_0, this.t_p);
-                        this.JointValue09 = Tables_7_10_to_7_14.b_ep(this.BraceWidth, this.b_0, this.t_p);
-                        if (this.JointValue15 >= 0.85)
+                        this.k_n = Tables_7_10_to_7_14.k_n(this.GetChordUtilisation(aLc), this.beta);
+                        this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_p, this.f_yp);
+                        this.b_eff_2 = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceWidth, this.b_0, this.t_p, this.f_yp);
+                        this.b_ep_1 = Tables_7_10_to_7_14.b_ep(this.ChordWidth, this.b_0, this.t_p);
+                        this.b_ep_2 = Tables_7_10_to_7_14.b_ep(this.BraceWidth, this.b_0, this.t_p);
+                        if (this.beta_p >= 0.85)
                         {
-                            this.JointValue24 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.JointValue12, this.f_yp, this.t_p, this.gamma_p, this.Theta1, this.ChordWidth, this.BraceWidth, this.ChordHeight, this.BraceHeight, this.b_0, this.gamma_M5);
+                            this.N_1_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.k_n, this.f_yp, this.t_p, this.gamma_p, this.Theta1, this.ChordWidth, this.BraceWidth, this.ChordHeight, this.BraceHeight, this.b_0, this.gamma_M5);
                             // The brace check passes widths and heights in swapped order compared
                             // with the chord check, so the brace is the first member in the
                             // formula.
-                            this.BraceShearCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.JointValue12, this.f_yp, this.t_p, this.gamma_p, this.BraceAngle, this.BraceWidth, this.ChordWidth, this.BraceHeight, this.ChordHeight, this.b_0, this.gamma_M5);
-                            this.JointValue23 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
-                            this.JointValue25 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
-                            this.BraceBendingCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
-                            this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.gamma_M5);
-                            this.BraceAxialCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.BendingStress, this.gamma_M5);
-                            this.JointValue27 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.Theta1, this.ChordHeight, this.ChordWidth, this.JointValue08, this.beta, this.gamma_p, this.gamma_M5);
-                            this.BraceCombinedCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.BraceAngle, this.BraceHeight, this.BraceWidth, this.JointValue09, this.beta, this.gamma_p, this.gamma_M5);
-                            this.ResultsByCase01.Add(aLc, this.JointValue23);
-                            this.AxialForceByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
-                            this.MomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
-                            this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
-                            this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
+                            this.N_2_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.k_n, this.f_yp, this.t_p, this.gamma_p, this.BraceAngle, this.BraceWidth, this.ChordWidth, this.BraceHeight, this.ChordHeight, this.b_0, this.gamma_M5);
+                            this.N_0_Rd = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.A_v0, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.A_v0), this.gamma_M5);
+                            this.N_1_Rd_CSF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.A_v0, this.Theta1, this.gamma_M5);
+                            this.N_2_Rd_CSF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.A_v0, this.BraceAngle, this.gamma_M5);
+                            this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.b_eff_1, this.gamma_M5);
+                            this.N_2_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.b_eff_2, this.gamma_M5);
+                            this.N_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.Theta1, this.ChordHeight, this.ChordWidth, this.b_ep_1, this.beta, this.gamma_p, this.gamma_M5);
+                            this.N_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.BraceAngle, this.BraceHeight, this.BraceWidth, this.b_ep_2, this.beta, this.gamma_p, this.gamma_M5);
+                            this.N_0_Rd_ByCase.Add(aLc, this.N_0_Rd);
+                            this.N_1_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
+                            this.N_2_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CFF, this.N_2_Rd_CSF, this.N_2_Rd_BF, this.N_2_Rd_PS }));
+                            this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
+                            this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CFF, this.N_2_Rd_CSF, this.N_2_Rd_BF, this.N_2_Rd_PS }));
                         }
                         else
                         {
-                            this.AxialForceByCase.Add(aLc, double.NaN);
+                            this.N_1_Rd_ByCase.Add(aLc, double.NaN);
                             this.ResultsByCase03.Add(aLc, double.NaN);
-                            this.MomentByCase.Add(aLc, double.NaN);
+                            this.N_2_Rd_ByCase.Add(aLc, double.NaN);
                             this.ResultsByCase05.Add(aLc, double.NaN);
                         }
                     }
                     else if (this.fConnectionType == CCalc_Joint.EConnectionType.SidePlates)
                     {
-                        this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
-                        this.BendingStress = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceWidth, this.b_0, this.t_0, this.f_y_0);
-                        this.JointValue08 = Tables_7_10_to_7_14.b_ep(this.ChordWidth, this.b_0, this.t_0);
-                        this.JointValue09 = Tables_7_10_to_7_14.b_ep(this.BraceWidth, this.b_0, this.t_0);
-                        this.JointValue24 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.JointValue12, this.f_y_0, this.t_0, this.JointValue16, this.Theta1, this.ChordWidth, this.BraceWidth, this.ChordHeight, this.BraceHeight, this.b_0, this.gamma_M5);
+                        this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
+                        this.b_eff_2 = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceWidth, this.b_0, this.t_0, this.f_y_0);
+                        this.b_ep_1 = Tables_7_10_to_7_14.b_ep(this.ChordWidth, this.b_0, this.t_0);
+                        this.b_ep_2 = Tables_7_10_to_7_14.b_ep(this.BraceWidth, this.b_0, this.t_0);
+                        this.N_1_Rd_CFF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.Theta1, this.ChordWidth, this.BraceWidth, this.ChordHeight, this.BraceHeight, this.b_0, this.gamma_M5);
                         // This has the same swapped member order as the flange-plate branch.
-                        this.BraceShearCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.JointValue12, this.f_y_0, this.t_0, this.JointValue16, this.BraceAngle, this.BraceWidth, this.ChordWidth, this.BraceHeight, this.ChordHeight, this.b_0, this.gamma_M5);
+                        this.N_2_Rd_CFF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.BraceAngle, this.BraceWidth, this.ChordWidth, this.BraceHeight, this.ChordHeight, this.b_0, this.gamma_M5);
                         double reinforcedArea = this.A_0 + 2 * this.h_0 * this.t_p;
-                        double reinforcedShearArea = this.JointValue03 + 2 * this.h_0 * this.t_p;
-                        this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(reinforcedArea, reinforcedShearArea, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(reinforcedShearArea, Math.Min(this.f_y_0, this.f_yp)), this.gamma_M5);
-                        this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.Theta1, this.gamma_M5);
-                        this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.BraceAngle, this.gamma_M5);
-                        this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.gamma_M5);
-                        this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.BendingStress, this.gamma_M5);
-                        this.JointValue27 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.ChordHeight, this.ChordWidth, this.JointValue08, this.beta, this.JointValue16, this.gamma_M5);
-                        this.BraceCombinedCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.BraceHeight, this.BraceWidth, this.JointValue09, this.beta, this.JointValue16, this.gamma_M5);
-                        this.ResultsByCase01.Add(aLc, this.JointValue23);
-                        this.AxialForceByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
-                        this.MomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
-                        this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue24, this.JointValue25, this.JointValue26, this.JointValue27 }));
-                        this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceShearCheck, this.BraceBendingCheck, this.BraceAxialCheck, this.BraceCombinedCheck }));
+                        double reinforcedShearArea = this.A_v0 + 2 * this.h_0 * this.t_p;
+                        this.N_0_Rd = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(reinforcedArea, reinforcedShearArea, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(reinforcedShearArea, Math.Min(this.f_y_0, this.f_yp)), this.gamma_M5);
+                        this.N_1_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.Theta1, this.gamma_M5);
+                        this.N_2_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.BraceAngle, this.gamma_M5);
+                        this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.b_eff_1, this.gamma_M5);
+                        this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.b_eff_2, this.gamma_M5);
+                        this.N_1_Rd_PS = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.ChordHeight, this.ChordWidth, this.b_ep_1, this.beta, this.gamma, this.gamma_M5);
+                        this.N_2_Rd_PS = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.BraceHeight, this.BraceWidth, this.b_ep_2, this.beta, this.gamma, this.gamma_M5);
+                        this.N_0_Rd_ByCase.Add(aLc, this.N_0_Rd);
+                        this.N_1_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
+                        this.N_2_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CFF, this.N_2_Rd_CSF, this.N_2_Rd_BF, this.N_2_Rd_PS }));
+                        this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
+                        this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CFF, this.N_2_Rd_CSF, this.N_2_Rd_BF, this.N_2_Rd_PS }));
                     }
                     else
                     {
-                        this.AxialForceByCase.Add(aLc, double.NaN);
+                        this.N_1_Rd_ByCase.Add(aLc, double.NaN);
                         this.ResultsByCase03.Add(aLc, double.NaN);
-                        this.MomentByCase.Add(aLc, double.NaN);
+                        this.N_2_Rd_ByCase.Add(aLc, double.NaN);
                         this.ResultsByCase05.Add(aLc, double.NaN);
                     }
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.Plain)
                 {
-                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
+                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
                     // Overlap widths use the b_e_ov formula for rectangular members.
-                    this.JointValue10 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.BraceWidth, this.BraceThickness, this.f_y_2);
-                    this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5);
-                    this.AxialForceByCase.Add(aLc, this.JointValue26);
-                    this.ResultsByCase03.Add(aLc, this.JointValue26);
-                    this.MomentByCase.Add(aLc, this.JointValue26);
-                    this.ResultsByCase05.Add(aLc, this.JointValue26);
+                    this.b_e_ov_1 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.BraceWidth, this.BraceThickness, this.f_y_2);
+                    this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5);
+                    this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
+                    this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
+                    this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
+                    this.ResultsByCase05.Add(aLc, this.N_1_Rd_BF);
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.FlangePlate)
                 {
-                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_p, this.f_yp);
-                    this.JointValue10 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.BraceWidth, this.BraceThickness, this.f_y_2);
-                    this.JointValue15 = this.ChordWidth / this.hp_or_bp;
-                    if (this.JointValue15 >= 0.85)
+                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_p, this.f_yp);
+                    this.b_e_ov_1 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.BraceWidth, this.BraceThickness, this.f_y_2);
+                    this.beta_p = this.ChordWidth / this.hp_or_bp;
+                    if (this.beta_p >= 0.85)
                     {
-                        this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5);
-                        this.AxialForceByCase.Add(aLc, this.JointValue26);
-                        this.MomentByCase.Add(aLc, this.JointValue26);
-                        this.ResultsByCase03.Add(aLc, this.JointValue26);
-                        this.ResultsByCase05.Add(aLc, this.JointValue26);
+                        this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5);
+                        this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
+                        this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
+                        this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
+                        this.ResultsByCase05.Add(aLc, this.N_1_Rd_BF);
                     }
                     else
                     {
-                        this.AxialForceByCase.Add(aLc, double.NaN);
+                        this.N_1_Rd_ByCase.Add(aLc, double.NaN);
                         this.ResultsByCase03.Add(aLc, double.NaN);
-                        this.MomentByCase.Add(aLc, double.NaN);
+                        this.N_2_Rd_ByCase.Add(aLc, double.NaN);
                         this.ResultsByCase05.Add(aLc, double.NaN);
                     }
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.SidePlates)
                 {
-                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
-                    this.JointValue10 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.BraceWidth, this.BraceThickness, this.f_y_2);
-                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5);
-                    this.AxialForceByCase.Add(aLc, this.JointValue26);
-                    this.ResultsByCase03.Add(aLc, this.JointValue26);
-                    this.MomentByCase.Add(aLc, this.JointValue26);
-                    this.ResultsByCase05.Add(aLc, this.JointValue26);
+                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
+                    this.b_e_ov_1 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.BraceWidth, this.BraceThickness, this.f_y_2);
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5);
+                    this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
+                    this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
+                    this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
+                    this.ResultsByCase05.Add(aLc, this.N_1_Rd_BF);
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.DivPlate)
                 {
-                    this.JointValue06 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
-                    this.BendingStress = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceWidth, this.b_0, this.t_0, this.f_y_0);
+                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
+                    this.b_eff_2 = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceWidth, this.b_0, this.t_0, this.f_y_0);
                     // Each brace is checked against the division plate on its own, with the fixed
                     // 0.79 ratio. The two results go to separate entries.
-                    this.JointValue10 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.hp_or_bp, this.t_p, this.f_yp);
-                    this.JointValue11 = Tables_7_10_to_7_14.b_e_ov(this.BraceWidth, this.BraceThickness, this.f_y_2, this.hp_or_bp, this.t_p, this.f_yp);
-                    this.JointValue26 = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.JointValue10, 0.79, this.gamma_M5);
-                    this.BraceAxialCheck = this.JointValue22 * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.BendingStress, this.JointValue11, 0.79, this.gamma_M5);
-                    this.AxialForceByCase.Add(aLc, this.JointValue26);
-                    this.MomentByCase.Add(aLc, this.BraceAxialCheck);
-                    this.ResultsByCase03.Add(aLc, this.JointValue26);
-                    this.ResultsByCase05.Add(aLc, this.BraceAxialCheck);
+                    this.b_e_ov_1 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.hp_or_bp, this.t_p, this.f_yp);
+                    this.b_e_ov_2 = Tables_7_10_to_7_14.b_e_ov(this.BraceWidth, this.BraceThickness, this.f_y_2, this.hp_or_bp, this.t_p, this.f_yp);
+                    this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.b_eff_1, this.b_e_ov_1, 0.79, this.gamma_M5);
+                    this.N_2_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.b_eff_2, this.b_e_ov_2, 0.79, this.gamma_M5);
+                    this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
+                    this.N_2_Rd_ByCase.Add(aLc, this.N_2_Rd_BF);
+                    this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
+                    this.ResultsByCase05.Add(aLc, this.N_2_Rd_BF);
                 }
                 else
                 {
-                    this.AxialForceByCase.Add(aLc, double.NaN);
+                    this.N_1_Rd_ByCase.Add(aLc, double.NaN);
                     this.ResultsByCase03.Add(aLc, double.NaN);
-                    this.MomentByCase.Add(aLc, double.NaN);
+                    this.N_2_Rd_ByCase.Add(aLc, double.NaN);
                     this.ResultsByCase05.Add(aLc, double.NaN);
                 }
                 // RR joints produce no moment resistances.
-                this.InPlateForceByCase.Add(aLc, double.NaN);
-                this.OutOfPlaneForceByCase.Add(aLc, double.NaN);
-                this.InPlaneMomentByCase.Add(aLc, double.NaN);
-                this.OutOfPlaneMomentByCase.Add(aLc, double.NaN);
+                this.M_ip_1_Rd_ByCase.Add(aLc, double.NaN);
+                this.M_ip_2_Rd_ByCase.Add(aLc, double.NaN);
+                this.M_op_1_Rd_ByCase.Add(aLc, double.NaN);
+                this.M_op_2_Rd_ByCase.Add(aLc, double.NaN);
             }
             else if (this.fMemberConfig == CCalc_Joint.EMemberConfig.CI)
             {
@@ -594,50 +594,50 @@ namespace App.JointChecks
                 this.beta = (this.ChordDiameter + this.BraceDiameter) / 2 / this.b_0;
                 // For the CI and RI configurations, the slenderness uses the chord flange
                 // thickness t_f_0.
-                this.JointValue16 = this.b_0 / 2 / this.t_f_0;
+                this.gamma = this.b_0 / 2 / this.t_f_0;
                 if (this.UseGapCheck)
                 {
                     // The last argument chooses between the gap and overlap forms of the effective
                     // width: false here, true in the overlap branch.
-                    this.BoltShearCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_1, this.ChordThickness, this.ChordDiameter, false);
-                    this.BoltBearingCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_2, this.BraceThickness, this.BraceDiameter, false);
+                    this.p_eff_1 = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_1, this.ChordThickness, this.ChordDiameter, false);
+                    this.p_eff_2 = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_2, this.BraceThickness, this.BraceDiameter, false);
                     // alpha is zero for round braces on this chord, so the shear area has no
                     // flange contribution.
-                    this.JointValue05 = 0;
-                    this.JointValue03 = Table_7_21.A_v0(this.A_0, this.b_0, this.t_f_0, this.t_w_0, this.r_0, this.JointValue05);
-                    this.GussetThickness = Table_7_21.b_w(this.t_f_0, this.r_0, this.ChordThickness, this.ChordDiameter, this.Theta1);
-                    this.GussetWidth = Table_7_21.b_w(this.t_f_0, this.r_0, this.BraceThickness, this.BraceDiameter, this.BraceAngle);
-                    this.JointValue28 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.GussetThickness, this.Theta1, this.gamma_M5));
-                    this.BraceStabilityCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.GussetWidth, this.BraceAngle, this.gamma_M5));
+                    this.alpha = 0;
+                    this.A_v0 = Table_7_21.A_v0(this.A_0, this.b_0, this.t_f_0, this.t_w_0, this.r_0, this.alpha);
+                    this.b_w_1 = Table_7_21.b_w(this.t_f_0, this.r_0, this.ChordThickness, this.ChordDiameter, this.Theta1);
+                    this.b_w_2 = Table_7_21.b_w(this.t_f_0, this.r_0, this.BraceThickness, this.BraceDiameter, this.BraceAngle);
+                    this.N_1_Rd_CWY = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.b_w_1, this.Theta1, this.gamma_M5));
+                    this.N_2_Rd_CWY = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.b_w_2, this.BraceAngle, this.gamma_M5));
                     // The width ratio ChordDiameter / BraceDiameter is used as a ratio of the two
                     // brace sizes. A zero brace diameter gives an infinite ratio.
-                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_BF_KNg(this.f_y_1, this.ChordThickness, this.BoltShearCapacity, this.Theta1, this.Gap, this.t_f_0, this.beta, this.JointValue16, this.ChordDiameter / this.BraceDiameter, this.gamma_M5));
-                    this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_BF_KNg(this.f_y_2, this.BraceThickness, this.BoltBearingCapacity, this.BraceAngle, this.Gap, this.t_f_0, this.beta, this.JointValue16, this.ChordDiameter / this.BraceDiameter, this.gamma_M5));
-                    this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
-                    this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
-                    this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
-                    this.ResultsByCase01.Add(aLc, this.JointValue23);
-                    // For this configuration, chord web yielding (JointValue28) replaces the
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_BF_KNg(this.f_y_1, this.ChordThickness, this.p_eff_1, this.Theta1, this.Gap, this.t_f_0, this.beta, this.gamma, this.ChordDiameter / this.BraceDiameter, this.gamma_M5));
+                    this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_BF_KNg(this.f_y_2, this.BraceThickness, this.p_eff_2, this.BraceAngle, this.Gap, this.t_f_0, this.beta, this.gamma, this.ChordDiameter / this.BraceDiameter, this.gamma_M5));
+                    this.N_0_Rd = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_0(this.A_0, this.A_v0, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.A_v0), this.gamma_M5);
+                    this.N_1_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.A_v0, this.Theta1, this.gamma_M5);
+                    this.N_2_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.A_v0, this.BraceAngle, this.gamma_M5);
+                    this.N_0_Rd_ByCase.Add(aLc, this.N_0_Rd);
+                    // For this configuration, chord web yielding (N_1_Rd_CWY) replaces the
                     // chord-face mode in the minimum.
-                    this.AxialForceByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue28, this.JointValue26, this.JointValue25 }));
-                    this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue28, this.JointValue26, this.JointValue25 }));
-                    this.MomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceStabilityCheck, this.BraceAxialCheck, this.BraceBendingCheck }));
-                    this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceStabilityCheck, this.BraceAxialCheck, this.BraceBendingCheck }));
+                    this.N_1_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CWY, this.N_1_Rd_BF, this.N_1_Rd_CSF }));
+                    this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CWY, this.N_1_Rd_BF, this.N_1_Rd_CSF }));
+                    this.N_2_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CWY, this.N_2_Rd_BF, this.N_2_Rd_CSF }));
+                    this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CWY, this.N_2_Rd_BF, this.N_2_Rd_CSF }));
                 }
                 else
                 {
-                    this.BoltShearCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_1, this.ChordThickness, this.ChordDiameter, true);
-                    this.JointValue10 = Table_7_21.b_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.BraceDiameter, this.BraceThickness, this.f_y_2);
-                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.BoltShearCapacity, this.JointValue10, this.JointResistance, this.gamma_M5));
-                    this.AxialForceByCase.Add(aLc, this.JointValue26);
-                    this.ResultsByCase03.Add(aLc, this.JointValue26);
-                    this.MomentByCase.Add(aLc, this.JointValue26);
-                    this.ResultsByCase05.Add(aLc, this.JointValue26);
+                    this.p_eff_1 = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_1, this.ChordThickness, this.ChordDiameter, true);
+                    this.b_e_ov_1 = Table_7_21.b_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.BraceDiameter, this.BraceThickness, this.f_y_2);
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.p_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
+                    this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
+                    this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
+                    this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
+                    this.ResultsByCase05.Add(aLc, this.N_1_Rd_BF);
                 }
-                this.InPlateForceByCase.Add(aLc, double.NaN);
-                this.InPlaneMomentByCase.Add(aLc, double.NaN);
-                this.OutOfPlaneForceByCase.Add(aLc, double.NaN);
-                this.OutOfPlaneMomentByCase.Add(aLc, double.NaN);
+                this.M_ip_1_Rd_ByCase.Add(aLc, double.NaN);
+                this.M_op_1_Rd_ByCase.Add(aLc, double.NaN);
+                this.M_ip_2_Rd_ByCase.Add(aLc, double.NaN);
+                this.M_op_2_Rd_ByCase.Add(aLc, double.NaN);
             }
             else if (this.fMemberConfig == CCalc_Joint.EMemberConfig.RI)
             {
@@ -663,7 +663,7 @@ namespace App.JointChecks
                 // beta is set between the two slenderness checks. It is used only in the gap
                 // branch below.
                 this.beta = (this.ChordWidth + this.BraceWidth + this.ChordHeight + this.BraceHeight) / 4 / this.b_0;
-                this.JointValue16 = this.b_0 / 2 / this.t_f_0;
+                this.gamma = this.b_0 / 2 / this.t_f_0;
                 if (this.N_2_Ed(aLc) < 0)
                 {
                     double epsilon = Math.Sqrt(235000000 / this.f_y_2);
@@ -680,86 +680,85 @@ namespace App.JointChecks
                 }
                 if (this.UseGapCheck)
                 {
-                    this.BoltShearCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, false);
-                    this.BoltBearingCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, false);
+                    this.p_eff_1 = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, false);
+                    this.p_eff_2 = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, false);
                     // For rectangular braces, alpha depends on the gap and the flange thickness.
-                    this.JointValue05 = Table_7_21.alpha(this.Gap, this.t_f_0);
-                    this.JointValue03 = Table_7_21.A_v0(this.A_0, this.b_0, this.t_f_0, this.t_w_0, this.r_0, this.JointValue05);
-                    this.GussetThickness = Table_7_21.b_w(this.t_f_0, this.r_0, this.ChordThickness, this.ChordHeight, this.Theta1);
-                    this.GussetWidth = Table_7_21.b_w(this.t_f_0, this.r_0, this.BraceThickness, this.BraceHeight, this.BraceAngle);
-                    this.JointValue28 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.GussetThickness, this.Theta1, this.gamma_M5);
-                    this.BraceStabilityCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.GussetWidth, this.BraceAngle, this.gamma_M5);
-                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_BF_KNg(this.f_y_1, this.ChordThickness, this.BoltShearCapacity, this.Theta1, this.Gap, this.t_f_0, this.beta, this.JointValue16, this.ChordWidth / this.BraceWidth, this.gamma_M5);
-                    this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_BF_KNg(this.f_y_2, this.BraceThickness, this.BoltBearingCapacity, this.BraceAngle, this.Gap, this.t_f_0, this.beta, this.JointValue16, this.ChordWidth / this.BraceWidth, this.gamma_M5);
-                    this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
-                    this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
-                    this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
-                    this.ResultsByCase01.Add(aLc, this.JointValue23);
-                    this.AxialForceByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue28, this.JointValue26, this.JointValue25 }));
-                    this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue28, this.JointValue26, this.JointValue25 }));
-                    this.MomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceStabilityCheck, this.BraceAxialCheck, this.BraceBendingCheck }));
-                    this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceStabilityCheck, this.BraceAxialCheck, this.BraceBendingCheck }));
+                    this.alpha = Table_7_21.alpha(this.Gap, this.t_f_0);
+                    this.A_v0 = Table_7_21.A_v0(this.A_0, this.b_0, this.t_f_0, this.t_w_0, this.r_0, this.alpha);
+                    this.b_w_1 = Table_7_21.b_w(this.t_f_0, this.r_0, this.ChordThickness, this.ChordHeight, this.Theta1);
+                    this.b_w_2 = Table_7_21.b_w(this.t_f_0, this.r_0, this.BraceThickness, this.BraceHeight, this.BraceAngle);
+                    this.N_1_Rd_CWY = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.b_w_1, this.Theta1, this.gamma_M5);
+                    this.N_2_Rd_CWY = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.b_w_2, this.BraceAngle, this.gamma_M5);
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_BF_KNg(this.f_y_1, this.ChordThickness, this.p_eff_1, this.Theta1, this.Gap, this.t_f_0, this.beta, this.gamma, this.ChordWidth / this.BraceWidth, this.gamma_M5);
+                    this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_BF_KNg(this.f_y_2, this.BraceThickness, this.p_eff_2, this.BraceAngle, this.Gap, this.t_f_0, this.beta, this.gamma, this.ChordWidth / this.BraceWidth, this.gamma_M5);
+                    this.N_0_Rd = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_0(this.A_0, this.A_v0, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.A_v0), this.gamma_M5);
+                    this.N_1_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.A_v0, this.Theta1, this.gamma_M5);
+                    this.N_2_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.A_v0, this.BraceAngle, this.gamma_M5);
+                    this.N_0_Rd_ByCase.Add(aLc, this.N_0_Rd);
+                    this.N_1_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CWY, this.N_1_Rd_BF, this.N_1_Rd_CSF }));
+                    this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CWY, this.N_1_Rd_BF, this.N_1_Rd_CSF }));
+                    this.N_2_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CWY, this.N_2_Rd_BF, this.N_2_Rd_CSF }));
+                    this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CWY, this.N_2_Rd_BF, this.N_2_Rd_CSF }));
                 }
                 else
                 {
-                    this.BoltShearCapacity = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, true);
-                    this.JointValue10 = Table_7_21.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.BraceWidth, this.BraceThickness, this.f_y_2);
-                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.BoltShearCapacity, this.JointValue10, this.JointResistance, this.gamma_M5);
-                    this.AxialForceByCase.Add(aLc, this.JointValue26);
-                    this.ResultsByCase03.Add(aLc, this.JointValue26);
-                    this.MomentByCase.Add(aLc, this.JointValue26);
-                    this.ResultsByCase05.Add(aLc, this.JointValue26);
+                    this.p_eff_1 = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, true);
+                    this.b_e_ov_1 = Table_7_21.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.BraceWidth, this.BraceThickness, this.f_y_2);
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.p_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5);
+                    this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
+                    this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
+                    this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
+                    this.ResultsByCase05.Add(aLc, this.N_1_Rd_BF);
                 }
-                this.InPlateForceByCase.Add(aLc, double.NaN);
-                this.InPlaneMomentByCase.Add(aLc, double.NaN);
-                this.OutOfPlaneForceByCase.Add(aLc, double.NaN);
-                this.OutOfPlaneMomentByCase.Add(aLc, double.NaN);
+                this.M_ip_1_Rd_ByCase.Add(aLc, double.NaN);
+                this.M_op_1_Rd_ByCase.Add(aLc, double.NaN);
+                this.M_ip_2_Rd_ByCase.Add(aLc, double.NaN);
+                this.M_op_2_Rd_ByCase.Add(aLc, double.NaN);
             }
             else if (this.fMemberConfig == CCalc_Joint.EMemberConfig.CU)
             {
                 // The effective chord width b_0_star is used in place of b_0 for all width terms
                 // of this configuration.
                 double effectiveChordWidth = Table_7_24.b_0_star(this.b_0, this.t_w_0, this.r_0);
-                this.JointValue06 = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.f_y_1, this.ChordThickness, this.ChordDiameter);
-                this.BendingStress = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.f_y_2, this.BraceThickness, this.BraceDiameter);
+                this.b_eff_1 = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.f_y_1, this.ChordThickness, this.ChordDiameter);
+                this.b_eff_2 = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.f_y_2, this.BraceThickness, this.BraceDiameter);
                 if (this.UseGapCheck)
                 {
-                    this.JointValue05 = 0;
-                    this.JointValue03 = Table_7_24.A_v0(this.A_0, this.t_0, effectiveChordWidth, this.JointValue05);
-                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.gamma_M5));
-                    this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.BendingStress, this.gamma_M5));
-                    this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
-                    this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
-                    this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
-                    this.ResultsByCase01.Add(aLc, this.JointValue23);
-                    // JointValue28, BraceStabilityCheck and BraceAxialCheck are not assigned in
-                    // this branch, so the minimums read whatever values those members already
-                    // hold.
-                    this.AxialForceByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue28, this.JointValue26, this.JointValue25 }));
-                    this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue28, this.JointValue26, this.JointValue25 }));
-                    this.MomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceStabilityCheck, this.BraceAxialCheck, this.BraceBendingCheck }));
-                    this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceStabilityCheck, this.BraceAxialCheck, this.BraceBendingCheck }));
+                    this.alpha = 0;
+                    this.A_v0 = Table_7_24.A_v0(this.A_0, this.t_0, effectiveChordWidth, this.alpha);
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.b_eff_1, this.gamma_M5));
+                    this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.b_eff_2, this.gamma_M5));
+                    this.N_0_Rd = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_0(this.A_0, this.A_v0, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.A_v0), this.gamma_M5);
+                    this.N_1_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.A_v0, this.Theta1, this.gamma_M5);
+                    this.N_2_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.A_v0, this.BraceAngle, this.gamma_M5);
+                    this.N_0_Rd_ByCase.Add(aLc, this.N_0_Rd);
+                    // N_1_Rd_CWY, N_2_Rd_CWY and N_2_Rd_BF are not assigned in this branch, so the
+                    // minimums read whatever values those members already hold.
+                    this.N_1_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CWY, this.N_1_Rd_BF, this.N_1_Rd_CSF }));
+                    this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CWY, this.N_1_Rd_BF, this.N_1_Rd_CSF }));
+                    this.N_2_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CWY, this.N_2_Rd_BF, this.N_2_Rd_CSF }));
+                    this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CWY, this.N_2_Rd_BF, this.N_2_Rd_CSF }));
                 }
                 else
                 {
-                    this.JointValue10 = Table_7_24.b_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.BraceDiameter, this.BraceThickness, this.f_y_2);
-                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5));
-                    this.AxialForceByCase.Add(aLc, this.JointValue26);
-                    this.ResultsByCase03.Add(aLc, this.JointValue26);
-                    this.MomentByCase.Add(aLc, this.JointValue26);
-                    this.ResultsByCase05.Add(aLc, this.JointValue26);
+                    this.b_e_ov_1 = Table_7_24.b_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.BraceDiameter, this.BraceThickness, this.f_y_2);
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
+                    this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
+                    this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
+                    this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
+                    this.ResultsByCase05.Add(aLc, this.N_1_Rd_BF);
                 }
-                this.InPlateForceByCase.Add(aLc, double.NaN);
-                this.InPlaneMomentByCase.Add(aLc, double.NaN);
-                this.OutOfPlaneForceByCase.Add(aLc, double.NaN);
-                this.OutOfPlaneMomentByCase.Add(aLc, double.NaN);
+                this.M_ip_1_Rd_ByCase.Add(aLc, double.NaN);
+                this.M_op_1_Rd_ByCase.Add(aLc, double.NaN);
+                this.M_ip_2_Rd_ByCase.Add(aLc, double.NaN);
+                this.M_op_2_Rd_ByCase.Add(aLc, double.NaN);
             }
             else if (this.fMemberConfig == CCalc_Joint.EMemberConfig.RU)
             {
                 double effectiveChordWidth = Table_7_24.b_0_star(this.b_0, this.t_w_0, this.r_0);
                 double widthRatio = this.ChordWidth / effectiveChordWidth;
-                this.JointValue06 = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.f_y_1, this.ChordThickness, this.ChordWidth);
-                this.BendingStress = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.f_y_2, this.BraceThickness, this.BraceWidth);
+                this.b_eff_1 = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.f_y_1, this.ChordThickness, this.ChordWidth);
+                this.b_eff_2 = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.f_y_2, this.BraceThickness, this.BraceWidth);
                 if (this.UseGapCheck)
                 {
                     // Only RU replaces the infinity marker here. It uses the width ratio and the
@@ -768,39 +767,39 @@ namespace App.JointChecks
                     {
                         this.Gap = this.CalcMinimumGap(widthRatio, effectiveChordWidth);
                     }
-                    this.JointValue05 = Table_7_24.alpha(this.Gap, this.t_0);
-                    this.JointValue03 = Table_7_24.A_v0(this.A_0, this.t_0, effectiveChordWidth, this.JointValue05);
-                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.gamma_M5));
-                    this.BraceAxialCheck = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.BendingStress, this.gamma_M5));
-                    this.JointValue23 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_0(this.A_0, this.JointValue03, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.JointValue03), this.gamma_M5);
-                    this.JointValue25 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.JointValue03, this.Theta1, this.gamma_M5);
-                    this.BraceBendingCheck = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.JointValue03, this.BraceAngle, this.gamma_M5);
-                    this.ResultsByCase01.Add(aLc, this.JointValue23);
-                    this.AxialForceByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue28, this.JointValue26, this.JointValue25 }));
-                    this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.JointValue28, this.JointValue26, this.JointValue25 }));
-                    this.MomentByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceStabilityCheck, this.BraceAxialCheck, this.BraceBendingCheck }));
-                    this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.BraceStabilityCheck, this.BraceAxialCheck, this.BraceBendingCheck }));
+                    this.alpha = Table_7_24.alpha(this.Gap, this.t_0);
+                    this.A_v0 = Table_7_24.A_v0(this.A_0, this.t_0, effectiveChordWidth, this.alpha);
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.b_eff_1, this.gamma_M5));
+                    this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.b_eff_2, this.gamma_M5));
+                    this.N_0_Rd = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_0(this.A_0, this.A_v0, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.A_v0), this.gamma_M5);
+                    this.N_1_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.A_v0, this.Theta1, this.gamma_M5);
+                    this.N_2_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.A_v0, this.BraceAngle, this.gamma_M5);
+                    this.N_0_Rd_ByCase.Add(aLc, this.N_0_Rd);
+                    this.N_1_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CWY, this.N_1_Rd_BF, this.N_1_Rd_CSF }));
+                    this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CWY, this.N_1_Rd_BF, this.N_1_Rd_CSF }));
+                    this.N_2_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CWY, this.N_2_Rd_BF, this.N_2_Rd_CSF }));
+                    this.ResultsByCase05.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CWY, this.N_2_Rd_BF, this.N_2_Rd_CSF }));
                 }
                 else
                 {
-                    this.JointValue10 = Table_7_24.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.BraceWidth, this.BraceThickness, this.f_y_2);
-                    this.JointValue26 = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.JointValue06, this.JointValue10, this.JointResistance, this.gamma_M5);
-                    this.AxialForceByCase.Add(aLc, this.JointValue26);
-                    this.ResultsByCase03.Add(aLc, this.JointValue26);
-                    this.MomentByCase.Add(aLc, this.JointValue26);
-                    this.ResultsByCase05.Add(aLc, this.JointValue26);
+                    this.b_e_ov_1 = Table_7_24.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.BraceWidth, this.BraceThickness, this.f_y_2);
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5);
+                    this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
+                    this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
+                    this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
+                    this.ResultsByCase05.Add(aLc, this.N_1_Rd_BF);
                 }
-                this.InPlateForceByCase.Add(aLc, double.NaN);
-                this.InPlaneMomentByCase.Add(aLc, double.NaN);
-                this.OutOfPlaneForceByCase.Add(aLc, double.NaN);
-                this.OutOfPlaneMomentByCase.Add(aLc, double.NaN);
+                this.M_ip_1_Rd_ByCase.Add(aLc, double.NaN);
+                this.M_op_1_Rd_ByCase.Add(aLc, double.NaN);
+                this.M_ip_2_Rd_ByCase.Add(aLc, double.NaN);
+                this.M_op_2_Rd_ByCase.Add(aLc, double.NaN);
             }
             // Weld checks run for flange plates only. They use the chord ultimate strength and a
             // weld length of 2 * l_p, e.g. 2 * 150 = 300.
             if (this.fConnectionType == CCalc_Joint.EConnectionType.FlangePlate)
             {
-                this.JointValue21 = 2 * this.l_p;
-                this.CalcPlateWelds(this.f_u_0, this.JointValue21, this.Theta1, this.BraceAngle, this.gamma_M2, this.N_1_Ed(aLc), this.N_2_Ed(aLc));
+                this.l_w = 2 * this.l_p;
+                this.CalcPlateWelds(this.f_u_0, this.l_w, this.Theta1, this.BraceAngle, this.gamma_M2, this.N_1_Ed(aLc), this.N_2_Ed(aLc));
             }
             // This inverts the gap formula to get the noding eccentricity as a fraction of h_0.
             // Outside the range -0.55 to 0.25 the warning fires. Example: gap 58.6 at 45° with
@@ -843,16 +842,16 @@ namespace App.JointChecks
                 if (this.fMemberConfig == CCalc_Joint.EMemberConfig.CN)
                 {
                     // For a round chord, the shear area is 2 * A_0 / pi.
-                    this.JointValue04 = 2 * this.A_0 / 3.1415926535897931;
+                    this.A_v0_Multiplanar = 2 * this.A_0 / 3.1415926535897931;
                 }
                 if (this.fMemberConfig == CCalc_Joint.EMemberConfig.CR || this.fMemberConfig == CCalc_Joint.EMemberConfig.RR)
                 {
                     // For a rectangular chord, the shear area is A_0 * h_0 / (b_0 + h_0). Example:
                     // A_0 = 6000, h_0 = 200, b_0 = 100 gives 4000.
-                    this.JointValue04 = this.A_0 * this.h_0 / (this.b_0 + this.h_0);
+                    this.A_v0_Multiplanar = this.A_0 * this.h_0 / (this.b_0 + this.h_0);
                 }
                 // This is the plastic shear resistance A_v * f_y / sqrt(3) / gamma_M0.
-                double shearResistance = this.JointValue04 * this.f_y_0 / Math.Sqrt(3) * 1 / this.gamma_M0;
+                double shearResistance = this.A_v0_Multiplanar * this.f_y_0 / Math.Sqrt(3) * 1 / this.gamma_M0;
                 double axialResistance = this.A_0 * this.f_y_0 / this.gamma_M0;
                 for (int i = 0; i < this.LoadCaseSet.Count; i++)
                 {
@@ -869,42 +868,42 @@ namespace App.JointChecks
             // added with AddResult always appear, including NaN.
             CCalcRess results = new CCalcRess(this.fLog, this.fMessages);
             results.SetActGroup("");
-            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149085", "EN1993/149104", this.JointValue24, CUnts.GetUnit(EUnit.kN), "", "", ""));
-            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149145", "EN1993/149164", this.JointValue25, CUnts.GetUnit(EUnit.kN), "", "", ""));
-            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149205", "EN1993/149224", this.JointValue27, CUnts.GetUnit(EUnit.kN), "", "", ""));
-            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149265", "EN1993/149282", this.JointValue26, CUnts.GetUnit(EUnit.kN), "", "", ""));
-            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149321", "EN1993/149340", this.JointValue28, CUnts.GetUnit(EUnit.kN), "", "", ""));
-            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149381", "EN1993/149400", this.BraceShearCheck, CUnts.GetUnit(EUnit.kN), "", "", ""));
-            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149441", "EN1993/149460", this.BraceBendingCheck, CUnts.GetUnit(EUnit.kN), "", "", ""));
-            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149501", "EN1993/149520", this.BraceCombinedCheck, CUnts.GetUnit(EUnit.kN), "", "", ""));
-            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149561", "EN1993/149578", this.BraceAxialCheck, CUnts.GetUnit(EUnit.kN), "", "", ""));
-            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149617", "EN1993/149636", this.BraceStabilityCheck, CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149085", "EN1993/149104", this.N_1_Rd_CFF, CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149145", "EN1993/149164", this.N_1_Rd_CSF, CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149205", "EN1993/149224", this.N_1_Rd_PS, CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149265", "EN1993/149282", this.N_1_Rd_BF, CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149321", "EN1993/149340", this.N_1_Rd_CWY, CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149381", "EN1993/149400", this.N_2_Rd_CFF, CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149441", "EN1993/149460", this.N_2_Rd_CSF, CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149501", "EN1993/149520", this.N_2_Rd_PS, CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149561", "EN1993/149578", this.N_2_Rd_BF, CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149617", "EN1993/149636", this.N_2_Rd_CWY, CUnts.GetUnit(EUnit.kN), "", "", ""));
             // The group set here wraps the per-case governing values. The group is reset to empty
             // between blocks so the detail values stay outside it.
             results.SetActGroup("EN1993/88555");
             // Only the gap branches add chord shear, so the collection is checked with ContainsKey
             // before reading it.
-            if (this.ResultsByCase01.ContainsKey(aLc))
+            if (this.N_0_Rd_ByCase.ContainsKey(aLc))
             {
-                results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/143243", "EN1993/143582", this.ResultsByCase01[aLc], CUnts.GetUnit(EUnit.kN), "", "", ""));
+                results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/143243", "EN1993/143582", this.N_0_Rd_ByCase[aLc], CUnts.GetUnit(EUnit.kN), "", "", ""));
             }
-            results.AddResult(new CDoubleRes("EN1993/143647", "EN1993/143662", this.AxialForceByCase[aLc], CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddResult(new CDoubleRes("EN1993/143647", "EN1993/143662", this.N_1_Rd_ByCase[aLc], CUnts.GetUnit(EUnit.kN), "", "", ""));
             results.AddResult(new CDoubleRes("EN1993/143699", "EN1993/143714", this.ResultsByCase03[aLc], CUnts.GetUnit(EUnit.kN), "", "", ""));
-            results.AddResult(new CDoubleRes("EN1993/143762", "EN1993/149677", this.MomentByCase[aLc], CUnts.GetUnit(EUnit.kN), "", "", ""));
+            results.AddResult(new CDoubleRes("EN1993/143762", "EN1993/149677", this.N_2_Rd_ByCase[aLc], CUnts.GetUnit(EUnit.kN), "", "", ""));
             results.AddResult(new CDoubleRes("EN1993/143777", "EN1993/149714", this.ResultsByCase05[aLc], CUnts.GetUnit(EUnit.kN), "", "", ""));
             results.SetActGroup("");
             // The moment resistances use kNm units, unlike the force block above.
-            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149751", "EN1993/149778", this.ChordShearCheck, CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
-            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149825", "EN1993/149852", this.ChordWeldCheck, CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
-            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149899", "EN1993/149926", this.ChordFlangeCheck, CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
-            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149973", "EN1993/150000", this.ChordBendingCheck, CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
-            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/150047", "EN1993/150074", this.ChordWebCheck, CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
-            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/150121", "EN1993/150148", this.ChordStabilityCheck, CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149751", "EN1993/149778", this.M_ip_1_Rd_PS, CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149825", "EN1993/149852", this.M_op_1_Rd_CFF, CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149899", "EN1993/149926", this.M_op_1_Rd_PS, CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/149973", "EN1993/150000", this.M_ip_2_Rd_PS, CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/150047", "EN1993/150074", this.M_op_2_Rd_CFF, CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
+            results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/150121", "EN1993/150148", this.M_op_2_Rd_PS, CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
             results.SetActGroup("EN1993/88555");
-            results.AddResult(new CDoubleRes("EN1993/143131", "EN1993/150195", this.InPlateForceByCase[aLc], CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
-            results.AddResult(new CDoubleRes("EN1993/143150", "EN1993/150234", this.InPlaneMomentByCase[aLc], CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
-            results.AddResult(new CDoubleRes("EN1993/143169", "EN1993/150273", this.OutOfPlaneForceByCase[aLc], CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
-            results.AddResult(new CDoubleRes("EN1993/143188", "EN1993/150312", this.OutOfPlaneMomentByCase[aLc], CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
+            results.AddResult(new CDoubleRes("EN1993/143131", "EN1993/150195", this.M_ip_1_Rd_ByCase[aLc], CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
+            results.AddResult(new CDoubleRes("EN1993/143150", "EN1993/150234", this.M_op_1_Rd_ByCase[aLc], CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
+            results.AddResult(new CDoubleRes("EN1993/143169", "EN1993/150273", this.M_ip_2_Rd_ByCase[aLc], CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
+            results.AddResult(new CDoubleRes("EN1993/143188", "EN1993/150312", this.M_op_2_Rd_ByCase[aLc], CUnts.GetUnit(EUnit.kNm_m), "", "", ""));
             results.SetActGroup("");
             results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/105926", "EN1993/150351", this.a_req, CUnts.GetUnit(EUnit.mm), "", "", ""));
             results.AddDoubleResIfNotNaN(new CDoubleRes("EN1993/150386", "EN1993/150399", this.a_req_2, CUnts.GetUnit(EUnit.mm), "", "", ""));

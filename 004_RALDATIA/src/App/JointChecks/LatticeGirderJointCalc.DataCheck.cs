@@ -61,8 +61,8 @@ namespace App.JointChecks
                 // With a brace stiffener, the overlap ratio is fixed at 0.25, the lower end of the
                 // 0.25..0.6 overlap range checked below. Gap is then set to the matching
                 // negative overlap length. Example: BraceHeight=100 at 90° gives Gap = -25.
-                JointResistance = 0.25;
-                Gap = -JointResistance * BraceHeight / Math.Sin(BraceAngle);
+                lambda_ov = 0.25;
+                Gap = -lambda_ov * BraceHeight / Math.Sin(BraceAngle);
                 UseGapCheck = false;
             }
             else if (Gap < 0)
@@ -72,9 +72,9 @@ namespace App.JointChecks
                 // gives ov=141.4. A Gap of -35.4 then gives a ratio of 0.25.
                 var g = -Gap;
                 var ov = h1 / Math.Sin(Theta1);
-                // JointResistance carries this overlap ratio into every "β*g" check below. Each of
-                // those checks accepts 0.25 to 0.6 inclusive.
-                JointResistance = g / ov;
+                // lambda_ov carries this overlap ratio into every "β*g" check below. Each of those
+                // checks accepts 0.25 to 0.6 inclusive.
+                lambda_ov = g / ov;
                 UseGapCheck = false;
             }
             else
@@ -167,7 +167,7 @@ namespace App.JointChecks
                 {
                     // Overlap branch: the overlap ratio from above must lie in 0.25..0.6
                     // inclusive.
-                    CheckResult07 = new CCheckRes("β*g/d_{0}", "", "", 0.25 <= JointResistance && JointResistance <= 0.6, CLng.TranslateString(CLng.EDest.DoselProtocol, "β"), $"{JointResistance}", "7.4.3.3(10)");
+                    CheckResult07 = new CCheckRes("β*g/d_{0}", "", "", 0.25 <= lambda_ov && lambda_ov <= 0.6, CLng.TranslateString(CLng.EDest.DoselProtocol, "β"), $"{lambda_ov}", "7.4.3.3(10)");
                     if (!CheckResult07.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), "β", 0.25, 0.6));
                     
@@ -268,11 +268,11 @@ namespace App.JointChecks
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} may not be smaller than {1}"), "g", "t1+t2"));
 
                 }
-                else if (!double.IsNaN(JointResistance))
+                else if (!double.IsNaN(lambda_ov))
                 {
-                    // Overlap limits run only when a ratio was computed. A NaN JointResistance
-                    // skips them entirely.
-                    CheckResult16 = new CCheckRes("β*g/d_{0}", "", "", 0.25 <= JointResistance && JointResistance <= 0.6, CLng.TranslateString(CLng.EDest.DoselProtocol, "β,g"), $"{JointResistance}", "7.4.3.2(4)");
+                    // Overlap limits run only when a ratio was computed. A NaN lambda_ov skips them
+                    // entirely.
+                    CheckResult16 = new CCheckRes("β*g/d_{0}", "", "", 0.25 <= lambda_ov && lambda_ov <= 0.6, CLng.TranslateString(CLng.EDest.DoselProtocol, "β,g"), $"{lambda_ov}", "7.4.3.2(4)");
                     if (!CheckResult16.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), "β", 0.25, 0.6));
                     
@@ -491,7 +491,7 @@ namespace App.JointChecks
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{BraceHeight}/{BraceWidth}", 0.5, 2d));
 
                     // The overlap ratio must lie in 0.25..0.6 inclusive.
-                    CheckResult36 = new CCheckRes("β*g/b_0", "", "", 0.25 <= JointResistance && JointResistance <= 0.6, CLng.TranslateString(CLng.EDest.DoselProtocol, "β,g"), $"{JointResistance}", "7.4.3.3(8)");
+                    CheckResult36 = new CCheckRes("β*g/b_0", "", "", 0.25 <= lambda_ov && lambda_ov <= 0.6, CLng.TranslateString(CLng.EDest.DoselProtocol, "β,g"), $"{lambda_ov}", "7.4.3.3(8)");
                     if (!CheckResult36.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), "β", 0.25, 0.6));
                     
@@ -605,7 +605,7 @@ namespace App.JointChecks
                         if (!CheckResult54.Passed)
                             fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to larger or equal than {1}."), $"{ChordDiameter}/{BraceDiameter}={ChordDiameter/BraceDiameter:F}", 0.75));
 
-                        CheckResult57 = new CCheckRes("β*g/b_0", "", "", 0.25 <= JointResistance && JointResistance <= 0.6, CLng.TranslateString(CLng.EDest.DoselProtocol, "β,g"), $"{JointResistance}", "7.4.3.4(5)");
+                        CheckResult57 = new CCheckRes("β*g/b_0", "", "", 0.25 <= lambda_ov && lambda_ov <= 0.6, CLng.TranslateString(CLng.EDest.DoselProtocol, "β,g"), $"{lambda_ov}", "7.4.3.4(5)");
                         if (!CheckResult57.Passed)
                             fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), "β", 0.25, 0.6));
                     }
@@ -671,7 +671,7 @@ namespace App.JointChecks
                             fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to larger or equal than {1}."), $"{ChordWidth}/{BraceWidth}={ChordWidth/BraceWidth:F}", 0.75));
                             
                         // The overlap ratio must lie in 0.25..0.6 inclusive.
-                        CheckResult65 = new CCheckRes("β*g/b_0", "", "", 0.25 <= JointResistance && JointResistance <= 0.6, CLng.TranslateString(CLng.EDest.DoselProtocol, "β,g"), $"{JointResistance}", "7.4.3.4(5)");
+                        CheckResult65 = new CCheckRes("β*g/b_0", "", "", 0.25 <= lambda_ov && lambda_ov <= 0.6, CLng.TranslateString(CLng.EDest.DoselProtocol, "β,g"), $"{lambda_ov}", "7.4.3.4(5)");
                         if (!CheckResult65.Passed)
                             fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), "β", 0.25, 0.6));
                         

@@ -29,45 +29,45 @@ partial class LatticeGirderJointCalc : CCalc_LatticeGirderJoint {
         double Eccentricity;
         double BraceAngle;
 
-        double JointResistance;
+        double lambda_ov;
         double Gap;
 
-        double JointValue03;
+        double A_v0;
 
-        double JointValue06;
-        double BendingStress;
-        double JointValue08;
-        double JointValue09;
+        double b_eff_1;
+        double b_eff_2;
+        double b_ep_1;
+        double b_ep_2;
 
-        double JointValue10;
-        double JointValue11;
-        double JointValue12;
-        double JointValue13;
-        double JointValue14;
-        double JointValue15;
-        double JointValue16;
-        double BoltShearCapacity;
-        double BoltBearingCapacity;
-        double GussetThickness;
-        double GussetWidth;
-        double JointValue22;
-        double JointValue23;
-        double JointValue24;
-        double JointValue25;
-        double JointValue26;
-        double JointValue27;
-        double JointValue28;
-        double BraceShearCheck;
-        double BraceBendingCheck;
-        double BraceAxialCheck;
-        double BraceCombinedCheck;
-        double BraceStabilityCheck;
-        double ChordShearCheck;
-        double ChordBendingCheck;
-        double ChordWeldCheck;
-        double ChordFlangeCheck;
-        double ChordWebCheck;
-        double ChordStabilityCheck;
+        double b_e_ov_1;
+        double b_e_ov_2;
+        double k_n;
+        double k_p;
+        double k_g;
+        double beta_p;
+        double gamma;
+        double p_eff_1;
+        double p_eff_2;
+        double b_w_1;
+        double b_w_2;
+        double mu;
+        double N_0_Rd;
+        double N_1_Rd_CFF;
+        double N_1_Rd_CSF;
+        double N_1_Rd_BF;
+        double N_1_Rd_PS;
+        double N_1_Rd_CWY;
+        double N_2_Rd_CFF;
+        double N_2_Rd_CSF;
+        double N_2_Rd_BF;
+        double N_2_Rd_PS;
+        double N_2_Rd_CWY;
+        double M_ip_1_Rd_PS;
+        double M_ip_2_Rd_PS;
+        double M_op_1_Rd_CFF;
+        double M_op_1_Rd_PS;
+        double M_op_2_Rd_CFF;
+        double M_op_2_Rd_PS;
         #endregion // Outputs
 
         #region Output
@@ -91,12 +91,12 @@ partial class LatticeGirderJointCalc : CCalc_LatticeGirderJoint {
               // listings.
               base.DoOutput(aOutput, aOutputSection);
 
-              // JointResistance doubles as a mode flag throughout this method. NaN means the
-              // initial state with no secondary part, and any other value means a secondary part
-              // exists. The same test picks the heading text here, further down in the Data
-              // section, and in both results blocks. Any change to how NaN is assigned alters
-              // every one of these branches together.
-              if (Double.IsNaN(JointResistance))
+              // lambda_ov doubles as a mode flag throughout this method. NaN means the initial
+              // state with no secondary part, and any other value means a secondary part exists.
+              // The same test picks the heading text here, further down in the Data section, and in
+              // both results blocks. Any change to how NaN is assigned alters every one of these
+              // branches together.
+              if (Double.IsNaN(lambda_ov))
               {
                 // Initial:  No secondary Part:
                 aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(143271)));   // Member
@@ -114,7 +114,7 @@ partial class LatticeGirderJointCalc : CCalc_LatticeGirderJoint {
 
               aOutput.AddGraphic(ChordDiagram);
 
-              if (Double.IsNaN(JointResistance))
+              if (Double.IsNaN(lambda_ov))
               {
                 // Initial:  No secondary Part:
                 aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(143349)));   // Secondary Part
@@ -146,7 +146,7 @@ partial class LatticeGirderJointCalc : CCalc_LatticeGirderJoint {
               }
               else
               {
-                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(146791), JointResistance, CUnts.GetUnit(EUnit.Componentwise), StringResources.cs(150720), ""));
+                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(146791), lambda_ov, CUnts.GetUnit(EUnit.Componentwise), StringResources.cs(150720), ""));
               }
 
               break;
@@ -182,45 +182,45 @@ partial class LatticeGirderJointCalc : CCalc_LatticeGirderJoint {
               // rather than printed as NaN. Every guarded result row below follows the same rule.
               if (!Double.IsNaN(beta))
                 aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(40435), beta, CUnts.GetUnit(EUnit.Componentwise), StringResources.cs(135849), ""));
-              if (!Double.IsNaN(JointValue15))
-                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150769), JointValue15, CUnts.GetUnit(EUnit.Componentwise), StringResources.cs(135997), ""));
-              if (!Double.IsNaN(JointValue16))
-                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150814), JointValue16, CUnts.GetUnit(EUnit.Componentwise), StringResources.cs(136093), ""));
+              if (!Double.IsNaN(beta_p))
+                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150769), beta_p, CUnts.GetUnit(EUnit.Componentwise), StringResources.cs(135997), ""));
+              if (!Double.IsNaN(gamma))
+                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150814), gamma, CUnts.GetUnit(EUnit.Componentwise), StringResources.cs(136093), ""));
               if (!Double.IsNaN(gamma_p))
                 aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150835), gamma_p, CUnts.GetUnit(EUnit.Componentwise), StringResources.cs(136225), ""));
 
               aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(133635)));     // Weldings
 
-              if (!Double.IsNaN(JointValue13))
-                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150880), JointValue13, CUnts.GetUnit(EUnit.Componentwise), StringResources.cs(136501), ""));
-              if (!Double.IsNaN(JointValue14))
-                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150907), JointValue14, CUnts.GetUnit(EUnit.Componentwise), StringResources.cs(136524), ""));
-              if (!Double.IsNaN(JointValue22))
-                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150934), JointValue22, CUnts.GetUnit(EUnit.Componentwise), StringResources.cs(136547), ""));
-              if (!Double.IsNaN(JointValue12))
-                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150955), JointValue12, CUnts.GetUnit(EUnit.Componentwise), StringResources.cs(136568), ""));
-              if (!Double.IsNaN(JointValue06))
-                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150982), JointValue06, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(136963), ""));
-              if (!Double.IsNaN(BendingStress))
-                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(151017), BendingStress, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(136963), ""));
-              if (!Double.IsNaN(JointValue08))
-                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(151052), JointValue08, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(137099), ""));
-              if (!Double.IsNaN(JointValue09))
-                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(151087), JointValue09, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(137099), ""));
-              if (!Double.IsNaN(JointValue03))
-                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(151122), JointValue03, CUnts.GetUnit(EUnit.Degree), StringResources.cs(137193), ""));
-              if (!Double.IsNaN(BoltShearCapacity))
-                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(151151), BoltShearCapacity, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(137522), ""));
-              if (!Double.IsNaN(BoltBearingCapacity))
-                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(151186), BoltBearingCapacity, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(137522), ""));
-              if (!Double.IsNaN(JointValue10))
-                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(151221), JointValue10, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(137288), ""));
-              if (!Double.IsNaN(JointValue11))
-                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(151258), JointValue11, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(137288), ""));
-              if (!Double.IsNaN(GussetThickness))
-                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(151295), GussetThickness, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(137418), ""));
-              if (!Double.IsNaN(GussetWidth))
-                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(151326), GussetWidth, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(137418), ""));
+              if (!Double.IsNaN(k_p))
+                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150880), k_p, CUnts.GetUnit(EUnit.Componentwise), StringResources.cs(136501), ""));
+              if (!Double.IsNaN(k_g))
+                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150907), k_g, CUnts.GetUnit(EUnit.Componentwise), StringResources.cs(136524), ""));
+              if (!Double.IsNaN(mu))
+                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150934), mu, CUnts.GetUnit(EUnit.Componentwise), StringResources.cs(136547), ""));
+              if (!Double.IsNaN(k_n))
+                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150955), k_n, CUnts.GetUnit(EUnit.Componentwise), StringResources.cs(136568), ""));
+              if (!Double.IsNaN(b_eff_1))
+                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150982), b_eff_1, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(136963), ""));
+              if (!Double.IsNaN(b_eff_2))
+                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(151017), b_eff_2, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(136963), ""));
+              if (!Double.IsNaN(b_ep_1))
+                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(151052), b_ep_1, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(137099), ""));
+              if (!Double.IsNaN(b_ep_2))
+                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(151087), b_ep_2, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(137099), ""));
+              if (!Double.IsNaN(A_v0))
+                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(151122), A_v0, CUnts.GetUnit(EUnit.Degree), StringResources.cs(137193), ""));
+              if (!Double.IsNaN(p_eff_1))
+                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(151151), p_eff_1, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(137522), ""));
+              if (!Double.IsNaN(p_eff_2))
+                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(151186), p_eff_2, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(137522), ""));
+              if (!Double.IsNaN(b_e_ov_1))
+                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(151221), b_e_ov_1, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(137288), ""));
+              if (!Double.IsNaN(b_e_ov_2))
+                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(151258), b_e_ov_2, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(137288), ""));
+              if (!Double.IsNaN(b_w_1))
+                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(151295), b_w_1, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(137418), ""));
+              if (!Double.IsNaN(b_w_2))
+                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(151326), b_w_2, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(137418), ""));
 
               aOutput.DecHeadingLevel();
               aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(107245)));     // Normal Stresses
@@ -231,38 +231,38 @@ partial class LatticeGirderJointCalc : CCalc_LatticeGirderJoint {
               int level = aOutput.IncHeadingLevel();
               // Initial mode lists both the member and the secondary part stress checks. The mode
               // with a secondary part lists only the member checks and fewer maxima.
-              if (Double.IsNaN(JointResistance))
+              if (Double.IsNaN(lambda_ov))
               {
                 // Initial:  No secondary Part:
                 aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(143210)));   // Axial forces
 
-                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(151357), JointValue23, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137676), ""));
+                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(151357), N_0_Rd, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137676), ""));
 
                 aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(143271)));     // Member
 
-                if (!Double.IsNaN(JointValue24))
-                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149104), JointValue24, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137616), ""));
-                if (!Double.IsNaN(JointValue25))
-                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149164), JointValue25, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137676), ""));
-                if (!Double.IsNaN(JointValue26))
-                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149282), JointValue26, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137738), ""));
-                if (!Double.IsNaN(JointValue27))
-                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149224), JointValue27, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137786), ""));
-                if (!Double.IsNaN(JointValue28))
-                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149340), JointValue28, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137854), ""));
+                if (!Double.IsNaN(N_1_Rd_CFF))
+                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149104), N_1_Rd_CFF, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137616), ""));
+                if (!Double.IsNaN(N_1_Rd_CSF))
+                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149164), N_1_Rd_CSF, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137676), ""));
+                if (!Double.IsNaN(N_1_Rd_BF))
+                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149282), N_1_Rd_BF, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137738), ""));
+                if (!Double.IsNaN(N_1_Rd_PS))
+                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149224), N_1_Rd_PS, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137786), ""));
+                if (!Double.IsNaN(N_1_Rd_CWY))
+                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149340), N_1_Rd_CWY, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137854), ""));
 
                 aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(143349)));     // Secondary Part
 
-                if (!Double.IsNaN(BraceShearCheck))
-                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149400), BraceShearCheck, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137616), ""));
-                if (!Double.IsNaN(BraceBendingCheck))
-                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149460), BraceBendingCheck, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137676), ""));
-                if (!Double.IsNaN(BraceAxialCheck))
-                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149578), BraceAxialCheck, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137738), ""));
-                if (!Double.IsNaN(BraceCombinedCheck))
-                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149520), BraceCombinedCheck, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137786), ""));
-                if (!Double.IsNaN(BraceStabilityCheck))
-                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149636), BraceStabilityCheck, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137854), ""));
+                if (!Double.IsNaN(N_2_Rd_CFF))
+                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149400), N_2_Rd_CFF, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137616), ""));
+                if (!Double.IsNaN(N_2_Rd_CSF))
+                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149460), N_2_Rd_CSF, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137676), ""));
+                if (!Double.IsNaN(N_2_Rd_BF))
+                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149578), N_2_Rd_BF, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137738), ""));
+                if (!Double.IsNaN(N_2_Rd_PS))
+                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149520), N_2_Rd_PS, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137786), ""));
+                if (!Double.IsNaN(N_2_Rd_CWY))
+                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149636), N_2_Rd_CWY, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137854), ""));
 
                 aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(138154)));     // Maximum
 
@@ -275,39 +275,39 @@ partial class LatticeGirderJointCalc : CCalc_LatticeGirderJoint {
                 // the only one tested with ContainsKey. The dictionaries read below are indexed
                 // directly, so each must hold that key, or the indexer throws
                 // KeyNotFoundException. LoadCaseSet must also have at least one key.
-                if (ResultsByCase01.ContainsKey(LoadCaseSet.Keys[0]))
-                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(143158), ResultsByCase01[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(52236), ""));
+                if (N_0_Rd_ByCase.ContainsKey(LoadCaseSet.Keys[0]))
+                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(143158), N_0_Rd_ByCase[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(52236), ""));
 
                 // These rows are bold so that the governing maximum stands out from the individual
                 // check rows above it.
-                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(132399), AxialForceByCase[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(52236), "")).SetBold(true);
+                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(132399), N_1_Rd_ByCase[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(52236), "")).SetBold(true);
                 aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(132451), ResultsByCase03[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(52236), "")).SetBold(true);
-                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149677), MomentByCase[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(52236), "")).SetBold(true);
+                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149677), N_2_Rd_ByCase[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(52236), "")).SetBold(true);
                 aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149714), ResultsByCase05[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(52236), "")).SetBold(true);
               }
               else
               {
                 aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(143427)));     // Member
 
-                if (!Double.IsNaN(JointValue24))
-                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149104), JointValue24, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137616), ""));
-                if (!Double.IsNaN(JointValue25))
-                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149164), JointValue25, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137676), ""));
-                if (!Double.IsNaN(JointValue26))
-                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149282), JointValue26, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137738), ""));
-                if (!Double.IsNaN(JointValue27))
-                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149224), JointValue27, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137786), ""));
-                if (!Double.IsNaN(JointValue28))
-                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149340), JointValue28, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137854), ""));
+                if (!Double.IsNaN(N_1_Rd_CFF))
+                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149104), N_1_Rd_CFF, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137616), ""));
+                if (!Double.IsNaN(N_1_Rd_CSF))
+                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149164), N_1_Rd_CSF, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137676), ""));
+                if (!Double.IsNaN(N_1_Rd_BF))
+                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149282), N_1_Rd_BF, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137738), ""));
+                if (!Double.IsNaN(N_1_Rd_PS))
+                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149224), N_1_Rd_PS, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137786), ""));
+                if (!Double.IsNaN(N_1_Rd_CWY))
+                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149340), N_1_Rd_CWY, CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(137854), ""));
 
                 aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(138154)));     // Maximum
 
                 if (ReductionDueToYieldStressAboveS355Required)
                   aOutput.AddText(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(138767))).SetColor(Color.Orange);
 
-                // With a secondary part present, only the first two maxima are shown. The moment
-                // values and the ResultsByCase05 values are not printed in this mode.
-                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(132399), AxialForceByCase[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(52236), "")).SetBold(true);
+                // With a secondary part present, only the first two maxima are shown. The
+                // N_2_Rd_ByCase and the ResultsByCase05 values are not printed in this mode.
+                aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(132399), N_1_Rd_ByCase[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(52236), "")).SetBold(true);
                 aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(132451), ResultsByCase03[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(52236), "")).SetBold(true);
               }
               // This closes the level opened for the normal stresses block. The bending block
@@ -318,7 +318,7 @@ partial class LatticeGirderJointCalc : CCalc_LatticeGirderJoint {
               // the first load case is a number. If all four are NaN, there is no bending to
               // report and the whole section is skipped. All four dictionaries are still indexed
               // for the test, so each must contain the key even in that case.
-              if (!Double.IsNaN(InPlateForceByCase[LoadCaseSet.Keys[0]]) || !Double.IsNaN(InPlaneMomentByCase[LoadCaseSet.Keys[0]]) || !Double.IsNaN(OutOfPlaneForceByCase[LoadCaseSet.Keys[0]]) || !Double.IsNaN(OutOfPlaneMomentByCase[LoadCaseSet.Keys[0]]))
+              if (!Double.IsNaN(M_ip_1_Rd_ByCase[LoadCaseSet.Keys[0]]) || !Double.IsNaN(M_op_1_Rd_ByCase[LoadCaseSet.Keys[0]]) || !Double.IsNaN(M_ip_2_Rd_ByCase[LoadCaseSet.Keys[0]]) || !Double.IsNaN(M_op_2_Rd_ByCase[LoadCaseSet.Keys[0]]))
               {
                 aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(135777))); // Normal stresses (bending)
 
@@ -326,7 +326,7 @@ partial class LatticeGirderJointCalc : CCalc_LatticeGirderJoint {
                 // end of the bending block. Member and secondary part headings sit one level below
                 // the bending heading.
                 aOutput.IncHeadingLevel();
-                if (Double.IsNaN(JointResistance))
+                if (Double.IsNaN(lambda_ov))
                 {
                   // Initial:  No secondary Part:
                   aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(143271)));   // Member
@@ -336,15 +336,15 @@ partial class LatticeGirderJointCalc : CCalc_LatticeGirderJoint {
                   aOutput.IncHeadingLevel();
                   aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(138200)));     // In plane
 
-                  if (!Double.IsNaN(ChordShearCheck))
-                    aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149778), ChordShearCheck, CUnts.GetUnit(EUnit.Stress), StringResources.cs(137786), ""));
+                  if (!Double.IsNaN(M_ip_1_Rd_PS))
+                    aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149778), M_ip_1_Rd_PS, CUnts.GetUnit(EUnit.Stress), StringResources.cs(137786), ""));
 
                   aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(138278)));     // Perpendicular to plane
 
-                  if (!Double.IsNaN(ChordFlangeCheck))
-                    aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149926), ChordFlangeCheck, CUnts.GetUnit(EUnit.Stress), StringResources.cs(137786), ""));
-                  if (!Double.IsNaN(ChordWeldCheck))
-                    aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149852), ChordWeldCheck, CUnts.GetUnit(EUnit.Stress), StringResources.cs(137616), ""));
+                  if (!Double.IsNaN(M_op_1_Rd_PS))
+                    aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149926), M_op_1_Rd_PS, CUnts.GetUnit(EUnit.Stress), StringResources.cs(137786), ""));
+                  if (!Double.IsNaN(M_op_1_Rd_CFF))
+                    aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149852), M_op_1_Rd_CFF, CUnts.GetUnit(EUnit.Stress), StringResources.cs(137616), ""));
                   aOutput.DecHeadingLevel();
 
                   aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(143349)));     // Secondary Part
@@ -352,25 +352,25 @@ partial class LatticeGirderJointCalc : CCalc_LatticeGirderJoint {
                   aOutput.IncHeadingLevel();
                   aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(138200)));     // In plane
 
-                  if (!Double.IsNaN(ChordBendingCheck))
-                    aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150000), ChordBendingCheck, CUnts.GetUnit(EUnit.Stress), StringResources.cs(137786), ""));
+                  if (!Double.IsNaN(M_ip_2_Rd_PS))
+                    aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150000), M_ip_2_Rd_PS, CUnts.GetUnit(EUnit.Stress), StringResources.cs(137786), ""));
 
                   aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(138278)));     // Perpendicular to plane
 
-                  if (!Double.IsNaN(ChordStabilityCheck))
-                    aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150148), ChordStabilityCheck, CUnts.GetUnit(EUnit.Stress), StringResources.cs(137786), ""));
-                  if (!Double.IsNaN(ChordWebCheck))
-                    aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150074), ChordWebCheck, CUnts.GetUnit(EUnit.Stress), StringResources.cs(137616), ""));
+                  if (!Double.IsNaN(M_op_2_Rd_PS))
+                    aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150148), M_op_2_Rd_PS, CUnts.GetUnit(EUnit.Stress), StringResources.cs(137786), ""));
+                  if (!Double.IsNaN(M_op_2_Rd_CFF))
+                    aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150074), M_op_2_Rd_CFF, CUnts.GetUnit(EUnit.Stress), StringResources.cs(137616), ""));
                   aOutput.DecHeadingLevel();
 
                   aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(138154)));     // Maximum
 
                   // In initial mode all four bending maxima are printed, including the
                   // out-of-plane ones. Only the in-plane pair is printed in the other mode.
-                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150195), InPlateForceByCase[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(52236), "")).SetBold(true);
-                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150234), InPlaneMomentByCase[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(52236), "")).SetBold(true);
-                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150273), OutOfPlaneForceByCase[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(52236), "")).SetBold(true);
-                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150312), OutOfPlaneMomentByCase[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(52236), "")).SetBold(true);
+                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150195), M_ip_1_Rd_ByCase[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(52236), "")).SetBold(true);
+                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150234), M_op_1_Rd_ByCase[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(52236), "")).SetBold(true);
+                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150273), M_ip_2_Rd_ByCase[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(52236), "")).SetBold(true);
+                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150312), M_op_2_Rd_ByCase[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(52236), "")).SetBold(true);
                 }
                 else
                 {
@@ -379,15 +379,15 @@ partial class LatticeGirderJointCalc : CCalc_LatticeGirderJoint {
                   aOutput.IncHeadingLevel();
                   aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(138200)));     // In plane
 
-                  if (!Double.IsNaN(ChordShearCheck))
-                    aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149778), ChordShearCheck, CUnts.GetUnit(EUnit.Stress), StringResources.cs(137786), ""));
+                  if (!Double.IsNaN(M_ip_1_Rd_PS))
+                    aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149778), M_ip_1_Rd_PS, CUnts.GetUnit(EUnit.Stress), StringResources.cs(137786), ""));
 
                   aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(138278)));     // Perpendicular to plane
 
-                  if (!Double.IsNaN(ChordFlangeCheck))
-                    aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149926), ChordFlangeCheck, CUnts.GetUnit(EUnit.Stress), StringResources.cs(137786), ""));
-                  if (!Double.IsNaN(ChordWeldCheck))
-                    aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149852), ChordWeldCheck, CUnts.GetUnit(EUnit.Stress), StringResources.cs(137616), ""));
+                  if (!Double.IsNaN(M_op_1_Rd_PS))
+                    aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149926), M_op_1_Rd_PS, CUnts.GetUnit(EUnit.Stress), StringResources.cs(137786), ""));
+                  if (!Double.IsNaN(M_op_1_Rd_CFF))
+                    aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(149852), M_op_1_Rd_CFF, CUnts.GetUnit(EUnit.Stress), StringResources.cs(137616), ""));
 
                   aOutput.DecHeadingLevel();
 
@@ -395,8 +395,8 @@ partial class LatticeGirderJointCalc : CCalc_LatticeGirderJoint {
 
                   // Out-of-plane maxima are omitted here. They are still part of the test that
                   // decides whether this section appears at all.
-                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150195), InPlateForceByCase[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(52236), "")).SetBold(true);
-                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150234), InPlaneMomentByCase[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(52236), "")).SetBold(true);
+                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150195), M_ip_1_Rd_ByCase[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(52236), "")).SetBold(true);
+                  aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150234), M_op_1_Rd_ByCase[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.TensileStress), StringResources.cs(52236), "")).SetBold(true);
                 }
                 level = aOutput.DecHeadingLevel();
               }

@@ -157,17 +157,17 @@ namespace App.JointChecks
 		/// <summary>
 		/// Each dictionary holds one value per load case, keyed by an int.
 		/// </summary>
-		public Dictionary<int, double> ResultsByCase01 = new Dictionary<int, double>();
-		public Dictionary<int, double> AxialForceByCase = new Dictionary<int, double>();
+		public Dictionary<int, double> N_0_Rd_ByCase = new Dictionary<int, double>();
+		public Dictionary<int, double> N_1_Rd_ByCase = new Dictionary<int, double>();
 		public Dictionary<int, double> ResultsByCase03 = new Dictionary<int, double>();
-		public Dictionary<int, double> MomentByCase = new Dictionary<int, double>();
+		public Dictionary<int, double> N_2_Rd_ByCase = new Dictionary<int, double>();
 		public Dictionary<int, double> ResultsByCase05 = new Dictionary<int, double>();
 		public Dictionary<int, double> ResultsByCase06 = new Dictionary<int, double>();
 		public Dictionary<int, double> ResultsByCase07 = new Dictionary<int, double>();
-		public Dictionary<int, double> InPlateForceByCase = new Dictionary<int, double>();
-		public Dictionary<int, double> OutOfPlaneForceByCase = new Dictionary<int, double>();
-		public Dictionary<int, double> InPlaneMomentByCase = new Dictionary<int, double>();
-		public Dictionary<int, double> OutOfPlaneMomentByCase = new Dictionary<int, double>();
+		public Dictionary<int, double> M_ip_1_Rd_ByCase = new Dictionary<int, double>();
+		public Dictionary<int, double> M_ip_2_Rd_ByCase = new Dictionary<int, double>();
+		public Dictionary<int, double> M_op_1_Rd_ByCase = new Dictionary<int, double>();
+		public Dictionary<int, double> M_op_2_Rd_ByCase = new Dictionary<int, double>();
 		public bool IsCalculated;
 		#endregion
 
@@ -185,13 +185,13 @@ namespace App.JointChecks
 			Add_DataSection(StringResources.cs(58581), CCalculation.EAction.Optional);
 			// The results of the report part start as NaN (not computed), the multiplanar factor
 			// as 1 (planar joint).
-			JointResistance = Gap = JointValue03 = JointValue06 = BendingStress = JointValue08 = JointValue09 = double.NaN;
-			JointValue10 = JointValue11 = JointValue12 = JointValue13 = JointValue14 = JointValue15 = JointValue16 = double.NaN;
-			BoltShearCapacity = BoltBearingCapacity = GussetThickness = GussetWidth = double.NaN;
-			JointValue23 = JointValue24 = JointValue25 = JointValue26 = JointValue27 = JointValue28 = double.NaN;
-			BraceShearCheck = BraceBendingCheck = BraceAxialCheck = BraceCombinedCheck = BraceStabilityCheck = double.NaN;
-			ChordShearCheck = ChordBendingCheck = ChordWeldCheck = ChordFlangeCheck = ChordWebCheck = ChordStabilityCheck = double.NaN;
-			JointValue22 = 1.0;
+			lambda_ov = Gap = A_v0 = b_eff_1 = b_eff_2 = b_ep_1 = b_ep_2 = double.NaN;
+			b_e_ov_1 = b_e_ov_2 = k_n = k_p = k_g = beta_p = gamma = double.NaN;
+			p_eff_1 = p_eff_2 = b_w_1 = b_w_2 = double.NaN;
+			N_0_Rd = N_1_Rd_CFF = N_1_Rd_CSF = N_1_Rd_BF = N_1_Rd_PS = N_1_Rd_CWY = double.NaN;
+			N_2_Rd_CFF = N_2_Rd_CSF = N_2_Rd_BF = N_2_Rd_PS = N_2_Rd_CWY = double.NaN;
+			M_ip_1_Rd_PS = M_ip_2_Rd_PS = M_op_1_Rd_CFF = M_op_1_Rd_PS = M_op_2_Rd_CFF = M_op_2_Rd_PS = double.NaN;
+			mu = 1.0;
 		}
 
 		#endregion

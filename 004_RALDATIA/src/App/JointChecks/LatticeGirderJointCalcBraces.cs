@@ -21,9 +21,9 @@ namespace App.JointChecks
         CCheckRes CheckResult51, CheckResult52, CheckResult53, CheckResult54, CheckResult55, CheckResult56, CheckResult57, CheckResult58, CheckResult59, CheckResult60;
         CCheckRes CheckResult61, CheckResult62, CheckResult63, CheckResult64, CheckResult65, CheckResult66, CheckResult67, CheckResult68, CheckResult69;
 
-        double JointValue04 = double.NaN; // A_v,0 of the multiplanar chord check
-        double JointValue05 = double.NaN; // alpha of the chord shear area
-        double JointValue21 = double.NaN; // weld length of the flange plate
+        double A_v0_Multiplanar = double.NaN; // A_v,0 of the multiplanar chord check
+        double alpha = double.NaN; // alpha of the chord shear area
+        double l_w = double.NaN; // weld length of the flange plate
 
         // f_y and f_u of the first and the second brace
         double f_y_1 = double.NaN;
