@@ -20,21 +20,21 @@ namespace App.JointChecks
         /// </summary>
         protected override void DoCalculate(int aLc)
         {
-            double chordDepth;
-            double braceDepth;
+            double brace1Depth;
+            double brace2Depth;
             // Only the first letter of the member configuration name is tested. Every
             // configuration starting with 'C' (CN, CR, CI, CU) takes diameters as the depths; all
             // others take heights, so a new configuration name starting with 'C' would silently
             // switch to diameters.
             if (this.fMemberConfig.ToString()[0] == 'C')
             {
-                chordDepth = this.ChordDiameter;
-                braceDepth = this.BraceDiameter;
+                brace1Depth = this.Brace1Diameter;
+                brace2Depth = this.Brace2Diameter;
             }
             else
             {
-                chordDepth = this.ChordHeight;
-                braceDepth = this.BraceHeight;
+                brace1Depth = this.Brace1Height;
+                brace2Depth = this.Brace2Height;
             }
             if (this.fConnectionType == CCalc_Joint.EConnectionType.FlangePlate)
             {
@@ -43,11 +43,11 @@ namespace App.JointChecks
                 // working point by t_p. Example without a plate: h_0 = 200, Eccentricity = 0, both
                 // angles 45°, both depths 100 gives 100/1 + 100/1 - 50/0.7071 - 50/0.7071 = 200 -
                 // 141.4 = 58.6, which is a gap.
-                this.Gap = (this.h_0 / 2 + this.Eccentricity + this.t_p) / Math.Tan(this.Theta1) + (this.h_0 / 2 + this.Eccentricity + this.t_p) / Math.Tan(this.BraceAngle) - chordDepth / 2 / Math.Sin(this.Theta1) - braceDepth / 2 / Math.Sin(this.BraceAngle);
+                this.Gap = (this.h_0 / 2 + this.Eccentricity + this.t_p) / Math.Tan(this.Theta1) + (this.h_0 / 2 + this.Eccentricity + this.t_p) / Math.Tan(this.BraceAngle) - brace1Depth / 2 / Math.Sin(this.Theta1) - brace2Depth / 2 / Math.Sin(this.BraceAngle);
             }
             else
             {
-                this.Gap = (this.h_0 / 2 + this.Eccentricity) / Math.Tan(this.Theta1) + (this.h_0 / 2 + this.Eccentricity) / Math.Tan(this.BraceAngle) - chordDepth / 2 / Math.Sin(this.Theta1) - braceDepth / 2 / Math.Sin(this.BraceAngle);
+                this.Gap = (this.h_0 / 2 + this.Eccentricity) / Math.Tan(this.Theta1) + (this.h_0 / 2 + this.Eccentricity) / Math.Tan(this.BraceAngle) - brace1Depth / 2 / Math.Sin(this.Theta1) - brace2Depth / 2 / Math.Sin(this.BraceAngle);
             }
             if (this.HasChordStiffener)
             {
@@ -61,19 +61,19 @@ namespace App.JointChecks
             else if (this.HasBraceStiffener)
             {
                 // With a brace stiffener the overlap ratio is fixed at 0.25, and the signed gap is
-                // set to the matching negative overlap length. Example: BraceHeight 100 at 60°
+                // set to the matching negative overlap length. Example: Brace2Height 100 at 60°
                 // gives -(0.25 * 100 / 0.866) = -28.9.
                 this.lambda_ov = 0.25;
-                this.Gap = -(this.lambda_ov * this.BraceHeight / Math.Sin(this.BraceAngle));
+                this.Gap = -(this.lambda_ov * this.Brace2Height / Math.Sin(this.BraceAngle));
                 this.UseGapCheck = false;
             }
             else if (this.Gap < 0)
             {
-                // A negative gap is an overlap. Its length, divided by the chord brace's projected
-                // contact length, gives the overlap ratio used by the overlap formulas.
+                // A negative gap is an overlap. Its length, divided by brace 1's projected contact
+                // length, gives the overlap ratio used by the overlap formulas.
                 double overlapLength = -(this.Gap);
-                double contactLength = chordDepth / Math.Sin(this.Theta1);
-                // Example: overlap 30 with chord depth 100 at 90° gives 30 / 100 = 0.3. A gap of
+                double contactLength = brace1Depth / Math.Sin(this.Theta1);
+                // Example: overlap 30 with brace 1 depth 100 at 90° gives 30 / 100 = 0.3. A gap of
                 // exactly zero does not reach this branch; it is treated as a gap joint.
                 this.lambda_ov = overlapLength / contactLength;
                 this.UseGapCheck = false;
@@ -118,7 +118,7 @@ namespace App.JointChecks
                 }
                 // beta is the mean brace diameter over the chord diameter. Example: 100 and 80
                 // over 200 gives 0.45.
-                this.beta = (this.ChordDiameter + this.BraceDiameter) / 2 / this.d_0;
+                this.beta = (this.Brace1Diameter + this.Brace2Diameter) / 2 / this.d_0;
                 if (double.IsPositiveInfinity(this.Gap))
                 {
                     // The minimum gap must be filled in before k_g, which reads Gap on the
@@ -132,24 +132,24 @@ namespace App.JointChecks
                 // Each resistance is scaled by mu and by the reduction factor for steels above
                 // S355. Both factors multiply every product in this block, so changing one means
                 // changing all.
-                this.N_1_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_2.N_CFF_KN1(this.k_g, this.k_p, this.f_y_0, this.t_0, this.d_0, this.Theta1, this.ChordDiameter, this.gamma_M5);
-                this.M_op_1_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_CFF_op(this.k_p, this.f_y_0, this.t_0, this.beta, this.ChordDiameter, this.Theta1, this.gamma_M5);
+                this.N_1_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_2.N_CFF_KN1(this.k_g, this.k_p, this.f_y_0, this.t_0, this.d_0, this.Theta1, this.Brace1Diameter, this.gamma_M5);
+                this.M_op_1_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_CFF_op(this.k_p, this.f_y_0, this.t_0, this.beta, this.Brace1Diameter, this.Theta1, this.gamma_M5);
                 if (this.UseGapCheck)
                 {
-                    this.N_2_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_2.N_CFF_KN2(this.k_g, this.k_p, this.f_y_0, this.t_0, this.d_0, this.Theta1, this.BraceAngle, this.ChordDiameter, this.gamma_M5);
-                    this.M_op_2_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_CFF_op(this.k_p, this.f_y_0, this.t_0, this.beta, this.BraceDiameter, this.BraceAngle, this.gamma_M5);
+                    this.N_2_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_2.N_CFF_KN2(this.k_g, this.k_p, this.f_y_0, this.t_0, this.d_0, this.Theta1, this.BraceAngle, this.Brace1Diameter, this.gamma_M5);
+                    this.M_op_2_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_CFF_op(this.k_p, this.f_y_0, this.t_0, this.beta, this.Brace2Diameter, this.BraceAngle, this.gamma_M5);
                     // The punching-shear terms are computed only when the brace fits inside the
                     // chord bore (d_0 - 2t_0). If it does not, N_1_Rd_PS, N_2_Rd_PS and the four
                     // moment terms keep whatever values they held before, and those values still
                     // enter the minimums below.
-                    if (this.ChordDiameter <= this.d_0 - 2 * this.t_0)
+                    if (this.Brace1Diameter <= this.d_0 - 2 * this.t_0)
                     {
-                        this.N_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_2.N_PS(this.f_y_0, this.t_0, this.Theta1, this.ChordDiameter, this.gamma_M5);
-                        this.N_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_2.N_PS(this.f_y_0, this.t_0, this.BraceAngle, this.BraceDiameter, this.gamma_M5);
-                        this.M_ip_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_PS_ip(this.f_y_0, this.t_0, this.ChordDiameter, this.Theta1, this.gamma_M5);
-                        this.M_op_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_PS_op(this.f_y_0, this.t_0, this.beta, this.ChordDiameter, this.Theta1, this.gamma_M5);
-                        this.M_ip_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_PS_ip(this.f_y_0, this.t_0, this.BraceDiameter, this.BraceAngle, this.gamma_M5);
-                        this.M_op_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_PS_op(this.f_y_0, this.t_0, this.beta, this.BraceDiameter, this.BraceAngle, this.gamma_M5);
+                        this.N_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_2.N_PS(this.f_y_0, this.t_0, this.Theta1, this.Brace1Diameter, this.gamma_M5);
+                        this.N_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_2.N_PS(this.f_y_0, this.t_0, this.BraceAngle, this.Brace2Diameter, this.gamma_M5);
+                        this.M_ip_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_PS_ip(this.f_y_0, this.t_0, this.Brace1Diameter, this.Theta1, this.gamma_M5);
+                        this.M_op_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_PS_op(this.f_y_0, this.t_0, this.beta, this.Brace1Diameter, this.Theta1, this.gamma_M5);
+                        this.M_ip_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_PS_ip(this.f_y_0, this.t_0, this.Brace2Diameter, this.BraceAngle, this.gamma_M5);
+                        this.M_op_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_5.M_PS_op(this.f_y_0, this.t_0, this.beta, this.Brace2Diameter, this.BraceAngle, this.gamma_M5);
                     }
                     // The governing resistance for each brace is the smallest of its failure
                     // modes, so each collection stores a minimum, not a single mode.
@@ -185,7 +185,7 @@ namespace App.JointChecks
                     this.mu = Table_7_19.mu_KK();
                 }
                 // For the CR configuration, beta uses b_0 as the chord reference, not d_0.
-                this.beta = (this.ChordDiameter + this.BraceDiameter) / 2 / this.b_0;
+                this.beta = (this.Brace1Diameter + this.Brace2Diameter) / 2 / this.b_0;
                 if (double.IsPositiveInfinity(this.Gap))
                 {
                     this.Gap = this.CalcMinimumGap(this.beta, this.b_0);
@@ -200,24 +200,24 @@ namespace App.JointChecks
                     this.A_v0 = (2 * this.h_0 + this.alpha * this.b_0) * this.t_0;
                     if (this.fConnectionType == CCalc_Joint.EConnectionType.Plain)
                     {
-                        this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
-                        this.b_eff_2 = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.b_0, this.t_0, this.f_y_0);
-                        this.b_ep_1 = Tables_7_10_to_7_14.b_ep(this.ChordDiameter, this.b_0, this.t_0);
-                        this.b_ep_2 = Tables_7_10_to_7_14.b_ep(this.BraceDiameter, this.b_0, this.t_0);
+                        this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.b_0, this.t_0, this.f_y_0);
+                        this.b_eff_2 = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.Brace2Thickness, this.Brace2Diameter, this.b_0, this.t_0, this.f_y_0);
+                        this.b_ep_1 = Tables_7_10_to_7_14.b_ep(this.Brace1Diameter, this.b_0, this.t_0);
+                        this.b_ep_2 = Tables_7_10_to_7_14.b_ep(this.Brace2Diameter, this.b_0, this.t_0);
                         // The factor 0.25 * pi is applied to the square-section result for a round
                         // brace of the same size. It is the ratio of a circle's area to its
                         // enclosing square, pi/4 = 0.785.
-                        this.N_1_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.Theta1, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
-                        this.N_2_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.BraceAngle, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
+                        this.N_1_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.Theta1, this.Brace1Diameter, this.Brace2Diameter, this.Brace1Diameter, this.Brace2Diameter, this.b_0, this.gamma_M5));
+                        this.N_2_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.BraceAngle, this.Brace1Diameter, this.Brace2Diameter, this.Brace1Diameter, this.Brace2Diameter, this.b_0, this.gamma_M5));
                         // Chord shear takes the shear force for this load case. It is the only
                         // term here that depends on aLc besides the utilisation passed to k_n.
                         this.N_0_Rd = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.A_v0, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.A_v0), this.gamma_M5);
                         this.N_1_Rd_CSF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.A_v0, this.Theta1, this.gamma_M5);
                         this.N_2_Rd_CSF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.A_v0, this.BraceAngle, this.gamma_M5);
-                        this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.b_eff_1, this.gamma_M5));
-                        this.N_2_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.b_eff_2, this.gamma_M5));
-                        this.N_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.ChordDiameter, this.ChordDiameter, this.b_ep_1, this.beta, this.gamma, this.gamma_M5));
-                        this.N_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.BraceDiameter, this.BraceDiameter, this.b_ep_2, this.beta, this.gamma, this.gamma_M5));
+                        this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.gamma_M5));
+                        this.N_2_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_2, this.Brace2Thickness, this.Brace2Diameter, this.Brace2Diameter, this.b_eff_2, this.gamma_M5));
+                        this.N_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.Brace1Diameter, this.Brace1Diameter, this.b_ep_1, this.beta, this.gamma, this.gamma_M5));
+                        this.N_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.Brace2Diameter, this.Brace2Diameter, this.b_ep_2, this.beta, this.gamma, this.gamma_M5));
                         this.N_0_Rd_ByCase.Add(aLc, this.N_0_Rd);
                         this.N_1_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
                         this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
@@ -228,28 +228,28 @@ namespace App.JointChecks
                     {
                         // The plate formulas apply only when the brace is at least 0.85 of the
                         // plate dimension. Below that ratio all four entries become NaN.
-                        this.beta_p = this.ChordDiameter / this.hp_or_bp;
+                        this.beta_p = this.Brace1Diameter / this.hp_or_bp;
                         // gamma_p replaces the chord slenderness, with the plate thickness in
                         // place of t_0. Example: b_0 = 200 and t_p = 12 give 8.33.
                         this.gamma_p = this.b_0 / 2 / this.t_p;
-                        this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_p, this.f_yp);
-                        this.b_eff_2 = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.b_0, this.t_p, this.f_yp);
-                        this.b_ep_1 = Tables_7_10_to_7_14.b_ep(this.ChordDiameter, this.b_0, this.t_p);
-                        this.b_ep_2 = Tables_7_10_to_7_14.b_ep(this.BraceDiameter, this.b_0, this.t_p);
+                        this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.b_0, this.t_p, this.f_yp);
+                        this.b_eff_2 = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.Brace2Thickness, this.Brace2Diameter, this.b_0, this.t_p, this.f_yp);
+                        this.b_ep_1 = Tables_7_10_to_7_14.b_ep(this.Brace1Diameter, this.b_0, this.t_p);
+                        this.b_ep_2 = Tables_7_10_to_7_14.b_ep(this.Brace2Diameter, this.b_0, this.t_p);
                         if (this.beta_p >= 0.85)
                         {
                             // The plate yield strength and thickness replace f_y_0 and t_0 in the
                             // chord-face and punching formulas. Chord shear below still uses the
                             // chord's own values.
-                            this.N_1_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_yp, this.t_p, this.gamma_p, this.Theta1, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
-                            this.N_2_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_yp, this.t_p, this.gamma_p, this.BraceAngle, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
+                            this.N_1_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_yp, this.t_p, this.gamma_p, this.Theta1, this.Brace1Diameter, this.Brace2Diameter, this.Brace1Diameter, this.Brace2Diameter, this.b_0, this.gamma_M5));
+                            this.N_2_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_yp, this.t_p, this.gamma_p, this.BraceAngle, this.Brace1Diameter, this.Brace2Diameter, this.Brace1Diameter, this.Brace2Diameter, this.b_0, this.gamma_M5));
                             this.N_0_Rd = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.A_v0, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.A_v0), this.gamma_M5);
                             this.N_1_Rd_CSF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.A_v0, this.Theta1, this.gamma_M5);
                             this.N_2_Rd_CSF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.A_v0, this.BraceAngle, this.gamma_M5);
-                            this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.b_eff_1, this.gamma_M5));
-                            this.N_2_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.b_eff_2, this.gamma_M5));
-                            this.N_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.Theta1, this.ChordDiameter, this.ChordDiameter, this.b_ep_1, this.beta, this.gamma_p, this.gamma_M5));
-                            this.N_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.BraceAngle, this.BraceDiameter, this.BraceDiameter, this.b_ep_2, this.beta, this.gamma_p, this.gamma_M5));
+                            this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.gamma_M5));
+                            this.N_2_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_2, this.Brace2Thickness, this.Brace2Diameter, this.Brace2Diameter, this.b_eff_2, this.gamma_M5));
+                            this.N_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.Theta1, this.Brace1Diameter, this.Brace1Diameter, this.b_ep_1, this.beta, this.gamma_p, this.gamma_M5));
+                            this.N_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.BraceAngle, this.Brace2Diameter, this.Brace2Diameter, this.b_ep_2, this.beta, this.gamma_p, this.gamma_M5));
                             this.N_0_Rd_ByCase.Add(aLc, this.N_0_Rd);
                             this.N_1_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
                             this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
@@ -266,27 +266,27 @@ namespace App.JointChecks
                     }
                     else if (this.fConnectionType == CCalc_Joint.EConnectionType.SidePlates)
                     {
-                        this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
-                        this.b_eff_2 = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.b_0, this.t_0, this.f_y_0);
-                        this.b_ep_1 = Tables_7_10_to_7_14.b_ep(this.ChordDiameter, this.b_0, this.t_0);
-                        this.b_ep_2 = Tables_7_10_to_7_14.b_ep(this.BraceDiameter, this.b_0, this.t_0);
+                        this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.b_0, this.t_0, this.f_y_0);
+                        this.b_eff_2 = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.Brace2Thickness, this.Brace2Diameter, this.b_0, this.t_0, this.f_y_0);
+                        this.b_ep_1 = Tables_7_10_to_7_14.b_ep(this.Brace1Diameter, this.b_0, this.t_0);
+                        this.b_ep_2 = Tables_7_10_to_7_14.b_ep(this.Brace2Diameter, this.b_0, this.t_0);
                         // Side plates add two plates of height h_0 to both the gross area and the
                         // shear area. Example: h_0 = 200 and t_p = 10 add 2 * 200 * 10 = 4000 to
                         // each.
                         double reinforcedArea = this.A_0 + 2 * this.h_0 * this.t_p;
                         double reinforcedShearArea = this.A_v0 + 2 * this.h_0 * this.t_p;
                         // In the side-plate branches the products do not include mu.
-                        this.N_1_Rd_CFF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.Theta1, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
-                        this.N_2_Rd_CFF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.BraceAngle, this.ChordDiameter, this.BraceDiameter, this.ChordDiameter, this.BraceDiameter, this.b_0, this.gamma_M5));
+                        this.N_1_Rd_CFF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.Theta1, this.Brace1Diameter, this.Brace2Diameter, this.Brace1Diameter, this.Brace2Diameter, this.b_0, this.gamma_M5));
+                        this.N_2_Rd_CFF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.BraceAngle, this.Brace1Diameter, this.Brace2Diameter, this.Brace1Diameter, this.Brace2Diameter, this.b_0, this.gamma_M5));
                         // The shear resistance of the reinforced section uses the lower of the
                         // chord and plate yield strengths.
                         this.N_0_Rd = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(reinforcedArea, reinforcedShearArea, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(reinforcedShearArea, Math.Min(this.f_y_0, this.f_yp)), this.gamma_M5);
                         this.N_1_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.Theta1, this.gamma_M5);
                         this.N_2_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.BraceAngle, this.gamma_M5);
-                        this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.b_eff_1, this.gamma_M5));
-                        this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.b_eff_2, this.gamma_M5));
-                        this.N_1_Rd_PS = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.ChordDiameter, this.ChordDiameter, this.b_ep_1, this.beta, this.gamma, this.gamma_M5));
-                        this.N_2_Rd_PS = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.BraceDiameter, this.BraceDiameter, this.b_ep_2, this.beta, this.gamma, this.gamma_M5));
+                        this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.gamma_M5));
+                        this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_2, this.Brace2Thickness, this.Brace2Diameter, this.Brace2Diameter, this.b_eff_2, this.gamma_M5));
+                        this.N_1_Rd_PS = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.Brace1Diameter, this.Brace1Diameter, this.b_ep_1, this.beta, this.gamma, this.gamma_M5));
+                        this.N_2_Rd_PS = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.Brace2Diameter, this.Brace2Diameter, this.b_ep_2, this.beta, this.gamma, this.gamma_M5));
                         this.N_0_Rd_ByCase.Add(aLc, this.N_0_Rd);
                         this.N_1_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
                         this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
@@ -303,11 +303,11 @@ namespace App.JointChecks
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.Plain)
                 {
-                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
-                    this.b_e_ov_1 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.BraceDiameter, this.BraceThickness, this.f_y_2);
+                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.b_0, this.t_0, this.f_y_0);
+                    this.b_e_ov_1 = Tables_7_10_to_7_14.d_e_ov(this.Brace1Diameter, this.Brace1Thickness, this.f_y_1, this.Brace2Diameter, this.Brace2Thickness, this.f_y_2);
                     // For an overlap, only brace failure is checked. lambda_ov is the overlap ratio
                     // set near the top of the method.
-                    this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
+                    this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
                     this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
                     this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
                     this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
@@ -315,13 +315,13 @@ namespace App.JointChecks
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.FlangePlate)
                 {
-                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_p, this.f_yp);
-                    this.b_e_ov_1 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.BraceDiameter, this.BraceThickness, this.f_y_2);
+                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.b_0, this.t_p, this.f_yp);
+                    this.b_e_ov_1 = Tables_7_10_to_7_14.d_e_ov(this.Brace1Diameter, this.Brace1Thickness, this.f_y_1, this.Brace2Diameter, this.Brace2Thickness, this.f_y_2);
                     // This applies the same 0.85 width-ratio limit as the gap case.
-                    this.beta_p = this.ChordDiameter / this.hp_or_bp;
+                    this.beta_p = this.Brace1Diameter / this.hp_or_bp;
                     if (this.beta_p >= 0.85)
                     {
-                        this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
+                        this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
                         this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
                         this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
                         this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
@@ -337,9 +337,9 @@ namespace App.JointChecks
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.SidePlates)
                 {
-                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
-                    this.b_e_ov_1 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.BraceDiameter, this.BraceThickness, this.f_y_2);
-                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
+                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.b_0, this.t_0, this.f_y_0);
+                    this.b_e_ov_1 = Tables_7_10_to_7_14.d_e_ov(this.Brace1Diameter, this.Brace1Thickness, this.f_y_1, this.Brace2Diameter, this.Brace2Thickness, this.f_y_2);
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
                     this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
                     this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
                     this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
@@ -347,13 +347,13 @@ namespace App.JointChecks
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.DivPlate)
                 {
-                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.b_0, this.t_0, this.f_y_0);
+                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.b_0, this.t_0, this.f_y_0);
                     // For a division plate, the plate's height, thickness and yield strength take
                     // the place of the overlapped brace.
-                    this.b_e_ov_1 = Tables_7_10_to_7_14.d_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.hp_or_bp, this.t_p, this.f_yp);
+                    this.b_e_ov_1 = Tables_7_10_to_7_14.d_e_ov(this.Brace1Diameter, this.Brace1Thickness, this.f_y_1, this.hp_or_bp, this.t_p, this.f_yp);
                     // A division plate uses a fixed overlap ratio of 0.79 instead of
                     // lambda_ov.
-                    this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.b_eff_1, this.b_e_ov_1, 0.79, this.gamma_M5));
+                    this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.b_e_ov_1, 0.79, this.gamma_M5));
                     this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
                     this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
                     this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
@@ -381,7 +381,7 @@ namespace App.JointChecks
                 }
                 // beta averages the four brace dimensions over b_0. Example: 100 + 80 + 100 + 80 =
                 // 360, / 4 = 90, / 200 = 0.45.
-                this.beta = (this.ChordWidth + this.BraceWidth + this.ChordHeight + this.BraceHeight) / 4 / this.b_0;
+                this.beta = (this.Brace1Width + this.Brace2Width + this.Brace1Height + this.Brace2Height) / 4 / this.b_0;
                 if (double.IsPositiveInfinity(this.Gap))
                 {
                     this.Gap = this.CalcMinimumGap(this.beta, this.b_0);
@@ -396,12 +396,12 @@ namespace App.JointChecks
                     this.A_v0 = Table_7_12.A_v0(this.h_0, this.b_0, this.t_0, this.alpha);
                     if (this.fConnectionType == CCalc_Joint.EConnectionType.Plain)
                     {
-                        this.b_ep_1 = Tables_7_10_to_7_14.b_ep(this.ChordWidth, this.b_0, this.t_0);
-                        this.b_ep_2 = Tables_7_10_to_7_14.b_ep(this.BraceWidth, this.b_0, this.t_0);
-                        this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
-                        this.b_eff_2 = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceWidth, this.b_0, this.t_0, this.f_y_0);
-                        this.N_1_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.Theta1, this.ChordWidth, this.BraceWidth, this.ChordHeight, this.BraceHeight, this.b_0, this.gamma_M5);
-                        this.N_2_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.BraceAngle, this.ChordWidth, this.BraceWidth, this.ChordHeight, this.BraceHeight, this.b_0, this.gamma_M5);
+                        this.b_ep_1 = Tables_7_10_to_7_14.b_ep(this.Brace1Width, this.b_0, this.t_0);
+                        this.b_ep_2 = Tables_7_10_to_7_14.b_ep(this.Brace2Width, this.b_0, this.t_0);
+                        this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.Brace1Thickness, this.Brace1Width, this.b_0, this.t_0, this.f_y_0);
+                        this.b_eff_2 = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.Brace2Thickness, this.Brace2Width, this.b_0, this.t_0, this.f_y_0);
+                        this.N_1_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.Theta1, this.Brace1Width, this.Brace2Width, this.Brace1Height, this.Brace2Height, this.b_0, this.gamma_M5);
+                        this.N_2_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.BraceAngle, this.Brace1Width, this.Brace2Width, this.Brace1Height, this.Brace2Height, this.b_0, this.gamma_M5);
                         // When both brace forces share a sign, the chord-face resistance is
                         // divided by 1.5. Math.Sign returns 0 for zero, so two zero forces also
                         // count as the same sign.
@@ -415,10 +415,10 @@ namespace App.JointChecks
                         this.N_0_Rd = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.A_v0, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.A_v0), this.gamma_M5);
                         this.N_1_Rd_CSF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.A_v0, this.Theta1, this.gamma_M5);
                         this.N_2_Rd_CSF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.A_v0, this.BraceAngle, this.gamma_M5);
-                        this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.b_eff_1, this.gamma_M5);
-                        this.N_2_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.b_eff_2, this.gamma_M5);
-                        this.N_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.ChordHeight, this.ChordWidth, this.b_ep_1, this.beta, this.gamma, this.gamma_M5);
-                        this.N_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.BraceHeight, this.BraceWidth, this.b_ep_2, this.beta, this.gamma, this.gamma_M5);
+                        this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Height, this.Brace1Width, this.b_eff_1, this.gamma_M5);
+                        this.N_2_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_2, this.Brace2Thickness, this.Brace2Height, this.Brace2Width, this.b_eff_2, this.gamma_M5);
+                        this.N_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.Brace1Height, this.Brace1Width, this.b_ep_1, this.beta, this.gamma, this.gamma_M5);
+                        this.N_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.Brace2Height, this.Brace2Width, this.b_ep_2, this.beta, this.gamma, this.gamma_M5);
                         this.N_0_Rd_ByCase.Add(aLc, this.N_0_Rd);
                         this.N_1_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
                         this.N_2_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CFF, this.N_2_Rd_CSF, this.N_2_Rd_BF, this.N_2_Rd_PS }));
@@ -427,29 +427,29 @@ namespace App.JointChecks
                     }
                     else if (this.fConnectionType == CCalc_Joint.EConnectionType.FlangePlate)
                     {
-                        this.beta_p = this.ChordWidth / this.hp_or_bp;
+                        this.beta_p = this.Brace1Width / this.hp_or_bp;
                         this.gamma_p = this.b_0 / 2 / this.t_p;
                         // k_n is recalculated here with the same arguments already used above, so
                         // the value does not change.
                         this.k_n = Tables_7_10_to_7_14.k_n(this.GetChordUtilisation(aLc), this.beta);
-                        this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_p, this.f_yp);
-                        this.b_eff_2 = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceWidth, this.b_0, this.t_p, this.f_yp);
-                        this.b_ep_1 = Tables_7_10_to_7_14.b_ep(this.ChordWidth, this.b_0, this.t_p);
-                        this.b_ep_2 = Tables_7_10_to_7_14.b_ep(this.BraceWidth, this.b_0, this.t_p);
+                        this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.Brace1Thickness, this.Brace1Width, this.b_0, this.t_p, this.f_yp);
+                        this.b_eff_2 = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.Brace2Thickness, this.Brace2Width, this.b_0, this.t_p, this.f_yp);
+                        this.b_ep_1 = Tables_7_10_to_7_14.b_ep(this.Brace1Width, this.b_0, this.t_p);
+                        this.b_ep_2 = Tables_7_10_to_7_14.b_ep(this.Brace2Width, this.b_0, this.t_p);
                         if (this.beta_p >= 0.85)
                         {
-                            this.N_1_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.k_n, this.f_yp, this.t_p, this.gamma_p, this.Theta1, this.ChordWidth, this.BraceWidth, this.ChordHeight, this.BraceHeight, this.b_0, this.gamma_M5);
-                            // The brace check passes widths and heights in swapped order compared
-                            // with the chord check, so the brace is the first member in the
+                            this.N_1_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.k_n, this.f_yp, this.t_p, this.gamma_p, this.Theta1, this.Brace1Width, this.Brace2Width, this.Brace1Height, this.Brace2Height, this.b_0, this.gamma_M5);
+                            // The brace 2 check passes widths and heights in swapped order compared
+                            // with the brace 1 check, so brace 2 is the first member in the
                             // formula.
-                            this.N_2_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.k_n, this.f_yp, this.t_p, this.gamma_p, this.BraceAngle, this.BraceWidth, this.ChordWidth, this.BraceHeight, this.ChordHeight, this.b_0, this.gamma_M5);
+                            this.N_2_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.k_n, this.f_yp, this.t_p, this.gamma_p, this.BraceAngle, this.Brace2Width, this.Brace1Width, this.Brace2Height, this.Brace1Height, this.b_0, this.gamma_M5);
                             this.N_0_Rd = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.A_v0, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.A_v0), this.gamma_M5);
                             this.N_1_Rd_CSF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.A_v0, this.Theta1, this.gamma_M5);
                             this.N_2_Rd_CSF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.A_v0, this.BraceAngle, this.gamma_M5);
-                            this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.b_eff_1, this.gamma_M5);
-                            this.N_2_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.b_eff_2, this.gamma_M5);
-                            this.N_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.Theta1, this.ChordHeight, this.ChordWidth, this.b_ep_1, this.beta, this.gamma_p, this.gamma_M5);
-                            this.N_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.BraceAngle, this.BraceHeight, this.BraceWidth, this.b_ep_2, this.beta, this.gamma_p, this.gamma_M5);
+                            this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Height, this.Brace1Width, this.b_eff_1, this.gamma_M5);
+                            this.N_2_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_2, this.Brace2Thickness, this.Brace2Height, this.Brace2Width, this.b_eff_2, this.gamma_M5);
+                            this.N_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.Theta1, this.Brace1Height, this.Brace1Width, this.b_ep_1, this.beta, this.gamma_p, this.gamma_M5);
+                            this.N_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.BraceAngle, this.Brace2Height, this.Brace2Width, this.b_ep_2, this.beta, this.gamma_p, this.gamma_M5);
                             this.N_0_Rd_ByCase.Add(aLc, this.N_0_Rd);
                             this.N_1_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
                             this.N_2_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CFF, this.N_2_Rd_CSF, this.N_2_Rd_BF, this.N_2_Rd_PS }));
@@ -466,22 +466,22 @@ namespace App.JointChecks
                     }
                     else if (this.fConnectionType == CCalc_Joint.EConnectionType.SidePlates)
                     {
-                        this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
-                        this.b_eff_2 = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceWidth, this.b_0, this.t_0, this.f_y_0);
-                        this.b_ep_1 = Tables_7_10_to_7_14.b_ep(this.ChordWidth, this.b_0, this.t_0);
-                        this.b_ep_2 = Tables_7_10_to_7_14.b_ep(this.BraceWidth, this.b_0, this.t_0);
-                        this.N_1_Rd_CFF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.Theta1, this.ChordWidth, this.BraceWidth, this.ChordHeight, this.BraceHeight, this.b_0, this.gamma_M5);
+                        this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.Brace1Thickness, this.Brace1Width, this.b_0, this.t_0, this.f_y_0);
+                        this.b_eff_2 = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.Brace2Thickness, this.Brace2Width, this.b_0, this.t_0, this.f_y_0);
+                        this.b_ep_1 = Tables_7_10_to_7_14.b_ep(this.Brace1Width, this.b_0, this.t_0);
+                        this.b_ep_2 = Tables_7_10_to_7_14.b_ep(this.Brace2Width, this.b_0, this.t_0);
+                        this.N_1_Rd_CFF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.Theta1, this.Brace1Width, this.Brace2Width, this.Brace1Height, this.Brace2Height, this.b_0, this.gamma_M5);
                         // This has the same swapped member order as the flange-plate branch.
-                        this.N_2_Rd_CFF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.BraceAngle, this.BraceWidth, this.ChordWidth, this.BraceHeight, this.ChordHeight, this.b_0, this.gamma_M5);
+                        this.N_2_Rd_CFF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.BraceAngle, this.Brace2Width, this.Brace1Width, this.Brace2Height, this.Brace1Height, this.b_0, this.gamma_M5);
                         double reinforcedArea = this.A_0 + 2 * this.h_0 * this.t_p;
                         double reinforcedShearArea = this.A_v0 + 2 * this.h_0 * this.t_p;
                         this.N_0_Rd = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(reinforcedArea, reinforcedShearArea, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(reinforcedShearArea, Math.Min(this.f_y_0, this.f_yp)), this.gamma_M5);
                         this.N_1_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.Theta1, this.gamma_M5);
                         this.N_2_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.BraceAngle, this.gamma_M5);
-                        this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.b_eff_1, this.gamma_M5);
-                        this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.b_eff_2, this.gamma_M5);
-                        this.N_1_Rd_PS = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.ChordHeight, this.ChordWidth, this.b_ep_1, this.beta, this.gamma, this.gamma_M5);
-                        this.N_2_Rd_PS = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.BraceHeight, this.BraceWidth, this.b_ep_2, this.beta, this.gamma, this.gamma_M5);
+                        this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Height, this.Brace1Width, this.b_eff_1, this.gamma_M5);
+                        this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_BF(this.f_y_2, this.Brace2Thickness, this.Brace2Height, this.Brace2Width, this.b_eff_2, this.gamma_M5);
+                        this.N_1_Rd_PS = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.Brace1Height, this.Brace1Width, this.b_ep_1, this.beta, this.gamma, this.gamma_M5);
+                        this.N_2_Rd_PS = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.Brace2Height, this.Brace2Width, this.b_ep_2, this.beta, this.gamma, this.gamma_M5);
                         this.N_0_Rd_ByCase.Add(aLc, this.N_0_Rd);
                         this.N_1_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
                         this.N_2_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_2_Rd_CFF, this.N_2_Rd_CSF, this.N_2_Rd_BF, this.N_2_Rd_PS }));
@@ -498,10 +498,10 @@ namespace App.JointChecks
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.Plain)
                 {
-                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
+                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.Brace1Thickness, this.Brace1Width, this.b_0, this.t_0, this.f_y_0);
                     // Overlap widths use the b_e_ov formula for rectangular members.
-                    this.b_e_ov_1 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.BraceWidth, this.BraceThickness, this.f_y_2);
-                    this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5);
+                    this.b_e_ov_1 = Tables_7_10_to_7_14.b_e_ov(this.Brace1Width, this.Brace1Thickness, this.f_y_1, this.Brace2Width, this.Brace2Thickness, this.f_y_2);
+                    this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Height, this.Brace1Width, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5);
                     this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
                     this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
                     this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
@@ -509,12 +509,12 @@ namespace App.JointChecks
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.FlangePlate)
                 {
-                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_p, this.f_yp);
-                    this.b_e_ov_1 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.BraceWidth, this.BraceThickness, this.f_y_2);
-                    this.beta_p = this.ChordWidth / this.hp_or_bp;
+                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.Brace1Thickness, this.Brace1Width, this.b_0, this.t_p, this.f_yp);
+                    this.b_e_ov_1 = Tables_7_10_to_7_14.b_e_ov(this.Brace1Width, this.Brace1Thickness, this.f_y_1, this.Brace2Width, this.Brace2Thickness, this.f_y_2);
+                    this.beta_p = this.Brace1Width / this.hp_or_bp;
                     if (this.beta_p >= 0.85)
                     {
-                        this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5);
+                        this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Height, this.Brace1Width, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5);
                         this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
                         this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
                         this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
@@ -530,9 +530,9 @@ namespace App.JointChecks
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.SidePlates)
                 {
-                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
-                    this.b_e_ov_1 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.BraceWidth, this.BraceThickness, this.f_y_2);
-                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5);
+                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.Brace1Thickness, this.Brace1Width, this.b_0, this.t_0, this.f_y_0);
+                    this.b_e_ov_1 = Tables_7_10_to_7_14.b_e_ov(this.Brace1Width, this.Brace1Thickness, this.f_y_1, this.Brace2Width, this.Brace2Thickness, this.f_y_2);
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Height, this.Brace1Width, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5);
                     this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
                     this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
                     this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
@@ -540,14 +540,14 @@ namespace App.JointChecks
                 }
                 else if (this.fConnectionType == CCalc_Joint.EConnectionType.DivPlate)
                 {
-                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.ChordThickness, this.ChordWidth, this.b_0, this.t_0, this.f_y_0);
-                    this.b_eff_2 = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.BraceThickness, this.BraceWidth, this.b_0, this.t_0, this.f_y_0);
+                    this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.Brace1Thickness, this.Brace1Width, this.b_0, this.t_0, this.f_y_0);
+                    this.b_eff_2 = Tables_7_10_to_7_14.b_eff(this.f_y_2, this.Brace2Thickness, this.Brace2Width, this.b_0, this.t_0, this.f_y_0);
                     // Each brace is checked against the division plate on its own, with the fixed
                     // 0.79 ratio. The two results go to separate entries.
-                    this.b_e_ov_1 = Tables_7_10_to_7_14.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.hp_or_bp, this.t_p, this.f_yp);
-                    this.b_e_ov_2 = Tables_7_10_to_7_14.b_e_ov(this.BraceWidth, this.BraceThickness, this.f_y_2, this.hp_or_bp, this.t_p, this.f_yp);
-                    this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.b_eff_1, this.b_e_ov_1, 0.79, this.gamma_M5);
-                    this.N_2_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.b_eff_2, this.b_e_ov_2, 0.79, this.gamma_M5);
+                    this.b_e_ov_1 = Tables_7_10_to_7_14.b_e_ov(this.Brace1Width, this.Brace1Thickness, this.f_y_1, this.hp_or_bp, this.t_p, this.f_yp);
+                    this.b_e_ov_2 = Tables_7_10_to_7_14.b_e_ov(this.Brace2Width, this.Brace2Thickness, this.f_y_2, this.hp_or_bp, this.t_p, this.f_yp);
+                    this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Height, this.Brace1Width, this.b_eff_1, this.b_e_ov_1, 0.79, this.gamma_M5);
+                    this.N_2_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_10.N_KNo_BF(this.f_y_2, this.Brace2Thickness, this.Brace2Height, this.Brace2Width, this.b_eff_2, this.b_e_ov_2, 0.79, this.gamma_M5);
                     this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
                     this.N_2_Rd_ByCase.Add(aLc, this.N_2_Rd_BF);
                     this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
@@ -574,7 +574,7 @@ namespace App.JointChecks
                     // f_y_1. Example: 355e6 gives 50 * 0.662 = 33.1. A value of zero
                     // makes the limit infinite, so the check passes.
                     double slendernessFactor = 235000000 / this.f_y_1;
-                    this.CheckResult55 = new CCheckRes("EN1993/140", "", "", (this.ChordDiameter / this.ChordThickness <= 50 * slendernessFactor), CLng.TranslateString(CLng.EDest.Document, "Calcul_Ok"), "", "");
+                    this.CheckResult55 = new CCheckRes("EN1993/140", "", "", (this.Brace1Diameter / this.Brace1Thickness <= 50 * slendernessFactor), CLng.TranslateString(CLng.EDest.Document, "Calcul_Ok"), "", "");
                     // A failed slenderness check only adds an info message. The resistances below
                     // are still computed.
                     if (!this.CheckResult55.Passed)
@@ -585,13 +585,13 @@ namespace App.JointChecks
                 if (this.N_2_Ed(aLc) < 0)
                 {
                     double slendernessFactor = 235000000 / this.f_y_2;
-                    this.CheckResult56 = new CCheckRes("EN1993/141", "", "", (this.BraceDiameter / this.BraceThickness <= 50 * slendernessFactor), CLng.TranslateString(CLng.EDest.Document, "Calcul_Ok"), "", "");
+                    this.CheckResult56 = new CCheckRes("EN1993/141", "", "", (this.Brace2Diameter / this.Brace2Thickness <= 50 * slendernessFactor), CLng.TranslateString(CLng.EDest.Document, "Calcul_Ok"), "", "");
                     if (!this.CheckResult56.Passed)
                     {
                         this.fMessages.AddMsg(new CMsg(EMsgType.Info, EDataMsgOrigin.Check, null, CLng.TranslateString(CLng.EDest.Document, "DisplayMsg"), new object[] { "CALC_COMPRESSION_MEMBER_CHORD_RESIS", 50 * slendernessFactor }));
                     }
                 }
-                this.beta = (this.ChordDiameter + this.BraceDiameter) / 2 / this.b_0;
+                this.beta = (this.Brace1Diameter + this.Brace2Diameter) / 2 / this.b_0;
                 // For the CI and RI configurations, the slenderness uses the chord flange
                 // thickness t_f_0.
                 this.gamma = this.b_0 / 2 / this.t_f_0;
@@ -599,20 +599,20 @@ namespace App.JointChecks
                 {
                     // The last argument chooses between the gap and overlap forms of the effective
                     // width: false here, true in the overlap branch.
-                    this.p_eff_1 = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_1, this.ChordThickness, this.ChordDiameter, false);
-                    this.p_eff_2 = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_2, this.BraceThickness, this.BraceDiameter, false);
+                    this.p_eff_1 = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, false);
+                    this.p_eff_2 = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_2, this.Brace2Thickness, this.Brace2Diameter, false);
                     // alpha is zero for round braces on this chord, so the shear area has no
                     // flange contribution.
                     this.alpha = 0;
                     this.A_v0 = Table_7_21.A_v0(this.A_0, this.b_0, this.t_f_0, this.t_w_0, this.r_0, this.alpha);
-                    this.b_w_1 = Table_7_21.b_w(this.t_f_0, this.r_0, this.ChordThickness, this.ChordDiameter, this.Theta1);
-                    this.b_w_2 = Table_7_21.b_w(this.t_f_0, this.r_0, this.BraceThickness, this.BraceDiameter, this.BraceAngle);
+                    this.b_w_1 = Table_7_21.b_w(this.t_f_0, this.r_0, this.Brace1Thickness, this.Brace1Diameter, this.Theta1);
+                    this.b_w_2 = Table_7_21.b_w(this.t_f_0, this.r_0, this.Brace2Thickness, this.Brace2Diameter, this.BraceAngle);
                     this.N_1_Rd_CWY = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.b_w_1, this.Theta1, this.gamma_M5));
                     this.N_2_Rd_CWY = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.b_w_2, this.BraceAngle, this.gamma_M5));
-                    // The width ratio ChordDiameter / BraceDiameter is used as a ratio of the two
+                    // The width ratio Brace1Diameter / Brace2Diameter is used as a ratio of the two
                     // brace sizes. A zero brace diameter gives an infinite ratio.
-                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_BF_KNg(this.f_y_1, this.ChordThickness, this.p_eff_1, this.Theta1, this.Gap, this.t_f_0, this.beta, this.gamma, this.ChordDiameter / this.BraceDiameter, this.gamma_M5));
-                    this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_BF_KNg(this.f_y_2, this.BraceThickness, this.p_eff_2, this.BraceAngle, this.Gap, this.t_f_0, this.beta, this.gamma, this.ChordDiameter / this.BraceDiameter, this.gamma_M5));
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_BF_KNg(this.f_y_1, this.Brace1Thickness, this.p_eff_1, this.Theta1, this.Gap, this.t_f_0, this.beta, this.gamma, this.Brace1Diameter / this.Brace2Diameter, this.gamma_M5));
+                    this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_BF_KNg(this.f_y_2, this.Brace2Thickness, this.p_eff_2, this.BraceAngle, this.Gap, this.t_f_0, this.beta, this.gamma, this.Brace1Diameter / this.Brace2Diameter, this.gamma_M5));
                     this.N_0_Rd = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_0(this.A_0, this.A_v0, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.A_v0), this.gamma_M5);
                     this.N_1_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.A_v0, this.Theta1, this.gamma_M5);
                     this.N_2_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.A_v0, this.BraceAngle, this.gamma_M5);
@@ -626,9 +626,9 @@ namespace App.JointChecks
                 }
                 else
                 {
-                    this.p_eff_1 = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_1, this.ChordThickness, this.ChordDiameter, true);
-                    this.b_e_ov_1 = Table_7_21.b_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.BraceDiameter, this.BraceThickness, this.f_y_2);
-                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.p_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
+                    this.p_eff_1 = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, true);
+                    this.b_e_ov_1 = Table_7_21.b_e_ov(this.Brace1Diameter, this.Brace1Thickness, this.f_y_1, this.Brace2Diameter, this.Brace2Thickness, this.f_y_2);
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.p_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
                     this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
                     this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
                     this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
@@ -649,12 +649,12 @@ namespace App.JointChecks
                     double epsilon = Math.Sqrt(235000000 / this.f_y_1);
                     // The flat width is the outer dimension minus two walls and two inner radii.
                     // Example: (200 - 20 - 20) / 10 = 16.
-                    this.CheckResult66 = new CCheckRes("EN1993/146", "", "", ((this.ChordHeight - 2 * this.ChordThickness - 2 * this.ChordInnerRadius) / this.ChordThickness <= 38 * epsilon), CLng.TranslateString(CLng.EDest.Document, "Calcul_Ok"), "", "");
+                    this.CheckResult66 = new CCheckRes("EN1993/146", "", "", ((this.Brace1Height - 2 * this.Brace1Thickness - 2 * this.Brace1InnerRadius) / this.Brace1Thickness <= 38 * epsilon), CLng.TranslateString(CLng.EDest.Document, "Calcul_Ok"), "", "");
                     if (!this.CheckResult66.Passed)
                     {
                         this.fMessages.AddMsg(new CMsg(EMsgType.Info, EDataMsgOrigin.Check, null, CLng.TranslateString(CLng.EDest.Document, "DisplayMsg"), new object[] { "CALC_COMPRESSION_MEMBER_BRACE_1_RESIS", 38 * epsilon }));
                     }
-                    this.CheckResult67 = new CCheckRes("EN1993/147", "", "", ((this.ChordWidth - 2 * this.ChordThickness - 2 * this.ChordInnerRadius) / this.ChordThickness <= 38 * epsilon), CLng.TranslateString(CLng.EDest.Document, "Calcul_Ok"), "", "");
+                    this.CheckResult67 = new CCheckRes("EN1993/147", "", "", ((this.Brace1Width - 2 * this.Brace1Thickness - 2 * this.Brace1InnerRadius) / this.Brace1Thickness <= 38 * epsilon), CLng.TranslateString(CLng.EDest.Document, "Calcul_Ok"), "", "");
                     if (!this.CheckResult67.Passed)
                     {
                         this.fMessages.AddMsg(new CMsg(EMsgType.Info, EDataMsgOrigin.Check, null, CLng.TranslateString(CLng.EDest.Document, "DisplayMsg"), new object[] { "CALC_COMPRESSION_MEMBER_BRACE_2_RESIS", 38 * epsilon }));
@@ -662,17 +662,17 @@ namespace App.JointChecks
                 }
                 // beta is set between the two slenderness checks. It is used only in the gap
                 // branch below.
-                this.beta = (this.ChordWidth + this.BraceWidth + this.ChordHeight + this.BraceHeight) / 4 / this.b_0;
+                this.beta = (this.Brace1Width + this.Brace2Width + this.Brace1Height + this.Brace2Height) / 4 / this.b_0;
                 this.gamma = this.b_0 / 2 / this.t_f_0;
                 if (this.N_2_Ed(aLc) < 0)
                 {
                     double epsilon = Math.Sqrt(235000000 / this.f_y_2);
-                    this.CheckResult68 = new CCheckRes("EN1993/148", "", "", ((this.BraceHeight - 2 * this.BraceThickness - 2 * this.BraceInnerRadius) / this.BraceThickness <= 38 * epsilon), CLng.TranslateString(CLng.EDest.Document, "Calcul_Ok"), "", "");
+                    this.CheckResult68 = new CCheckRes("EN1993/148", "", "", ((this.Brace2Height - 2 * this.Brace2Thickness - 2 * this.Brace2InnerRadius) / this.Brace2Thickness <= 38 * epsilon), CLng.TranslateString(CLng.EDest.Document, "Calcul_Ok"), "", "");
                     if (!this.CheckResult68.Passed)
                     {
                         this.fMessages.AddMsg(new CMsg(EMsgType.Info, EDataMsgOrigin.Check, null, CLng.TranslateString(CLng.EDest.Document, "DisplayMsg"), new object[] { "CALC_COMPRESSION_MEMBER_BRACE_3_RESIS", 38 * epsilon }));
                     }
-                    this.CheckResult69 = new CCheckRes("EN1993/149", "", "", ((this.BraceWidth - 2 * this.BraceThickness - 2 * this.BraceInnerRadius) / this.BraceThickness <= 38 * epsilon), CLng.TranslateString(CLng.EDest.Document, "Calcul_Ok"), "", "");
+                    this.CheckResult69 = new CCheckRes("EN1993/149", "", "", ((this.Brace2Width - 2 * this.Brace2Thickness - 2 * this.Brace2InnerRadius) / this.Brace2Thickness <= 38 * epsilon), CLng.TranslateString(CLng.EDest.Document, "Calcul_Ok"), "", "");
                     if (!this.CheckResult69.Passed)
                     {
                         this.fMessages.AddMsg(new CMsg(EMsgType.Info, EDataMsgOrigin.Check, null, CLng.TranslateString(CLng.EDest.Document, "DisplayMsg"), new object[] { "CALC_COMPRESSION_MEMBER_BRACE_4_RESIS", 38 * epsilon }));
@@ -680,17 +680,17 @@ namespace App.JointChecks
                 }
                 if (this.UseGapCheck)
                 {
-                    this.p_eff_1 = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, false);
-                    this.p_eff_2 = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, false);
+                    this.p_eff_1 = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_1, this.Brace1Thickness, this.Brace1Height, this.Brace1Width, false);
+                    this.p_eff_2 = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_2, this.Brace2Thickness, this.Brace2Height, this.Brace2Width, false);
                     // For rectangular braces, alpha depends on the gap and the flange thickness.
                     this.alpha = Table_7_21.alpha(this.Gap, this.t_f_0);
                     this.A_v0 = Table_7_21.A_v0(this.A_0, this.b_0, this.t_f_0, this.t_w_0, this.r_0, this.alpha);
-                    this.b_w_1 = Table_7_21.b_w(this.t_f_0, this.r_0, this.ChordThickness, this.ChordHeight, this.Theta1);
-                    this.b_w_2 = Table_7_21.b_w(this.t_f_0, this.r_0, this.BraceThickness, this.BraceHeight, this.BraceAngle);
+                    this.b_w_1 = Table_7_21.b_w(this.t_f_0, this.r_0, this.Brace1Thickness, this.Brace1Height, this.Theta1);
+                    this.b_w_2 = Table_7_21.b_w(this.t_f_0, this.r_0, this.Brace2Thickness, this.Brace2Height, this.BraceAngle);
                     this.N_1_Rd_CWY = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.b_w_1, this.Theta1, this.gamma_M5);
                     this.N_2_Rd_CWY = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.b_w_2, this.BraceAngle, this.gamma_M5);
-                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_BF_KNg(this.f_y_1, this.ChordThickness, this.p_eff_1, this.Theta1, this.Gap, this.t_f_0, this.beta, this.gamma, this.ChordWidth / this.BraceWidth, this.gamma_M5);
-                    this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_BF_KNg(this.f_y_2, this.BraceThickness, this.p_eff_2, this.BraceAngle, this.Gap, this.t_f_0, this.beta, this.gamma, this.ChordWidth / this.BraceWidth, this.gamma_M5);
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_BF_KNg(this.f_y_1, this.Brace1Thickness, this.p_eff_1, this.Theta1, this.Gap, this.t_f_0, this.beta, this.gamma, this.Brace1Width / this.Brace2Width, this.gamma_M5);
+                    this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_BF_KNg(this.f_y_2, this.Brace2Thickness, this.p_eff_2, this.BraceAngle, this.Gap, this.t_f_0, this.beta, this.gamma, this.Brace1Width / this.Brace2Width, this.gamma_M5);
                     this.N_0_Rd = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_0(this.A_0, this.A_v0, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.A_v0), this.gamma_M5);
                     this.N_1_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.A_v0, this.Theta1, this.gamma_M5);
                     this.N_2_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.A_v0, this.BraceAngle, this.gamma_M5);
@@ -702,9 +702,9 @@ namespace App.JointChecks
                 }
                 else
                 {
-                    this.p_eff_1 = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, true);
-                    this.b_e_ov_1 = Table_7_21.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.BraceWidth, this.BraceThickness, this.f_y_2);
-                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.p_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5);
+                    this.p_eff_1 = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_1, this.Brace1Thickness, this.Brace1Height, this.Brace1Width, true);
+                    this.b_e_ov_1 = Table_7_21.b_e_ov(this.Brace1Width, this.Brace1Thickness, this.f_y_1, this.Brace2Width, this.Brace2Thickness, this.f_y_2);
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Height, this.Brace1Width, this.p_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5);
                     this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
                     this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
                     this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
@@ -720,14 +720,14 @@ namespace App.JointChecks
                 // The effective chord width b_0_star is used in place of b_0 for all width terms
                 // of this configuration.
                 double effectiveChordWidth = Table_7_24.b_0_star(this.b_0, this.t_w_0, this.r_0);
-                this.b_eff_1 = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.f_y_1, this.ChordThickness, this.ChordDiameter);
-                this.b_eff_2 = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.f_y_2, this.BraceThickness, this.BraceDiameter);
+                this.b_eff_1 = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.f_y_1, this.Brace1Thickness, this.Brace1Diameter);
+                this.b_eff_2 = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.f_y_2, this.Brace2Thickness, this.Brace2Diameter);
                 if (this.UseGapCheck)
                 {
                     this.alpha = 0;
                     this.A_v0 = Table_7_24.A_v0(this.A_0, this.t_0, effectiveChordWidth, this.alpha);
-                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.b_eff_1, this.gamma_M5));
-                    this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_2, this.BraceThickness, this.BraceDiameter, this.BraceDiameter, this.b_eff_2, this.gamma_M5));
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.gamma_M5));
+                    this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_2, this.Brace2Thickness, this.Brace2Diameter, this.Brace2Diameter, this.b_eff_2, this.gamma_M5));
                     this.N_0_Rd = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_0(this.A_0, this.A_v0, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.A_v0), this.gamma_M5);
                     this.N_1_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.A_v0, this.Theta1, this.gamma_M5);
                     this.N_2_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.A_v0, this.BraceAngle, this.gamma_M5);
@@ -741,8 +741,8 @@ namespace App.JointChecks
                 }
                 else
                 {
-                    this.b_e_ov_1 = Table_7_24.b_e_ov(this.ChordDiameter, this.ChordThickness, this.f_y_1, this.BraceDiameter, this.BraceThickness, this.f_y_2);
-                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordDiameter, this.ChordDiameter, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
+                    this.b_e_ov_1 = Table_7_24.b_e_ov(this.Brace1Diameter, this.Brace1Thickness, this.f_y_1, this.Brace2Diameter, this.Brace2Thickness, this.f_y_2);
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
                     this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
                     this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
                     this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
@@ -756,9 +756,9 @@ namespace App.JointChecks
             else if (this.fMemberConfig == CCalc_Joint.EMemberConfig.RU)
             {
                 double effectiveChordWidth = Table_7_24.b_0_star(this.b_0, this.t_w_0, this.r_0);
-                double widthRatio = this.ChordWidth / effectiveChordWidth;
-                this.b_eff_1 = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.f_y_1, this.ChordThickness, this.ChordWidth);
-                this.b_eff_2 = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.f_y_2, this.BraceThickness, this.BraceWidth);
+                double widthRatio = this.Brace1Width / effectiveChordWidth;
+                this.b_eff_1 = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.f_y_1, this.Brace1Thickness, this.Brace1Width);
+                this.b_eff_2 = Table_7_24.b_eff(this.f_y_0, this.t_0, effectiveChordWidth, this.f_y_2, this.Brace2Thickness, this.Brace2Width);
                 if (this.UseGapCheck)
                 {
                     // Only RU replaces the infinity marker here. It uses the width ratio and the
@@ -769,8 +769,8 @@ namespace App.JointChecks
                     }
                     this.alpha = Table_7_24.alpha(this.Gap, this.t_0);
                     this.A_v0 = Table_7_24.A_v0(this.A_0, this.t_0, effectiveChordWidth, this.alpha);
-                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.b_eff_1, this.gamma_M5));
-                    this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_2, this.BraceThickness, this.BraceHeight, this.BraceWidth, this.b_eff_2, this.gamma_M5));
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Height, this.Brace1Width, this.b_eff_1, this.gamma_M5));
+                    this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_2, this.Brace2Thickness, this.Brace2Height, this.Brace2Width, this.b_eff_2, this.gamma_M5));
                     this.N_0_Rd = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_0(this.A_0, this.A_v0, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.A_v0), this.gamma_M5);
                     this.N_1_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.A_v0, this.Theta1, this.gamma_M5);
                     this.N_2_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.A_v0, this.BraceAngle, this.gamma_M5);
@@ -782,8 +782,8 @@ namespace App.JointChecks
                 }
                 else
                 {
-                    this.b_e_ov_1 = Table_7_24.b_e_ov(this.ChordWidth, this.ChordThickness, this.f_y_1, this.BraceWidth, this.BraceThickness, this.f_y_2);
-                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_KNo_BF(this.f_y_1, this.ChordThickness, this.ChordHeight, this.ChordWidth, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5);
+                    this.b_e_ov_1 = Table_7_24.b_e_ov(this.Brace1Width, this.Brace1Thickness, this.f_y_1, this.Brace2Width, this.Brace2Thickness, this.f_y_2);
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Height, this.Brace1Width, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5);
                     this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
                     this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
                     this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
@@ -804,7 +804,7 @@ namespace App.JointChecks
             // This inverts the gap formula to get the noding eccentricity as a fraction of h_0.
             // Outside the range -0.55 to 0.25 the warning fires. Example: gap 58.6 at 45° with
             // depths 100 and h_0 = 200 gives (58.6 + 141.4) / 2 - 100 = 0, so the ratio is 0.
-            double eccentricityRatio = ((this.Gap + chordDepth / 2 / Math.Sin(this.Theta1) + braceDepth / 2 / Math.Sin(this.BraceAngle)) / (1 / Math.Tan(this.Theta1) + 1 / Math.Tan(this.BraceAngle)) - this.h_0 / 2) / this.h_0;
+            double eccentricityRatio = ((this.Gap + brace1Depth / 2 / Math.Sin(this.Theta1) + brace2Depth / 2 / Math.Sin(this.BraceAngle)) / (1 / Math.Tan(this.Theta1) + 1 / Math.Tan(this.BraceAngle)) - this.h_0 / 2) / this.h_0;
             if (eccentricityRatio < -0.55 || eccentricityRatio > 0.25)
             {
                 this.fMessages.AddMsg(new CMsg(EMsgType.Warning, EDataMsgOrigin.Message, null, CLng.TranslateString(CLng.EDest.Document, "WelMsg"), new object[0]));
@@ -812,9 +812,9 @@ namespace App.JointChecks
             if (this.HasChordStiffener)
             {
                 this.IsCalculated = true;
-                // With a chord stiffener, the smallest permitted gap is max(t_chord + t_brace, gap
-                // / 3). That gap is converted to an eccentricity ratio in the same way.
-                double limitEccentricity = ((Math.Max(this.ChordThickness + this.BraceThickness, this.Gap / 3) + chordDepth / 2 / Math.Sin(this.Theta1) + braceDepth / 2 / Math.Sin(this.BraceAngle)) / (1 / Math.Tan(this.Theta1) + 1 / Math.Tan(this.BraceAngle)) - this.h_0 / 2) / this.h_0;
+                // With a chord stiffener, the smallest permitted gap is max(t_1 + t_2, gap / 3).
+                // That gap is converted to an eccentricity ratio in the same way.
+                double limitEccentricity = ((Math.Max(this.Brace1Thickness + this.Brace2Thickness, this.Gap / 3) + brace1Depth / 2 / Math.Sin(this.Theta1) + brace2Depth / 2 / Math.Sin(this.BraceAngle)) / (1 / Math.Tan(this.Theta1) + 1 / Math.Tan(this.BraceAngle)) - this.h_0 / 2) / this.h_0;
                 double currentEccentricity = eccentricityRatio;
                 double lowerLimit = Math.Max(limitEccentricity, -0.55);
                 // IsCalculated is cleared only when the actual eccentricity, capped at 0.25, is
@@ -829,7 +829,7 @@ namespace App.JointChecks
                 this.IsCalculated = true;
                 // With a brace stiffener, the limit uses an overlap of 0.6 times the brace height
                 // along the chord.
-                double limitEccentricity = ((-(0.6) * this.BraceHeight / Math.Sin(this.BraceAngle) + chordDepth / 2 / Math.Sin(this.Theta1) + braceDepth / 2 / Math.Sin(this.BraceAngle)) / (1 / Math.Tan(this.Theta1) + 1 / Math.Tan(this.BraceAngle)) - this.h_0 / 2) / this.h_0;
+                double limitEccentricity = ((-(0.6) * this.Brace2Height / Math.Sin(this.BraceAngle) + brace1Depth / 2 / Math.Sin(this.Theta1) + brace2Depth / 2 / Math.Sin(this.BraceAngle)) / (1 / Math.Tan(this.Theta1) + 1 / Math.Tan(this.BraceAngle)) - this.h_0 / 2) / this.h_0;
                 double currentEccentricity = eccentricityRatio;
                 double lowerLimit = Math.Max(limitEccentricity, -0.55);
                 if (Math.Min(currentEccentricity, 0.25) >= lowerLimit)

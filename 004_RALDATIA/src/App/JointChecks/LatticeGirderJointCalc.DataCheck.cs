@@ -25,9 +25,9 @@ namespace App.JointChecks
             // The member configuration name decides the dimension used. A name starting with "C"
             // uses diameters, and any other name uses heights. h1 and h2 feed only the gap
             // geometry below.
-            h1 = fMemberConfig.ToString().StartsWith("C") ? ChordDiameter : ChordHeight;
-            h2 = fMemberConfig.ToString().StartsWith("C") ? BraceDiameter : BraceHeight;
-            // The chord-side dimension picked above is stored before any check runs.
+            h1 = fMemberConfig.ToString().StartsWith("C") ? Brace1Diameter : Brace1Height;
+            h2 = fMemberConfig.ToString().StartsWith("C") ? Brace2Diameter : Brace2Height;
+            // Brace 1's dimension picked above is stored before any check runs.
             h_1_read = h1;
 
             #region Calc beta & gap
@@ -60,9 +60,9 @@ namespace App.JointChecks
             {
                 // With a brace stiffener, the overlap ratio is fixed at 0.25, the lower end of the
                 // 0.25..0.6 overlap range checked below. Gap is then set to the matching
-                // negative overlap length. Example: BraceHeight=100 at 90° gives Gap = -25.
+                // negative overlap length. Example: Brace2Height=100 at 90° gives Gap = -25.
                 lambda_ov = 0.25;
-                Gap = -lambda_ov * BraceHeight / Math.Sin(BraceAngle);
+                Gap = -lambda_ov * Brace2Height / Math.Sin(BraceAngle);
                 UseGapCheck = false;
             }
             else if (Gap < 0)
@@ -101,18 +101,18 @@ namespace App.JointChecks
                 #region Chk Ratio between Dissim. Braces Dia/Chord Dia
                 
                 // Diameter over d_0 must lie in 0.2..1 inclusive. Example: 60/200 = 0.3 passes.
-                CheckResult01 = new CCheckRes($"{ChordDiameter/d_0:P}", "", "", 0.2 <= ChordDiameter / d_0 && ChordDiameter / d_0 <= 1, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{ChordDiameter:P}/{d_0}={ChordDiameter/d_0:P}", "7.4.3.1(6), 7.4.3.3(6)");
+                CheckResult01 = new CCheckRes($"{Brace1Diameter/d_0:P}", "", "", 0.2 <= Brace1Diameter / d_0 && Brace1Diameter / d_0 <= 1, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace1Diameter:P}/{d_0}={Brace1Diameter/d_0:P}", "7.4.3.1(6), 7.4.3.3(6)");
                 if (!CheckResult01.Passed)
-                    fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{ChordDiameter:P}/{d_0}", 0.2, 1d));
+                    fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{Brace1Diameter:P}/{d_0}", 0.2, 1d));
                     
                 #endregion
                 
                 #region Chk Ratio between Dissim. Braces Dia/Chord Dia
                 
                 // The same 0.2..1 range applies to the second member's diameter.
-                CheckResult02 = new CCheckRes($"{BraceDiameter / d_0:P}", "", "", 0.2 <= BraceDiameter / d_0 && BraceDiameter / d_0 <= 1, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{BraceDiameter:P}/{d_0}={BraceDiameter/d_0:P}", "7.4.3.1(6), 7.4.3.3(6)");
+                CheckResult02 = new CCheckRes($"{Brace2Diameter / d_0:P}", "", "", 0.2 <= Brace2Diameter / d_0 && Brace2Diameter / d_0 <= 1, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace2Diameter:P}/{d_0}={Brace2Diameter/d_0:P}", "7.4.3.1(6), 7.4.3.3(6)");
                 if (!CheckResult02.Passed)
-                    fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{BraceDiameter:P}/{d_0}", 0.2, 1d));
+                    fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{Brace2Diameter:P}/{d_0}", 0.2, 1d));
                 
                 #endregion
                 
@@ -128,17 +128,17 @@ namespace App.JointChecks
                 #region Chk Ratio between Brace Dia and Brace Thickness
                 
                 // Only an upper bound of 50 applies to each member's d/t.
-                CheckResult04 = new CCheckRes($"{ChordDiameter / ChordThickness:F2}", "", "", ChordDiameter / ChordThickness <= 50, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{ChordDiameter}/{ChordThickness}={ChordDiameter/ChordThickness:F}", "7.4.3.1(6), 7.4.3.3(6)");
+                CheckResult04 = new CCheckRes($"{Brace1Diameter / Brace1Thickness:F2}", "", "", Brace1Diameter / Brace1Thickness <= 50, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace1Diameter}/{Brace1Thickness}={Brace1Diameter/Brace1Thickness:F}", "7.4.3.1(6), 7.4.3.3(6)");
                 if (!CheckResult04.Passed)
-                    fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not exceed {1}."), $"{ChordDiameter}/{ChordThickness}", 50));
+                    fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not exceed {1}."), $"{Brace1Diameter}/{Brace1Thickness}", 50));
                 
                 #endregion
                 
                 #region Chk Ratio between Brace Dia(small) and Brace Thickness
                 
-                CheckResult05 = new CCheckRes($"{BraceDiameter / BraceThickness:F2}", "", "", BraceDiameter / BraceThickness <= 50, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{BraceDiameter}/{BraceThickness}={BraceDiameter/BraceThickness:F}", "7.4.3.1(6), 7.4.3.3(6)");
+                CheckResult05 = new CCheckRes($"{Brace2Diameter / Brace2Thickness:F2}", "", "", Brace2Diameter / Brace2Thickness <= 50, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace2Diameter}/{Brace2Thickness}={Brace2Diameter/Brace2Thickness:F}", "7.4.3.1(6), 7.4.3.3(6)");
                 if (!CheckResult05.Passed)
-                    fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not exceed {1}."), $"{BraceDiameter}/{BraceThickness}", 50));
+                    fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not exceed {1}."), $"{Brace2Diameter}/{Brace2Thickness}", 50));
 
                 #endregion
                 
@@ -151,7 +151,7 @@ namespace App.JointChecks
                     // β for two circular members is their mean diameter over the chord dimension.
                     // Example: 100 and 80 on d_0=200 gives β=0.45. β must be set before
                     // CalcMinimumGap uses it on the next line.
-                    beta = (ChordDiameter + BraceDiameter) / 2 / d_0;
+                    beta = (Brace1Diameter + Brace2Diameter) / 2 / d_0;
                     // The gap is derived only when a chord stiffener left the infinity marker.
                     // Otherwise the geometric gap from above is kept.
                     if (double.IsPositiveInfinity(Gap))
@@ -159,7 +159,7 @@ namespace App.JointChecks
 
                     // The gap must be at least the sum of the two wall thicknesses. Example: 8 + 6
                     // needs g ≥ 14.
-                    CheckResult06 = new CCheckRes("g/d_{0}", "", "", Gap >= ChordThickness + BraceThickness, CLng.TranslateString(CLng.EDest.DoselProtocol, "Gap"), $"{Gap}/{d_0}", "7.4.3.1(10)");
+                    CheckResult06 = new CCheckRes("g/d_{0}", "", "", Gap >= Brace1Thickness + Brace2Thickness, CLng.TranslateString(CLng.EDest.DoselProtocol, "Gap"), $"{Gap}/{d_0}", "7.4.3.1(10)");
                     if (!CheckResult06.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} may not be smaller than {1}"), "g", "t1+t2"));
                 }
@@ -184,12 +184,12 @@ namespace App.JointChecks
                     fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} Class 3"), CLng.TranslateString(CLng.EDest.DoselProtocol, "Chord")));
 
                 // The same constant is used, scaled by f_y_1 instead of f_y_0.
-                CheckResult09 = new CCheckRes($"{ChordDiameter/ChordThickness:F}", "", "", ChordDiameter / ChordThickness <= 2.115E10 / f_y_1, CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace 1 Roundness"), $"{ChordDiameter}/{ChordThickness}={ChordDiameter/ChordThickness:F}", "7.4.3.1(6)");
+                CheckResult09 = new CCheckRes($"{Brace1Diameter/Brace1Thickness:F}", "", "", Brace1Diameter / Brace1Thickness <= 2.115E10 / f_y_1, CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace 1 Roundness"), $"{Brace1Diameter}/{Brace1Thickness}={Brace1Diameter/Brace1Thickness:F}", "7.4.3.1(6)");
                 if (!CheckResult09.Passed)
                     fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} Class 3"), CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace(s)")));
 
                 // The same form is applied to the second member, using f_y_2.
-                CheckResult10 = new CCheckRes($"{BraceDiameter/BraceThickness:F}", "", "", BraceDiameter / BraceThickness <= 2.115E10 / f_y_2, CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace 2 Roundness"), $"{BraceDiameter}/{BraceThickness}={BraceDiameter/BraceThickness:F}", "7.4.3.1(6)");
+                CheckResult10 = new CCheckRes($"{Brace2Diameter/Brace2Thickness:F}", "", "", Brace2Diameter / Brace2Thickness <= 2.115E10 / f_y_2, CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace 2 Roundness"), $"{Brace2Diameter}/{Brace2Thickness}={Brace2Diameter/Brace2Thickness:F}", "7.4.3.1(6)");
                 if (!CheckResult10.Passed)
                     fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} Class 3"), CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace(s)")));
 
@@ -205,13 +205,13 @@ namespace App.JointChecks
                 #region Chk Beta
 
                 // Each member's β must lie in 0.4..0.8 inclusive.
-                CheckResult11 = new CCheckRes("β", "", "", 0.4 <= ChordDiameter / b_0 && ChordDiameter / b_0 <= 0.8, CLng.TranslateString(CLng.EDest.DoselProtocol, "Beta"), $"{ChordDiameter}/{b_0}={ChordDiameter/b_0:F}", "7.4.3.2(4)");
+                CheckResult11 = new CCheckRes("β", "", "", 0.4 <= Brace1Diameter / b_0 && Brace1Diameter / b_0 <= 0.8, CLng.TranslateString(CLng.EDest.DoselProtocol, "Beta"), $"{Brace1Diameter}/{b_0}={Brace1Diameter/b_0:F}", "7.4.3.2(4)");
                 if (!CheckResult11.Passed)
-                    fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{ChordDiameter}/{b_0}={ChordDiameter/b_0}", 0.4, 0.8));
+                    fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{Brace1Diameter}/{b_0}={Brace1Diameter/b_0}", 0.4, 0.8));
                     
-                CheckResult12 = new CCheckRes("β", "", "", 0.4 <= BraceDiameter / b_0 && BraceDiameter / b_0 <= 0.8, CLng.TranslateString(CLng.EDest.DoselProtocol, "Beta"), $"{BraceDiameter}/{b_0}={BraceDiameter/b_0}", "7.4.3.2(4)");
+                CheckResult12 = new CCheckRes("β", "", "", 0.4 <= Brace2Diameter / b_0 && Brace2Diameter / b_0 <= 0.8, CLng.TranslateString(CLng.EDest.DoselProtocol, "Beta"), $"{Brace2Diameter}/{b_0}={Brace2Diameter/b_0}", "7.4.3.2(4)");
                 if (!CheckResult12.Passed)
-                    fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{BraceDiameter}/{b_0}={BraceDiameter/b_0}", 0.4, 0.8));
+                    fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{Brace2Diameter}/{b_0}={Brace2Diameter/b_0}", 0.4, 0.8));
 
                 #endregion
                 
@@ -226,13 +226,13 @@ namespace App.JointChecks
                 
                 #region Chk brace dim ratio
                 
-                CheckResult14 = new CCheckRes($"{ChordDiameter / ChordThickness:F2}", "", "", ChordDiameter / ChordThickness <= 50, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{ChordDiameter}/{ChordThickness}={ChordDiameter/ChordThickness:F}", "7.4.3.2(4)");
+                CheckResult14 = new CCheckRes($"{Brace1Diameter / Brace1Thickness:F2}", "", "", Brace1Diameter / Brace1Thickness <= 50, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace1Diameter}/{Brace1Thickness}={Brace1Diameter/Brace1Thickness:F}", "7.4.3.2(4)");
                 if (!CheckResult14.Passed)
-                    fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not exceed {1}."), $"{ChordDiameter}/{ChordThickness}={ChordDiameter/ChordThickness}", 50));
+                    fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not exceed {1}."), $"{Brace1Diameter}/{Brace1Thickness}={Brace1Diameter/Brace1Thickness}", 50));
 
-                CheckResult15 = new CCheckRes($"{BraceDiameter / BraceThickness:F2}", "", "", BraceDiameter / BraceThickness <= 50, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{BraceDiameter}/{BraceThickness}={BraceDiameter/BraceThickness:F}", "7.4.3.2(4)");
+                CheckResult15 = new CCheckRes($"{Brace2Diameter / Brace2Thickness:F2}", "", "", Brace2Diameter / Brace2Thickness <= 50, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace2Diameter}/{Brace2Thickness}={Brace2Diameter/Brace2Thickness:F}", "7.4.3.2(4)");
                 if (!CheckResult15.Passed)
-                    fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not exceed {1}."), $"{BraceDiameter}/{BraceThickness}={BraceDiameter/BraceThickness}", 50));
+                    fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not exceed {1}."), $"{Brace2Diameter}/{Brace2Thickness}={Brace2Diameter/Brace2Thickness}", 50));
                     
                 #endregion
 
@@ -251,7 +251,7 @@ namespace App.JointChecks
 
                     // β is the mean of the two diameters over b_0. It must be computed before the
                     // gap is derived from it below, because the gap range test uses both.
-                    beta = (ChordDiameter + BraceDiameter) / 2 / b_0;
+                    beta = (Brace1Diameter + Brace2Diameter) / 2 / b_0;
                     if (double.IsPositiveInfinity(Gap))
                         Gap = CalcMinimumGap(beta, b_0);
 
@@ -263,7 +263,7 @@ namespace App.JointChecks
                     if (!CheckResult18.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), CUnts.GetFormattedValuePlusUnit(default(EUnit), RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(Gap / b_0)), ">" + CUnts.GetFormattedValuePlusUnit(default(EUnit), RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(0.5 * (1 - beta))), ">" + CUnts.GetFormattedValuePlusUnit(default(EUnit), RALDATIA.Eurocode.EN1993_1_8.Chapter7.RoundToPrecision(1.5 * (1 - beta)))));
                     
-                    CheckResult19 = new CCheckRes("g/(d_0+d_1)", "", "", Gap >= ChordThickness + BraceThickness, CLng.TranslateString(CLng.EDest.DoselProtocol, "Gap"), $"{Gap}/{ChordThickness+BraceThickness}", "7.4.3.1(10)");
+                    CheckResult19 = new CCheckRes("g/(d_0+d_1)", "", "", Gap >= Brace1Thickness + Brace2Thickness, CLng.TranslateString(CLng.EDest.DoselProtocol, "Gap"), $"{Gap}/{Brace1Thickness+Brace2Thickness}", "7.4.3.1(10)");
                     if (!CheckResult19.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} may not be smaller than {1}"), "g", "t1+t2"));
 
@@ -277,9 +277,9 @@ namespace App.JointChecks
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), "β", 0.25, 0.6));
                     
                     // The smaller-to-larger member ratio must be at least 0.75.
-                    CheckResult17 = new CCheckRes("b_0/t_0", "", "", ChordDiameter / BraceDiameter >= 0.75, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{ChordDiameter}/{BraceDiameter}>=0.75", "7.4.3.2(4)");
+                    CheckResult17 = new CCheckRes("b_0/t_0", "", "", Brace1Diameter / Brace2Diameter >= 0.75, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace1Diameter}/{Brace2Diameter}>=0.75", "7.4.3.2(4)");
                     if (!CheckResult17.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to larger or equal than {1}."), $"{ChordDiameter}/{BraceDiameter}>=0.75", 0.75));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to larger or equal than {1}."), $"{Brace1Diameter}/{Brace2Diameter}>=0.75", 0.75));
 
                 }
 
@@ -292,11 +292,11 @@ namespace App.JointChecks
                     
                 // The same member limit form as the CC branch, with constant 1.645E10 scaled by
                 // f_y_1.
-                CheckResult21 = new CCheckRes("h_1/t_1", "", "", ChordDiameter / ChordThickness <= 1.645E10 / f_y_1, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{ChordDiameter}/{ChordThickness}={ChordDiameter/ChordThickness:F}", "7.4.3.2(4)");
+                CheckResult21 = new CCheckRes("h_1/t_1", "", "", Brace1Diameter / Brace1Thickness <= 1.645E10 / f_y_1, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace1Diameter}/{Brace1Thickness}={Brace1Diameter/Brace1Thickness:F}", "7.4.3.2(4)");
                 if (!CheckResult21.Passed)
                     fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} Class 3"), CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace(s)")));
                     
-                CheckResult22 = new CCheckRes("h_2/t_2", "", "", BraceDiameter / BraceThickness <= 1.645E10 / f_y_2, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{BraceDiameter}/{BraceThickness}={BraceDiameter/BraceThickness:F}", "7.4.3.2(4)");
+                CheckResult22 = new CCheckRes("h_2/t_2", "", "", Brace2Diameter / Brace2Thickness <= 1.645E10 / f_y_2, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace2Diameter}/{Brace2Thickness}={Brace2Diameter/Brace2Thickness:F}", "7.4.3.2(4)");
                 if (!CheckResult22.Passed)
                     fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} Class 3"), CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace(s)")));
 
@@ -307,33 +307,33 @@ namespace App.JointChecks
                     // Plate length must be at least 1.5 × (both projected footprints + gap). A
                     // negative Gap from an overlap shortens the required length. Example:
                     // 100/sin45°, twice, plus a gap of 20 gives 1.5 × 302.8 ≈ 454.
-                    CheckResult23 = new CCheckRes("l_p/", "", "", l_p >= 1.5 * (ChordDiameter / Math.Sin(Theta1) + Gap + BraceDiameter / Math.Sin(BraceAngle)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Side Length"), $"", "7.4.3.2(4)");
+                    CheckResult23 = new CCheckRes("l_p/", "", "", l_p >= 1.5 * (Brace1Diameter / Math.Sin(Theta1) + Gap + Brace2Diameter / Math.Sin(BraceAngle)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Side Length"), $"", "7.4.3.2(4)");
                     if (!CheckResult23.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Side Length should exceed {0}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, 1.5 * (ChordDiameter / Math.Sin(Theta1) + Gap + BraceDiameter / Math.Sin(BraceAngle)))));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Side Length should exceed {0}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, 1.5 * (Brace1Diameter / Math.Sin(Theta1) + Gap + Brace2Diameter / Math.Sin(BraceAngle)))));
 
                 }
 
                 if (fConnectionType == EConnectionType.FlangePlate)
                 {
-                    CheckResult23 = new CCheckRes("l_p/", "", "", l_p >= 1.5 * (ChordDiameter / Math.Sin(Theta1) + Gap + BraceDiameter / Math.Sin(BraceAngle)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Width"), $"", "7.4.3.2(4)");
+                    CheckResult23 = new CCheckRes("l_p/", "", "", l_p >= 1.5 * (Brace1Diameter / Math.Sin(Theta1) + Gap + Brace2Diameter / Math.Sin(BraceAngle)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Width"), $"", "7.4.3.2(4)");
                     if (!CheckResult23.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Flange width ({0}) should exceed {1}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, l_p), CUnts.GetFormattedValuePlusUnit(EUnit.Length, 1.5 * (ChordDiameter / Math.Sin(Theta1) + Gap + BraceDiameter / Math.Sin(BraceAngle)))));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Flange width ({0}) should exceed {1}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, l_p), CUnts.GetFormattedValuePlusUnit(EUnit.Length, 1.5 * (Brace1Diameter / Math.Sin(Theta1) + Gap + Brace2Diameter / Math.Sin(BraceAngle)))));
                         
                     // The plate must be at least twice as thick as the thicker member wall.
                     // Example: walls of 8 and 6 need t_p ≥ 16.
-                    CheckResult24 = new CCheckRes("d_p", "", "", t_p >= 2 * ChordThickness && t_p >= 2 * BraceThickness, CLng.TranslateString(CLng.EDest.DoselProtocol, "Plate Thickness"), $"", "7.4.3.2(4)");
+                    CheckResult24 = new CCheckRes("d_p", "", "", t_p >= 2 * Brace1Thickness && t_p >= 2 * Brace2Thickness, CLng.TranslateString(CLng.EDest.DoselProtocol, "Plate Thickness"), $"", "7.4.3.2(4)");
                     if (!CheckResult24.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Flange width should exceed {0}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, Math.Max(2*ChordThickness,2*BraceThickness))));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Flange width should exceed {0}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, Math.Max(2*Brace1Thickness,2*Brace2Thickness))));
 
                     // Each member dimension must be at least 0.85 of the plate dimension hp_or_bp.
-                    CheckResult25 = new CCheckRes("h_{0}/h_p", "", "", ChordDiameter / hp_or_bp >= 0.85 && BraceDiameter / hp_or_bp >= 0.85, CLng.TranslateString(CLng.EDest.DoselProtocol, "Chord height"), $"", "7.4.3.2(4)");
+                    CheckResult25 = new CCheckRes("h_{0}/h_p", "", "", Brace1Diameter / hp_or_bp >= 0.85 && Brace2Diameter / hp_or_bp >= 0.85, CLng.TranslateString(CLng.EDest.DoselProtocol, "Chord height"), $"", "7.4.3.2(4)");
                     if (!CheckResult25.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "-> Need to overlap")));
                         
 
                     // The plate must exceed each member dimension by 2·a_p·√2, which is the weld
                     // size spread over both sides. Example: a_p = 5 adds about 14.1.
-                    CheckResult26 = new CCheckRes("h_p", "", "", hp_or_bp >= ChordDiameter + 2*a_p*Math.Sqrt(2) && hp_or_bp >= BraceDiameter+2*a_p*Math.Sqrt(2), CLng.TranslateString(CLng.EDest.DoselProtocol, "Chord Height"), $"", "7.4.3.2(4)");
+                    CheckResult26 = new CCheckRes("h_p", "", "", hp_or_bp >= Brace1Diameter + 2*a_p*Math.Sqrt(2) && hp_or_bp >= Brace2Diameter+2*a_p*Math.Sqrt(2), CLng.TranslateString(CLng.EDest.DoselProtocol, "Chord Height"), $"", "7.4.3.2(4)");
                     if (!CheckResult26.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "To rebar the brace in plate")));
                 }
@@ -351,44 +351,44 @@ namespace App.JointChecks
                     #region Chk Ratio b1/b0/h1/h0
                     
                     // The width ratio must be at least 0.35 in gap joints.
-                    CheckResult27 = new CCheckRes("b_1/b_0", "", "", ChordWidth/b_0 >= 0.35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{ChordWidth}/{b_0}={ChordWidth/b_0:F}", "7.4.3.3(8)");
+                    CheckResult27 = new CCheckRes("b_1/b_0", "", "", Brace1Width/b_0 >= 0.35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace1Width}/{b_0}={Brace1Width/b_0:F}", "7.4.3.3(8)");
                     if (!CheckResult27.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be smaller than {1}."), $"{ChordWidth}/{b_0}={ChordWidth/b_0}", 0.35));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be smaller than {1}."), $"{Brace1Width}/{b_0}={Brace1Width/b_0}", 0.35));
 
                     // There is a second lower bound that grows with chord slenderness: 0.1 +
                     // 0.01·b_0/t_0. Example: b_0/t_0 = 25 needs a ratio of at least 0.35.
-                    CheckResult28 = new CCheckRes("h_1/b_0", "", "", ChordWidth / b_0 >= 0.1+0.01*b_0/t_0, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{ChordWidth}/{b_0}={ChordWidth/b_0:F}", "7.4.3.3(8)");
+                    CheckResult28 = new CCheckRes("h_1/b_0", "", "", Brace1Width / b_0 >= 0.1+0.01*b_0/t_0, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace1Width}/{b_0}={Brace1Width/b_0:F}", "7.4.3.3(8)");
                     if (!CheckResult28.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be smaller than {1}."), $"{ChordWidth}/{b_0}={ChordWidth/ b_0}", "0.1+0.01*b_0/t_0"));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be smaller than {1}."), $"{Brace1Width}/{b_0}={Brace1Width/ b_0}", "0.1+0.01*b_0/t_0"));
                         
-                    CheckResult29 = new CCheckRes("b_2/b_0", "", "", BraceWidth/b_0 >= 0.35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{BraceWidth}/{b_0}={BraceWidth/b_0:F}", "7.4.3.3(8)");
+                    CheckResult29 = new CCheckRes("b_2/b_0", "", "", Brace2Width/b_0 >= 0.35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace2Width}/{b_0}={Brace2Width/b_0:F}", "7.4.3.3(8)");
                     if (!CheckResult29.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be smaller than {1}."), $"{BraceWidth}/{b_0}={BraceWidth/b_0:F}", 0.35));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be smaller than {1}."), $"{Brace2Width}/{b_0}={Brace2Width/b_0:F}", 0.35));
 
-                    CheckResult30 = new CCheckRes("h_2/b_0", "", "", BraceWidth / b_0 >= 0.1+0.01*b_0/t_0, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{BraceWidth}/{b_0}={BraceWidth/b_0:F}", "7.4.3.3(8)");
+                    CheckResult30 = new CCheckRes("h_2/b_0", "", "", Brace2Width / b_0 >= 0.1+0.01*b_0/t_0, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace2Width}/{b_0}={Brace2Width/b_0:F}", "7.4.3.3(8)");
                     if (!CheckResult30.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be smaller than {1}."), $"{BraceWidth}/{b_0}={BraceWidth/b_0}", "0.1+0.01*b_0/t_0"));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be smaller than {1}."), $"{Brace2Width}/{b_0}={Brace2Width/b_0}", "0.1+0.01*b_0/t_0"));
                         
                     #endregion
                     
                     #region Check Buckling Criteria b1/t1, b2/t2, h1/t1, h2/t2
                     
                     // Each member wall is capped at 35 on both width and height.
-                    CheckResult31 = new CCheckRes("b_1/t_1", "", "", ChordWidth/ChordThickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{ChordWidth}/{ChordThickness}={ChordWidth/ChordThickness:F}", "7.4.3.3(8)");
+                    CheckResult31 = new CCheckRes("b_1/t_1", "", "", Brace1Width/Brace1Thickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace1Width}/{Brace1Thickness}={Brace1Width/Brace1Thickness:F}", "7.4.3.3(8)");
                     if (!CheckResult31.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be larger than {1}."), $"{ChordWidth}/{ChordThickness}={ChordWidth/ ChordThickness:F}", 35));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be larger than {1}."), $"{Brace1Width}/{Brace1Thickness}={Brace1Width/ Brace1Thickness:F}", 35));
 
-                    CheckResult32 = new CCheckRes("h_1/t_1", "", "", BraceWidth / BraceThickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{BraceWidth}/{BraceThickness}={BraceWidth/BraceThickness:F}", "7.4.3.3(8)");
+                    CheckResult32 = new CCheckRes("h_1/t_1", "", "", Brace2Width / Brace2Thickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace2Width}/{Brace2Thickness}={Brace2Width/Brace2Thickness:F}", "7.4.3.3(8)");
                     if (!CheckResult32.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be larger than {1}."), $"{BraceWidth}/{BraceThickness}={BraceWidth/BraceThickness:F}", 35));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be larger than {1}."), $"{Brace2Width}/{Brace2Thickness}={Brace2Width/Brace2Thickness:F}", 35));
                         
-                    CheckResult33 = new CCheckRes("b_2/t_2", "", "", ChordHeight / ChordThickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{ChordHeight}/{ChordThickness}={ChordHeight/ChordThickness:F}", "7.4.3.3(8)");
+                    CheckResult33 = new CCheckRes("b_2/t_2", "", "", Brace1Height / Brace1Thickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace1Height}/{Brace1Thickness}={Brace1Height/Brace1Thickness:F}", "7.4.3.3(8)");
                     if (!CheckResult33.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be larger than {1}."), $"{ChordHeight}/{ChordThickness}={ChordHeight/ChordThickness:F}", 35));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be larger than {1}."), $"{Brace1Height}/{Brace1Thickness}={Brace1Height/Brace1Thickness:F}", 35));
 
-                    CheckResult34 = new CCheckRes("h_2/t_2", "", "", BraceHeight / BraceThickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{BraceHeight}/{BraceThickness}={BraceHeight/BraceThickness:F}", "7.4.3.3(8)");
+                    CheckResult34 = new CCheckRes("h_2/t_2", "", "", Brace2Height / Brace2Thickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace2Height}/{Brace2Thickness}={Brace2Height/Brace2Thickness:F}", "7.4.3.3(8)");
                     if (!CheckResult34.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be larger than {1}."), $"{BraceHeight}/{BraceThickness}={BraceHeight/BraceThickness}", 35));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be larger than {1}."), $"{Brace2Height}/{Brace2Thickness}={Brace2Height/Brace2Thickness}", 35));
 
                     #endregion
                     
@@ -399,13 +399,13 @@ namespace App.JointChecks
                     if (!CheckResult35.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{h_0}/{b_0}", 0.5, 2d));
                     
-                    CheckResult36 = new CCheckRes("h_2/h_1 = b_2/b_1", "", "", 0.5<=ChordHeight/ChordWidth && ChordHeight / ChordWidth <= 2,  CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"({ChordHeight}/{ChordWidth}={ChordHeight/ChordWidth:F})", "7.4.3.3(8)");
+                    CheckResult36 = new CCheckRes("h_2/h_1 = b_2/b_1", "", "", 0.5<=Brace1Height/Brace1Width && Brace1Height / Brace1Width <= 2,  CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"({Brace1Height}/{Brace1Width}={Brace1Height/Brace1Width:F})", "7.4.3.3(8)");
                     if (!CheckResult36.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"({ChordHeight}/{ChordWidth}={ChordHeight/ ChordWidth:F})", 0.5, 2d));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"({Brace1Height}/{Brace1Width}={Brace1Height/ Brace1Width:F})", 0.5, 2d));
 
-                    CheckResult37 = new CCheckRes("h_2/h_1 = b_2/b_1", "", "", 0.5 <= BraceHeight / BraceWidth && BraceHeight / BraceWidth <= 2, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"({BraceHeight}/{BraceWidth}={BraceHeight/BraceWidth:F})", "7.4.3.3(8)");
+                    CheckResult37 = new CCheckRes("h_2/h_1 = b_2/b_1", "", "", 0.5 <= Brace2Height / Brace2Width && Brace2Height / Brace2Width <= 2, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"({Brace2Height}/{Brace2Width}={Brace2Height/Brace2Width:F})", "7.4.3.3(8)");
                     if (!CheckResult37.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"({BraceHeight}/{BraceWidth}={BraceHeight/BraceWidth:F})", 0.5, 2d));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"({Brace2Height}/{Brace2Width}={Brace2Height/Brace2Width:F})", 0.5, 2d));
 
                     CheckResult38 = new CCheckRes("b_0/t_0", "", "", b_0 / t_0 <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{b_0}/{t_0}={b_0/t_0:F}", "7.4.3.3(8)");
                     if (!CheckResult38.Passed)
@@ -417,7 +417,7 @@ namespace App.JointChecks
 
                     // For rectangular members, β averages all four outer dimensions over b_0.
                     // Example: widths 100 and 100 with heights 120 and 80 on b_0=200 gives β=0.5.
-                    beta = (ChordWidth + BraceWidth + ChordHeight + BraceHeight) / 4 / b_0;
+                    beta = (Brace1Width + Brace2Width + Brace1Height + Brace2Height) / 4 / b_0;
                     if (double.IsPositiveInfinity(Gap))
                         Gap = CalcMinimumGap(beta, b_0);
 
@@ -430,7 +430,7 @@ namespace App.JointChecks
 
                     // The absolute gap must be at least the sum of the two wall thicknesses, in
                     // addition to the relative range above.
-                    CheckResult41 = new CCheckRes("g/(d_0+d_1)", "", "", Gap >= ChordThickness + BraceThickness, CLng.TranslateString(CLng.EDest.DoselProtocol, "Gap"), $"{Gap}/({ChordThickness}+{BraceThickness})={Gap/(ChordThickness+BraceThickness)}", "7.4.3.3(8)");
+                    CheckResult41 = new CCheckRes("g/(d_0+d_1)", "", "", Gap >= Brace1Thickness + Brace2Thickness, CLng.TranslateString(CLng.EDest.DoselProtocol, "Gap"), $"{Gap}/({Brace1Thickness}+{Brace2Thickness})={Gap/(Brace1Thickness+Brace2Thickness)}", "7.4.3.3(8)");
                     if (!CheckResult41.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} may not be smaller than {1}"), "g", "t1+t2"));
                     #endregion
@@ -439,11 +439,11 @@ namespace App.JointChecks
                     
                     // Flat-width slenderness limit for each member: (max(h,b) - 3t)/t ≤
                     // 38√(235E8/e), with the member's eccentricity value in place of f_y.
-                    CheckResult43 = new CCheckRes("d_0-3*t/t_0", "", "", ((Math.Max(ChordHeight, ChordWidth) - 3 * ChordThickness) / ChordThickness <= 38 * Math.Sqrt(2.35E8 / f_y_1)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), "", "7.4.3.3(8)");
+                    CheckResult43 = new CCheckRes("d_0-3*t/t_0", "", "", ((Math.Max(Brace1Height, Brace1Width) - 3 * Brace1Thickness) / Brace1Thickness <= 38 * Math.Sqrt(2.35E8 / f_y_1)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), "", "7.4.3.3(8)");
                     if (!CheckResult43.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} Class 3"), CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace(s)")));
 
-                    CheckResult44 = new CCheckRes("d_1-3*t/t_1", "", "", ((Math.Max(BraceHeight, BraceWidth) - 3 * BraceThickness) / BraceThickness <= 38 * Math.Sqrt(2.35E8 / f_y_2)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), "", "7.4.3.3(8)");
+                    CheckResult44 = new CCheckRes("d_1-3*t/t_1", "", "", ((Math.Max(Brace2Height, Brace2Width) - 3 * Brace2Thickness) / Brace2Thickness <= 38 * Math.Sqrt(2.35E8 / f_y_2)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), "", "7.4.3.3(8)");
                     if (!CheckResult44.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} Class 3"), CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace(s)")));
                     #endregion
@@ -454,41 +454,41 @@ namespace App.JointChecks
                     
                     // For overlap joints, width over b_0 may be from 0.25 up to 1 inclusive, in
                     // place of the gap-joint minimum of 0.35.
-                    CheckResult27 = new CCheckRes("b_1/b_0", "", "", 0.25 <= ChordWidth/ b_0 && ChordWidth/ b_0 <= 1, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{ChordWidth}/{b_0}={ChordWidth/ b_0:F}", "7.4.3.3(8)");
+                    CheckResult27 = new CCheckRes("b_1/b_0", "", "", 0.25 <= Brace1Width/ b_0 && Brace1Width/ b_0 <= 1, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace1Width}/{b_0}={Brace1Width/ b_0:F}", "7.4.3.3(8)");
                     if (!CheckResult27.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{ChordWidth}/{ b_0}", 0.25, 1d));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{Brace1Width}/{ b_0}", 0.25, 1d));
                                              
-                    CheckResult28 = new CCheckRes("b_2/b_0", "", "", 0.25 <= BraceWidth / b_0 && BraceWidth / b_0 <= 1, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{BraceWidth}/{b_0}={BraceWidth/ b_0:F}", "7.4.3.3(8)");
+                    CheckResult28 = new CCheckRes("b_2/b_0", "", "", 0.25 <= Brace2Width / b_0 && Brace2Width / b_0 <= 1, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace2Width}/{b_0}={Brace2Width/ b_0:F}", "7.4.3.3(8)");
                     if (!CheckResult28.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{BraceWidth}/{b_0}", 0.25, 1d));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{Brace2Width}/{b_0}", 0.25, 1d));
 
-                    CheckResult29 = new CCheckRes("b_1/t_1", "", "", ChordWidth / ChordThickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{ChordWidth}/{ChordThickness}={ChordWidth/ ChordThickness:F}", "7.4.3.3(8)");
+                    CheckResult29 = new CCheckRes("b_1/t_1", "", "", Brace1Width / Brace1Thickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace1Width}/{Brace1Thickness}={Brace1Width/ Brace1Thickness:F}", "7.4.3.3(8)");
                     if (!CheckResult29.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be larger than {1}."), $"{ChordWidth}/{ChordThickness}={ChordWidth/ ChordThickness:F}", 35));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be larger than {1}."), $"{Brace1Width}/{Brace1Thickness}={Brace1Width/ Brace1Thickness:F}", 35));
 
-                    CheckResult30 = new CCheckRes("h_1/t_1", "", "", BraceWidth / BraceThickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{BraceWidth}/{BraceThickness}={BraceWidth/BraceThickness:F}", "7.4.3.3(8)");
+                    CheckResult30 = new CCheckRes("h_1/t_1", "", "", Brace2Width / Brace2Thickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace2Width}/{Brace2Thickness}={Brace2Width/Brace2Thickness:F}", "7.4.3.3(8)");
                     if (!CheckResult30.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be larger than {1}."), $"{BraceWidth}/{BraceThickness}={BraceWidth/BraceThickness:F}", 35));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be larger than {1}."), $"{Brace2Width}/{Brace2Thickness}={Brace2Width/Brace2Thickness:F}", 35));
 
-                    CheckResult31 = new CCheckRes("b_2/t_2", "", "", ChordHeight / ChordThickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{ChordHeight}/{ChordThickness}={ChordHeight/ChordThickness:F}", "7.4.3.3(8)");
+                    CheckResult31 = new CCheckRes("b_2/t_2", "", "", Brace1Height / Brace1Thickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace1Height}/{Brace1Thickness}={Brace1Height/Brace1Thickness:F}", "7.4.3.3(8)");
                     if (!CheckResult31.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be larger than {1}."), $"{ChordHeight}/{ChordThickness}={ChordHeight/ChordThickness:F}", 35));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be larger than {1}."), $"{Brace1Height}/{Brace1Thickness}={Brace1Height/Brace1Thickness:F}", 35));
 
-                    CheckResult32 = new CCheckRes("h_2/t_2", "", "", BraceHeight / BraceThickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{BraceHeight}/{BraceThickness}={BraceHeight/BraceThickness:F}", "7.4.3.3(8)");
+                    CheckResult32 = new CCheckRes("h_2/t_2", "", "", Brace2Height / Brace2Thickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace2Height}/{Brace2Thickness}={Brace2Height/Brace2Thickness:F}", "7.4.3.3(8)");
                     if (!CheckResult32.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be larger than {1}."), $"{BraceHeight}/{BraceThickness}={BraceHeight/BraceThickness:F}", 35));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not be larger than {1}."), $"{Brace2Height}/{Brace2Thickness}={Brace2Height/Brace2Thickness:F}", 35));
 
                     CheckResult33 = new CCheckRes("h_1/b_0", "", "", 0.5 <= h_0 / b_0 && h_0 / b_0 <= 2, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{h_0}/{b_0}={h_0/b_0:F}", "7.4.3.3(8)");
                     if (!CheckResult33.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{h_0}/{b_0}", 0.5, 2d));
                     
-                    CheckResult34 = new CCheckRes("h_2/h_1 = b_2/b_1", "", "", 0.5 <= ChordHeight / ChordWidth && ChordHeight / ChordWidth <= 2, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{ChordHeight}/{ChordWidth}={ChordHeight/ChordWidth:F}", "7.4.3.3(8)");
+                    CheckResult34 = new CCheckRes("h_2/h_1 = b_2/b_1", "", "", 0.5 <= Brace1Height / Brace1Width && Brace1Height / Brace1Width <= 2, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace1Height}/{Brace1Width}={Brace1Height/Brace1Width:F}", "7.4.3.3(8)");
                     if (!CheckResult34.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{ChordHeight}/{ChordWidth}={ChordHeight/ChordWidth:F}", 0.5, 2d));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{Brace1Height}/{Brace1Width}={Brace1Height/Brace1Width:F}", 0.5, 2d));
 
-                    CheckResult35 = new CCheckRes("h_0/b_0", "", "", 0.5 <= BraceHeight / BraceWidth && BraceHeight / BraceWidth <= 2, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{BraceHeight}/{BraceWidth}={BraceHeight/BraceWidth:F}", "7.4.3.3(8)");
+                    CheckResult35 = new CCheckRes("h_0/b_0", "", "", 0.5 <= Brace2Height / Brace2Width && Brace2Height / Brace2Width <= 2, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace2Height}/{Brace2Width}={Brace2Height/Brace2Width:F}", "7.4.3.3(8)");
                     if (!CheckResult35.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{BraceHeight}/{BraceWidth}", 0.5, 2d));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{Brace2Height}/{Brace2Width}", 0.5, 2d));
 
                     // The overlap ratio must lie in 0.25..0.6 inclusive.
                     CheckResult36 = new CCheckRes("β*g/b_0", "", "", 0.25 <= lambda_ov && lambda_ov <= 0.6, CLng.TranslateString(CLng.EDest.DoselProtocol, "β,g"), $"{lambda_ov}", "7.4.3.3(8)");
@@ -496,17 +496,17 @@ namespace App.JointChecks
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), "β", 0.25, 0.6));
                     
                     // The width ratio must be at least 0.75.
-                    CheckResult37 = new CCheckRes("b_1/b_2", "", "", ChordWidth / BraceWidth >= 0.75, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{ChordWidth}/{BraceWidth}={ChordWidth/BraceWidth:F}", "7.4.3.3(8)");
+                    CheckResult37 = new CCheckRes("b_1/b_2", "", "", Brace1Width / Brace2Width >= 0.75, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace1Width}/{Brace2Width}={Brace1Width/Brace2Width:F}", "7.4.3.3(8)");
                     if (!CheckResult37.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to larger or equal than {1}."), $"{ChordWidth}/{BraceWidth}={ChordWidth/BraceWidth:F}", 0.75));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to larger or equal than {1}."), $"{Brace1Width}/{Brace2Width}={Brace1Width/Brace2Width:F}", 0.75));
 
                     #endregion
                     
-                    CheckResult43 = new CCheckRes("d_0-3*t/t_0", "", "", ((Math.Max(ChordHeight, ChordWidth) - 3 * ChordThickness) / ChordThickness <= 38 * Math.Sqrt(2.35E8 / f_y_1)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), "", "7.4.3.3(8)");
+                    CheckResult43 = new CCheckRes("d_0-3*t/t_0", "", "", ((Math.Max(Brace1Height, Brace1Width) - 3 * Brace1Thickness) / Brace1Thickness <= 38 * Math.Sqrt(2.35E8 / f_y_1)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), "", "7.4.3.3(8)");
                     if (!CheckResult43.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} Class 3"), CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace(s)")));
                         
-                    CheckResult44 = new CCheckRes("d_1-3*t/t_1", "", "", ((Math.Max(BraceHeight, BraceWidth) - 3 * BraceThickness) / BraceThickness <= 38 * Math.Sqrt(2.35E8 / f_y_2)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), "", "7.4.3.3(8)");
+                    CheckResult44 = new CCheckRes("d_1-3*t/t_1", "", "", ((Math.Max(Brace2Height, Brace2Width) - 3 * Brace2Thickness) / Brace2Thickness <= 38 * Math.Sqrt(2.35E8 / f_y_2)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), "", "7.4.3.3(8)");
                     if (!CheckResult44.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "{0} Class 3"), CLng.TranslateString(CLng.EDest.DoselProtocol, "Brace(s)")));
                         
@@ -522,29 +522,29 @@ namespace App.JointChecks
                 {
                     // Required plate length is 1.5 × (projected heights + gap). An overlap reduces
                     // it. Example: 100/sin45° twice plus a gap of 20 gives ≈ 454.
-                    CheckResult45 = new CCheckRes("Plate Sides length", "", "", l_p >= 1.5 * (ChordHeight / Math.Sin(Theta1) + Gap + BraceHeight / Math.Sin(BraceAngle)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Side Length"), "", "7.4.3.3(8)");
+                    CheckResult45 = new CCheckRes("Plate Sides length", "", "", l_p >= 1.5 * (Brace1Height / Math.Sin(Theta1) + Gap + Brace2Height / Math.Sin(BraceAngle)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Side Length"), "", "7.4.3.3(8)");
                     if (!CheckResult45.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Side Length should exceed {0}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, 1.5 * (ChordHeight / Math.Sin(Theta1) + Gap + BraceHeight / Math.Sin(BraceAngle)))));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Side Length should exceed {0}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, 1.5 * (Brace1Height / Math.Sin(Theta1) + Gap + Brace2Height / Math.Sin(BraceAngle)))));
                 }
 
                 if (fConnectionType == EConnectionType.FlangePlate)
                 {
-                    CheckResult45 = new CCheckRes("Plate Sides length", "", "", l_p >= 1.5 * (ChordHeight / Math.Sin(Theta1) + Gap + BraceHeight / Math.Sin(BraceAngle)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Side Length"), "", "7.4.3.3(8)");
+                    CheckResult45 = new CCheckRes("Plate Sides length", "", "", l_p >= 1.5 * (Brace1Height / Math.Sin(Theta1) + Gap + Brace2Height / Math.Sin(BraceAngle)), CLng.TranslateString(CLng.EDest.DoselProtocol, "Side Length"), "", "7.4.3.3(8)");
                     if (!CheckResult45.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Flange width ({0}) should exceed {1}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, l_p), CUnts.GetFormattedValuePlusUnit(EUnit.Length, 1.5 * (ChordHeight / Math.Sin(Theta1) + Gap + BraceHeight / Math.Sin(BraceAngle)))));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Flange width ({0}) should exceed {1}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, l_p), CUnts.GetFormattedValuePlusUnit(EUnit.Length, 1.5 * (Brace1Height / Math.Sin(Theta1) + Gap + Brace2Height / Math.Sin(BraceAngle)))));
 
                     // The plate thickness must be at least twice the thicker wall.
-                    CheckResult46 = new CCheckRes("d_p", "", "", t_p >= 2 * ChordThickness && t_p >= 2 * BraceThickness, CLng.TranslateString(CLng.EDest.DoselProtocol, "Plate thickness"), "", "7.4.3.3(8)");
+                    CheckResult46 = new CCheckRes("d_p", "", "", t_p >= 2 * Brace1Thickness && t_p >= 2 * Brace2Thickness, CLng.TranslateString(CLng.EDest.DoselProtocol, "Plate thickness"), "", "7.4.3.3(8)");
                     if (!CheckResult46.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Flange width should exceed {0}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, Math.Max(2*ChordThickness,2*BraceThickness))));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Flange width should exceed {0}"), CUnts.GetFormattedValuePlusUnit(EUnit.Length, Math.Max(2*Brace1Thickness,2*Brace2Thickness))));
                         
                     // The 0.85 minimum applies to each width over the plate dimension.
-                    CheckResult47 = new CCheckRes("h_1/h_p", "", "", ChordWidth / hp_or_bp >= 0.85 && BraceWidth / hp_or_bp >= 0.85, CLng.TranslateString(CLng.EDest.DoselProtocol, "Chord height"), "", "7.4.3.3(8)");
+                    CheckResult47 = new CCheckRes("h_1/h_p", "", "", Brace1Width / hp_or_bp >= 0.85 && Brace2Width / hp_or_bp >= 0.85, CLng.TranslateString(CLng.EDest.DoselProtocol, "Chord height"), "", "7.4.3.3(8)");
                     if (!CheckResult47.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "-> Need to overlap")));
 
                     // The plate must exceed each width by 2·a_p·√2.
-                    CheckResult48 = new CCheckRes("h_p", "", "", hp_or_bp >= ChordWidth + 2 * a_p * Math.Sqrt(2) && hp_or_bp >= BraceWidth + 2 * a_p*Math.Sqrt(2), CLng.TranslateString(CLng.EDest.DoselProtocol, "Chord Height"), $"", "7.4.3.3(8)");
+                    CheckResult48 = new CCheckRes("h_p", "", "", hp_or_bp >= Brace1Width + 2 * a_p * Math.Sqrt(2) && hp_or_bp >= Brace2Width + 2 * a_p*Math.Sqrt(2), CLng.TranslateString(CLng.EDest.DoselProtocol, "Chord Height"), $"", "7.4.3.3(8)");
                     if (!CheckResult48.Passed)
                         fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "To rebar the brace in Plate")));
                 }
@@ -587,13 +587,13 @@ namespace App.JointChecks
                 {
                     #region Ratio b_1/t_1 and b_2/t_2
                     
-                    CheckResult52 = new CCheckRes("b_1/t_1", "", "", ChordDiameter / ChordThickness <= 50, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{ChordDiameter}/{ChordThickness}={ChordDiameter/ChordThickness:F}", "7.4.3.1(6)");
+                    CheckResult52 = new CCheckRes("b_1/t_1", "", "", Brace1Diameter / Brace1Thickness <= 50, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace1Diameter}/{Brace1Thickness}={Brace1Diameter/Brace1Thickness:F}", "7.4.3.1(6)");
                     if (!CheckResult52.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not exceed {1}."), $"{ChordDiameter}/{ChordThickness}", 50));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not exceed {1}."), $"{Brace1Diameter}/{Brace1Thickness}", 50));
 
-                    CheckResult53 = new CCheckRes("b_2/b_0", "", "", BraceDiameter / BraceThickness <= 50, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{BraceDiameter}/{BraceThickness}={BraceDiameter/BraceThickness:F}", "7.4.3.1(6)");
+                    CheckResult53 = new CCheckRes("b_2/b_0", "", "", Brace2Diameter / Brace2Thickness <= 50, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace2Diameter}/{Brace2Thickness}={Brace2Diameter/Brace2Thickness:F}", "7.4.3.1(6)");
                     if (!CheckResult53.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not exceed {1}."), $"{BraceDiameter}/{BraceThickness}", 50));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not exceed {1}."), $"{Brace2Diameter}/{Brace2Thickness}", 50));
 
                     #endregion
 
@@ -601,9 +601,9 @@ namespace App.JointChecks
                     // ratio in 0.25..0.6.
                     if (!UseGapCheck)
                     {
-                        CheckResult54 = new CCheckRes("d_1/d_2", "", "", ChordDiameter / BraceDiameter >= 0.75, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{ChordDiameter}/{BraceDiameter}={ChordDiameter/BraceDiameter:F}", "7.4.3.4(5)");
+                        CheckResult54 = new CCheckRes("d_1/d_2", "", "", Brace1Diameter / Brace2Diameter >= 0.75, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace1Diameter}/{Brace2Diameter}={Brace1Diameter/Brace2Diameter:F}", "7.4.3.4(5)");
                         if (!CheckResult54.Passed)
-                            fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to larger or equal than {1}."), $"{ChordDiameter}/{BraceDiameter}={ChordDiameter/BraceDiameter:F}", 0.75));
+                            fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to larger or equal than {1}."), $"{Brace1Diameter}/{Brace2Diameter}={Brace1Diameter/Brace2Diameter:F}", 0.75));
 
                         CheckResult57 = new CCheckRes("β*g/b_0", "", "", 0.25 <= lambda_ov && lambda_ov <= 0.6, CLng.TranslateString(CLng.EDest.DoselProtocol, "β,g"), $"{lambda_ov}", "7.4.3.4(5)");
                         if (!CheckResult57.Passed)
@@ -615,21 +615,21 @@ namespace App.JointChecks
                     #region Ratio b_1/t_1, h_1/t_1, b_2/t_2, h_2/t_2
                     
                     // Each wall dimension over thickness is capped at 35.
-                    CheckResult58 = new CCheckRes("b_1/b_0", "", "", ChordWidth / ChordThickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{ChordWidth}/{ChordThickness}={ChordWidth/ChordThickness:F}", "7.4.3.4(5)");
+                    CheckResult58 = new CCheckRes("b_1/b_0", "", "", Brace1Width / Brace1Thickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace1Width}/{Brace1Thickness}={Brace1Width/Brace1Thickness:F}", "7.4.3.4(5)");
                     if (!CheckResult58.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not exceed {1}"), $"{ChordWidth}/{ChordThickness}={ChordWidth/ChordThickness:F}", 35));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not exceed {1}"), $"{Brace1Width}/{Brace1Thickness}={Brace1Width/Brace1Thickness:F}", 35));
                         
-                    CheckResult59 = new CCheckRes("h_1/b_0", "", "", ChordHeight / ChordThickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{ChordHeight}/{ChordThickness}={ChordHeight/ChordThickness:F}", "7.4.3.4(5)");
+                    CheckResult59 = new CCheckRes("h_1/b_0", "", "", Brace1Height / Brace1Thickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace1Height}/{Brace1Thickness}={Brace1Height/Brace1Thickness:F}", "7.4.3.4(5)");
                     if (!CheckResult59.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not exceed {1}"), $"{ChordHeight}/{ChordThickness}={ChordHeight/ ChordThickness:F}", 35));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not exceed {1}"), $"{Brace1Height}/{Brace1Thickness}={Brace1Height/ Brace1Thickness:F}", 35));
 
-                    CheckResult60 = new CCheckRes("b_2/b_0", "", "", BraceWidth / BraceThickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{BraceWidth}/{BraceThickness}={BraceWidth/BraceThickness:F}", "7.4.3.4(5)");
+                    CheckResult60 = new CCheckRes("b_2/b_0", "", "", Brace2Width / Brace2Thickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace2Width}/{Brace2Thickness}={Brace2Width/Brace2Thickness:F}", "7.4.3.4(5)");
                     if (!CheckResult60.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not exceed {1}"), $"{BraceWidth}/{BraceThickness}={BraceWidth/ BraceThickness:F}", 35));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not exceed {1}"), $"{Brace2Width}/{Brace2Thickness}={Brace2Width/ Brace2Thickness:F}", 35));
                         
-                    CheckResult61 = new CCheckRes("h_2/b_0", "", "", BraceHeight / BraceThickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{BraceHeight}/{BraceThickness}={BraceHeight/BraceThickness:F}", "7.4.3.4(5)");
+                    CheckResult61 = new CCheckRes("h_2/b_0", "", "", Brace2Height / Brace2Thickness <= 35, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace2Height}/{Brace2Thickness}={Brace2Height/Brace2Thickness:F}", "7.4.3.4(5)");
                     if (!CheckResult61.Passed)
-                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not exceed {1}"), $"{BraceHeight}/{BraceThickness}={BraceHeight/BraceThickness:F}", 35));
+                        fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) may not exceed {1}"), $"{Brace2Height}/{Brace2Thickness}={Brace2Height/Brace2Thickness:F}", 35));
                         
                     #endregion
                     
@@ -642,13 +642,13 @@ namespace App.JointChecks
                         // This uses exact equality, so only a section whose height and width give
                         // a ratio of exactly 1 passes. The message reuses the range text with 1 as
                         // both bounds.
-                        CheckResult62 = new CCheckRes("b_1/h_1", "", "", ChordHeight / ChordWidth == 1, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{ChordHeight}/{ChordWidth}={ChordHeight/ChordWidth:F}", "7.4.3.4(5)");
+                        CheckResult62 = new CCheckRes("b_1/h_1", "", "", Brace1Height / Brace1Width == 1, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace1Height}/{Brace1Width}={Brace1Height/Brace1Width:F}", "7.4.3.4(5)");
                         if (!CheckResult62.Passed)
-                            fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{ChordHeight}/{ChordWidth}={ChordHeight/ChordWidth:F}", 1, 1));
+                            fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{Brace1Height}/{Brace1Width}={Brace1Height/Brace1Width:F}", 1, 1));
                             
-                        CheckResult63 = new CCheckRes("h_2/b_2", "", "", BraceHeight / BraceWidth == 1, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{BraceHeight}/{BraceWidth}={BraceHeight/ BraceWidth:F}", "7.4.3.4(5)");
+                        CheckResult63 = new CCheckRes("h_2/b_2", "", "", Brace2Height / Brace2Width == 1, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace2Height}/{Brace2Width}={Brace2Height/ Brace2Width:F}", "7.4.3.4(5)");
                         if (!CheckResult63.Passed)
-                            fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{BraceHeight}/{BraceWidth}={BraceHeight/BraceWidth:F}", 1, 1));
+                            fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{Brace2Height}/{Brace2Width}={Brace2Height/Brace2Width:F}", 1, 1));
                             
                         #endregion
                     }
@@ -657,18 +657,18 @@ namespace App.JointChecks
                         #region Ratio h_1/b_1, h_2/b_2 and b_1/b_2
                         
                         // Overlap joints allow h/b from 0.5 to 2 inclusive.
-                        CheckResult62 = new CCheckRes("b_1/h_1", "", "", 0.5 <= ChordHeight / ChordWidth && ChordHeight / ChordWidth <= 2, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{ChordHeight}/{ChordWidth}={ChordHeight/ChordWidth:F}", "7.4.3.4(5)");
+                        CheckResult62 = new CCheckRes("b_1/h_1", "", "", 0.5 <= Brace1Height / Brace1Width && Brace1Height / Brace1Width <= 2, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace1Height}/{Brace1Width}={Brace1Height/Brace1Width:F}", "7.4.3.4(5)");
                         if (!CheckResult62.Passed)
-                            fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{ChordHeight}/{ChordWidth}={ChordHeight/ChordWidth:F}", 0.5, 2d));
+                            fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{Brace1Height}/{Brace1Width}={Brace1Height/Brace1Width:F}", 0.5, 2d));
 
-                        CheckResult63 = new CCheckRes("h_2/b_2", "", "", 0.5 <= BraceHeight / BraceWidth && BraceHeight / BraceWidth <= 2, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{BraceHeight}/{BraceWidth}={BraceHeight/ BraceWidth:F}", "7.4.3.4(5)");
+                        CheckResult63 = new CCheckRes("h_2/b_2", "", "", 0.5 <= Brace2Height / Brace2Width && Brace2Height / Brace2Width <= 2, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace2Height}/{Brace2Width}={Brace2Height/ Brace2Width:F}", "7.4.3.4(5)");
                         if (!CheckResult63.Passed)
-                            fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{BraceHeight}/{BraceWidth}={BraceHeight/BraceWidth:F}", 0.5, 2d));
+                            fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to lie in the range between {1} and {2}."), $"{Brace2Height}/{Brace2Width}={Brace2Height/Brace2Width:F}", 0.5, 2d));
                             
                         // The width ratio must be at least 0.75.
-                        CheckResult64 = new CCheckRes("b_1/h_1", "", "", ChordWidth / BraceWidth >= 0.75, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{ChordWidth}/{BraceWidth}={ChordWidth/BraceWidth:F}", "7.4.3.4(5)");
+                        CheckResult64 = new CCheckRes("b_1/h_1", "", "", Brace1Width / Brace2Width >= 0.75, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio"), $"{Brace1Width}/{Brace2Width}={Brace1Width/Brace2Width:F}", "7.4.3.4(5)");
                         if (!CheckResult64.Passed)
-                            fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to larger or equal than {1}."), $"{ChordWidth}/{BraceWidth}={ChordWidth/BraceWidth:F}", 0.75));
+                            fMessages.AddMsg(new CMsg(EMsgType.Critical, EDataMsgOrigin.INPUT, null, CLng.TranslateString(CLng.EDest.DoselProtocol, "Ratio ({0}) needs to larger or equal than {1}."), $"{Brace1Width}/{Brace2Width}={Brace1Width/Brace2Width:F}", 0.75));
                             
                         // The overlap ratio must lie in 0.25..0.6 inclusive.
                         CheckResult65 = new CCheckRes("β*g/b_0", "", "", 0.25 <= lambda_ov && lambda_ov <= 0.6, CLng.TranslateString(CLng.EDest.DoselProtocol, "β,g"), $"{lambda_ov}", "7.4.3.4(5)");
@@ -690,10 +690,10 @@ namespace App.JointChecks
                 // The array passes f_u_0 together with the member's gap value. The count argument
                 // is 2 when an I-section is attached and 1 otherwise. The final flag is set when
                 // either related I-section reference is non-null.
-                DoCheckWelds(f_y_1, new double[] { f_u_0, f_u_1 }, ChordThickness, ChordIh != null ? 2 : 1, new RALDATIA.Eurocode.EN1993_1_1.ESteelgradeFromEC3[] { Chord_Section.Steelgrade, ChordSection.Steelgrade }, false, ChordIh != null || Chord_Section_as_IH != null);
+                DoCheckWelds(f_y_1, new double[] { f_u_0, f_u_1 }, Brace1Thickness, Brace1Ih != null ? 2 : 1, new RALDATIA.Eurocode.EN1993_1_1.ESteelgradeFromEC3[] { Chord_Section.Steelgrade, Brace1Section.Steelgrade }, false, Brace1Ih != null || Chord_Section_as_IH != null);
                 // The second member uses the same call pattern, with f_u_2 in place of
                 // f_u_1.
-                DoCheckWeldsBrace2(f_y_2, new double[] { f_u_0, f_u_2 }, BraceThickness, BraceIh != null ? 2 : 1, new RALDATIA.Eurocode.EN1993_1_1.ESteelgradeFromEC3[] { Chord_Section.Steelgrade, BraceSection.Steelgrade }, false, BraceIh != null || Chord_Section_as_IH != null);
+                DoCheckWeldsBrace2(f_y_2, new double[] { f_u_0, f_u_2 }, Brace2Thickness, Brace2Ih != null ? 2 : 1, new RALDATIA.Eurocode.EN1993_1_1.ESteelgradeFromEC3[] { Chord_Section.Steelgrade, Brace2Section.Steelgrade }, false, Brace2Ih != null || Chord_Section_as_IH != null);
             }
             #endregion
             

@@ -20,11 +20,11 @@ partial class LatticeGirderJointCalc : CCalc_LatticeGirderJoint {
 
         #region Outputs
 
-        CSteelSection ChordSection;
-        Bitmap ChordDiagram;
+        CSteelSection Brace1Section;
+        Bitmap Brace1Diagram;
 
-        CSteelSection BraceSection;
-        Bitmap BraceDiagram;
+        CSteelSection Brace2Section;
+        Bitmap Brace2Diagram;
 
         double Eccentricity;
         double BraceAngle;
@@ -108,11 +108,11 @@ partial class LatticeGirderJointCalc : CCalc_LatticeGirderJoint {
 
               aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150586), Theta1, CUnts.GetUnit(EUnit.TensileStressOrAngle), StringResources.cs(135162), ""));
 
-              ChordSection.Output(aOutput);
+              Brace1Section.Output(aOutput);
 
               aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(29547), a_w, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(91766), ""));
 
-              aOutput.AddGraphic(ChordDiagram);
+              aOutput.AddGraphic(Brace1Diagram);
 
               if (Double.IsNaN(lambda_ov))
               {
@@ -127,11 +127,11 @@ partial class LatticeGirderJointCalc : CCalc_LatticeGirderJoint {
 
               aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(150631), BraceAngle, CUnts.GetUnit(EUnit.TensileStressOrAngle), StringResources.cs(135162), ""));
 
-              BraceSection.Output(aOutput);
+              Brace2Section.Output(aOutput);
 
               aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(29547), a_w2, CUnts.GetUnit(EUnit.ThicknessOfSmallParts), StringResources.cs(91766), ""));
 
-              aOutput.AddGraphic(BraceDiagram);
+              aOutput.AddGraphic(Brace2Diagram);
 
               aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(144015))); // Intersection
 

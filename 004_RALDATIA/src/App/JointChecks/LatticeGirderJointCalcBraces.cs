@@ -7,9 +7,9 @@ using RALDATIA.Library.Calculation;
 namespace App.JointChecks
 {
     /// <summary>
-    /// The brace inputs of the K/N joint: the two braces with their angles, the noding
-    /// eccentricity and the stiffeners, and the names the calculation reads them under. The first
-    /// brace is the "Member"/"Chord" of the other parts, the second one the "Brace".
+    /// The brace inputs of the K/N joint: the two braces with their angles, the noding eccentricity
+    /// and the stiffeners, and the names the calculation reads them under. The first brace is the
+    /// "Member" of the other parts (Brace1* here), the second one the "Brace" (Brace2*).
     /// </summary>
     partial class LatticeGirderJointCalc : CCalc_LatticeGirderJoint
     {
@@ -34,19 +34,19 @@ namespace App.JointChecks
         bool HasChordStiffener;
         bool HasBraceStiffener;
 
-        double ChordDiameter { get { return MemberD; } }
-        double ChordThickness { get { return MemberT; } }
-        double ChordWidth { get { return MemberB; } }
-        double ChordHeight { get { return MemberH; } }
-        double ChordInnerRadius { get { return MemberRi; } }
-        CIH_Section ChordIh { get { return MemberIH; } }
+        double Brace1Diameter { get { return MemberD; } }
+        double Brace1Thickness { get { return MemberT; } }
+        double Brace1Width { get { return MemberB; } }
+        double Brace1Height { get { return MemberH; } }
+        double Brace1InnerRadius { get { return MemberRi; } }
+        CIH_Section Brace1Ih { get { return MemberIH; } }
 
-        double BraceDiameter { get { return BraceD; } }
-        double BraceThickness { get { return BraceT; } }
-        double BraceWidth { get { return BraceB; } }
-        double BraceHeight { get { return BraceH; } }
-        double BraceInnerRadius { get { return BraceRi; } }
-        CIH_Section BraceIh { get { return BraceIH; } }
+        double Brace2Diameter { get { return BraceD; } }
+        double Brace2Thickness { get { return BraceT; } }
+        double Brace2Width { get { return BraceB; } }
+        double Brace2Height { get { return BraceH; } }
+        double Brace2InnerRadius { get { return BraceRi; } }
+        CIH_Section Brace2Ih { get { return BraceIH; } }
 
         /// <summary>
         /// The two braces (sections with their strengths and angles in radians) and the noding
@@ -54,14 +54,14 @@ namespace App.JointChecks
         /// </summary>
         internal void SetBraces(CSteelSection aBrace1, Bitmap aBitmap1, double af_y_1, double af_u_1, double aTheta1, CSteelSection aBrace2, Bitmap aBitmap2, double af_y_2, double af_u_2, double aTheta2, double aEccentricity)
         {
-            memberSection = ChordSection = aBrace1;
-            ChordDiagram = aBitmap1;
+            memberSection = Brace1Section = aBrace1;
+            Brace1Diagram = aBitmap1;
             f_y_1 = af_y_1;
             f_u_1 = af_u_1;
             Theta1 = aTheta1;
 
-            braceSection = BraceSection = aBrace2;
-            BraceDiagram = aBitmap2;
+            braceSection = Brace2Section = aBrace2;
+            Brace2Diagram = aBitmap2;
             f_y_2 = af_y_2;
             f_u_2 = af_u_2;
             BraceAngle = theta2 = aTheta2;
@@ -82,7 +82,7 @@ namespace App.JointChecks
         /// </summary>
         double CalcMinimumGap(double aBeta, double aWidth)
         {
-            return Math.Max(ChordThickness + BraceThickness, 0.5 * (1.0 - aBeta) * aWidth);
+            return Math.Max(Brace1Thickness + Brace2Thickness, 0.5 * (1.0 - aBeta) * aWidth);
         }
     }
 }
