@@ -63,7 +63,7 @@ namespace RALDATIA.Eurocode.JointCalc {
 			/// </summary>
 			public double Utilisation(double aV, double aF_t_Ed) {
 				double lF_t_Rd = EN1993_1_8.F_t_Rd(Owner.tj.BoltClass, Owner.tx, Owner.gamma_M2, null);
-				return aV / (2d * Owner.tp) / Owner.vb + aF_t_Ed / (1.4 * lF_t_Rd);
+				return aV / (2d * Owner.tp) / Owner.fF_v_Rd_SupportBolt + aF_t_Ed / (1.4 * lF_t_Rd);
 			}
 		}
 	}

@@ -62,9 +62,9 @@ namespace RALDATIA.Eurocode.JointCalc {
 		private double uk;                      // total shear area of the bolts
 		private double ul;                      // eccentricity in direction 1
 		private double um;                      // eccentricity in direction 1
-		private Dictionary<int, double> un;               // The ResultProperty for the a loading case
+		private Dictionary<int, double> fV_Rd_ByCase;               // The ResultProperty for the a loading case
 		private Dictionary<int, double> uo;                // The ResultProperty for the b loading case
-		private int up;                         // results index/number
+		private int fGoverningComponent;                         // results index/number
 		private double uq;                      // interim variable (height of stiffner)
 		private double ur;                      // angle between pad and main member (in radian)
 		private double us;
@@ -76,64 +76,64 @@ namespace RALDATIA.Eurocode.JointCalc {
 		private CCheckRes ux;                    // checking the ratio
 		private CCheckRes uy;                    // checking the capacitiy
 		private CCheckRes uz;                    // checking the efficiency
-		private double va;
-		private double vb;                       // Rd for the shear resistance of one bolt
-		private CCalcRess vc;
-		private double vd;
-		private double ve;                       // Rd for the bearing resistance of one bolt
-		private CCalcRess vf;
-		private double vg;
-		private double vh;                       // Rd for the bearing resistance of one bolt
-		private CCalcRess vi;
-		private ConnectionType vj;
-		private double vk;                       // Component: Web in shear
-		private double vl;
-		private double vm;                       // A_vc
-		private double vn;
-		private double vo;                       // A_act
-		private double vp;                       // A_vc
-		private double vq;
-		private double vr;                       // M_c_Rd
-		private double vs;
-		private double vt;
-		private double vu;                       // Rd for the shear resistance of one bolt
-		private CCalcRess vv;
+		private double fV_Rd_SupportBoltShear;
+		private double fF_v_Rd_SupportBolt;                       // Rd for the shear resistance of one bolt
+		private CCalcRess fF_v_Rd_SupportBolt_Res;
+		private double fV_Rd_SupportLegBearing;
+		private double fF_b_Rd_SupportLeg;                       // Rd for the bearing resistance of one bolt
+		private CCalcRess fF_b_Rd_SupportLeg_Res;
+		private double fV_Rd_SupportBearing;
+		private double fF_b_Rd_Support;                       // Rd for the bearing resistance of one bolt
+		private CCalcRess fF_b_Rd_Support_Res;
+		private ConnectionType fSupportType;
+		private double fV_Rd_SupportLegGross;                       // Component: Web in shear
+		private double fV_Rd_SupportLegNet;
+		private double fA_net_SupportLeg;                       // A_vc
+		private double fV_Rd_SupportLegBlock;
+		private double fA_nt_SupportLeg;                       // A_act
+		private double fA_nv_SupportLeg;                       // A_vc
+		private double fV_Rd_SupportLegBlockPerCleat;
+		private double fV_Rd_SupportLegBending;                       // M_c_Rd
+		private double fW_el_SupportLeg;
+		private double fV_Rd_WebBoltShear;
+		private double fF_v_Rd_WebBolt;                       // Rd for the shear resistance of one bolt
+		private CCalcRess fF_v_Rd_WebBolt_Res;
 		private double vw;
 		private double vx;
-		private double vy;
-		private double vz;                       // Rd for the bearing resistance of one bolt
-		private double wa;                       // Rd for the bearing resistance of one bolt
-		private CCalcRess wb;
-		private CCalcRess wc;
-		private double wd;                       // Component: Beam web in shear
-		private double we;
-		private double wf;
-		private double wg;
-		private double wh;
-		private double wi;                       // A_vc
-		private double wj;
-		private double wk;
-		private double wl;
-		private double wm;
+		private double fV_Rd_WebLegBearing;
+		private double fF_b_ver_Rd_WebLeg;                       // Rd for the bearing resistance of one bolt
+		private double fF_b_hor_Rd_WebLeg;                       // Rd for the bearing resistance of one bolt
+		private CCalcRess fF_b_ver_Rd_WebLeg_Res;
+		private CCalcRess fF_b_hor_Rd_WebLeg_Res;
+		private double fV_Rd_WebLegGross;                       // Component: Beam web in shear
+		private double fV_Rd_WebLegNet;
+		private double fA_net_WebLeg;
+		private double fV_Rd_WebLegBlock;
+		private double fV_Rd_WebLegBlockPerCleat;
+		private double fA_nt_WebLeg;                       // A_vc
+		private double fA_nv_WebLeg;
+		private double fV_Rd_WebLegBending;
+		private double fW_el_WebLeg;
+		private double fV_Rd_WebLegLTB;
 		private double wn;
 		private double wo;                       // additional variable (lambda_p_0)
 		private double wp;                       // additional variable (f_p_LT)
-		private double wq;
+		private double fV_Rd_BeamWebBearing;
 		private double wr;
 		private double ws;
-		private double wt;                       // Rd for the bearing resistance of one bolt
-		private double wu;                       // Rd for the bearing resistance of one bolt
-		private CCalcRess wv;
-		private CCalcRess ww;
-		private double wx;
-		private double wy;                       // A_v
-		private double wz;
-		private double xa;
-		private double xb;                       // Component: Beam web in shear in the zone of the notch
-		private double xc;
-		private double xd;
-		private NotchedBeamSectionInBendingAndShear_Cpnt xe; // component notched beam
-		private double xf;                       // resistance of the notched beam
+		private double fF_b_ver_Rd_BeamWeb;                       // Rd for the bearing resistance of one bolt
+		private double fF_b_hor_Rd_BeamWeb;                       // Rd for the bearing resistance of one bolt
+		private CCalcRess fF_b_ver_Rd_BeamWeb_Res;
+		private CCalcRess fF_b_hor_Rd_BeamWeb_Res;
+		private double fV_Rd_BeamWebGross;
+		private double fA_v_BeamWeb;                       // A_v
+		private double fV_Rd_BeamWebNet;
+		private double fA_net_BeamWeb;
+		private double fV_Rd_BeamWebBlock;                       // Component: Beam web in shear in the zone of the notch
+		private double fA_nt_BeamWeb;
+		private double fA_nv_BeamWeb;
+		private NotchedBeamSectionInBendingAndShear_Cpnt fNotchedBeam; // component notched beam
+		private double fV_Rd_NotchedBeam;                       // resistance of the notched beam
 		private bool xg;                         // if true, designs a pad
 		private double xh;                       // distance from the bolt to the top of the pad
 		private double xi;                       // horizontal distance between the top of the pad and the bolt in direction 1
@@ -144,7 +144,7 @@ namespace RALDATIA.Eurocode.JointCalc {
 		private double xn;
 		private double xo;                       // Rd for the tension resistance of one bolt
 		private double xp;                       // force in the pad
-		private double xq;                       // height of the pad resulting in a resistance as strong as the V_b_Rd
+		private double fV_Rd_SupportBoltShearTension; // shear force at which the most loaded support bolt reaches a utilisation of 1 in shear and tension
 		/// <summary>
 		/// The two result dictionaries are keyed by load case index and must exist before the first
 		/// DoCalculate call. The three data sections registered here use the same keys that
@@ -152,7 +152,7 @@ namespace RALDATIA.Eurocode.JointCalc {
 		/// Set_DataSection.
 		/// </summary>
 		internal CCalc_DWC(string a, string b, CMessages d) : base(a, b, d) {
-			un = new Dictionary<int, double>();
+			fV_Rd_ByCase = new Dictionary<int, double>();
 			uo = new Dictionary<int, double>();
 			Add_DataSection(StringResources.cs(77756), EAction.Data);
 			Add_DataSection(StringResources.cs(77775), EAction.Data);
@@ -331,14 +331,15 @@ namespace RALDATIA.Eurocode.JointCalc {
 			tc = st.f_y;
 			td = st.f_u;
 			// Elastic section modulus of a rectangle, b*h^2/6. Example: b = 10, h = 200 gives 66
-			// 666.7. vr depends on it.
-			vs = tb * ta * ta / 6d;
+			// 666.7. fV_Rd_SupportLegBending depends on it.
+			fW_el_SupportLeg = tb * ta * ta / 6d;
 			tg = sv.b;
 			tf = sv.h;
 			th = sv.f_y;
 			ti = sv.f_u;
-			// Same rectangular section modulus for the main member. wk and wm depend on it.
-			wl = tg * tf * tf / 6d;
+			// Same rectangular section modulus for the main member. fV_Rd_WebLegBending and
+			// fV_Rd_WebLegLTB depend on it.
+			fW_el_WebLeg = tg * tf * tf / 6d;
 			ut = m;
 			Set_DataSection(StringResources.cs(77756));
 		}
@@ -373,7 +374,8 @@ namespace RALDATIA.Eurocode.JointCalc {
 		}
 		/// <summary>
 		/// Same as SetTopBoltPattern, but for the bolts into the main member. Its pitches also feed
-		/// the eccentric-group formulas for vt, vy and wq.
+		/// the eccentric-group formulas for fV_Rd_WebBoltShear, fV_Rd_WebLegBearing and
+		/// fV_Rd_BeamWebBearing.
 		/// </summary>
 		internal void SetBottomBoltPattern(EN1993_App.CBoltPattern a, double b, double d) {
 			tk = a;
@@ -387,8 +389,9 @@ namespace RALDATIA.Eurocode.JointCalc {
 			uc = ua * ub;
 			ud = tk.p1.Length != 0 ? tk.p1[0] : double.NaN;
 			ue = tk.p2.Length != 0 ? tk.p2[0] : double.NaN;
-			// Same polar second moment as ts, computed for the bottom pattern. It is the divisor
-			// in vt, vw, vx, wr and ws, so it must stay nonzero wherever ub == 2 is used.
+			// Same polar second moment as ts, computed for the bottom pattern. It is the divisor in
+			// fV_Rd_WebBoltShear, vw, vx, wr and ws, so it must stay nonzero wherever ub == 2 is
+			// used.
 			uf = (ub > 1 ? ua / 2d * ue * ue : 0) + (ua > 1 ? 1 / 6d * ua * (ua * ua - 1) * ud * ud : 0);
 			uj = tk.A;
 			uk = tk.A_s;
@@ -456,98 +459,98 @@ namespace RALDATIA.Eurocode.JointCalc {
 				}
 			}
 
-			vc = new CCalcRess(this.fLog, this.fMessages);
-			vb = EN1993_1_8.F_v_Rd(tj.BoltClass, tj.A, tj.A_s, tj.IsShearPlaneInThread, vc);
+			fF_v_Rd_SupportBolt_Res = new CCalcRess(this.fLog, this.fMessages);
+			fF_v_Rd_SupportBolt = EN1993_1_8.F_v_Rd(tj.BoltClass, tj.A, tj.A_s, tj.IsShearPlaneInThread, fF_v_Rd_SupportBolt_Res);
 			// The top bolt shear resistance for all bolts: tp bolts times the single-bolt value
 			// times 1.6.
-			va = 1.6 * tp * vb;
-			vf = new CCalcRess(this.fLog, this.fMessages);
+			fV_Rd_SupportBoltShear = 1.6 * tp * fF_v_Rd_SupportBolt;
+			fF_b_Rd_SupportLeg_Res = new CCalcRess(this.fLog, this.fMessages);
 			// Bearing on the element. tl is the end distance, tm the edge distance, and tq/tr the
 			// pitches, which may be NaN.
-			ve = EN1993_1_8.F_b_Rd(tb, td, tj.BoltClass, tu, tt, tl, tq, tm, tr, gamma_M2, vf);
+			fF_b_Rd_SupportLeg = EN1993_1_8.F_b_Rd(tb, td, tj.BoltClass, tu, tt, tl, tq, tm, tr, gamma_M2, fF_b_Rd_SupportLeg_Res);
 			// Factor 2 covers both cleats of the double connection.
-			vd = 2 * tp * ve;
+			fV_Rd_SupportLegBearing = 2 * tp * fF_b_Rd_SupportLeg;
 			if(JointConfig == EJointConfig2.CoBe) {
 				if(ConnFace == EConnFace.IH_F) {
-					vj = ConnectionType.ColumnFlange;
-					vi = new CCalcRess(this.fLog, this.fMessages);
+					fSupportType = ConnectionType.ColumnFlange;
+					fF_b_Rd_Support_Res = new CCalcRess(this.fLog, this.fMessages);
 					// Bearing on the column flange uses cfn as its edge distance. End distance NaN
 					// means no end distance applies.
-					vh = EN1993_1_8.F_b_Rd(t_f_c, f_u_f_c, tj.BoltClass, tu, tt, double.NaN, tq, cfn, tr, gamma_M2, vi);
+					fF_b_Rd_Support = EN1993_1_8.F_b_Rd(t_f_c, f_u_f_c, tj.BoltClass, tu, tt, double.NaN, tq, cfn, tr, gamma_M2, fF_b_Rd_Support_Res);
 				} else if(ConnFace == EConnFace.IH_W) {
-					vj = ConnectionType.ColumnWeb;
-					vi = new CCalcRess(this.fLog, this.fMessages);
+					fSupportType = ConnectionType.ColumnWeb;
+					fF_b_Rd_Support_Res = new CCalcRess(this.fLog, this.fMessages);
 					// On the column web, neither an end nor an edge distance is passed.
-					vh =
-					 EN1993_1_8.F_b_Rd(t_w_c, f_u_w_c, tj.BoltClass, tu, tt, double.NaN, tq, double.NaN, tr, gamma_M2, vi);
+					fF_b_Rd_Support =
+					 EN1993_1_8.F_b_Rd(t_w_c, f_u_w_c, tj.BoltClass, tu, tt, double.NaN, tq, double.NaN, tr, gamma_M2, fF_b_Rd_Support_Res);
 				}
 			} else {
 				if(JointConfig == EJointConfig2.BeBe) {
-					vj = ConnectionType.BeamToBeam;
-					vi = new CCalcRess(this.fLog, this.fMessages);
-					vh =
-					 EN1993_1_8.F_b_Rd(t_w_c, f_u_w_c, tj.BoltClass, tu, tt, double.NaN, tq, double.NaN, tr, gamma_M2, vi);
+					fSupportType = ConnectionType.BeamToBeam;
+					fF_b_Rd_Support_Res = new CCalcRess(this.fLog, this.fMessages);
+					fF_b_Rd_Support =
+					 EN1993_1_8.F_b_Rd(t_w_c, f_u_w_c, tj.BoltClass, tu, tt, double.NaN, tq, double.NaN, tr, gamma_M2, fF_b_Rd_Support_Res);
 				}
 			}
 			// Doubled for the two cleats. When the supporting member carries connections on both
 			// sides, this value is halved, because the bearing part is shared.
-			vg = 2 * tp * vh / (fIsDoubleSided ? 2 : 1);
+			fV_Rd_SupportBearing = 2 * tp * fF_b_Rd_Support / (fIsDoubleSided ? 2 : 1);
 			// Gross shear of two cleats with the 1.27 reduction. Example: ta = 200, tb = 10, tc =
 			// 235, gamma = 1.0 gives 2*2000/1.27*235/1.732 = about 427 000.
-			vk = 2 * ta * tb / 1.27d * tc / Math.Sqrt(3) / gamma_M0;
+			fV_Rd_SupportLegGross = 2 * ta * tb / 1.27d * tc / Math.Sqrt(3) / gamma_M0;
 			// Net shear area: cleat height less one hole per bolt row.
-			vm = tb * (ta - tn * tt);
-			vl = 2 * vm * td / Math.Sqrt(3) / gamma_M2;
-			// vo stays at its last value when to is neither 1 nor 2.
+			fA_net_SupportLeg = tb * (ta - tn * tt);
+			fV_Rd_SupportLegNet = 2 * fA_net_SupportLeg * td / Math.Sqrt(3) / gamma_M2;
+			// fA_nt_SupportLeg stays at its last value when to is neither 1 nor 2.
 			if(to == 1) {
-				vo = tb * (tm - tt / 2);
+				fA_nt_SupportLeg = tb * (tm - tt / 2);
 			} else if(to == 2) {
-				vo = tb * (tr + tm - 3 * tt / 2);
+				fA_nt_SupportLeg = tb * (tr + tm - 3 * tt / 2);
 			}
 			// Shear area of the block tear-out path. The top end distance is subtracted, as well
 			// as n1 - 0.5 holes.
-			vp = tb * (ta - tl - (tn - 0.5) * tt);
+			fA_nv_SupportLeg = tb * (ta - tl - (tn - 0.5) * tt);
 			// Full tension contribution applies only for tall cleats with more than one row.
 			// Otherwise the tension area counts at 0.5.
 			if(ta >= 1.36 * (2 * cfo + t_w_b) && tn > 1) {
-				vq = td * vo / gamma_M2 + tc * vp / Math.Sqrt(3) / gamma_M0;
+				fV_Rd_SupportLegBlockPerCleat = td * fA_nt_SupportLeg / gamma_M2 + tc * fA_nv_SupportLeg / Math.Sqrt(3) / gamma_M0;
 			} else {
-				vq = 0.5 * td * vo / gamma_M2 + tc * vp / Math.Sqrt(3) / gamma_M0;
+				fV_Rd_SupportLegBlockPerCleat = 0.5 * td * fA_nt_SupportLeg / gamma_M2 + tc * fA_nv_SupportLeg / Math.Sqrt(3) / gamma_M0;
 			}
-			vn = 2 * vq;
-			// Cleat bending: two cleats, section modulus vs, lever arm cfo. A cfo of 0 gives
-			// infinity, and a negative cfo gives a negative value.
-			vr = 2 * vs / cfo * tc / gamma_M0;
-			vv = new CCalcRess(this.fLog, this.fMessages);
+			fV_Rd_SupportLegBlock = 2 * fV_Rd_SupportLegBlockPerCleat;
+			// Cleat bending: two cleats, section modulus fW_el_SupportLeg, lever arm cfo. A cfo of
+			// 0 gives infinity, and a negative cfo gives a negative value.
+			fV_Rd_SupportLegBending = 2 * fW_el_SupportLeg / cfo * tc / gamma_M0;
+			fF_v_Rd_WebBolt_Res = new CCalcRess(this.fLog, this.fMessages);
 			// Bottom bolt shear per bolt. Group reduction for eccentricity um follows.
-			vu = EN1993_1_8.F_v_Rd(tk.BoltClass, tk.A, tk.A_s, tk.IsShearPlaneInThread, vv);
+			fF_v_Rd_WebBolt = EN1993_1_8.F_v_Rd(tk.BoltClass, tk.A, tk.A_s, tk.IsShearPlaneInThread, fF_v_Rd_WebBolt_Res);
 			if(ub == 1) {
 				if(ua == 1) {
 					// A single bolt per cleat carries no moment, so the result is simply two
 					// cleats times one bolt.
-					vt = 2 * vu;
+					fV_Rd_WebBoltShear = 2 * fF_v_Rd_WebBolt;
 				} else {
-					// A single column of bolts under moment um uses the elastic
-					// vertical/horizontal interaction. Example: uc = 3, um = 50, ud = 70 gives
-					// 6*50/4/70 = 1.071 and sqrt(1 + 1.148) = 1.466, so vt = 6*vu/1.466.
-					vt = 2 * uc * vu / Math.Sqrt(1 + Math.Pow(6 * um / (uc + 1) / ud, 2));
+					// A single column of bolts under moment um uses the elastic vertical/horizontal
+					// interaction. Example: uc = 3, um = 50, ud = 70 gives 6*50/4/70 = 1.071 and
+					// sqrt(1 + 1.148) = 1.466, so fV_Rd_WebBoltShear = 6*fF_v_Rd_WebBolt/1.466.
+					fV_Rd_WebBoltShear = 2 * uc * fF_v_Rd_WebBolt / Math.Sqrt(1 + Math.Pow(6 * um / (uc + 1) / ud, 2));
 				}
 			} else if(ub == 2) {
 				// Two columns: the vertical part is the direct share 1/uc plus the moment share
 				// from ue/2. The horizontal part comes from the outer row at (ua-1)/2 pitches.
-				vt = 2 * vu / Math.Sqrt(Math.Pow(um * ue / 2 / uf + 1d / uc, 2) + (ua > 1 ? Math.Pow(um * ud / 2 / uf * (ua - 1), 2) : 0));
+				fV_Rd_WebBoltShear = 2 * fF_v_Rd_WebBolt / Math.Sqrt(Math.Pow(um * ue / 2 / uf + 1d / uc, 2) + (ua > 1 ? Math.Pow(um * ud / 2 / uf * (ua - 1), 2) : 0));
 			} else {
 				// More than two columns are not covered, and NaN is stored.
-				vt = double.NaN;
+				fV_Rd_WebBoltShear = double.NaN;
 			}
-			wb = new CCalcRess(this.fLog, this.fMessages);
+			fF_b_ver_Rd_WebLeg_Res = new CCalcRess(this.fLog, this.fMessages);
 			// Bearing for the vertical force component on the main member. cfr acts as end
 			// distance and tz as edge distance.
-			vz = EN1993_1_8.F_b_Rd(tg, ti, tk.BoltClass, uh, ug, cfr, ud, tz, ue, gamma_M2, wb);
-			wc = new CCalcRess(this.fLog, this.fLog);
-			// Bearing for the horizontal component, with end and edge distances and pitches
-			// swapped relative to vz.
-			wa = EN1993_1_8.F_b_Rd(tg, ti, tk.BoltClass, uh, ug, tz, ue, cfr, ud, gamma_M2, wc);
+			fF_b_ver_Rd_WebLeg = EN1993_1_8.F_b_Rd(tg, ti, tk.BoltClass, uh, ug, cfr, ud, tz, ue, gamma_M2, fF_b_ver_Rd_WebLeg_Res);
+			fF_b_hor_Rd_WebLeg_Res = new CCalcRess(this.fLog, this.fLog);
+			// Bearing for the horizontal component, with end and edge distances and pitches swapped
+			// relative to fF_b_ver_Rd_WebLeg.
+			fF_b_hor_Rd_WebLeg = EN1993_1_8.F_b_Rd(tg, ti, tk.BoltClass, uh, ug, tz, ue, cfr, ud, gamma_M2, fF_b_hor_Rd_WebLeg_Res);
 			// The default -1/uc makes (1/uc + vw) zero for patterns with more than two columns.
 			vw = -1d / uc;
 			vx = 0;
@@ -566,28 +569,30 @@ namespace RALDATIA.Eurocode.JointCalc {
 			}
 			// Combines the vertical and horizontal bolt force factors, each over its own bearing
 			// resistance, as a vector sum. The result is multiplied by 2 for the two cleats.
-			vy = 2 / Math.Sqrt(Math.Pow((1d / uc + vw) / vz, 2) + Math.Pow(vx / wa, 2));
+			fV_Rd_WebLegBearing = 2 / Math.Sqrt(Math.Pow((1d / uc + vw) / fF_b_ver_Rd_WebLeg, 2) + Math.Pow(vx / fF_b_hor_Rd_WebLeg, 2));
 
-			// Gross shear of the main member part, built like vk but from the bottom geometry.
-			wd = 2 * tf * tg / 1.27d * th / Math.Sqrt(3) / gamma_M0;
-			wf = tg * (tf - ua * ug);
-			we = 2 * wf * ti / Math.Sqrt(3) / gamma_M2;
+			// Gross shear of the main member part, built like fV_Rd_SupportLegGross but from the
+			// bottom geometry.
+			fV_Rd_WebLegGross = 2 * tf * tg / 1.27d * th / Math.Sqrt(3) / gamma_M0;
+			fA_net_WebLeg = tg * (tf - ua * ug);
+			fV_Rd_WebLegNet = 2 * fA_net_WebLeg * ti / Math.Sqrt(3) / gamma_M2;
 			if(ub == 1) {
-				// wi stays unchanged when ub is neither 1 nor 2.
-				wi = tg * (tz - ug / 2);
+				// fA_nt_WebLeg stays unchanged when ub is neither 1 nor 2.
+				fA_nt_WebLeg = tg * (tz - ug / 2);
 			} else if(ub == 2) {
-				wi = tg * (ue + tz - 3 * ug / 2);
+				fA_nt_WebLeg = tg * (ue + tz - 3 * ug / 2);
 			}
-			wj = tg * (tf - ty - (ua - 0.5) * ug);
-			// Block tear-out always uses the 0.5 tension factor here, unlike vq.
-			wh = 0.5 * ti * wi / gamma_M2 + wj * th / Math.Sqrt(3) / gamma_M0;
-			wg = 2 * wh;
+			fA_nv_WebLeg = tg * (tf - ty - (ua - 0.5) * ug);
+			// Block tear-out always uses the 0.5 tension factor here, unlike
+			// fV_Rd_SupportLegBlockPerCleat.
+			fV_Rd_WebLegBlockPerCleat = 0.5 * ti * fA_nt_WebLeg / gamma_M2 + fA_nv_WebLeg * th / Math.Sqrt(3) / gamma_M0;
+			fV_Rd_WebLegBlock = 2 * fV_Rd_WebLegBlockPerCleat;
 			// For a deep part (tf >= 2.73*um), bending is taken as not governing and set to
-			// infinity. The output shows wl and tg only in the other case.
+			// infinity. The output shows fW_el_WebLeg and tg only in the other case.
 			if(tf >= 2.73 * um) {
-				wk = double.PositiveInfinity;
+				fV_Rd_WebLegBending = double.PositiveInfinity;
 			} else {
-				wk = 2 * wl / um * th / gamma_M0;
+				fV_Rd_WebLegBending = 2 * fW_el_WebLeg / um * th / gamma_M0;
 			}
 			// With two columns, the lever arm to the inner column is reduced by half the pitch.
 			wn = (ub == 2 ? um - ue / 2 : um);
@@ -596,18 +601,18 @@ namespace RALDATIA.Eurocode.JointCalc {
 			wo = 2.8 * Math.Sqrt(wn * tf / 1.5 / tg / tg);
 			wp = EN1993_App.Get_f_pLT(th, wo);
 			// Lateral-torsional reduction is checked only for a long arm (wn > tg/0.15). Otherwise
-			// wm equals wk and may be infinite.
+			// fV_Rd_WebLegLTB equals fV_Rd_WebLegBending and may be infinite.
 			if(wn > tg / 0.15) {
-				wm = 2 * Math.Min(wl / um * wp / 0.6 / gamma_M1, wl / wn * th / gamma_M0);
+				fV_Rd_WebLegLTB = 2 * Math.Min(fW_el_WebLeg / um * wp / 0.6 / gamma_M1, fW_el_WebLeg / wn * th / gamma_M0);
 			} else {
-				wm = wk;
+				fV_Rd_WebLegLTB = fV_Rd_WebLegBending;
 			}
-			wv = new CCalcRess(this.fLog, this.fMessages);
+			fF_b_ver_Rd_BeamWeb_Res = new CCalcRess(this.fLog, this.fMessages);
 			// Beam web bearing, vertical component. Without a notch, the end distance is NaN.
-			wt = EN1993_1_8.F_b_Rd(t_w_b, f_u_w_b, tk.BoltClass, uh, ug, Beam_Notches != null ? cfp : double.NaN, ud, cfq, ue, gamma_M2, wv);
-			ww = new CCalcRess(this.fLog, this.fMessages);
-			// Horizontal component, with roles swapped as for wa.
-			wu = EN1993_1_8.F_b_Rd(t_w_b, f_u_w_b, tk.BoltClass, uh, ug, cfq, ue, Beam_Notches != null ? cfp : double.NaN, ud, gamma_M2, ww);
+			fF_b_ver_Rd_BeamWeb = EN1993_1_8.F_b_Rd(t_w_b, f_u_w_b, tk.BoltClass, uh, ug, Beam_Notches != null ? cfp : double.NaN, ud, cfq, ue, gamma_M2, fF_b_ver_Rd_BeamWeb_Res);
+			fF_b_hor_Rd_BeamWeb_Res = new CCalcRess(this.fLog, this.fMessages);
+			// Horizontal component, with roles swapped as for fF_b_hor_Rd_WebLeg.
+			fF_b_hor_Rd_BeamWeb = EN1993_1_8.F_b_Rd(t_w_b, f_u_w_b, tk.BoltClass, uh, ug, cfq, ue, Beam_Notches != null ? cfp : double.NaN, ud, gamma_M2, fF_b_hor_Rd_BeamWeb_Res);
 			wr = -1d / uc;
 			ws = 0;
 			if(ub == 1) {
@@ -621,40 +626,41 @@ namespace RALDATIA.Eurocode.JointCalc {
 				wr = um / uf * ue / 2;
 				ws = ua > 1 ? um / uf * (ua - 1) / 2 * ud : 0;
 			}
-			// Same vector interaction as vy, but for a single web, so there is no factor 2.
-			wq = 1 / Math.Sqrt(Math.Pow((1d / uc + wr) / wt, 2) + Math.Pow(ws / wu, 2));
-			wy = Beam_Section.A_v;
+			// Same vector interaction as fV_Rd_WebLegBearing, but for a single web, so there is no
+			// factor 2.
+			fV_Rd_BeamWebBearing = 1 / Math.Sqrt(Math.Pow((1d / uc + wr) / fF_b_ver_Rd_BeamWeb, 2) + Math.Pow(ws / fF_b_hor_Rd_BeamWeb, 2));
+			fA_v_BeamWeb = Beam_Section.A_v;
 			if(Beam_Notches != null) {
 				// A notch reduces the shear area via the notched-section helper. It must follow
 				// the unnotched assignment.
-				wy = Beam_Section_IH.Get_A_v_Notched(Beam_Notches);
+				fA_v_BeamWeb = Beam_Section_IH.Get_A_v_Notched(Beam_Notches);
 			}
-			wx = wy * f_y_w_b / Math.Sqrt(3) / gamma_M0;
+			fV_Rd_BeamWebGross = fA_v_BeamWeb * f_y_w_b / Math.Sqrt(3) / gamma_M0;
 			// Net area: one hole per bottom bolt row in the beam web.
-			xa = wy - ua * ug * t_w_b;
-			wz = xa * f_u_w_b / Math.Sqrt(3) / gamma_M2;
+			fA_net_BeamWeb = fA_v_BeamWeb - ua * ug * t_w_b;
+			fV_Rd_BeamWebNet = fA_net_BeamWeb * f_u_w_b / Math.Sqrt(3) / gamma_M2;
 			if(ub == 1) {
-				xc = t_w_b * (cfq - ug / 2);
+				fA_nt_BeamWeb = t_w_b * (cfq - ug / 2);
 			} else if(ub == 2) {
-				xc = t_w_b * (ue + cfq - 3 * ug / 2);
+				fA_nt_BeamWeb = t_w_b * (ue + cfq - 3 * ug / 2);
 			}
 			if(ua == 1) {
 				// With one row, no pitch is added, because ud would be NaN.
-				xd = t_w_b * (cfp + 0 - (ua - 0.5) * ug);
+				fA_nv_BeamWeb = t_w_b * (cfp + 0 - (ua - 0.5) * ug);
 			} else {
-				xd = t_w_b * (cfp + (ua - 1) * ud - (ua - 0.5) * ug);
+				fA_nv_BeamWeb = t_w_b * (cfp + (ua - 1) * ud - (ua - 0.5) * ug);
 			}
-			xb = 0.5 * f_u_w_b * xc / gamma_M2 + 1 / Math.Sqrt(3) * f_y_w_b * xd / gamma_M0;
+			fV_Rd_BeamWebBlock = 0.5 * f_u_w_b * fA_nt_BeamWeb / gamma_M2 + 1 / Math.Sqrt(3) * f_y_w_b * fA_nv_BeamWeb / gamma_M0;
 			// Resistance of the notched beam
-			xf = double.PositiveInfinity;
+			fV_Rd_NotchedBeam = double.PositiveInfinity;
 			if(Beam_Notches != null) {
 				// Built per load case. It needs the pad height ut and the bottom bolt pattern.
-				xe = new NotchedBeamSectionInBendingAndShear_Cpnt("", "", null);
-				xe.SetData_Beam_IH(Beam_Section_IH, Beam_Notches, ut);
-				xe.SetData_BoltPattern(tk, tz);
-				xe.SetData_SafetyFactors(gamma_M0);
-				xe.Calculate();
-				xf = xe.V_Rd;
+				fNotchedBeam = new NotchedBeamSectionInBendingAndShear_Cpnt("", "", null);
+				fNotchedBeam.SetData_Beam_IH(Beam_Section_IH, Beam_Notches, ut);
+				fNotchedBeam.SetData_BoltPattern(tk, tz);
+				fNotchedBeam.SetData_SafetyFactors(gamma_M0);
+				fNotchedBeam.Calculate();
+				fV_Rd_NotchedBeam = fNotchedBeam.V_Rd;
 			}
 
 			// Assumed spread angle of 45 degrees for one top row, otherwise 60.
@@ -666,7 +672,7 @@ namespace RALDATIA.Eurocode.JointCalc {
 				xg = true;
 			}
 			// Main results
-			double minResistance = CMathHelper.MinValue(new double[]{va, vd, vg, vk, vl, vn, vr, vt, vy, wd, we, wg, wk, wq, wm, wx, wz, xb, xf}); // minimum excluding the pad
+			double minResistance = CMathHelper.MinValue(new double[]{fV_Rd_SupportBoltShear, fV_Rd_SupportLegBearing, fV_Rd_SupportBearing, fV_Rd_SupportLegGross, fV_Rd_SupportLegNet, fV_Rd_SupportLegBlock, fV_Rd_SupportLegBending, fV_Rd_WebBoltShear, fV_Rd_WebLegBearing, fV_Rd_WebLegGross, fV_Rd_WebLegNet, fV_Rd_WebLegBlock, fV_Rd_WebLegBending, fV_Rd_BeamWebBearing, fV_Rd_WebLegLTB, fV_Rd_BeamWebGross, fV_Rd_BeamWebNet, fV_Rd_BeamWebBlock, fV_Rd_NotchedBeam}); // minimum excluding the pad
 			// Bolt positions start at the end distance tl and step by tq. With tn = 1, only tl is
 			// listed.
 			calcContext.TopDistance = sz - tm;
@@ -683,57 +689,58 @@ namespace RALDATIA.Eurocode.JointCalc {
 				iterationContext.CleatLoads = null;
 				// The two branches use different resistance functions. The initial guess is 1 in
 				// both.
-				this.xq = CMathHelper.Iteration.FindXvalue(minResistance, new CMathHelper.Iteration.Func(iterationContext.cal), 1d);
+				this.fV_Rd_SupportBoltShearTension = CMathHelper.Iteration.FindXvalue(minResistance, new CMathHelper.Iteration.Func(iterationContext.cal), 1d);
 			} else {
-				this.xq = CMathHelper.Iteration.FindXvalue(minResistance, new CMathHelper.Iteration.Func(calcContext.cap), 1d);
+				this.fV_Rd_SupportBoltShearTension = CMathHelper.Iteration.FindXvalue(minResistance, new CMathHelper.Iteration.Func(calcContext.cap), 1d);
 			}
-			// The order here defines up. It must match the switch cases 1..20 in DoOutput and the
-			// summary table.
-			double[] results = {va, vd, vg, vk, vl, vn, vr, vt, vy, wd, we, wg, wk, wq, wm, wx, wz, xb, xf, xq};
-			// Dictionary.Add throws if the same load case is calculated twice without clearing un.
-			un.Add(aLc, CMathHelper.MinValue(results));
+			// The order here defines fGoverningComponent. It must match the switch cases 1..20 in
+			// DoOutput and the summary table.
+			double[] results = {fV_Rd_SupportBoltShear, fV_Rd_SupportLegBearing, fV_Rd_SupportBearing, fV_Rd_SupportLegGross, fV_Rd_SupportLegNet, fV_Rd_SupportLegBlock, fV_Rd_SupportLegBending, fV_Rd_WebBoltShear, fV_Rd_WebLegBearing, fV_Rd_WebLegGross, fV_Rd_WebLegNet, fV_Rd_WebLegBlock, fV_Rd_WebLegBending, fV_Rd_BeamWebBearing, fV_Rd_WebLegLTB, fV_Rd_BeamWebGross, fV_Rd_BeamWebNet, fV_Rd_BeamWebBlock, fV_Rd_NotchedBeam, fV_Rd_SupportBoltShearTension};
+			// Dictionary.Add throws if the same load case is calculated twice without clearing
+			// fV_Rd_ByCase.
+			fV_Rd_ByCase.Add(aLc, CMathHelper.MinValue(results));
 			// One-based position of the first component equal to the minimum. On ties, the earlier
 			// component wins.
-			up = Array.IndexOf(results, un[aLc]) + 1;
-			// Passes only when the governing value is strictly below both vt and wm. Otherwise a
-			// warning names the smaller of the two.
-			uy = new CCheckRes(StringResources.cs(78271), "", StringResources.cs(78282), un[aLc] < Math.Min(vt, wm), StringResources.cs(78401), "", "");
+			fGoverningComponent = Array.IndexOf(results, fV_Rd_ByCase[aLc]) + 1;
+			// Passes only when the governing value is strictly below both fV_Rd_WebBoltShear and
+			// fV_Rd_WebLegLTB. Otherwise a warning names the smaller of the two.
+			uy = new CCheckRes(StringResources.cs(78271), "", StringResources.cs(78282), fV_Rd_ByCase[aLc] < Math.Min(fV_Rd_WebBoltShear, fV_Rd_WebLegLTB), StringResources.cs(78401), "", "");
 			if(!(uy.Passed)) {
-				fMessages.AddMsg(new CMsg(EMsgType.Warning, EDataMsgOrigin.Calculation, null, CLng.TranslateString(CLng.EDest.Output, StringResources.cs(77240)), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(vt <= wm ? 67006 : 68024))));
+				fMessages.AddMsg(new CMsg(EMsgType.Warning, EDataMsgOrigin.Calculation, null, CLng.TranslateString(CLng.EDest.Output, StringResources.cs(77240)), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(fV_Rd_WebBoltShear <= fV_Rd_WebLegLTB ? 67006 : 68024))));
 			}
 
 			// Calculation Results
 			CCalcRess calcResults = new CCalcRess(this.fLog, this.fMessages);
 			calcResults.SetActGroup(StringResources.cs(78478));
-			if(un.ContainsKey(aLc)) {
-				// The shear design check: the governing resistance un[aLc] against V_b_Ed for this
-				// load case.
-				calcResults.AddResult(new CCheckRes(StringResources.cs(78487), StringResources.cs(3202), un[aLc], StringResources.cs(64619), V_b_Ed(aLc), StringResources.cs(78502), CUnts.GetUnit(EUnit.Force), un[aLc] >= V_b_Ed(aLc)));
+			if(fV_Rd_ByCase.ContainsKey(aLc)) {
+				// The shear design check: the governing resistance fV_Rd_ByCase[aLc] against V_b_Ed
+				// for this load case.
+				calcResults.AddResult(new CCheckRes(StringResources.cs(78487), StringResources.cs(3202), fV_Rd_ByCase[aLc], StringResources.cs(64619), V_b_Ed(aLc), StringResources.cs(78502), CUnts.GetUnit(EUnit.Force), fV_Rd_ByCase[aLc] >= V_b_Ed(aLc)));
 				calcResults.SetActGroup("");
-				calcResults.AddResult(new CDoubleRes(StringResources.cs(3193), StringResources.cs(3202), un[aLc], CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(78531))));
-				calcResults.AddResult(new CDoubleRes(StringResources.cs(78588), StringResources.cs(78601), va, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(65702))));
-				calcResults.AddResult(new CDoubleRes(StringResources.cs(78634), StringResources.cs(78647), vd, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(65834))));
-				calcResults.AddResult(new CDoubleRes(StringResources.cs(78680), StringResources.cs(78693), vg, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(78726) + (vj == ConnectionType.ColumnFlange ? StringResources.cs(78829) : vj == ConnectionType.ColumnWeb ? StringResources.cs(78792) : StringResources.cs(78751)))));
-				calcResults.AddResult(new CDoubleRes(StringResources.cs(78872), StringResources.cs(78885), vk, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(66320))));
-				calcResults.AddResult(new CDoubleRes(StringResources.cs(78918), StringResources.cs(78931), vl, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(66508))));
-				calcResults.AddResult(new CDoubleRes(StringResources.cs(78964), StringResources.cs(78977), vn, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(66688))));
-				calcResults.AddResult(new CDoubleRes(StringResources.cs(79010), StringResources.cs(79023), vr, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(66868))));
-				calcResults.AddResult(new CDoubleRes(StringResources.cs(79056), StringResources.cs(79069), vt, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(67006))));
-				calcResults.AddResult(new CDoubleRes(StringResources.cs(79102), StringResources.cs(79115), vy, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(67132))));
-				calcResults.AddResult(new CDoubleRes(StringResources.cs(79148), StringResources.cs(79163), wd, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(67362))));
-				calcResults.AddResult(new CDoubleRes(StringResources.cs(79198), StringResources.cs(79213), we, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(67544))));
-				calcResults.AddResult(new CDoubleRes(StringResources.cs(79248), StringResources.cs(79263), wg, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(67718))));
-				calcResults.AddResult(new CDoubleRes(StringResources.cs(79298), StringResources.cs(79313), wk, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(67892))));
-				calcResults.AddResult(new CDoubleRes(StringResources.cs(79348), StringResources.cs(79363), wm, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(68024))));
-				calcResults.AddResult(new CDoubleRes(StringResources.cs(79398), StringResources.cs(79413), wq, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(67266))));
-				calcResults.AddResult(new CDoubleRes(StringResources.cs(79448), StringResources.cs(79463), wx, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(68168))));
-				calcResults.AddResult(new CDoubleRes(StringResources.cs(79498), StringResources.cs(79513), wz, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(68314))));
-				calcResults.AddResult(new CDoubleRes(StringResources.cs(79548), StringResources.cs(79563), xb, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(68452))));
-				// Omitted when there is no notch, because xf is then infinite.
-				if(!(double.IsPositiveInfinity(xf))) {
-					calcResults.AddResult(new CDoubleRes(StringResources.cs(79598), StringResources.cs(79613), xf, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(29379))));
+				calcResults.AddResult(new CDoubleRes(StringResources.cs(3193), StringResources.cs(3202), fV_Rd_ByCase[aLc], CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(78531))));
+				calcResults.AddResult(new CDoubleRes(StringResources.cs(78588), StringResources.cs(78601), fV_Rd_SupportBoltShear, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(65702))));
+				calcResults.AddResult(new CDoubleRes(StringResources.cs(78634), StringResources.cs(78647), fV_Rd_SupportLegBearing, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(65834))));
+				calcResults.AddResult(new CDoubleRes(StringResources.cs(78680), StringResources.cs(78693), fV_Rd_SupportBearing, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(78726) + (fSupportType == ConnectionType.ColumnFlange ? StringResources.cs(78829) : fSupportType == ConnectionType.ColumnWeb ? StringResources.cs(78792) : StringResources.cs(78751)))));
+				calcResults.AddResult(new CDoubleRes(StringResources.cs(78872), StringResources.cs(78885), fV_Rd_SupportLegGross, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(66320))));
+				calcResults.AddResult(new CDoubleRes(StringResources.cs(78918), StringResources.cs(78931), fV_Rd_SupportLegNet, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(66508))));
+				calcResults.AddResult(new CDoubleRes(StringResources.cs(78964), StringResources.cs(78977), fV_Rd_SupportLegBlock, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(66688))));
+				calcResults.AddResult(new CDoubleRes(StringResources.cs(79010), StringResources.cs(79023), fV_Rd_SupportLegBending, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(66868))));
+				calcResults.AddResult(new CDoubleRes(StringResources.cs(79056), StringResources.cs(79069), fV_Rd_WebBoltShear, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(67006))));
+				calcResults.AddResult(new CDoubleRes(StringResources.cs(79102), StringResources.cs(79115), fV_Rd_WebLegBearing, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(67132))));
+				calcResults.AddResult(new CDoubleRes(StringResources.cs(79148), StringResources.cs(79163), fV_Rd_WebLegGross, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(67362))));
+				calcResults.AddResult(new CDoubleRes(StringResources.cs(79198), StringResources.cs(79213), fV_Rd_WebLegNet, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(67544))));
+				calcResults.AddResult(new CDoubleRes(StringResources.cs(79248), StringResources.cs(79263), fV_Rd_WebLegBlock, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(67718))));
+				calcResults.AddResult(new CDoubleRes(StringResources.cs(79298), StringResources.cs(79313), fV_Rd_WebLegBending, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(67892))));
+				calcResults.AddResult(new CDoubleRes(StringResources.cs(79348), StringResources.cs(79363), fV_Rd_WebLegLTB, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(68024))));
+				calcResults.AddResult(new CDoubleRes(StringResources.cs(79398), StringResources.cs(79413), fV_Rd_BeamWebBearing, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(67266))));
+				calcResults.AddResult(new CDoubleRes(StringResources.cs(79448), StringResources.cs(79463), fV_Rd_BeamWebGross, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(68168))));
+				calcResults.AddResult(new CDoubleRes(StringResources.cs(79498), StringResources.cs(79513), fV_Rd_BeamWebNet, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(68314))));
+				calcResults.AddResult(new CDoubleRes(StringResources.cs(79548), StringResources.cs(79563), fV_Rd_BeamWebBlock, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(68452))));
+				// Omitted when there is no notch, because fV_Rd_NotchedBeam is then infinite.
+				if(!(double.IsPositiveInfinity(fV_Rd_NotchedBeam))) {
+					calcResults.AddResult(new CDoubleRes(StringResources.cs(79598), StringResources.cs(79613), fV_Rd_NotchedBeam, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(29379))));
 				}
-				calcResults.AddResult(new CDoubleRes(StringResources.cs(79648), StringResources.cs(79663), xq, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(68673))));
+				calcResults.AddResult(new CDoubleRes(StringResources.cs(79648), StringResources.cs(79663), fV_Rd_SupportBoltShearTension, CUnts.GetUnit(EUnit.Force), CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(68673))));
 
 			}
 
@@ -802,82 +809,82 @@ namespace RALDATIA.Eurocode.JointCalc {
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(48667), tw, CUnts.GetUnit(EUnit.Area), StringResources.cs(69925), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(31370), tx, CUnts.GetUnit(EUnit.Area), StringResources.cs(69985), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(15063), tv, CUnts.GetUnit(EUnit.Stress), StringResources.cs(70067), ""));
-				aOutput.AddText(vc.GetResult("", StringResources.cs(15893)).ToLongString(CLng.EDest.Output));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(15995), vb, CUnts.GetUnit(EUnit.Force), StringResources.cs(69615), StringResources.cs(80296)));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(3202), va, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), "")).SetBold(true);
+				aOutput.AddText(fF_v_Rd_SupportBolt_Res.GetResult("", StringResources.cs(15893)).ToLongString(CLng.EDest.Output));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(15995), fF_v_Rd_SupportBolt, CUnts.GetUnit(EUnit.Force), StringResources.cs(69615), StringResources.cs(80296)));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(3202), fV_Rd_SupportBoltShear, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), "")).SetBold(true);
 				aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(65834)));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80313), tt, CUnts.GetUnit(EUnit.Length), StringResources.cs(70515), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80340), tb, CUnts.GetUnit(EUnit.Length), StringResources.cs(72194), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(15063), tv, CUnts.GetUnit(EUnit.Stress), StringResources.cs(70067), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80369), td, CUnts.GetUnit(EUnit.Stress), StringResources.cs(71572), ""));
-				aOutput.AddText(vf.GetResult("", StringResources.cs(16088)).ToLongString(CLng.EDest.Output));
-				aOutput.AddText(vf.GetResult("", StringResources.cs(16148)).ToLongString(CLng.EDest.Output));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(16195), ve, CUnts.GetUnit(EUnit.Force), StringResources.cs(72304), StringResources.cs(80296)));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(78647), vd, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), "")).SetBold(true);
-				if(vj == ConnectionType.ColumnFlange) {
+				aOutput.AddText(fF_b_Rd_SupportLeg_Res.GetResult("", StringResources.cs(16088)).ToLongString(CLng.EDest.Output));
+				aOutput.AddText(fF_b_Rd_SupportLeg_Res.GetResult("", StringResources.cs(16148)).ToLongString(CLng.EDest.Output));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(16195), fF_b_Rd_SupportLeg, CUnts.GetUnit(EUnit.Force), StringResources.cs(72304), StringResources.cs(80296)));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(78647), fV_Rd_SupportLegBearing, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), "")).SetBold(true);
+				if(fSupportType == ConnectionType.ColumnFlange) {
 					aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(65974)));
 					aOutput.AddText(CIntRes.ToOutputStr(StringResources.cs(18116), tp, StringResources.cs(69353), ""));
 					aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80398), t_f_c, CUnts.GetUnit(EUnit.Length), StringResources.cs(72982), ""));
 					aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(15063), tv, CUnts.GetUnit(EUnit.Stress), StringResources.cs(70067), ""));
 					aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80401), f_u_f_c, CUnts.GetUnit(EUnit.Stress), StringResources.cs(72662), ""));
-				} else if(vj == ConnectionType.ColumnWeb) {
+				} else if(fSupportType == ConnectionType.ColumnWeb) {
 					aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(66090)));
 					aOutput.AddText(CIntRes.ToOutputStr(StringResources.cs(18116), tp, StringResources.cs(69353), ""));
 					aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80398), t_w_c, CUnts.GetUnit(EUnit.Length), StringResources.cs(73062), ""));
 					aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(15063), tv, CUnts.GetUnit(EUnit.Stress), StringResources.cs(70067), ""));
 					aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80401), f_u_w_c, CUnts.GetUnit(EUnit.Stress), StringResources.cs(72766), ""));
-				} else if(vj == ConnectionType.BeamToBeam) {
+				} else if(fSupportType == ConnectionType.BeamToBeam) {
 					aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(66194)));
 					aOutput.AddText(CIntRes.ToOutputStr(StringResources.cs(18116), tp, StringResources.cs(69353), ""));
 					aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80398), t_w_c, CUnts.GetUnit(EUnit.Length), StringResources.cs(73095), ""));
 					aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(15063), tv, CUnts.GetUnit(EUnit.Stress), StringResources.cs(70067), ""));
 					aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80401), f_u_w_c, CUnts.GetUnit(EUnit.Stress), StringResources.cs(72864), ""));
 				}
-				aOutput.AddText(vi.GetResult("", StringResources.cs(16088)).ToLongString(CLng.EDest.Output));
-				aOutput.AddText(vi.GetResult("", StringResources.cs(16148)).ToLongString(CLng.EDest.Output));
-				aOutput.AddText(vi.GetResult("", StringResources.cs(16182)).ToLongString(CLng.EDest.Output));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(3202), vg, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), StringResources.cs(80296))).SetBold(true);
+				aOutput.AddText(fF_b_Rd_Support_Res.GetResult("", StringResources.cs(16088)).ToLongString(CLng.EDest.Output));
+				aOutput.AddText(fF_b_Rd_Support_Res.GetResult("", StringResources.cs(16148)).ToLongString(CLng.EDest.Output));
+				aOutput.AddText(fF_b_Rd_Support_Res.GetResult("", StringResources.cs(16182)).ToLongString(CLng.EDest.Output));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(3202), fV_Rd_SupportBearing, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), StringResources.cs(80296))).SetBold(true);
 				aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(66320)));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80428), tb * ta, CUnts.GetUnit(EUnit.Area), StringResources.cs(70395), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80340), tb, CUnts.GetUnit(EUnit.Length), StringResources.cs(72194), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80455), ta, CUnts.GetUnit(EUnit.Length), StringResources.cs(71800), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80484), tc, CUnts.GetUnit(EUnit.Stress), StringResources.cs(71692), ""));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(3202), vk, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), StringResources.cs(80517))).SetBold(true);
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(3202), fV_Rd_SupportLegGross, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), StringResources.cs(80517))).SetBold(true);
 				aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(66508)));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80564), vm, CUnts.GetUnit(EUnit.Area), StringResources.cs(70447), ""));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80564), fA_net_SupportLeg, CUnts.GetUnit(EUnit.Area), StringResources.cs(70447), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80340), tb, CUnts.GetUnit(EUnit.Length), StringResources.cs(72194), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80455), ta, CUnts.GetUnit(EUnit.Length), StringResources.cs(71800), ""));
 				aOutput.AddText(CIntRes.ToOutputStr(StringResources.cs(80599), tn, StringResources.cs(53739), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80313), tt, CUnts.GetUnit(EUnit.Length), StringResources.cs(70515), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80369), td, CUnts.GetUnit(EUnit.Stress), StringResources.cs(71572), ""));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(3202), vl, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), StringResources.cs(80626))).SetBold(true);
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(3202), fV_Rd_SupportLegNet, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), StringResources.cs(80626))).SetBold(true);
 				aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(66688)));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80689), vo, CUnts.GetUnit(EUnit.Area), StringResources.cs(73313), StringResources.cs(80718)));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80689), fA_nt_SupportLeg, CUnts.GetUnit(EUnit.Area), StringResources.cs(73313), StringResources.cs(80718)));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80739), tb, CUnts.GetUnit(EUnit.Length), StringResources.cs(72194), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80766), tm, CUnts.GetUnit(EUnit.Length), StringResources.cs(73641), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80313), tt, CUnts.GetUnit(EUnit.Length), StringResources.cs(70515), ""));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80793), vp, CUnts.GetUnit(EUnit.Area), StringResources.cs(73405), StringResources.cs(80718)));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80793), fA_nv_SupportLeg, CUnts.GetUnit(EUnit.Area), StringResources.cs(73405), StringResources.cs(80718)));
 				aOutput.AddText(CIntRes.ToOutputStr(StringResources.cs(80599), tn, StringResources.cs(53739), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80822), ta, CUnts.GetUnit(EUnit.Length), StringResources.cs(71800), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80849), tl, CUnts.GetUnit(EUnit.Length), StringResources.cs(73493), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80876), tc, CUnts.GetUnit(EUnit.Stress), StringResources.cs(71692), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80369), td, CUnts.GetUnit(EUnit.Stress), StringResources.cs(71572), ""));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(3202), vn, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), StringResources.cs(80905))).SetBold(true);
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(3202), fV_Rd_SupportLegBlock, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), StringResources.cs(80905))).SetBold(true);
 				aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(66868)));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80822), ta, CUnts.GetUnit(EUnit.Length), StringResources.cs(71800), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80940), cfo, CUnts.GetUnit(EUnit.Length), StringResources.cs(73785), ""));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(29489), vs, CUnts.GetUnit(EUnit.SectionModulus), StringResources.cs(70564), ""));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(29489), fW_el_SupportLeg, CUnts.GetUnit(EUnit.SectionModulus), StringResources.cs(70564), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80876), tc, CUnts.GetUnit(EUnit.Stress), StringResources.cs(71692), ""));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79023), vr, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), StringResources.cs(80969))).SetBold(true);
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79023), fV_Rd_SupportLegBending, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), StringResources.cs(80969))).SetBold(true);
 				aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(67006)));
 				aOutput.AddText(CIntRes.ToOutputStr(StringResources.cs(18116), uc, StringResources.cs(69471), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(48152), um, CUnts.GetUnit(EUnit.Length), StringResources.cs(70597), ""));
-				aOutput.AddText(vv.GetResult("", StringResources.cs(15893)).ToLongString(CLng.EDest.Output));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(15995), vu, CUnts.GetUnit(EUnit.Force), StringResources.cs(69615), StringResources.cs(80296)));
+				aOutput.AddText(fF_v_Rd_WebBolt_Res.GetResult("", StringResources.cs(15893)).ToLongString(CLng.EDest.Output));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(15995), fF_v_Rd_WebBolt, CUnts.GetUnit(EUnit.Force), StringResources.cs(69615), StringResources.cs(80296)));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(48667), uj, CUnts.GetUnit(EUnit.Area), StringResources.cs(69925), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(31370), uk, CUnts.GetUnit(EUnit.Area), StringResources.cs(69985), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(15063), ui, CUnts.GetUnit(EUnit.Stress), StringResources.cs(70067), ""));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79069), vt, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), "")).SetBold(true);
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79069), fV_Rd_WebBoltShear, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), "")).SetBold(true);
 				aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(67132)));
 				aOutput.AddText(CIntRes.ToOutputStr(StringResources.cs(18116), uc, StringResources.cs(69471), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(48048), uh, CUnts.GetUnit(EUnit.Length), StringResources.cs(70319), ""));
@@ -887,51 +894,51 @@ namespace RALDATIA.Eurocode.JointCalc {
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(17153), vw, CUnts.GetUnit(EUnit.None), StringResources.cs(70183), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(40435), vx, CUnts.GetUnit(EUnit.None), StringResources.cs(70218), ""));
 				aOutput.AddText(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(73255)) + StringResources.cs(81002)).SetBold(true);
-				aOutput.AddText(wb.GetResult("", StringResources.cs(16088)).ToLongString(CLng.EDest.Output));
-				aOutput.AddText(wb.GetResult("", StringResources.cs(16148)).ToLongString(CLng.EDest.Output));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81005), vz, CUnts.GetUnit(EUnit.Force), StringResources.cs(72486), StringResources.cs(80296)));
+				aOutput.AddText(fF_b_ver_Rd_WebLeg_Res.GetResult("", StringResources.cs(16088)).ToLongString(CLng.EDest.Output));
+				aOutput.AddText(fF_b_ver_Rd_WebLeg_Res.GetResult("", StringResources.cs(16148)).ToLongString(CLng.EDest.Output));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81005), fF_b_ver_Rd_WebLeg, CUnts.GetUnit(EUnit.Force), StringResources.cs(72486), StringResources.cs(80296)));
 				aOutput.AddText(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(73189)) + StringResources.cs(81002)).SetBold(true);
-				aOutput.AddText(wc.GetResult("", StringResources.cs(16088)).ToLongString(CLng.EDest.Output));
-				aOutput.AddText(wc.GetResult("", StringResources.cs(16148)).ToLongString(CLng.EDest.Output));
-				aOutput.AddText(wc.GetResult("", StringResources.cs(16182)).ToLongString(CLng.EDest.Output));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81046), wa, CUnts.GetUnit(EUnit.Force), StringResources.cs(72486), StringResources.cs(80296)));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79115), vy, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), "")).SetBold(true);
+				aOutput.AddText(fF_b_hor_Rd_WebLeg_Res.GetResult("", StringResources.cs(16088)).ToLongString(CLng.EDest.Output));
+				aOutput.AddText(fF_b_hor_Rd_WebLeg_Res.GetResult("", StringResources.cs(16148)).ToLongString(CLng.EDest.Output));
+				aOutput.AddText(fF_b_hor_Rd_WebLeg_Res.GetResult("", StringResources.cs(16182)).ToLongString(CLng.EDest.Output));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81046), fF_b_hor_Rd_WebLeg, CUnts.GetUnit(EUnit.Force), StringResources.cs(72486), StringResources.cs(80296)));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79115), fV_Rd_WebLegBearing, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), "")).SetBold(true);
 				aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(67362)));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80428), tg * tf, CUnts.GetUnit(EUnit.Area), StringResources.cs(70395), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80739), tg, CUnts.GetUnit(EUnit.Length), StringResources.cs(72249), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80822), tf, CUnts.GetUnit(EUnit.Length), StringResources.cs(71800), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80876), th, CUnts.GetUnit(EUnit.Stress), StringResources.cs(71692), ""));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79163), wd, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), StringResources.cs(81087))).SetBold(true);
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79163), fV_Rd_WebLegGross, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), StringResources.cs(81087))).SetBold(true);
 				aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(67544)));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80564), wf, CUnts.GetUnit(EUnit.Area), StringResources.cs(70447), ""));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80564), fA_net_WebLeg, CUnts.GetUnit(EUnit.Area), StringResources.cs(70447), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80739), tg, CUnts.GetUnit(EUnit.Length), StringResources.cs(72249), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80822), tf, CUnts.GetUnit(EUnit.Length), StringResources.cs(71800), ""));
 				aOutput.AddText(CIntRes.ToOutputStr(StringResources.cs(80599), ua, StringResources.cs(53739), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80313), ug, CUnts.GetUnit(EUnit.Length), StringResources.cs(70515), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80369), ti, CUnts.GetUnit(EUnit.Stress), StringResources.cs(71572), ""));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79213), we, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), StringResources.cs(81120))).SetBold(true);
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79213), fV_Rd_WebLegNet, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), StringResources.cs(81120))).SetBold(true);
 				aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(67718)));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80689), wi, CUnts.GetUnit(EUnit.Area), StringResources.cs(73313), StringResources.cs(81173)));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80689), fA_nt_WebLeg, CUnts.GetUnit(EUnit.Area), StringResources.cs(73313), StringResources.cs(81173)));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80739), tg, CUnts.GetUnit(EUnit.Length), StringResources.cs(72249), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80766), tz, CUnts.GetUnit(EUnit.Length), StringResources.cs(74090), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80313), ug, CUnts.GetUnit(EUnit.Length), StringResources.cs(70515), ""));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80793), wj, CUnts.GetUnit(EUnit.Area), StringResources.cs(73405), StringResources.cs(81173)));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80793), fA_nv_WebLeg, CUnts.GetUnit(EUnit.Area), StringResources.cs(73405), StringResources.cs(81173)));
 				aOutput.AddText(CIntRes.ToOutputStr(StringResources.cs(80599), ua, StringResources.cs(53739), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80822), tf, CUnts.GetUnit(EUnit.Length), StringResources.cs(71800), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80849), ty, CUnts.GetUnit(EUnit.Length), StringResources.cs(73948), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80876), th, CUnts.GetUnit(EUnit.Stress), StringResources.cs(71692), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80369), ti, CUnts.GetUnit(EUnit.Stress), StringResources.cs(71572), ""));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79263), wg, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), StringResources.cs(81173))).SetBold(true);
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79263), fV_Rd_WebLegBlock, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), StringResources.cs(81173))).SetBold(true);
 				aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(67892)));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80822), tf, CUnts.GetUnit(EUnit.Length), StringResources.cs(71800), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(48152), um, CUnts.GetUnit(EUnit.Length), StringResources.cs(70597), ""));
-				// Mirrors the condition in DoCalculate. The modulus is shown only when wk is not
-				// infinite.
+				// Mirrors the condition in DoCalculate. The modulus is shown only when
+				// fV_Rd_WebLegBending is not infinite.
 				if(tf < 2.73 * um) {
-					aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(29489), wl, CUnts.GetUnit(EUnit.SectionModulus), StringResources.cs(70564), ""));
+					aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(29489), fW_el_WebLeg, CUnts.GetUnit(EUnit.SectionModulus), StringResources.cs(70564), ""));
 					aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80739), tg, CUnts.GetUnit(EUnit.Length), StringResources.cs(72249), ""));
 				}
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79313), wk, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), "")).SetBold(true);
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79313), fV_Rd_WebLegBending, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), "")).SetBold(true);
 				aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(67266)));
 				aOutput.AddText(CIntRes.ToOutputStr(StringResources.cs(18116), uc, StringResources.cs(69471), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(48048), uh, CUnts.GetUnit(EUnit.Length), StringResources.cs(70319), ""));
@@ -941,16 +948,16 @@ namespace RALDATIA.Eurocode.JointCalc {
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(17153), wr, CUnts.GetUnit(EUnit.None), StringResources.cs(70183), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(40435), ws, CUnts.GetUnit(EUnit.None), StringResources.cs(70218), ""));
 				aOutput.AddText(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(73255)) + StringResources.cs(81002)).SetBold(true);
-				aOutput.AddText(wv.GetResult("", StringResources.cs(16088)).ToLongString(CLng.EDest.Output));
-				aOutput.AddText(wv.GetResult("", StringResources.cs(16148)).ToLongString(CLng.EDest.Output));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81005), wt, CUnts.GetUnit(EUnit.Force), StringResources.cs(69615), StringResources.cs(80296)));
+				aOutput.AddText(fF_b_ver_Rd_BeamWeb_Res.GetResult("", StringResources.cs(16088)).ToLongString(CLng.EDest.Output));
+				aOutput.AddText(fF_b_ver_Rd_BeamWeb_Res.GetResult("", StringResources.cs(16148)).ToLongString(CLng.EDest.Output));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81005), fF_b_ver_Rd_BeamWeb, CUnts.GetUnit(EUnit.Force), StringResources.cs(69615), StringResources.cs(80296)));
 				aOutput.AddText(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(73189)) + StringResources.cs(81002)).SetBold(true);
-				aOutput.AddText(ww.GetResult("", StringResources.cs(16088)).ToLongString(CLng.EDest.Output));
-				aOutput.AddText(ww.GetResult("", StringResources.cs(16148)).ToLongString(CLng.EDest.Output));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81046), wu, CUnts.GetUnit(EUnit.Force), StringResources.cs(69615), StringResources.cs(80296)));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79363), wq, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), "")).SetBold(true);
+				aOutput.AddText(fF_b_hor_Rd_BeamWeb_Res.GetResult("", StringResources.cs(16088)).ToLongString(CLng.EDest.Output));
+				aOutput.AddText(fF_b_hor_Rd_BeamWeb_Res.GetResult("", StringResources.cs(16148)).ToLongString(CLng.EDest.Output));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81046), fF_b_hor_Rd_BeamWeb, CUnts.GetUnit(EUnit.Force), StringResources.cs(69615), StringResources.cs(80296)));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79363), fV_Rd_BeamWebBearing, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), "")).SetBold(true);
 				aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(68024)));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(29489), wl, CUnts.GetUnit(EUnit.SectionModulus), StringResources.cs(70564), ""));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(29489), fW_el_WebLeg, CUnts.GetUnit(EUnit.SectionModulus), StringResources.cs(70564), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80822), tf, CUnts.GetUnit(EUnit.Length), StringResources.cs(71800), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80739), tg, CUnts.GetUnit(EUnit.Length), StringResources.cs(72249), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80876), th, CUnts.GetUnit(EUnit.Stress), StringResources.cs(71692), ""));
@@ -958,35 +965,35 @@ namespace RALDATIA.Eurocode.JointCalc {
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81246), wn, CUnts.GetUnit(EUnit.Length), StringResources.cs(70624), StringResources.cs(81273)));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81310), wo, CUnts.GetUnit(EUnit.None), StringResources.cs(70791), StringResources.cs(81273)));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81357), wp, CUnts.GetUnit(EUnit.Stress), StringResources.cs(70834), StringResources.cs(81388)));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79413), wm, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), "")).SetBold(true);
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79413), fV_Rd_WebLegLTB, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), "")).SetBold(true);
 				aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(68168)));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81421), wy, CUnts.GetUnit(EUnit.Area), StringResources.cs(74552), ""));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81421), fA_v_BeamWeb, CUnts.GetUnit(EUnit.Area), StringResources.cs(74552), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81452), f_y_w_b, CUnts.GetUnit(EUnit.Stress), StringResources.cs(70966), ""));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79463), wx, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), StringResources.cs(81087))).SetBold(true);
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79463), fV_Rd_BeamWebGross, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), StringResources.cs(81087))).SetBold(true);
 				aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(68314)));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81483), xa, CUnts.GetUnit(EUnit.Area), StringResources.cs(74622), ""));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81483), fA_net_BeamWeb, CUnts.GetUnit(EUnit.Area), StringResources.cs(74622), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81215), f_u_w_b, CUnts.GetUnit(EUnit.Stress), StringResources.cs(71348), ""));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81421), wy, CUnts.GetUnit(EUnit.Area), StringResources.cs(74552), ""));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81421), fA_v_BeamWeb, CUnts.GetUnit(EUnit.Area), StringResources.cs(74552), ""));
 				aOutput.AddText(CIntRes.ToOutputStr(StringResources.cs(80599), ua, StringResources.cs(53739), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80313), ug, CUnts.GetUnit(EUnit.Length), StringResources.cs(70515), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81186), t_w_b, CUnts.GetUnit(EUnit.Length), StringResources.cs(71478), ""));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79513), wz, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), StringResources.cs(81522))).SetBold(true);
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79513), fV_Rd_BeamWebNet, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), StringResources.cs(81522))).SetBold(true);
 				aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(68452)));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80689), xc, CUnts.GetUnit(EUnit.Area), StringResources.cs(73313), StringResources.cs(81173)));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80689), fA_nt_BeamWeb, CUnts.GetUnit(EUnit.Area), StringResources.cs(73313), StringResources.cs(81173)));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81186), t_w_b, CUnts.GetUnit(EUnit.Length), StringResources.cs(71478), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81573), cfq, CUnts.GetUnit(EUnit.Length), StringResources.cs(74090), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80313), ug, CUnts.GetUnit(EUnit.Length), StringResources.cs(70515), ""));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80793), xd, CUnts.GetUnit(EUnit.Area), StringResources.cs(73405), StringResources.cs(81173)));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(80793), fA_nv_BeamWeb, CUnts.GetUnit(EUnit.Area), StringResources.cs(73405), StringResources.cs(81173)));
 				aOutput.AddText(CIntRes.ToOutputStr(StringResources.cs(80599), ua, StringResources.cs(53739), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81602), ud, CUnts.GetUnit(EUnit.Length), StringResources.cs(74384), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81629), cfp, CUnts.GetUnit(EUnit.Length), StringResources.cs(74228), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81452), f_y_w_b, CUnts.GetUnit(EUnit.Stress), StringResources.cs(70966), ""));
 				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81215), f_u_w_b, CUnts.GetUnit(EUnit.Stress), StringResources.cs(71348), ""));
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79563), xb, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), StringResources.cs(80905))).SetBold(true);
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79563), fV_Rd_BeamWebBlock, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), StringResources.cs(80905))).SetBold(true);
 				if(Beam_Notches != null) {
-					// xe exists only when a notch was set during calculation.
-					xe.Output(aOutput, aOutputSection);
-					aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79613), xf, CUnts.GetUnit(EUnit.Force), StringResources.cs(29215), "")).SetBold(true);
+					// fNotchedBeam exists only when a notch was set during calculation.
+					fNotchedBeam.Output(aOutput, aOutputSection);
+					aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79613), fV_Rd_NotchedBeam, CUnts.GetUnit(EUnit.Force), StringResources.cs(29215), "")).SetBold(true);
 				}
 				aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(68673)));
 				aOutput.AddText(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(75806)));
@@ -1000,15 +1007,15 @@ namespace RALDATIA.Eurocode.JointCalc {
 					aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81046), xn, CUnts.GetUnit(EUnit.Force), StringResources.cs(69153), ""));
 					aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81696), xp, CUnts.GetUnit(EUnit.Force), StringResources.cs(69259), ""));
 				}
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79663), xq, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), "")).SetBold(true);
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(79663), fV_Rd_SupportBoltShearTension, CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), "")).SetBold(true);
 				aOutput.DecHeadingLevel();
 				aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(81729)));
 				// The summary reports the first load case of the set only.
-				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81774), un[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), ""));
+				aOutput.AddText(CDoubleRes.ToOutputStr(StringResources.cs(81774), fV_Rd_ByCase[LoadCaseSet.Keys[0]], CUnts.GetUnit(EUnit.Force), StringResources.cs(55088), ""));
 				string governingComponent;
 				// Case numbers are the 1-based positions in the results array of DoCalculate. Any
 				// reordering there must be repeated here.
-				switch(up) {
+				switch(fGoverningComponent) {
 				case 1:
 					governingComponent = CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(65702));
 					break;
@@ -1070,38 +1077,38 @@ namespace RALDATIA.Eurocode.JointCalc {
 					governingComponent = CLng.TranslateString(CLng.EDest.Gui, StringResources.cs(68673));
 					break;
 				default:
-					// Reached when up is 0, meaning the minimum was not found in the array (for
-					// example NaN).
+					// Reached when fGoverningComponent is 0, meaning the minimum was not found in
+					// the array (for example NaN).
 					governingComponent = StringResources.cs(81807);
 					break;
 				}
 				aOutput.AddText(CTextRes.ToOutputStr("", governingComponent, StringResources.cs(55313), ""));
 				ITable summaryTable = aOutput.AddTable(3, CLng.TranslateString(CLng.EDest.Output, StringResources.cs(81838)));
-				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(65702)), StringResources.cs(78601), CUnts.GetFormattedValuePlusUnit(EUnit.Force, va));
-				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(65834)), StringResources.cs(78647), CUnts.GetFormattedValuePlusUnit(EUnit.Force, vd));
-				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(69731)), StringResources.cs(78693), CUnts.GetFormattedValuePlusUnit(EUnit.Force, vg));
-				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(66320)), StringResources.cs(78885), CUnts.GetFormattedValuePlusUnit(EUnit.Force, vk));
-				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(66508)), StringResources.cs(78931), CUnts.GetFormattedValuePlusUnit(EUnit.Force, vl));
-				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(66688)), StringResources.cs(78977), CUnts.GetFormattedValuePlusUnit(EUnit.Force, vn));
-				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(66868)), StringResources.cs(79023), CUnts.GetFormattedValuePlusUnit(EUnit.Force, vr));
-				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(67006)), StringResources.cs(79069), CUnts.GetFormattedValuePlusUnit(EUnit.Force, vt));
-				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(67132)), StringResources.cs(79115), CUnts.GetFormattedValuePlusUnit(EUnit.Force, vy));
-				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(67362)), StringResources.cs(79163), CUnts.GetFormattedValuePlusUnit(EUnit.Force, wd));
-				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(67544)), StringResources.cs(79213), CUnts.GetFormattedValuePlusUnit(EUnit.Force, we));
-				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(67718)), StringResources.cs(79263), CUnts.GetFormattedValuePlusUnit(EUnit.Force, wg));
-				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(67892)), StringResources.cs(79313), CUnts.GetFormattedValuePlusUnit(EUnit.Force, wk));
-				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(67266)), StringResources.cs(79363), CUnts.GetFormattedValuePlusUnit(EUnit.Force, wq));
-				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(68024)), StringResources.cs(79413), CUnts.GetFormattedValuePlusUnit(EUnit.Force, wm));
-				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(68168)), StringResources.cs(79463), CUnts.GetFormattedValuePlusUnit(EUnit.Force, wx));
-				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(68314)), StringResources.cs(79513), CUnts.GetFormattedValuePlusUnit(EUnit.Force, wz));
-				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(68452)), StringResources.cs(79563), CUnts.GetFormattedValuePlusUnit(EUnit.Force, xb));
+				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(65702)), StringResources.cs(78601), CUnts.GetFormattedValuePlusUnit(EUnit.Force, fV_Rd_SupportBoltShear));
+				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(65834)), StringResources.cs(78647), CUnts.GetFormattedValuePlusUnit(EUnit.Force, fV_Rd_SupportLegBearing));
+				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(69731)), StringResources.cs(78693), CUnts.GetFormattedValuePlusUnit(EUnit.Force, fV_Rd_SupportBearing));
+				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(66320)), StringResources.cs(78885), CUnts.GetFormattedValuePlusUnit(EUnit.Force, fV_Rd_SupportLegGross));
+				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(66508)), StringResources.cs(78931), CUnts.GetFormattedValuePlusUnit(EUnit.Force, fV_Rd_SupportLegNet));
+				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(66688)), StringResources.cs(78977), CUnts.GetFormattedValuePlusUnit(EUnit.Force, fV_Rd_SupportLegBlock));
+				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(66868)), StringResources.cs(79023), CUnts.GetFormattedValuePlusUnit(EUnit.Force, fV_Rd_SupportLegBending));
+				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(67006)), StringResources.cs(79069), CUnts.GetFormattedValuePlusUnit(EUnit.Force, fV_Rd_WebBoltShear));
+				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(67132)), StringResources.cs(79115), CUnts.GetFormattedValuePlusUnit(EUnit.Force, fV_Rd_WebLegBearing));
+				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(67362)), StringResources.cs(79163), CUnts.GetFormattedValuePlusUnit(EUnit.Force, fV_Rd_WebLegGross));
+				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(67544)), StringResources.cs(79213), CUnts.GetFormattedValuePlusUnit(EUnit.Force, fV_Rd_WebLegNet));
+				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(67718)), StringResources.cs(79263), CUnts.GetFormattedValuePlusUnit(EUnit.Force, fV_Rd_WebLegBlock));
+				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(67892)), StringResources.cs(79313), CUnts.GetFormattedValuePlusUnit(EUnit.Force, fV_Rd_WebLegBending));
+				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(67266)), StringResources.cs(79363), CUnts.GetFormattedValuePlusUnit(EUnit.Force, fV_Rd_BeamWebBearing));
+				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(68024)), StringResources.cs(79413), CUnts.GetFormattedValuePlusUnit(EUnit.Force, fV_Rd_WebLegLTB));
+				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(68168)), StringResources.cs(79463), CUnts.GetFormattedValuePlusUnit(EUnit.Force, fV_Rd_BeamWebGross));
+				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(68314)), StringResources.cs(79513), CUnts.GetFormattedValuePlusUnit(EUnit.Force, fV_Rd_BeamWebNet));
+				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(68452)), StringResources.cs(79563), CUnts.GetFormattedValuePlusUnit(EUnit.Force, fV_Rd_BeamWebBlock));
 				// Matches the row omitted in the calculation results when there is no notch.
 				if(Beam_Notches != null) {
-					summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(29379)), StringResources.cs(79613), CUnts.GetFormattedValuePlusUnit(EUnit.Force, xf));
+					summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(29379)), StringResources.cs(79613), CUnts.GetFormattedValuePlusUnit(EUnit.Force, fV_Rd_NotchedBeam));
 				}
-				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(68673)), StringResources.cs(79663), CUnts.GetFormattedValuePlusUnit(EUnit.Force, xq));
+				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(68673)), StringResources.cs(79663), CUnts.GetFormattedValuePlusUnit(EUnit.Force, fV_Rd_SupportBoltShearTension));
 				summaryTable.AddRow();
-				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(39029)), StringResources.cs(3202), CUnts.GetFormattedValuePlusUnit(EUnit.Force, un[LoadCaseSet.Keys[0]]));
+				summaryTable.AddRow(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(39029)), StringResources.cs(3202), CUnts.GetFormattedValuePlusUnit(EUnit.Force, fV_Rd_ByCase[LoadCaseSet.Keys[0]]));
 				aOutput.AddHeading(CLng.TranslateString(CLng.EDest.Output, StringResources.cs(81917)));
 				// Orange instead of red, because a failure of uy is only a warning.
 				aOutput.AddText(uy.ToLongString(CLng.EDest.Output)).SetColor(uy.Passed ? Color.Green : Color.Orange).SetDistanceAfter(4);
