@@ -207,17 +207,17 @@ namespace App.JointChecks
                         // The factor 0.25 * pi is applied to the square-section result for a round
                         // brace of the same size. It is the ratio of a circle's area to its
                         // enclosing square, pi/4 = 0.785.
-                        this.N_1_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.Theta1, this.Brace1Diameter, this.Brace2Diameter, this.Brace1Diameter, this.Brace2Diameter, this.b_0, this.gamma_M5));
-                        this.N_2_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.BraceAngle, this.Brace1Diameter, this.Brace2Diameter, this.Brace1Diameter, this.Brace2Diameter, this.b_0, this.gamma_M5));
+                        this.N_1_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.Theta1, this.Brace1Diameter, this.Brace2Diameter, this.Brace1Diameter, this.Brace2Diameter, this.b_0, this.gamma_M5));
+                        this.N_2_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.BraceAngle, this.Brace1Diameter, this.Brace2Diameter, this.Brace1Diameter, this.Brace2Diameter, this.b_0, this.gamma_M5));
                         // Chord shear takes the shear force for this load case. It is the only
                         // term here that depends on aLc besides the utilisation passed to k_n.
                         this.N_0_Rd = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.A_v0, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.A_v0), this.gamma_M5);
                         this.N_1_Rd_CSF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.A_v0, this.Theta1, this.gamma_M5);
                         this.N_2_Rd_CSF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.A_v0, this.BraceAngle, this.gamma_M5);
-                        this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.gamma_M5));
-                        this.N_2_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_2, this.Brace2Thickness, this.Brace2Diameter, this.Brace2Diameter, this.b_eff_2, this.gamma_M5));
-                        this.N_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.Brace1Diameter, this.Brace1Diameter, this.b_ep_1, this.beta, this.gamma, this.gamma_M5));
-                        this.N_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.Brace2Diameter, this.Brace2Diameter, this.b_ep_2, this.beta, this.gamma, this.gamma_M5));
+                        this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_12.N_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.gamma_M5));
+                        this.N_2_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_12.N_BF(this.f_y_2, this.Brace2Thickness, this.Brace2Diameter, this.Brace2Diameter, this.b_eff_2, this.gamma_M5));
+                        this.N_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.Brace1Diameter, this.Brace1Diameter, this.b_ep_1, this.beta, this.gamma, this.gamma_M5));
+                        this.N_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.Brace2Diameter, this.Brace2Diameter, this.b_ep_2, this.beta, this.gamma, this.gamma_M5));
                         this.N_0_Rd_ByCase.Add(aLc, this.N_0_Rd);
                         this.N_1_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
                         this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
@@ -241,15 +241,15 @@ namespace App.JointChecks
                             // The plate yield strength and thickness replace f_y_0 and t_0 in the
                             // chord-face and punching formulas. Chord shear below still uses the
                             // chord's own values.
-                            this.N_1_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_yp, this.t_p, this.gamma_p, this.Theta1, this.Brace1Diameter, this.Brace2Diameter, this.Brace1Diameter, this.Brace2Diameter, this.b_0, this.gamma_M5));
-                            this.N_2_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_yp, this.t_p, this.gamma_p, this.BraceAngle, this.Brace1Diameter, this.Brace2Diameter, this.Brace1Diameter, this.Brace2Diameter, this.b_0, this.gamma_M5));
+                            this.N_1_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_12.N_CFF(this.k_n, this.f_yp, this.t_p, this.gamma_p, this.Theta1, this.Brace1Diameter, this.Brace2Diameter, this.Brace1Diameter, this.Brace2Diameter, this.b_0, this.gamma_M5));
+                            this.N_2_Rd_CFF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_12.N_CFF(this.k_n, this.f_yp, this.t_p, this.gamma_p, this.BraceAngle, this.Brace1Diameter, this.Brace2Diameter, this.Brace1Diameter, this.Brace2Diameter, this.b_0, this.gamma_M5));
                             this.N_0_Rd = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(this.A_0, this.A_v0, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.A_v0), this.gamma_M5);
                             this.N_1_Rd_CSF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.A_v0, this.Theta1, this.gamma_M5);
                             this.N_2_Rd_CSF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, this.A_v0, this.BraceAngle, this.gamma_M5);
-                            this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.gamma_M5));
-                            this.N_2_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_2, this.Brace2Thickness, this.Brace2Diameter, this.Brace2Diameter, this.b_eff_2, this.gamma_M5));
-                            this.N_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.Theta1, this.Brace1Diameter, this.Brace1Diameter, this.b_ep_1, this.beta, this.gamma_p, this.gamma_M5));
-                            this.N_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_yp, this.t_p, this.BraceAngle, this.Brace2Diameter, this.Brace2Diameter, this.b_ep_2, this.beta, this.gamma_p, this.gamma_M5));
+                            this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_12.N_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.gamma_M5));
+                            this.N_2_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_12.N_BF(this.f_y_2, this.Brace2Thickness, this.Brace2Diameter, this.Brace2Diameter, this.b_eff_2, this.gamma_M5));
+                            this.N_1_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_12.N_PSF(this.f_yp, this.t_p, this.Theta1, this.Brace1Diameter, this.Brace1Diameter, this.b_ep_1, this.beta, this.gamma_p, this.gamma_M5));
+                            this.N_2_Rd_PS = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_12.N_PSF(this.f_yp, this.t_p, this.BraceAngle, this.Brace2Diameter, this.Brace2Diameter, this.b_ep_2, this.beta, this.gamma_p, this.gamma_M5));
                             this.N_0_Rd_ByCase.Add(aLc, this.N_0_Rd);
                             this.N_1_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
                             this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
@@ -276,17 +276,17 @@ namespace App.JointChecks
                         double reinforcedArea = this.A_0 + 2 * this.h_0 * this.t_p;
                         double reinforcedShearArea = this.A_v0 + 2 * this.h_0 * this.t_p;
                         // In the side-plate branches the products do not include mu.
-                        this.N_1_Rd_CFF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.Theta1, this.Brace1Diameter, this.Brace2Diameter, this.Brace1Diameter, this.Brace2Diameter, this.b_0, this.gamma_M5));
-                        this.N_2_Rd_CFF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.BraceAngle, this.Brace1Diameter, this.Brace2Diameter, this.Brace1Diameter, this.Brace2Diameter, this.b_0, this.gamma_M5));
+                        this.N_1_Rd_CFF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.Theta1, this.Brace1Diameter, this.Brace2Diameter, this.Brace1Diameter, this.Brace2Diameter, this.b_0, this.gamma_M5));
+                        this.N_2_Rd_CFF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_12.N_CFF(this.k_n, this.f_y_0, this.t_0, this.gamma, this.BraceAngle, this.Brace1Diameter, this.Brace2Diameter, this.Brace1Diameter, this.Brace2Diameter, this.b_0, this.gamma_M5));
                         // The shear resistance of the reinforced section uses the lower of the
                         // chord and plate yield strengths.
                         this.N_0_Rd = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_0(reinforcedArea, reinforcedShearArea, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(reinforcedShearArea, Math.Min(this.f_y_0, this.f_yp)), this.gamma_M5);
                         this.N_1_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.Theta1, this.gamma_M5);
                         this.N_2_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_12.N_CSF_i(this.f_y_0, reinforcedShearArea, this.BraceAngle, this.gamma_M5);
-                        this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.gamma_M5));
-                        this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_BF(this.f_y_2, this.Brace2Thickness, this.Brace2Diameter, this.Brace2Diameter, this.b_eff_2, this.gamma_M5));
-                        this.N_1_Rd_PS = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.Brace1Diameter, this.Brace1Diameter, this.b_ep_1, this.beta, this.gamma, this.gamma_M5));
-                        this.N_2_Rd_PS = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.Brace2Diameter, this.Brace2Diameter, this.b_ep_2, this.beta, this.gamma, this.gamma_M5));
+                        this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_12.N_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.gamma_M5));
+                        this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_12.N_BF(this.f_y_2, this.Brace2Thickness, this.Brace2Diameter, this.Brace2Diameter, this.b_eff_2, this.gamma_M5));
+                        this.N_1_Rd_PS = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.Theta1, this.Brace1Diameter, this.Brace1Diameter, this.b_ep_1, this.beta, this.gamma, this.gamma_M5));
+                        this.N_2_Rd_PS = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_12.N_PSF(this.f_y_0, this.t_0, this.BraceAngle, this.Brace2Diameter, this.Brace2Diameter, this.b_ep_2, this.beta, this.gamma, this.gamma_M5));
                         this.N_0_Rd_ByCase.Add(aLc, this.N_0_Rd);
                         this.N_1_Rd_ByCase.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
                         this.ResultsByCase03.Add(aLc, CMathHelper.MinValue(new double[] { this.N_1_Rd_CFF, this.N_1_Rd_CSF, this.N_1_Rd_BF, this.N_1_Rd_PS }));
@@ -307,7 +307,7 @@ namespace App.JointChecks
                     this.b_e_ov_1 = Tables_7_10_to_7_14.d_e_ov(this.Brace1Diameter, this.Brace1Thickness, this.f_y_1, this.Brace2Diameter, this.Brace2Thickness, this.f_y_2);
                     // For an overlap, only brace failure is checked. lambda_ov is the overlap ratio
                     // set near the top of the method.
-                    this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
+                    this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_10.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
                     this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
                     this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
                     this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
@@ -321,7 +321,7 @@ namespace App.JointChecks
                     this.beta_p = this.Brace1Diameter / this.hp_or_bp;
                     if (this.beta_p >= 0.85)
                     {
-                        this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
+                        this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_10.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
                         this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
                         this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
                         this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
@@ -339,7 +339,7 @@ namespace App.JointChecks
                 {
                     this.b_eff_1 = Tables_7_10_to_7_14.b_eff(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.b_0, this.t_0, this.f_y_0);
                     this.b_e_ov_1 = Tables_7_10_to_7_14.d_e_ov(this.Brace1Diameter, this.Brace1Thickness, this.f_y_1, this.Brace2Diameter, this.Brace2Thickness, this.f_y_2);
-                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_10.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
                     this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
                     this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
                     this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
@@ -353,7 +353,7 @@ namespace App.JointChecks
                     this.b_e_ov_1 = Tables_7_10_to_7_14.d_e_ov(this.Brace1Diameter, this.Brace1Thickness, this.f_y_1, this.hp_or_bp, this.t_p, this.f_yp);
                     // A division plate uses a fixed overlap ratio of 0.79 instead of
                     // lambda_ov.
-                    this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_10.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.b_e_ov_1, 0.79, this.gamma_M5));
+                    this.N_1_Rd_BF = this.mu * this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_10.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.b_e_ov_1, 0.79, this.gamma_M5));
                     this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
                     this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
                     this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
@@ -607,12 +607,12 @@ namespace App.JointChecks
                     this.A_v0 = Table_7_21.A_v0(this.A_0, this.b_0, this.t_f_0, this.t_w_0, this.r_0, this.alpha);
                     this.b_w_1 = Table_7_21.b_w(this.t_f_0, this.r_0, this.Brace1Thickness, this.Brace1Diameter, this.Theta1);
                     this.b_w_2 = Table_7_21.b_w(this.t_f_0, this.r_0, this.Brace2Thickness, this.Brace2Diameter, this.BraceAngle);
-                    this.N_1_Rd_CWY = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.b_w_1, this.Theta1, this.gamma_M5));
-                    this.N_2_Rd_CWY = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.b_w_2, this.BraceAngle, this.gamma_M5));
+                    this.N_1_Rd_CWY = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.b_w_1, this.Theta1, this.gamma_M5));
+                    this.N_2_Rd_CWY = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_21.N_CWY_KNg(this.f_y_0, this.t_w_0, this.b_w_2, this.BraceAngle, this.gamma_M5));
                     // The width ratio Brace1Diameter / Brace2Diameter is used as a ratio of the two
                     // brace sizes. A zero brace diameter gives an infinite ratio.
-                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_BF_KNg(this.f_y_1, this.Brace1Thickness, this.p_eff_1, this.Theta1, this.Gap, this.t_f_0, this.beta, this.gamma, this.Brace1Diameter / this.Brace2Diameter, this.gamma_M5));
-                    this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_BF_KNg(this.f_y_2, this.Brace2Thickness, this.p_eff_2, this.BraceAngle, this.Gap, this.t_f_0, this.beta, this.gamma, this.Brace1Diameter / this.Brace2Diameter, this.gamma_M5));
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_21.N_BF_KNg(this.f_y_1, this.Brace1Thickness, this.p_eff_1, this.Theta1, this.Gap, this.t_f_0, this.beta, this.gamma, this.Brace1Diameter / this.Brace2Diameter, this.gamma_M5));
+                    this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_21.N_BF_KNg(this.f_y_2, this.Brace2Thickness, this.p_eff_2, this.BraceAngle, this.Gap, this.t_f_0, this.beta, this.gamma, this.Brace1Diameter / this.Brace2Diameter, this.gamma_M5));
                     this.N_0_Rd = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_0(this.A_0, this.A_v0, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.A_v0), this.gamma_M5);
                     this.N_1_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.A_v0, this.Theta1, this.gamma_M5);
                     this.N_2_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_21.N_CSF_i(this.f_y_0, this.A_v0, this.BraceAngle, this.gamma_M5);
@@ -628,7 +628,7 @@ namespace App.JointChecks
                 {
                     this.p_eff_1 = Table_7_21.p_eff(this.f_y_0, this.t_f_0, this.t_w_0, this.r_0, this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, true);
                     this.b_e_ov_1 = Table_7_21.b_e_ov(this.Brace1Diameter, this.Brace1Thickness, this.f_y_1, this.Brace2Diameter, this.Brace2Thickness, this.f_y_2);
-                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_21.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.p_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_21.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.p_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
                     this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
                     this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
                     this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
@@ -726,8 +726,8 @@ namespace App.JointChecks
                 {
                     this.alpha = 0;
                     this.A_v0 = Table_7_24.A_v0(this.A_0, this.t_0, effectiveChordWidth, this.alpha);
-                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.gamma_M5));
-                    this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_2, this.Brace2Thickness, this.Brace2Diameter, this.Brace2Diameter, this.b_eff_2, this.gamma_M5));
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_24.N_KNg_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.gamma_M5));
+                    this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_24.N_KNg_BF(this.f_y_2, this.Brace2Thickness, this.Brace2Diameter, this.Brace2Diameter, this.b_eff_2, this.gamma_M5));
                     this.N_0_Rd = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_0(this.A_0, this.A_v0, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.A_v0), this.gamma_M5);
                     this.N_1_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.A_v0, this.Theta1, this.gamma_M5);
                     this.N_2_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.A_v0, this.BraceAngle, this.gamma_M5);
@@ -742,7 +742,7 @@ namespace App.JointChecks
                 else
                 {
                     this.b_e_ov_1 = Table_7_24.b_e_ov(this.Brace1Diameter, this.Brace1Thickness, this.f_y_1, this.Brace2Diameter, this.Brace2Thickness, this.f_y_2);
-                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_24.N_KNo_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Diameter, this.Brace1Diameter, this.b_eff_1, this.b_e_ov_1, this.lambda_ov, this.gamma_M5));
                     this.N_1_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
                     this.ResultsByCase03.Add(aLc, this.N_1_Rd_BF);
                     this.N_2_Rd_ByCase.Add(aLc, this.N_1_Rd_BF);
@@ -769,8 +769,8 @@ namespace App.JointChecks
                     }
                     this.alpha = Table_7_24.alpha(this.Gap, this.t_0);
                     this.A_v0 = Table_7_24.A_v0(this.A_0, this.t_0, effectiveChordWidth, this.alpha);
-                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Height, this.Brace1Width, this.b_eff_1, this.gamma_M5));
-                    this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * 3.1415926535897931 * Table_7_24.N_KNg_BF(this.f_y_2, this.Brace2Thickness, this.Brace2Height, this.Brace2Width, this.b_eff_2, this.gamma_M5));
+                    this.N_1_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_24.N_KNg_BF(this.f_y_1, this.Brace1Thickness, this.Brace1Height, this.Brace1Width, this.b_eff_1, this.gamma_M5));
+                    this.N_2_Rd_BF = this.ReductionFactorDueToYieldStressAboveS355 * (0.25 * Math.PI * Table_7_24.N_KNg_BF(this.f_y_2, this.Brace2Thickness, this.Brace2Height, this.Brace2Width, this.b_eff_2, this.gamma_M5));
                     this.N_0_Rd = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_0(this.A_0, this.A_v0, this.f_y_0, this.V_0_Ed(aLc), this.V_pl_Rd_0(this.A_v0), this.gamma_M5);
                     this.N_1_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.A_v0, this.Theta1, this.gamma_M5);
                     this.N_2_Rd_CSF = this.ReductionFactorDueToYieldStressAboveS355 * Table_7_24.N_CSF_i(this.f_y_0, this.A_v0, this.BraceAngle, this.gamma_M5);
@@ -842,7 +842,7 @@ namespace App.JointChecks
                 if (this.fMemberConfig == CCalc_Joint.EMemberConfig.CN)
                 {
                     // For a round chord, the shear area is 2 * A_0 / pi.
-                    this.A_v0_Multiplanar = 2 * this.A_0 / 3.1415926535897931;
+                    this.A_v0_Multiplanar = 2 * this.A_0 / Math.PI;
                 }
                 if (this.fMemberConfig == CCalc_Joint.EMemberConfig.CR || this.fMemberConfig == CCalc_Joint.EMemberConfig.RR)
                 {
