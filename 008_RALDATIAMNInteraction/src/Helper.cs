@@ -341,13 +341,13 @@ namespace RALDATIA.MNInteraction
                         if (List_2[j].N >= List_1[List_1_index].N && List_2[j].N < List_1[List_1_index + 1].N)
                         {
                             double E = Interpolate(List_1[List_1_index].N, List_1[List_1_index + 1].N, List_2[j].N, List_1[List_1_index].M, List_1[List_1_index + 1].M);
-                            // Direction value 0 keeps the point when list1 lies outside it (larger
-                            // M); sagging keeps it when list1 is smaller; any other direction
-                            // never keeps it.
-                            if ((int)List_1[List_1_index].Momentdirection == 0 ? E > List_2[j].M : List_1[List_1_index].Momentdirection == MN_Result_Container.momentdirection.sagging ? E < List_2[j].M : false)
+                            // Hogging keeps the point when list1 lies outside it (larger M);
+                            // sagging keeps it when list1 is smaller; any other direction never
+                            // keeps it.
+                            if (List_1[List_1_index].Momentdirection == MN_Result_Container.momentdirection.hogging ? E > List_2[j].M : List_1[List_1_index].Momentdirection == MN_Result_Container.momentdirection.sagging ? E < List_2[j].M : false)
                             {
                                 pIntersection = new IntersectionPoint();
-                                pIntersection.IsFirstList = (int)List_1[List_1_index].Momentdirection == 0 ? aL1 <= aL2 : aL2 <= aL1;
+                                pIntersection.IsFirstList = List_1[List_1_index].Momentdirection == MN_Result_Container.momentdirection.hogging ? aL1 <= aL2 : aL2 <= aL1;
                                 pIntersection.M = List_2[j].M;
                                 pIntersection.N = List_2[j].N;
                                 pIntersection.index = j;
@@ -371,9 +371,9 @@ namespace RALDATIA.MNInteraction
                     if (IntersectionExists == true)
                     {
                         double yp = Interpolate(List_1[List_1_index].N, List_1[List_1_index + 1].N, xP, List_1[List_1_index].M, List_1[List_1_index + 1].M);
-                        // The smaller-slope curve is marked as the one to follow; for direction
-                        // value 0 the test is reversed.
-                        if ((int)List_1[List_1_index].Momentdirection == 0 ? aL1 <= aL2 : aL2 <= aL1)
+                        // The smaller-slope curve is marked as the one to follow; for hogging the
+                        // test is reversed.
+                        if (List_1[List_1_index].Momentdirection == MN_Result_Container.momentdirection.hogging ? aL1 <= aL2 : aL2 <= aL1)
                         {
                             pIntersection = new IntersectionPoint();
                             pIntersection.IsFirstList = true;
