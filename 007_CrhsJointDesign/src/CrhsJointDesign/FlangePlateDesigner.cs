@@ -109,7 +109,7 @@ namespace CrhsJointDesign
                                     {
                                         continue;
                                     }
-                                    double width = position + ((double)(n2 - 1) * p2 / 2.0 + e2);
+                                    double width = position + ((n2 - 1) * p2 / 2.0 + e2);
                                     // e1 is reset so the pitches sit centred in length; the
                                     // minimum e1 was only needed to size length.
                                     e1 = (length - Enumerable.Sum(p1s)) / 2.0;
