@@ -20,15 +20,15 @@ namespace CrhsJointDesign
         private CL_Section brace;
         private CRHS_Section chord;
         private double angle;
-        private double designValue;
+        private double braceForce;
 
-        public LatticeBraceDesigner (CL_Section brace, CRHS_Section chord, double angle, double designValue, ENationalAnnex annex)
+        public LatticeBraceDesigner (CL_Section brace, CRHS_Section chord, double angle, double braceForce, ENationalAnnex annex)
             : base (annex)
         {
             this.brace = brace;
             this.chord = chord;
             this.angle = angle;
-            this.designValue = designValue;
+            this.braceForce = braceForce;
         }
 
         /// <summary>
