@@ -969,7 +969,7 @@ namespace RALDATIA.MNInteraction
         /// </summary>
         private List<MN_Result_Container> CalculateDuctileLimits(MNInfoContainer aMNInfo, MN_Result_Container.momentdirection aMomentDir)
         {
-            double alpha = aMomentDir == MN_Result_Container.momentdirection.hogging ? Get_z_eq(1) : Get_z_eq(-1);  // >= 0 hogging | <0 sagging
+            double z_eq = aMomentDir == MN_Result_Container.momentdirection.hogging ? Get_z_eq(1) : Get_z_eq(-1);  // >= 0 hogging | <0 sagging
 
             List<MN_Result_Container> aResultContainer = new List<MN_Result_Container>();
             aResultContainer.Clear();
@@ -977,7 +977,7 @@ namespace RALDATIA.MNInteraction
 
             while (i < aMNInfo.SpringContainerCount)
             {
-                MN_Ductile aDuctile = new MN_Ductile(aMNInfo, aMomentDir, i, alpha);
+                MN_Ductile aDuctile = new MN_Ductile(aMNInfo, aMomentDir, i, z_eq);
 
                 aResultContainer.Add(aDuctile.ResultContainer);
                 i++;
@@ -994,7 +994,7 @@ namespace RALDATIA.MNInteraction
         private MN_Result_Container  RecalculateForBeCo(MNInfoContainer aMNInfo, MN_Result_Container aMNResult, MN_Result_Container.Bemessungsverfahren aMethod, int aLC, double aUtil=double.NaN, double aBeta = double.NaN)
         {
             bool isDuktil = aMethod == MN_Result_Container.Bemessungsverfahren.plastisch;
-            double alpha = double.NaN;
+            double zRotPoint = double.NaN;
             MN_Result_Container tempres = aMNResult;
             if (aMNInfo.isBeCo)
             {
@@ -1009,8 +1009,8 @@ namespace RALDATIA.MNInteraction
                 }
                 else
                 {
-                    alpha = aMNResult.zRotPoint;
-                    MN_NonDuctile qNonDuc = new MN_NonDuctile(aMNInfo, tempres.Momentdirection, alpha);
+                    zRotPoint = aMNResult.zRotPoint;
+                    MN_NonDuctile qNonDuc = new MN_NonDuctile(aMNInfo, tempres.Momentdirection, zRotPoint);
                     tempres = qNonDuc.ResultContainer;
                     if (tempres == null) { return null; }
                 }
@@ -1127,8 +1127,8 @@ namespace RALDATIA.MNInteraction
         {
             List<MN_Result_Container> aResultContainer = null;
 
-            // alpha =  >= 0 hogging | <0 sagging
-            double alpha = aMomentDir == MN_Result_Container.momentdirection.hogging ? Get_z_eq(1) : Get_z_eq(-1);
+            // z_eq =  >= 0 hogging | <0 sagging
+            double z_eq = aMomentDir == MN_Result_Container.momentdirection.hogging ? Get_z_eq(1) : Get_z_eq(-1);
 
             int iNonDuctile = aMomentDir == MN_Result_Container.momentdirection.hogging ? aMNInfo.NonductileSprings.Count : aMNInfo.ReversedJoint.NonductileSprings.Count;
             if (iNonDuctile > 0)
@@ -1145,7 +1145,7 @@ namespace RALDATIA.MNInteraction
                     {
                         // Z_Rd here receives the lever arm from Get_z_eq for a unit moment of the
                         // branch's sign, not a value from the point itself.
-                        nonDuctileResult.SetZRd(alpha);
+                        nonDuctileResult.SetZRd(z_eq);
                         aResultContainer.Add(nonDuctileResult);
                     }
                 }
