@@ -25,13 +25,13 @@ namespace CrhsJointDesign
         #region bolt and plate geometry
 
         /// <summary>Room for the wrench between a bolt axis and a flange or web: 1.5 d.</summary>
-        internal static double km(double aD)
+        internal static double WrenchClearance(double aD)
         {
             return 1.5 * aD;
         }
 
         /// <summary>Half the nut's width across corners: the nut must clear the welds.</summary>
-        internal static double kn(double aD, bool aAccToDINEN14399_4)
+        internal static double HalfNutWidth(double aD, bool aAccToDINEN14399_4)
         {
             double lE, lM;
             SteelHelper.getNutProperties(Round(aD * 1e3), out lE, out lM, aAccToDINEN14399_4);
@@ -40,9 +40,9 @@ namespace CrhsJointDesign
 
         /// <summary>
         /// Distance from the column web to a bolt axis on the column flange: half the larger of hole
-        /// and washer plus the root radius (a welded column adds its weld in kv).
+        /// and washer plus the root radius (a welded column adds its weld in InnerGauge).
         /// </summary>
-        internal static double ko(double aD_0, double aR, double aD_w)
+        internal static double ColumnWebClearance(double aD_0, double aR, double aD_w)
         {
             return Max(aD_0, double.IsNaN(aD_w) ? aD_0 : aD_w) / 2 + (double.IsNaN(aR) ? 0 : aR);
         }
@@ -52,14 +52,14 @@ namespace CrhsJointDesign
         /// extended one (aOffset given) holds a bolt row aMinRowDistance out and aOffset beyond it;
         /// an inclined beam adds the plate thickness times tan α. On the 5 mm grid.
         /// </summary>
-        internal static double ko(double aA_f, double aT_p, double aOffset, double aMinRowDistance, double aAngle, bool aWithoutColumn)
+        internal static double PlateExtension(double aA_f, double aT_p, double aOffset, double aMinRowDistance, double aAngle, bool aWithoutColumn)
         {
             double lSlope = aT_p * Abs(Tan(aAngle));
             return RoundUpFive((double.IsNaN(aOffset) ? Sqrt(2) * aA_f : aMinRowDistance + aOffset) + lSlope, 3);
         }
 
         /// <summary>Mill tolerance on the depth of rolled sections (EN 10034): 3, 4 or 5 mm.</summary>
-        internal static double kp(double aH)
+        internal static double RolledDepthTolerance(double aH)
         {
             return aH <= 0.18 ? 0.003 : aH <= 0.4 ? 0.004 : 0.005;
         }
@@ -68,19 +68,19 @@ namespace CrhsJointDesign
         /// A diagonal column stiffener sits in the web panel of the column, off the plate: the
         /// plate's rows and flanges stay as they are.
         /// </summary>
-        internal static List<HelperElement> kp(List<HelperElement> aElements, double aM_n, double aColumnHeight, double aT_f_top, double aT_f_bottom, double aMinRowDistance, double aPitch, bool aBothSides)
+        internal static List<HelperElement> ElementsWithDiagonalStiffener(List<HelperElement> aElements, double aM_n, double aColumnHeight, double aT_f_top, double aT_f_bottom, double aMinRowDistance, double aPitch, bool aBothSides)
         {
             return new List<HelperElement>(aElements);
         }
 
         /// <summary>The flange elements lie at the flange centrelines: half the flange thickness.</summary>
-        internal static double kq(double aT_f)
+        internal static double HalfFlangeThickness(double aT_f)
         {
             return aT_f / 2;
         }
 
         /// <summary>Outstand of a flange from the face of the web.</summary>
-        internal static double kr(double aB, double aT_w)
+        internal static double FlangeOutstand(double aB, double aT_w)
         {
             return (aB - aT_w) / 2;
         }
@@ -90,7 +90,7 @@ namespace CrhsJointDesign
         /// web; on the column the bolt clears the web root (or weld). On the 5 mm grid; a gauge too
         /// wide for the flanges is rejected by the edge-distance rules of DoDesign.
         /// </summary>
-        internal static double kv(double aB, double aT_w, double aOutstand, double aA_w, double aT_w_c, double aOutstand_c, double aR_c, double aA_c, double aBoltSpacing, double aBoltClearance, double aColumnClearance, bool aIsStartRow, bool aIsNamed)
+        internal static double InnerGauge(double aB, double aT_w, double aOutstand, double aA_w, double aT_w_c, double aOutstand_c, double aR_c, double aA_c, double aBoltSpacing, double aBoltClearance, double aColumnClearance, bool aIsStartRow, bool aIsNamed)
         {
             double lGauge = aT_w + 2 * Max(Sqrt(2) * aA_w + aBoltClearance, aBoltSpacing);
             if (!double.IsNaN(aT_w_c))
@@ -102,9 +102,9 @@ namespace CrhsJointDesign
         /// Plate width: the beam's width, or the bolt lines with their edge distances where wider,
         /// but no wider than the column flange where the beam is narrower.
         /// </summary>
-        internal static double ks(double aB, double aB_c, double aD_0, double aGauges)
+        internal static double PlateWidth(double aB, double aB_c, double aD_0, double aGauges)
         {
-            double lWidth = Max(aB, RoundUpFive(aGauges + 2 * ku(aD_0, double.NaN, double.NaN), 3));
+            double lWidth = Max(aB, RoundUpFive(aGauges + 2 * EdgeDistance(aD_0, double.NaN, double.NaN), 3));
             return lWidth > aB_c ? Max(aB, aB_c) : lWidth;
         }
 
@@ -112,61 +112,61 @@ namespace CrhsJointDesign
         /// Edge distance across the plate: what the plate width leaves beside the gauge, or 1.5 d_0
         /// on the 5 mm grid where the width follows from it.
         /// </summary>
-        internal static double ku(double aD_0, double aWidth, double aGauge)
+        internal static double EdgeDistance(double aD_0, double aWidth, double aGauge)
         {
             return double.IsNaN(aWidth) ? RoundUpFive(1.5 * aD_0, 3) : (aWidth - aGauge) / 2;
         }
 
         /// <summary>Least plate thickness where the bolts stand aOverhang past the beam flange.</summary>
-        internal static double kw(double aD_0, double aOverhang)
+        internal static double LeastPlateThickness(double aD_0, double aOverhang)
         {
             return (aD_0 + aOverhang) / 2;
         }
 
         /// <summary>First row under the top flange.</summary>
-        internal static double kx(double aH, double aT_f, double aMinRowDistance)
+        internal static double RowBelowTopFlange(double aH, double aT_f, double aMinRowDistance)
         {
             return -aH / 2 + RoundUpFive(aT_f / 2 + aMinRowDistance, 3);
         }
 
         /// <summary>Row above the bottom flange; never above aTopRow.</summary>
-        internal static double ky(double aTopRow, double aH, double aT_f, double aMinRowDistance)
+        internal static double RowAboveBottomFlange(double aTopRow, double aH, double aT_f, double aMinRowDistance)
         {
             return Max(aTopRow, aH / 2 - RoundUpFive(aT_f / 2 + aMinRowDistance, 3));
         }
 
         /// <summary>Row above the top flange, on an extended plate.</summary>
-        internal static double kz(double aH, double aMinRowDistance)
+        internal static double RowAboveTopFlange(double aH, double aMinRowDistance)
         {
             return -aH / 2 - RoundUpFive(aMinRowDistance, 3);
         }
 
         /// <summary>Row below the bottom flange, on an extended plate.</summary>
-        internal static double la(double aH, double aMinRowDistance)
+        internal static double RowBelowBottomFlange(double aH, double aMinRowDistance)
         {
             return aH / 2 + RoundUpFive(aMinRowDistance, 3);
         }
 
         /// <summary>How far the plate may reach above the beam: the column's extension along the plate.</summary>
-        internal static double lb(double aColumnExtension, double aAngle, double aT_p)
+        internal static double MaxPlateExtension(double aColumnExtension, double aAngle, double aT_p)
         {
             return aColumnExtension / Cos(aAngle) - aT_p * Abs(Tan(aAngle));
         }
 
         /// <summary>End distance past a row outside the flange: the wrench room less the weld leg.</summary>
-        internal static double ld(double aA_f, double aMinRowDistance)
+        internal static double OuterRowEndDistance(double aA_f, double aMinRowDistance)
         {
             return aMinRowDistance - Sqrt(2) * aA_f;
         }
 
         /// <summary>Step between rows: p_1,min on the 5 mm grid.</summary>
-        internal static double le(double aD_0)
+        internal static double RowPitch(double aD_0)
         {
             return RoundUpFive(EN1993_1_8.p_1_min(aD_0, null), 3);
         }
 
         /// <summary>Distances between the rows, top down.</summary>
-        internal static double[] km(List<double> aZ)
+        internal static double[] RowDistances(List<double> aZ)
         {
             List<double> lZ = aZ.OrderBy(z => z).ToList();
             return lZ.Skip(1).Select((z, i) => z - lZ[i]).ToArray();
@@ -176,7 +176,7 @@ namespace CrhsJointDesign
         /// Distances between the bolt lines: the gauge alone for two bolts a row, else outer
         /// distance, gauge, outer distance.
         /// </summary>
-        internal static double[] km(double aWidth, double aGauge, double aEdge, bool aIsStartRow)
+        internal static double[] BoltLineDistances(double aWidth, double aGauge, double aEdge, bool aIsStartRow)
         {
             if (aIsStartRow)
                 return new double[] { aGauge };
@@ -188,13 +188,13 @@ namespace CrhsJointDesign
         /// Largest plate thickness that keeps the joint ductile: EN 1993-1-8 6.4.2(2),
         /// t_p &lt;= 0.36 d (f_ub / f_y)^0.5.
         /// </summary>
-        internal static double km(double aM, double aM_x, double aE, double aD, double aF_ub, double aF_y, double aF_t_Rd, double aGamma_M0, EN1993_1_8.EGlobalAnalysis aAnalysis, EN1993_1_8.EJointDesignMethod aMethod)
+        internal static double MaxDuctilePlateThickness(double aM, double aM_x, double aE, double aD, double aF_ub, double aF_y, double aF_t_Rd, double aGamma_M0, EN1993_1_8.EGlobalAnalysis aAnalysis, EN1993_1_8.EJointDesignMethod aMethod)
         {
             return 0.36 * aD * Sqrt(aF_ub / aF_y);
         }
 
         /// <summary>Elements in the order of z.</summary>
-        internal static int km(HelperElement aFirst, HelperElement aSecond)
+        internal static int CompareByZ(HelperElement aFirst, HelperElement aSecond)
         {
             return aFirst.z.CompareTo(aSecond.z);
         }
@@ -205,7 +205,7 @@ namespace CrhsJointDesign
         /// distance from every flange, within the plate's elements; the outermost such place, or
         /// NaN where none is left.
         /// </summary>
-        internal static double km(List<HelperElement> aElements, double aMinRowDistance, double aPitch, bool aPositiveSide)
+        internal static double NewRowPosition(List<HelperElement> aElements, double aMinRowDistance, double aPitch, bool aPositiveSide)
         {
             const double lTol = 1e-6;
             List<double> lRows = aElements.OfType<BoltElement>().Select(x => x.z).ToList();
@@ -221,7 +221,7 @@ namespace CrhsJointDesign
         }
 
         /// <summary>Plate length: both extensions and the inclined beam depth.</summary>
-        internal static double kt(double aUpper, double aLower, double aH)
+        internal static double PlateLength(double aUpper, double aLower, double aH)
         {
             return aUpper + aH + aLower;
         }
@@ -419,7 +419,7 @@ namespace CrhsJointDesign
             if (column_section != null)
                 aJoint.SetSupportMember(column_section, connectionFace, columnOption, columnExtentLimit, false, double.NaN, double.NaN, null);
             double[] lRows = aElements.OfType<BoltElement>().Select(x => x.z).ToArray();
-            CBoltPattern lBolts = new CBoltPattern(aBolt.Name, aBolt.Description, aGauges, km(lRows.ToList()), aBolt.d, aBolt.d_0, aBolt.A, aBolt.A_s, aBolt.k_b, aBolt.m_n, aBolt.h_w, aBolt.n_Washer,
+            CBoltPattern lBolts = new CBoltPattern(aBolt.Name, aBolt.Description, aGauges, RowDistances(lRows.ToList()), aBolt.d, aBolt.d_0, aBolt.A, aBolt.A_s, aBolt.k_b, aBolt.m_n, aBolt.h_w, aBolt.n_Washer,
                 aBolt.s, aBolt.d_2, aBolt.IsShearPlaneInThread, aBolt.IsExposed, aBolt.BoltClass, aBolt.PreStressed, aBoltsPerRow);
             aJoint.SetBoltPattern(lBolts, lRows.Min() + BeamHeightInclined / 2 + aUpperExtension);
             CRect_Section lPlate = new CRect_Section(aT_p, aPlateLength, aF_y, aF_u, aGrade);

@@ -358,36 +358,36 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 								var webWeld = Max(RoundUp(EN1993_1_8.a_FullStrength_DoubleFillet_Directional(betaW, webFy, webFu, gamma_M0, gamma_M2, BeamWebThickness), 3), 0.003);
 								double lastFlangeWeld = 0;
 								double lastWebWeld = 0;
-								var boltSpacing = km(bolt.d);
+								var boltSpacing = WrenchClearance(bolt.d);
 								// Only with RingbuchGen set and one of three listed beam names is
 								// the clearance half of the larger of d_w and e.
-								var boltClearance = RingbuchGen && (beam_section.Name == EmbeddedResourceLoader.lw(114) || beam_section.Name == EmbeddedResourceLoader.lw(54) || beam_section.Name == EmbeddedResourceLoader.lw(127)) ? Max(bolt.d_w, bolt.e) * 0.5 : kn(bolt.d, false);
-								var columnClearance = WithoutColumn ? double.NaN : ko(bolt.d_0, ColumnRootRadius, bolt.d_w);
+								var boltClearance = RingbuchGen && (beam_section.Name == EmbeddedResourceLoader.lw(114) || beam_section.Name == EmbeddedResourceLoader.lw(54) || beam_section.Name == EmbeddedResourceLoader.lw(127)) ? Max(bolt.d_w, bolt.e) * 0.5 : HalfNutWidth(bolt.d, false);
+								var columnClearance = WithoutColumn ? double.NaN : ColumnWebClearance(bolt.d_0, ColumnRootRadius, bolt.d_w);
 								// Beams taller than 0.1 get two extra allowances added to the row
 								// distance.
-								var minRowDistance = Max(boltSpacing, boltClearance + Sqrt(2) * flangeWeld) + (BeamHeight > 0.1 ? kq(Max(TopFlangeThickness, BottomFlangeThickness)) + kp(BeamHeight) : 0);
-								var gauge = kv(BeamWidth, BeamWebThickness, kr(BeamWidth, BeamWebThickness), webWeld, WithoutColumn ? double.NaN : ColumnWebThickness, WithoutColumn ? double.NaN : kr(ColumnWidth, ColumnWebThickness), WithoutColumn ? double.NaN : ColumnRootRadius, WithoutColumn ? double.NaN : ColumnWeldSize, boltSpacing, boltClearance, columnClearance, rowPosition == RowPosition.Start, beam_section.Name.Contains(EmbeddedResourceLoader.lw(142)));
-								var plateWidth = ks(BeamWidth, WithoutColumn ? double.PositiveInfinity : ColumnWidth, bolt.d_0, gauge + (rowPosition == RowPosition.Start ? 0 : 2 * RoundUpFive(EN1993_1_8.p_2_min(bolt.d_0, null), 3)));
-								var edgeDistance = rowPosition == RowPosition.Start ? ku(bolt.d_0, plateWidth, gauge) : ku(bolt.d_0, double.NaN, double.NaN);
+								var minRowDistance = Max(boltSpacing, boltClearance + Sqrt(2) * flangeWeld) + (BeamHeight > 0.1 ? HalfFlangeThickness(Max(TopFlangeThickness, BottomFlangeThickness)) + RolledDepthTolerance(BeamHeight) : 0);
+								var gauge = InnerGauge(BeamWidth, BeamWebThickness, FlangeOutstand(BeamWidth, BeamWebThickness), webWeld, WithoutColumn ? double.NaN : ColumnWebThickness, WithoutColumn ? double.NaN : FlangeOutstand(ColumnWidth, ColumnWebThickness), WithoutColumn ? double.NaN : ColumnRootRadius, WithoutColumn ? double.NaN : ColumnWeldSize, boltSpacing, boltClearance, columnClearance, rowPosition == RowPosition.Start, beam_section.Name.Contains(EmbeddedResourceLoader.lw(142)));
+								var plateWidth = PlateWidth(BeamWidth, WithoutColumn ? double.PositiveInfinity : ColumnWidth, bolt.d_0, gauge + (rowPosition == RowPosition.Start ? 0 : 2 * RoundUpFive(EN1993_1_8.p_2_min(bolt.d_0, null), 3)));
+								var edgeDistance = rowPosition == RowPosition.Start ? EdgeDistance(bolt.d_0, plateWidth, gauge) : EdgeDistance(bolt.d_0, double.NaN, double.NaN);
 								// z is measured from mid-depth of the inclined beam, negative
 								// toward the top flange. Both flange centrelines become stiffener
 								// elements. Example: height 0.40 and flange 0.02 put them at −0.19
 								// and +0.19.
 								elements.Add(new StiffenerElement(StiffenerElement.StiffenerType.ThresholdMove, TopFlangeThicknessInclined, flangeWeld, -BeamHeightInclined / 2 + TopFlangeThicknessInclined / 2, double.NaN, null));
 								elements.Add(new StiffenerElement(StiffenerElement.StiffenerType.BackToBackMove, BottomFlangeThicknessInclined, flangeWeld, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, double.NaN, null));
-								var topRowZ = kx(BeamHeightInclined, TopFlangeThicknessInclined, minRowDistance);
-								var bottomRowZ = ky(topRowZ, BeamHeightInclined, BottomFlangeThicknessInclined, minRowDistance);
+								var topRowZ = RowBelowTopFlange(BeamHeightInclined, TopFlangeThicknessInclined, minRowDistance);
+								var bottomRowZ = RowAboveBottomFlange(topRowZ, BeamHeightInclined, BottomFlangeThicknessInclined, minRowDistance);
 								elements.Add(new BoltElement(topRowZ, double.NaN));
 								elements.Add(new BoltElement(bottomRowZ, double.NaN));
 								// These depend on whether Right is in the side list at all, not on
 								// the side being designed.
 								if (!sides.Contains(WebSide.Right))
-									elements.Add(new BoltElement(kz(BeamHeightInclined, minRowDistance), double.NaN));
-								var upperExtension = ko(flangeWeld, plateThickness, double.NaN, minRowDistance, beamAngle, WithoutColumn);
+									elements.Add(new BoltElement(RowAboveTopFlange(BeamHeightInclined, minRowDistance), double.NaN));
+								var upperExtension = PlateExtension(flangeWeld, plateThickness, double.NaN, minRowDistance, beamAngle, WithoutColumn);
 								var lowerExtension = upperExtension;
-								var extensionOffset = ld(flangeWeld, minRowDistance);
-								var extendedLength = ko(flangeWeld, plateThickness, extensionOffset, minRowDistance, 0, false);
-								var maxExtension = lb(columnExtentLimit, beamAngle, plateThickness);
+								var extensionOffset = OuterRowEndDistance(flangeWeld, minRowDistance);
+								var extendedLength = PlateExtension(flangeWeld, plateThickness, extensionOffset, minRowDistance, 0, false);
+								var maxExtension = MaxPlateExtension(columnExtentLimit, beamAngle, plateThickness);
 								// Row additions beyond the beam are considered only for the Left
 								// side. A top addition excludes LowerHaunch and needs the extended
 								// length to fit.
@@ -395,10 +395,10 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 								var canExtendBottom = side == WebSide.Left && haunch != HaunchSide.NoHaunch;
 								if (!sides.Contains(WebSide.Right))
 									upperExtension = extendedLength;
-								var rowPitches = km(elements.OfType<BoltElement>().Select(x => x.z).ToList());
-								var horizontalDistances = km(plateWidth, gauge, edgeDistance, rowPosition == RowPosition.Start);
+								var rowPitches = RowDistances(elements.OfType<BoltElement>().Select(x => x.z).ToList());
+								var horizontalDistances = BoltLineDistances(plateWidth, gauge, edgeDistance, rowPosition == RowPosition.Start);
 								var boltsPerRowList = new List<int>();
-								var pitchStep = le(bolt.d_0);
+								var pitchStep = RowPitch(bolt.d_0);
 								var stiffenerThickness = WithoutColumn ? double.NaN : Max(TopFlangeThickness, BottomFlangeThickness);
 								var stiffenerWidth = WithoutColumn ? double.NaN : (Min(BeamWidth, ColumnWidth) - ColumnWebThickness) / 2;
 								var hasStiffenerOpposite = false;
@@ -425,7 +425,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 									rejected = true;
 								if (horizontalDistances.Sum() > BeamWidth)
 								{
-									if (plateThickness < kw(bolt.d_0, (horizontalDistances.Sum() - BeamWidth) / 2))
+									if (plateThickness < LeastPlateThickness(bolt.d_0, (horizontalDistances.Sum() - BeamWidth) / 2))
 										rejected = true;
 								}
 								if (!rejected)
@@ -435,7 +435,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 									// horizontal distances are removed as well.
 									var freeWidth = (plateWidth - 2 * edgeDistance - (rowPosition == RowPosition.Start ? 0 : horizontalDistances[0] + horizontalDistances[2]) - BeamWebThickness - 1.6 * Sqrt(2) * webWeld) / 2;
 									var freeHeight = Abs(elements.First(x => x is BoltElement).z - elements.First(x => x is StiffenerElement).z) - TopFlangeThicknessInclined / 2 - 0.8 * Sqrt(2) * flangeWeld;
-									var maxPlateThickness = km(freeWidth, freeHeight, edgeDistance, bolt.d, boltUltimateStrength, plateFy, EN1993_1_8.F_t_Rd(bolt.BoltClass, bolt.A_s, gamma_M2, null), gamma_M0, globalAnalysis, designMethod);
+									var maxPlateThickness = MaxDuctilePlateThickness(freeWidth, freeHeight, edgeDistance, bolt.d, boltUltimateStrength, plateFy, EN1993_1_8.F_t_Rd(bolt.BoltClass, bolt.A_s, gamma_M2, null), gamma_M0, globalAnalysis, designMethod);
 									// The upper plate-thickness limit applies only when ductility
 									// is required or global analysis is plastic.
 									if ((requireDuctility || globalAnalysis == EN1993_1_8.EGlobalAnalysis.Plastic) && plateThickness > maxPlateThickness)
@@ -482,7 +482,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 										// accepted tells the two apart.
 										while (!stop)
 										{
-											elements.Sort(km);
+											elements.Sort(CompareByZ);
 											boltsPerRowList.Clear();
 											foreach (var element in elements)
 												if (element is BoltElement)
@@ -510,7 +510,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 											}
 											// Plate length is recomputed every pass because
 											// extensions grow as rows and haunches are added.
-											var plateLength = kt(upperExtension, lowerExtension, BeamHeightInclined);
+											var plateLength = PlateLength(upperExtension, lowerExtension, BeamHeightInclined);
 											// The joint is rebuilt from the current element list
 											// on every pass, because each pass may have added,
 											// moved or removed rows and stiffeners.
@@ -640,7 +640,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 													// positive moment, or Acceptable with negative
 													// moment.
 													var tensionSide = (outcome == CheckOutcome.Marginal && !negativeMoment) || (outcome == CheckOutcome.Acceptable && negativeMoment);
-													newRowZ = km(elements, minRowDistance, pitchStep, tensionSide);
+													newRowZ = NewRowPosition(elements, minRowDistance, pitchStep, tensionSide);
 													if (haunch == HaunchSide.NoHaunch && !extendedTop && elements.Last() is StiffenerElement && haunchLength > 0 && boltCount + boltsPerRow <= maxBoltCount && -rowForces.Sum() <= normalForce)
 														actions.Add(RemedyAction.ExtendStiffener);
 													else if (tensionSide && extendedTop && haunchLength + pitchStep < maxHaunchLength)
@@ -783,7 +783,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 													}
 													if (flangeFails | lowerWebFails | webShearFails)
 													{
-														newRowZ = km(elements, minRowDistance, pitchStep, negativeMoment);
+														newRowZ = NewRowPosition(elements, minRowDistance, pitchStep, negativeMoment);
 														// A row between is offered only when the new z lies
 														// before the critical row, counting rows from 1.
 														if (criticalRow > 1)
@@ -908,7 +908,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 												var addRowBottomCandidate = canExtendBottom && negativeMoment && elements.Last() is StiffenerElement && !extendedTop;
 												var tensionBelowCompression = rowForces.Sum() < lowerCompression;
 												if (tensionBelowCompression)
-													newRowZ = km(elements, minRowDistance, pitchStep, negativeMoment);
+													newRowZ = NewRowPosition(elements, minRowDistance, pitchStep, negativeMoment);
 												if (extendTopCandidate)
 												{
 													var haunchFlangeForce = ll(lowerCompression, gamma_M0, BeamWidth, BeamFlangeYield, lf(beamAngle, HaunchReferenceAngle));
@@ -952,7 +952,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 											if (!allCasesOk & done)
 											{
 												var failingCase = loadCaseIndices.Find(result.wh);
-												newRowZ = km(elements, minRowDistance, pitchStep, result.Joint.M_b_Ed(failingCase) > 0);
+												newRowZ = NewRowPosition(elements, minRowDistance, pitchStep, result.Joint.M_b_Ed(failingCase) > 0);
 												if (!double.IsNaN(newRowZ) && boltCount + boltsPerRow <= maxBoltCount)
 												{
 													actions.Add(RemedyAction.Accept);
@@ -971,11 +971,11 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 														elements.Add(new BoltElement(newRowZ, double.NaN));
 														break;
 													case RemedyAction.AddBoltRow:
-														elements.Add(new BoltElement(kz(BeamHeightInclined, minRowDistance), double.NaN));
+														elements.Add(new BoltElement(RowAboveTopFlange(BeamHeightInclined, minRowDistance), double.NaN));
 														upperExtension = extendedLength;
 														break;
 													case RemedyAction.AddBoltRowSecond:
-														elements.Add(new BoltElement(la(BeamHeightInclined, minRowDistance), double.NaN));
+														elements.Add(new BoltElement(RowBelowBottomFlange(BeamHeightInclined, minRowDistance), double.NaN));
 														lowerExtension = extendedLength;
 														break;
 													case RemedyAction.AddStiffenerOpposite:
@@ -989,7 +989,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 														// The shear stiffener goes on both sides unless the
 														// moment is negative in the first load case.
 														shearStiffenerBothSides = !negativeMoment || !ReferenceEquals(loadCase, loadsets.First());
-														elements = kp(elements, bolt.m_n, ColumnHeight, ColumnTopFlangeThickness, ColumnBottomFlangeThickness, minRowDistance, pitchStep, shearStiffenerBothSides);
+														elements = ElementsWithDiagonalStiffener(elements, bolt.m_n, ColumnHeight, ColumnTopFlangeThickness, ColumnBottomFlangeThickness, minRowDistance, pitchStep, shearStiffenerBothSides);
 														break;
 													case RemedyAction.ExtendStiffener:
 														extendedTop = true;

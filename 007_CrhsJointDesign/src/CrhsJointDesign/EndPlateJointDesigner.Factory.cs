@@ -23,41 +23,41 @@ namespace CrhsJointDesign
 
         #region geometry (EndPlateDesigner's rules)
 
-        private static double ComputeBoltLayout(double aD) { return EndPlateDesigner.km(aD); }
-        private static double ComputeBoltOffset(double aD, bool aAccToDINEN14399_4) { return EndPlateDesigner.kn(aD, aAccToDINEN14399_4); }
-        private static double ComputeWeldLength(double aD_0, double aR, double aD_w) { return EndPlateDesigner.ko(aD_0, aR, aD_w); }
-        private static double ComputeWeldLength(double aA_f, double aT_p, double aOffset, double aRowOffset, double aAngle, bool aNoColumn) { return EndPlateDesigner.ko(aA_f, aT_p, aOffset, aRowOffset, aAngle, aNoColumn); }
-        private static double AddStiffenerRows(double aH) { return EndPlateDesigner.kp(aH); }
-        private static List<HelperElement> AddStiffenerRows(List<HelperElement> aRows, double aM_n, double aColumnHeight, double aT_f_top, double aT_f_bottom, double aRowOffset, double aPitch, bool aBothSides)
+        private static double WrenchClearance(double aD) { return EndPlateDesigner.WrenchClearance(aD); }
+        private static double HalfNutWidth(double aD, bool aAccToDINEN14399_4) { return EndPlateDesigner.HalfNutWidth(aD, aAccToDINEN14399_4); }
+        private static double ColumnWebClearance(double aD_0, double aR, double aD_w) { return EndPlateDesigner.ColumnWebClearance(aD_0, aR, aD_w); }
+        private static double PlateExtension(double aA_f, double aT_p, double aOffset, double aRowOffset, double aAngle, bool aNoColumn) { return EndPlateDesigner.PlateExtension(aA_f, aT_p, aOffset, aRowOffset, aAngle, aNoColumn); }
+        private static double RolledDepthTolerance(double aH) { return EndPlateDesigner.RolledDepthTolerance(aH); }
+        private static List<HelperElement> ElementsWithDiagonalStiffener(List<HelperElement> aRows, double aM_n, double aColumnHeight, double aT_f_top, double aT_f_bottom, double aRowOffset, double aPitch, bool aBothSides)
         {
-            return EndPlateDesigner.kp(aRows, aM_n, aColumnHeight, aT_f_top, aT_f_bottom, aRowOffset, aPitch, aBothSides);
+            return EndPlateDesigner.ElementsWithDiagonalStiffener(aRows, aM_n, aColumnHeight, aT_f_top, aT_f_bottom, aRowOffset, aPitch, aBothSides);
         }
-        private static double ComputeHaunchDepth(double aT_f) { return EndPlateDesigner.kq(aT_f); }
-        private static double ComputeFlangeRadius(double aB, double aT_w) { return EndPlateDesigner.kr(aB, aT_w); }
-        private static double ComputeEndDistance(double aB, double aT_w, double aOutstand, double aA_w, double aT_w_c, double aOutstand_c, double aR_c, double aA_c, double aMinEdge, double aMaxEdge, double aColumnClearance, bool aOneRow, bool aIsNamed)
+        private static double HalfFlangeThickness(double aT_f) { return EndPlateDesigner.HalfFlangeThickness(aT_f); }
+        private static double FlangeOutstand(double aB, double aT_w) { return EndPlateDesigner.FlangeOutstand(aB, aT_w); }
+        private static double InnerGauge(double aB, double aT_w, double aOutstand, double aA_w, double aT_w_c, double aOutstand_c, double aR_c, double aA_c, double aBoltSpacing, double aBoltClearance, double aColumnClearance, bool aOneRow, bool aIsNamed)
         {
-            return EndPlateDesigner.kv(aB, aT_w, aOutstand, aA_w, aT_w_c, aOutstand_c, aR_c, aA_c, aMinEdge, aMaxEdge, aColumnClearance, aOneRow, aIsNamed);
+            return EndPlateDesigner.InnerGauge(aB, aT_w, aOutstand, aA_w, aT_w_c, aOutstand_c, aR_c, aA_c, aBoltSpacing, aBoltClearance, aColumnClearance, aOneRow, aIsNamed);
         }
-        private static double ComputeColumnPitch(double aB, double aB_c, double aD_0, double aGauges) { return EndPlateDesigner.ks(aB, aB_c, aD_0, aGauges); }
-        private static double ComputeRowStiffness(double aD_0, double aWidth, double aGauge) { return EndPlateDesigner.ku(aD_0, aWidth, aGauge); }
+        private static double PlateWidth(double aB, double aB_c, double aD_0, double aGauges) { return EndPlateDesigner.PlateWidth(aB, aB_c, aD_0, aGauges); }
+        private static double EdgeDistance(double aD_0, double aWidth, double aGauge) { return EndPlateDesigner.EdgeDistance(aD_0, aWidth, aGauge); }
         private static bool ComputeRowStiffness(EStiffnessClassification aRequired, EStiffnessClassification aJoint) { return EndPlateDesigner.ku(aRequired, aJoint); }
-        private static double ComputeMinSpacing(double aD_0, double aOverhang) { return EndPlateDesigner.kw(aD_0, aOverhang); }
-        private static double ComputeBoltRowA(double aH, double aT_f, double aRowOffset) { return EndPlateDesigner.kx(aH, aT_f, aRowOffset); }
-        private static double ComputeBoltRowB(double aTopRow, double aH, double aT_f, double aRowOffset) { return EndPlateDesigner.ky(aTopRow, aH, aT_f, aRowOffset); }
-        private static double ComputeBoltRowAtBeam(double aH, double aRowOffset) { return EndPlateDesigner.kz(aH, aRowOffset); }
-        private static double ComputeBoltRowBeyond(double aH, double aRowOffset) { return EndPlateDesigner.la(aH, aRowOffset); }
-        private static double ComputeStiffenerLimit(double aColumnExtension, double aAngle, double aT_p) { return EndPlateDesigner.lb(aColumnExtension, aAngle, aT_p); }
-        private static double ComputeStiffenerOffset(double aA_f, double aRowOffset) { return EndPlateDesigner.ld(aA_f, aRowOffset); }
-        private static double ComputeBoltClearance(double aD_0) { return EndPlateDesigner.le(aD_0); }
-        private static double[] ComputeBoltLayout(List<double> aZ) { return EndPlateDesigner.km(aZ); }
-        private static double[] ComputeBoltLayout(double aWidth, double aGauge, double aEdge, bool aOneRow) { return EndPlateDesigner.km(aWidth, aGauge, aEdge, aOneRow); }
-        private static double ComputeBoltLayout(double aM, double aM_x, double aE, double aD, double aF_ub, double aF_y, double aF_t_Rd, double aGamma_M0, EGlobalAnalysis aAnalysis, EJointDesignMethod aMethod)
+        private static double LeastPlateThickness(double aD_0, double aOverhang) { return EndPlateDesigner.LeastPlateThickness(aD_0, aOverhang); }
+        private static double RowBelowTopFlange(double aH, double aT_f, double aRowOffset) { return EndPlateDesigner.RowBelowTopFlange(aH, aT_f, aRowOffset); }
+        private static double RowAboveBottomFlange(double aTopRow, double aH, double aT_f, double aRowOffset) { return EndPlateDesigner.RowAboveBottomFlange(aTopRow, aH, aT_f, aRowOffset); }
+        private static double RowAboveTopFlange(double aH, double aRowOffset) { return EndPlateDesigner.RowAboveTopFlange(aH, aRowOffset); }
+        private static double RowBelowBottomFlange(double aH, double aRowOffset) { return EndPlateDesigner.RowBelowBottomFlange(aH, aRowOffset); }
+        private static double MaxPlateExtension(double aColumnExtension, double aAngle, double aT_p) { return EndPlateDesigner.MaxPlateExtension(aColumnExtension, aAngle, aT_p); }
+        private static double OuterRowEndDistance(double aA_f, double aRowOffset) { return EndPlateDesigner.OuterRowEndDistance(aA_f, aRowOffset); }
+        private static double RowPitch(double aD_0) { return EndPlateDesigner.RowPitch(aD_0); }
+        private static double[] RowDistances(List<double> aZ) { return EndPlateDesigner.RowDistances(aZ); }
+        private static double[] BoltLineDistances(double aWidth, double aGauge, double aEdge, bool aOneRow) { return EndPlateDesigner.BoltLineDistances(aWidth, aGauge, aEdge, aOneRow); }
+        private static double MaxDuctilePlateThickness(double aM, double aM_x, double aE, double aD, double aF_ub, double aF_y, double aF_t_Rd, double aGamma_M0, EGlobalAnalysis aAnalysis, EJointDesignMethod aMethod)
         {
-            return EndPlateDesigner.km(aM, aM_x, aE, aD, aF_ub, aF_y, aF_t_Rd, aGamma_M0, aAnalysis, aMethod);
+            return EndPlateDesigner.MaxDuctilePlateThickness(aM, aM_x, aE, aD, aF_ub, aF_y, aF_t_Rd, aGamma_M0, aAnalysis, aMethod);
         }
-        private static int ComputeBoltLayout(HelperElement aFirst, HelperElement aSecond) { return EndPlateDesigner.km(aFirst, aSecond); }
-        private static double ComputeBoltLayout(List<HelperElement> aRows, double aRowOffset, double aPitch, bool aPositiveSide) { return EndPlateDesigner.km(aRows, aRowOffset, aPitch, aPositiveSide); }
-        private static double ComputeResidualForce(double aTop, double aBottom, double aH) { return EndPlateDesigner.kt(aTop, aBottom, aH); }
+        private static int CompareByZ(HelperElement aFirst, HelperElement aSecond) { return EndPlateDesigner.CompareByZ(aFirst, aSecond); }
+        private static double NewRowPosition(List<HelperElement> aRows, double aRowOffset, double aPitch, bool aPositiveSide) { return EndPlateDesigner.NewRowPosition(aRows, aRowOffset, aPitch, aPositiveSide); }
+        private static double PlateLength(double aTop, double aBottom, double aH) { return EndPlateDesigner.PlateLength(aTop, aBottom, aH); }
         private static double ComputeAngleFactor(double aBeamAngle, double aReferenceAngle) { return EndPlateDesigner.lf(aBeamAngle, aReferenceAngle); }
         private static double ComputeShearCapacity(double aF, double aGamma_M0, double aB, double aF_y, double aAngle) { return EndPlateDesigner.ll(aF, aGamma_M0, aB, aF_y, aAngle); }
         private static double ComputeFlangeLoad(double aRowOffset, double aT_f) { return EndPlateDesigner.ln(aRowOffset, aT_f); }
@@ -198,7 +198,7 @@ namespace CrhsJointDesign
             if (column_section != null)
                 aJoint.SetSupportMember(column_section, connectionFace, columnStiffened, columnLimit, false, double.NaN, double.NaN, null);
             double[] rows = aRows.OfType<CBoltRow.CHelperElement_Bolts>().Select(r => r.z).ToArray();
-            CBoltPattern bolts = new CBoltPattern(aBolt.Name, aBolt.Description, aGauges, ComputeBoltLayout(rows.ToList()), aBolt.d, aBolt.d_0, aBolt.A, aBolt.A_s, aBolt.k_b, aBolt.m_n, aBolt.h_w, aBolt.n_Washer,
+            CBoltPattern bolts = new CBoltPattern(aBolt.Name, aBolt.Description, aGauges, RowDistances(rows.ToList()), aBolt.d, aBolt.d_0, aBolt.A, aBolt.A_s, aBolt.k_b, aBolt.m_n, aBolt.h_w, aBolt.n_Washer,
                 aBolt.s, aBolt.d_2, aBolt.IsShearPlaneInThread, aBolt.IsExposed, aBolt.BoltClass, aBolt.PreStressed, aBoltsPerRow);
             aJoint.SetBoltPattern(bolts, rows.Min() + InclinedHeight / 2 + aPlateTop);
             CRect_Section plate = new CRect_Section(aT_p, aPlateLength, aF_y, aF_u, aGrade);

@@ -371,37 +371,37 @@ namespace CrhsJointDesign
                                     // next one.
                                     double previousA_f = 0;
                                     double previousA_w = 0;
-                                    double minEdge = ComputeBoltLayout(bolt.d);
+                                    double minEdge = WrenchClearance(bolt.d);
                                     double maxEdge;
                                     if (!RingbuchGen || beam_section.Name != "IPE 330" && beam_section.Name != "IPE 400" && beam_section.Name != "IPE 330")
-                                        maxEdge = ComputeBoltOffset(bolt.d, false);
+                                        maxEdge = HalfNutWidth(bolt.d, false);
                                     else
                                         maxEdge = Math.Max(bolt.d_w, bolt.e) * 0.5;
-                                    double columnClearance = NoColumn ? double.NaN : ComputeWeldLength(bolt.d_0, ColumnRadius, bolt.d_w);
+                                    double columnClearance = NoColumn ? double.NaN : ColumnWebClearance(bolt.d_0, ColumnRadius, bolt.d_w);
                                     // This is the distance kept between a bolt row and a flange or
                                     // stiffener: the larger of minEdge and maxEdge plus the weld
                                     // leg √2·a_f. For example, a_f = 0.005 gives a leg of about
                                     // 0.0071. Beams no deeper than 0.1 get no extra term.
-                                    double rowOffset = Math.Max(minEdge, maxEdge + Math.Sqrt(2) * a_f) + (BeamHeight > 0.1 ? ComputeHaunchDepth(t_flange) + AddStiffenerRows(BeamHeight) : 0);
-                                    double gauge = ComputeEndDistance(BeamWidth, BeamWeb, ComputeFlangeRadius(BeamWidth, BeamWeb), a_w,
+                                    double rowOffset = Math.Max(minEdge, maxEdge + Math.Sqrt(2) * a_f) + (BeamHeight > 0.1 ? HalfFlangeThickness(t_flange) + RolledDepthTolerance(BeamHeight) : 0);
+                                    double gauge = InnerGauge(BeamWidth, BeamWeb, FlangeOutstand(BeamWidth, BeamWeb), a_w,
                                         NoColumn ? double.NaN : ColumnWeb,
-                                        NoColumn ? double.NaN : ComputeFlangeRadius(ColumnWidth, ColumnWeb),
+                                        NoColumn ? double.NaN : FlangeOutstand(ColumnWidth, ColumnWeb),
                                         NoColumn ? double.NaN : ColumnRadius,
                                         NoColumn ? double.NaN : ColumnWeldSize,
                                         minEdge, maxEdge, columnClearance, rowMode == BoltRowMode.OneRow, beam_section.Name.Contains("Euro"));
                                     // With two bolts per row the plate is widened by two inner
                                     // pitches p2_min, each rounded by RoundUpFive.
-                                    double plateWidth = ComputeColumnPitch(BeamWidth, NoColumn ? double.PositiveInfinity : ColumnWidth, bolt.d_0,
+                                    double plateWidth = PlateWidth(BeamWidth, NoColumn ? double.PositiveInfinity : ColumnWidth, bolt.d_0,
                                         gauge + (rowMode == BoltRowMode.OneRow ? 0 : 2 * RoundUpFive(EN1993_1_8.p_2_min(bolt.d_0), 3)));
-                                    double edgeDistance = rowMode == BoltRowMode.OneRow ? ComputeRowStiffness(bolt.d_0, plateWidth, gauge) : ComputeRowStiffness(bolt.d_0, double.NaN, double.NaN);
+                                    double edgeDistance = rowMode == BoltRowMode.OneRow ? EdgeDistance(bolt.d_0, plateWidth, gauge) : EdgeDistance(bolt.d_0, double.NaN, double.NaN);
                                     // Helper elements sit at the flange centrelines, with z
                                     // measured from mid-depth and negative toward the top flange.
                                     // Inclined depth 0.462 and flange 0.0156 put the top element
                                     // at −0.231 + 0.0078 = −0.2232.
                                     rows.Add(new CBoltRow.CHelperElement_Stiffener(StiffenerType.RightWebPlate, InclinedTopFlange, a_f, -InclinedHeight / 2 + InclinedTopFlange / 2));
                                     rows.Add(new CBoltRow.CHelperElement_Stiffener(StiffenerType.LeftWebPlate, InclinedBottomFlange, a_f, InclinedHeight / 2 - InclinedBottomFlange / 2));
-                                    double firstRow = ComputeBoltRowA(InclinedHeight, InclinedTopFlange, rowOffset);
-                                    double secondRow = ComputeBoltRowB(firstRow, InclinedHeight, InclinedBottomFlange, rowOffset);
+                                    double firstRow = RowBelowTopFlange(InclinedHeight, InclinedTopFlange, rowOffset);
+                                    double secondRow = RowAboveBottomFlange(firstRow, InclinedHeight, InclinedBottomFlange, rowOffset);
                                     rows.Add(new CBoltRow.CHelperElement_Bolts(firstRow));
                                     rows.Add(new CBoltRow.CHelperElement_Bolts(secondRow));
                                     // This tests the whole stiffenerSides list, not the current
@@ -409,12 +409,12 @@ namespace CrhsJointDesign
                                     // with a third bolt row, and plateTop is set to the extended
                                     // length below.
                                     if (!stiffenerSides.Contains(StiffenerSide.Inner))
-                                        rows.Add(new CBoltRow.CHelperElement_Bolts(ComputeBoltRowAtBeam(InclinedHeight, rowOffset)));
-                                    double plateTop = ComputeWeldLength(a_f, t_p, double.NaN, rowOffset, beamAngle, NoColumn);
+                                        rows.Add(new CBoltRow.CHelperElement_Bolts(RowAboveTopFlange(InclinedHeight, rowOffset)));
+                                    double plateTop = PlateExtension(a_f, t_p, double.NaN, rowOffset, beamAngle, NoColumn);
                                     double plateBottom = plateTop;
-                                    double stiffenerOffset = ComputeStiffenerOffset(a_f, rowOffset);
-                                    double extendedPlate = ComputeWeldLength(a_f, t_p, stiffenerOffset, rowOffset, 0, false);
-                                    double stiffenerLimit = ComputeStiffenerLimit(columnLimit, beamAngle, t_p);
+                                    double stiffenerOffset = OuterRowEndDistance(a_f, rowOffset);
+                                    double extendedPlate = PlateExtension(a_f, t_p, stiffenerOffset, rowOffset, 0, false);
+                                    double stiffenerLimit = MaxPlateExtension(columnLimit, beamAngle, t_p);
                                     // Extension above the top flange needs the Outer side, a mode
                                     // other than Right, and an extended plate within
                                     // stiffenerLimit. Extension below has no limit check here.
@@ -423,10 +423,10 @@ namespace CrhsJointDesign
                                     if (!stiffenerSides.Contains(StiffenerSide.Inner))
                                         plateTop = extendedPlate;
 
-                                    double[] rowSpacings = ComputeBoltLayout(rows.OfType<CBoltRow.CHelperElement_Bolts>().Select(r => r.z).ToList());
-                                    double[] gauges = ComputeBoltLayout(plateWidth, gauge, edgeDistance, rowMode == BoltRowMode.OneRow);
+                                    double[] rowSpacings = RowDistances(rows.OfType<CBoltRow.CHelperElement_Bolts>().Select(r => r.z).ToList());
+                                    double[] gauges = BoltLineDistances(plateWidth, gauge, edgeDistance, rowMode == BoltRowMode.OneRow);
                                     var rowBoltCounts = new List<int>();
-                                    double pitch = ComputeBoltClearance(bolt.d_0);
+                                    double pitch = RowPitch(bolt.d_0);
                                     bool upperColumnStiffener = false;
                                     bool lowerColumnStiffener = false;
                                     bool columnRowsAdded = false;
@@ -451,11 +451,11 @@ namespace CrhsJointDesign
                                         rejected = true;
 
                                     // Bolts outside the beam flange need the plate to reach
-                                    // ComputeMinSpacing for the overhang per side. Gauges of 0.220
+                                    // LeastPlateThickness for the overhang per side. Gauges of 0.220
                                     // on a 0.200 beam give 0.010.
                                     if (gauges.Sum() > BeamWidth)
                                     {
-                                        if (t_p < ComputeMinSpacing(bolt.d_0, (gauges.Sum() - BeamWidth) / 2))
+                                        if (t_p < LeastPlateThickness(bolt.d_0, (gauges.Sum() - BeamWidth) / 2))
                                             rejected = true;
                                     }
                                     if (!rejected)
@@ -470,7 +470,7 @@ namespace CrhsJointDesign
                                         // element, less half the flange and 0.8 of the flange weld
                                         // leg.
                                         double m_x = Math.Abs(rows.First(r => r is CBoltRow.CHelperElement_Bolts).z - rows.First(r => r is CBoltRow.CHelperElement_Stiffener).z) - InclinedTopFlange / 2 - 0.8 * Math.Sqrt(2) * a_f;
-                                        double t_max = ComputeBoltLayout(m, m_x, edgeDistance, bolt.d, f_ub, f_y_p, EN1993_1_8.F_t_Rd(bolt.BoltClass, bolt.A_s, gamma_M2), gamma_M0, globalAnalysis, designMethod);
+                                        double t_max = MaxDuctilePlateThickness(m, m_x, edgeDistance, bolt.d, f_ub, f_y_p, EN1993_1_8.F_t_Rd(bolt.BoltClass, bolt.A_s, gamma_M2), gamma_M0, globalAnalysis, designMethod);
                                         // The cap t_max rejects only when limitPlateThickness is
                                         // set or the global analysis is rigid. Otherwise a thicker
                                         // plate stays.
@@ -529,7 +529,7 @@ namespace CrhsJointDesign
                                             {
                                                 // Repairs append rows at the end, so the list is
                                                 // re-sorted before bolts are counted per row.
-                                                rows.Sort(new Comparison<CBoltRow.CHelperElement>(ComputeBoltLayout));
+                                                rows.Sort(new Comparison<CBoltRow.CHelperElement>(CompareByZ));
                                                 rowBoltCounts.Clear();
                                                 foreach (var row in rows)
                                                 {
@@ -560,7 +560,7 @@ namespace CrhsJointDesign
                                                     }
                                                 }
 
-                                                double plateHeight = ComputeResidualForce(plateTop, plateBottom, InclinedHeight);
+                                                double plateHeight = PlateLength(plateTop, plateBottom, InclinedHeight);
                                                 // A new joint is built on every pass from all load
                                                 // sets checked so far. Rows added for a later load
                                                 // set are therefore re-checked against the earlier
@@ -658,7 +658,7 @@ namespace CrhsJointDesign
                                                         // tensionSide is true for Warning under hogging or
                                                         // Ok under sagging.
                                                         bool tensionSide = failure == CheckResult.Warning && !sagging || failure == CheckResult.Ok && sagging;
-                                                        newRowZ = ComputeBoltLayout(rows, rowOffset, pitch, tensionSide);
+                                                        newRowZ = NewRowPosition(rows, rowOffset, pitch, tensionSide);
                                                         // A haunch adds a bolt row too. It is chosen only
                                                         // while one more row fits under maxBoltCount and
                                                         // −ΣtensionForces does not exceed N_b.
@@ -701,7 +701,7 @@ namespace CrhsJointDesign
                                                         AddStiffenerRows();
                                                         if (shearCritical || limitCritical || flangeCritical)
                                                         {
-                                                            newRowZ = ComputeBoltLayout(rows, rowOffset, pitch, sagging);
+                                                            newRowZ = NewRowPosition(rows, rowOffset, pitch, sagging);
                                                             // A row between existing ones is added only inside
                                                             // the tension zone. newRowZ must lie before the last
                                                             // active tension row, and the bolt budget must allow
@@ -753,7 +753,7 @@ namespace CrhsJointDesign
                                                     // requiredResistance.
                                                     bool lacksTension = tensionForces.Sum() < requiredResistance;
                                                     if (lacksTension)
-                                                        newRowZ = ComputeBoltLayout(rows, rowOffset, pitch, sagging);
+                                                        newRowZ = NewRowPosition(rows, rowOffset, pitch, sagging);
                                                     // Sizing happens before the priority chain, so the
                                                     // dimensions are ready if the chain ends on the
                                                     // haunch.
@@ -805,7 +805,7 @@ namespace CrhsJointDesign
                                                     // IsPendingIndex reports and places the row on the
                                                     // side given by the sign of its M_b.
                                                     int next = checkedLoads.Find(jointCandidate.IsPendingIndex);
-                                                    newRowZ = ComputeBoltLayout(rows, rowOffset, pitch, calc.M_b_Ed(next) > 0);
+                                                    newRowZ = NewRowPosition(rows, rowOffset, pitch, calc.M_b_Ed(next) > 0);
                                                     if (!double.IsNaN(newRowZ) && boltCount + boltsPerRow <= maxBoltCount)
                                                     {
                                                         actions.Add(RepairAction.PlaceBolt);
@@ -831,11 +831,11 @@ namespace CrhsJointDesign
                                                         case RepairAction.PlaceBoltAlt:
                                                             // The row beyond the top flange also moves plateTop
                                                             // to the extended length.
-                                                            rows.Add(new CBoltRow.CHelperElement_Bolts(ComputeBoltRowAtBeam(InclinedHeight, rowOffset)));
+                                                            rows.Add(new CBoltRow.CHelperElement_Bolts(RowAboveTopFlange(InclinedHeight, rowOffset)));
                                                             plateTop = extendedPlate;
                                                             break;
                                                         case RepairAction.PlaceTopStiffener:
-                                                            rows.Add(new CBoltRow.CHelperElement_Bolts(ComputeBoltRowBeyond(InclinedHeight, rowOffset)));
+                                                            rows.Add(new CBoltRow.CHelperElement_Bolts(RowBelowBottomFlange(InclinedHeight, rowOffset)));
                                                             plateBottom = extendedPlate;
                                                             break;
                                                         case RepairAction.ContinueSearch:
@@ -847,7 +847,7 @@ namespace CrhsJointDesign
                                                         case RepairAction.AddLoadStep:
                                                             columnRowsAdded = true;
                                                             columnRowsSagging = !sagging || loadset != loadsets.First();
-                                                            rows = AddStiffenerRows(rows, bolt.m_n, ColumnHeight, ColumnTopFlange, ColumnBottomFlange, rowOffset, pitch, columnRowsSagging);
+                                                            rows = ElementsWithDiagonalStiffener(rows, bolt.m_n, ColumnHeight, ColumnTopFlange, ColumnBottomFlange, rowOffset, pitch, columnRowsSagging);
                                                             break;
                                                         case RepairAction.AddTopStiffener:
                                                             haunchBottom = true;
