@@ -231,7 +231,7 @@ namespace CrhsJointDesign
         #region checks of a candidate
 
         /// <summary>The column web panel carries its shear.</summary>
-        internal static bool kt(double aResistance, double aShear)
+        internal static bool WebPanelCarriesShear(double aResistance, double aShear)
         {
             return Abs(aShear) <= aResistance;
         }
@@ -240,7 +240,7 @@ namespace CrhsJointDesign
         /// The joint has the requested stiffness class: any class for None, a pinned joint for
         /// Pinned, not pinned for SemiRigid, rigid for Rigid.
         /// </summary>
-        internal static bool ku(EN1993_1_8.EStiffnessClassification aRequired, EN1993_1_8.EStiffnessClassification aJoint)
+        internal static bool MeetsStiffnessClass(EN1993_1_8.EStiffnessClassification aRequired, EN1993_1_8.EStiffnessClassification aJoint)
         {
             switch (aRequired)
             {
@@ -266,7 +266,7 @@ namespace CrhsJointDesign
         /// flange is overloaded, Undefined where the moment is carried. aLeverArm is the lever arm
         /// of the row forces, aTensionRows the number of rows carrying tension.
         /// </summary>
-        private static bool km(out CheckOutcome aOutcome, out double aLeverArm, out int aTensionRows, double[] aH, double[] aH_rev, double aH_N, double aH_N_rev, double aFlangeDistance, double[] aF, double[] aF_rev, double aLowerCompression, double aUpperCompression, double aM, double aN, double aRemovedRow)
+        private static bool CheckMoment(out CheckOutcome aOutcome, out double aLeverArm, out int aTensionRows, double[] aH, double[] aH_rev, double aH_N, double aH_N_rev, double aFlangeDistance, double[] aF, double[] aF_rev, double aLowerCompression, double aUpperCompression, double aM, double aN, double aRemovedRow)
         {
             double lSum, lMoment;
             aTensionRows = CCalc_EP_Advanced.Rows(aH, aF, aLowerCompression + aN, aRemovedRow, out lSum, out lMoment).Count;
@@ -288,7 +288,7 @@ namespace CrhsJointDesign
         /// Shear of the column web panel, EN 1993-1-8 5.3(3): (M_b1 − M_b2) / z − (V_c1 − V_c2) / 2,
         /// where −aV_other is the shear of the other column.
         /// </summary>
-        internal static double lk(double aZ, double aM, double aM_other, double aV_c1, double aV_other)
+        internal static double WebPanelShear(double aZ, double aM, double aM_other, double aV_c1, double aV_other)
         {
             return Abs((aM - aM_other) / aZ - (aV_c1 + aV_other) / 2);
         }
@@ -297,7 +297,7 @@ namespace CrhsJointDesign
         /// How much longer the lever arm must be for the row forces (with the compression limit) to
         /// carry M and N.
         /// </summary>
-        internal static double lm(double aM, double aN, double[] aH, double aH_N, double[] aF, double aLowerCompression)
+        internal static double LeverArmShortfall(double aM, double aN, double[] aH, double aH_N, double[] aF, double aLowerCompression)
         {
             double lSum, lMoment;
             CCalc_EP_Advanced.Rows(aH, aF, aLowerCompression + aN, double.NaN, out lSum, out lMoment);
@@ -307,13 +307,13 @@ namespace CrhsJointDesign
         }
 
         /// <summary>Lever arm at which the column web panel carries (M − M_other) / z.</summary>
-        internal static double lp(double aV_wp_Rd, double aM, double aM_other, double aN, double aN_other, double aV_c1)
+        internal static double WebPanelLeverArm(double aV_wp_Rd, double aM, double aM_other, double aN, double aN_other, double aV_c1)
         {
             return Abs(aM - aM_other) / aV_wp_Rd;
         }
 
         /// <summary>Compression on the compression flange when the tension rows carry M and N: T − N.</summary>
-        internal static double lh(double[] aH, double aH_N, double[] aF, double aM, double aN)
+        internal static double CompressionFromRowTension(double[] aH, double aH_N, double[] aF, double aM, double aN)
         {
             double lSum, lMoment;
             CCalc_EP_Advanced.Rows(aH, aF, double.PositiveInfinity, double.NaN, out lSum, out lMoment);
@@ -322,7 +322,7 @@ namespace CrhsJointDesign
         }
 
         /// <summary>Compression on the other flange under much axial compression: (−N h_N − M) / z.</summary>
-        internal static double lj(double aM, double aN, double aH_N, double aFlangeDistance)
+        internal static double OtherFlangeCompression(double aM, double aN, double aH_N, double aFlangeDistance)
         {
             return Max(0, (-aN * aH_N - aM) / aFlangeDistance);
         }
@@ -331,7 +331,7 @@ namespace CrhsJointDesign
         /// Compression on the compression flange: with both flanges in compression the rest of N,
         /// otherwise aBase.
         /// </summary>
-        internal static double li(double aBase, double aUpper, double aM, double aN, double aH_N)
+        internal static double CompressionFlangeForce(double aBase, double aUpper, double aM, double aN, double aH_N)
         {
             return aUpper > 0 ? -aN - aUpper : aBase;
         }

@@ -576,17 +576,17 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 												failureModes[mode] = activeJoint.FailureModes[mode][lc];
 											CheckOutcome outcome;
 											int criticalRow;
-											var momentOk = km(out outcome, out utilisation, out criticalRow, leverArms, reverseLeverArms, normalLeverArm, reverseNormalLeverArm, stiffenerDistance, rowForces, reverseRowForces, lowerCompression, upperCompression, Abs(moment), normalForce, double.NaN);
+											var momentOk = CheckMoment(out outcome, out utilisation, out criticalRow, leverArms, reverseLeverArms, normalLeverArm, reverseNormalLeverArm, stiffenerDistance, rowForces, reverseRowForces, lowerCompression, upperCompression, Abs(moment), normalForce, double.NaN);
 											// Without a column there is no web shear force, and
 											// the shear check passes.
-											var shearForce = WithoutColumn ? double.NaN : lk(utilisation, moment, otherMoment, columnShear, normalForce - otherNormalForce - columnShear);
-											var shearOk = WithoutColumn || kt(webShearResistance, shearForce);
+											var shearForce = WithoutColumn ? double.NaN : WebPanelShear(utilisation, moment, otherMoment, columnShear, normalForce - otherNormalForce - columnShear);
+											var shearOk = WithoutColumn || WebPanelCarriesShear(webShearResistance, shearForce);
 											// An undefined outcome with failing column web shear
 											// is treated as Critical, so the component remedies
 											// below are tried.
 											if (outcome == CheckOutcome.Undefined && !shearOk)
 												outcome = CheckOutcome.Critical;
-											var stiffnessOk = ku(stiffnessClass, jointStiffness);
+											var stiffnessOk = MeetsStiffnessClass(stiffnessClass, jointStiffness);
 											var allCasesOk = loadCaseIndices.All(result.wg);
 											// The all-cases check only counts on the last load
 											// case. Earlier cases only need moment, shear and
@@ -610,8 +610,8 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 												{
 													if (!negativeMoment)
 													{
-														var tensionDemand = lm(Abs(moment), normalForce, leverArms, normalLeverArm, rowForces, lowerCompression);
-														var shearDemand = WithoutColumn ? 0 : lp(webShearResistance, moment, otherMoment, normalForce, otherNormalForce, columnShear);
+														var tensionDemand = LeverArmShortfall(Abs(moment), normalForce, leverArms, normalLeverArm, rowForces, lowerCompression);
+														var shearDemand = WithoutColumn ? 0 : WebPanelLeverArm(webShearResistance, moment, otherMoment, normalForce, otherNormalForce, columnShear);
 														var haunchFlangeForce = ll(lowerCompression, gamma_M0, BeamWidth, BeamFlangeYield, lf(beamAngle, HaunchReferenceAngle));
 														km(stiffnessOk ? Max(tensionDemand, shearDemand - normalLeverArm) : maxHaunchLength, lf(beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, beamAngle, minRowDistance, maxHaunchLength, haunchFlangeForce, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
 													}
@@ -622,8 +622,8 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 												{
 													if (negativeMoment)
 													{
-														var tensionDemand = lm(Abs(moment), normalForce, leverArms, normalLeverArm, rowForces, lowerCompression);
-														var shearDemand = WithoutColumn ? 0 : lp(webShearResistance, moment, otherMoment, normalForce, otherNormalForce, columnShear);
+														var tensionDemand = LeverArmShortfall(Abs(moment), normalForce, leverArms, normalLeverArm, rowForces, lowerCompression);
+														var shearDemand = WithoutColumn ? 0 : WebPanelLeverArm(webShearResistance, moment, otherMoment, normalForce, otherNormalForce, columnShear);
 														var haunchFlangeForce = ll(lowerCompression, gamma_M0, BeamWidth, BeamFlangeYield, lf(-beamAngle, HaunchReferenceAngle));
 														// A bottom haunch is also limited by the extension
 														// still available, maxExtension − upperExtension.
@@ -665,9 +665,9 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 												}
 												if (outcome == CheckOutcome.Inadequate || outcome == CheckOutcome.Critical)
 												{
-													var compressionBase = lh(leverArms, normalLeverArm, rowForces, moment, normalForce);
-													var upperCompressionForce = lj(Abs(moment), normalForce, normalLeverArm, stiffenerDistance);
-													var lowerCompressionForce = li(compressionBase, upperCompressionForce, Abs(moment), normalForce, normalLeverArm);
+													var compressionBase = CompressionFromRowTension(leverArms, normalLeverArm, rowForces, moment, normalForce);
+													var upperCompressionForce = OtherFlangeCompression(Abs(moment), normalForce, normalLeverArm, stiffenerDistance);
+													var lowerCompressionForce = CompressionFlangeForce(compressionBase, upperCompressionForce, Abs(moment), normalForce, normalLeverArm);
 													var webShearDemand = WithoutColumn ? double.NaN : shearForce;
 													var webShearFails = !WithoutColumn && webShearDemand > webShearResistance;
 													var lowerWebFails = !WithoutColumn && lowerCompressionForce > webCompression.First();
@@ -866,9 +866,9 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 														{
 															// For negative moment the row index is mirrored.
 															// With 6 rows, row 2 becomes 6 − 1 − 2 = 3.
-															if (km(out caseOutcome, out caseUtilisation, out criticalRow, caseJoint.h_z, caseReverse.h_z, caseJoint.h_z_N, caseReverse.h_z_N, stiffenerDistance, caseRowForces, caseReverseRowForces, caseLowerCompression, caseUpperCompression, Abs(caseJoint.M_b_Ed(caseIndex)), caseJoint.N_b_Ed(caseIndex), result.Joint.M_b_Ed(caseIndex) < 0 ? rowCount - 1 - boltRow : boltRow))
+															if (CheckMoment(out caseOutcome, out caseUtilisation, out criticalRow, caseJoint.h_z, caseReverse.h_z, caseJoint.h_z_N, caseReverse.h_z_N, stiffenerDistance, caseRowForces, caseReverseRowForces, caseLowerCompression, caseUpperCompression, Abs(caseJoint.M_b_Ed(caseIndex)), caseJoint.N_b_Ed(caseIndex), result.Joint.M_b_Ed(caseIndex) < 0 ? rowCount - 1 - boltRow : boltRow))
 															{
-																if ((!WithoutColumn && kt(caseWebShear, lk(caseUtilisation, caseJoint.M_b_Ed(caseIndex), caseJoint.M_other_Ed(caseIndex), caseJoint.V_c1_Ed(caseIndex), caseJoint.N_b_Ed(caseIndex) - caseJoint.N_b_other_Ed(caseIndex) - caseJoint.V_c1_Ed(caseIndex)))) || WithoutColumn)
+																if ((!WithoutColumn && WebPanelCarriesShear(caseWebShear, WebPanelShear(caseUtilisation, caseJoint.M_b_Ed(caseIndex), caseJoint.M_other_Ed(caseIndex), caseJoint.V_c1_Ed(caseIndex), caseJoint.N_b_Ed(caseIndex) - caseJoint.N_b_other_Ed(caseIndex) - caseJoint.V_c1_Ed(caseIndex)))) || WithoutColumn)
 																	collector.Indices.Add(caseJoint.M_b_Ed(caseIndex) < 0 ? rowCount - 1 - boltRow : boltRow);
 															}
 														}

@@ -40,7 +40,7 @@ namespace CrhsJointDesign
         }
         private static double PlateWidth(double aB, double aB_c, double aD_0, double aGauges) { return EndPlateDesigner.PlateWidth(aB, aB_c, aD_0, aGauges); }
         private static double EdgeDistance(double aD_0, double aWidth, double aGauge) { return EndPlateDesigner.EdgeDistance(aD_0, aWidth, aGauge); }
-        private static bool ComputeRowStiffness(EStiffnessClassification aRequired, EStiffnessClassification aJoint) { return EndPlateDesigner.ku(aRequired, aJoint); }
+        private static bool MeetsStiffnessClass(EStiffnessClassification aRequired, EStiffnessClassification aJoint) { return EndPlateDesigner.MeetsStiffnessClass(aRequired, aJoint); }
         private static double LeastPlateThickness(double aD_0, double aOverhang) { return EndPlateDesigner.LeastPlateThickness(aD_0, aOverhang); }
         private static double RowBelowTopFlange(double aH, double aT_f, double aRowOffset) { return EndPlateDesigner.RowBelowTopFlange(aH, aT_f, aRowOffset); }
         private static double RowAboveBottomFlange(double aTopRow, double aH, double aT_f, double aRowOffset) { return EndPlateDesigner.RowAboveBottomFlange(aTopRow, aH, aT_f, aRowOffset); }
@@ -139,8 +139,8 @@ namespace CrhsJointDesign
             CCalc_EP active = Active;
             double M = Math.Abs(fJoint.M_b_Ed(fLc)), N = fJoint.N_b_Ed(fLc);
             double flangeDistance = InclinedHeight - InclinedTopFlange / 2 - InclinedBottomFlange / 2;
-            double upper = EndPlateDesigner.lj(M, N, active.h_z_N, flangeDistance);
-            flangeDemand = EndPlateDesigner.li(EndPlateDesigner.lh(active.h_z, active.h_z_N, tensionForces, M, N), upper, M, N, active.h_z_N);
+            double upper = EndPlateDesigner.OtherFlangeCompression(M, N, active.h_z_N, flangeDistance);
+            flangeDemand = EndPlateDesigner.CompressionFlangeForce(EndPlateDesigner.CompressionFromRowTension(active.h_z, active.h_z_N, tensionForces, M, N), upper, M, N, active.h_z_N);
             flangeLimit = active.Is_LowerHaunch__1 ? double.PositiveInfinity : active.F_BFC1_Rd;
             panelDemand = flangeDemand;
             resistanceLimits = NoColumn ? new List<double>() : active.F_CWC_Rd[fLc];

@@ -599,7 +599,7 @@ namespace CrhsJointDesign
                                                 if (failure == CheckResult.Failed && !panelOk)
                                                     failure = CheckResult.Limited;
 
-                                                bool stiffnessOk = ComputeRowStiffness(stiffnessClassification, classification);
+                                                bool stiffnessOk = MeetsStiffnessClass(stiffnessClassification, classification);
                                                 bool allChecked = checkedLoads.All(jointCandidate.IsSatisfied);
                                                 // Before the last load set only the current one has
                                                 // to pass. At the last one, every load set checked
