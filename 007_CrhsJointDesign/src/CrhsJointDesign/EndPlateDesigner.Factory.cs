@@ -341,19 +341,19 @@ namespace CrhsJointDesign
         #region haunch
 
         /// <summary>Angle of the haunch flange to the beam axis.</summary>
-        internal static double lf(double aBeamAngle, double aReferenceAngle)
+        internal static double HaunchFlangeAngle(double aBeamAngle, double aReferenceAngle)
         {
             return aReferenceAngle - aBeamAngle;
         }
 
         /// <summary>Haunch flange thickness for the compression aF along a flange at aAngle, in whole mm.</summary>
-        internal static double ll(double aF, double aGamma_M0, double aB, double aF_y, double aAngle)
+        internal static double HaunchFlangeThickness(double aF, double aGamma_M0, double aB, double aF_y, double aAngle)
         {
             return RoundUp(aF * aGamma_M0 / (aB * aF_y * Cos(aAngle)), 3);
         }
 
         /// <summary>Smallest haunch depth that holds a bolt row.</summary>
-        internal static double ln(double aMinRowDistance, double aT_f)
+        internal static double LeastHaunchDepth(double aMinRowDistance, double aT_f)
         {
             return 2 * aMinRowDistance + aT_f;
         }
@@ -363,10 +363,10 @@ namespace CrhsJointDesign
         /// grid and up to aMaxLength (0 where not even one row fits); length along the beam from
         /// the flange angle; the beam's width; flange as thick as the beam flange at least.
         /// </summary>
-        private void km(double aRequired, double aAngle, double aT_f, double aBeamAngle, double aMinRowDistance, double aMaxLength, double aT_hf, out double aLength, out double aHeight, out double aWidth, out double aThickness)
+        private void SizeHaunch(double aRequired, double aAngle, double aT_f, double aBeamAngle, double aMinRowDistance, double aMaxLength, double aT_hf, out double aLength, out double aHeight, out double aWidth, out double aThickness)
         {
             aThickness = Max(aT_hf, aT_f);
-            double lLeast = ln(aMinRowDistance, aThickness);
+            double lLeast = LeastHaunchDepth(aMinRowDistance, aThickness);
             aLength = aMaxLength < lLeast ? 0 : Min(aMaxLength, RoundUpFive(Max(aRequired, lLeast), 3));
             aHeight = aLength / Tan(aAngle);
             aWidth = BeamWidth;
@@ -380,14 +380,14 @@ namespace CrhsJointDesign
         /// The load cases, the one with the largest tension on the top flange first (on the bottom
         /// flange when not aTopFirst): M / z + H / 2 with H the force normal to the plate.
         /// </summary>
-        internal static List<CheckDataHolder.CheckData> km(List<CheckDataHolder.CheckData> aLoads, double aZ_top, double aZ_bottom, bool aTopFirst, double aAngle)
+        internal static List<CheckDataHolder.CheckData> OrderByFlangeTension(List<CheckDataHolder.CheckData> aLoads, double aZ_top, double aZ_bottom, bool aTopFirst, double aAngle)
         {
             double lZ = aZ_top + aZ_bottom;
             return aLoads.OrderByDescending(c => (aTopFirst ? c.M_b : -c.M_b) / lZ + (c.N_b * Cos(aAngle) + c.V_b * Sin(aAngle)) / 2).ToList();
         }
 
         /// <summary>The load cases, the one with the largest flange tension on either side first.</summary>
-        internal static List<CheckDataHolder.CheckData> lg(List<CheckDataHolder.CheckData> aLoads, double aZ_top, double aZ_bottom, double aAngle)
+        internal static List<CheckDataHolder.CheckData> OrderByEitherFlangeTension(List<CheckDataHolder.CheckData> aLoads, double aZ_top, double aZ_bottom, double aAngle)
         {
             double lZ = aZ_top + aZ_bottom;
             return aLoads.OrderByDescending(c => Abs(c.M_b) / lZ + (c.N_b * Cos(aAngle) + c.V_b * Sin(aAngle)) / 2).ToList();
@@ -398,7 +398,7 @@ namespace CrhsJointDesign
         #region the candidate joint
 
         /// <summary>A new end-plate check; its data and the load cases aLcs come with the next call.</summary>
-        private CCalc_EP km(List<int> aLcs)
+        private CCalc_EP CreateJoint(List<int> aLcs)
         {
             return new CCalc_EP("EndPlateDesigner", beam_section.Name, new CMessages());
         }
@@ -410,7 +410,7 @@ namespace CrhsJointDesign
         /// those of the last pass), column stiffeners and web plates, a haunch under the beam
         /// (aExtendedTop) or over it (aExtendedBottom), and the load cases aLcs.
         /// </summary>
-        private void km(CCalc_EP aJoint, List<int> aLcs, int aLc, List<HelperElement> aElements, CBoltPattern aBolt, double aT_p, double aPlateLength, double aUpperExtension, double aPlateWidth, double aF_y, double aF_u, double aEdge, double[] aGauges, int[] aBoltsPerRow, double aA_f, double aA_w,
+        private void RunCandidate(CCalc_EP aJoint, List<int> aLcs, int aLc, List<HelperElement> aElements, CBoltPattern aBolt, double aT_p, double aPlateLength, double aUpperExtension, double aPlateWidth, double aF_y, double aF_u, double aEdge, double[] aGauges, int[] aBoltsPerRow, double aA_f, double aA_w,
             bool aStiffenerBottom, bool aStiffenerTop, bool aDiagonal, bool aDiagonalBothSides, EN1993_1_1.ESteelgradeFromEC3 aGrade, bool aExtendedTop, bool aExtendedBottom, double aHaunchLength, double aHaunchHeight, double aHaunchWidth,
             bool aWebPlate, bool aWebPlateOpposite, double aT_wp, double aLastA_f, double aLastA_w)
         {

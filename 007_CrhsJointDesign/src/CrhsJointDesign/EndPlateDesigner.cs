@@ -458,11 +458,11 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 								{
 									var loadCaseIndices = new List<int>();
 									if (haunch == HaunchSide.NoHaunch)
-										loadsets = km(baseLoadsets, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, true, beamAngle);
+										loadsets = OrderByFlangeTension(baseLoadsets, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, true, beamAngle);
 									else if (haunch == HaunchSide.LowerHaunch)
-										loadsets = km(baseLoadsets, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, false, beamAngle);
+										loadsets = OrderByFlangeTension(baseLoadsets, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, false, beamAngle);
 									else
-										loadsets = lg(baseLoadsets, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, beamAngle);
+										loadsets = OrderByEitherFlangeTension(baseLoadsets, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, beamAngle);
 									// Lc is renumbered to the list position so lc can index the
 									// per-case arrays directly, such as F_t_Rd_i_tens[row][lc] and
 									// FailureModes[mode][lc].
@@ -514,8 +514,8 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 											// The joint is rebuilt from the current element list
 											// on every pass, because each pass may have added,
 											// moved or removed rows and stiffeners.
-											result.Joint = km(loadCaseIndices);
-											km(result.Joint, loadCaseIndices, lc, elements, bolt, plateThickness, plateLength, upperExtension, plateWidth, plateFy, plateFu, edgeDistance, horizontalDistances, boltsPerRowList.ToArray(), flangeWeld, webWeld, hasStiffenerOpposite, hasStiffener, hasShearStiffener, shearStiffenerBothSides, plateGrade, extendedTop, extendedBottom, haunchLength, haunchHeight, haunchWidth, hasWebPlate, hasWebPlateOpposite, webPlateThickness, lastFlangeWeld, lastWebWeld);
+											result.Joint = CreateJoint(loadCaseIndices);
+											RunCandidate(result.Joint, loadCaseIndices, lc, elements, bolt, plateThickness, plateLength, upperExtension, plateWidth, plateFy, plateFu, edgeDistance, horizontalDistances, boltsPerRowList.ToArray(), flangeWeld, webWeld, hasStiffenerOpposite, hasStiffener, hasShearStiffener, shearStiffenerBothSides, plateGrade, extendedTop, extendedBottom, haunchLength, haunchHeight, haunchWidth, hasWebPlate, hasWebPlateOpposite, webPlateThickness, lastFlangeWeld, lastWebWeld);
 											var moment = result.Joint.M_b_Ed(lc);
 											var normalForce = result.Joint.N_b_Ed(lc);
 											var columnShear = result.Joint.V_c1_Ed(lc);
@@ -612,11 +612,11 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 													{
 														var tensionDemand = LeverArmShortfall(Abs(moment), normalForce, leverArms, normalLeverArm, rowForces, lowerCompression);
 														var shearDemand = WithoutColumn ? 0 : WebPanelLeverArm(webShearResistance, moment, otherMoment, normalForce, otherNormalForce, columnShear);
-														var haunchFlangeForce = ll(lowerCompression, gamma_M0, BeamWidth, BeamFlangeYield, lf(beamAngle, HaunchReferenceAngle));
-														km(stiffnessOk ? Max(tensionDemand, shearDemand - normalLeverArm) : maxHaunchLength, lf(beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, beamAngle, minRowDistance, maxHaunchLength, haunchFlangeForce, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
+														var haunchFlangeForce = HaunchFlangeThickness(lowerCompression, gamma_M0, BeamWidth, BeamFlangeYield, HaunchFlangeAngle(beamAngle, HaunchReferenceAngle));
+														SizeHaunch(stiffnessOk ? Max(tensionDemand, shearDemand - normalLeverArm) : maxHaunchLength, HaunchFlangeAngle(beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, beamAngle, minRowDistance, maxHaunchLength, haunchFlangeForce, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
 													}
 													else
-														km(ln(minRowDistance, BottomFlangeThicknessInclined), lf(beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, beamAngle, minRowDistance, maxHaunchLength, BottomFlangeThicknessInclined, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
+														SizeHaunch(LeastHaunchDepth(minRowDistance, BottomFlangeThicknessInclined), HaunchFlangeAngle(beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, beamAngle, minRowDistance, maxHaunchLength, BottomFlangeThicknessInclined, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
 												}
 												else if (!extendedBottom && haunch == HaunchSide.LowerHaunch)
 												{
@@ -624,13 +624,13 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 													{
 														var tensionDemand = LeverArmShortfall(Abs(moment), normalForce, leverArms, normalLeverArm, rowForces, lowerCompression);
 														var shearDemand = WithoutColumn ? 0 : WebPanelLeverArm(webShearResistance, moment, otherMoment, normalForce, otherNormalForce, columnShear);
-														var haunchFlangeForce = ll(lowerCompression, gamma_M0, BeamWidth, BeamFlangeYield, lf(-beamAngle, HaunchReferenceAngle));
+														var haunchFlangeForce = HaunchFlangeThickness(lowerCompression, gamma_M0, BeamWidth, BeamFlangeYield, HaunchFlangeAngle(-beamAngle, HaunchReferenceAngle));
 														// A bottom haunch is also limited by the extension
 														// still available, maxExtension − upperExtension.
-														km(stiffnessOk ? Max(tensionDemand, shearDemand - normalLeverArm) : maxHaunchLength, lf(-beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, -beamAngle, minRowDistance, Min(maxHaunchLength, maxExtension - upperExtension), haunchFlangeForce, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
+														SizeHaunch(stiffnessOk ? Max(tensionDemand, shearDemand - normalLeverArm) : maxHaunchLength, HaunchFlangeAngle(-beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, -beamAngle, minRowDistance, Min(maxHaunchLength, maxExtension - upperExtension), haunchFlangeForce, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
 													}
 													else
-														km(ln(minRowDistance, BottomFlangeThicknessInclined), lf(-beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, -beamAngle, minRowDistance, Min(maxHaunchLength, maxExtension - upperExtension), BottomFlangeThicknessInclined, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
+														SizeHaunch(LeastHaunchDepth(minRowDistance, BottomFlangeThicknessInclined), HaunchFlangeAngle(-beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, -beamAngle, minRowDistance, Min(maxHaunchLength, maxExtension - upperExtension), BottomFlangeThicknessInclined, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
 												}
 												// This is an else-if chain, so at most one remedy is
 												// chosen here and the order sets the priority.
@@ -911,13 +911,13 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 													newRowZ = NewRowPosition(elements, minRowDistance, pitchStep, negativeMoment);
 												if (extendTopCandidate)
 												{
-													var haunchFlangeForce = ll(lowerCompression, gamma_M0, BeamWidth, BeamFlangeYield, lf(beamAngle, HaunchReferenceAngle));
-													km(maxHaunchLength, lf(beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, beamAngle, minRowDistance, maxHaunchLength, haunchFlangeForce, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
+													var haunchFlangeForce = HaunchFlangeThickness(lowerCompression, gamma_M0, BeamWidth, BeamFlangeYield, HaunchFlangeAngle(beamAngle, HaunchReferenceAngle));
+													SizeHaunch(maxHaunchLength, HaunchFlangeAngle(beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, beamAngle, minRowDistance, maxHaunchLength, haunchFlangeForce, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
 												}
 												if (extendBottomCandidate)
 												{
-													var haunchFlangeForce = ll(lowerCompression, gamma_M0, BeamWidth, BeamFlangeYield, lf(-beamAngle, HaunchReferenceAngle));
-													km(maxHaunchLength, lf(-beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, -beamAngle, minRowDistance, Min(maxHaunchLength, maxExtension - upperExtension), haunchFlangeForce, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
+													var haunchFlangeForce = HaunchFlangeThickness(lowerCompression, gamma_M0, BeamWidth, BeamFlangeYield, HaunchFlangeAngle(-beamAngle, HaunchReferenceAngle));
+													SizeHaunch(maxHaunchLength, HaunchFlangeAngle(-beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, -beamAngle, minRowDistance, Min(maxHaunchLength, maxExtension - upperExtension), haunchFlangeForce, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
 												}
 												if (stiffenerCandidate)
 													actions.Add(RemedyAction.AddStiffener);

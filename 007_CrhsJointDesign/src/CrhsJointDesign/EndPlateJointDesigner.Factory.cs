@@ -58,16 +58,16 @@ namespace CrhsJointDesign
         private static int CompareByZ(HelperElement aFirst, HelperElement aSecond) { return EndPlateDesigner.CompareByZ(aFirst, aSecond); }
         private static double NewRowPosition(List<HelperElement> aRows, double aRowOffset, double aPitch, bool aPositiveSide) { return EndPlateDesigner.NewRowPosition(aRows, aRowOffset, aPitch, aPositiveSide); }
         private static double PlateLength(double aTop, double aBottom, double aH) { return EndPlateDesigner.PlateLength(aTop, aBottom, aH); }
-        private static double ComputeAngleFactor(double aBeamAngle, double aReferenceAngle) { return EndPlateDesigner.lf(aBeamAngle, aReferenceAngle); }
-        private static double ComputeShearCapacity(double aF, double aGamma_M0, double aB, double aF_y, double aAngle) { return EndPlateDesigner.ll(aF, aGamma_M0, aB, aF_y, aAngle); }
-        private static double ComputeFlangeLoad(double aRowOffset, double aT_f) { return EndPlateDesigner.ln(aRowOffset, aT_f); }
-        private static List<CheckDataHolder.CheckData> ComputeBoltLayout(List<CheckDataHolder.CheckData> aLoads, double aZ_top, double aZ_bottom, bool aTopFirst, double aAngle)
+        private static double HaunchFlangeAngle(double aBeamAngle, double aReferenceAngle) { return EndPlateDesigner.HaunchFlangeAngle(aBeamAngle, aReferenceAngle); }
+        private static double HaunchFlangeThickness(double aF, double aGamma_M0, double aB, double aF_y, double aAngle) { return EndPlateDesigner.HaunchFlangeThickness(aF, aGamma_M0, aB, aF_y, aAngle); }
+        private static double LeastHaunchDepth(double aRowOffset, double aT_f) { return EndPlateDesigner.LeastHaunchDepth(aRowOffset, aT_f); }
+        private static List<CheckDataHolder.CheckData> OrderByFlangeTension(List<CheckDataHolder.CheckData> aLoads, double aZ_top, double aZ_bottom, bool aTopFirst, double aAngle)
         {
-            return EndPlateDesigner.km(aLoads, aZ_top, aZ_bottom, aTopFirst, aAngle);
+            return EndPlateDesigner.OrderByFlangeTension(aLoads, aZ_top, aZ_bottom, aTopFirst, aAngle);
         }
-        private static List<CheckDataHolder.CheckData> ShiftLoadSets(List<CheckDataHolder.CheckData> aLoads, double aZ_top, double aZ_bottom, double aAngle)
+        private static List<CheckDataHolder.CheckData> OrderByEitherFlangeTension(List<CheckDataHolder.CheckData> aLoads, double aZ_top, double aZ_bottom, double aAngle)
         {
-            return EndPlateDesigner.lg(aLoads, aZ_top, aZ_bottom, aAngle);
+            return EndPlateDesigner.OrderByEitherFlangeTension(aLoads, aZ_top, aZ_bottom, aAngle);
         }
 
         /// <summary>Least rigid stiffness k E I_b / L_b of EN 1993-1-8 5.2.2.5 (k = 8 braced, 25 unbraced).</summary>
@@ -83,10 +83,10 @@ namespace CrhsJointDesign
         }
 
         /// <summary>Sizes a haunch as the end-plate designer does, the beam's width wide.</summary>
-        private void ComputeBoltLayout(double aRequired, double aAngle, double aT_f, double aBeamAngle, double aRowOffset, double aMaxLength, double aT_hf, out double aLength, out double aDepth, out double aWidth, out double aThickness)
+        private void SizeHaunch(double aRequired, double aAngle, double aT_f, double aBeamAngle, double aRowOffset, double aMaxLength, double aT_hf, out double aLength, out double aDepth, out double aWidth, out double aThickness)
         {
             aThickness = Math.Max(aT_hf, aT_f);
-            double least = ComputeFlangeLoad(aRowOffset, aThickness);
+            double least = LeastHaunchDepth(aRowOffset, aThickness);
             aLength = aMaxLength < least ? 0 : Math.Min(aMaxLength, RoundUpFive(Math.Max(aRequired, least), 3));
             aDepth = aLength / Math.Tan(aAngle);
             aWidth = BeamWidth;
@@ -178,7 +178,7 @@ namespace CrhsJointDesign
 
         #region the candidate joint
 
-        private CCalc_EP_Advanced ComputeBoltLayout(List<int> aLcs)
+        private CCalc_EP_Advanced CreateJoint(List<int> aLcs)
         {
             fJoint = new CCalc_EP_Advanced("EndPlateJointDesigner", beam_section.Name, new CMessages());
             return fJoint;
@@ -188,7 +188,7 @@ namespace CrhsJointDesign
         /// Feeds a candidate to its check and runs it, as the end-plate designer does; the load
         /// factors come from CalcStiffnessResistance.
         /// </summary>
-        private void ComputeBoltLayout(CCalc_EP_Advanced aJoint, List<int> aLcs, int aLc, List<HelperElement> aRows, CBoltPattern aBolt, double aT_p, double aPlateLength, double aPlateTop, double aPlateWidth, double aF_y, double aF_u, double aEdge, double[] aGauges, int[] aBoltsPerRow, double aA_f, double aA_w,
+        private void RunCandidate(CCalc_EP_Advanced aJoint, List<int> aLcs, int aLc, List<HelperElement> aRows, CBoltPattern aBolt, double aT_p, double aPlateLength, double aPlateTop, double aPlateWidth, double aF_y, double aF_u, double aEdge, double[] aGauges, int[] aBoltsPerRow, double aA_f, double aA_w,
             bool aStiffenerBottom, bool aStiffenerTop, bool aDiagonal, bool aDiagonalBothSides, RALDATIA.Eurocode.EN1993_1_1.ESteelgradeFromEC3 aGrade, bool aHaunchBottom, bool aHaunchTop, double aHaunchLength, double aHaunchDepth, double aHaunchWidth,
             bool aWebPlate, bool aWebPlateOpposite, double aT_wp, double aLastA_f, double aLastA_w)
         {

@@ -503,11 +503,11 @@ namespace CrhsJointDesign
                                         var checkedLoads = new List<int>();
                                         double halfHeight = InclinedHeight / 2 - InclinedBottomFlange / 2;
                                         if (mode == StiffenerMode.Left)
-                                            loadsets = ComputeBoltLayout(baseLoadsets, halfHeight, halfHeight, true, beamAngle);
+                                            loadsets = OrderByFlangeTension(baseLoadsets, halfHeight, halfHeight, true, beamAngle);
                                         else if (mode == StiffenerMode.Right)
-                                            loadsets = ComputeBoltLayout(baseLoadsets, halfHeight, halfHeight, false, beamAngle);
+                                            loadsets = OrderByFlangeTension(baseLoadsets, halfHeight, halfHeight, false, beamAngle);
                                         else
-                                            loadsets = ShiftLoadSets(baseLoadsets, halfHeight, halfHeight, beamAngle);
+                                            loadsets = OrderByEitherFlangeTension(baseLoadsets, halfHeight, halfHeight, beamAngle);
 
                                         // Lc is renumbered to the list position because it serves
                                         // as the index into every per-load result of the joint.
@@ -565,8 +565,8 @@ namespace CrhsJointDesign
                                                 // sets checked so far. Rows added for a later load
                                                 // set are therefore re-checked against the earlier
                                                 // ones.
-                                                jointCandidate.Joint = ComputeBoltLayout(checkedLoads);
-                                                ComputeBoltLayout(jointCandidate.Joint, checkedLoads, index, rows, bolt, t_p, plateHeight, plateTop, plateWidth, f_y_p, f_u_p, edgeDistance, gauges, rowBoltCounts.ToArray(), a_f, a_w,
+                                                jointCandidate.Joint = CreateJoint(checkedLoads);
+                                                RunCandidate(jointCandidate.Joint, checkedLoads, index, rows, bolt, t_p, plateHeight, plateTop, plateWidth, f_y_p, f_u_p, edgeDistance, gauges, rowBoltCounts.ToArray(), a_f, a_w,
                                                     upperColumnStiffener, lowerColumnStiffener, columnRowsAdded, columnRowsSagging, plateGrade, haunchBottom, haunchTop, haunchLength, haunchDepth, haunchWidth, webPlateRight, webPlateLeft, webThickness, previousA_f, previousA_w);
                                                 var calc = jointCandidate.Joint;
 
@@ -631,11 +631,11 @@ namespace CrhsJointDesign
                                                         if (!sagging)
                                                         {
                                                             double force = ComputeMomentResidual(Math.Abs(calc.M_b_Ed(index) - calc.M_j_Rd_N[index]), calc.M_N_Result_con[index].ActiveCompRows.WhereMin(r => r.z).First().F_Rd_eff);
-                                                            ComputeBoltLayout(stiffnessOk ? force : maxExtension, ComputeAngleFactor(beamAngle, Angle30), InclinedBottomFlange, beamAngle, rowOffset, maxExtension, haunchForceOffset, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
+                                                            SizeHaunch(stiffnessOk ? force : maxExtension, HaunchFlangeAngle(beamAngle, Angle30), InclinedBottomFlange, beamAngle, rowOffset, maxExtension, haunchForceOffset, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
                                                         }
                                                         else
                                                         {
-                                                            ComputeBoltLayout(ComputeFlangeLoad(rowOffset, InclinedBottomFlange), ComputeAngleFactor(beamAngle, Angle30), InclinedBottomFlange, beamAngle, rowOffset, maxExtension, InclinedBottomFlange, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
+                                                            SizeHaunch(LeastHaunchDepth(rowOffset, InclinedBottomFlange), HaunchFlangeAngle(beamAngle, Angle30), InclinedBottomFlange, beamAngle, rowOffset, maxExtension, InclinedBottomFlange, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
                                                         }
                                                     }
                                                     else if (!haunchTop && mode == StiffenerMode.Right)
@@ -645,11 +645,11 @@ namespace CrhsJointDesign
                                                             double force = ComputeMomentResidual(Math.Abs(calc.M_b_Ed(index) - calc.M_j_Rd_N[index]), calc.M_N_Result_con[index].ActiveCompRows.WhereMax(r => r.z).First().F_Rd_eff);
                                                             // Right-mode haunches are capped at the room left
                                                             // under stiffenerLimit after plateTop.
-                                                            ComputeBoltLayout(stiffnessOk ? force : maxExtension, ComputeAngleFactor(-beamAngle, Angle30), InclinedBottomFlange, -beamAngle, rowOffset, Math.Min(maxExtension, stiffenerLimit - plateTop), haunchForceOffset, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
+                                                            SizeHaunch(stiffnessOk ? force : maxExtension, HaunchFlangeAngle(-beamAngle, Angle30), InclinedBottomFlange, -beamAngle, rowOffset, Math.Min(maxExtension, stiffenerLimit - plateTop), haunchForceOffset, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
                                                         }
                                                         else
                                                         {
-                                                            ComputeBoltLayout(ComputeFlangeLoad(rowOffset, InclinedBottomFlange), ComputeAngleFactor(-beamAngle, Angle30), InclinedBottomFlange, -beamAngle, rowOffset, Math.Min(maxExtension, stiffenerLimit - plateTop), InclinedBottomFlange, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
+                                                            SizeHaunch(LeastHaunchDepth(rowOffset, InclinedBottomFlange), HaunchFlangeAngle(-beamAngle, Angle30), InclinedBottomFlange, -beamAngle, rowOffset, Math.Min(maxExtension, stiffenerLimit - plateTop), InclinedBottomFlange, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
                                                         }
                                                     }
 
@@ -759,13 +759,13 @@ namespace CrhsJointDesign
                                                     // haunch.
                                                     if (haunchBelow)
                                                     {
-                                                        double force = ComputeShearCapacity(requiredResistance, gamma_M0, BeamWidth, BeamFlangeFy, ComputeAngleFactor(beamAngle, Angle30));
-                                                        ComputeBoltLayout(maxExtension, ComputeAngleFactor(beamAngle, Angle30), InclinedBottomFlange, beamAngle, rowOffset, maxExtension, force, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
+                                                        double force = HaunchFlangeThickness(requiredResistance, gamma_M0, BeamWidth, BeamFlangeFy, HaunchFlangeAngle(beamAngle, Angle30));
+                                                        SizeHaunch(maxExtension, HaunchFlangeAngle(beamAngle, Angle30), InclinedBottomFlange, beamAngle, rowOffset, maxExtension, force, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
                                                     }
                                                     if (haunchAbove)
                                                     {
-                                                        double force = ComputeShearCapacity(requiredResistance, gamma_M0, BeamWidth, BeamFlangeFy, ComputeAngleFactor(-beamAngle, Angle30));
-                                                        ComputeBoltLayout(maxExtension, ComputeAngleFactor(-beamAngle, Angle30), InclinedBottomFlange, -beamAngle, rowOffset, Math.Min(maxExtension, stiffenerLimit - plateTop), force, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
+                                                        double force = HaunchFlangeThickness(requiredResistance, gamma_M0, BeamWidth, BeamFlangeFy, HaunchFlangeAngle(-beamAngle, Angle30));
+                                                        SizeHaunch(maxExtension, HaunchFlangeAngle(-beamAngle, Angle30), InclinedBottomFlange, -beamAngle, rowOffset, Math.Min(maxExtension, stiffenerLimit - plateTop), force, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
                                                     }
                                                     if (addLowerStiffener)
                                                         actions.Add(RepairAction.PlaceBottomStiffener);
