@@ -71,13 +71,13 @@ namespace CrhsJointDesign
         }
 
         /// <summary>Least rigid stiffness k E I_b / L_b of EN 1993-1-8 5.2.2.5 (k = 8 braced, 25 unbraced).</summary>
-        private static double ComputeHaunchDepth(double aE, double aI_b, double aL_b, bool aBraced)
+        private static double RigidStiffnessLimit(double aE, double aI_b, double aL_b, bool aBraced)
         {
             return (aBraced ? 8 : 25) * aE * aI_b / aL_b;
         }
 
         /// <summary>Lever arm a haunch must add for the compression row aF to carry the moment left over.</summary>
-        private static double ComputeMomentResidual(double aMoment, double aF)
+        private static double AddedLeverArm(double aMoment, double aF)
         {
             return aMoment / aF;
         }
@@ -97,7 +97,7 @@ namespace CrhsJointDesign
         #region the candidate's results
 
         /// <summary>Where the M-N check falls short: Ok for the tension rows, Warning for the other side's rows, Critical for the compression zone.</summary>
-        private static CheckResult ComputeBoltLayout(CCalc_EP_Advanced.CMNResult aResult)
+        private static CheckResult ClassifyMNShortfall(CCalc_EP_Advanced.CMNResult aResult)
         {
             if (aResult.IsCompressionShort)
                 return CheckResult.Critical;
@@ -112,7 +112,7 @@ namespace CrhsJointDesign
         }
 
         /// <summary>Failure modes and row forces of load case aLc, of the run its moment takes.</summary>
-        private void ComputeBoltLayout(int aLc)
+        private void ReadLoadCaseResults(int aLc)
         {
             fLc = aLc;
             failureModes = Active.FailureModes.Select(f => f[aLc]).ToArray();
@@ -121,7 +121,7 @@ namespace CrhsJointDesign
         }
 
         /// <summary>Compression resistance of the compression side (required) and of the other side (provided).</summary>
-        private void ComputeBoltOffset(int aLc)
+        private void ReadCompressionResistances(int aLc)
         {
             CCalc_EP active = Active;
             requiredResistance = Math.Min(NoColumn ? double.PositiveInfinity : active.F_CWC_Rd[aLc].First(),
@@ -134,7 +134,7 @@ namespace CrhsJointDesign
         /// The compression zone of the load case: the flange's force against its resistance, the
         /// force into the column web against its resistances in compression and in shear.
         /// </summary>
-        private void ComputeBoltLayout()
+        private void ReadCompressionZone()
         {
             CCalc_EP active = Active;
             double M = Math.Abs(fJoint.M_b_Ed(fLc)), N = fJoint.N_b_Ed(fLc);
@@ -148,27 +148,27 @@ namespace CrhsJointDesign
         }
 
         /// <summary>Shear of the column web panel against its resistance.</summary>
-        private void ComputeBoltOffset()
+        private void ReadWebPanelShear()
         {
             shearValue = panelDemand;
         }
 
         /// <summary>Compression into the column web against its resistance on the compression side.</summary>
-        private void ComputeWeldLength()
+        private void ReadWebCompression()
         {
             webValue = panelDemand;
             webLimit = resistanceLimits.DefaultIfEmpty(double.PositiveInfinity).First();
         }
 
         /// <summary>Tension of the rows against the compression the flange can take.</summary>
-        private void AddStiffenerRows()
+        private void ReadRowTension()
         {
             bendingValue = tensionForces.Sum();
             bendingLimit = requiredResistance;
         }
 
         /// <summary>Reserve of the candidate in M-N and in the web panel for the load case.</summary>
-        private void ComputeHaunchDepth()
+        private void ReadReserves()
         {
             residualValue = fJoint.lambda_MN_con[fLc] - 1;
             panelValue = fJoint.lambda_wp[fLc] - 1;

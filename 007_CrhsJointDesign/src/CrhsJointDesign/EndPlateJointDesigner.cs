@@ -495,7 +495,7 @@ namespace CrhsJointDesign
                                     jointCandidate.UtilizationByRow = new Dictionary<int, double>();
                                     if (stiffnessClassification == EStiffnessClassification.RigidClassification)
                                     {
-                                        ComputeHaunchDepth(2.1e11, ((CSteelSection)beam_section).I_yy, BeamBucklingLength, braced);
+                                        RigidStiffnessLimit(2.1e11, ((CSteelSection)beam_section).I_yy, BeamBucklingLength, braced);
                                     }
 
                                     if (!rejected)
@@ -576,20 +576,20 @@ namespace CrhsJointDesign
                                                 bool sagging = !calc.M_N_Result_con[index].IsHog;
                                                 previousA_f = calc.a_f;
                                                 previousA_w = calc.a_w;
-                                                ComputeBoltLayout(index);
+                                                ReadLoadCaseResults(index);
                                                 // Every bolt row counts its own bolts. This
                                                 // figure is what is compared with maxBoltCount
                                                 // before a row is added.
                                                 double boltCount = rowBoltCounts.Sum();
                                                 jointCandidate.UtilizationByRow[index] = calc.V_j_Rd[index];
-                                                ComputeBoltOffset(index);
+                                                ReadCompressionResistances(index);
                                                 var failure = CheckResult.Failed;
                                                 int tensionRowCount = calc.M_N_Result_con[index].ActiveTensRows.Count();
                                                 // λ ≥ 1 means the resistance reaches the design
                                                 // effect.
                                                 bool momentOk = calc.lambda_MN_con[index] >= 1;
                                                 if (!momentOk)
-                                                    failure = ComputeBoltLayout(calc.M_N_Result_con[index]);
+                                                    failure = ClassifyMNShortfall(calc.M_N_Result_con[index]);
 
                                                 // column web panel check
                                                 bool panelOk = NoColumn || calc.lambda_wp[index] >= 1;
@@ -630,7 +630,7 @@ namespace CrhsJointDesign
                                                     {
                                                         if (!sagging)
                                                         {
-                                                            double force = ComputeMomentResidual(Math.Abs(calc.M_b_Ed(index) - calc.M_j_Rd_N[index]), calc.M_N_Result_con[index].ActiveCompRows.WhereMin(r => r.z).First().F_Rd_eff);
+                                                            double force = AddedLeverArm(Math.Abs(calc.M_b_Ed(index) - calc.M_j_Rd_N[index]), calc.M_N_Result_con[index].ActiveCompRows.WhereMin(r => r.z).First().F_Rd_eff);
                                                             SizeHaunch(stiffnessOk ? force : maxExtension, HaunchFlangeAngle(beamAngle, Angle30), InclinedBottomFlange, beamAngle, rowOffset, maxExtension, haunchForceOffset, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
                                                         }
                                                         else
@@ -642,7 +642,7 @@ namespace CrhsJointDesign
                                                     {
                                                         if (sagging)
                                                         {
-                                                            double force = ComputeMomentResidual(Math.Abs(calc.M_b_Ed(index) - calc.M_j_Rd_N[index]), calc.M_N_Result_con[index].ActiveCompRows.WhereMax(r => r.z).First().F_Rd_eff);
+                                                            double force = AddedLeverArm(Math.Abs(calc.M_b_Ed(index) - calc.M_j_Rd_N[index]), calc.M_N_Result_con[index].ActiveCompRows.WhereMax(r => r.z).First().F_Rd_eff);
                                                             // Right-mode haunches are capped at the room left
                                                             // under stiffenerLimit after plateTop.
                                                             SizeHaunch(stiffnessOk ? force : maxExtension, HaunchFlangeAngle(-beamAngle, Angle30), InclinedBottomFlange, -beamAngle, rowOffset, Math.Min(maxExtension, stiffenerLimit - plateTop), haunchForceOffset, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
@@ -689,16 +689,16 @@ namespace CrhsJointDesign
 
                                                     if (failure == CheckResult.Critical || failure == CheckResult.Limited)
                                                     {
-                                                        ComputeBoltLayout();
+                                                        ReadCompressionZone();
                                                         bool flangeCritical = !NoColumn && flangeDemand > flangeLimit;
                                                         bool limitCritical = !NoColumn && panelDemand > resistanceLimits.First();
                                                         bool shearCritical = panelDemand > shearLimit;
                                                         bool addRowBetween = false;
                                                         bool extendTop = false;
                                                         bool extendBottom = false;
-                                                        ComputeBoltOffset();
-                                                        ComputeWeldLength();
-                                                        AddStiffenerRows();
+                                                        ReadWebPanelShear();
+                                                        ReadWebCompression();
+                                                        ReadRowTension();
                                                         if (shearCritical || limitCritical || flangeCritical)
                                                         {
                                                             newRowZ = NewRowPosition(rows, rowOffset, pitch, sagging);
@@ -729,7 +729,7 @@ namespace CrhsJointDesign
                                                 }
                                                 else if (!boltAdded && redoCount < 10)
                                                 {
-                                                    ComputeHaunchDepth();
+                                                    ReadReserves();
                                                 }
 
                                                 // checks passed, only the stiffness is insufficient
