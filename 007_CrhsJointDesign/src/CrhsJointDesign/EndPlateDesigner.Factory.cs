@@ -458,7 +458,7 @@ namespace CrhsJointDesign
         private sealed partial class BoltPatternContext
         {
             /// <summary>A distance between bolt lines under p_2,min.</summary>
-            public bool wa(double aDistance)
+            public bool IsUnderMinSpacing(double aDistance)
             {
                 return aDistance < EN1993_1_8.p_2_min(BoltPattern.d_0, null);
             }
@@ -467,26 +467,26 @@ namespace CrhsJointDesign
         private sealed partial class JointResultContext
         {
             /// <summary>The beam web cannot carry the load case's shear.</summary>
-            public bool wg(CheckDataHolder.CheckData aLoads)
+            public bool BeamWebFailsShear(CheckDataHolder.CheckData aLoads)
             {
                 return Abs(aLoads.V_b) > ShearResistance;
             }
 
             /// <summary>The bolts carry the shear of load case aLc next to their tension.</summary>
-            public bool wg(int aLc)
+            public bool CarriesShear(int aLc)
             {
                 return ResistanceByLoadCase[aLc] >= Abs(Joint.V_b_Ed(aLc));
             }
 
-            public bool wh(int aLc)
+            public bool FailsShear(int aLc)
             {
-                return !wg(aLc);
+                return !CarriesShear(aLc);
             }
         }
 
         private sealed partial class IndexCollector
         {
-            public bool wj(int aIndex)
+            public bool Contains(int aIndex)
             {
                 return Indices.Contains(aIndex);
             }

@@ -419,7 +419,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 								// candidate skips the load-case loop entirely.
 								if (horizontalDistances.Sum() > BeamWidth + 2 * bolt.d_0 / 2)
 									rejected = true;
-								if (edgeDistance < EN1993_1_8.e_2_min(bolt.d_0, null) || horizontalDistances.Any(boltContext.wa))
+								if (edgeDistance < EN1993_1_8.e_2_min(bolt.d_0, null) || horizontalDistances.Any(boltContext.IsUnderMinSpacing))
 									rejected = true;
 								if (rowPitches.Min() < EN1993_1_8.p_1_min(bolt.d_0, null))
 									rejected = true;
@@ -451,7 +451,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 								// This is the plastic shear resistance Av·fy/(√3·γM0). Example:
 								// 3000 and 355 with γM0 1.0 give about 614 900.
 								result.ShearResistance = beam_section.A_v * BeamWebYield / (Sqrt(3) * gamma_M0);
-								if (loadsets.Any(result.wg))
+								if (loadsets.Any(result.BeamWebFailsShear))
 									rejected = true;
 								result.ResistanceByLoadCase = new Dictionary<int, double>();
 								if (!rejected)
@@ -587,7 +587,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 											if (outcome == CheckOutcome.Undefined && !shearOk)
 												outcome = CheckOutcome.Critical;
 											var stiffnessOk = MeetsStiffnessClass(stiffnessClass, jointStiffness);
-											var allCasesOk = loadCaseIndices.All(result.wg);
+											var allCasesOk = loadCaseIndices.All(result.CarriesShear);
 											// The all-cases check only counts on the last load
 											// case. Earlier cases only need moment, shear and
 											// stiffness, since later cases can still add rows or
@@ -879,7 +879,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 													// predicate, so the list can only shrink.
 													// loadCaseIndices always holds the current case, so
 													// the list is set before it is read.
-													removableRows = removableRows == null ? collector.Indices : removableRows.FindAll(collector.wj).ToList();
+													removableRows = removableRows == null ? collector.Indices : removableRows.FindAll(collector.Contains).ToList();
 												}
 												if (removableRows.Count > 0)
 												{
@@ -951,7 +951,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 											var done = actions.Count < 1 && lc == loadsets.Last().Lc;
 											if (!allCasesOk & done)
 											{
-												var failingCase = loadCaseIndices.Find(result.wh);
+												var failingCase = loadCaseIndices.Find(result.FailsShear);
 												newRowZ = NewRowPosition(elements, minRowDistance, pitchStep, result.Joint.M_b_Ed(failingCase) > 0);
 												if (!double.IsNaN(newRowZ) && boltCount + boltsPerRow <= maxBoltCount)
 												{

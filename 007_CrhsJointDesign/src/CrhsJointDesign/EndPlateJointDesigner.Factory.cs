@@ -236,7 +236,7 @@ namespace CrhsJointDesign
 
         private sealed partial class BoltCandidate
         {
-            public bool IsSpacingInvalid(double aDistance)
+            public bool IsUnderMinSpacing(double aDistance)
             {
                 return aDistance < EN1993_1_8.p_2_min(BoltPattern.d_0, null);
             }
@@ -245,20 +245,20 @@ namespace CrhsJointDesign
         private sealed partial class JointCandidate
         {
             /// <summary>The beam web cannot carry the load set's shear.</summary>
-            public bool IsUnsupported(CheckDataHolder.CheckData aLoads)
+            public bool BeamWebFailsShear(CheckDataHolder.CheckData aLoads)
             {
                 return Math.Abs(aLoads.V_b) > ShearResistance;
             }
 
             /// <summary>The bolts carry the shear of load case aLc beside their tension.</summary>
-            public bool IsSatisfied(int aLc)
+            public bool CarriesShear(int aLc)
             {
-                return UtilizationByRow[aLc] >= Math.Abs(Joint.V_b_Ed(aLc));
+                return ResistanceByLoadCase[aLc] >= Math.Abs(Joint.V_b_Ed(aLc));
             }
 
-            public bool IsPendingIndex(int aLc)
+            public bool FailsShear(int aLc)
             {
-                return !IsSatisfied(aLc);
+                return !CarriesShear(aLc);
             }
         }
     }

@@ -301,7 +301,7 @@ namespace CrhsJointDesign
         private sealed partial class JointCandidate
         {
             public double ShearResistance;
-            public Dictionary<int, double> UtilizationByRow;
+            public Dictionary<int, double> ResistanceByLoadCase;
             public CCalc_EP_Advanced Joint;
         }
 
@@ -445,7 +445,7 @@ namespace CrhsJointDesign
                                     // hole diameter. Width 0.200 and d_0 0.022 allow 0.222.
                                     if (gauges.Sum() > BeamWidth + 2 * bolt.d_0 / 2)
                                         rejected = true;
-                                    if (edgeDistance < EN1993_1_8.e_2_min(bolt.d_0) || gauges.Any(boltCandidate.IsSpacingInvalid))
+                                    if (edgeDistance < EN1993_1_8.e_2_min(bolt.d_0) || gauges.Any(boltCandidate.IsUnderMinSpacing))
                                         rejected = true;
                                     if (rowSpacings.Min() < EN1993_1_8.p_1_min(bolt.d_0))
                                         rejected = true;
@@ -489,10 +489,10 @@ namespace CrhsJointDesign
                                     // A_v·f_y/(√3·γ_M0). A_v = 0.0043, f_y = 235e6 and γ_M0 = 1.0
                                     // give about 583e3.
                                     jointCandidate.ShearResistance = ((CSteelSection)beam_section).A_v * BeamWebFy / (Math.Sqrt(3) * gamma_M0);
-                                    if (loadsets.Any(jointCandidate.IsUnsupported))
+                                    if (loadsets.Any(jointCandidate.BeamWebFailsShear))
                                         rejected = true;
 
-                                    jointCandidate.UtilizationByRow = new Dictionary<int, double>();
+                                    jointCandidate.ResistanceByLoadCase = new Dictionary<int, double>();
                                     if (stiffnessClassification == EStiffnessClassification.RigidClassification)
                                     {
                                         RigidStiffnessLimit(2.1e11, ((CSteelSection)beam_section).I_yy, BeamBucklingLength, braced);
@@ -581,7 +581,7 @@ namespace CrhsJointDesign
                                                 // figure is what is compared with maxBoltCount
                                                 // before a row is added.
                                                 double boltCount = rowBoltCounts.Sum();
-                                                jointCandidate.UtilizationByRow[index] = calc.V_j_Rd[index];
+                                                jointCandidate.ResistanceByLoadCase[index] = calc.V_j_Rd[index];
                                                 ReadCompressionResistances(index);
                                                 var failure = CheckResult.Failed;
                                                 int tensionRowCount = calc.M_N_Result_con[index].ActiveTensRows.Count();
@@ -600,7 +600,7 @@ namespace CrhsJointDesign
                                                     failure = CheckResult.Limited;
 
                                                 bool stiffnessOk = MeetsStiffnessClass(stiffnessClassification, classification);
-                                                bool allChecked = checkedLoads.All(jointCandidate.IsSatisfied);
+                                                bool allChecked = checkedLoads.All(jointCandidate.CarriesShear);
                                                 // Before the last load set only the current one has
                                                 // to pass. At the last one, every load set checked
                                                 // so far must also be satisfied.
@@ -802,9 +802,9 @@ namespace CrhsJointDesign
                                                 if (!allChecked && nothingToDo)
                                                 {
                                                     // This takes the first checked load set that
-                                                    // IsPendingIndex reports and places the row on the
+                                                    // FailsShear reports and places the row on the
                                                     // side given by the sign of its M_b.
-                                                    int next = checkedLoads.Find(jointCandidate.IsPendingIndex);
+                                                    int next = checkedLoads.Find(jointCandidate.FailsShear);
                                                     newRowZ = NewRowPosition(rows, rowOffset, pitch, calc.M_b_Ed(next) > 0);
                                                     if (!double.IsNaN(newRowZ) && boltCount + boltsPerRow <= maxBoltCount)
                                                     {
