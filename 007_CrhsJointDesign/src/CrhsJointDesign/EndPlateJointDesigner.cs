@@ -201,7 +201,7 @@ namespace CrhsJointDesign
         private double BeamFlangeFu => beam_section.f_u_f;
         private double BeamWebFy => beam_section.f_y_w;
         private double BeamWebFu => beam_section.f_u_w;
-        private RALDATIA.Eurocode.EN1993_1_1.ESteelgradeFromEC3 BeamSteelgrade => ((CSteelSection)beam_section).Steelgrade;
+        private RALDATIA.Eurocode.EN1993_1_1.ESteelgradeFromEC3 BeamSteelgrade => beam_section.Steelgrade;
         public CIH_Section column_section { get => columnSection; private set => columnSection = value; }
         private double ColumnHeight => column_section.h;
         private double ColumnWidth => column_section.b;
@@ -215,7 +215,7 @@ namespace CrhsJointDesign
         private double ColumnFlangeFu => column_section.f_u_f;
         private double ColumnWebFy => column_section.f_y_w;
         private double ColumnWebFu => column_section.f_u_w;
-        private RALDATIA.Eurocode.EN1993_1_1.ESteelgradeFromEC3 ColumnSteelgrade => ((CSteelSection)column_section).Steelgrade;
+        private RALDATIA.Eurocode.EN1993_1_1.ESteelgradeFromEC3 ColumnSteelgrade => column_section.Steelgrade;
         public IList<CSteel> ListPlateSteels { get => plateSteels; private set => plateSteels = value; }
         public IList<double> ListPlateSizes { get => plateSizes; private set => plateSizes = value; }
         public IEnumerable<CBoltPattern> ListBoltSets { get => boltSets; private set => boltSets = value; }
@@ -488,14 +488,14 @@ namespace CrhsJointDesign
                                     // This is the plastic shear resistance of the beam web,
                                     // A_v·f_y/(√3·γ_M0). A_v = 0.0043, f_y = 235e6 and γ_M0 = 1.0
                                     // give about 583e3.
-                                    jointCandidate.ShearResistance = ((CSteelSection)beam_section).A_v * BeamWebFy / (Math.Sqrt(3) * gamma_M0);
+                                    jointCandidate.ShearResistance = beam_section.A_v * BeamWebFy / (Math.Sqrt(3) * gamma_M0);
                                     if (loadsets.Any(jointCandidate.BeamWebFailsShear))
                                         rejected = true;
 
                                     jointCandidate.ResistanceByLoadCase = new Dictionary<int, double>();
                                     if (stiffnessClassification == EStiffnessClassification.RigidClassification)
                                     {
-                                        RigidStiffnessLimit(2.1e11, ((CSteelSection)beam_section).I_yy, BeamBucklingLength, braced);
+                                        RigidStiffnessLimit(2.1e11, beam_section.I_yy, BeamBucklingLength, braced);
                                     }
 
                                     if (!rejected)
@@ -529,7 +529,7 @@ namespace CrhsJointDesign
                                             {
                                                 // Repairs append rows at the end, so the list is
                                                 // re-sorted before bolts are counted per row.
-                                                rows.Sort(new Comparison<CBoltRow.CHelperElement>(CompareByZ));
+                                                rows.Sort(CompareByZ);
                                                 rowBoltCounts.Clear();
                                                 foreach (var row in rows)
                                                 {
