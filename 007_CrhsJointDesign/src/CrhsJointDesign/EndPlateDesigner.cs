@@ -62,13 +62,13 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 }
 	private const double HaunchReferenceAngle = 0.5235987755982988;
 	private const double MinHaunchAngleMargin = 0.17453292519943295;
-	private const CCalc_EP.EFailureMode ColumnFailureModeA = (CCalc_EP.EFailureMode)9;
-	private const CCalc_EP.EFailureMode ColumnFailureModeB = (CCalc_EP.EFailureMode)10;
-	private const CCalc_EP.EFailureMode ColumnFailureModeC = (CCalc_EP.EFailureMode)18;
-	private const CCalc_EP.EFailureMode NonDuctileFailureModeA = (CCalc_EP.EFailureMode)15;
-	private const CCalc_EP.EFailureMode NonDuctileFailureModeB = (CCalc_EP.EFailureMode)19;
-	private const StiffenerElement.StiffenerType ExtensionStiffenerNegative = (StiffenerElement.StiffenerType)0;
-	private const StiffenerElement.StiffenerType ExtensionStiffenerPositive = (StiffenerElement.StiffenerType)1;
+	private const CCalc_EP.EFailureMode ColumnWebTensionMode = CCalc_EP.EFailureMode.ColumnWebTension;
+	private const CCalc_EP.EFailureMode ColumnFlangeBendingMode = CCalc_EP.EFailureMode.ColumnFlangeBending;
+	private const CCalc_EP.EFailureMode ColumnBoltTensionMode = CCalc_EP.EFailureMode.BoltTensionColumnFlangeBending;
+	private const CCalc_EP.EFailureMode NonDuctileFailureModeA = CCalc_EP.EFailureMode.BoltTension;
+	private const CCalc_EP.EFailureMode NonDuctileFailureModeB = CCalc_EP.EFailureMode.ElasticDistr;
+	private const StiffenerElement.StiffenerType ExtensionStiffenerNegative = StiffenerElement.StiffenerType.HaunchFlange_upper;
+	private const StiffenerElement.StiffenerType ExtensionStiffenerPositive = StiffenerElement.StiffenerType.HaunchFlange_lower;
 
 	public class Calc_EP_Comparer : IComparer<CCalc_EP>
 	{
@@ -373,8 +373,8 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 								// toward the top flange. Both flange centrelines become stiffener
 								// elements. Example: height 0.40 and flange 0.02 put them at −0.19
 								// and +0.19.
-								elements.Add(new StiffenerElement(StiffenerElement.StiffenerType.ThresholdMove, TopFlangeThicknessInclined, flangeWeld, -BeamHeightInclined / 2 + TopFlangeThicknessInclined / 2, double.NaN, null));
-								elements.Add(new StiffenerElement(StiffenerElement.StiffenerType.BackToBackMove, BottomFlangeThicknessInclined, flangeWeld, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, double.NaN, null));
+								elements.Add(new StiffenerElement(StiffenerElement.StiffenerType.BeamFlange_upper, TopFlangeThicknessInclined, flangeWeld, -BeamHeightInclined / 2 + TopFlangeThicknessInclined / 2, double.NaN, null));
+								elements.Add(new StiffenerElement(StiffenerElement.StiffenerType.BeamFlange_lower, BottomFlangeThicknessInclined, flangeWeld, BeamHeightInclined / 2 - BottomFlangeThicknessInclined / 2, double.NaN, null));
 								var topRowZ = RowBelowTopFlange(BeamHeightInclined, TopFlangeThicknessInclined, minRowDistance);
 								var bottomRowZ = RowAboveBottomFlange(topRowZ, BeamHeightInclined, BottomFlangeThicknessInclined, minRowDistance);
 								elements.Add(new BoltElement(topRowZ, double.NaN));
@@ -600,7 +600,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 											{
 												// The second failure mode counts only when the first
 												// element is a bolt row.
-												var columnFailure = failureModes[0] == ColumnFailureModeB || failureModes[0] == ColumnFailureModeC || failureModes[0] == ColumnFailureModeA || (elements.First() is BoltElement && (failureModes[1] == ColumnFailureModeB || failureModes[1] == ColumnFailureModeC || failureModes[1] == ColumnFailureModeA));
+												var columnFailure = failureModes[0] == ColumnFlangeBendingMode || failureModes[0] == ColumnBoltTensionMode || failureModes[0] == ColumnWebTensionMode || (elements.First() is BoltElement && (failureModes[1] == ColumnFlangeBendingMode || failureModes[1] == ColumnBoltTensionMode || failureModes[1] == ColumnWebTensionMode));
 												// Haunch geometry is sized before remedies are
 												// chosen, because the extension conditions below
 												// test haunchLength. If stiffness already fails, the

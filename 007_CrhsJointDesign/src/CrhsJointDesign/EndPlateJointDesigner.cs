@@ -47,9 +47,9 @@ namespace CrhsJointDesign
         /// These failure modes count as column-side failures when a governing row fails. They make
         /// column flange stiffeners a repair option.
         /// </summary>
-        private const CCalc_EP.EFailureMode ColumnFlangeMode = (CCalc_EP.EFailureMode)9;
-        private const CCalc_EP.EFailureMode ColumnWebMode = (CCalc_EP.EFailureMode)10;
-        private const CCalc_EP.EFailureMode ColumnPanelMode = (CCalc_EP.EFailureMode)18;
+        private const CCalc_EP.EFailureMode ColumnWebTensionMode = CCalc_EP.EFailureMode.ColumnWebTension;
+        private const CCalc_EP.EFailureMode ColumnFlangeBendingMode = CCalc_EP.EFailureMode.ColumnFlangeBending;
+        private const CCalc_EP.EFailureMode ColumnBoltTensionMode = CCalc_EP.EFailureMode.BoltTensionColumnFlangeBending;
 
         private List<StiffenerSide> stiffenerSides = new List<StiffenerSide>();
         private bool allowFlangeStiffeners, allowWebStiffeners, allowColumnRows, limitPlateThickness, extraCheck, beamOnly;
@@ -398,8 +398,8 @@ namespace CrhsJointDesign
                                     // measured from mid-depth and negative toward the top flange.
                                     // Inclined depth 0.462 and flange 0.0156 put the top element
                                     // at −0.231 + 0.0078 = −0.2232.
-                                    rows.Add(new CBoltRow.CHelperElement_Stiffener(StiffenerType.RightWebPlate, InclinedTopFlange, a_f, -InclinedHeight / 2 + InclinedTopFlange / 2));
-                                    rows.Add(new CBoltRow.CHelperElement_Stiffener(StiffenerType.LeftWebPlate, InclinedBottomFlange, a_f, InclinedHeight / 2 - InclinedBottomFlange / 2));
+                                    rows.Add(new CBoltRow.CHelperElement_Stiffener(StiffenerType.BeamFlange_upper, InclinedTopFlange, a_f, -InclinedHeight / 2 + InclinedTopFlange / 2));
+                                    rows.Add(new CBoltRow.CHelperElement_Stiffener(StiffenerType.BeamFlange_lower, InclinedBottomFlange, a_f, InclinedHeight / 2 - InclinedBottomFlange / 2));
                                     double firstRow = RowBelowTopFlange(InclinedHeight, InclinedTopFlange, rowOffset);
                                     double secondRow = RowAboveBottomFlange(firstRow, InclinedHeight, InclinedBottomFlange, rowOffset);
                                     rows.Add(new CBoltRow.CHelperElement_Bolts(firstRow));
@@ -620,8 +620,8 @@ namespace CrhsJointDesign
                                                 {
                                                     // When the plate starts with a bolt row, the second
                                                     // governing failure mode is checked as well.
-                                                    bool columnFailure = failureModes[0] == ColumnWebMode || failureModes[0] == ColumnPanelMode || failureModes[0] == ColumnFlangeMode
-                                                        || rows.First() is CBoltRow.CHelperElement_Bolts && (failureModes[1] == ColumnWebMode || failureModes[1] == ColumnPanelMode || failureModes[1] == ColumnFlangeMode);
+                                                    bool columnFailure = failureModes[0] == ColumnFlangeBendingMode || failureModes[0] == ColumnBoltTensionMode || failureModes[0] == ColumnWebTensionMode
+                                                        || rows.First() is CBoltRow.CHelperElement_Bolts && (failureModes[1] == ColumnFlangeBendingMode || failureModes[1] == ColumnBoltTensionMode || failureModes[1] == ColumnWebTensionMode);
                                                     double haunchForceOffset = 0;
                                                     // The haunch for the chosen mode is sized before the
                                                     // action chain, so haunchLength is already set when
@@ -857,7 +857,7 @@ namespace CrhsJointDesign
                                                             // haunch flange element sits at its own centreline,
                                                             // and the plate grows by haunchLength.
                                                             rows.Add(new CBoltRow.CHelperElement_Bolts(-InclinedHeight / 2 + RoundDownFive(InclinedHeight + haunchLength - (haunchFlangeThickness + rowOffset), 3)));
-                                                            rows.Add(new CBoltRow.CHelperElement_Stiffener(StiffenerType.TopStiff, haunchFlangeThickness, a_f, InclinedHeight / 2 + haunchLength - haunchFlangeThickness / 2));
+                                                            rows.Add(new CBoltRow.CHelperElement_Stiffener(StiffenerType.HaunchFlange_lower, haunchFlangeThickness, a_f, InclinedHeight / 2 + haunchLength - haunchFlangeThickness / 2));
                                                             plateBottom += haunchLength;
                                                             break;
                                                         case RepairAction.MergeBolts:
@@ -869,7 +869,7 @@ namespace CrhsJointDesign
                                                                 double stiffenerZ = rows.FindLast(r => r is CBoltRow.CHelperElement_Stiffener).z + pitch;
                                                                 rows.Remove(rows.FindLast(r => r is CBoltRow.CHelperElement_Stiffener));
                                                                 rows.Add(new CBoltRow.CHelperElement_Bolts(rows.FindLast(r => r is CBoltRow.CHelperElement_Bolts).z + pitch));
-                                                                rows.Add(new CBoltRow.CHelperElement_Stiffener(StiffenerType.TopStiff, haunchFlangeThickness, a_f, stiffenerZ));
+                                                                rows.Add(new CBoltRow.CHelperElement_Stiffener(StiffenerType.HaunchFlange_lower, haunchFlangeThickness, a_f, stiffenerZ));
                                                                 // Depth is scaled before haunchLength grows, so the
                                                                 // haunch keeps its slope. For example, length 0.300,
                                                                 // pitch 0.100 and depth 0.150 give 0.400 / 0.300 ·
@@ -885,7 +885,7 @@ namespace CrhsJointDesign
                                                             // Mirror of the bottom haunch with negative z beyond
                                                             // the top flange; plateTop grows instead.
                                                             rows.Add(new CBoltRow.CHelperElement_Bolts(-RoundDownFive(InclinedHeight / 2 + haunchLength - (haunchFlangeThickness + rowOffset), 3)));
-                                                            rows.Add(new CBoltRow.CHelperElement_Stiffener(StiffenerType.BottomStiff, haunchFlangeThickness, a_f, -InclinedHeight / 2 - haunchLength + haunchFlangeThickness / 2));
+                                                            rows.Add(new CBoltRow.CHelperElement_Stiffener(StiffenerType.HaunchFlange_upper, haunchFlangeThickness, a_f, -InclinedHeight / 2 - haunchLength + haunchFlangeThickness / 2));
                                                             plateTop += haunchLength;
                                                             break;
                                                         case RepairAction.ExtendBottom:
@@ -895,7 +895,7 @@ namespace CrhsJointDesign
                                                                 double stiffenerZ = rows.First(r => r is CBoltRow.CHelperElement_Stiffener).z - pitch;
                                                                 rows.Remove(rows.First(r => r is CBoltRow.CHelperElement_Stiffener));
                                                                 rows.Add(new CBoltRow.CHelperElement_Bolts(rows.First(r => r is CBoltRow.CHelperElement_Bolts).z - pitch));
-                                                                rows.Add(new CBoltRow.CHelperElement_Stiffener(StiffenerType.BottomStiff, haunchFlangeThickness, a_f, stiffenerZ));
+                                                                rows.Add(new CBoltRow.CHelperElement_Stiffener(StiffenerType.HaunchFlange_upper, haunchFlangeThickness, a_f, stiffenerZ));
                                                                 haunchDepth = (haunchLength + pitch) / haunchLength * haunchDepth;
                                                                 haunchLength += pitch;
                                                                 plateTop += pitch;
