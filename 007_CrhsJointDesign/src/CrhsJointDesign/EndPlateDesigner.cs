@@ -538,7 +538,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 											// next rebuild. The first pass starts from zero.
 											lastFlangeWeld = result.Joint.a_f;
 											lastWebWeld = result.Joint.a_w;
-											double utilisation;
+											double leverArm;
 											var boltTension = EN1993_1_8.F_t_Rd(bolt.BoltClass, bolt.A_s, gamma_M2, null);
 											var boltShear = EN1993_1_8.F_v_Rd(bolt.BoltClass, bolt.A, bolt.A_s, true, null);
 											var rowForces = new double[activeJoint.F_t_Rd_i_tens.Length];
@@ -575,11 +575,11 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 											for (int mode = 0; mode < failureModes.Length; mode++)
 												failureModes[mode] = activeJoint.FailureModes[mode][lc];
 											CheckOutcome outcome;
-											int criticalRow;
-											var momentOk = CheckMoment(out outcome, out utilisation, out criticalRow, leverArms, reverseLeverArms, normalLeverArm, reverseNormalLeverArm, stiffenerDistance, rowForces, reverseRowForces, lowerCompression, upperCompression, Abs(moment), normalForce, double.NaN);
+											int tensionRowCount;
+											var momentOk = CheckMoment(out outcome, out leverArm, out tensionRowCount, leverArms, reverseLeverArms, normalLeverArm, reverseNormalLeverArm, stiffenerDistance, rowForces, reverseRowForces, lowerCompression, upperCompression, Abs(moment), normalForce, double.NaN);
 											// Without a column there is no web shear force, and
 											// the shear check passes.
-											var shearForce = WithoutColumn ? double.NaN : WebPanelShear(utilisation, moment, otherMoment, columnShear, normalForce - otherNormalForce - columnShear);
+											var shearForce = WithoutColumn ? double.NaN : WebPanelShear(leverArm, moment, otherMoment, columnShear, normalForce - otherNormalForce - columnShear);
 											var shearOk = WithoutColumn || WebPanelCarriesShear(webShearResistance, shearForce);
 											// An undefined outcome with failing column web shear
 											// is treated as Critical, so the component remedies
@@ -612,8 +612,8 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 													{
 														var tensionDemand = LeverArmShortfall(Abs(moment), normalForce, leverArms, normalLeverArm, rowForces, lowerCompression);
 														var shearDemand = WithoutColumn ? 0 : WebPanelLeverArm(webShearResistance, moment, otherMoment, normalForce, otherNormalForce, columnShear);
-														var haunchFlangeForce = HaunchFlangeThickness(lowerCompression, gamma_M0, BeamWidth, BeamFlangeYield, HaunchFlangeAngle(beamAngle, HaunchReferenceAngle));
-														SizeHaunch(stiffnessOk ? Max(tensionDemand, shearDemand - normalLeverArm) : maxHaunchLength, HaunchFlangeAngle(beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, beamAngle, minRowDistance, maxHaunchLength, haunchFlangeForce, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
+														var requiredHaunchFlange = HaunchFlangeThickness(lowerCompression, gamma_M0, BeamWidth, BeamFlangeYield, HaunchFlangeAngle(beamAngle, HaunchReferenceAngle));
+														SizeHaunch(stiffnessOk ? Max(tensionDemand, shearDemand - normalLeverArm) : maxHaunchLength, HaunchFlangeAngle(beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, beamAngle, minRowDistance, maxHaunchLength, requiredHaunchFlange, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
 													}
 													else
 														SizeHaunch(LeastHaunchDepth(minRowDistance, BottomFlangeThicknessInclined), HaunchFlangeAngle(beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, beamAngle, minRowDistance, maxHaunchLength, BottomFlangeThicknessInclined, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
@@ -624,10 +624,10 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 													{
 														var tensionDemand = LeverArmShortfall(Abs(moment), normalForce, leverArms, normalLeverArm, rowForces, lowerCompression);
 														var shearDemand = WithoutColumn ? 0 : WebPanelLeverArm(webShearResistance, moment, otherMoment, normalForce, otherNormalForce, columnShear);
-														var haunchFlangeForce = HaunchFlangeThickness(lowerCompression, gamma_M0, BeamWidth, BeamFlangeYield, HaunchFlangeAngle(-beamAngle, HaunchReferenceAngle));
+														var requiredHaunchFlange = HaunchFlangeThickness(lowerCompression, gamma_M0, BeamWidth, BeamFlangeYield, HaunchFlangeAngle(-beamAngle, HaunchReferenceAngle));
 														// A bottom haunch is also limited by the extension
 														// still available, maxExtension − upperExtension.
-														SizeHaunch(stiffnessOk ? Max(tensionDemand, shearDemand - normalLeverArm) : maxHaunchLength, HaunchFlangeAngle(-beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, -beamAngle, minRowDistance, Min(maxHaunchLength, maxExtension - upperExtension), haunchFlangeForce, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
+														SizeHaunch(stiffnessOk ? Max(tensionDemand, shearDemand - normalLeverArm) : maxHaunchLength, HaunchFlangeAngle(-beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, -beamAngle, minRowDistance, Min(maxHaunchLength, maxExtension - upperExtension), requiredHaunchFlange, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
 													}
 													else
 														SizeHaunch(LeastHaunchDepth(minRowDistance, BottomFlangeThicknessInclined), HaunchFlangeAngle(-beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, -beamAngle, minRowDistance, Min(maxHaunchLength, maxExtension - upperExtension), BottomFlangeThicknessInclined, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
@@ -785,9 +785,10 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 													{
 														newRowZ = NewRowPosition(elements, minRowDistance, pitchStep, negativeMoment);
 														// A row between is offered only when the new z lies
-														// before the critical row, counting rows from 1.
-														if (criticalRow > 1)
-															addRowBetween = !double.IsNaN(newRowZ) && boltCount + boltsPerRow <= maxBoltCount && newRowZ < elements.FindAll(x => x is BoltElement)[criticalRow - 1].z;
+														// before bolt row number tensionRowCount (the number of
+														// rows in tension), counting rows from 1.
+														if (tensionRowCount > 1)
+															addRowBetween = !double.IsNaN(newRowZ) && boltCount + boltsPerRow <= maxBoltCount && newRowZ < elements.FindAll(x => x is BoltElement)[tensionRowCount - 1].z;
 														if (!negativeMoment)
 															addRowTop = canExtendTop && boltCount + boltsPerRow <= maxBoltCount && elements.First() is StiffenerElement;
 														else
@@ -849,7 +850,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 													var caseUpperCompression = CMathHelper.MinValue(new[] { WithoutColumn ? double.PositiveInfinity : caseWebCompression.Last(), caseJoint.Is_UpperHaunch__1 ? Min(caseUpperHaunchFlange, caseUpperHaunchWeb) : caseUpperFlange });
 													var caseWebShear = WithoutColumn ? double.NaN : caseJoint.F_CWS_Rd_ohne_beta[caseIndex];
 													CheckOutcome caseOutcome;
-													double caseUtilisation;
+													double caseLeverArm;
 													var boltRow = elements.First() is BoltElement ? 2 : 1;
 													// The outermost row at each end of the bolt list is
 													// never removed: one row, or two when the element
@@ -866,9 +867,9 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 														{
 															// For negative moment the row index is mirrored.
 															// With 6 rows, row 2 becomes 6 − 1 − 2 = 3.
-															if (CheckMoment(out caseOutcome, out caseUtilisation, out criticalRow, caseJoint.h_z, caseReverse.h_z, caseJoint.h_z_N, caseReverse.h_z_N, stiffenerDistance, caseRowForces, caseReverseRowForces, caseLowerCompression, caseUpperCompression, Abs(caseJoint.M_b_Ed(caseIndex)), caseJoint.N_b_Ed(caseIndex), result.Joint.M_b_Ed(caseIndex) < 0 ? rowCount - 1 - boltRow : boltRow))
+															if (CheckMoment(out caseOutcome, out caseLeverArm, out tensionRowCount, caseJoint.h_z, caseReverse.h_z, caseJoint.h_z_N, caseReverse.h_z_N, stiffenerDistance, caseRowForces, caseReverseRowForces, caseLowerCompression, caseUpperCompression, Abs(caseJoint.M_b_Ed(caseIndex)), caseJoint.N_b_Ed(caseIndex), result.Joint.M_b_Ed(caseIndex) < 0 ? rowCount - 1 - boltRow : boltRow))
 															{
-																if ((!WithoutColumn && WebPanelCarriesShear(caseWebShear, WebPanelShear(caseUtilisation, caseJoint.M_b_Ed(caseIndex), caseJoint.M_other_Ed(caseIndex), caseJoint.V_c1_Ed(caseIndex), caseJoint.N_b_Ed(caseIndex) - caseJoint.N_b_other_Ed(caseIndex) - caseJoint.V_c1_Ed(caseIndex)))) || WithoutColumn)
+																if ((!WithoutColumn && WebPanelCarriesShear(caseWebShear, WebPanelShear(caseLeverArm, caseJoint.M_b_Ed(caseIndex), caseJoint.M_other_Ed(caseIndex), caseJoint.V_c1_Ed(caseIndex), caseJoint.N_b_Ed(caseIndex) - caseJoint.N_b_other_Ed(caseIndex) - caseJoint.V_c1_Ed(caseIndex)))) || WithoutColumn)
 																	collector.Indices.Add(caseJoint.M_b_Ed(caseIndex) < 0 ? rowCount - 1 - boltRow : boltRow);
 															}
 														}
@@ -911,13 +912,13 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 													newRowZ = NewRowPosition(elements, minRowDistance, pitchStep, negativeMoment);
 												if (extendTopCandidate)
 												{
-													var haunchFlangeForce = HaunchFlangeThickness(lowerCompression, gamma_M0, BeamWidth, BeamFlangeYield, HaunchFlangeAngle(beamAngle, HaunchReferenceAngle));
-													SizeHaunch(maxHaunchLength, HaunchFlangeAngle(beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, beamAngle, minRowDistance, maxHaunchLength, haunchFlangeForce, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
+													var requiredHaunchFlange = HaunchFlangeThickness(lowerCompression, gamma_M0, BeamWidth, BeamFlangeYield, HaunchFlangeAngle(beamAngle, HaunchReferenceAngle));
+													SizeHaunch(maxHaunchLength, HaunchFlangeAngle(beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, beamAngle, minRowDistance, maxHaunchLength, requiredHaunchFlange, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
 												}
 												if (extendBottomCandidate)
 												{
-													var haunchFlangeForce = HaunchFlangeThickness(lowerCompression, gamma_M0, BeamWidth, BeamFlangeYield, HaunchFlangeAngle(-beamAngle, HaunchReferenceAngle));
-													SizeHaunch(maxHaunchLength, HaunchFlangeAngle(-beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, -beamAngle, minRowDistance, Min(maxHaunchLength, maxExtension - upperExtension), haunchFlangeForce, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
+													var requiredHaunchFlange = HaunchFlangeThickness(lowerCompression, gamma_M0, BeamWidth, BeamFlangeYield, HaunchFlangeAngle(-beamAngle, HaunchReferenceAngle));
+													SizeHaunch(maxHaunchLength, HaunchFlangeAngle(-beamAngle, HaunchReferenceAngle), BottomFlangeThicknessInclined, -beamAngle, minRowDistance, Min(maxHaunchLength, maxExtension - upperExtension), requiredHaunchFlange, out haunchLength, out haunchHeight, out haunchWidth, out haunchStiffenerThickness);
 												}
 												if (stiffenerCandidate)
 													actions.Add(RemedyAction.AddStiffener);
