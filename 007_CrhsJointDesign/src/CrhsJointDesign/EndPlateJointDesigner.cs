@@ -77,7 +77,7 @@ namespace CrhsJointDesign
         private CIH_Section beamSection2;
         double beamAngle2;
         private double maxBoltCount;
-        private double maxExtension;
+        private double maxHaunchLength;
         private const double Angle30 = 0.5235987755982988, Angle10 = 0.17453292519943295;
         bool detailedOutput;
         EStiffnessClassification stiffnessClassification;
@@ -135,9 +135,9 @@ namespace CrhsJointDesign
             // Column web plates are offered only when neither column bolt rows nor flange
             // stiffeners are enabled.
             allowWebStiffeners = (columnRows || flangeStiffeners) ? false : webStiffeners;
-            // The extension limit scales with beam depth; a factor of 0.5 on h = 0.400 allows
+            // The haunch length limit scales with beam depth; a factor of 0.5 on h = 0.400 allows
             // 0.200.
-            maxExtension = extensionFactor * beamSection.h;
+            maxHaunchLength = extensionFactor * beamSection.h;
             this.maxBoltCount = maxBoltCount;
             this.limitPlateThickness = limitPlateThickness;
             this.extraCheck = extraCheck;
@@ -371,24 +371,24 @@ namespace CrhsJointDesign
                                     // next one.
                                     double previousA_f = 0;
                                     double previousA_w = 0;
-                                    double minEdge = WrenchClearance(bolt.d);
-                                    double maxEdge;
+                                    double boltSpacing = WrenchClearance(bolt.d);
+                                    double boltClearance;
                                     if (!RingbuchGen || beam_section.Name != "IPE 330" && beam_section.Name != "IPE 400" && beam_section.Name != "IPE 330")
-                                        maxEdge = HalfNutWidth(bolt.d, false);
+                                        boltClearance = HalfNutWidth(bolt.d, false);
                                     else
-                                        maxEdge = Math.Max(bolt.d_w, bolt.e) * 0.5;
+                                        boltClearance = Math.Max(bolt.d_w, bolt.e) * 0.5;
                                     double columnClearance = NoColumn ? double.NaN : ColumnWebClearance(bolt.d_0, ColumnRadius, bolt.d_w);
                                     // This is the distance kept between a bolt row and a flange or
-                                    // stiffener: the larger of minEdge and maxEdge plus the weld
+                                    // stiffener: the larger of boltSpacing and boltClearance plus the weld
                                     // leg √2·a_f. For example, a_f = 0.005 gives a leg of about
                                     // 0.0071. Beams no deeper than 0.1 get no extra term.
-                                    double rowOffset = Math.Max(minEdge, maxEdge + Math.Sqrt(2) * a_f) + (BeamHeight > 0.1 ? HalfFlangeThickness(t_flange) + RolledDepthTolerance(BeamHeight) : 0);
+                                    double rowOffset = Math.Max(boltSpacing, boltClearance + Math.Sqrt(2) * a_f) + (BeamHeight > 0.1 ? HalfFlangeThickness(t_flange) + RolledDepthTolerance(BeamHeight) : 0);
                                     double gauge = InnerGauge(BeamWidth, BeamWeb, FlangeOutstand(BeamWidth, BeamWeb), a_w,
                                         NoColumn ? double.NaN : ColumnWeb,
                                         NoColumn ? double.NaN : FlangeOutstand(ColumnWidth, ColumnWeb),
                                         NoColumn ? double.NaN : ColumnRadius,
                                         NoColumn ? double.NaN : ColumnWeldSize,
-                                        minEdge, maxEdge, columnClearance, rowMode == BoltRowMode.OneRow, beam_section.Name.Contains("Euro"));
+                                        boltSpacing, boltClearance, columnClearance, rowMode == BoltRowMode.OneRow, beam_section.Name.Contains("Euro"));
                                     // With two bolts per row the plate is widened by two inner
                                     // pitches p2_min, each rounded by RoundUpFive.
                                     double plateWidth = PlateWidth(BeamWidth, NoColumn ? double.PositiveInfinity : ColumnWidth, bolt.d_0,
@@ -412,13 +412,13 @@ namespace CrhsJointDesign
                                         rows.Add(new CBoltRow.CHelperElement_Bolts(RowAboveTopFlange(InclinedHeight, rowOffset)));
                                     double plateTop = PlateExtension(a_f, t_p, double.NaN, rowOffset, beamAngle, NoColumn);
                                     double plateBottom = plateTop;
-                                    double stiffenerOffset = OuterRowEndDistance(a_f, rowOffset);
-                                    double extendedPlate = PlateExtension(a_f, t_p, stiffenerOffset, rowOffset, 0, false);
-                                    double stiffenerLimit = MaxPlateExtension(columnLimit, beamAngle, t_p);
+                                    double extensionOffset = OuterRowEndDistance(a_f, rowOffset);
+                                    double extendedPlate = PlateExtension(a_f, t_p, extensionOffset, rowOffset, 0, false);
+                                    double maxPlateExtension = MaxPlateExtension(columnLimit, beamAngle, t_p);
                                     // Extension above the top flange needs the Outer side, a mode
                                     // other than Right, and an extended plate within
-                                    // stiffenerLimit. Extension below has no limit check here.
-                                    bool canExtendTop = side == StiffenerSide.Outer && mode != StiffenerMode.Right && extendedPlate < stiffenerLimit;
+                                    // maxPlateExtension. Extension below has no limit check here.
+                                    bool canExtendTop = side == StiffenerSide.Outer && mode != StiffenerMode.Right && extendedPlate < maxPlateExtension;
                                     bool canExtendBottom = side == StiffenerSide.Outer && mode != StiffenerMode.Left;
                                     if (!stiffenerSides.Contains(StiffenerSide.Inner))
                                         plateTop = extendedPlate;
@@ -478,7 +478,7 @@ namespace CrhsJointDesign
                                             if (t_p > t_max)
                                                 rejected = true;
                                     }
-                                    if (Math.Abs(plateTop) > Math.Abs(stiffenerLimit))
+                                    if (Math.Abs(plateTop) > Math.Abs(maxPlateExtension))
                                         rejected = true;
                                     // Left is rejected when beamAngle exceeds Angle30 − Angle10,
                                     // i.e. 20 degrees in radians. Right is rejected when beamAngle
@@ -622,7 +622,7 @@ namespace CrhsJointDesign
                                                     // governing failure mode is checked as well.
                                                     bool columnFailure = failureModes[0] == ColumnFlangeBendingMode || failureModes[0] == ColumnBoltTensionMode || failureModes[0] == ColumnWebTensionMode
                                                         || rows.First() is CBoltRow.CHelperElement_Bolts && (failureModes[1] == ColumnFlangeBendingMode || failureModes[1] == ColumnBoltTensionMode || failureModes[1] == ColumnWebTensionMode);
-                                                    double haunchForceOffset = 0;
+                                                    double requiredHaunchFlange = 0;
                                                     // The haunch for the chosen mode is sized before the
                                                     // action chain, so haunchLength is already set when
                                                     // the chain tests haunchLength > 0.
@@ -630,26 +630,26 @@ namespace CrhsJointDesign
                                                     {
                                                         if (!sagging)
                                                         {
-                                                            double force = AddedLeverArm(Math.Abs(calc.M_b_Ed(index) - calc.M_j_Rd_N[index]), calc.M_N_Result_con[index].ActiveCompRows.WhereMin(r => r.z).First().F_Rd_eff);
-                                                            SizeHaunch(stiffnessOk ? force : maxExtension, HaunchFlangeAngle(beamAngle, Angle30), InclinedBottomFlange, beamAngle, rowOffset, maxExtension, haunchForceOffset, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
+                                                            double addedLeverArm = AddedLeverArm(Math.Abs(calc.M_b_Ed(index) - calc.M_j_Rd_N[index]), calc.M_N_Result_con[index].ActiveCompRows.WhereMin(r => r.z).First().F_Rd_eff);
+                                                            SizeHaunch(stiffnessOk ? addedLeverArm : maxHaunchLength, HaunchFlangeAngle(beamAngle, Angle30), InclinedBottomFlange, beamAngle, rowOffset, maxHaunchLength, requiredHaunchFlange, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
                                                         }
                                                         else
                                                         {
-                                                            SizeHaunch(LeastHaunchDepth(rowOffset, InclinedBottomFlange), HaunchFlangeAngle(beamAngle, Angle30), InclinedBottomFlange, beamAngle, rowOffset, maxExtension, InclinedBottomFlange, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
+                                                            SizeHaunch(LeastHaunchDepth(rowOffset, InclinedBottomFlange), HaunchFlangeAngle(beamAngle, Angle30), InclinedBottomFlange, beamAngle, rowOffset, maxHaunchLength, InclinedBottomFlange, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
                                                         }
                                                     }
                                                     else if (!haunchTop && mode == StiffenerMode.Right)
                                                     {
                                                         if (sagging)
                                                         {
-                                                            double force = AddedLeverArm(Math.Abs(calc.M_b_Ed(index) - calc.M_j_Rd_N[index]), calc.M_N_Result_con[index].ActiveCompRows.WhereMax(r => r.z).First().F_Rd_eff);
+                                                            double addedLeverArm = AddedLeverArm(Math.Abs(calc.M_b_Ed(index) - calc.M_j_Rd_N[index]), calc.M_N_Result_con[index].ActiveCompRows.WhereMax(r => r.z).First().F_Rd_eff);
                                                             // Right-mode haunches are capped at the room left
-                                                            // under stiffenerLimit after plateTop.
-                                                            SizeHaunch(stiffnessOk ? force : maxExtension, HaunchFlangeAngle(-beamAngle, Angle30), InclinedBottomFlange, -beamAngle, rowOffset, Math.Min(maxExtension, stiffenerLimit - plateTop), haunchForceOffset, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
+                                                            // under maxPlateExtension after plateTop.
+                                                            SizeHaunch(stiffnessOk ? addedLeverArm : maxHaunchLength, HaunchFlangeAngle(-beamAngle, Angle30), InclinedBottomFlange, -beamAngle, rowOffset, Math.Min(maxHaunchLength, maxPlateExtension - plateTop), requiredHaunchFlange, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
                                                         }
                                                         else
                                                         {
-                                                            SizeHaunch(LeastHaunchDepth(rowOffset, InclinedBottomFlange), HaunchFlangeAngle(-beamAngle, Angle30), InclinedBottomFlange, -beamAngle, rowOffset, Math.Min(maxExtension, stiffenerLimit - plateTop), InclinedBottomFlange, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
+                                                            SizeHaunch(LeastHaunchDepth(rowOffset, InclinedBottomFlange), HaunchFlangeAngle(-beamAngle, Angle30), InclinedBottomFlange, -beamAngle, rowOffset, Math.Min(maxHaunchLength, maxPlateExtension - plateTop), InclinedBottomFlange, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
                                                         }
                                                     }
 
@@ -665,12 +665,12 @@ namespace CrhsJointDesign
                                                         if (mode == StiffenerMode.Left && !haunchBottom && rows.Last() is CBoltRow.CHelperElement_Stiffener && haunchLength > 0
                                                             && boltCount + boltsPerRow <= maxBoltCount && -tensionForces.Sum() <= N_b)
                                                             actions.Add(RepairAction.AddTopStiffener);
-                                                        else if (tensionSide && haunchBottom && haunchLength + pitch < maxExtension)
+                                                        else if (tensionSide && haunchBottom && haunchLength + pitch < maxHaunchLength)
                                                             actions.Add(RepairAction.MergeBolts);
                                                         else if (mode == StiffenerMode.Right && !haunchTop && rows.First() is CBoltRow.CHelperElement_Stiffener && haunchLength > 0
                                                             && boltCount + boltsPerRow <= maxBoltCount && -tensionForces.Sum() <= N_b)
                                                             actions.Add(RepairAction.AddBottomStiffener);
-                                                        else if (!tensionSide && haunchTop && haunchLength + pitch < maxExtension)
+                                                        else if (!tensionSide && haunchTop && haunchLength + pitch < maxHaunchLength)
                                                             actions.Add(RepairAction.ExtendBottom);
                                                         else if (!tensionSide && canExtendTop && rows.First() is CBoltRow.CHelperElement_Stiffener && boltCount + boltsPerRow <= maxBoltCount)
                                                             actions.Add(RepairAction.PlaceBoltAlt);
@@ -759,13 +759,13 @@ namespace CrhsJointDesign
                                                     // haunch.
                                                     if (haunchBelow)
                                                     {
-                                                        double force = HaunchFlangeThickness(requiredResistance, gamma_M0, BeamWidth, BeamFlangeFy, HaunchFlangeAngle(beamAngle, Angle30));
-                                                        SizeHaunch(maxExtension, HaunchFlangeAngle(beamAngle, Angle30), InclinedBottomFlange, beamAngle, rowOffset, maxExtension, force, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
+                                                        double requiredHaunchFlange = HaunchFlangeThickness(requiredResistance, gamma_M0, BeamWidth, BeamFlangeFy, HaunchFlangeAngle(beamAngle, Angle30));
+                                                        SizeHaunch(maxHaunchLength, HaunchFlangeAngle(beamAngle, Angle30), InclinedBottomFlange, beamAngle, rowOffset, maxHaunchLength, requiredHaunchFlange, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
                                                     }
                                                     if (haunchAbove)
                                                     {
-                                                        double force = HaunchFlangeThickness(requiredResistance, gamma_M0, BeamWidth, BeamFlangeFy, HaunchFlangeAngle(-beamAngle, Angle30));
-                                                        SizeHaunch(maxExtension, HaunchFlangeAngle(-beamAngle, Angle30), InclinedBottomFlange, -beamAngle, rowOffset, Math.Min(maxExtension, stiffenerLimit - plateTop), force, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
+                                                        double requiredHaunchFlange = HaunchFlangeThickness(requiredResistance, gamma_M0, BeamWidth, BeamFlangeFy, HaunchFlangeAngle(-beamAngle, Angle30));
+                                                        SizeHaunch(maxHaunchLength, HaunchFlangeAngle(-beamAngle, Angle30), InclinedBottomFlange, -beamAngle, rowOffset, Math.Min(maxHaunchLength, maxPlateExtension - plateTop), requiredHaunchFlange, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
                                                     }
                                                     if (addLowerStiffener)
                                                         actions.Add(RepairAction.PlaceBottomStiffener);
