@@ -52,7 +52,7 @@ namespace CrhsJointDesign
         private const CCalc_EP.EFailureMode ColumnBoltTensionMode = CCalc_EP.EFailureMode.BoltTensionColumnFlangeBending;
 
         private List<StiffenerSide> stiffenerSides = new List<StiffenerSide>();
-        private bool allowFlangeStiffeners, allowWebStiffeners, allowColumnRows, limitPlateThickness, extraCheck, beamOnly;
+        private bool allowFlangeStiffeners, allowWebStiffeners, allowDiagonalStiffeners, limitPlateThickness, extraCheck, beamOnly;
         private double limitValue;
         private bool limitEnabled;
         private double bucklingLength;
@@ -130,9 +130,9 @@ namespace CrhsJointDesign
             if (rightMode) { stiffenerModes.Add(StiffenerMode.Right); }
             if (innerStiffener) { stiffenerSides.Add(StiffenerSide.Inner); }
             if (outerStiffener) { stiffenerSides.Add(StiffenerSide.Outer); }
-            allowColumnRows = columnRows;
+            allowDiagonalStiffeners = columnRows;
             allowFlangeStiffeners = flangeStiffeners;
-            // Column web plates are offered only when neither column bolt rows nor flange
+            // Column web plates are offered only when neither diagonal stiffeners nor flange
             // stiffeners are enabled.
             allowWebStiffeners = (columnRows || flangeStiffeners) ? false : webStiffeners;
             // The haunch length limit scales with beam depth; a factor of 0.5 on h = 0.400 allows
@@ -427,10 +427,10 @@ namespace CrhsJointDesign
                                     double[] gauges = BoltLineDistances(plateWidth, gauge, edgeDistance, rowMode == BoltRowMode.OneRow);
                                     var rowBoltCounts = new List<int>();
                                     double pitch = RowPitch(bolt.d_0);
-                                    bool upperColumnStiffener = false;
-                                    bool lowerColumnStiffener = false;
-                                    bool columnRowsAdded = false;
-                                    bool columnRowsSagging = false;
+                                    bool bottomStiffener = false;
+                                    bool topStiffener = false;
+                                    bool diagonalStiffener = false;
+                                    bool diagonalBothSides = false;
                                     bool webPlateRight = false;
                                     bool webPlateLeft = false;
                                     double webThickness = NoColumn ? double.NaN : ColumnWeb;
@@ -567,7 +567,7 @@ namespace CrhsJointDesign
                                                 // ones.
                                                 jointCandidate.Joint = CreateJoint(checkedLoads);
                                                 RunCandidate(jointCandidate.Joint, checkedLoads, index, rows, bolt, t_p, plateHeight, plateTop, plateWidth, f_y_p, f_u_p, edgeDistance, gauges, rowBoltCounts.ToArray(), a_f, a_w,
-                                                    upperColumnStiffener, lowerColumnStiffener, columnRowsAdded, columnRowsSagging, plateGrade, haunchBottom, haunchTop, haunchLength, haunchDepth, haunchWidth, webPlateRight, webPlateLeft, webThickness, previousA_f, previousA_w);
+                                                    bottomStiffener, topStiffener, diagonalStiffener, diagonalBothSides, plateGrade, haunchBottom, haunchTop, haunchLength, haunchDepth, haunchWidth, webPlateRight, webPlateLeft, webThickness, previousA_f, previousA_w);
                                                 var calc = jointCandidate.Joint;
 
                                                 double M_b = calc.M_b_Ed(index);
@@ -680,9 +680,9 @@ namespace CrhsJointDesign
                                                             actions.Add(RepairAction.PlaceBolt);
                                                         else if (columnFailure && allowFlangeStiffeners)
                                                         {
-                                                            if (!upperColumnStiffener && tensionSide)
+                                                            if (!bottomStiffener && tensionSide)
                                                                 actions.Add(RepairAction.ContinueSearch);
-                                                            else if (!lowerColumnStiffener && !tensionSide)
+                                                            else if (!topStiffener && !tensionSide)
                                                                 actions.Add(RepairAction.PlaceBottomStiffener);
                                                         }
                                                     }
@@ -735,9 +735,9 @@ namespace CrhsJointDesign
                                                 // checks passed, only the stiffness is insufficient
                                                 if (!stiffnessOk && momentOk && panelOk)
                                                 {
-                                                    bool addLowerStiffener = !NoColumn && allowFlangeStiffeners && !lowerColumnStiffener && sagging;
-                                                    bool addUpperStiffener = !NoColumn && allowFlangeStiffeners && !upperColumnStiffener && !sagging;
-                                                    bool addColumnRows = !NoColumn && allowColumnRows && !columnRowsAdded;
+                                                    bool addTopStiffener = !NoColumn && allowFlangeStiffeners && !topStiffener && sagging;
+                                                    bool addBottomStiffener = !NoColumn && allowFlangeStiffeners && !bottomStiffener && !sagging;
+                                                    bool addDiagonalStiffener = !NoColumn && allowDiagonalStiffeners && !diagonalStiffener;
                                                     bool addRightWebPlate = !NoColumn && allowWebStiffeners && !webPlateRight;
                                                     bool addLeftWebPlate = !NoColumn && allowWebStiffeners && !webPlateLeft;
                                                     // A haunch or plate extension is offered only when
@@ -767,15 +767,15 @@ namespace CrhsJointDesign
                                                         double requiredHaunchFlange = HaunchFlangeThickness(requiredResistance, gamma_M0, BeamWidth, BeamFlangeFy, HaunchFlangeAngle(-beamAngle, Angle30));
                                                         SizeHaunch(maxHaunchLength, HaunchFlangeAngle(-beamAngle, Angle30), InclinedBottomFlange, -beamAngle, rowOffset, Math.Min(maxHaunchLength, maxPlateExtension - plateTop), requiredHaunchFlange, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
                                                     }
-                                                    if (addLowerStiffener)
+                                                    if (addTopStiffener)
                                                         actions.Add(RepairAction.PlaceBottomStiffener);
-                                                    else if (addUpperStiffener)
+                                                    else if (addBottomStiffener)
                                                         actions.Add(RepairAction.ContinueSearch);
-                                                    else if (addColumnRows)
+                                                    else if (addDiagonalStiffener)
                                                         actions.Add(RepairAction.AddLoadStep);
-                                                    else if (addRightWebPlate && !allowFlangeStiffeners && !allowColumnRows)
+                                                    else if (addRightWebPlate && !allowFlangeStiffeners && !allowDiagonalStiffeners)
                                                         actions.Add(RepairAction.SetShortFlag);
-                                                    else if (addLeftWebPlate && !allowFlangeStiffeners && !allowColumnRows)
+                                                    else if (addLeftWebPlate && !allowFlangeStiffeners && !allowDiagonalStiffeners)
                                                         actions.Add(RepairAction.SetExtraFlag);
                                                     else if (extendAbove)
                                                         actions.Add(RepairAction.PlaceBoltAlt);
@@ -839,15 +839,15 @@ namespace CrhsJointDesign
                                                             plateBottom = extendedPlate;
                                                             break;
                                                         case RepairAction.ContinueSearch:
-                                                            upperColumnStiffener = true;
+                                                            bottomStiffener = true;
                                                             break;
                                                         case RepairAction.PlaceBottomStiffener:
-                                                            lowerColumnStiffener = true;
+                                                            topStiffener = true;
                                                             break;
                                                         case RepairAction.AddLoadStep:
-                                                            columnRowsAdded = true;
-                                                            columnRowsSagging = !sagging || loadset != loadsets.First();
-                                                            rows = ElementsWithDiagonalStiffener(rows, bolt.m_n, ColumnHeight, ColumnTopFlange, ColumnBottomFlange, rowOffset, pitch, columnRowsSagging);
+                                                            diagonalStiffener = true;
+                                                            diagonalBothSides = !sagging || loadset != loadsets.First();
+                                                            rows = ElementsWithDiagonalStiffener(rows, bolt.m_n, ColumnHeight, ColumnTopFlange, ColumnBottomFlange, rowOffset, pitch, diagonalBothSides);
                                                             break;
                                                         case RepairAction.AddTopStiffener:
                                                             haunchBottom = true;
