@@ -231,10 +231,10 @@ namespace CrhsJointDesign
         /// </summary>
         public class Calc_EP_Advanced_Comparer : IComparer<CCalc_EP_Advanced>
         {
-            private readonly IList<Sortcase> parameter;
+            private readonly IList<Sortcase> sortCases;
 
 
-            public Calc_EP_Advanced_Comparer(IList<Sortcase> sortcases) => parameter = sortcases;
+            public Calc_EP_Advanced_Comparer(IList<Sortcase> sortcases) => sortCases = sortcases;
             public int Compare(CCalc_EP_Advanced joint1, CCalc_EP_Advanced joint2)
             {
                 // A null on either side compares equal to everything.
@@ -243,53 +243,53 @@ namespace CrhsJointDesign
 
                 // The stiffener count runs 0 to 3. A bottom stiffener or right web plate counts
                 // once, a top stiffener or left web plate once, and a diagonal stiffener once.
-                var stiff1 = (joint1.IsBottomStiff || joint1.IsRightWebPlate ? 1 : 0) + (joint1.IsTopStiff || joint1.IsLeftWebPlate ? 1 : 0) + (joint1.IsDiagStiff ? 1 : 0);
-                var stiff2 = (joint2.IsBottomStiff || joint2.IsRightWebPlate ? 1 : 0) + (joint2.IsTopStiff || joint2.IsLeftWebPlate ? 1 : 0) + (joint2.IsDiagStiff ? 1 : 0);
-                int stiffcount = Math.Sign(stiff1 - stiff2);
-                int haunch = Math.Sign((joint1.Is_LowerHaunch__1 ? 1 : 0) + (joint1.Is_UpperHaunch__1 ? 1 : 0) - ((joint2.Is_LowerHaunch__1 ? 1 : 0) + (joint2.Is_UpperHaunch__1 ? 1 : 0)));
+                var firstStiffeners = (joint1.IsBottomStiff || joint1.IsRightWebPlate ? 1 : 0) + (joint1.IsTopStiff || joint1.IsLeftWebPlate ? 1 : 0) + (joint1.IsDiagStiff ? 1 : 0);
+                var secondStiffeners = (joint2.IsBottomStiff || joint2.IsRightWebPlate ? 1 : 0) + (joint2.IsTopStiff || joint2.IsLeftWebPlate ? 1 : 0) + (joint2.IsDiagStiff ? 1 : 0);
+                int stiffenerSign = Math.Sign(firstStiffeners - secondStiffeners);
+                int haunchSign = Math.Sign((joint1.Is_LowerHaunch__1 ? 1 : 0) + (joint1.Is_UpperHaunch__1 ? 1 : 0) - ((joint2.Is_LowerHaunch__1 ? 1 : 0) + (joint2.Is_UpperHaunch__1 ? 1 : 0)));
                 // This counts 0 to 2 ends where the bolt group (e_bp, or e_bp plus the sum of p1)
                 // reaches past e_pl, after shifting e_pl by a haunch on that side.
-                int ext = Math.Sign((joint1.e_bp < joint1.e_pl - (joint1.Is_UpperHaunch__1 ? joint1.h__UpperHaunch__1 : 0) ? 1 : 0) +
+                int extendedSign = Math.Sign((joint1.e_bp < joint1.e_pl - (joint1.Is_UpperHaunch__1 ? joint1.h__UpperHaunch__1 : 0) ? 1 : 0) +
                     (joint1.e_bp + joint1.BoltPattern.p1.Sum() > joint1.e_pl + (joint1.Is_LowerHaunch__1 ? joint1.h__LowerHaunch__1 : 0) ? 1 : 0) -
                     ((joint2.e_bp < joint2.e_pl - (joint2.Is_UpperHaunch__1 ? joint2.h__UpperHaunch__1 : 0) ? 1 : 0) +
                     (joint2.e_bp + joint2.BoltPattern.p1.Sum() > joint2.e_pl + (joint2.Is_LowerHaunch__1 ? joint2.h__LowerHaunch__1 : 0) ? 1 : 0)));
-                var bolt1 = Math.Sign(joint1.TotalBoltCount - joint2.TotalBoltCount);
-                var boltdiam1 = Math.Sign(joint1.BoltPattern.d - joint2.BoltPattern.d);
-                var plthickness1 = Math.Sign(joint1.t_pl - joint2.t_pl);
+                var boltCountSign = Math.Sign(joint1.TotalBoltCount - joint2.TotalBoltCount);
+                var boltDiameterSign = Math.Sign(joint1.BoltPattern.d - joint2.BoltPattern.d);
+                var plateThicknessSign = Math.Sign(joint1.t_pl - joint2.t_pl);
                 // joint2 comes first in these differences, so larger stiffness and utilization
                 // values sort ahead.
-                int stiffness = Math.Sign(joint2.Get_S_j_ini(0) - joint1.Get_S_j_ini(0));
-                int maxMN = Math.Sign(joint2.lambda_MN_con.Min(d => d.Value) - joint1.lambda_MN_con.Min(d => d.Value));
-                int maxV = Math.Sign(joint2.lambda_V_Con.Min(d => d.Value) - joint1.lambda_V_Con.Min(d => d.Value));
+                int stiffnessSign = Math.Sign(joint2.Get_S_j_ini(0) - joint1.Get_S_j_ini(0));
+                int mnFactorSign = Math.Sign(joint2.lambda_MN_con.Min(d => d.Value) - joint1.lambda_MN_con.Min(d => d.Value));
+                int shearFactorSign = Math.Sign(joint2.lambda_V_Con.Min(d => d.Value) - joint1.lambda_V_Con.Min(d => d.Value));
                 // If one weld is thicker and the other thinner, the signs cancel and the criterion
                 // ties.
-                int weldthick = Math.Sign(Math.Sign(joint1.a_f - joint2.a_f) + Math.Sign(joint1.a_w - joint2.a_w));
-                var listsorted = new List<int>();
-                foreach (var case_ in parameter)
+                int weldSign = Math.Sign(Math.Sign(joint1.a_f - joint2.a_f) + Math.Sign(joint1.a_w - joint2.a_w));
+                var keys = new List<int>();
+                foreach (var sortCase in sortCases)
                 {
-                    if (case_ == Sortcase.haunchcount)
-                        listsorted.Add(haunch);
-                    if (case_ == Sortcase.stifforwebplatecount)
-                        listsorted.Add(stiffcount);
-                    if (case_ == Sortcase.extended)
-                        listsorted.Add(ext);
-                    if (case_ == Sortcase.boltcount)
-                        listsorted.Add(bolt1);
-                    if (case_ == Sortcase.boltdiam)
-                        listsorted.Add(boltdiam1);
-                    if (case_ == Sortcase.platethick)
-                        listsorted.Add(plthickness1);
-                    if (case_ == Sortcase.weldthick)
-                        listsorted.Add(weldthick);
-                    if (case_ == Sortcase.stiffness)
-                        listsorted.Add(stiffness);
-                    if (case_ == Sortcase.util_MN)
-                        listsorted.Add(maxMN);
-                    if (case_ == Sortcase.util_V)
-                        listsorted.Add(maxV);
+                    if (sortCase == Sortcase.haunchcount)
+                        keys.Add(haunchSign);
+                    if (sortCase == Sortcase.stifforwebplatecount)
+                        keys.Add(stiffenerSign);
+                    if (sortCase == Sortcase.extended)
+                        keys.Add(extendedSign);
+                    if (sortCase == Sortcase.boltcount)
+                        keys.Add(boltCountSign);
+                    if (sortCase == Sortcase.boltdiam)
+                        keys.Add(boltDiameterSign);
+                    if (sortCase == Sortcase.platethick)
+                        keys.Add(plateThicknessSign);
+                    if (sortCase == Sortcase.weldthick)
+                        keys.Add(weldSign);
+                    if (sortCase == Sortcase.stiffness)
+                        keys.Add(stiffnessSign);
+                    if (sortCase == Sortcase.util_MN)
+                        keys.Add(mnFactorSign);
+                    if (sortCase == Sortcase.util_V)
+                        keys.Add(shearFactorSign);
                 }
                 // When all criteria tie, or the list is empty, this returns 0.
-                return listsorted.FirstOrDefault(d => d != 0);
+                return keys.FirstOrDefault(d => d != 0);
             }
         }
 
