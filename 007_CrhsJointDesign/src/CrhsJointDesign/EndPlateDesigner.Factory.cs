@@ -414,10 +414,10 @@ namespace CrhsJointDesign
             bool aStiffenerBottom, bool aStiffenerTop, bool aDiagonal, bool aDiagonalBothSides, EN1993_1_1.ESteelgradeFromEC3 aGrade, bool aExtendedTop, bool aExtendedBottom, double aHaunchLength, double aHaunchHeight, double aHaunchWidth,
             bool aWebPlate, bool aWebPlateOpposite, double aT_wp, double aLastA_f, double aLastA_w)
         {
-            aJoint.SetGeneralData(column_section == null, extraValue, optionB, BeamBucklingLength, isBracedFrame, optionC, NationalAnnex, globalAnalysis, designMethod, mnInteraction, false);
+            aJoint.SetGeneralData(column_section == null, beam2PositionZ, isOtherSideMresist, BeamBucklingLength, isBracedFrame, is_Kb_div_Kc_greater_01, NationalAnnex, globalAnalysis, designMethod, mnInteraction, false);
             aJoint.SetBeam1(beam_section, null, null, beamAngle);
             if (column_section != null)
-                aJoint.SetSupportMember(column_section, connectionFace, columnOption, columnExtentLimit, false, double.NaN, double.NaN, null);
+                aJoint.SetSupportMember(column_section, connectionFace, isTopOfColumn, columnExtentLimit, false, double.NaN, double.NaN, null);
             double[] lRows = aElements.OfType<BoltElement>().Select(x => x.z).ToArray();
             CBoltPattern lBolts = new CBoltPattern(aBolt.Name, aBolt.Description, aGauges, RowDistances(lRows.ToList()), aBolt.d, aBolt.d_0, aBolt.A, aBolt.A_s, aBolt.k_b, aBolt.m_n, aBolt.h_w, aBolt.n_Washer,
                 aBolt.s, aBolt.d_2, aBolt.IsShearPlaneInThread, aBolt.IsExposed, aBolt.BoltClass, aBolt.PreStressed, aBoltsPerRow);

@@ -166,17 +166,17 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 	private bool requireDuctility;
 	private bool optionA;
 	private bool allowMissingColumn;
-	private double extraValue;
-	private bool optionB;
+	private double beam2PositionZ;
+	private bool isOtherSideMresist;
 	private bool isBracedFrame;
-	private bool optionC;
+	private bool is_Kb_div_Kc_greater_01;
 	private EN1993_1_8.EGlobalAnalysis globalAnalysis;
 	private EN1993_1_8.EJointDesignMethod designMethod;
 	private CCalc_FrameJoint.MNInteractionConsiderationType mnInteraction;
 	private double beamAngle;
 	private double beamAngle2;
 	private EConnFace connectionFace;
-	private bool columnOption;
+	private bool isTopOfColumn;
 	private double columnExtentLimit;
 	private bool optionF;
 	private double valueB;
@@ -196,7 +196,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 	private List<HaunchSide> haunchSides = new List<HaunchSide> { HaunchSide.UpperHaunch };
 	public List<string> Messages = new List<string>();
 
-	public EndPlateDesigner(bool startRows, bool middleRows, bool endRows, bool rightSide, bool leftSide, bool allowStiffeners, bool allowShearStiffeners, bool allowNoHaunch, bool allowLowerHaunch, bool allowWebPlates, bool requireDuctility, bool optionA, double maxHaunchFactor, double maxBoltCount, bool allowMissingColumn, double extraValue, bool optionB, double beamBucklingLength, bool isBracedFrame, bool optionC, EN1993_1_8.EGlobalAnalysis globalAnalysis, EN1993_1_8.EJointDesignMethod designMethod, CCalc_FrameJoint.MNInteractionConsiderationType mnInteraction, CIH_Section beam, double beamAngle, CIH_Section column, bool columnOption, double columnExtentLimit, bool optionD, bool optionE, IEnumerable<CBoltPattern> boltSets, IList<double> plateSizes, IList<CSteel> plateSteels, EN1993_1_8.EStiffnessClassification stiffnessClass, List<CheckDataHolder.CheckData> loadCases, EN1993_1_1.NationalAnnexes.ENationalAnnex nationalAnnex) : base(nationalAnnex)
+	public EndPlateDesigner(bool startRows, bool middleRows, bool endRows, bool rightSide, bool leftSide, bool allowStiffeners, bool allowShearStiffeners, bool allowNoHaunch, bool allowLowerHaunch, bool allowWebPlates, bool requireDuctility, bool optionA, double maxHaunchFactor, double maxBoltCount, bool allowMissingColumn, double beam2PositionZ, bool isOtherSideMresist, double beamBucklingLength, bool isBracedFrame, bool is_Kb_div_Kc_greater_01, EN1993_1_8.EGlobalAnalysis globalAnalysis, EN1993_1_8.EJointDesignMethod designMethod, CCalc_FrameJoint.MNInteractionConsiderationType mnInteraction, CIH_Section beam, double beamAngle, CIH_Section column, bool isTopOfColumn, double columnExtentLimit, bool optionD, bool optionE, IEnumerable<CBoltPattern> boltSets, IList<double> plateSizes, IList<CSteel> plateSteels, EN1993_1_8.EStiffnessClassification stiffnessClass, List<CheckDataHolder.CheckData> loadCases, EN1993_1_1.NationalAnnexes.ENationalAnnex nationalAnnex) : base(nationalAnnex)
 	{
 		if (startRows)
 			rowPositions.Add(RowPosition.Start);
@@ -222,11 +222,11 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 		this.requireDuctility = requireDuctility;
 		this.optionA = optionA;
 		this.allowMissingColumn = allowMissingColumn;
-		this.extraValue = extraValue;
-		this.optionB = optionB;
+		this.beam2PositionZ = beam2PositionZ;
+		this.isOtherSideMresist = isOtherSideMresist;
 		BeamBucklingLength = beamBucklingLength;
 		this.isBracedFrame = isBracedFrame;
-		this.optionC = optionC;
+		this.is_Kb_div_Kc_greater_01 = is_Kb_div_Kc_greater_01;
 		this.globalAnalysis = globalAnalysis;
 		this.designMethod = designMethod;
 		beam_section = beam;
@@ -235,8 +235,8 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 		beam_section_2 = beam;
 		beamAngle2 = beamAngle;
 		column_section = column;
-		// Without a column, columnOption is forced off and the extent limit becomes unbounded.
-		this.columnOption = column != null && columnOption;
+		// Without a column, isTopOfColumn is forced off and the extent limit becomes unbounded.
+		this.isTopOfColumn = column != null && isTopOfColumn;
 		this.optionD = optionD;
 		this.optionE = optionE;
 		this.stiffnessClass = stiffnessClass;

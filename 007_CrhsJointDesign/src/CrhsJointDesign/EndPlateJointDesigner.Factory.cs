@@ -193,10 +193,10 @@ namespace CrhsJointDesign
             bool aWebPlate, bool aWebPlateOpposite, double aT_wp, double aLastA_f, double aLastA_w)
         {
             fJoint = aJoint;
-            aJoint.SetGeneralData(column_section == null, 0, false, BeamBucklingLength, braced, secondaryOption, NationalAnnex, globalAnalysis, designMethod, interactionType, false);
+            aJoint.SetGeneralData(column_section == null, 0, false, BeamBucklingLength, braced, is_Kb_div_Kc_greater_01, NationalAnnex, globalAnalysis, designMethod, interactionType, false);
             aJoint.SetBeam1(beam_section, null, null, beamAngle);
             if (column_section != null)
-                aJoint.SetSupportMember(column_section, connectionFace, columnStiffened, columnLimit, false, double.NaN, double.NaN, null);
+                aJoint.SetSupportMember(column_section, connectionFace, isTopOfColumn, columnLimit, false, double.NaN, double.NaN, null);
             double[] rows = aRows.OfType<CBoltRow.CHelperElement_Bolts>().Select(r => r.z).ToArray();
             CBoltPattern bolts = new CBoltPattern(aBolt.Name, aBolt.Description, aGauges, RowDistances(rows.ToList()), aBolt.d, aBolt.d_0, aBolt.A, aBolt.A_s, aBolt.k_b, aBolt.m_n, aBolt.h_w, aBolt.n_Washer,
                 aBolt.s, aBolt.d_2, aBolt.IsShearPlaneInThread, aBolt.IsExposed, aBolt.BoltClass, aBolt.PreStressed, aBoltsPerRow);

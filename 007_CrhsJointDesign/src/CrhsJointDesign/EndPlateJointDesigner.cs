@@ -63,7 +63,7 @@ namespace CrhsJointDesign
         /// </summary>
         private List<BoltRowMode> boltRowModes = new List<BoltRowMode>();
         private bool isActive = true;
-        private bool secondaryOption;
+        private bool is_Kb_div_Kc_greater_01;
         private EGlobalAnalysis globalAnalysis;
         EJointDesignMethod designMethod;
         CCalc_FrameJoint.MNInteractionConsiderationType interactionType;
@@ -84,7 +84,7 @@ namespace CrhsJointDesign
         private CIH_Section columnSection;
         EConnFace connectionFace;
         public List<string> messages = new List<string>();
-        private bool columnStiffened;
+        private bool isTopOfColumn;
         private double columnLimit;
         private bool extraFlag;
         private double extraValue;
@@ -120,7 +120,7 @@ namespace CrhsJointDesign
         private double panelDemand;
         private double flangeDemand;
 
-        public EndPlateJointDesigner(bool oneBoltRow, bool twoBoltRows, bool threeBoltRows, bool innerStiffener, bool outerStiffener, bool flangeStiffeners, bool columnRows, bool leftMode, bool rightMode, bool webStiffeners, bool limitPlateThickness, bool extraCheck, double extensionFactor, double maxBoltCount, bool beamOnly, double limitValue, bool limitEnabled, double bucklingLength, bool braced, bool secondaryOption, EGlobalAnalysis globalAnalysis, EJointDesignMethod designMethod, CCalc_FrameJoint.MNInteractionConsiderationType interactionType, CIH_Section beamSection, double beamAngle, CIH_Section columnSection, bool columnStiffened, double columnLimit, bool rotationCheck, bool detailedOutput, IEnumerable<CBoltPattern> boltSets, IList<double> plateSizes, IList<CSteel> plateSteels, EStiffnessClassification stiffnessClassification, List<CheckDataHolder.CheckData> loadsets, ENationalAnnex nationalAnnex) : base(nationalAnnex)
+        public EndPlateJointDesigner(bool oneBoltRow, bool twoBoltRows, bool threeBoltRows, bool innerStiffener, bool outerStiffener, bool flangeStiffeners, bool columnRows, bool leftMode, bool rightMode, bool webStiffeners, bool limitPlateThickness, bool extraCheck, double extensionFactor, double maxBoltCount, bool beamOnly, double limitValue, bool limitEnabled, double bucklingLength, bool braced, bool is_Kb_div_Kc_greater_01, EGlobalAnalysis globalAnalysis, EJointDesignMethod designMethod, CCalc_FrameJoint.MNInteractionConsiderationType interactionType, CIH_Section beamSection, double beamAngle, CIH_Section columnSection, bool isTopOfColumn, double columnLimit, bool rotationCheck, bool detailedOutput, IEnumerable<CBoltPattern> boltSets, IList<double> plateSizes, IList<CSteel> plateSteels, EStiffnessClassification stiffnessClassification, List<CheckDataHolder.CheckData> loadsets, ENationalAnnex nationalAnnex) : base(nationalAnnex)
         {
 
             if (oneBoltRow) { boltRowModes.Add(BoltRowMode.OneRow); }
@@ -146,7 +146,7 @@ namespace CrhsJointDesign
             this.limitEnabled = limitEnabled;
             BeamBucklingLength = bucklingLength;
             this.braced = braced;
-            this.secondaryOption = secondaryOption;
+            this.is_Kb_div_Kc_greater_01 = is_Kb_div_Kc_greater_01;
             this.globalAnalysis = globalAnalysis;
             this.designMethod = designMethod;
             beam_section = beamSection;
@@ -154,8 +154,8 @@ namespace CrhsJointDesign
             beam_section_2 = beamSection;
             beamAngle2 = beamAngle;
             column_section = columnSection;
-            // Column stiffening is ignored when there is no column section.
-            this.columnStiffened = columnSection != null && columnStiffened;
+            // The top-of-column flag is ignored when there is no column section.
+            this.isTopOfColumn = columnSection != null && isTopOfColumn;
             this.rotationCheck = rotationCheck;
             this.detailedOutput = detailedOutput;
             this.stiffnessClassification = stiffnessClassification;
