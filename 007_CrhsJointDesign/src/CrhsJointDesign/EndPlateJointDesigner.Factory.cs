@@ -120,13 +120,13 @@ namespace CrhsJointDesign
             compressionForces = NoColumn ? new double[0] : Active.F_CWC_Rd[aLc].ToArray();
         }
 
-        /// <summary>Compression resistance of the compression side (required) and of the other side (provided).</summary>
+        /// <summary>Compression resistance of the compression side (lowerCompression) and of the other side (upperCompression).</summary>
         private void ReadCompressionResistances(int aLc)
         {
             CCalc_EP active = Active;
-            requiredResistance = Math.Min(NoColumn ? double.PositiveInfinity : active.F_CWC_Rd[aLc].First(),
+            lowerCompression = Math.Min(NoColumn ? double.PositiveInfinity : active.F_CWC_Rd[aLc].First(),
                 active.Is_LowerHaunch__1 ? Math.Min(active.F_HFC1_Rd, active.F_BWC1_Rd) : active.F_BFC1_Rd);
-            providedResistance = Math.Min(NoColumn ? double.PositiveInfinity : active.F_CWC_Rd[aLc].Last(),
+            upperCompression = Math.Min(NoColumn ? double.PositiveInfinity : active.F_CWC_Rd[aLc].Last(),
                 active.Is_UpperHaunch__1 ? Math.Min(active.F_HFC1_Rd_upper, active.F_BWC1_Rd_upper) : active.F_BFC1_Rd_upper);
         }
 
@@ -164,7 +164,7 @@ namespace CrhsJointDesign
         private void ReadRowTension()
         {
             bendingValue = tensionForces.Sum();
-            bendingLimit = requiredResistance;
+            bendingLimit = lowerCompression;
         }
 
         /// <summary>Reserve of the candidate in M-N and in the web panel for the load case.</summary>

@@ -52,7 +52,7 @@ namespace CrhsJointDesign
         private const CCalc_EP.EFailureMode ColumnBoltTensionMode = CCalc_EP.EFailureMode.BoltTensionColumnFlangeBending;
 
         private List<StiffenerSide> stiffenerSides = new List<StiffenerSide>();
-        private bool allowFlangeStiffeners, allowWebStiffeners, allowDiagonalStiffeners, limitPlateThickness, extraCheck, beamOnly;
+        private bool allowFlangeStiffeners, allowWebPlates, allowDiagonalStiffeners, limitPlateThickness, extraCheck, beamOnly;
         private double limitValue;
         private bool limitEnabled;
         private double bucklingLength;
@@ -111,8 +111,8 @@ namespace CrhsJointDesign
         private double bendingLimit;
         private double webValue;
         private double webLimit;
-        private double requiredResistance;
-        private double providedResistance;
+        private double lowerCompression;
+        private double upperCompression;
         private double flangeLimit;
         private CCalc_EP.EFailureMode[] failureModes;
         private double residualValue;
@@ -134,7 +134,7 @@ namespace CrhsJointDesign
             allowFlangeStiffeners = flangeStiffeners;
             // Column web plates are offered only when neither diagonal stiffeners nor flange
             // stiffeners are enabled.
-            allowWebStiffeners = (columnRows || flangeStiffeners) ? false : webStiffeners;
+            allowWebPlates = (columnRows || flangeStiffeners) ? false : webStiffeners;
             // The haunch length limit scales with beam depth; a factor of 0.5 on h = 0.400 allows
             // 0.200.
             maxHaunchLength = extensionFactor * beamSection.h;
@@ -433,7 +433,7 @@ namespace CrhsJointDesign
                                     bool diagonalBothSides = false;
                                     bool webPlateRight = false;
                                     bool webPlateLeft = false;
-                                    double webThickness = NoColumn ? double.NaN : ColumnWeb;
+                                    double webPlateThickness = NoColumn ? double.NaN : ColumnWeb;
                                     double haunchLength = double.NaN;
                                     double haunchDepth = double.NaN;
                                     double haunchWidth = double.NaN;
@@ -560,14 +560,14 @@ namespace CrhsJointDesign
                                                     }
                                                 }
 
-                                                double plateHeight = PlateLength(plateTop, plateBottom, InclinedHeight);
+                                                double plateLength = PlateLength(plateTop, plateBottom, InclinedHeight);
                                                 // A new joint is built on every pass from all load
                                                 // sets checked so far. Rows added for a later load
                                                 // set are therefore re-checked against the earlier
                                                 // ones.
                                                 jointCandidate.Joint = CreateJoint(checkedLoads);
-                                                RunCandidate(jointCandidate.Joint, checkedLoads, index, rows, bolt, t_p, plateHeight, plateTop, plateWidth, f_y_p, f_u_p, edgeDistance, gauges, rowBoltCounts.ToArray(), a_f, a_w,
-                                                    bottomStiffener, topStiffener, diagonalStiffener, diagonalBothSides, plateGrade, haunchBottom, haunchTop, haunchLength, haunchDepth, haunchWidth, webPlateRight, webPlateLeft, webThickness, previousA_f, previousA_w);
+                                                RunCandidate(jointCandidate.Joint, checkedLoads, index, rows, bolt, t_p, plateLength, plateTop, plateWidth, f_y_p, f_u_p, edgeDistance, gauges, rowBoltCounts.ToArray(), a_f, a_w,
+                                                    bottomStiffener, topStiffener, diagonalStiffener, diagonalBothSides, plateGrade, haunchBottom, haunchTop, haunchLength, haunchDepth, haunchWidth, webPlateRight, webPlateLeft, webPlateThickness, previousA_f, previousA_w);
                                                 var calc = jointCandidate.Joint;
 
                                                 double M_b = calc.M_b_Ed(index);
@@ -738,8 +738,8 @@ namespace CrhsJointDesign
                                                     bool addTopStiffener = !NoColumn && allowFlangeStiffeners && !topStiffener && sagging;
                                                     bool addBottomStiffener = !NoColumn && allowFlangeStiffeners && !bottomStiffener && !sagging;
                                                     bool addDiagonalStiffener = !NoColumn && allowDiagonalStiffeners && !diagonalStiffener;
-                                                    bool addRightWebPlate = !NoColumn && allowWebStiffeners && !webPlateRight;
-                                                    bool addLeftWebPlate = !NoColumn && allowWebStiffeners && !webPlateLeft;
+                                                    bool addRightWebPlate = !NoColumn && allowWebPlates && !webPlateRight;
+                                                    bool addLeftWebPlate = !NoColumn && allowWebPlates && !webPlateLeft;
                                                     // A haunch or plate extension is offered only when
                                                     // the mode matches the moment direction, no haunch
                                                     // exists on that side, and that plate end is still a
@@ -750,8 +750,8 @@ namespace CrhsJointDesign
                                                     bool extendBelow = canExtendBottom && sagging && rows.Last() is CBoltRow.CHelperElement_Stiffener && !haunchBottom;
                                                     // A new row position is computed only when the
                                                     // summed tensionForces fall short of
-                                                    // requiredResistance.
-                                                    bool lacksTension = tensionForces.Sum() < requiredResistance;
+                                                    // lowerCompression.
+                                                    bool lacksTension = tensionForces.Sum() < lowerCompression;
                                                     if (lacksTension)
                                                         newRowZ = NewRowPosition(rows, rowOffset, pitch, sagging);
                                                     // Sizing happens before the priority chain, so the
@@ -759,12 +759,12 @@ namespace CrhsJointDesign
                                                     // haunch.
                                                     if (haunchBelow)
                                                     {
-                                                        double requiredHaunchFlange = HaunchFlangeThickness(requiredResistance, gamma_M0, BeamWidth, BeamFlangeFy, HaunchFlangeAngle(beamAngle, Angle30));
+                                                        double requiredHaunchFlange = HaunchFlangeThickness(lowerCompression, gamma_M0, BeamWidth, BeamFlangeFy, HaunchFlangeAngle(beamAngle, Angle30));
                                                         SizeHaunch(maxHaunchLength, HaunchFlangeAngle(beamAngle, Angle30), InclinedBottomFlange, beamAngle, rowOffset, maxHaunchLength, requiredHaunchFlange, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
                                                     }
                                                     if (haunchAbove)
                                                     {
-                                                        double requiredHaunchFlange = HaunchFlangeThickness(requiredResistance, gamma_M0, BeamWidth, BeamFlangeFy, HaunchFlangeAngle(-beamAngle, Angle30));
+                                                        double requiredHaunchFlange = HaunchFlangeThickness(lowerCompression, gamma_M0, BeamWidth, BeamFlangeFy, HaunchFlangeAngle(-beamAngle, Angle30));
                                                         SizeHaunch(maxHaunchLength, HaunchFlangeAngle(-beamAngle, Angle30), InclinedBottomFlange, -beamAngle, rowOffset, Math.Min(maxHaunchLength, maxPlateExtension - plateTop), requiredHaunchFlange, out haunchLength, out haunchDepth, out haunchWidth, out haunchFlangeThickness);
                                                     }
                                                     if (addTopStiffener)
