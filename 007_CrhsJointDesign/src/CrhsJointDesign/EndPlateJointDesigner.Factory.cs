@@ -12,7 +12,7 @@ namespace CrhsJointDesign
 {
     /// <summary>
     /// The rules of the end-plate joint designer. They are the end-plate designer's rules under
-    /// fuller names (see EndPlateDesigner.Factory.cs); what differs is the candidate, a
+    /// the same names (see EndPlateDesigner.Factory.cs); what differs is the candidate, a
     /// CCalc_EP_Advanced whose M-N, web-panel and shear load factors are read here.
     /// </summary>
     partial class EndPlateJointDesigner
