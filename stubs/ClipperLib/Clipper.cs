@@ -1,6 +1,6 @@
 // Stand-in for the Clipper 6 polygon library (ClipperLib), which no package source serves: only the
 // members RALDATIA.MNInteraction calls, handing the work on to Clipper2 (NuGet package Clipper2).
-// The enums stay in 008_RALDATIAMNInteraction/src/ClipperLib/RessourcesLib.cs.
+// The enums stay in RALDATIAMNInteraction/src/ClipperLib/RessourcesLib.cs.
 using System.Collections.Generic;
 using System.Linq;
 using Clipper2Lib;

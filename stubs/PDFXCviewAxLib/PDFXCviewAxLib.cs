@@ -1,6 +1,6 @@
 // Stand-in for the PDF viewer ActiveX control's interop assembly (PDFXCviewAxLib), a Windows host
 // program that is not rebuilt here. It declares only the members the AxHost wrappers in
-// 005_AxPDFXCviewAxLib call, so that part compiles; no class implements them, so the wrappers'
+// AxPDFXCviewAxLib call, so that part compiles; no class implements them, so the wrappers'
 // cast in AttachInterfaces fails quietly and every call throws InvalidActiveXStateException, as
 // the wrappers do when the control is missing.
 using System.Runtime.InteropServices;

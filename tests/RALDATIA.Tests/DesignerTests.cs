@@ -5,7 +5,7 @@ using Xunit;
 namespace RALDATIA.Tests
 {
     /// <summary>
-    /// The design jobs of part 007 through the start, then the candidate rules in which the plate,
+    /// The design jobs of CrhsJointDesign through the start, then the candidate rules in which the plate,
     /// cleat, brace and weld-sweep designers differ.
     /// </summary>
     public class DesignerTests

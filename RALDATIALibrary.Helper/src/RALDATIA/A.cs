@@ -35,7 +35,7 @@ namespace RALDATIA
 namespace RALDATIA.Laguage
 {
     /// <summary>
-    /// The name 003's files import the helper under (using A = RALDATIA.Laguage.A).
+    /// The name RALDATIALibrary's files import the helper under (using A = RALDATIA.Laguage.A).
     /// </summary>
     public class A : RALDATIA.A
     {
