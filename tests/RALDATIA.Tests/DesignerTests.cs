@@ -29,7 +29,7 @@ namespace RALDATIA.Tests
         [Fact]
         public void FinPlateLayoutsAreScreenedByTheShearNotTheMoment()
         {
-            // 10 bolts of M36 10.9 carry 3.3 MN in shear, below a moment of 5e6, which screens none
+            // a moment of 5e6, more than 10 bolts of M36 10.9 carry in shear (3.3 MN), screens no layout
             string output;
             Run(out output, "design-finplate", new[] { "M_Ed" }, "M_Ed = 5e6");
             Assert.StartsWith("verified candidates: 139", output);
