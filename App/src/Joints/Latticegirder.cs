@@ -224,8 +224,11 @@ namespace App.Joints
 
                 // Both dictionaries are keyed by load case, so Add throws if DoCalculate runs
                 // twice for the same aLc without clearing them first.
-                resistances.Add(aLc, CMathHelper.MinValue(new double[] { __N_CFF_KT, __N_PS }) * ReductionFactorDueToYieldStressAboveS355);
-                minimumResistances.Add(aLc, CMathHelper.MinValue(new double[] { __N_CFF_KT, __N_PS }) * ReductionFactorDueToYieldStressAboveS355);
+                resistances.Add(aLc, CMathHelper.MinValue(new double[] { __N_CFF_KT, __N_PS }));
+                minimumResistances.Add(aLc, CMathHelper.MinValue(new double[] { __N_CFF_KT, __N_PS }));
+
+                resistances[aLc] *= ReductionFactorDueToYieldStressAboveS355;
+                minimumResistances[aLc] *= ReductionFactorDueToYieldStressAboveS355;
 
                 // The first brace is checked together with the third brace's force. The second
                 // brace is checked on its own force against the same resistance.
