@@ -23,6 +23,12 @@ namespace RALDATIA.Tests
             Assert.Contains("LC 1 ULS gravity: M_j,Rd = 122.75 kNm, V_j,Rd = 174.22 kN", output);
             Assert.Contains("governing: ColumnWebShear, utilisation = 0.815", output);
             Assert.Contains("LC 2 ULS uplift: M_j,Rd = 66.63 kNm", output);
+            // a 400 mm plate (e = 150 mm) caps alpha at 8; use_e_stern = false takes the plain e for
+            // the reduced e' of Get_Alpha: a row group's l_eff falls from 533.1 to 475.6 mm, and
+            // S_j,ini of LC 2 from 13749.1 to 13693.7 kNm/rad
+            Assert.Equal(0, TestPaths.RunJob(out output, "endplate", TestPaths.Variant("endplate.txt", new string[0], "plate.b = 0.400", "use_e_stern = false")));
+            Assert.Contains("l_eff\t=\t475.6 mm", output);
+            Assert.Contains("LC 2 ULS uplift: M_j,Rd = 66.63 kNm, V_j,Rd = 174.22 kN, S_j,ini = 13693.7 kNm/rad", output);
         }
 
         // T-stub of EN 1993-1-8 Table 6.2, method 1: m = 30 mm, e_min = 40 mm (n = 1.25 m = 37.5 mm),

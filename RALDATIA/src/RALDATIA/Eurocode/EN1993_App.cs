@@ -1154,14 +1154,14 @@ namespace RALDATIA.Eurocode
             {
                 get
                 {
-                    return 2 * t_f * b + (h - 2 * t_f) * t_w + (4 - Math.PI) * r * r / 2;
+                    return 2 * t_f * b + (h - 2 * t_f) * t_w + (4 - Math.PI) * r * r;
                 }
             }
             public override double A_v
             {
                 get
                 {
-                    return this.A - 2 * b * t_f + (t_w + r) * t_f;
+                    return this.A - 2 * b * t_f + (t_w + 2 * r) * t_f;
                 }
             }
             /// <summary>
@@ -1504,7 +1504,7 @@ namespace RALDATIA.Eurocode
             }
             public static double Get_I_yz(double h, double b, double t, double r_1, double r_2, double e_y, double e_z)
             {
-                return -(1.0 / 4) * h * b * (h - t) * (b - t) * t / (b + h - t) + 0.2146 * (Math.Pow(r_1, 2) * (e_y - t - 0.2234 * r_1) * (e_z - t - 0.2234 * r_1) - Math.Pow(r_2, 2) * ((e_y - t + 0.2234 * r_2) * (e_z + 0.2234 * r_2 - h) + (e_z - t + 0.2234 * r_2) * (e_y * 10 + 0.2234 * r_2 - b))) + 0.004439 * (r_1 * r_1 * r_1 * r_1 - 2 * r_2 * r_2 * r_2 * r_2);
+                return -(1.0 / 4) * h * b * (h - t) * (b - t) * t / (b + h - t) + 0.2146 * (Math.Pow(r_1, 2) * (e_y - t - 0.2234 * r_1) * (e_z - t - 0.2234 * r_1) - Math.Pow(r_2, 2) * ((e_y - t + 0.2234 * r_2) * (e_z + 0.2234 * r_2 - h) + (e_z - t + 0.2234 * r_2) * (e_y + 0.2234 * r_2 - b))) + 0.004439 * (r_1 * r_1 * r_1 * r_1 - 2 * r_2 * r_2 * r_2 * r_2);
             }
             public static double Get_alpha(double I_yy, double I_zz, double I_yz)
             {
@@ -2388,7 +2388,8 @@ namespace RALDATIA.Eurocode
             {
                 get
                 {
-                    return fA;
+                    // fA sums the half section, as I_yy does before it is doubled.
+                    return 2 * fA;
                 }
             }
             public override double A_v
@@ -4581,7 +4582,7 @@ namespace RALDATIA.Eurocode
                         double m = hBoltRow.m;
                         double e_2 = e2s[ibolt];
                         hBoltRows.Add(new CBoltRow(p2s[ibolt]));
-                        hBoltRows[ibolt].use_e_stern = true;
+                        hBoltRows[ibolt].use_e_stern = use_e_stern;
 
                         // Only a bolt at the very top of the list counts as the first row. If a
                         // stiffener comes first, the first bolt's top side is bounded by that
@@ -4633,9 +4634,11 @@ namespace RALDATIA.Eurocode
                             if (IsEndPlate)
                             {
                                 // The last end-plate row is rebuilt, so the top adjacency set
-                                // above is dropped and only the external setting remains. The
-                                // element above it must be a stiffener for the cast to succeed.
+                                // above is dropped and only the external setting and the
+                                // use_e_stern flag remain. The element above it must be a
+                                // stiffener for the cast to succeed.
                                 hBoltRows[ibolt] = new CBoltRow(p2s[ibolt]);
+                                hBoltRows[ibolt].use_e_stern = use_e_stern;
                                 CHelperElement_Stiffener hUpperEndPlate = (CHelperElement_Stiffener)hHelperElements[iHelper - 1];
                                 double external_m_x = hUpperEndPlate.z - hBoltRow.z - hUpperEndPlate.t_proj / 2 - 0.8 * Math.Sqrt(2) * hUpperEndPlate.a;
                                 if (IsLowerGusset)
@@ -4728,7 +4731,7 @@ namespace RALDATIA.Eurocode
                                 }
                                 else
                                 {
-                                    var temp = hBoltRows[ibolt].Set_AdjacentType_Top_ToEdge(m, e1v, e_2);
+                                    var temp = hBoltRows[ibolt].Set_AdjacentType_Bottom_ToEdge(m, e1v, e_2);
                                 }
                             }
                         }
@@ -4879,7 +4882,7 @@ namespace RALDATIA.Eurocode
                     }
                     if (Is_UpperHaunch)
                     {
-                        hHelperElements.Add(new CHelperElement_Stiffener(CHelperElement_Stiffener.StiffenerType.HaunchFlange_upper, t_f__UpperHaunch_proj, a_f_UpperHaunch, z: h - t_fu / 2 + h__UpperHaunch - t_f__UpperHaunch_proj / 2 + (Is_LowerHaunch? t_fu / 2 + h__LowerHaunch - t_f__UpperHaunch_proj / 2 : 0), L_w: 2 * b__UpperHaunch - t_w__UpperHaunch - 2 * Math.Sqrt(2) * a_w_UpperHaunch, t: t_f__UpperHaunch));
+                        hHelperElements.Add(new CHelperElement_Stiffener(CHelperElement_Stiffener.StiffenerType.HaunchFlange_upper, t_f__UpperHaunch_proj, a_f_UpperHaunch, z: h - t_fu / 2 + h__UpperHaunch - t_f__UpperHaunch_proj / 2 + (Is_LowerHaunch? t_fu / 2 + h__LowerHaunch - t_f__LowerHaunch_proj / 2 : 0), L_w: 2 * b__UpperHaunch - t_w__UpperHaunch - 2 * Math.Sqrt(2) * a_w_UpperHaunch, t: t_f__UpperHaunch));
                     }
                     hHelperElements.Sort();
                     return hHelperElements;

@@ -62,7 +62,8 @@ namespace RALDATIA.Eurocode.Components
             // A new result collection is made on every calculation. DoOutput reads it, so Results
             // output before any calculation dereferences null.
             aCalcRess = new CCalcRess(fLog, fMessages);
-            F_v_Rd_Bolt = EN1993_1_8.F_v_Rd(aBoltClass, A, A_s, IsShearPlaneInThread, aCalcRess);
+            // F_v_Rd divides by the code's gamma_M2; the factor given to SetData_General replaces it.
+            F_v_Rd_Bolt = EN1993_1_8.F_v_Rd(aBoltClass, A, A_s, IsShearPlaneInThread, aCalcRess) * EN1993_1_8.Gamma_M2(null) / gamma_M2;
             // Row resistance is n2 identical bolts, each at the single-bolt value. If n2 is zero,
             // the row resistance is zero.
             F_v_Rd_Row = n2 * F_v_Rd_Bolt;
