@@ -26,6 +26,9 @@ namespace RALDATIA.Tests
             // each row in series, k_eff,r = 1 / (1/6.70 + 1/6.70 + 1/6.29) = 2.19 mm (6.30); z_eq = 146.4 mm,
             // k_eq = 2.19 * (170 + 110) / 146.4 = 4.18 mm: S_j,ini = E z_eq^2 k_eq (6.27)
             Assert.Contains("=\t18813.8 kNm/rad", output);
+            // LC 2: each of the three rows takes the shear of its own bolts under its own tension
+            // (Table 3.4, F_v,Ed / F_v,Rd + F_t,Ed / 1.4 F_t,Rd <= 1), the middle row too
+            Assert.Contains("LC 2 ULS tension: N_Rd = 664.34 kN, M_j,Rd = 69.57 kNm, V_Rd = 324.37 kN", output);
         }
 
         [Fact]
@@ -37,6 +40,9 @@ namespace RALDATIA.Tests
             string path = TestPaths.Variant("rhsendplate.txt", new string[0], "fourSided = true", "n_h = 2", "p_h = 0.120", "topDist = 0.040", "plate.h = 0.360");
             string output;
             Assert.Equal(0, TestPaths.RunJob(out output, "rhsendplate", path));
+            Assert.Contains("M_j,Rd = 139.06 kNm", output);
+            // the UK annex drops the limit only for a ductile plate; t_p = 20 mm > d / 1.9 sqrt(f_ub / f_y) = 17.7 mm
+            Assert.Equal(0, TestPaths.RunJob(out output, "rhsendplate", TestPaths.Variant(path, new string[0], "annex = UK")));
             Assert.Contains("M_j,Rd = 139.06 kNm", output);
             File.Delete(path);
         }

@@ -529,7 +529,7 @@ namespace RALDATIA.Eurocode.JointCalc
 
                     // Under the UK annex the elastic limit is only applied when the plate or
                     // flange is not ductile enough by the check above.
-                    if (fNA == EN1993_1_1.NationalAnnexes.ENationalAnnex.UK) _UpperMostBoltConeOverlap &= isDuctile;
+                    if (fNA == EN1993_1_1.NationalAnnexes.ENationalAnnex.UK) _UpperMostBoltConeOverlap &= !isDuctile;
                 }
 
                 // When the elastic distribution applies, a row may carry at most F_Tr times z over
@@ -679,7 +679,7 @@ namespace RALDATIA.Eurocode.JointCalc
                 }
                 else if (jj > 0)
                 {
-                    FwBiwdWas[jj, 0] = CMathHelper.MinValue(_FtRows_v[jj - 1], _Fb_Rd[jj, 0] * 2, _Fb_Rd__beam2[jj, 0] * 2);
+                    FwBiwdWas[jj, 0] = CMathHelper.MinValue(_FtRows_v[isFourSided ? (jj - 1) : jj], _Fb_Rd[jj, 0] * 2, _Fb_Rd__beam2[jj, 0] * 2);
                     _SumMw += FwBiwdWas[jj, 0];
                 }
             }
