@@ -61,6 +61,10 @@ namespace RALDATIA.Tests
         public void LatticeKDesignGivesTheChordFaceResistance()
         {
             Assert.Contains("LC1 brace 1: N_Ed = -300 kN, N_Rd = 534.5 kN", Run("latticekdesign", 3));
+            // brace 2 at 60°: the minimum line shows brace 2's N_2,Rd = 604.43 sin45 / sin60 (Table 7.2)
+            Assert.Contains("N<sub>CCF,Ed (Min)</sub>\t=\t493.52 kN", Run("latticekdesign", 3, null, "theta2 = 45", "theta2 = 60"));
+            // another configuration has no resistances in this joint: the data check stops it
+            Assert.Contains("Error: Member configuration RR: only KGirder is calculated", Run("latticekdesign", 1, null, "memberConfig = KGirder", "memberConfig = RR"));
         }
 
         [Fact]
@@ -78,6 +82,14 @@ namespace RALDATIA.Tests
             // CHS 219.1x10 / CHS 114.3x6.3 at 90°: beta = 0.522, n_p = 0.214, k_p = 0.922:
             // N_1,Rd = k_p f_y0 t_0² 5.2 / (1 - 0.81 beta) = 294.7 kN (Table 7.2, X joint)
             Assert.Contains("LC1: N_Rd = 294.7 kN, utilisation = -0.679", Run("yjoint", 3));
+            // RHS 200x120x10 / RHS 160x80x8 at 45°: cos45 > h_1/h_0 = 0.67, so the chord's shear
+            // f_y0 2 h_0 t_0 / (sqrt3 sin45) = 695.7 kN governs the side walls and the joint (the
+            // chord face gives 733.0 kN; Table 7.11 with 7.12)
+            string output;
+            Assert.Equal(3, TestPaths.RunJob(out output, "yjoint", TestPaths.Variant("yjoint.txt", new string[0], "memberConfig = ROOFToHorisontal", "theta = 45",
+                "chordSection = CRHS_Section(RHS 200x120x10, 0.2, 0.12, 0.010, 0.010, 0.015, 355e6, 490e6, S355)",
+                "brace = CRHS_Section(RHS 160x80x8, 0.16, 0.08, 0.008, 0.008, 0.012, 355e6, 490e6, S355)")));
+            Assert.Contains("LC1: N_Rd = 695.7 kN", output);
         }
 
         [Fact]

@@ -122,6 +122,9 @@ namespace App.Joints
         protected override void DoDataCheck()
         {
             base.DoDataCheck();
+            // DoCalculate has resistances for the K-girder configuration alone.
+            if (this.fMemberConfig != CCalc_Joint.EMemberConfig.KGirder)
+                this.fMessages.AddMsg(new CMsg(EMsgType.Error, EDataMsgOrigin.DataCheck, null, "Member configuration {0}: only KGirder is calculated", new object[] { this.fMemberConfig }));
         }
         /// <summary>
         /// This joint always has four braces.
@@ -172,8 +175,7 @@ namespace App.Joints
                 double num2 = h_Brace / Math.Sin(this.fTheta2);
                 this.ff_s = num / num2;
             }
-            // Only the KGirder configuration fills in the resistances. For any other configuration
-            // the indexing below finds no entry for aLc and throws KeyNotFoundException.
+            // Only the KGirder configuration fills in the resistances; DoDataCheck stops any other.
             if (this.fMemberConfig == CCalc_Joint.EMemberConfig.KGirder)
             {
                 // The diameter ratio uses the mean of the two brace diameters over the chord
@@ -245,8 +247,7 @@ namespace App.Joints
             {
                 base.DoOutput(aOutput, aOutputSection);
                 aOutput.AddHeading(CLng.TranslateString(CLng.EDest.NA, "Joint Configuration"));
-                // The figure bitmap is written as it stands. It has to be assigned before output,
-                // because it is never set in this class.
+                // The figure bitmap is written as SetBraces was given it.
                 this.fsect031.Output(aOutput);
                 aOutput.AddGraphic(this.CreatedXfigure3_Bitmap, "");
             }
@@ -263,7 +264,7 @@ namespace App.Joints
                     // The input-data summary reports only the first load case in Lcs. That case
                     // must already have been calculated, or the dictionary lookup throws.
                     aOutput.AddText(CDoubleRes.ToOutputStr("N<sub>CFF,Ed (Max)</sub>", this.chordFaceResistances[base.Lcs.Keys[0]], CUnts.GetUnit(EUnit.Force_kN), "<b>", "")).SetBold(true);
-                    aOutput.AddText(CDoubleRes.ToOutputStr("N<sub>CCF,Ed (Min)</sub>", this.chordFaceCapacities[base.Lcs.Keys[0]], CUnts.GetUnit(EUnit.Force_kN), "<b>", "")).SetBold(true);
+                    aOutput.AddText(CDoubleRes.ToOutputStr("N<sub>CCF,Ed (Min)</sub>", this.punchingCapacities[base.Lcs.Keys[0]], CUnts.GetUnit(EUnit.Force_kN), "<b>", "")).SetBold(true);
                     // After the assumptions, the base input-data output runs a second time.
                     base.DoOutput(aOutput, EOutputSection.EInputData);
                 }

@@ -529,12 +529,13 @@ namespace App.Joints
                 __N_CWF_KT_ChiRedFactor = Table_7_11.N_CWF(GetChordUtilisationWithBraces(aLc), 0.8 * Chi * f_y_0 * Math.Sin(Theta1)
                     , f_y_0, double.NaN, t_0, h_0, A_v0, Theta1, h, __Beta, __Eta, true, gamma_M5, out __N_CWF_KT_ResRedFactorDiv2);
 
-                // When the out factor is defined, the halved resistance route is used. Both CWF
-                // results are then set to NaN, which removes them from the minima below.
+                // When the out value is defined, the chord shear governs the side wall: both CWF
+                // results take that shear resistance, before the S355 reduction, into the minima
+                // below.
                 if (!double.IsNaN(__N_CWF_KT_ResRedFactorDiv2))
                 {
+                    __N_CWF_KT_ChiRedFactor = __N_CWF_KT = __N_CWF_KT_ResRedFactorDiv2;
                     __N_CWF_KT_ResRedFactorDiv2 *= ReductionFactorDueToYieldStressAboveS355;
-                    __N_CWF_KT_ChiRedFactor = __N_CWF_KT = double.NaN;
                 }
 
                 // ----------------------------------------
