@@ -870,7 +870,7 @@ internal partial class EndPlateDesigner : JointDesigner<CCalc_EP>
 															if (CheckMoment(out caseOutcome, out caseLeverArm, out tensionRowCount, caseJoint.h_z, caseReverse.h_z, caseJoint.h_z_N, caseReverse.h_z_N, stiffenerDistance, caseRowForces, caseReverseRowForces, caseLowerCompression, caseUpperCompression, Abs(caseJoint.M_b_Ed(caseIndex)), caseJoint.N_b_Ed(caseIndex), result.Joint.M_b_Ed(caseIndex) < 0 ? rowCount - 1 - boltRow : boltRow))
 															{
 																if ((!WithoutColumn && WebPanelCarriesShear(caseWebShear, WebPanelShear(caseLeverArm, caseJoint.M_b_Ed(caseIndex), caseJoint.M_other_Ed(caseIndex), caseJoint.V_c1_Ed(caseIndex), caseJoint.N_b_Ed(caseIndex) - caseJoint.N_b_other_Ed(caseIndex) - caseJoint.V_c1_Ed(caseIndex)))) || WithoutColumn)
-																	collector.Indices.Add(caseJoint.M_b_Ed(caseIndex) < 0 ? rowCount - 1 - boltRow : boltRow);
+																	collector.Indices.Add(boltRow);
 															}
 														}
 														boltRow++;
