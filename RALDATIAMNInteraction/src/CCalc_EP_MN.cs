@@ -247,6 +247,9 @@ namespace RALDATIA.MNInteraction
             do
             {
                 result = this.CalculateResistanceForMethod(aMNInfo, util, aLC, alpha, aMethod, aMomentdirection, result);
+                // No point of the branch lies on the load ray: the null goes back to the caller,
+                // which takes the ductile curve in place of the elastic one.
+                if (result == null) return null;
                 // The utilization is the ratio of load to resistance on the same ray. The moment
                 // is used unless |M| ≤ 1.0, so that nearly pure normal force does not divide tiny
                 // numbers.
@@ -556,7 +559,7 @@ namespace RALDATIA.MNInteraction
             col1 = _resultIndex.ToString();
             col2 = CUnts.GetFormattedValue(EUnit.Moment, result.M);
             // N is printed with flipped sign so it follows the sign of N_b_Ed.
-            col3 = CUnts.GetFormattedValue(EUnit.Moment, -1 * result.N);
+            col3 = CUnts.GetFormattedValue(EUnit.Force, -1 * result.N);
             col4 = result.Bemessung.ToString();
             col5 = "";
             col6 = "";
@@ -583,7 +586,7 @@ namespace RALDATIA.MNInteraction
                         col3 = "";
                         col4 = "";
                     }
-                    col6 = CUnts.GetFormattedValue(EUnit.Moment, result.F_springRd[i2]);
+                    col6 = CUnts.GetFormattedValue(EUnit.Force, result.F_springRd[i2]);
                     if (result.Bemessung == MN_Result_Container.Bemessungsverfahren.elastisch && result.springStiffness != null)
                     {
                         col7 = CUnts.GetFormattedValue(EUnit.Displacement, result.springElongation[i2]);
